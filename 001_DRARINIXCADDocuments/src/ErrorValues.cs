@@ -1,0 +1,45 @@
+using UnifiedInterop;
+using DRARINIX.MelveTor;
+
+namespace DRARINIX.CADDocuments
+{
+    /// <summary>
+    /// Error codes from the translation layer. General errors run from -3001 to -3022, and V4 part
+    /// errors are a separate block starting at -3051. Values are negative so they never collide
+    /// with 0 for success.
+    /// </summary>
+    enum ErrorValues
+    {
+        DRARINIX_ERR_INPUTFILE_NOTEXIST = (-3001),
+        DRARINIX_ERR_INPUTFILE_NOREAD = (-3002),
+        DRARINIX_ERR_INPUTFILE_INVALID = (-3003),
+        DRARINIX_ERR_INPUTFILE_NOTSPECIFIED = (-3004),
+        DRARINIX_ERR_INPUTFILE_PROBLEM = (-3005),
+        DRARINIX_ERR_OUTPUTFILE_INVALID = (-3006),
+        DRARINIX_ERR_OUTPUTFILE_NOTCREATED = (-3007),
+        DRARINIX_ERR_WORKDIR_NO_WRITEACCESS = (-3008),
+        DRARINIX_ERR_ERRORFILE_NOTEXIST = (-3009),
+        DRARINIX_ERR_SCHEMA_NOTEXIST = (-3010),
+        DRARINIX_ERR_INSTALL_DIR = (-3011),
+        DRARINIX_ERR_INIT_ENVIRONMENT = (-3012),
+        DRARINIX_ERR_SESSION_NOTSTART = (-3013),
+        DRARINIX_ERR_VERSION_UNSUPPORT = (-3014),
+        DRARINIX_ERR_ENTITIES_NOTEXIST = (-3015),
+        DRARINIX_ERR_PRODUCT_NO_COMPONENTS = (-3016),
+        DRARINIX_ERR_INVALID_OPTIONS = (-3017),
+        DRARINIX_ERR_FILE_SHARE_VIOLATION = (-3018),
+        DRARINIX_ERR_FAILED_LOAD_TOOLKIT = (-3019),
+        DRARINIX_ERR_LICENSE_NOTFOUND = (-3020),
+        DRARINIX_ERR_TRANSLATION_EXCEPTION = (-3021),
+        DRARINIX_ERR_FATAL = (-3022),
+
+        /* V4 Part specific error values */
+        DRARINIX_ERR_INVALID_V4MODEL = (-3051),
+        DRARINIX_ERR_PROCESS_V4SESSION_FILE = (-3052),
+        DRARINIX_ERR_NOMODEL_V4SESSION_FILE = (-3053),
+        DRARINIX_ERR_INVALID_MODELS_V4SESSION = (-3054),
+        DRARINIX_ERR_INIT_V4MODEL = (-3055),
+        DRARINIX_ERR_INVALID_V4UNITS = (-3056)
+
+    };
+}

@@ -1,0 +1,15 @@
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+namespace Native {
+	/// <summary>
+	/// Size pins 8 bytes; one long fills it.
+	/// </summary>
+	[NativeCppClass]
+	[StructLayout (LayoutKind.Sequential, Size=8)]
+	internal struct LanguageSupport
+	{
+		long _confidential;
+	}
+}

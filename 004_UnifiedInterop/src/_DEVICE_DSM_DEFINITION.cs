@@ -1,0 +1,14 @@
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Size pins 28 bytes; the int covers the first 4.
+/// </summary>
+[NativeCppClass]
+[StructLayout (LayoutKind.Sequential, Size=28)]
+[UnsafeValueType]
+internal struct _DEVICE_DSM_DEFINITION
+{
+	int _confidential;
+}

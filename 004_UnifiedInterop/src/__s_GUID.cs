@@ -1,0 +1,14 @@
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Size pins 16 bytes; the int covers the first 4.
+/// </summary>
+[NativeCppClass]
+[StructLayout (LayoutKind.Sequential, Size=16)]
+[UnsafeValueType]
+internal struct __s_GUID
+{
+	int _confidential;
+}

@@ -1,0 +1,13 @@
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Size pins 48 bytes; the long covers the first 8.
+/// </summary>
+[NativeCppClass]
+[StructLayout (LayoutKind.Sequential, Size=48)]
+internal struct tagMSG
+{
+	long _confidential;
+}

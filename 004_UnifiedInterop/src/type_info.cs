@@ -1,0 +1,14 @@
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Size pins 24 bytes; the long covers the first 8.
+/// </summary>
+[NativeCppClass]
+[StructLayout (LayoutKind.Sequential, Size=24)]
+[UnsafeValueType]
+internal struct type_info
+{
+	long _confidential;
+}

@@ -1,0 +1,6 @@
+using DRARINIX.SystemPropertiesUtility;
+using DRARINIX.EnSuiteUIUtility;
+
+namespace DRARINIX.MelveTor
+{
+}

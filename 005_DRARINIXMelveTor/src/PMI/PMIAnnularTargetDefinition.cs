@@ -1,0 +1,147 @@
+using System;
+
+using System.Xml;
+
+namespace DRARINIX.MelveTor.PMI
+{
+    public class PMIAnnularTargetDefinition : PMITargetDefinition, UnifiedInterop.IPMIAnnularTargetDefinition
+    {
+        private System.Xml.XmlNode AnnualarTargetDefNode = null;
+        public PMIAnnularTargetDefinition(System.Xml.XmlNode AnnualTargetDefNode_in)
+        {
+            this.AnnualarTargetDefNode = AnnualTargetDefNode_in;
+        }
+
+        public double GetInnerDiameter()
+        {
+            double dia = 0.0;
+            System.Xml.XmlAttribute InnerDiaAttribute = this.AnnualarTargetDefNode.Attributes["InnerDiameter"];
+            if(InnerDiaAttribute != null)
+            {
+                dia = Convert.ToDouble(InnerDiaAttribute.Value);
+            }
+            
+            return dia;
+        }
+
+        public double GetOuterDiameter()
+        {
+            double dia = 0.0;
+            System.Xml.XmlAttribute OuterDiaAttribute = this.AnnualarTargetDefNode.Attributes["OuterDiameter"];
+            if (OuterDiaAttribute != null)
+            {
+                dia = Convert.ToDouble(OuterDiaAttribute.Value);
+            }
+           
+            return dia;
+        }
+
+        public UnifiedInterop.PMIBOOLTYPE IsPlanar()
+        {
+            UnifiedInterop.PMIBOOLTYPE retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNKNOWN;
+            System.Xml.XmlAttribute PlanarAttribute = this.AnnualarTargetDefNode.Attributes["IsPlanar"];
+            if(PlanarAttribute != null)
+            {
+                string value = PlanarAttribute.Value;
+                switch (value)
+                {
+                    case "YES":
+                        {
+                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_TRUE2;
+                        }
+                        break;
+                    case "NO":
+                        {
+                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_FALSE2;
+                        }
+                        break;
+                    case "PMITRUE":
+                        {
+                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_TRUE;
+                        }
+                        break;
+                    case "PMIFALSE":
+                        {
+                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_FALSE;
+                        }
+                        break;
+                    case "UNDEF":
+                        {
+                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNDEF;
+                        }
+                        break;
+                    case "UNKNOWN":
+                    default:
+                        {
+                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNKNOWN;
+                        }
+                        break;
+                }
+            }
+
+            return retVal;
+        }
+
+        public void SetInnerDiameter(double Diameter_in)
+        {
+            System.Xml.XmlAttribute InnerDiaAttribute = this.AnnualarTargetDefNode.Attributes["InnerDiameter"];
+            if (InnerDiaAttribute != null)
+            {
+                InnerDiaAttribute.Value = Diameter_in.ToString();
+            }
+        }
+
+        public void SetOuterDiameter(double Diameter_in)
+        {
+            System.Xml.XmlAttribute OuterDiaAttribute = this.AnnualarTargetDefNode.Attributes["OuterDiameter"];
+            if (OuterDiaAttribute != null)
+            {
+                OuterDiaAttribute.Value = Diameter_in.ToString();
+            }
+        }
+
+        public void SetPlanar(UnifiedInterop.PMIBOOLTYPE IsPlanar_in)
+        {
+            System.Xml.XmlAttribute PlanarAttribute = this.AnnualarTargetDefNode.Attributes["IsPlanar"];
+            if (PlanarAttribute != null)
+            {
+                string planarValue = string.Empty;
+                switch (IsPlanar_in)
+                {
+                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_TRUE2:
+                        {
+                            planarValue = "YES";
+                        }
+                        break;
+                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_FALSE2:
+                        {
+                            planarValue = "NO";
+                        }
+                        break;
+                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_TRUE:
+                        {
+                            planarValue = "PMITRUE";
+                        }
+                        break;
+                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_FALSE:
+                        {
+                            planarValue = "PMIFALSE";
+                        }
+                        break;
+                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNDEF:
+                        {
+                            planarValue = "UNDEF";
+                        }
+                        break;
+                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNKNOWN:
+                    default:
+                        {
+                            planarValue = "UNKNOWN";
+                        }
+                        break;
+                }
+                PlanarAttribute.Value = planarValue;
+            }
+        }
+    }
+}

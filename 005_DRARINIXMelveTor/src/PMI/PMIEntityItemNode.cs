@@ -1,0 +1,207 @@
+using System;
+using System.Xml;
+using DRARINIX;
+using System.Collections.Specialized;
+using UnifiedInterop;
+using DRARINIX.MelveTor;
+using DRARINIX.MelveTor.PMI;
+using Infragistics.Win.UltraWinTree;
+using System.Windows.Forms;
+using Infragistics.Win;
+using DRARINIX.Entity;
+
+namespace DRARINIX.MelveTor.PMI
+{
+    public class PMIEntityItemNode : DRARINIX.MelveTor.DisplayItemNode, UnifiedInterop.IPMIEntityItemNode
+    {
+        private PMIEntityItemObject OriginalPMIEntityItemObject;
+        public PMIEntityItemNode()
+        {
+
+        }
+
+        public PMIEntityItemNode(PMIEntityItemNode pmi)
+        {
+
+        }
+        public string GetName()
+        {
+            StringCollection sc = new StringCollection();
+            UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.VALUE_STRING;
+            this.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.GUI_USER_ASSIGNED_NAME, ref sc, ref valueType);
+
+            string userAssignedName = string.Empty;
+            if (sc != null && sc.Count > 0)
+            {
+                userAssignedName = sc[0];
+            }
+            return userAssignedName;
+        }
+
+        public UnifiedInterop.DRARINIXColor GetColor()
+        {
+            return this.OriginalPMIEntityItemObject.GetColor();
+        }
+        public UnifiedInterop.PMIENTITYTYPE GetPMIEntityType()
+        {
+            PMIEntityItemObject pmio = this.OriginalDataObject as PMIEntityItemObject;
+            XmlNode esDataNode = null;
+            pmio.GetEsDataXMLNode(ref esDataNode);
+            XmlAttribute pmiEntityTypeNode = null;
+
+            if (esDataNode != null)
+            {
+                pmiEntityTypeNode = esDataNode.Attributes["esDataPMIEntityType"];
+            }
+            
+            UnifiedInterop.PMIENTITYTYPE pmiEntityType = UnifiedInterop.PMIENTITYTYPE.PMIENTITY_NONSEMANTIC;
+
+            if (pmiEntityTypeNode != null)
+                if (pmiEntityTypeNode.Value == "PmiGenericNonSemantic")
+                {
+                    pmiEntityType = UnifiedInterop.PMIENTITYTYPE.PMIENTITY_NONSEMANTIC;
+                }
+            
+            return pmiEntityType;
+        }
+
+        public string GetPMIStandard()
+        {
+            PMIEntityItemObject pmio = this.OriginalDataObject as PMIEntityItemObject;
+            XmlNode esDataNode = null;
+            pmio.GetEsDataXMLNode(ref esDataNode);
+            XmlAttribute standardTypeNode = null;
+
+            if (esDataNode != null)
+            {
+                standardTypeNode = esDataNode.Attributes["esDataStandardType"];
+            }
+            string pmiStandard = string.Empty;
+
+            if (standardTypeNode != null)
+                pmiStandard = standardTypeNode.Value;
+
+            return pmiStandard;
+        }
+
+        public static string GetThicknessTypeAsString(string thicknessType)
+        {
+            string LineThickness = string.Empty;
+            switch (thicknessType)
+            {
+                case "1":
+                    LineThickness = "Normal";
+                    break;
+                case "2":
+                    LineThickness = "Thick";
+                    break;
+                case "3":
+                    LineThickness = "Thin";
+                    break;
+                default:
+                    LineThickness = "Unknown";
+                    break;
+            }
+            return LineThickness;
+        }
+        public static UnifiedInterop.LINE_THICKNESS GetThicknessType(string type_in)
+        {
+            UnifiedInterop.LINE_THICKNESS thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_UNKNOWN;
+
+            switch (type_in)
+            {
+                case "Normal":
+                    thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_NORMAL;
+                    break;
+                case "Thick":
+                    thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_THICK;
+                    break;
+                case "Thin":
+                    thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_THIN;
+                    break;
+                default:
+                    thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_UNKNOWN;
+                    break;
+            }
+            return thicknesstype;
+        }
+
+        // Following method returns thickness value for PMI nodes
+        public double GetLineThicknessValue(string thicknessVal, UnifiedInterop.VALUE_TYPE ValType)
+        {
+            double thickness = 0.0;
+            if (ValType == UnifiedInterop.VALUE_TYPE.VALUE_NUMBER)
+            {
+                thickness = System.Convert.ToDouble(thicknessVal);
+            }
+            else if (ValType == UnifiedInterop.VALUE_TYPE.VALUE_PMI_LINE_THICKNESS)
+            {                
+                switch (thicknessVal)
+                {
+                    case "Normal":
+                        // 20.1-beta-1.9.14-ensPMIThickLine-Thick line
+                        thickness = 1.2;
+                        break;
+                    case "Thick":
+                        // 20.1-beta-1.9.14-ensPMIThickLine-Thicker line
+                        thickness = 1.4;
+                        break;
+                    case "Thin":
+                        thickness = 1;
+                        break;
+                    default:
+                        thickness = 1;
+                        break;
+                }
+            }
+            else
+            {
+                // Default thickness value will be 1
+                thickness = 1;
+            }
+            return thickness;
+        }
+
+
+        unsafe void UnifiedInterop.IPMIEntityItemNode.SetPMIStandard(sbyte* PMIStandard_in)
+        {
+            this.SetPMIStandard(PMIStandard_in);
+        }
+
+        public void SetPMIEntityType(UnifiedInterop.PMIENTITYTYPE PMIType_in)
+        {
+            PMIEntityItemObject pmio = this.OriginalDataObject as PMIEntityItemObject;
+            XmlNode esDataNode = null;
+            pmio.GetEsDataXMLNode(ref esDataNode);
+            if (esDataNode != null)
+            {
+                XmlAttribute pmiEntityTypeNode = esDataNode.Attributes["esDataPMIEntityType"];
+
+                if (pmiEntityTypeNode != null)
+                    if (PMIType_in == UnifiedInterop.PMIENTITYTYPE.PMIENTITY_NONSEMANTIC)
+                    {
+                        pmiEntityTypeNode.Value = "PmiGenericNonSemantic";
+                    }
+            }
+            return;
+        }
+
+        public unsafe void SetPMIStandard(sbyte* PMIStandard_in)
+        {
+            PMIEntityItemObject pmio = this.OriginalDataObject as PMIEntityItemObject;
+            XmlNode esDataNode = null;
+            pmio.GetEsDataXMLNode(ref esDataNode);
+
+            if (esDataNode != null)
+            {
+                XmlAttribute standardTypeNode = esDataNode.Attributes["esDataStandardType"];
+                if (standardTypeNode != null)
+                {
+                    string standardTypeStr = System.Convert.ToString(*PMIStandard_in);
+                    standardTypeNode.Value = standardTypeStr;
+                }
+            }
+            return;
+        }
+    }
+}

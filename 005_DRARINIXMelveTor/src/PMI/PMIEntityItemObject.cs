@@ -1,0 +1,83 @@
+using System;
+using System.Xml;
+using DRARINIX.MelveTor;
+using UnifiedInterop;
+using DRARINIX.PersistentDataBase;
+using DRARINIX.PersistentDataBase.PersistentPMIData;
+using DRARINIX.Javascript.JavascriptObjects.Geometry;
+
+namespace DRARINIX.MelveTor.PMI
+{
+    public class PMIEntityItemObject : DRARINIXDataObjects
+    {
+        protected XmlNode pmiEntityNode = null;
+        public PMIEntityItemObject()
+        {        
+        }
+
+        public void SetPMIEntityXmlNode(XmlNode pmiEntityNode)
+        {
+            this.pmiEntityNode = pmiEntityNode;
+        }
+
+        public DRARINIXColor GetColor()
+        {
+            return this.GetColorPropertyValue();
+        }
+        protected override void ClearData()
+        {
+            pmiEntityNode = null;
+            base.ClearData();
+        }
+
+        public bool bIsSemanticPMInodeExists()
+        {
+            bool bIsExists = false;
+            XmlNode semanticEntityNode = pmiEntityNode.SelectSingleNode("PMISemanticEntity");
+            if((semanticEntityNode != null) && (!String.IsNullOrEmpty(semanticEntityNode.InnerText)))
+            {
+                bIsExists = true;
+            }
+            return bIsExists;
+        }
+
+        public DRARINIXTreeNode GetPMISemanticEntityNode()
+        {
+            XmlNode semanticEntityNode = pmiEntityNode.SelectSingleNode("PMISemanticEntity");
+            DRARINIXTreeNode treeNode = null;
+            if(semanticEntityNode != null)
+            {
+                if (pmiEntityNode.Attributes["esDataSubType"] != null)
+                {
+                    string esDataSubType = pmiEntityNode.Attributes["esDataSubType"].Value;
+                    NODETYPE nodeType = NODETYPE.PMI_ENTITY_NODE;
+                    switch (esDataSubType)
+                    {
+                        case "Datum_Target":
+                            nodeType = NODETYPE.PMI_DATUM_TARGET_NODE;// PMIDatumTargetObject
+                            break;
+                        case "Datum_Feature":
+                            nodeType = NODETYPE.PMI_DATUM_FEATURE_NODE;//PMIDatumFeatureObject
+                            break;
+                        case "Roughness_Symbol":
+                            nodeType = NODETYPE.PMI_ROUGHNESS_SYMBOL_NODE;//PMIRoughnessSymbolObject
+                            break;
+                        case "Note":
+                            nodeType = NODETYPE.PMI_ENTITY_NODE;//PMIEntityObject
+                            break;
+                        default:
+                            return null;
+                    }
+                    ExchangeNodeTypeXML exchangeObjectXML = ExchangeNodeTypeXML.GetNodeXMLObj();
+                    treeNode = exchangeObjectXML.GetExchangeNodeItem(nodeType, null);
+                    DRARINIXItemObjects datumTargetyObj = null;
+                    datumTargetyObj = exchangeObjectXML.GetExchangeNodeObject(nodeType, null);
+                    treeNode.OriginalDataObject = datumTargetyObj;
+                    datumTargetyObj.TreeNodes.Add(treeNode);
+                    (datumTargetyObj as IDataObject).SetEsDataXMLNode(pmiEntityNode);
+                }
+            }
+            return treeNode;
+        }
+    }
+}

@@ -1,0 +1,222 @@
+using System;
+using System.Xml;
+
+namespace DRARINIX.MelveTor.PMI
+{
+    public partial class PMIPolylineGraphicData : PMIGraphicData, UnifiedInterop.IPMIPolylineGraphicData
+    {
+        /// <summary>
+        /// Represents polylineGraphicData node in PMI XML
+        /// </summary>
+        public System.Xml.XmlNode polylineNode;
+
+        public PMIPolylineGraphicData(System.Xml.XmlNode polylineNode) : base(polylineNode)
+        {
+            this.polylineNode = polylineNode;
+        }
+
+        public UnifiedInterop.PMIPOINTDIMENSION GetDimension()
+        {
+            UnifiedInterop.PMIPOINTDIMENSION dimension = UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three;
+            if (this.polylineNode.SelectSingleNode("Points").Attributes["Dimension"].Value == "2")
+            {
+                dimension = UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Two;
+            }
+            return dimension;
+        }
+
+        public unsafe void GetPoints(ref float* Points_out)
+        {
+            XmlNodeList xmlNodeList = this.polylineNode.SelectNodes("Points/Point");
+            UnifiedInterop.PMIPOINTDIMENSION dimension = this.GetDimension();
+            int num = (dimension == UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three) ? 3 : 2;
+            int num2 = 0;
+            foreach (XmlNode xmlNode in xmlNodeList)
+            {
+                XmlAttributeCollection attributes = xmlNode.Attributes;
+                float num3 = System.Convert.ToSingle(attributes["X"].Value);
+                float num4 = System.Convert.ToSingle(attributes["Y"].Value);
+                Points_out[num2 * num] = num3;
+                Points_out[num2 * num + 1] = num4;
+                if (dimension == UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three)
+                {
+                    float num5 = System.Convert.ToSingle(attributes["Z"].Value);
+                    Points_out[num2 * num + 2] = num5;
+                }
+                num2++;
+            }
+        }
+
+        public unsafe void GetPoints(ref double* Points)
+        {
+            double[] points = this.GetPoints();
+            for (int i = 0; i < points.Length; i++)
+            {
+                Points[i] = points[i];
+            }
+        }
+
+        public double[] GetPoints()
+        {
+            int pointsCount = this.GetPointsCount();
+            XmlNodeList xmlNodeList = this.polylineNode.SelectNodes("Points/Point");
+            UnifiedInterop.PMIPOINTDIMENSION dimension = this.GetDimension();
+            int num = (dimension == UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three) ? 3 : 2;
+            double[] array = new double[pointsCount * num];
+            int i = 0;
+            while (i < pointsCount)
+            {
+                XmlAttributeCollection attributes = xmlNodeList[i].Attributes;
+                array[i * num] = System.Convert.ToSingle(attributes["X"].Value);
+                array[i * num + 1] = System.Convert.ToSingle(attributes["Y"].Value);
+                if (dimension == UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three)
+                {
+                    array[i * num + 2] = System.Convert.ToSingle(attributes["Z"].Value);
+                }
+                i++;
+            }
+            return array;
+        }
+
+        public int GetPointsCount()
+        {
+            XmlNodeList xmlNodeList = this.polylineNode.SelectNodes("Points/Point");
+            UnifiedInterop.PMIPOINTDIMENSION dimension = this.GetDimension();
+            return xmlNodeList.Count;
+        }
+
+        public UnifiedInterop.PMIPOLYLINETYPE GetPolylineType()
+        {
+            XmlAttribute xmlAttribute = this.polylineNode.Attributes["PolyLineType"];
+            UnifiedInterop.PMIPOLYLINETYPE result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Strip;
+            if (xmlAttribute != null)
+            {
+                switch (xmlAttribute.Value)
+                {
+                    case "Strip":
+                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Strip;
+                        break;
+                    case "Loop":
+                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Loop;
+                        break;
+                    case "Multiline":
+                    case "MultiLine":
+                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_MultiLine;
+                        break;
+                    case "Rectangle":
+                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Rectangle;
+                        break;
+                    case "Polygon":
+                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Polygon;
+                        break;
+                }
+            }
+            return result;
+        }
+
+        public unsafe void GetPrimitiveIndices(ref int* PrimitiveIndices_out)
+        {
+            string[] array = this.polylineNode.SelectSingleNode("PrimitiveIndices").InnerText.Split(new char[]
+            {
+                ' '
+            });
+            for (int i = 0; i < array.Length; i++)
+            {
+                PrimitiveIndices_out[i] = System.Convert.ToInt32(array[i]);
+            }
+        }
+
+        public int GetPrimitiveIndicesCount()
+        {
+            int result = 0;
+            XmlNode xmlNode = this.polylineNode.SelectSingleNode("PrimitiveIndices");
+            if (xmlNode != null)
+            {
+                string[] array = xmlNode.InnerText.Split(new char[]
+                {
+                    ' '
+                });
+                if (array != null)
+                {
+                    result = array.Length;
+                }
+            }
+            return result;
+        }
+
+        public unsafe void GetPrimitiveTypes(ref int* PrimitiveTypes_out)
+        {
+            string[] array = this.polylineNode.SelectSingleNode("PrimitiveTypes").InnerText.Split(new char[]
+            {
+                ' '
+            });
+            for (int i = 0; i < array.Length; i++)
+            {
+                PrimitiveTypes_out[i] = System.Convert.ToInt32(array[i]);
+            }
+        }
+
+        public int GetPrimitiveTypesCount()
+        {
+            string[] array = this.polylineNode.SelectSingleNode("PrimitiveTypes").InnerText.Split(new char[]
+            {
+                ' '
+            });
+            int result = 0;
+            if (array != null)
+            {
+                result = array.Length;
+            }
+            return result;
+        }
+
+        public void SetDimension(UnifiedInterop.PMIPOINTDIMENSION Dimension_in)
+        {
+            XmlNode xmlNode = this.polylineNode.SelectSingleNode("Points");
+            if (xmlNode != null)
+            {
+                XmlAttribute xmlAttribute = xmlNode.Attributes["Dimension"];
+                if (xmlAttribute != null)
+                {
+                    switch (Dimension_in)
+                    {
+                        case UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Two:
+                            xmlAttribute.Value = "2";
+                            break;
+                        case UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three:
+                            xmlAttribute.Value = "3";
+                            break;
+                    }
+                }
+            }
+        }
+
+        public void SetPolylineType(UnifiedInterop.PMIPOLYLINETYPE PolylineType_in)
+        {
+            XmlAttribute xmlAttribute = this.polylineNode.Attributes["PolyLineType"];
+            if (xmlAttribute != null)
+            {
+                string value = string.Empty;
+                switch (PolylineType_in)
+                {
+                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Strip:
+                        value = "Strip";
+                        break;
+                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Loop:
+                        value = "Loop";
+                        break;
+                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_MultiLine:
+                        value = "Multiline";
+                        break;
+                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Rectangle:
+                        value = "Rectangle";
+                        break;
+                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Polygon:
+                        value = "Polygon";
+                        break;
+                }
+                xmlAttribute.Value = value;
+            }
+        }
+    }
+}

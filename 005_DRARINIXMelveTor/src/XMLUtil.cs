@@ -1,0 +1,153 @@
+using System;
+using System.Collections;
+using Xml = System.Xml;
+using System.Text;
+
+namespace DRARINIX.MelveTor
+{
+	/// <summary>
+	/// This class has static methods intended for xml parsing
+	/// </summary>
+	public class XMLUtil
+	{
+		/// <summary>
+		/// Splits str at each seperator and converts every piece by typecode. Only Int32 and Double
+		/// are added, so any other type code gives an empty list. An empty string also gives an
+		/// empty list.
+		/// </summary>
+		public static ArrayList ParseStringToValues(String str, char seperator, System.TypeCode typecode)
+		{
+			ArrayList valueList = new ArrayList();
+			
+			String remainingString = str;
+			
+			int seperatorLen = 0;
+
+			while(remainingString.Length > 0)
+			{
+				int nextSeperator = remainingString.IndexOf(seperator);
+				String value;
+				if(nextSeperator == -1)
+				{
+					value = remainingString.Substring(0, remainingString.Length);
+				}
+				else
+				{
+					value = remainingString.Substring(0, nextSeperator);
+				}
+
+				switch (typecode)
+				{
+					case (System.TypeCode.Int32):
+					{
+						valueList.Add(System.Convert.ToInt32(value));
+						break;
+					}
+					case (System.TypeCode.Double):
+					{
+						valueList.Add(System.Convert.ToDouble(value));
+						break;
+					}
+				}
+
+				if(nextSeperator != -1)
+				{
+					// seperatorLen is 0 here, so this removes the piece and its separator: "1,2"
+					// leaves "2".
+					remainingString = remainingString.Remove(0, nextSeperator + 1 - seperatorLen);
+				}
+				else
+				{
+					remainingString = "";
+				}
+			}
+			return valueList;
+		}
+
+		//example: Color(0.5, 0.5, 0.5)
+		public static double[] GetDoublesForColorString(string colorstr)
+		{
+			if (colorstr != null)
+			{
+				// Expects three comma-separated numbers between '(' and the last ')'. For example,
+				// "Color(0.5, 0.5, 0.5)" gives {0.5, 0.5, 0.5}.
+				int index = colorstr.IndexOf('(');
+				int num1 = colorstr.IndexOf(',');
+				int num2 = 0;
+				double num = Convert.ToDouble(colorstr.Substring(index + 1, num1 - index - 1));
+				num2 = colorstr.IndexOf(',', num1 + 1);
+				double num3 = Convert.ToDouble(colorstr.Substring(num1 + 1, num2 - num1 - 1));
+				num1 = num2;
+				index = colorstr.LastIndexOf(')');
+				double num4 = Convert.ToDouble(colorstr.Substring(num1 + 1, index - num1 - 1));
+				return new double[] { num, num3, num4 };
+			}
+			// A null string gives {1, 0, 0}.
+			return new double[] { 1, 0, 0 };
+		}
+
+		public static double[] GetDoublesFromString(String str)
+		{
+			return GetDoublesFromString(str, ' ');
+		}
+
+		public static double[] GetDoublesFromString(String str, char delimiterChar)
+		{
+			if (String.IsNullOrEmpty(str))
+			{
+				// A null or empty string gives three zeros, not an empty array.
+				return new double[3];
+			}
+
+			String[] values = str.Split(delimiterChar);
+
+			int lenValues = values.GetLength(0);
+			double[] result = new double[lenValues];
+
+			for(int i = 0; i < lenValues; i++)
+			{
+				result[i] = System.Convert.ToDouble(values[i]);
+			}
+			return result;
+		}
+
+		
+		public static String GetProperty(Xml.XmlNode metadataNode, String pname)
+		{
+			Xml.XmlNodeList proplist = metadataNode.SelectNodes("Property");
+
+			for (int i = 0; i < proplist.Count; i++)
+			{
+				Xml.XmlAttributeCollection attrib = proplist[i].Attributes;
+
+				// The first attribute is taken as the name and the second as the value, so the
+				// attribute order in each Property element matters.
+				if (attrib[0].Value == pname)
+				{
+					return attrib[1].Value;
+				}
+			}
+			//property not found
+			return null;
+		}
+
+
+		public static String ConvertDoubleArrayToString(double[] doublearray)
+		{
+			StringBuilder strbuild = new StringBuilder();
+
+			foreach (double val in doublearray)
+			{
+				strbuild.AppendFormat("{0} ", val);
+			}
+			// Trim drops the trailing space, so {1, 2.5} gives "1 2.5".
+			return strbuild.ToString().Trim();
+		}
+
+		public static string GetTimestamp()
+		{
+			return DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() +
+					DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+		}
+	}
+}

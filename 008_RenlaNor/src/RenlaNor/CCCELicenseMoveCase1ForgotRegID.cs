@@ -1,0 +1,26 @@
+namespace RenlaNor
+{
+    /// <summary>
+    /// Forgotten-RegID page for license-move case 1.
+    /// </summary>
+    internal class CCCELicenseMoveCase1ForgotRegID : CCCEParentPage
+    {
+        public CCCELicenseMoveCase1ForgotRegID(CCCEParentPage Previous, CCCEPageMgr pDRARINIXPageMgr) : base(Previous, pDRARINIXPageMgr)
+        {
+            string str = "License Move Troubleshooting";
+            this.m_ePageName = ePAGENAME.TROUBLESHOOT_LICMOVE_CS1_FORGOTRID;
+            // Five slots: enum number, title, heading, product name and an empty slot.
+            this.m_pSA = new string[5];
+            int num2 = (int) this.m_ePageName;
+            this.m_pSA[0] = num2.ToString();
+            this.m_pSA[1] = this.m_pDRARINIXPageMgr.m_bstrWindowTitle;
+            this.m_pSA[2] = str;
+            this.m_pSA[3] = this.m_pDRARINIXPageMgr.m_bstrPrdName;
+            this.m_pSA[4] = "";
+        }
+
+        public CCCELicenseMoveCase1ForgotRegID()
+        {
+        }
+    }
+}

@@ -1,0 +1,232 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Drawing.Imaging;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinEditors;
+using DRARINIX.EnSuiteUIUtility;
+
+namespace DRARINIX.Documents
+{
+    public partial class ImageDocument : FormatDocumentBase,IDocument,IImageDocument,IFormatDocument,IPrintableDocument
+    {
+        public ImageControl m_ImageControl;
+
+        public ImageDocument()
+        {
+            InitializeComponent();
+        }
+
+        public ImageDocument(String sFileName,DOCUMENTSTATE docState):base(sFileName,docState)
+        {
+            InitializeDocument(sFileName);
+            Shown += new EventHandler(ImageDocument_Shown);
+        }
+
+        private void ImageDocument_Shown(object sender,System.EventArgs e)
+        {
+            // A NEW document has no saved file yet, so it is left out of the recent-files list.
+            if (DocumentState == DOCUMENTSTATE.NEW)
+                return;
+
+            CaptureImageForRecentFilesList(SourceFileName);
+
+            GeneralSettings.RecentFileList_new.UpdateFileList(this.SourceFileName, UPDATEFILELIST.MODIFY, null, false);
+        }
+
+        public void SaveAsImageFile(string strPreviewImgPath)
+        {
+            Bitmap bitmap;
+            // A MODIFIED document saves with its markup drawn in by GetImageWithGraphics.
+            // Otherwise the plain image is copied, or, if there is none, a blank bitmap the size
+            // of the picture box is used.
+            if (DocumentState == DOCUMENTSTATE.MODIFIED)
+                bitmap = m_ImageControl.GetImageWithGraphics();
+            else
+            {
+                if (m_ImageControl.m_PictureBox.Image != null)
+                    bitmap = new Bitmap(m_ImageControl.m_PictureBox.Image);
+                else
+                {
+                    int width = m_ImageControl.m_PictureBox.Width;
+                    int height = m_ImageControl.m_PictureBox.Height;
+                    bitmap = new Bitmap(width, height);
+                }
+            }
+            // With no ImageFormat given, Bitmap.Save writes PNG whatever the extension of
+            // strPreviewImgPath.
+            bitmap.Save(strPreviewImgPath);
+        }
+
+        private void ImageDocument_Disposed(object sender,System.EventArgs e)
+        {
+            // Unhooks the event so that no further change notices reach this disposed window.
+            m_ImageControl.ModifyDocument -= new ImageControl.ModifiedEventHandler(this.m_ImageControl_ModifyDocument);
+            m_ImageControl = null;
+            Disposed -= new EventHandler(ImageDocument_Disposed);
+        }
+
+        public short GetDocumentType()
+        {
+            return DOCUMENTTYPE.IMAGE;
+        }
+
+        public string GetIcon()
+        {
+            return System.Windows.Forms.Application.StartupPath+"\\images\\ImageDoc.ico";
+        }
+
+        public bool SaveAs(ref string SelectedFile, string SelVersion, string SelectedFileterText)
+        {
+            if (SelectedFile == null)
+                return false;
+
+            CopyFile(SelectedFile);
+            return true;
+        }
+
+        private bool SaveLogic(string mode)
+        {
+            string SelFileName = DisplaySaveAsDialog(mode, DOCUMENTTYPE.IMAGE);
+            if (SelFileName == null)
+                return false;
+
+            CopyFile(SelFileName);
+            SourceFileName = SelFileName;
+            // Moving the state to ORIGINAL is expected to update the recent-files entry itself.
+            // The explicit update is only needed when the state is already ORIGINAL and so will
+            // not change.
+            if (DocumentState != DOCUMENTSTATE.ORIGINAL)
+                DocumentState = DOCUMENTSTATE.ORIGINAL;
+            else
+                GeneralSettings.RecentFileList.UpdateFileList(SelFileName, UPDATEFILELIST.MODIFY, null);
+
+            return true;
+        }
+        public void UpdateDocumentTools()
+        {
+        }
+
+        public void PrintDocument()
+        {
+            m_ImageControl.Print(this);
+        }
+
+        private void InitializeDocument(string sFileName)
+        {
+            // These styles are set before InitializeComponent creates the ImageControl.
+            SetStyle(ControlStyles.DoubleBuffer, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            SetStyle(ControlStyles.Selectable, true);
+
+            InitializeComponent();
+
+            // ImageFileName is set only after InitializeComponent has created the control and set
+            // ImageFileName to null.
+            m_ImageControl.ImageFileName=sFileName;
+            m_ImageControl.ModifyDocument += new ImageControl.ModifiedEventHandler(this.m_ImageControl_ModifyDocument);
+            Disposed +=new EventHandler(ImageDocument_Disposed);
+        }
+        
+        /// <summary>
+        /// Writes the image to saveFileName in the format chosen by its extension. Any exception is
+        /// swallowed, so callers cannot tell a failed save from a good one, and SaveAs and
+        /// SaveLogic still return true.
+        /// </summary>
+        private void CopyFile(String saveFileName)
+        {
+            try
+            {
+                //Save the image into given file and with given format
+                string ext = System.IO.Path.GetExtension(saveFileName).ToLower();
+                // An extension that is not listed writes nothing, but the history is still cleared
+                // and ImageFileName is still pointed at saveFileName.
+                switch (ext)
+                {
+                    case ".jpg":
+                    case ".jpe":
+                    case ".jpeg":
+                    case ".jfif":
+                        ImageFormat targetJpg = ImageFormat.Jpeg;
+                        SaveImageFile(saveFileName, targetJpg);
+                        break;
+                    case ".bmp":
+                        ImageFormat targetBmp = ImageFormat.Bmp;
+                        SaveImageFile(saveFileName, targetBmp);
+                        break;
+                    case ".gif":
+                        ImageFormat targetGif = ImageFormat.Gif;
+                        SaveImageFile(saveFileName, targetGif);
+                        break;
+                    case ".png":
+                        ImageFormat targetPng = ImageFormat.Png;
+                        SaveImageFile(saveFileName, targetPng);
+                        break;
+                    case ".tif":
+                    case ".tiff":
+                        ImageFormat targetTif = ImageFormat.Tiff;
+                        SaveImageFile(saveFileName, targetTif);
+                        break;
+                    case ".esimg":
+                        SaveEsImageFile(saveFileName);
+                        break;
+                }
+                m_ImageControl.ClearHistory();
+                m_ImageControl.ImageFileName = saveFileName;
+                // A NEW document's source file is deleted only after the save call returns without
+                // throwing, so the copy at saveFileName exists before the source is removed.
+                if (DocumentState == DOCUMENTSTATE.NEW)
+                    System.IO.File.Delete(this.SourceFileName);
+            }
+            catch { }
+        }
+
+        private void SaveImageFile(string saveFileName, ImageFormat format)
+        {
+            m_ImageControl.SaveImage(saveFileName, format);
+
+            //Clear the list
+            if (m_ImageControl.IMarkUpList.Count > 0)
+                m_ImageControl.IMarkUpList.Clear();
+        }
+
+        private void SaveEsImageFile(string saveFileName)
+        {
+            m_ImageControl.SaveESIMG(saveFileName);
+
+            //Clear the list..
+            if (m_ImageControl.IMarkUpList.Count > 0)
+                m_ImageControl.IMarkUpList.Clear();
+        }
+
+        private void m_ImageControl_ModifyDocument()
+        {
+            // NEW is kept so that a later save still deletes the source file of a new document.
+            if (DocumentState != DOCUMENTSTATE.MODIFIED && DocumentState != DOCUMENTSTATE.NEW)
+                DocumentState = DOCUMENTSTATE.MODIFIED;
+        }
+
+        private void ImageDocument_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            ResetFeature();
+            // StartupFilePath is a working folder. It is deleted with all its contents when the
+            // window closes, and a failed delete is ignored so that closing still goes ahead.
+            if (m_ImageControl.StartupFilePath != null)
+            {
+                DirectoryInfo dir = new DirectoryInfo(m_ImageControl.StartupFilePath);
+                if (dir.Exists)
+                {
+                    try
+                    {
+                        dir.Delete(true);
+                    }
+                    catch { }
+                }
+            }
+        }
+    }
+}
