@@ -6,9 +6,9 @@ using DRARINIX.LorlaLio;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTabs;
 using Infragistics.Win.UltraWinTabControl;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
-using DRARINIX.OpenTK.Graphics;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics;
 using System.Drawing;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CoreProfileDisplayUtility;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.MathUtil;
 using UnifiedInterop;
 

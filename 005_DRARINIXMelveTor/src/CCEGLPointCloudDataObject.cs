@@ -2,7 +2,7 @@ namespace DRARINIX.MelveTor
 {
     using DRARINIX.CoreProfileDisplayUtility;
     using DRARINIX.EnSuiteUIUtility;
-    using DRARINIX.OpenTK;
+    using OpenTK;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -1,6 +1,6 @@
 using DRARINIX.CoreProfileDisplayUtility;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -27,9 +27,9 @@ namespace DRARINIX.MelveTor
             get { return m_bRecomputesphere; }
         }
 
-        public List<DRARINIX.OpenTK.Vector3> positionData = new List<DRARINIX.OpenTK.Vector3>();
-        public List<DRARINIX.OpenTK.Vector3> normalData = new List<DRARINIX.OpenTK.Vector3>();
-        public List<DRARINIX.OpenTK.Vector4> colorData = new List<DRARINIX.OpenTK.Vector4>();
+        public List<OpenTK.Vector3> positionData = new List<OpenTK.Vector3>();
+        public List<OpenTK.Vector3> normalData = new List<OpenTK.Vector3>();
+        public List<OpenTK.Vector4> colorData = new List<OpenTK.Vector4>();
        
         private List<int> indicesSphereTriFanVboData = new List<int>();
         public List<int> indicesSphereTriStripVboData = new List<int>();
@@ -40,7 +40,7 @@ namespace DRARINIX.MelveTor
 
         private Color m_SphereColor;
         private bool m_bRecomputesphere;
-        private DRARINIX.OpenTK.Matrix4 m_RotationMatrix;
+        private OpenTK.Matrix4 m_RotationMatrix;
 
         private CoreProfileUtility.VaoDetails m_SphereTriStripVao;
 
@@ -55,7 +55,7 @@ namespace DRARINIX.MelveTor
             m_iStackCount = 20;
             m_iSlicesCount = 20;
             m_SphereColor = Color.Black;
-            m_RotationMatrix = DRARINIX.OpenTK.Matrix4.Identity;
+            m_RotationMatrix = OpenTK.Matrix4.Identity;
             m_bRecomputesphere = true;
         }
 
@@ -80,7 +80,7 @@ namespace DRARINIX.MelveTor
             }
         }
 
-        public void SetModelViewMatrix(DRARINIX.OpenTK.Matrix4 modelViewMatrix)
+        public void SetModelViewMatrix(OpenTK.Matrix4 modelViewMatrix)
         {
             m_RotationMatrix = modelViewMatrix;
         }

@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Linq;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.MelveTor
 {

@@ -1,7 +1,7 @@
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.CoreProfileDisplayUtility;
 
 namespace DRARINIX.MelveTor

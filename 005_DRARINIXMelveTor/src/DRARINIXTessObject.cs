@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.CoreProfileDisplayUtility;
 using DisplayUtility;
 using DRARINIX.ControlsUtility;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DRARINIX.GLTK;
 using DRARINIX.OpenGL;
 using System.Collections;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;

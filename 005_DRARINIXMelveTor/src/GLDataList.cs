@@ -5,7 +5,7 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.MathUtil;
 using UnifiedInterop;
-using DRARINIX.OpenTK;
+using OpenTK;
 using System.Runtime.InteropServices;
 
 namespace DRARINIX.MelveTor

@@ -92,7 +92,7 @@ namespace DRARINIX.MelveTor
         {
             m_GlobalCSys.SetCSysSize(size);
         }
-        public void SetMatrices(DRARINIX.OpenTK.Matrix4 mvpMatrix, DRARINIX.OpenTK.Matrix4 normalMatrix, DRARINIX.OpenTK.Vector4 viewPort)
+        public void SetMatrices(OpenTK.Matrix4 mvpMatrix, OpenTK.Matrix4 normalMatrix, OpenTK.Vector4 viewPort)
         {
             m_GlobalCSys.SetMatrices(mvpMatrix, normalMatrix, viewPort);
         }
@@ -133,7 +133,7 @@ namespace DRARINIX.MelveTor
         {
             // Depth test set to Always so the gizmo is picked even when model geometry sits in
             // front of it.
-            OpenTK.Graphics.OpenGL4.GL.DepthFunc(DRARINIX.OpenTK.Graphics.OpenGL4.DepthFunction.Always);
+            OpenTK.Graphics.OpenGL4.GL.DepthFunc(OpenTK.Graphics.OpenGL4.DepthFunction.Always);
             DRARINIX.CoreProfileDisplayUtility.ICCEPickShader jIPShader = m_shaderinput.shaderList[ShaderProgramCategory.isCCETRANSFORM] as DRARINIX.CoreProfileDisplayUtility.ICCEPickShader;
             jIPShader.SetPickCategory(DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility.SHADERPICKCATEGORY.kVERTEX);
             

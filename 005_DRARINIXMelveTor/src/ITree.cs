@@ -1,5 +1,5 @@
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
+using OpenTK;
 using UnifiedInterop;
 using DRARINIX.MathUtil;
 

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using DRARINIX.MathUtil;
 using DRARINIX.UtilFn;
 using EnsuiteMessage;
-using EnsuiteUIUtility;
+using DRARINIX.EnSuiteUIUtility;
 using System.Security.Cryptography;
 using DRARINIX.CCEPMIAttribute;
 using DRARINIX.DRARINIXMessage;

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using UnifiedInterop;
 using DRARINIX.MathUtil;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.CoreProfileDisplayUtility;
 
 namespace DRARINIX.MelveTor

@@ -13,8 +13,8 @@ using DRARINIX.CoreProfileDisplayUtility;
 using Infragistics.Win.UltraWinTree;
 using UnifiedInterop;
 using System.Web.UI;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.MelveTor
 {

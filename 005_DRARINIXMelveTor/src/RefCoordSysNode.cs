@@ -10,8 +10,8 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.OpenGL;
 using DRARINIX.MelveTor.Properties;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.MelveTor
 {
@@ -58,11 +58,11 @@ namespace DRARINIX.MelveTor
             }
             if (m_lineVaoObject.vaoHandle != 0)
             {
-                DRARINIX.OpenTK.Graphics.OpenGL.GL.DeleteVertexArray(m_lineVaoObject.vaoHandle);
+                OpenTK.Graphics.OpenGL.GL.DeleteVertexArray(m_lineVaoObject.vaoHandle);
             }
             if (m_ArrowVaoObject.vaoHandle != 0)
             {
-                DRARINIX.OpenTK.Graphics.OpenGL.GL.DeleteVertexArray(m_ArrowVaoObject.vaoHandle);
+                OpenTK.Graphics.OpenGL.GL.DeleteVertexArray(m_ArrowVaoObject.vaoHandle);
             }
         }
 
@@ -209,16 +209,16 @@ namespace DRARINIX.MelveTor
                 {
                     // Arrowhead vertices come from entries 2 to 4 of the arrow point array; the
                     // shaft ends in entries 0 and 1 go to CreateLineVBO instead.
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3((Single)newpts[i + 2][0], (Single)newpts[i + 2][1], (Single)newpts[i + 2][2]);
+                    VertexObject.Position = new OpenTK.Vector3((Single)newpts[i + 2][0], (Single)newpts[i + 2][1], (Single)newpts[i + 2][2]);
                 }
                 else
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3(0.0f, 0.0f, 0.0f);
+                    VertexObject.Position = new OpenTK.Vector3(0.0f, 0.0f, 0.0f);
                 }
-                VertexObject.Normal = new DRARINIX.OpenTK.Vector3();
+                VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
                 VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
-                DRARINIX.OpenTK.Vector4 color = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, 1.0f, fAlpha);
+                OpenTK.Vector4 color = new OpenTK.Vector4(0.0f, 0.0f, 1.0f, fAlpha);
                 VertexObject.Color = color;
                 FinalList.Add(VertexObject);
             }
@@ -226,8 +226,8 @@ namespace DRARINIX.MelveTor
             // one primitive. Its position and colour are left at defaults because it is not drawn
             // as a point.
             CoreProfileUtility.VertexData VertexObject1 = new CoreProfileUtility.VertexData();
-            VertexObject1.Position = new DRARINIX.OpenTK.Vector3();
-            VertexObject1.Normal = new DRARINIX.OpenTK.Vector3();
+            VertexObject1.Position = new OpenTK.Vector3();
+            VertexObject1.Normal = new OpenTK.Vector3();
             VertexObject1.bIsStripResetObj = true;
             VertexObject1.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
             FinalList.Add(VertexObject1);
@@ -237,22 +237,22 @@ namespace DRARINIX.MelveTor
                 CoreProfileUtility.VertexData VertexObject = new CoreProfileUtility.VertexData();
                 if (newpts1 != null)
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3((Single)newpts1[i + 2][0], (Single)newpts1[i + 2][1], (Single)newpts1[i + 2][2]);
+                    VertexObject.Position = new OpenTK.Vector3((Single)newpts1[i + 2][0], (Single)newpts1[i + 2][1], (Single)newpts1[i + 2][2]);
                 }
                 else
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3(0.0f, 0.0f, 0.0f);
+                    VertexObject.Position = new OpenTK.Vector3(0.0f, 0.0f, 0.0f);
                 }
-                VertexObject.Normal = new DRARINIX.OpenTK.Vector3();
+                VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
                 VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
-                DRARINIX.OpenTK.Vector4 color = new DRARINIX.OpenTK.Vector4(1.0f, 0.0f, 0.0f, fAlpha);
+                OpenTK.Vector4 color = new OpenTK.Vector4(1.0f, 0.0f, 0.0f, fAlpha);
                 VertexObject.Color = color;
                 FinalList.Add(VertexObject);
             }
             CoreProfileUtility.VertexData VertexObject2 = new CoreProfileUtility.VertexData();
-            VertexObject2.Position = new DRARINIX.OpenTK.Vector3();
-            VertexObject2.Normal = new DRARINIX.OpenTK.Vector3();
+            VertexObject2.Position = new OpenTK.Vector3();
+            VertexObject2.Normal = new OpenTK.Vector3();
             VertexObject2.bIsStripResetObj = true;
             VertexObject2.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
             FinalList.Add(VertexObject2);
@@ -262,23 +262,23 @@ namespace DRARINIX.MelveTor
                 CoreProfileUtility.VertexData VertexObject = new CoreProfileUtility.VertexData();
                 if (newpts2 != null)
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3((Single)newpts2[i + 2][0], (Single)newpts2[i + 2][1], (Single)newpts2[i + 2][2]);
+                    VertexObject.Position = new OpenTK.Vector3((Single)newpts2[i + 2][0], (Single)newpts2[i + 2][1], (Single)newpts2[i + 2][2]);
                 }
                 else
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3(0.0f, 0.0f, 0.0f);
+                    VertexObject.Position = new OpenTK.Vector3(0.0f, 0.0f, 0.0f);
                 }
-                VertexObject.Normal = new DRARINIX.OpenTK.Vector3();
+                VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
                 VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
-                DRARINIX.OpenTK.Vector4 color = new DRARINIX.OpenTK.Vector4(0.0f, 1.0f, 0.0f, fAlpha);
+                OpenTK.Vector4 color = new OpenTK.Vector4(0.0f, 1.0f, 0.0f, fAlpha);
                 VertexObject.Color = color;
 
                 FinalList.Add(VertexObject);
             }
             CoreProfileUtility.VertexData VertexObject3 = new CoreProfileUtility.VertexData();
-            VertexObject3.Position = new DRARINIX.OpenTK.Vector3();
-            VertexObject3.Normal = new DRARINIX.OpenTK.Vector3();
+            VertexObject3.Position = new OpenTK.Vector3();
+            VertexObject3.Normal = new OpenTK.Vector3();
             VertexObject3.bIsStripResetObj = true;
             VertexObject3.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
             FinalList.Add(VertexObject3);
@@ -313,23 +313,23 @@ namespace DRARINIX.MelveTor
                 {
                     // Shaft uses entries 0 and 1 of the arrow point array. Each axis contributes
                     // two vertices and one strip-reset vertex, giving nine entries in all.
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3((Single)newpts[i][0], (Single)newpts[i][1], (Single)newpts[i][2]);
+                    VertexObject.Position = new OpenTK.Vector3((Single)newpts[i][0], (Single)newpts[i][1], (Single)newpts[i][2]);
                 }
                 else
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3(0.0f, 0.0f, 0.0f); 
+                    VertexObject.Position = new OpenTK.Vector3(0.0f, 0.0f, 0.0f); 
                 }
-                VertexObject.Normal = new DRARINIX.OpenTK.Vector3();
+                VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
                 VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
-                DRARINIX.OpenTK.Vector4 color = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, 1.0f, fAlpha);
+                OpenTK.Vector4 color = new OpenTK.Vector4(0.0f, 0.0f, 1.0f, fAlpha);
                 VertexObject.Color = color;
                 FinalList.Add(VertexObject);
             }
 
             CoreProfileUtility.VertexData VertexObject1 = new CoreProfileUtility.VertexData();
-            VertexObject1.Position = new DRARINIX.OpenTK.Vector3();
-            VertexObject1.Normal = new DRARINIX.OpenTK.Vector3();
+            VertexObject1.Position = new OpenTK.Vector3();
+            VertexObject1.Normal = new OpenTK.Vector3();
             VertexObject1.bIsStripResetObj = true;
             VertexObject1.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
             FinalList.Add(VertexObject1);
@@ -339,23 +339,23 @@ namespace DRARINIX.MelveTor
                 CoreProfileUtility.VertexData VertexObject = new CoreProfileUtility.VertexData();
                 if (newpts1 != null)
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3((Single)newpts1[i][0], (Single)newpts1[i][1], (Single)newpts1[i][2]);
+                    VertexObject.Position = new OpenTK.Vector3((Single)newpts1[i][0], (Single)newpts1[i][1], (Single)newpts1[i][2]);
                 }
                 else
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3(0.0f, 0.0f, 0.0f);
+                    VertexObject.Position = new OpenTK.Vector3(0.0f, 0.0f, 0.0f);
                 }
-                VertexObject.Normal = new DRARINIX.OpenTK.Vector3();
+                VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
                 VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
-                DRARINIX.OpenTK.Vector4 color = new DRARINIX.OpenTK.Vector4(1.0f, 0.0f, 0.0f, fAlpha);
+                OpenTK.Vector4 color = new OpenTK.Vector4(1.0f, 0.0f, 0.0f, fAlpha);
                 VertexObject.Color = color;
                 FinalList.Add(VertexObject);
             }
 
             CoreProfileUtility.VertexData VertexObject2 = new CoreProfileUtility.VertexData();
-            VertexObject2.Position = new DRARINIX.OpenTK.Vector3();
-            VertexObject2.Normal = new DRARINIX.OpenTK.Vector3();
+            VertexObject2.Position = new OpenTK.Vector3();
+            VertexObject2.Normal = new OpenTK.Vector3();
             VertexObject2.bIsStripResetObj = true;
             VertexObject2.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
             FinalList.Add(VertexObject2);
@@ -365,24 +365,24 @@ namespace DRARINIX.MelveTor
                 CoreProfileUtility.VertexData VertexObject = new CoreProfileUtility.VertexData();
                 if (newpts2 != null)
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3((Single)newpts2[i][0], (Single)newpts2[i][1], (Single)newpts2[i][2]);
+                    VertexObject.Position = new OpenTK.Vector3((Single)newpts2[i][0], (Single)newpts2[i][1], (Single)newpts2[i][2]);
                 }
                 else
                 {
-                    VertexObject.Position = new DRARINIX.OpenTK.Vector3(0.0f, 0.0f, 0.0f);
+                    VertexObject.Position = new OpenTK.Vector3(0.0f, 0.0f, 0.0f);
                 }
-                VertexObject.Normal = new DRARINIX.OpenTK.Vector3();
+                VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
                 VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
-                DRARINIX.OpenTK.Vector4 color = new DRARINIX.OpenTK.Vector4(0.0f, 1.0f, 0.0f, fAlpha);
+                OpenTK.Vector4 color = new OpenTK.Vector4(0.0f, 1.0f, 0.0f, fAlpha);
                 VertexObject.Color = color;
 
                 FinalList.Add(VertexObject);
             }
 
             CoreProfileUtility.VertexData VertexObject3 = new CoreProfileUtility.VertexData();
-            VertexObject3.Position = new DRARINIX.OpenTK.Vector3();
-            VertexObject3.Normal = new DRARINIX.OpenTK.Vector3();
+            VertexObject3.Position = new OpenTK.Vector3();
+            VertexObject3.Normal = new OpenTK.Vector3();
             VertexObject3.bIsStripResetObj = true;
             VertexObject3.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
             FinalList.Add(VertexObject3);

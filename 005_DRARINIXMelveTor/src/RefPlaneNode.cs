@@ -13,7 +13,7 @@ namespace DRARINIX.MelveTor {
     using DRARINIX.OpenGL;
     using DRARINIX.MelveTor;
     using DRARINIX.MathUtil;
-    using DRARINIX.OpenTK.Graphics.OpenGL;
+    using OpenTK.Graphics.OpenGL;
     using UnifiedInterop;
     using DRAWCATEGORY = EnSuiteUIUtility.DRAWCATEGORY;
 

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 using System.Web.UI;
 using Infragistics.Win.UltraWinTree;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
-using DRARINIX.OpenTK.Graphics;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics;
 using DRARINIX.OpenGL;
 
 using DRARINIX;

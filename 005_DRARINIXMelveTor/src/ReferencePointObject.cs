@@ -208,9 +208,9 @@ namespace DRARINIX.MelveTor
             VertexData Vdata = new VertexData();
             // Requires a parsed location of at least three values.
             double[] position = GetLocation();
-            Vdata.Position = new DRARINIX.OpenTK.Vector3((float)position[0], (float)position[1], (float)position[2]);
+            Vdata.Position = new OpenTK.Vector3((float)position[0], (float)position[1], (float)position[2]);
             DRARINIXColor color = GetColor();
-            Vdata.Color = new DRARINIX.OpenTK.Vector4((float)color.Red, (float)color.Blue, (float)color.Green, 1);
+            Vdata.Color = new OpenTK.Vector4((float)color.Red, (float)color.Blue, (float)color.Green, 1);
             Vdata.bufferElementType = BufferDataType.PointList;
             Vdata.bIsStripResetObj = false;
             List<VertexData> VertexDataCollection = new List<VertexData>();

@@ -15,7 +15,7 @@ using DRARINIX.MathUtil;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.OpenGL;
-using DRARINIX.OpenTK;
+using OpenTK;
 
 namespace DRARINIX.MelveTor
 {

@@ -613,10 +613,6 @@ namespace WelvoZo
 		}
 		#endregion
 	}
-	public delegate void SetInstallationDetails(string strXMLFilPath,bool bInstallCase,string strAppName,string ExePath);
-	public delegate void StartInstallation();
-	public delegate bool IsInstallerBusy();
-	public delegate void KillApplication();
 
 	public sealed class DRARINIXRemoteInstallObject : MarshalByRefObject
 	{

@@ -9,9 +9,9 @@ using DRARINIX.MelveTor;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using DRARINIX.LorlaLio;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.Drivers;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 using DRARINIX.DisplayUtility;
 using UnifiedInterop;
 using Infragistics.Win.UltraWinToolbars;
@@ -753,11 +753,11 @@ namespace DRARINIX.CybeLor
                             // Greater lets the highlight show through a transparency override.
                             // Equal restricts the fill to pixels whose depth matches the already
                             // drawn surface, so hidden faces are not painted.
-                            DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Greater);
+                            OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Greater);
                         }
                         else
                         {
-                            DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
+                            OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
                         }
                         SortedList<CoreProfileUtility.BufferDataType, bool> triangleStripType = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.FACE);
 
@@ -773,7 +773,7 @@ namespace DRARINIX.CybeLor
                 lineShader.SetShaderColorUniform(1, 0, 0, 1);
                 lineShader.ActivateProgram();
                 CoreProfileUtility.ApplyEdgeBeginProperty();
-                DRARINIX.OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
+                OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                 SortedList<CoreProfileUtility.BufferDataType, bool> primarilyBufs;
                 // Wire body edges live in the WIRE_EDGE buffers rather than the EDGE buffers.
                 if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.WBody)
@@ -803,7 +803,7 @@ namespace DRARINIX.CybeLor
                 lineShader.ActivateProgram();
                 lineShader.SetShaderColorUniform(1, 0, 0, 1);
                 CoreProfileUtility.ApplyEdgeBeginProperty();
-                DRARINIX.OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
+                OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                 SortedList<CoreProfileUtility.BufferDataType, bool> primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.EDGE);
                 if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.WBody)
                 {
@@ -846,12 +846,12 @@ namespace DRARINIX.CybeLor
                 if (DisplayType != ShadeMode.WireFrame)
                 {
                     // Equal depth draws face edges only where they match the drawn surface depth.
-                    DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
+                    OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
                     var lineShader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
                     lineShader.ActivateProgram();
                     CoreProfileUtility.ApplyEdgeBeginProperty();
                     lineShader.SetShaderColorUniform(1, (float)0, (float)0, 1);
-                    DRARINIX.OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
+                    OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                     entityNode.RenderFaceEdgesCoreProfile(id);
                     CoreProfileUtility.ApplyEdgeEndProperty(lineShader);
                 }
@@ -867,9 +867,9 @@ namespace DRARINIX.CybeLor
                     // Transparent faces use Greater depth so the highlight shows through; opaque
                     // faces use Equal depth.
                     if (entityNode.IsFaceTransparent(id))
-                        DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Greater);
+                        OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Greater);
                     else
-                        DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
+                        OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
                     SortedList<CoreProfileUtility.BufferDataType, bool> primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.FACE);
                     entityNode.RenderCoreProfileEntity((uint)id, primarilyBufs);
                 }
@@ -1011,7 +1011,7 @@ namespace DRARINIX.CybeLor
                 lineShader.SetShaderColorUniform(1, 0.7, 0, 1);
                 lineShader.ActivateProgram();
                 CoreProfileUtility.ApplyEdgeBeginProperty();
-                DRARINIX.OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
+                OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                 SortedList<CoreProfileUtility.BufferDataType, bool> primarilyBufs;
 
                 if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.WBody)
@@ -1054,27 +1054,27 @@ namespace DRARINIX.CybeLor
                             // the colour to red.
                             if (sbGL.NodeHasTransparencyOverride(GLnodeID, nodeId) || this.TRANSPERENCY != 1)
                             {
-                                DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Greater);
+                                OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Greater);
                             }
                             else
                             {
-                                DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
+                                OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
                                 Shader.SetShaderColorUniform(1, 0, 0, 1);
                             }
                             // The current cull-face state is read so it can be restored. Solids
                             // are drawn with culling off so that back faces are filled too, and
                             // culling is switched back on only if it was on before.
-                            bool isTwoSidedEnable = DRARINIX.OpenTK.Graphics.OpenGL.GL.GetBoolean(GetPName.CullFace);
+                            bool isTwoSidedEnable = OpenTK.Graphics.OpenGL.GL.GetBoolean(GetPName.CullFace);
                             if ((eNode.GetEsDataSubtype() == ESDATASUBTYPE.Solid)  && isTwoSidedEnable)
                             {
-                                DRARINIX.OpenTK.Graphics.OpenGL.GL.Disable(EnableCap.CullFace);
+                                OpenTK.Graphics.OpenGL.GL.Disable(EnableCap.CullFace);
                             }
                             SortedList<CoreProfileUtility.BufferDataType, bool> triangleStripType = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.FACE);
                             eNode.OriginalDataObject.GLDataObject.DrawAllEntitiesOfBufferType(triangleStripType);
 
                             if ((eNode.GetEsDataSubtype() == ESDATASUBTYPE.Solid) && isTwoSidedEnable)
                             {
-                                DRARINIX.OpenTK.Graphics.OpenGL.GL.Enable(EnableCap.CullFace);
+                                OpenTK.Graphics.OpenGL.GL.Enable(EnableCap.CullFace);
                             }
                         }
                     }
@@ -1088,7 +1088,7 @@ namespace DRARINIX.CybeLor
                             CoreProfileUtility.ApplyEdgeBeginProperty();
                         }
                         Shader.SetShaderColorUniform(1, 0.7, 0, 1);
-                        DRARINIX.OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
+                        OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                         eNode.OriginalDataObject.GLDataObject.DrawAllEntitiesOfBufferType(CoreProfileUtility.BufferDataType.LineStripAdjacencyBuffer);
                         if (TRANSPERENCY == 1)
                         {
@@ -1115,7 +1115,7 @@ namespace DRARINIX.CybeLor
             private void DisplaySelectedEdge(int id, EntityItemNode eNode)
             {
                 CoreProfileUtility.ApplyEdgeBeginProperty();
-                DRARINIX.OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
+                OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                 var Shader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
                 Shader.ActivateProgram();
                 // Selected edges are drawn black, then the colour is reset to red after drawing.
@@ -1147,7 +1147,7 @@ namespace DRARINIX.CybeLor
                     }
                     lineShader.ActivateProgram();
                     lineShader.SetShaderColorUniform(1, 0.7, 0, 1);
-                    DRARINIX.OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
+                    OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                     eNode.RenderFaceEdgesCoreProfile(id);
                     if (TRANSPERENCY == 1)
                     {
@@ -1167,9 +1167,9 @@ namespace DRARINIX.CybeLor
                     // Global transparency or a transparent face uses Greater depth so the fill
                     // shows through.
                     if (TRANSPERENCY < 1 || eNode.IsFaceTransparent(id))
-                        DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Greater);
+                        OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Greater);
                     else
-                        DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
+                        OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
                     SortedList<CoreProfileUtility.BufferDataType, bool> primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.FACE);
                     eNode.RenderCoreProfileEntity((uint)id, primarilyBufs);
                     // After a transparent fill, the depth function is set back to Equal, which the
@@ -1177,7 +1177,7 @@ namespace DRARINIX.CybeLor
                     if (TRANSPERENCY < 1)
                     {
                         // Reset depth buffer test function
-                        DRARINIX.OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
+                        OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
                     }
                 }
             }
@@ -1227,7 +1227,7 @@ namespace DRARINIX.CybeLor
                 m_UBOCollection.m_LineColorUBO.UniformData = CurrLineAttrib;
                 // Line width and smoothing are reset to their defaults of 1 and off after drawing
                 // outlines.
-                DRARINIX.OpenTK.Graphics.OpenGL.GL.LineWidth(1);
+                OpenTK.Graphics.OpenGL.GL.LineWidth(1);
                 CoreProfileUtility.LineSmooth_OFF();
             }
             #endregion

@@ -6,7 +6,7 @@ using DRARINIX.Drivers;
 using DRARINIX.MelveTor;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CoreProfileDisplayUtility;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.OpenGL;
 using UnifiedInterop;
 using DRARINIX.MathUtil;

@@ -1,5 +1,5 @@
 using DRARINIX.OpenGL;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.DisplayComponent;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;

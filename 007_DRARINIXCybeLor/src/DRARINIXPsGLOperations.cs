@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.UI;
 using DRARINIX.OpenGL;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.DisplayComponent;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;

@@ -8,10 +8,10 @@ using System.Drawing.Imaging;
 using System.Reflection;
 using System.Windows.Forms;
 using System.ComponentModel;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Platform;
-using DRARINIX.OpenTK.Graphics;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Platform;
+using OpenTK.Graphics;
+using OpenTK.Graphics.OpenGL;
 using DRARINIX.DisplayUtility;
 using DRARINIX.MathUtil;
 using DRARINIXGraphicsToCCEGL;
@@ -1457,7 +1457,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         Vector3 newVertical = new Vector3();
         Vector3 newHorizontal = new Vector3();
 
-        DRARINIX.OpenTK.Matrix4 ModelViewMatrixTmp = new DRARINIX.OpenTK.Matrix4(ModelViewMatrix.Row0, ModelViewMatrix.Row1, ModelViewMatrix.Row2, ModelViewMatrix.Row3);
+        OpenTK.Matrix4 ModelViewMatrixTmp = new OpenTK.Matrix4(ModelViewMatrix.Row0, ModelViewMatrix.Row1, ModelViewMatrix.Row2, ModelViewMatrix.Row3);
 
         // Picks on dice vertices and edges within this enum range are aligned by the closest
         // projected world axis. Face picks use the picked face's vertical direction.

@@ -11,7 +11,7 @@ using System.Linq;
 using DRARINIX.MelveTor;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CoreProfileDisplayUtility;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 using UnifiedInterop;
 
 namespace DRARINIX.DisplayComponent
@@ -715,15 +715,15 @@ namespace DRARINIX.DisplayComponent
         }
 
 
-        DRARINIX.OpenTK.Vector3[] ToVector3(List<float> data, bool bNormalise)
+        OpenTK.Vector3[] ToVector3(List<float> data, bool bNormalise)
         {
             // Takes flat xyz triples. For example, 9 floats become 3 vectors. A trailing remainder
             // of 1 or 2 floats would index past the list.
-            DRARINIX.OpenTK.Vector3[] vec = new DRARINIX.OpenTK.Vector3[data.Count / 3];
+            OpenTK.Vector3[] vec = new OpenTK.Vector3[data.Count / 3];
             int counter = 0;
             for (int tri = 0; tri < data.Count; tri += 3)
             {
-                vec[counter] = new DRARINIX.OpenTK.Vector3(data[tri], data[tri + 1], data[tri + 2]);
+                vec[counter] = new OpenTK.Vector3(data[tri], data[tri + 1], data[tri + 2]);
                 if (bNormalise)
                     vec[counter].Normalize();
                 counter++;

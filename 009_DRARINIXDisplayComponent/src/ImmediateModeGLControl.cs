@@ -10,7 +10,7 @@ using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.OpenGL;
 using DRARINIX.MathUtil;
-using DRARINIX.OpenTK.Platform;
+using OpenTK.Platform;
 using DRARINIX.MelveTor;
 using Infragistics.Win.UltraWinTree;
 using DRARINIX.LorlaLio;

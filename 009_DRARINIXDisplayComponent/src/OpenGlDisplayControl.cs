@@ -14,7 +14,7 @@ using System.Data;
 using System.Web;
 using System.Diagnostics;
 using System.ComponentModel;
-using DRARINIX.OpenTK.Graphics;
+using OpenTK.Graphics;
 using DRARINIX.OpenGL;
 
 namespace DRARINIX.DisplayComponent

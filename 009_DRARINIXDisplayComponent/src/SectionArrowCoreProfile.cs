@@ -1,7 +1,7 @@
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.DisplayComponent
 {

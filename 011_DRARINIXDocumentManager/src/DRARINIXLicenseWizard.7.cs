@@ -15,7 +15,7 @@ using System.Data.SqlClient;
 using System.Runtime.Remoting.Messaging;
 using Microsoft.Win32;
 using DRARINIX.LorlaLio;
-using DRARINIX.EnsuiteUIUtility;
+using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.WelvoZo;
 using System.Management;
 

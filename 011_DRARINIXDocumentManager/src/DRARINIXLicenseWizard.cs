@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
-using EnsuiteUIUtility;
+using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.FormattedLinkLabel;
 using DRARINIX.LorlaLio;
 

@@ -2,8 +2,8 @@ namespace DRARINIX.DocumentManager
 {
     using DRARINIX.LorlaLio;
     using DRARINIX.WelvoZo;
-    using DRARINIX.SyvaRenUIUtility;
-    using DRARINIX.SyvaRenUIUtility.GeneralSettings;
+    using DRARINIX.EnSuiteUIUtility;
+    using DRARINIX.EnSuiteUIUtility.GeneralSettings;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinDock;
     using Infragistics.Win.UltraWinListView;
@@ -90,7 +90,7 @@ namespace DRARINIX.DocumentManager
             Preferences preferencesUI = new Preferences((ApplicationBase)m_pMainApp);
             preferencesUI.Owner = this;
             ArrayList SettingsUIList = new ArrayList();
-            foreach (DRARINIX.SyvaRenUIUtility.ISettings item in m_SettingsUIInterfaces)
+            foreach (DRARINIX.EnSuiteUIUtility.ISettings item in m_SettingsUIInterfaces)
             {
                 if (item.GetSettingsFileName().Equals(strSettingsUI))
                 {
@@ -113,7 +113,7 @@ namespace DRARINIX.DocumentManager
             Preferences preferencesUI = new Preferences((ApplicationBase)m_pMainApp);
             preferencesUI.Owner = this;
             ArrayList SettingsUIList = new ArrayList();
-            foreach (DRARINIX.SyvaRenUIUtility.ISettings item in m_SettingsUIInterfaces)
+            foreach (DRARINIX.EnSuiteUIUtility.ISettings item in m_SettingsUIInterfaces)
             {
                 for (int i = 0; i < strSettingsUI.Length; i++)
                 {
@@ -141,7 +141,7 @@ namespace DRARINIX.DocumentManager
             // load all Dlls
             for (int i = 0; i < settingsUINodeList.Count; i++)
             {
-                DRARINIX.SyvaRenUIUtility.ISettings settingsUI = null;
+                DRARINIX.EnSuiteUIUtility.ISettings settingsUI = null;
                 string typeStr = null;
                 typeStr = settingsUINodeList[i].SelectSingleNode("Assembly").InnerText;
                 string dllName = settingsUINodeList[i].SelectSingleNode("DLL").InnerText;
@@ -186,7 +186,7 @@ namespace DRARINIX.DocumentManager
         {
             bool isValid = true;
 
-            foreach (DRARINIX.SyvaRenUIUtility.ISettings item in arrSettingsUI)
+            foreach (DRARINIX.EnSuiteUIUtility.ISettings item in arrSettingsUI)
             {
                 ISettingsUI settingsUI = null;
                 settingsUI = item.GetSettingsUI();
@@ -203,7 +203,7 @@ namespace DRARINIX.DocumentManager
                     }
                 }
             }
-            foreach (DRARINIX.SyvaRenUIUtility.ISettings item in arrSettingsUI)
+            foreach (DRARINIX.EnSuiteUIUtility.ISettings item in arrSettingsUI)
             {
                 item.SaveSettings();
             }
@@ -235,7 +235,7 @@ namespace DRARINIX.DocumentManager
                 return;
             }
             e.Tab.Form.TextChanged += new System.EventHandler(TabFormTextChanged);
-            e.Tab.ToolTip = ((DRARINIX.SyvaRenUIUtility.DocumentBase)e.Tab.Form).DocumentName;
+            e.Tab.ToolTip = ((DRARINIX.EnSuiteUIUtility.DocumentBase)e.Tab.Form).DocumentName;
         }
 
         /// <summary>
@@ -274,10 +274,10 @@ namespace DRARINIX.DocumentManager
                 SetTitleText();
             }
 
-            selectedTab.ToolTip = ((DRARINIX.SyvaRenUIUtility.DocumentBase)selectedDooument).DocumentName;
-            if (selectedDooument is ICADDocument && ((DRARINIX.SyvaRenUIUtility.DocumentBase)selectedDooument).ParentDocument != null)
+            selectedTab.ToolTip = ((DRARINIX.EnSuiteUIUtility.DocumentBase)selectedDooument).DocumentName;
+            if (selectedDooument is ICADDocument && ((DRARINIX.EnSuiteUIUtility.DocumentBase)selectedDooument).ParentDocument != null)
             {
-                selectedTab.ToolTip = ((DRARINIX.SyvaRenUIUtility.DocumentBase)selectedDooument).DocumentName + " (Read Only)";
+                selectedTab.ToolTip = ((DRARINIX.EnSuiteUIUtility.DocumentBase)selectedDooument).DocumentName + " (Read Only)";
             }
         }
 
@@ -414,7 +414,7 @@ namespace DRARINIX.DocumentManager
 
         public void RestoreOption(string name)
         {
-            foreach (DRARINIX.SyvaRenUIUtility.ISettings item in m_SettingsUIInterfaces)
+            foreach (DRARINIX.EnSuiteUIUtility.ISettings item in m_SettingsUIInterfaces)
             {
                 if (item.GetSettingsFileName().Equals(name))
                 {
@@ -425,7 +425,7 @@ namespace DRARINIX.DocumentManager
 
         public void RestoreAllSettings()
         {
-            foreach (DRARINIX.SyvaRenUIUtility.ISettings item in m_SettingsUIInterfaces)
+            foreach (DRARINIX.EnSuiteUIUtility.ISettings item in m_SettingsUIInterfaces)
             {
                 item.RestoreSettings();
             }
@@ -435,7 +435,7 @@ namespace DRARINIX.DocumentManager
         /// Once hidden, the close button is never restored here, even when enable is later set to
         /// True.
         /// </summary>
-        internal void EnableMdiTabCloseButton(DRARINIX.SyvaRenUIUtility.IDocument pDoc, Infragistics.Win.DefaultableBoolean enable)
+        internal void EnableMdiTabCloseButton(DRARINIX.EnSuiteUIUtility.IDocument pDoc, Infragistics.Win.DefaultableBoolean enable)
         {
             System.Windows.Forms.Form childForm = null;
             if (pDoc != null)
@@ -459,7 +459,7 @@ namespace DRARINIX.DocumentManager
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == DRARINIX.SyvaRenUIUtility.GeneralUtility.WM_CMDLINE_FILE_NAME)
+            if (m.Msg == DRARINIX.EnSuiteUIUtility.GeneralUtility.WM_CMDLINE_FILE_NAME)
             {
                 if (this.WindowState == System.Windows.Forms.FormWindowState.Minimized)
                 {
@@ -475,7 +475,7 @@ namespace DRARINIX.DocumentManager
                 catch { }
             }
 
-            if (m.Msg == DRARINIX.SyvaRenUIUtility.GeneralUtility.WM_QUERYENDSESSION)
+            if (m.Msg == DRARINIX.EnSuiteUIUtility.GeneralUtility.WM_QUERYENDSESSION)
             {
                 try
                 {
@@ -514,9 +514,9 @@ namespace DRARINIX.DocumentManager
 
                     // Once a file has been opened, a command-line launch becomes interactive, so
                     // the app keeps running as a normal session.
-                    if (m_pMainApp.AppInvokationMethod == DRARINIX.SyvaRenUIUtility.APPLICATIONINVOCATION.COMMAND_LINE)
+                    if (m_pMainApp.AppInvokationMethod == DRARINIX.EnSuiteUIUtility.APPLICATIONINVOCATION.COMMAND_LINE)
                     {
-                        (m_pMainApp as ApplicationBase).SetApplicationMode = DRARINIX.SyvaRenUIUtility.APPLICATIONINVOCATION.INTERACTIVE;
+                        (m_pMainApp as ApplicationBase).SetApplicationMode = DRARINIX.EnSuiteUIUtility.APPLICATIONINVOCATION.INTERACTIVE;
                     }
 
                     strFileNameList = null;
@@ -546,7 +546,7 @@ namespace DRARINIX.DocumentManager
                     {
                         if (doc.GetDocumentType() != DOCUMENTTYPE.STARTUP)
                         {
-                            DocumentBase thisDoc = doc as DRARINIX.SyvaRenUIUtility.DocumentBase;
+                            DocumentBase thisDoc = doc as DRARINIX.EnSuiteUIUtility.DocumentBase;
                             (thisDoc as Form).Close();
                             DocumentClose(doc);
                         }
@@ -589,8 +589,8 @@ namespace DRARINIX.DocumentManager
         /// </summary>
         public void UpdateSessionLicenseTypeTools()
         {
-            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.SyvaRenUIUtility.GeneralSettings.LicenseType.LOCAL ||
-                (m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.SyvaRenUIUtility.GeneralSettings.LicenseType.REGISTRATION_SERVER)
+            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.LOCAL ||
+                (m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.REGISTRATION_SERVER)
             {
                 this.LoginToolStripMenuItem.Visible = false;
                 this.LogoffToolStripMenuItem.Visible = false;
@@ -598,8 +598,8 @@ namespace DRARINIX.DocumentManager
                 this.toolSeparator.Visible = false;
                 this.m_toolbarsManager.Tools["LoginLogoff"].SharedProps.Visible = false;
             }
-            else if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.SyvaRenUIUtility.GeneralSettings.LicenseType.SESSION_SERVER ||
-                     (m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.SyvaRenUIUtility.GeneralSettings.LicenseType.SITE_SESSION)
+            else if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.SESSION_SERVER ||
+                     (m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.SITE_SESSION)
             {
                 if (!m_pMainApp.GetWorkOfflineStatus())
                 {
@@ -655,9 +655,9 @@ namespace DRARINIX.DocumentManager
         /// </summary>
         private void SetLicensePanelLocation()
         {
-            DRARINIX.SyvaRenUIUtility.GeneralSettings.LicenseType licType = (m_pMainApp as ApplicationBase).GetApplicationLicensing();
-            if ((licType == DRARINIX.SyvaRenUIUtility.GeneralSettings.LicenseType.SESSION_SERVER) ||
-                    licType == DRARINIX.SyvaRenUIUtility.GeneralSettings.LicenseType.SITE_SESSION)
+            DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType licType = (m_pMainApp as ApplicationBase).GetApplicationLicensing();
+            if ((licType == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.SESSION_SERVER) ||
+                    licType == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.SITE_SESSION)
             {
                 if (!this.bFullScreenMode)
                 {

@@ -8,7 +8,7 @@ using PLMComponents.Parasolid.PK_;
 using PLMComponents.Parasolid.PK_.Unsafe;
 
 using DRARINIX.OpenGL;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.DisplayUtility;
 using DRARINIX.MathUtil;
@@ -1456,7 +1456,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Y = (float)point[1];
 					(vertex).Position.Z = (float)point[2];
 					(vertex).Normal= new Vector3();
-					(vertex).Color = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
+					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
 					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
 					(vertex).bIsStripResetObj = false;
 					Frustrum.vertices.Add(vertex);
@@ -1479,7 +1479,7 @@ namespace DRARINIX.Drivers
 				(vertex).Position.Y = 0.0f;
 				(vertex).Position.Z = 0.0f;
 				(vertex).Normal= new Vector3();
-				(vertex).Color = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
+				(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
 				(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
 				(vertex).bIsStripResetObj = true;
 				Frustrum.vertices.Add(vertex);
@@ -1542,7 +1542,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Y = (float)(*(geoms + 1));
 					(vertex).Position.Z = (float)(*(geoms + 2));
 					(vertex).Normal= new Vector3();
-					(vertex).Color = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
+					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
 					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
 					(vertex).bIsStripResetObj = false;
 					Frustrum.vertices.Add(vertex);
@@ -1552,7 +1552,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Y = (float)(*(geoms + 4));
 					(vertex).Position.Z = (float)(*(geoms + 5));
 					(vertex).Normal= new Vector3();
-					(vertex).Color = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
+					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
 					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
 					(vertex).bIsStripResetObj = false;
 					// Two endpoints and then a reset vertex make the line a separate strip.
@@ -1564,7 +1564,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Y = 0.0f;
 					(vertex).Position.Z = 0.0f;
 					(vertex).Normal= new Vector3();
-					(vertex).Color = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
+					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
 					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
 					(vertex).bIsStripResetObj = true;
 					Frustrum.vertices.Add(vertex);
@@ -1578,7 +1578,7 @@ namespace DRARINIX.Drivers
 						(vertex).Position.Y = (float)(*(geoms + i + 1));
 						(vertex).Position.Z = (float)(*(geoms + i + 2));
 						(vertex).Normal= new Vector3();
-						(vertex).Color = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
+						(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
 						(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
 						(vertex).bIsStripResetObj = false;
 						Frustrum.vertices.Add(vertex);
@@ -1590,7 +1590,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Y = 0.0f;
 					(vertex).Position.Z = 0.0f;
 					(vertex).Normal= new Vector3();
-					(vertex).Color = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
+					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
 					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
 					(vertex).bIsStripResetObj = true;
 					Frustrum.vertices.Add(vertex);

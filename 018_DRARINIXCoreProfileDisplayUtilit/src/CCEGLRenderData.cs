@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
-using Vector4 = DRARINIX.OpenTK.Vector4;
+using Vector4 = OpenTK.Vector4;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

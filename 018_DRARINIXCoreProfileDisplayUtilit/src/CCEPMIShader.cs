@@ -1,9 +1,9 @@
 using System.Drawing;
 using System.Reflection;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics;
+using OpenTK.Graphics.OpenGL;
 using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
 
 namespace DRARINIX.CoreProfileDisplayUtility

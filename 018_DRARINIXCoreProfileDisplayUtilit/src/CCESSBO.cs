@@ -1,7 +1,7 @@
 namespace DRARINIX.CoreProfileDisplayUtility
 {
     using DRARINIX.EnSuiteUIUtility;
-    using DRARINIX.OpenTK.Graphics.OpenGL;
+    using OpenTK.Graphics.OpenGL;
     using System;
     using System.Runtime.InteropServices;
 

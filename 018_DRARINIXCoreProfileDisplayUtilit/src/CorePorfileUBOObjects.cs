@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

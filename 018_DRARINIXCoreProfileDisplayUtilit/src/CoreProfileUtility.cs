@@ -9,11 +9,11 @@ using DRARINIX.DisplayUtility;
 using DRARINIX.IOUtility;
 using DRARINIX.OpenGL;
 using System.Drawing;
-using DrawElementsType = DRARINIX.OpenTK.Graphics.OpenGL.DrawElementsType;
-using DRARINIX.OpenTK.Graphics;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
-using DRARINIX.OpenTK.Platform;
+using DrawElementsType = OpenTK.Graphics.OpenGL.DrawElementsType;
+using OpenTK.Graphics;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
+using OpenTK.Platform;
 
 
 namespace DRARINIX.CoreProfileDisplayUtility

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 using System.Drawing;
 
 namespace DRARINIX.CoreProfileDisplayUtility
@@ -110,7 +110,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
 				}
 			}
 		}
-		public void SetModelViewMatrix(DRARINIX.OpenTK.Matrix4 modelViewMatrix)
+		public void SetModelViewMatrix(OpenTK.Matrix4 modelViewMatrix)
 		{
 			m_RotationMatrix = modelViewMatrix;
 		}

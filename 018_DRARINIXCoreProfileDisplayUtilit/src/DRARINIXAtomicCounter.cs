@@ -1,7 +1,7 @@
 using DRARINIX.EnSuiteUIUtility;
 using System;
-using DRARINIX.OpenTK.Graphics.OpenGL;
-using DRARINIX.OpenTK;
+using OpenTK.Graphics.OpenGL;
+using OpenTK;
 using System.Runtime.InteropServices;
 
 namespace DRARINIX.CoreProfileDisplayUtility

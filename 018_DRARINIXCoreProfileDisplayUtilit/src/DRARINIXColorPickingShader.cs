@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 using System.Reflection;
 using DRARINIX.MathUtil;
 

@@ -1,6 +1,6 @@
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 using System;
 using System.Windows.Forms;
 using DRARINIX.MathUtil;

@@ -1,6 +1,6 @@
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.MathUtil;
 
 using System;

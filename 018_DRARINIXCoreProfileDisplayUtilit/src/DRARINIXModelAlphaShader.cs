@@ -1,5 +1,5 @@
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 
 
 namespace DRARINIX.CoreProfileDisplayUtility

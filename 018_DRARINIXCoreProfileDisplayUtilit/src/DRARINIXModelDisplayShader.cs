@@ -1,8 +1,8 @@
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

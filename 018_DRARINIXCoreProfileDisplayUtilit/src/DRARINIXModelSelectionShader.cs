@@ -1,8 +1,8 @@
 using System.Reflection;
 using DRARINIX.MathUtil;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {
@@ -91,7 +91,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         /// <summary>
         /// Replaces the whole uniform block each call; only mMatrix is set on the new struct.
         /// </summary>
-        public void SetCumulativeMatrix(DRARINIX.OpenTK.Matrix4 cumTransMat)
+        public void SetCumulativeMatrix(OpenTK.Matrix4 cumTransMat)
         {
             CoreProfileUtility.ShaderMatrix shaderCumulativeMatrix = new CoreProfileUtility.ShaderMatrix();
             shaderCumulativeMatrix.mMatrix = cumTransMat;
@@ -257,7 +257,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         /// </summary>
         public void SetShaderColorUniform(double red, double green, double blue, double dAlpha)
         {
-            DRARINIX.OpenTK.Vector4 selectionClr = new DRARINIX.OpenTK.Vector4((float)red, (float)green, (float)blue, (float)dAlpha);
+            OpenTK.Vector4 selectionClr = new OpenTK.Vector4((float)red, (float)green, (float)blue, (float)dAlpha);
             if (m_SelectionColor != null)
             {
                 m_SelectionColor.UniformData = new CoreProfileUtility.GLVector4(selectionClr);

@@ -1,6 +1,6 @@
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

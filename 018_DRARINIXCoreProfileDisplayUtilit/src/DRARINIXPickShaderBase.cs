@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

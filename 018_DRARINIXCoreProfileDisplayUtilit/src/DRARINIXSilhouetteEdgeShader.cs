@@ -1,7 +1,7 @@
 using System.Reflection;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {
@@ -162,7 +162,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
             if (m_HighlightColor == null)
                 return;
 
-            OpenTK.Vector4 selectionClr = new DRARINIX.OpenTK.Vector4((float)red, (float)green, (float)blue, (float)dAlpha);
+            OpenTK.Vector4 selectionClr = new OpenTK.Vector4((float)red, (float)green, (float)blue, (float)dAlpha);
             m_HighlightColor.UniformData = new CoreProfileUtility.GLVector4(selectionClr);
         }
     }

@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK.Graphics.OpenGL;
-using PixelFormat = DRARINIX.OpenTK.Graphics.OpenGL4.PixelFormat;
+using OpenTK.Graphics.OpenGL;
+using PixelFormat = OpenTK.Graphics.OpenGL4.PixelFormat;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

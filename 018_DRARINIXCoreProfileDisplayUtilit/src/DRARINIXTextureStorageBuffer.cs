@@ -1,5 +1,5 @@
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 using System;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

@@ -1,4 +1,4 @@
-using DRARINIX.OpenTK;
+using OpenTK;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenTK;
+using OpenTK;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

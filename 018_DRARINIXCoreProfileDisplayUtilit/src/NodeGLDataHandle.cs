@@ -1,4 +1,4 @@
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.MathUtil;
 using System.Collections.Generic;
 using DRARINIX.EnSuiteUIUtility;

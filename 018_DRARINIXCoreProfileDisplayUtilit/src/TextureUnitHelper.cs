@@ -1,4 +1,4 @@
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,5 +1,3 @@
-using EnsuiteUIUtility;
-using Infragistics.Win.UltraWinTree;
 
 namespace DraveTia
 {

@@ -9,7 +9,7 @@ using DRARINIX.UnitUtilities;
 using DRARINIX.DisplayUtility;
 using DRARINIX.GLTKController;
 using DRARINIX.DataAccess;
-using EnsuiteUIUtility;
+using DRARINIX.EnSuiteUIUtility;
 
 using CneUtilities;
 

@@ -1,7 +1,7 @@
 using System;
 using DRARINIX.OpenGL;
-using DRARINIX.OpenTK.Platform;
-using DRARINIX.OpenTK.Graphics;
+using OpenTK.Platform;
+using OpenTK.Graphics;
 using System.Windows.Forms;
 
 namespace DRARINIX.DisplayUtility
