@@ -1,0 +1,6 @@
+namespace UnifiedInterop
+{
+    public static class BasicDataType
+    {
+    }
+}
