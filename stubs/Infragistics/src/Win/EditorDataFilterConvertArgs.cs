@@ -1,0 +1,10 @@
+// Stand-in for the Infragistics control library, built on WinForms: the value a data filter is asked to convert.
+namespace Infragistics.Win
+{
+    public class EditorDataFilterConvertArgs
+    {
+        public EditorDataFilterConvertArgs(object value) { Value = value; }
+
+        public object Value { get; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Infragistics control library, built on WinForms: how a value list is sorted.
+namespace Infragistics.Win
+{
+    public enum ValueListSortStyle
+    {
+        None,
+        Ascending,
+        Descending,
+        AscendingByValue
+    }
+}
