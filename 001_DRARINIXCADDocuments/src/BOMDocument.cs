@@ -339,7 +339,7 @@ namespace DRARINIX.CADDocuments
             FILEINFO fInfo = new FILEINFO();
 
             System.Collections.Specialized.StringCollection propArray = null;
-            UnifiedInterop.VALUE_TYPE ePropVal = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_WSTRING;
+            UnifiedInterop.VALUE_TYPE ePropVal = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
             m_currentNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.PROPERTY_LOCATION, ref propArray, ref ePropVal);
             if (propArray != null)
                 FileDialogs.GetDoctypeFiletypeAndExtensions(propArray[0], fInfo);

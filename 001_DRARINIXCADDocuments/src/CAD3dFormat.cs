@@ -489,15 +489,15 @@ namespace DRARINIX.CADDocuments
 
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(InputFile);
 
-            topNode.AddInternalProperty(PROPERTY.NAME, System.IO.Path.GetFileName(InputFile), UNITS.NONE, VALUE_TYPE.STRING);
+            topNode.AddInternalProperty(PROPERTY.NAME, System.IO.Path.GetFileName(InputFile), UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
             // The file size is stored in bytes, as text.
-            topNode.AddInternalProperty(PROPERTY.FILESIZE, fileInfo.Length.ToString(), UNITS.NONE, VALUE_TYPE.STRING);
-            topNode.AddInternalProperty(PROPERTY.FILEPATH, InputFile, UNITS.NONE, VALUE_TYPE.STRING);
+            topNode.AddInternalProperty(PROPERTY.FILESIZE, fileInfo.Length.ToString(), UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+            topNode.AddInternalProperty(PROPERTY.FILEPATH, InputFile, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
             fileInfo = null;
 
             string pointCloudModelName = "Pointcloud1";
             PointcloudItemNode modelNode = m_DataExchange.CreateNewNode(topNode, NODETYPE.POINTCLOUD, pointCloudModelName, ref isrevised) as PointcloudItemNode;
-            modelNode.AddInternalProperty(PROPERTY.NAME, pointCloudModelName, UNITS.NONE, VALUE_TYPE.STRING);
+            modelNode.AddInternalProperty(PROPERTY.NAME, pointCloudModelName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 
 
             try
@@ -510,7 +510,7 @@ namespace DRARINIX.CADDocuments
                 // The point count is read after loading and shown as a meta property on the model
                 // node.
                 modelNode.GetPointCloudCount(ref numberOfPoints);
-                modelNode.AddMetaProperty("Total number of points", numberOfPoints.ToString(), UNITS.NONE, VALUE_TYPE.STRING);
+                modelNode.AddMetaProperty("Total number of points", numberOfPoints.ToString(), UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 
                 // Create Tree control.
                 if (topNode != null)

@@ -39,8 +39,8 @@ namespace DRARINIX.CADDocuments
                 // Now modify the actual Component Assembly name and Component Part Name
                 (this.GetTree().Nodes[0] as DRARINIXTreeNode).AddInternalProperty(UnifiedInterop.PROPERTY.COMPONENT_NAME,
                                                                              strCompName,
-                                                                             UnifiedInterop.UNITS.HEXADECIMAL,
-                                                                             UnifiedInterop.VALUE_TYPE.STRING);
+                                                                             UnifiedInterop.UNITS.N_A_UNITS,
+                                                                             UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
                 EsDataObject obj = null;
                 string msg = null;
                 m_MelveTorObj.xmlmanager.GetStartUpObject(ref obj, ref msg);

@@ -315,7 +315,7 @@ namespace DRARINIX.CADDocuments
                             // every tree node of the object.
                             if (ProcessMissingComponentFile(filepath, objFile.TreeNodes[0] as FileItemNode) == true)
                             {
-                                objFile.AddProperty(false, "Name", nodeName, VALUE_TYPE.STR);
+                                objFile.AddProperty(false, "Name", nodeName, VALUE_TYPE.VALUE_TYPE_STRING);
 
                                 for (int j = 0; j < objFile.TreeNodes.Count; j++)
                                 {

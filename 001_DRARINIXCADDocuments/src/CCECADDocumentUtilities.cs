@@ -584,7 +584,7 @@ namespace DRARINIX.CADDocuments
         public static bool CheckIfPsuedoComponent(FileItemNode selNode, ref FileItemNode nonPseudoParentNode)
         {
             StringCollection pmiOtherInfoCol = null;
-            UnifiedInterop.VALUE_TYPE otherInfoValueType = UnifiedInterop.VALUE_TYPE.VT_OCC_STRING;
+            UnifiedInterop.VALUE_TYPE otherInfoValueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
             bool bResult = selNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.PROP_USR_OTHER_INFO, ref pmiOtherInfoCol, ref otherInfoValueType);
 
             bool bPCompChild = false;
@@ -617,7 +617,7 @@ namespace DRARINIX.CADDocuments
             while (parentNode != null)
             {
                 StringCollection pmiOtherInfoCol = null;
-                UnifiedInterop.VALUE_TYPE otherInfoValueType = UnifiedInterop.VALUE_TYPE.VT_OCC_STRING;
+                UnifiedInterop.VALUE_TYPE otherInfoValueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
                 parentNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.PROP_USR_OTHER_INFO, ref pmiOtherInfoCol, ref otherInfoValueType);
 
                 if (pmiOtherInfoCol != null && pmiOtherInfoCol.Count > 0 && string.Compare(pmiOtherInfoCol[0], "true") == 0)

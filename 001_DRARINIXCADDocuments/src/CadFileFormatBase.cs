@@ -153,7 +153,7 @@ namespace DRARINIX.CADDocuments
                 if (sExt == ".prt" || sExt == ".asm")
                 {
                     StringCollection strcoll = null;
-                    UnifiedInterop.VALUE_TYPE valType = UnifiedInterop.VALUE_TYPE.STRING;
+                    UnifiedInterop.VALUE_TYPE valType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
                     // This needs the root node to be set; before that it throws.
                     m_RootNode.OriginalDataObject.GetPropertyData(
                         UnifiedInterop.PROPERTY.CREATING_APPLICATION

@@ -178,7 +178,7 @@ namespace DRARINIX.CADDocuments
             {
                 string materialType = string.Empty;
                 UnifiedInterop.UNITS nUnit = default(UnifiedInterop.UNITS);
-                UnifiedInterop.VALUE_TYPE nType = UnifiedInterop.VALUE_TYPE.VT_ERROR;
+                UnifiedInterop.VALUE_TYPE nType = UnifiedInterop.VALUE_TYPE.VARIANT;
                 node.Variant.GetVariantProperty((UnifiedInterop.PROPERTY)eUnifiedProperty.MATERIAL_TYPE, out materialType, out nUnit, out nType);
 
                 if (!String.IsNullOrEmpty(materialType))

@@ -746,7 +746,7 @@ namespace DRARINIX.CADDocuments
         private bool CheckForPseudo(FileItemNode l_BoxFileNode, ref List<FailureDetails> viewFailureInfo)
         {
             StringCollection pseudoStrCol = null;
-            VALUE_TYPE type = VALUE_TYPE.STRING;
+            VALUE_TYPE type = VALUE_TYPE.VALUE_TYPE_STRING;
             if (l_BoxFileNode.OriginalDataObject.GetPropertyData(PROPERTY.PSEUDO, ref pseudoStrCol, ref type))
             {
                 // Only the first property value is compared, exactly and case-sensitively, against

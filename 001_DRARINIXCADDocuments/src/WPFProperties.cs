@@ -164,8 +164,8 @@ namespace DRARINIX.CADDocuments
             if (!node.IsAssembly)//for parts
             {
                 string materialType = string.Empty;
-                UnifiedInterop.UNITS units = UnifiedInterop.UNITS.PS_UNITS_NIL;
-                UnifiedInterop.VALUE_TYPE type = UnifiedInterop.VALUE_TYPE.PS_TYPE_STRING;
+                UnifiedInterop.UNITS units = UnifiedInterop.UNITS.N_A_UNITS;
+                UnifiedInterop.VALUE_TYPE type = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
                 node.Variant.GetVariantProperty(UnifiedInterop.PROPERTY.PROP_MATERIAL_TYPE, out materialType, out units, out type);
                 if (!string.IsNullOrEmpty(materialType))
                     list.Add("Material   ", materialType);

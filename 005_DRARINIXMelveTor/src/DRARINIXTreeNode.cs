@@ -54,9 +54,9 @@ namespace DRARINIX.MelveTor {
 				// object. Deeper visibility is recorded as overrides on the root file instead.
 				if(this.RootNode != null && (!(this.RootNode as FileItemNode).IsAssembly || bRootNode)) {
 					if(this.sIsVisible == 0) {
-						AddInternalProperty(PROPERTY.DRARINIX_VISIBILITY, "Hidden", UNITS.UNKNOWN_UNIT, UnifiedInterop.VALUE_TYPE.STRING);
+						AddInternalProperty(PROPERTY.DRARINIX_VISIBILITY, "Hidden", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 					} else {
-						AddInternalProperty(PROPERTY.DRARINIX_VISIBILITY, "Visible", UNITS.UNKNOWN_UNIT, UnifiedInterop.VALUE_TYPE.STRING);
+						AddInternalProperty(PROPERTY.DRARINIX_VISIBILITY, "Visible", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 					}
 				}
 			}
@@ -84,7 +84,7 @@ namespace DRARINIX.MelveTor {
 			bool visible = true;
 			if(OriginalDataObject != null) {
 				StringCollection visibilityOutValues = null;
-				UnifiedInterop.VALUE_TYPE ValueType = UnifiedInterop.VALUE_TYPE.STRING;
+				UnifiedInterop.VALUE_TYPE ValueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 				OriginalDataObject.GetPropertyData(PROPERTY.DRARINIX_VISIBILITY, ref visibilityOutValues, ref ValueType);
 				if(visibilityOutValues != null && visibilityOutValues.Count > 0) {
 					// Only an exact, case-sensitive "Hidden" in the first value hides the node. A
@@ -98,7 +98,7 @@ namespace DRARINIX.MelveTor {
 		}
 		public void SetVisibilityPropertyValue(bool bIsVisible) {
 			string Key = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_VISIBILITY);
-			OriginalDataObject.AddProperty(false, Key, bIsVisible ? "Visible" : "Hidden", UnifiedInterop.VALUE_TYPE.STRING);
+			OriginalDataObject.AddProperty(false, Key, bIsVisible ? "Visible" : "Hidden", UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 		}
 		protected void SetNodeTextColor() {
 			if(ISVISIBILE == 0) {
@@ -659,7 +659,7 @@ namespace DRARINIX.MelveTor {
 		public string GetNativeCADName(DRARINIXTreeNode treeNode) {
 			string sNativeCADName = null;
 			UNITS units;
-			UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.STRING;
+			UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 			NODETYPE nodeType = treeNode.GetNodeType();
 			switch(nodeType) {
 				case NODETYPE.FILE:
@@ -750,7 +750,7 @@ namespace DRARINIX.MelveTor {
 		}
 		public void GetPropertyAt(int PropertyAt, out string PropertyNames_out, out string PropertyValue_out, out UnifiedInterop.UNITS PropertyValuesUnit_out, out UnifiedInterop.VALUE_TYPE PropertyValuesType_out) {
 			(this as ITreeNodeInterface).OriginalDataObject.GetValuesAt(PropertyAt, out PropertyNames_out, out PropertyValue_out, out PropertyValuesType_out);
-			PropertyValuesUnit_out = UnifiedInterop.UNITS.UNKNOWN_UNIT;
+			PropertyValuesUnit_out = UnifiedInterop.UNITS.N_A_UNITS;
 		}
 		public void AddMetaProperty(string key, string value, UnifiedInterop.UNITS Unit_in, UnifiedInterop.VALUE_TYPE ValueType) {
 			NODETYPE nodetype = GetNodeType();
@@ -800,7 +800,7 @@ namespace DRARINIX.MelveTor {
 		}
 		public void GetGeneralPropertyAt(int PropertyAt, out string PropertyName_out, out string PropertyValue_out, out UnifiedInterop.UNITS PropertyValueUnit_out, out UnifiedInterop.VALUE_TYPE PropertyValueType_out) {
 			(this as ITreeNodeInterface).OriginalDataObject.GetInternalPropertyAt(PropertyAt, out PropertyName_out, out PropertyValue_out, out PropertyValueType_out);
-			PropertyValueUnit_out = UnifiedInterop.UNITS.UNKNOWN_UNIT;
+			PropertyValueUnit_out = UnifiedInterop.UNITS.N_A_UNITS;
 		}
 		public UnifiedInterop.ITreeNode GetNewNode(UnifiedInterop.NODETYPE NodeType, string NodeName, ref bool IsProcessed) {
 			return null;
@@ -1266,7 +1266,7 @@ namespace DRARINIX.MelveTor {
 					rootNode.RemoveOverrides(childNode as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY);
 				}
 				UNITS units;
-				UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.STRING;
+				UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 				string visibilityProperty = string.Empty;
 				StringCollection visibilityPropertyOutValue = null;
 				if(childFileItemNode != null) {
@@ -1316,7 +1316,7 @@ namespace DRARINIX.MelveTor {
 			string visibilityProperty = "";
 			if(this is FileItemNode) {
 				UNITS units;
-				UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.STRING;
+				UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 				(this as FileItemNode).GetInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, out visibilityProperty, out units, out valueType);
 			}
 			// A missing value or "Visible" is normalised to "true" so that the case-insensitive
@@ -1325,11 +1325,11 @@ namespace DRARINIX.MelveTor {
 				visibilityProperty = "true";
 			}
 			if(isRootFileNode) {
-				(this as FileItemNode).AddInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, "true", UNITS.UNKNOWN_UNIT, UnifiedInterop.VALUE_TYPE.STRING);
+				(this as FileItemNode).AddInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, "true", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 			} else if(String.Compare(visibilityProperty, "true", true) == 0) {
 				rootFileNode.RemoveOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY);
 			} else {
-				rootFileNode.SetOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, "true", UNITS.UNKNOWN_UNIT, UnifiedInterop.VALUE_TYPE.STRING);
+				rootFileNode.SetOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, "true", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 			}
 		}
 		/// <summary>
@@ -1361,7 +1361,7 @@ namespace DRARINIX.MelveTor {
 				parentTreeNode.SetInstanceOrOverrideVisibility();
 				foreach(var item in childNodesList) {
 					if(item.Key.ISVISIBILE == 0) {
-						rootFileNode.SetOverrides(item.Key as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, "false", UNITS.UNKNOWN_UNIT, UnifiedInterop.VALUE_TYPE.STRING);
+						rootFileNode.SetOverrides(item.Key as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, "false", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 					}
 				}
 				SetParentNodeVisibleState(parentTreeNode);
@@ -1397,11 +1397,11 @@ namespace DRARINIX.MelveTor {
 				// A file directly under the root stores visibility as its own instance property
 				// rather than as an override.
 				if(fileNode != null && Parent == RootNode) {
-					fileNode.AddInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, visibilityProperty, UNITS.UNKNOWN_UNIT, UnifiedInterop.VALUE_TYPE.STRING);
+					fileNode.AddInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, visibilityProperty, UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 				} else {
 					string vis_property = string.Empty;
-					UNITS unit = UNITS.UNKNOWN_UNIT;
-					UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.STRING;
+					UNITS unit = UNITS.N_A_UNITS;
+					UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 					if(fileNode != null) {
 						fileNode.GetInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, out vis_property, out unit, out vt);
 						if(String.IsNullOrEmpty(vis_property) || vis_property == "Visible") { //Some files does not contain Visibility as a instance property. Then assign default value as true here.
@@ -1422,7 +1422,7 @@ namespace DRARINIX.MelveTor {
 					if(String.Compare(vis_property, visibilityProperty, true) == 0) {
 						rootFileNode.RemoveOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY);
 					} else {
-						rootFileNode.SetOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, visibilityProperty, UNITS.UNKNOWN_UNIT, UnifiedInterop.VALUE_TYPE.STRING);
+						rootFileNode.SetOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, visibilityProperty, UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 					}
 				}
 			}
@@ -1501,8 +1501,8 @@ namespace DRARINIX.MelveTor {
 				string githash = string.Empty;
 				OVERRIDE_PROPERTY type = OVERRIDE_PROPERTY.DRARINIX_OP_COLOR;
 				string overridePropertyValue = null;
-				UNITS unit = UNITS.UNKNOWN_UNIT;
-				UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.STRING;
+				UNITS unit = UNITS.N_A_UNITS;
+				UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 				esData.GetOverrideAt(i, out node, out githash, out type, out overridePropertyValue, out unit, out vt);
 				if(nodeId == node) {//Check for node match
 					string nodeGitHash = string.Empty;
@@ -1616,7 +1616,7 @@ namespace DRARINIX.MelveTor {
 					case UnifiedInterop.VALUE_TYPE.DOUBLE:
 						sValueType = "Double";
 						break;
-					case UnifiedInterop.VALUE_TYPE.STRING:
+					case UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING:
 						sValueType = "String";
 						break;
 					case UnifiedInterop.VALUE_TYPE.REAL:
@@ -1711,7 +1711,7 @@ namespace DRARINIX.MelveTor {
 			}
 			public static UnifiedInterop.VALUE_TYPE GetPropertyValueType(string ValueProperty) {
 				// Unknown or null type names fall back to STRING.
-				UnifiedInterop.VALUE_TYPE type = UnifiedInterop.VALUE_TYPE.STRING;
+				UnifiedInterop.VALUE_TYPE type = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 				switch(ValueProperty) {
 					case "Bool":
 						type = UnifiedInterop.VALUE_TYPE.BOOL;
@@ -1726,7 +1726,7 @@ namespace DRARINIX.MelveTor {
 						type = UnifiedInterop.VALUE_TYPE.DOUBLE;
 						break;
 					case "String":
-						type = UnifiedInterop.VALUE_TYPE.STRING;
+						type = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 						break;
 					case "Real":
 						type = UnifiedInterop.VALUE_TYPE.REAL;

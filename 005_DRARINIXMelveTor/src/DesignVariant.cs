@@ -193,8 +193,8 @@ namespace DRARINIX.MelveTor
         {
             PropertyName_out = String.Empty;
             PropertyValue_out = String.Empty;
-            PropertyValueUnit_out = UnifiedInterop.UNITS.NONE;
-            PropertyValueType_out = UnifiedInterop.VALUE_TYPE.STR_TYPE;
+            PropertyValueUnit_out = UnifiedInterop.UNITS.N_A_UNITS;
+            PropertyValueType_out = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 
             XmlNode metaDataNode = variantNode.SelectSingleNode(DRARINIXTreeNode.PROPERTY_STR.S_esMetaData);
             XmlNodeList propertyList = metaDataNode.SelectNodes(DRARINIXTreeNode.PROPERTY_STR.S_PROPERTY);
@@ -232,8 +232,8 @@ namespace DRARINIX.MelveTor
             get
             {
                 string val = String.Empty;
-                UnifiedInterop.UNITS unit_out = UnifiedInterop.UNITS.NONE;
-                UnifiedInterop.VALUE_TYPE valType = UnifiedInterop.VALUE_TYPE.STR_TYPE;
+                UnifiedInterop.UNITS unit_out = UnifiedInterop.UNITS.N_A_UNITS;
+                UnifiedInterop.VALUE_TYPE valType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
                 GetVariantProperty(UnifiedInterop.PROPERTY.MISSING, out val, out unit_out, out valType);
                 //if there is no property, then isMissing becomes false.
                 bool isMissing = false;
@@ -318,8 +318,8 @@ namespace DRARINIX.MelveTor
         {
             PropertyName_out = String.Empty;
             PropertyValue_out = String.Empty;
-            PropertyValueUnit_out = UnifiedInterop.UNITS.NONE;
-            PropertyValueType_out = UnifiedInterop.VALUE_TYPE.STR_TYPE;
+            PropertyValueUnit_out = UnifiedInterop.UNITS.N_A_UNITS;
+            PropertyValueType_out = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
             XmlNode metadata = variantNode.SelectSingleNode(DRARINIXTreeNode.PROPERTY_STR.S_esMetaData);
             XmlNode externalNode = metadata.SelectSingleNode(DRARINIXTreeNode.PROPERTY_STR.S_esExternalMetaNode);
             XmlNodeList externalNodeList = externalNode.SelectNodes(DRARINIXTreeNode.PROPERTY_STR.S_PROPERTY);
@@ -359,8 +359,8 @@ namespace DRARINIX.MelveTor
             out UnifiedInterop.UNITS PropertyValueUnit_out, out UnifiedInterop.VALUE_TYPE PropertyValueType_out)
         {
             PropertyValue_out = String.Empty;
-            PropertyValueUnit_out = UnifiedInterop.UNITS.NONE;
-            PropertyValueType_out = UnifiedInterop.VALUE_TYPE.STR_TYPE;
+            PropertyValueUnit_out = UnifiedInterop.UNITS.N_A_UNITS;
+            PropertyValueType_out = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
             string propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(prop);
 
             XmlNode metaDataNode = variantNode.SelectSingleNode(DRARINIXTreeNode.PROPERTY_STR.S_esMetaData);

@@ -212,7 +212,7 @@ namespace DRARINIX.MelveTor
         public string GetValue(UnifiedInterop.PROPERTY propertyName)
         {
             string propValue = null;
-            UnifiedInterop.VALUE_TYPE valType = UnifiedInterop.VALUE_TYPE.STRING;
+            UnifiedInterop.VALUE_TYPE valType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
             StringCollection valArray = null;
             GetPropertyData(propertyName, ref valArray, ref valType);
             if (valArray != null && valArray.Count > 0)

@@ -1688,8 +1688,8 @@ namespace DRARINIX.MelveTor
             DataId = string.Empty;
             OverridePropertyType_out = UnifiedInterop.OVERRIDE_PROPERTY.OVERRIDE_UNKNOWN;
             OverridePropertyValue_out = null;
-            OverridePropertyValueUnit_out = UnifiedInterop.UNITS.eUnitless;
-            OverridePropertyValuesType_out = UnifiedInterop.VALUE_TYPE.VALUETYPE_UNKNOWN;
+            OverridePropertyValueUnit_out = UnifiedInterop.UNITS.N_A_UNITS;
+            OverridePropertyValuesType_out = UnifiedInterop.VALUE_TYPE.VARIANT;
             XmlNodeList props = m_OverridesNode.SelectNodes("ChildNode/Property");
             // The index counts Property nodes across all ChildNodes in document order, the same
             // order that GetOverridesCount counts.

@@ -1064,7 +1064,7 @@ namespace DRARINIX.MelveTor
         {
             PropertyName_out = string.Empty;
             PropertyValue_out = string.Empty;
-            PropertyValueUnit_out = UNITS.UNIT_NONE;
+            PropertyValueUnit_out = UNITS.N_A_UNITS;
             PropertyValueType_out = VALUE_TYPE.VALUE_TYPE_STRING;
             if (m_esMetadataNode != null)
             {
@@ -1110,7 +1110,7 @@ namespace DRARINIX.MelveTor
         internal void GetDocumentGeneralProperty(PROPERTY prop, out string PropertyValue_out, out UNITS PropertyValueUnit_out, out VALUE_TYPE PropertyValueType_out)
         {
             PropertyValue_out = string.Empty;
-            PropertyValueUnit_out = UNITS.UNIT_NONE;
+            PropertyValueUnit_out = UNITS.N_A_UNITS;
             PropertyValueType_out = VALUE_TYPE.VALUE_TYPE_STRING;
 
             string propName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(prop);

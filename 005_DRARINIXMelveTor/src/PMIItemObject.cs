@@ -980,7 +980,7 @@ namespace DRARINIX.MelveTor
         {
             string str = "RGB(" + color.Red + "," + color.Green + "," + color.Blue + ")";
 
-            AddProperty(false, "Color", str, VALUE_TYPE.DRARINIX_COLOR_TYPE);
+            AddProperty(false, "Color", str, VALUE_TYPE.VALUE_TYPE_STRING);
         }
 
         public DRARINIXColor GetColor()

@@ -466,8 +466,8 @@ namespace DRARINIX.MelveTor
                        drarinixColor.Green.ToString(),
                        drarinixColor.Blue.ToString());
         this.AddInternalProperty(PROPERTY.PROP_GI_COLOR, color,
-                        UNITS.UNITS_INVALID,
-                        VALUE_TYPE.PSTYP_CHAR);
+                        UNITS.N_A_UNITS,
+                        VALUE_TYPE.VALUE_TYPE_STRING);
 
     }
 

@@ -984,7 +984,7 @@ namespace DRARINIX.MelveTor
             // The colour is stored as a text property of the form "RGB(255,0,0)". It is not
             // written to the data object, so GetColor does not return it.
             string colorValue = string.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(), drarinixColor.Green.ToString(), drarinixColor.Blue.ToString());
-            node.AddInternalProperty(PROPERTY.COLOR, colorValue, UNITS.NONE, VALUE_TYPE.STRING);
+            node.AddInternalProperty(PROPERTY.COLOR, colorValue, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
         }
         #endregion
 

@@ -211,7 +211,7 @@ namespace DRARINIX.MelveTor
                     FileItemObject fileItemObj = GetRootFileItemNode(tessNode.Parent as FileItemNode).OriginalDataObject as FileItemObject;
                     StringCollection UnitStrColl = null;
                     PROPERTY fileProperty = PROPERTY.FILE_UNIT;
-                    VALUE_TYPE tValueType = VALUE_TYPE.STRING_COLL_PROP_VALUE;
+                    VALUE_TYPE tValueType = VALUE_TYPE.VALUE_TYPE_STRING;
                     if (fileItemObj.GetPropertyData(fileProperty, ref UnitStrColl, ref tValueType))
                     {
                         // Only the first string of the unit collection is used; an empty

@@ -1735,7 +1735,7 @@ namespace DRARINIX.CybeLor
         public string GetValue(UnifiedInterop.PROPERTY name)
         {
             string Value = null;
-            UnifiedInterop.VALUE_TYPE Type = UnifiedInterop.VALUE_TYPE.VT_STRING;
+            UnifiedInterop.VALUE_TYPE Type = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
             StringCollection StringCollection = null;
 
             m_OrginalEntityItemObject.GetPropertyData(name,

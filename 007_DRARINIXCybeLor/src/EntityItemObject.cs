@@ -370,7 +370,7 @@ namespace DRARINIX.CybeLor
         {
             // Stored as text, for example red 255, green 0, blue 10 gives "RGB(255,0,10)".
             string strValue = "RGB(" + color.Red + "," + color.Green + "," + color.Blue + ")";
-            AddProperty(false, "Color", strValue, UnifiedInterop.VALUE_TYPE.ETYPE_STRING);
+            AddProperty(false, "Color", strValue, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
         }
         
         static int m_EsIDIndex = 1;
@@ -408,7 +408,7 @@ namespace DRARINIX.CybeLor
         {
             StringCollection oList = null;
             string strTransparency = string.Empty;
-            UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.ETYPE_STRING;
+            UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
             GetPropertyData(UnifiedInterop.PROPERTY.TRANSPARENCY, ref oList, ref valueType);
             if (oList != null && oList.Count > 0)
             {

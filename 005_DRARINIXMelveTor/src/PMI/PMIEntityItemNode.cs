@@ -27,7 +27,7 @@ namespace DRARINIX.MelveTor.PMI
         public string GetName()
         {
             StringCollection sc = new StringCollection();
-            UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.VALUE_STRING;
+            UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
             this.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.GUI_USER_ASSIGNED_NAME, ref sc, ref valueType);
 
             string userAssignedName = string.Empty;
@@ -130,11 +130,11 @@ namespace DRARINIX.MelveTor.PMI
         public double GetLineThicknessValue(string thicknessVal, UnifiedInterop.VALUE_TYPE ValType)
         {
             double thickness = 0.0;
-            if (ValType == UnifiedInterop.VALUE_TYPE.VALUE_NUMBER)
+            if (ValType == UnifiedInterop.VALUE_TYPE.REAL)
             {
                 thickness = System.Convert.ToDouble(thicknessVal);
             }
-            else if (ValType == UnifiedInterop.VALUE_TYPE.VALUE_PMI_LINE_THICKNESS)
+            else if (ValType == UnifiedInterop.VALUE_TYPE.ENUMERATOR)
             {                
                 switch (thicknessVal)
                 {

@@ -230,7 +230,7 @@ namespace DRARINIX.MelveTor.PMI
             // When there is no LineThickness child element, the caller gets an empty string typed
             // as VALUE_TYPE_INT.
             thicknessValue = string.Empty;
-            ValType = VALUE_TYPE.VALUE_TYPE_INT;
+            ValType = VALUE_TYPE.INTEGER;
             XmlNode thicknessNode = pmiFrameStyleNode.SelectSingleNode("LineThickness");
             if (thicknessNode != null)
             {
@@ -241,7 +241,7 @@ namespace DRARINIX.MelveTor.PMI
                 ValType = DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(typeAttr.Value);
                 // Enum thicknesses are turned into the LINE_THICKNESS name, while other value
                 // types hand back the raw attribute text unchanged.
-                if (ValType == VALUE_TYPE.VALUE_TYPE_ENUM)
+                if (ValType == VALUE_TYPE.ENUMERATOR)
                 {
                     LINE_THICKNESS type = PMIEntityItemNode.GetThicknessType(attr.Value);
                     thicknessValue = type.ToString();

@@ -1128,7 +1128,7 @@ namespace DRARINIX.MelveTor.PMI
                 IPMINonTextData NonTextValues = GetNonTextDataAt(i);
                 PMILINETYPE LineType = NonTextValues.GetLineType();
                 string LineThickness = string.Empty;
-                VALUE_TYPE LineThicknessValtype = VALUE_TYPE.VALUE_TYPE_Relative;
+                VALUE_TYPE LineThicknessValtype = VALUE_TYPE.VARIANT;
                 NonTextValues.GetLineThickness(out LineThickness, out LineThicknessValtype);
                 double LineThicknessVal = GetLineThicknessValue(LineThickness, LineThicknessValtype);
                 DRARINIXColor LineColor = NonTextValues.GetColor();

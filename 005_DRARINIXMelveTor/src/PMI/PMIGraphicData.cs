@@ -548,7 +548,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             // With no Thickness node, the outputs are an empty string and UnKnown.
             thicknessValue = string.Empty;
-            ValType = VALUE_TYPE.VALUE_TYPE_UnKnown;
+            ValType = VALUE_TYPE.VARIANT;
             XmlNode ThicknessNode = PMILeaderNode.SelectSingleNode("Thickness");
            
             
@@ -561,7 +561,7 @@ namespace DRARINIX.MelveTor.PMI
                 ValType = DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(atype.Value);
                 // A Section value is normalised through the LINE_THICKNESS enum and returned as
                 // its name. Every other type passes the raw attribute text through unchanged.
-                if (ValType == VALUE_TYPE.VALUE_TYPE_Section)
+                if (ValType == VALUE_TYPE.ENUMERATOR)
                 {
                     LINE_THICKNESS ltype = PMIEntityItemNode.GetThicknessType(avalue.Value);
                     thicknessValue = ltype.ToString();

@@ -148,7 +148,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             // With no LineThickness element the result is an empty string typed as STRING_VT.
             thicknessValue = string.Empty;
-            ValType = VALUE_TYPE.STRING_VT;
+            ValType = VALUE_TYPE.VALUE_TYPE_STRING;
 
             XmlNode LineThicknessNode = pmiNonTextNode.SelectSingleNode("LineThickness");
             if (LineThicknessNode != null)
@@ -160,7 +160,7 @@ namespace DRARINIX.MelveTor.PMI
                 ValType = DRARINIX.MelveTor.DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(LineThicknessValTypeAttribute.Value);
                 // Enumerated thicknesses go through the LINE_THICKNESS enum so the returned text
                 // is the enum name; other types return the stored text as is.
-                if (ValType == VALUE_TYPE.ENUM_VT)
+                if (ValType == VALUE_TYPE.ENUMERATOR)
                 {
                     LINE_THICKNESS tmpEnum = PMIEntityItemNode.GetThicknessType (LineThicknessAttribute.Value);
                     thicknessValue = tmpEnum.ToString();
@@ -229,11 +229,11 @@ namespace DRARINIX.MelveTor.PMI
                     string valueStr = GeneralUtility.GetStringFromUTF8EncodedBytes(type);
                     // Only REAL_VT and ENUM_VT update Value; any other value type leaves the old
                     // value in place.
-                    if(valtype == VALUE_TYPE.REAL_VT)
+                    if(valtype == VALUE_TYPE.REAL)
                     {
                         LineThickValueAttribute.Value = valueStr;
                     }
-                    else if (valtype == VALUE_TYPE.ENUM_VT)
+                    else if (valtype == VALUE_TYPE.ENUMERATOR)
                     {
                         string thickTypeStr = PMIEntityItemNode.GetThicknessTypeAsString(valueStr);
                         LineThickValueAttribute.Value = thickTypeStr;

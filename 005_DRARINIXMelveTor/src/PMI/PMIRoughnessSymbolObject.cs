@@ -238,7 +238,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             // An absent Thickness node leaves an empty string and PROPVT_ANY.
             thicknessValue = string.Empty;
-            ValType = UnifiedInterop.VALUE_TYPE.PROPVT_ANY;
+            ValType = UnifiedInterop.VALUE_TYPE.VARIANT;
 
             XmlNode ThicknessPropNode = PMIRoughnessSymbolXmlNode.SelectSingleNode("Thickness");
             if (ThicknessPropNode != null)
@@ -252,7 +252,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 // For enum-typed thickness, the raw Value is turned into a LINE_THICKNESS and
                 // returned as that enum's name. Every other type returns the raw text unchanged.
-                if (ValType == UnifiedInterop.VALUE_TYPE.PROPVT_OTHER_ENUM)
+                if (ValType == UnifiedInterop.VALUE_TYPE.ENUMERATOR)
                 {
                     UnifiedInterop.LINE_THICKNESS thicknessType = PMIEntityItemNode.GetThicknessType(valueAttrib.Value);
                     thicknessValue = thicknessType.ToString();
@@ -431,7 +431,7 @@ namespace DRARINIX.MelveTor.PMI
             // The outputs are assigned first so that every early way out still returns defined
             // values.
             Attrib_out= UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_UNDEF;
-            RoughnessValueType_out = UnifiedInterop.VALUE_TYPE.PROPVT_ANY;
+            RoughnessValueType_out = UnifiedInterop.VALUE_TYPE.VARIANT;
             Value_out = string.Empty;
 
             XmlNode RoughnessAttributesNode = PMIRoughnessSymbolXmlNode.SelectSingleNode("RoughnessAttributes");
@@ -468,7 +468,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             // These defaults are what the caller gets when there is no RoughnessAttributes node or
             // no entry matches.
-            RoughnessValueType_out = UnifiedInterop.VALUE_TYPE.PROPVT_ANY;
+            RoughnessValueType_out = UnifiedInterop.VALUE_TYPE.VARIANT;
             Value_out = string.Empty;
             XmlNode RoughnessAttribNode = PMIRoughnessSymbolXmlNode.SelectSingleNode("RoughnessAttributes");
             if (RoughnessAttribNode != null)

@@ -224,14 +224,14 @@ namespace DRARINIX.MelveTor.PMI
         public void GetLineThickness(out string thicknessValue, out UnifiedInterop.VALUE_TYPE ValType)
         {
             thicknessValue = string.Empty;
-            ValType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_NONE;
+            ValType = UnifiedInterop.VALUE_TYPE.VARIANT;
             System.Xml.XmlNode thicknessNode = TerminatorStyleNode.SelectSingleNode("LineThickness");
             if (thicknessNode != null)
             {
                 System.Xml.XmlAttribute attrib = thicknessNode.Attributes["Value"];
                 System.Xml.XmlAttribute typeAttrib = thicknessNode.Attributes["VALUE_TYPE"];
                 ValType = DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(typeAttrib.Value);
-                if (ValType == UnifiedInterop.VALUE_TYPE.VALUE_TYPE_VOID)
+                if (ValType == UnifiedInterop.VALUE_TYPE.ENUMERATOR)
                 {
                     UnifiedInterop.LINE_THICKNESS thicknesType = PMIEntityItemNode.GetThicknessType(attrib.Value);
                     thicknessValue = thicknesType.ToString();

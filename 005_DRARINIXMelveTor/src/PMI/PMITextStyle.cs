@@ -194,7 +194,7 @@ namespace DRARINIX.MelveTor.PMI
         public void GetLineThickness(out string thicknessValue,out VALUE_TYPE ValType)
         {
             thicknessValue = string.Empty;
-            ValType = VALUE_TYPE.VALUE_UNDEFINED;
+            ValType = VALUE_TYPE.VARIANT;
             // With no "LineThickness" child, the outputs stay an empty string and VALUE_UNDEFINED.
             XmlNode fnd = this.TextStyleNode.SelectSingleNode("LineThickness");
             if (fnd != null)
@@ -204,7 +204,7 @@ namespace DRARINIX.MelveTor.PMI
                 ValType = DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(vta.Value);
                 // Only VALUE_THICKNESS values are normalised to a LINE_THICKNESS name. Every other
                 // value type passes the raw attribute text through unchanged.
-                if (ValType == VALUE_TYPE.VALUE_THICKNESS)
+                if (ValType == VALUE_TYPE.ENUMERATOR)
                 {
                     LINE_THICKNESS val;
                     val= PMIEntityItemNode.GetThicknessType(xa.Value);
