@@ -15,7 +15,7 @@ using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.UltraWinGrid;
 using System.Data;
-using DRARINIX.DraveTia;
+using DraveTia;
 using System.Collections.Generic;
 using Infragistics.Win;
 using Infragistics.Documents.Excel;

@@ -17,7 +17,7 @@ using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.DraveTia;
+using DraveTia;
 
 #endregion
 

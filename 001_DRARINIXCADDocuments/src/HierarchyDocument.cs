@@ -16,7 +16,7 @@ using DRARINIX.MelveTor;
 using Infragistics.Win;
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.DraveTia;
+using DraveTia;
 using System.Drawing;
 using Infragistics.Win.IGControls;
 

@@ -1,4 +1,4 @@
-using DRARINIX.UnifiedInterop;
+using UnifiedInterop;
 namespace DRARINIX.MelveTor
 {
     using DRARINIX.EnSuiteUIUtility;

@@ -17,7 +17,7 @@ namespace DRARINIX.MelveTor
     /// base point, anchor position and text style, and caches the display font built from that
     /// style.
     /// </summary>
-    public class DrawingTextDataObject : DRARINIXDataObjects, UnifiedInterop.INodeDataObject
+    public class DrawingTextDataObject : DRARINIXDataObjects, DRARINIX.MelveTor.INodeDataObject
     {
         /// <summary>
         /// Stays null until CreateESDataNode or SetEsDataXMLNode has run, so every getter and

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
-using UnifiedInterop = DRARINIX.GLTK.UnifiedInterop;
+using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using DRARINIX.GLTK;

@@ -2,7 +2,7 @@ using UnifiedInterop;
 using DRARINIX.MathUtil;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
-using DRARINIX.DraveTia;
+using DraveTia;
 using Infragistics.Win.UltraWinTree;
 using System.Collections;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.Linq;
 using Infragistics.Win.UltraWinTree;
 using System.Collections;
 using System.Xml;
-using UnifiedInterop = DRARINIX.GLTK.UnifiedInterop;
+using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.GLTK;
 

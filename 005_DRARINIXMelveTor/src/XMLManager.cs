@@ -7,7 +7,7 @@ using System.Reflection;
 
 using DRARINIX.EnSuiteUIUtility;
 
-using DRARINIX.DraveTia;
+using DraveTia;
 
 namespace DRARINIX.MelveTor
 {

@@ -18,7 +18,7 @@ using DRARINIX.MathUtil;
 using UnifiedInterop;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.DraveTia;
+using DraveTia;
 using DRARINIX.MenuAndTool;
 using DRARINIX.Settings;
 using Bridge = DRARINIX.Util.Bridge;

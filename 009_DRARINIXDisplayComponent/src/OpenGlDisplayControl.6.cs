@@ -10,7 +10,7 @@ using UnifiedInterop;
 using DRARINIX.MelveTor;
 using DRARINIX.CCEGLTK;
 using DRARINIX.LorlaLio;
-using DRARINIX.DraveTia;
+using DraveTia;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using Infragistics.Win.UltraWinTree;

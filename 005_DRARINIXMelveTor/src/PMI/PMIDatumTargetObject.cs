@@ -8,7 +8,7 @@ using DRARINIX.MathUtil;
 
 namespace DRARINIX.MelveTor.PMI
 {
-	public class PMIDatumTargetObject : PMIEntityItemObject, UnifiedInterop.INodeDataObject, UnifiedInterop.IDataObject
+	public class PMIDatumTargetObject : PMIEntityItemObject, DRARINIX.MelveTor.INodeDataObject, DRARINIX.MelveTor.IDataObject
 	{
 		#region Private members
 		private XmlNode DatumTargetXMLNode = null;

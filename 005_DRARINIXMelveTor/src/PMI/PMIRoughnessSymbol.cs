@@ -2757,15 +2757,15 @@ namespace DRARINIX.MelveTor.PMI
         private void DrawPMILeader(UnifiedInterop.IPMILeader Leader, bool bIssubLeader, int JogPntindex)
         {
             UnifiedInterop.PMILINETYPE LeaderLineType = Leader.GetLineType();
-            UnifiedInterop.PMIApplicationZoneSymbolType ApplicationSymbol = Leader.GetApplicationZoneSymbolType();
+            UnifiedInterop.PMIAPPLICATION_ZONE_SYMBOLTYPE ApplicationSymbol = Leader.GetApplicationZoneSymbolType();
             UnifiedInterop.DRARINIXColor col = Leader.GetColor();
             float[] LeaderColor = new float[4];
             LeaderColor[0] = (float)col.Red;
             LeaderColor[1] = (float)col.Green;
             LeaderColor[2] = (float)col.Blue;
             LeaderColor[3] = 1;
-            UnifiedInterop.PMILeaderLineCap LeaderLineCapType = Leader.GetTaperSymbolType();
-            UnifiedInterop.PMILEADER_TYPE LeaderType = Leader.GetType();
+            UnifiedInterop.PMITAPER_SYMBOLTYPE LeaderLineCapType = Leader.GetTaperSymbolType();
+            UnifiedInterop.PMILEADERTYPE LeaderType = Leader.GetType();
             string Value_out;
             UnifiedInterop.VALUE_TYPE ValueType_out;
             Leader.GetLineThickness(out Value_out, out ValueType_out);
