@@ -1,0 +1,6 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    public class InstanceBufferHandle
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    public delegate bool OnPickMouseMove(PickEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    public delegate void OnPickMouseUp();
+}

@@ -1,0 +1,4 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    public delegate void OnPickValidate(ref System.Collections.ArrayList selectedIDPairs);
+}
