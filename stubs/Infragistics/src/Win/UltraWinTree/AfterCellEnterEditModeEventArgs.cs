@@ -1,0 +1,12 @@
+// Stand-in for the Infragistics control library, built on WinForms: the cell that went into edit mode.
+using System;
+
+namespace Infragistics.Win.UltraWinTree
+{
+    public class AfterCellEnterEditModeEventArgs : EventArgs
+    {
+        public AfterCellEnterEditModeEventArgs(UltraTreeNodeCell cell) { Cell = cell; }
+
+        public UltraTreeNodeCell Cell { get; }
+    }
+}
