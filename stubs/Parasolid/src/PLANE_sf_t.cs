@@ -1,0 +1,10 @@
+// Stand-in for the Parasolid kernel binding: the data of a plane.
+namespace PLMComponents.Parasolid.PK_.Unsafe
+{
+    public unsafe struct PLANE_sf_t
+    {
+        public VECTOR_t location;
+        public VECTOR_t axis;
+        public VECTOR_t ref_direction;
+    }
+}

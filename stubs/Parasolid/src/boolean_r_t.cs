@@ -1,0 +1,9 @@
+// Stand-in for the Parasolid kernel binding: the bodies a boolean hands back.
+namespace PLMComponents.Parasolid.PK_.Unsafe
+{
+    public unsafe struct boolean_r_t
+    {
+        public int n_bodies;
+        public BODY_t* bodies;
+    }
+}
