@@ -1,5 +1,8 @@
 namespace DRARINIX.EnSuiteUIUtility
 {
+    /// <summary>
+    /// The GL buffers and pick tables of a document's drawn entities.
+    /// </summary>
     public interface ICCEGLDataTable
     {
     }

@@ -1,6 +1,12 @@
 namespace DRARINIX.EnSuiteUIUtility
 {
+    /// <summary>
+    /// The lit model shader.
+    /// </summary>
     public interface ICCEModelDisplayShader
     {
+        float ConsiderLights { get; set; }
+
+        void SetShaderTopLevelColor(double red, double green, double blue, double dAlpha);
     }
 }

@@ -1,6 +1,9 @@
 namespace DRARINIX.EnSuiteUIUtility
 {
-    public class InstanceBufferHandle
+    /// <summary>
+    /// Handles of the instance-property buffer of a vertex buffer set.
+    /// </summary>
+    public struct InstanceBufferHandle
     {
     }
 }

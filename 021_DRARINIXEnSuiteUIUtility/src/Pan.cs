@@ -1,6 +1,48 @@
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace DRARINIX.EnSuiteUIUtility
 {
-    public class Pan
+    /// <summary>
+    /// Mouse tool that moves the view while a mouse button is dragged.
+    /// </summary>
+    public class Pan : IMouseEvents
     {
+        protected Control m_displayControl;
+        protected Point m_LastPoint;
+        protected bool m_bDragging;
+
+        public Pan(Control displayControl)
+        {
+            m_displayControl = displayControl;
+        }
+
+        public void OnButtonDown(Point e, MouseButtons Mousebutton)
+        {
+            m_LastPoint = e;
+            m_bDragging = true;
+        }
+
+        public void OnMouseMove(Point e, MouseButtons Mousebutton)
+        {
+            if (!m_bDragging || Mousebutton == MouseButtons.None || e == m_LastPoint)
+                return;
+            (m_displayControl as ICADDisplayControlBase)?.Pan(m_LastPoint, e);
+            m_LastPoint = e;
+        }
+
+        public void OnButtonUp(Point e, MouseButtons Mousebutton)
+        {
+            m_bDragging = false;
+        }
+
+        public void OnMouseWheel(int NoofPixelsToMove)
+        {
+        }
+
+        public Cursor GetCursor()
+        {
+            return Cursors.SizeAll;
+        }
     }
 }

@@ -1,6 +1,11 @@
 namespace DRARINIX.EnSuiteUIUtility
 {
-    public class ShaderHandle
+    /// <summary>
+    /// Uniform locations of a model shader program.
+    /// </summary>
+    public struct ShaderHandle
     {
+        public int ConsiderLights;
+        public int ConsiderIsolate;
     }
 }
