@@ -1,0 +1,72 @@
+// Stand-in for the Infragistics control library, built on WinForms: a list of items shown in place in a menu (or as a drop-down on a toolbar); picking one raises ToolClick with the item.
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    public class ListTool : ToolBase
+    {
+        private ListToolItemsCollection listToolItems;
+        private bool displayCheckmark = true;
+
+        public ListTool(string key) : base(key) { }
+
+        public ListToolItemsCollection ListToolItems
+        {
+            get
+            {
+                ListTool root = (ListTool)Root;
+                return root.listToolItems ?? (root.listToolItems = new ListToolItemsCollection(root));
+            }
+        }
+
+        public bool DisplayCheckmark
+        {
+            get { return ((ListTool)Root).displayCheckmark; }
+            set { ((ListTool)Root).displayCheckmark = value; }
+        }
+
+        /// <summary>The item picked last.</summary>
+        public ListToolItem SelectedItem { get; set; }
+
+        public int SelectedItemIndex
+        {
+            get { return SelectedItem != null ? ListToolItems.IndexOf(SelectedItem) : -1; }
+            set { SelectedItem = value >= 0 && value < ListToolItems.Count ? ListToolItems[value] : null; }
+        }
+
+        internal override IEnumerable<ToolStripItem> CreateItems(UltraToolbarsManager manager, bool inMenu, bool large)
+        {
+            if (!inMenu)
+            {
+                ToolStripDropDownButton button = new ToolStripDropDownButton();
+                manager.Bind(this, button, () => ApplyState(button, manager, false, large), this);
+                foreach (ToolStripItem item in CreateItems(manager, true, false))
+                    button.DropDownItems.Add(item);
+                return new ToolStripItem[] { button };
+            }
+            List<ToolStripItem> items = new List<ToolStripItem>();
+            foreach (ListToolItem listItem in ListToolItems)
+            {
+                ListToolItem current = listItem;
+                ToolStripMenuItem menuItem = new ToolStripMenuItem();
+                menuItem.Click += delegate
+                {
+                    SelectedItem = current;
+                    ((ListTool)Root).SelectedItem = current;
+                    manager.OnToolClick(this, current);
+                };
+                manager.Bind(this, menuItem, delegate
+                {
+                    menuItem.Text = current.Text;
+                    menuItem.Checked = DisplayCheckmark && current.Checked;
+                    menuItem.ToolTipText = SharedProps.ToolTipText;
+                    menuItem.Enabled = SharedProps.Enabled;
+                    menuItem.Visible = SharedProps.Visible && InstanceProps.Visible != DefaultableBoolean.False;
+                }, current);
+                items.Add(menuItem);
+            }
+            return items;
+        }
+    }
+}

@@ -1,0 +1,68 @@
+// Stand-in for the Infragistics control library, built on WinForms: the toolbars of a manager.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    public class ToolbarsCollection : IEnumerable<UltraToolbar>, IEnumerable
+    {
+        private readonly List<UltraToolbar> toolbars = new List<UltraToolbar>();
+        private readonly UltraToolbarsManager manager;
+
+        internal ToolbarsCollection(UltraToolbarsManager manager) { this.manager = manager; }
+
+        public int Count { get { return toolbars.Count; } }
+
+        public UltraToolbar this[int index] { get { return toolbars[index]; } }
+
+        /// <summary>The toolbar of the key, or null.</summary>
+        public UltraToolbar this[string key]
+        {
+            get
+            {
+                foreach (UltraToolbar toolbar in toolbars)
+                    if (toolbar.Key == key)
+                        return toolbar;
+                return null;
+            }
+        }
+
+        public bool Exists(string key) { return this[key] != null; }
+
+        public UltraToolbar Add(UltraToolbar toolbar)
+        {
+            toolbar.Manager = manager;
+            toolbars.Add(toolbar);
+            manager.Invalidate();
+            return toolbar;
+        }
+
+        public UltraToolbar Add(string key) { return Add(new UltraToolbar(key)); }
+
+        public void AddRange(UltraToolbar[] range)
+        {
+            foreach (UltraToolbar toolbar in range)
+            {
+                toolbar.Manager = manager;
+                toolbars.Add(toolbar);
+            }
+            manager.Invalidate();
+        }
+
+        public void Remove(UltraToolbar toolbar)
+        {
+            if (toolbars.Remove(toolbar))
+                manager.Invalidate();
+        }
+
+        public void Clear()
+        {
+            toolbars.Clear();
+            manager.Invalidate();
+        }
+
+        public IEnumerator<UltraToolbar> GetEnumerator() { return toolbars.GetEnumerator(); }
+
+        IEnumerator IEnumerable.GetEnumerator() { return toolbars.GetEnumerator(); }
+    }
+}

@@ -1,0 +1,51 @@
+// Stand-in for the Infragistics control library, built on WinForms: a toolbar docked at an edge of the manager's container, shown as a WinForms ToolStrip (a MenuStrip for the main menu bar).
+using System.Drawing;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    public class UltraToolbar : UltraToolbarBase
+    {
+        private bool visible = true;
+        private DockedPosition dockedPosition;
+
+        public UltraToolbar(string key) : base(key) { }
+
+        public string Text { get; set; }
+
+        public DockedPosition DockedPosition { get { return dockedPosition; } set { dockedPosition = value; Changed(); } }
+
+        public int DockedRow { get; set; }
+
+        public int DockedColumn { get; set; }
+
+        public bool IsMainMenuBar { get; set; }
+
+        public bool IsStockToolbar { get; set; }
+
+        public bool ShowInToolbarList { get; set; } = true;
+
+        public Point FloatingLocation { get; set; }
+
+        public Size FloatingSize { get; set; }
+
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                if (visible == value)
+                    return;
+                visible = value;
+                Changed();
+                if (Manager != null)
+                    Manager.OnToolbarModified(new ToolbarModifiedEventArgs(this, value ? ToolbarChangeType.ToolbarShown : ToolbarChangeType.ToolbarClosed));
+            }
+        }
+
+        private void Changed()
+        {
+            if (Manager != null)
+                Manager.Invalidate();
+        }
+    }
+}
