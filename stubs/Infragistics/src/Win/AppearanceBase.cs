@@ -129,6 +129,30 @@ namespace Infragistics.Win
                 control.BackgroundImage = imageBackground;
         }
 
+        /// <summary>Gives a label or button the image and the text and image alignment that are set here.</summary>
+        internal void ApplyContentTo(Control control, ImageList images, Size imageSize, ContentAlignment defaultTextAlign)
+        {
+            Image picture = GetImage(images);
+            if (picture != null && !imageSize.IsEmpty && picture.Size != imageSize)
+                picture = new Bitmap(picture, imageSize);
+            ContentAlignment textAlign = ToContentAlignment(textHAlign, textVAlign, defaultTextAlign);
+            ContentAlignment imageAlign = ToContentAlignment(imageHAlign, imageVAlign, ContentAlignment.MiddleLeft);
+            Label label = control as Label;
+            if (label != null)
+            {
+                if (picture != null) label.Image = picture;
+                label.TextAlign = textAlign;
+                label.ImageAlign = imageAlign;
+            }
+            ButtonBase button = control as ButtonBase;
+            if (button != null)
+            {
+                if (picture != null) button.Image = picture;
+                button.TextAlign = textAlign;
+                button.ImageAlign = imageAlign;
+            }
+        }
+
         protected void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
 
         private static int ColumnOf(ContentAlignment a) { int bit = BitOf(a); return bit % 4; }
