@@ -1,6 +1,9 @@
 namespace DRARINIX.EnSuiteUIUtility
 {
-    public class FileHierarchaUtility
+    /// <summary>
+    /// Helpers for the file hierarchy of a document (imported with "using static").
+    /// </summary>
+    public static class FileHierarchaUtility
     {
     }
 }
