@@ -1,0 +1,27 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>
+    /// Sub type of a file (DocSubType in SupportedExtensions) or of a CAD document.
+    /// </summary>
+    public enum CADDOCSUBTYPE
+    {
+        NONE = 0,
+        CADDOCSUBTYPE_STANDARDCAD = 1,
+        CADDOCSUBTYPE_THIRDPARTYCAD = 2,
+        TESSELATION = 3,
+        CADDOCSUBTYPE_3DCONTENT = 4,
+        POINTCLOUD = 5,
+        IMAGE = 6,
+        WIREFRAME_SHEET_SOLID = 7,
+        STEP = 8,
+        CADDOC_CAP = 9,
+        CADDOC_PROJECT = 10,
+        COMPHIERARCHY = 11,
+        PART = 12,
+        ASSEMBLY = 13,
+        DRAWING = 14,
+        LARGEASSEMBLY = 15,
+        GEOM_EDITOR = 16,
+        SUBTYPE_OPTRECORD = 17
+    }
+}

@@ -1,0 +1,9 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>
+    /// Marks a document that shows an image file.
+    /// </summary>
+    public interface IImageDocument
+    {
+    }
+}

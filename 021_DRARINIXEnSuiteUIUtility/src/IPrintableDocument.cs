@@ -1,0 +1,10 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>
+    /// A document that the Print Document tool can print.
+    /// </summary>
+    public interface IPrintableDocument
+    {
+        void PrintDocument();
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections;
+
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>
+    /// The pages of a settings module in the preferences dialog.
+    /// </summary>
+    public interface ISettingsUI
+    {
+        ArrayList GetSettingsPages();
+
+        bool SaveValues();
+    }
+}

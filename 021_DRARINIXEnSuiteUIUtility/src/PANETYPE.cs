@@ -1,0 +1,10 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    public enum PANETYPE
+    {
+        TREE,
+        FEATUREBASEPANEL,
+        EXPLORER,
+        ADVERTISEMENTPANEL
+    }
+}

@@ -1,0 +1,12 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>
+    /// Change to the recent file list.
+    /// </summary>
+    public enum UPDATEFILELIST
+    {
+        ADD,
+        MODIFY,
+        DELETE
+    }
+}

@@ -1,0 +1,29 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>
+    /// Result of an update check or download.
+    /// </summary>
+    public enum UPDATE_MESSAGE_NEW
+    {
+        UPDATE_IDLE,
+        UPDATE_LATEST,
+        UPDATE_AVAILABLE,
+        UPDATE_MAJOR_AVAILABLE,
+        UPDATE_FULLY_AUTOMATIC,
+        UPDATE_NOTIFY,
+        UPDATE_RESUME,
+        UPDATE_DOWNLOAD_OVER,
+        UPDATE_MERGE_SUCCESS,
+        UPDATE_FIXCOMPONENTS,
+        UPDATE_LICENSE_NOTAVALIABLE,
+        UPDATE_ADMIN_RIGHTS_REQUIRED,
+        UPDATE_NO_DOWNLOAD_LIST,
+        UPDATE_NO_INTERNET_CONNECTION,
+        UPDATE_WEBCLIENT_NOT_STARTED,
+        UPDATE_PROXY_INFORMATION_WRONG,
+        UPDATE_MASTERXML_ERROR,
+        UPDATE_MASTERXML_NOT_FOUND,
+        UPDATE_LOCALXML_ERROR,
+        UPDATE_UNKNOWN_ERROR
+    }
+}
