@@ -5,5 +5,6 @@ namespace DRARINIX.EnSuiteUIUtility
     /// </summary>
     public interface ICCEGLDataTable
     {
+        bool IsSectionCapDraw { get; set; }
     }
 }

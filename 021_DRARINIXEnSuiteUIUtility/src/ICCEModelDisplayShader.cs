@@ -5,7 +5,7 @@ namespace DRARINIX.EnSuiteUIUtility
     /// </summary>
     public interface ICCEModelDisplayShader
     {
-        float ConsiderLights { get; set; }
+        float ConsiderLights { set; }
 
         void SetShaderTopLevelColor(double red, double green, double blue, double dAlpha);
     }
