@@ -4,5 +4,11 @@ namespace Infragistics.Win.UltraWinScrollBar
     public class ScrollBarLook
     {
         public ScrollBarViewStyle ViewStyle { get; set; }
+
+        public Appearance Appearance { get; set; }
+
+        public Appearance ThumbAppearance { get; set; }
+
+        public Appearance TrackAppearance { get; set; }
     }
 }

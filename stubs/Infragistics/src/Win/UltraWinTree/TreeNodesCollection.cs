@@ -86,6 +86,8 @@ namespace Infragistics.Win.UltraWinTree
 
         public bool Contains(UltraTreeNode node) { return list.Contains(node); }
 
+        public bool Contains(string key) { return Exists(key); }
+
         public bool Exists(string key)
         {
             foreach (UltraTreeNode node in list)

@@ -16,5 +16,13 @@ namespace Infragistics.Win.UltraWinTree
         public UIElementBorderStyle BorderStyleCell { get; set; }
 
         public TabNavigation TabNavigation { get; set; }
+
+        public UIElementBorderStyle BorderStyleColumnHeader { get; set; }
+
+        public Appearance CellAppearance { get; set; }
+
+        public Appearance ColumnHeaderAppearance { get; set; }
+
+        public DefaultableBoolean ShowSortIndicators { get; set; }
     }
 }

@@ -32,6 +32,8 @@ namespace Infragistics.Win.UltraWinTree
 
         public object Tag { get; set; }
 
+        public AllowCellEdit AllowEdit { get; set; }
+
         public object Value
         {
             get { return value; }

@@ -1,0 +1,29 @@
+// Stand-in for the Infragistics control library, built on WinForms: the worksheets of a workbook.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Infragistics.Documents.Excel
+{
+    public class WorksheetCollection : IEnumerable<Worksheet>, IEnumerable
+    {
+        private readonly List<Worksheet> list = new List<Worksheet>();
+        private readonly Workbook workbook;
+
+        internal WorksheetCollection(Workbook workbook) { this.workbook = workbook; }
+
+        public int Count { get { return list.Count; } }
+
+        public Worksheet this[int index] { get { return list[index]; } }
+
+        public Worksheet Add(string name)
+        {
+            Worksheet worksheet = new Worksheet(workbook, name);
+            list.Add(worksheet);
+            return worksheet;
+        }
+
+        public IEnumerator<Worksheet> GetEnumerator() { return list.GetEnumerator(); }
+
+        IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
+    }
+}

@@ -1,0 +1,40 @@
+// Stand-in for the Infragistics control library, built on WinForms: the columns of a data band, each a column of the data table.
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+
+namespace Infragistics.Win.UltraWinDataSource
+{
+    public class UltraDataColumnsCollection : IEnumerable<UltraDataColumn>, IEnumerable
+    {
+        private readonly List<UltraDataColumn> list = new List<UltraDataColumn>();
+        private readonly DataTable table;
+
+        internal UltraDataColumnsCollection(DataTable table) { this.table = table; }
+
+        public int Count { get { return list.Count; } }
+
+        public UltraDataColumn this[int index] { get { return list[index]; } }
+
+        public UltraDataColumn this[string key] { get { return list.Find(delegate (UltraDataColumn c) { return c.Key == key; }); } }
+
+        public UltraDataColumn Add(string key) { return Add(new UltraDataColumn(key)); }
+
+        public UltraDataColumn Add(UltraDataColumn column)
+        {
+            list.Add(column);
+            table.Columns.Add(column.Key, column.DataType);
+            return column;
+        }
+
+        public void AddRange(object[] columns)
+        {
+            foreach (object column in columns)
+                Add((UltraDataColumn)column);
+        }
+
+        public IEnumerator<UltraDataColumn> GetEnumerator() { return list.GetEnumerator(); }
+
+        IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
+    }
+}
