@@ -578,7 +578,7 @@ namespace DRARINIX.CADDocuments
                     }
                     else
                     {
-                        logFileObj.SetText("Failed to save output file", TEXT_ALIGNMENT.LEFT, false);
+                        logFileObj.SetText("Failed to save output file", TEXT_ALIGNMENT.ALIGN_LEFT, false);
                     }
 
                     if (treeNode != null)

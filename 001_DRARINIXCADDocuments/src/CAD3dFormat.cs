@@ -888,23 +888,23 @@ namespace DRARINIX.CADDocuments
         private void SetUnitsForTranslation(CInteropMgr iopMgr, string transDll)
         {
             // Set the file lengths unit so that translation will understand the input file units.
-            if (iopMgr.IsFileUnitRequired(transDll) == Es_UnitImpl.UNIT_IMPLTYPE_APPLICATION)
+            if (iopMgr.IsFileUnitRequired(transDll) == Es_UnitImpl.Es_UnitImpl__SET)
             {
-                Es_FileUnit esFileLengthUnits = Es_FileUnit.UNIT_MILLIMITERS;
+                Es_FileUnit esFileLengthUnits = Es_FileUnit.Es_FileUnit_MILLIMETER;
                 switch ((CCEUNITS)CADSettings.m_CADSettings.units.defaultUnitIdx)
                 {
                     case CCEUNITS.ES_FILE_UNIT_METER:
-                        esFileLengthUnits = Es_FileUnit.UNIT_METERS;
+                        esFileLengthUnits = Es_FileUnit.Es_FileUnit_METER;
                         break;
                     case CCEUNITS.ES_FILE_UNIT_INCH:
-                        esFileLengthUnits = Es_FileUnit.UNIT_INCHES;
+                        esFileLengthUnits = Es_FileUnit.Es_FileUnit_INCH;
                         break;
                     case CCEUNITS.ES_FILE_UNIT_CENTIMETER:
-                        esFileLengthUnits = Es_FileUnit.UNIT_CENTIMITERS;
+                        esFileLengthUnits = Es_FileUnit.Es_FileUnit_CENTIMETER;
                         break;
                     case CCEUNITS.ES_FILE_UNIT_MILLIMETER: // Fall Through
                     default:
-                        esFileLengthUnits = Es_FileUnit.UNIT_MILLIMITERS;
+                        esFileLengthUnits = Es_FileUnit.Es_FileUnit_MILLIMETER;
                         break;
                 }
                 iopMgr.SetFileUnit(esFileLengthUnits);

@@ -664,7 +664,7 @@ namespace DRARINIX.CADDocuments
         /// <returns></returns>
         public static unsafe UnifiedInterop.DOCUMENT_TYPE GetDocumentType(string inputFilePath)
         {
-            UnifiedInterop.DOCUMENT_TYPE Doctype = UnifiedInterop.DOCUMENT_TYPE.DOC_NONE;
+            UnifiedInterop.DOCUMENT_TYPE Doctype = UnifiedInterop.DOCUMENT_TYPE.UNKNOWN;
             // The path is passed to the native call as UTF-8 bytes widened into a string, not as
             // the original UTF-16 text.
             string strUTF8InputFilePath = new string(GeneralUtility.GetUTF8EncodedBytes(inputFilePath));
@@ -762,7 +762,7 @@ namespace DRARINIX.CADDocuments
                 case "IGES":
                 case "JT":
                 case "CGR":
-                    UnifiedInterop.DOCUMENT_TYPE Doctype = UnifiedInterop.DOCUMENT_TYPE.DOC_NONE;
+                    UnifiedInterop.DOCUMENT_TYPE Doctype = UnifiedInterop.DOCUMENT_TYPE.UNKNOWN;
                     string strUTF8InputFilePath = new string(GeneralUtility.GetUTF8EncodedBytes(inputFilePath));
 
                     Thread th = null;
@@ -788,7 +788,7 @@ namespace DRARINIX.CADDocuments
                     
                     // Any failure in the native lookup leaves DOC_NONE, which reads as not an
                     // assembly.
-                    if(Doctype == UnifiedInterop.DOCUMENT_TYPE.DOC_ASSEMBLY)
+                    if(Doctype == UnifiedInterop.DOCUMENT_TYPE.ASSEMBLY)
                     {
                         isAssm = true;
                     }

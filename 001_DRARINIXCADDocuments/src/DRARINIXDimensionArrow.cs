@@ -1289,7 +1289,7 @@ namespace DRARINIX.CADDocuments
 			double dDimAngle		= IsArrowReversed() ? 0 : Math.PI;
 			drarinixDimLineDetail.DimLinePreFixSideArrow.Angle = dDimAngle;			
 			drarinixDimLineDetail.DimLinePreFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_TYPE_CLOSED_FILLED_SOLID;
-			drarinixDimLineDetail.DimLinePreFixSideArrow.DirectionFlag = DRARINIX_ARROW_DIRECTIONFLAG.DRARINIX_ARROW_DIRECTION_MINIMUM;
+			drarinixDimLineDetail.DimLinePreFixSideArrow.DirectionFlag = DRARINIX_ARROW_DIRECTIONFLAG.DRARINIX_ARROE_DIRECTION_NONE;
 			drarinixDimLineDetail.DimLinePreFixSideArrow.Height = m_dTextSize * 1.5;
 			drarinixDimLineDetail.DimLinePreFixSideArrow.Width = m_dTextSize * 0.25;
 			// This is the included angle of the arrowhead in radians.
@@ -1306,7 +1306,7 @@ namespace DRARINIX.CADDocuments
 			double dDimAngle		= IsArrowReversed() ? Math.PI : 0;
 			drarinixDimLineDetail.DimLineSufFixSideArrow.Angle = dDimAngle;			
 			drarinixDimLineDetail.DimLineSufFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_TYPE_CLOSED_FILLED_SOLID;
-			drarinixDimLineDetail.DimLineSufFixSideArrow.DirectionFlag = DRARINIX_ARROW_DIRECTIONFLAG.DRARINIX_ARROW_DIRECTION_MINIMUM;
+			drarinixDimLineDetail.DimLineSufFixSideArrow.DirectionFlag = DRARINIX_ARROW_DIRECTIONFLAG.DRARINIX_ARROE_DIRECTION_NONE;
 			drarinixDimLineDetail.DimLineSufFixSideArrow.Height = m_dTextSize * 1.5;
 			drarinixDimLineDetail.DimLineSufFixSideArrow.Width = m_dTextSize * 0.25;
 			drarinixDimLineDetail.DimLineSufFixSideArrow.IncludedAngle = 0.4363323129985824;
@@ -1440,7 +1440,7 @@ namespace DRARINIX.CADDocuments
 			// Flag 2 marks outside text and 0 inside text.
 			drarinixDimMainText.DimTextPositionFlag						= m_nDimPosition == DimensionLinePosition.OUTSIDE ? 2 : 0;
 			drarinixDimMainText.drarinixDimTextFormat.AngleDisplayFactor		= 1;
-			drarinixDimMainText.drarinixDimTextFormat.DimDisplayUnit			= DIMTEXT_DISP_UNIT.DIMTEXT_DISP_UNIT_BLANK;
+			drarinixDimMainText.drarinixDimTextFormat.DimDisplayUnit			= DIMTEXT_DISP_UNIT.DIMTEXTUNIT_NONE;
 			drarinixDimMainText.drarinixDimTextFormat.IsDecimal				= -1;
 			double dPrecVal = 1.0;
 			// The precision value is 10 to the power of minus the document precision. For example,

@@ -7,7 +7,7 @@ using System.ServiceProcess;
 using Microsoft.Win32;
 using DRARINIX.EnSuiteUIUtility;
 using System.IO.Ports;
-using DRARINIX.EnSuiteUIUtility.DRARINIXSettings;
+using static DRARINIX.EnSuiteUIUtility.DRARINIXSettings;
 
 namespace CydaLin
 {

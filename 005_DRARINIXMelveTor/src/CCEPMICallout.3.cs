@@ -31,7 +31,7 @@ namespace DRARINIX.MelveTor
             CopyPoint(m_dCalloutLocation, ref CalloutLocation);
             // A single row with no tail at the default position skips the position switch and only
             // gets a small vertical nudge.
-            if (TextCollection.Length == 1 && m_DRARINIXCalloutTailType == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_NO_TAIL &&
+            if (TextCollection.Length == 1 && m_DRARINIXCalloutTailType == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_TYPE_NONE &&
                 m_DRARINIXCalloutPosition == DRARINIX_CALLOUT_POSITION.DRARINIX_DEFAULT_POSITION)
             {
                 if (m_DRARINIXCalloutType == DRARINIX_CALLOUT_TYPE.DRARINIX_BOX_CALLOUT)
@@ -167,7 +167,7 @@ namespace DRARINIX.MelveTor
             // VerticalDirection. Any other standard leaves the point as it is.
             switch (m_DRARINIX_PMISTANDARD)
             {
-                case DRARINIX_PMI_STANDARD.DRARINIX_ISO_STANDARD:
+                case DRARINIX_PMI_STANDARD.DRARINIX_PMI_STANDARD_ISO:
                     Vector.FindEndPoint(TextStartLocation, SingleTextHeight / 2.0, VerticalDirection, TextStartLocation);
                     break;
             }            

@@ -415,7 +415,7 @@ namespace DRARINIX.MelveTor
 
             // A user-defined lay is written as text. Any other lay value is drawn by
             // DrawRoughnessSurfaceLaySymbol at the same row.
-            if (drarinixGenericPMIRoughness.CCEPMI_Roughness_SurfaceLaySymbol == DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_SURFACELAY_USERDEFINED)
+            if (drarinixGenericPMIRoughness.CCEPMI_Roughness_SurfaceLaySymbol == DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_USERDEFINED)
             {
                 //pSurfaceLayUserDefinedText
                 if (strArrays4 != null && strArrays4[0] != null && strArrays4[0].Count > 0)
@@ -527,7 +527,7 @@ namespace DRARINIX.MelveTor
             ArrayList[] userStringss = new ArrayList[1] { new ArrayList() };
         switch (RoughnessLaySymbol)
         {
-            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_SURFACELAY_CONCENTRIC:
+            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_CROSS:
             double[] tempVar1 = new double[3];
             double [] tempVar2 = new double[3];
             double [] tempVar3 = new double[3];
@@ -552,7 +552,7 @@ namespace DRARINIX.MelveTor
             tempVar4 = null;
             break;
 
-            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_SURFACELAY_CROSS:
+            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_PARALLEL:
             double[] tempVar5 = new double[3];
             double [] tempVar6 = new double[3];
             double [] tempVar7 = new double[3];
@@ -573,13 +573,13 @@ namespace DRARINIX.MelveTor
             tempVar8 = null;
             break;
 
-            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_SURFACELAY_PARALLEL:
+            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_PERPENDICULAR:
                 // The parallel lay uses the stock rectangle symbol and is rotated to match the
                 // text direction on the callout plane.
                 DrawPMISymbol(CCESYMBOL.DRARINIX_RECTANGLE, SurfaceLaySymbol, customColor, PlaneDetails, GetAngleofTextDirection()); 
             break;
 
-            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_SURFACELAY_PERPENDICULAR:
+            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL_C:
             ESUSERSTRING pUserSurLayC = new ESUSERSTRING("C", "1");
             userStringss[0].Add(pUserSurLayC);
             // The string is released only after WriteOpenGLTextDetails returns. It stays in the
@@ -588,21 +588,21 @@ namespace DRARINIX.MelveTor
             pUserSurLayC.Release();
             break;
 
-            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_SURFACELAY_MULTIDIRECTIONAL:
+            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL_M:
             ESUSERSTRING pUserSurLayM = new ESUSERSTRING("M", "1");
             userStringss[0].Add(pUserSurLayM);
             this.WriteOpenGLTextDetails(SurfaceLaySymbol, userStringss);
             pUserSurLayM.Release();
             break;
 
-            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_SURFACELAY_NOPREDOMINANT:
+            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL_P:
             ESUSERSTRING pUserSurLayR = new ESUSERSTRING("P", "1");
             userStringss[0].Add(pUserSurLayR);
             this.WriteOpenGLTextDetails(SurfaceLaySymbol, userStringss);
             pUserSurLayR.Release();
             break;
 
-            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_SURFACELAY_RADIAL:
+            case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL_R:
             ESUSERSTRING pUserSurLayP = new ESUSERSTRING("R", "1");
             userStringss[0].Add(pUserSurLayP);
             this.WriteOpenGLTextDetails(SurfaceLaySymbol, userStringss);

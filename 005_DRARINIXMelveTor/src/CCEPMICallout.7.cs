@@ -32,7 +32,7 @@ namespace DRARINIX.MelveTor
 
             // In collinear grouping, the main and dual frames are merged into one frame kept in
             // the four corner fields, which are created on first use.
-            if (drariNixDimensionInfo.drarinixDimDualText.DimFrameDet.DimTextGroupDet == DRARINIX_DIMENSION_TEXTGROUP_DET.DRARINIXDimensionTextCollinear)
+            if (drariNixDimensionInfo.drarinixDimDualText.DimFrameDet.DimTextGroupDet == DRARINIX_DIMENSION_TEXTGROUP_DET.DRARINIX_DIM_TEXTGROUP_GLOBAL)
             {
                 if (LeftBottom == null)
                     LeftBottom = new double[3];
@@ -127,14 +127,14 @@ namespace DRARINIX.MelveTor
             }
 
             /*Draw Dimension line required point points draw funnel*/
-            if (drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimFirstExtLine.IsVisible == 1 && drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimeExtFunnel.drarinixDimExtFunnelSide != DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIXDimensionBothSide)
+            if (drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimFirstExtLine.IsVisible == 1 && drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimeExtFunnel.drarinixDimExtFunnelSide != DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_BOTHSIDE)
             {
                 // The first extension line is drawn only when it is visible and the funnel side is
                 // not BothSide. The second is drawn only when it is visible and the funnel side is
                 // not FirstSide.
                 DrawDimensionExtensionLine(drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimFirstExtLine, drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimeExtFunnel.drarinixDimExtFunnelSide);
             }
-            if (drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimSecondExtLine.IsVisible == 1 && drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimeExtFunnel.drarinixDimExtFunnelSide != DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIXDimensionFirstSide)
+            if (drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimSecondExtLine.IsVisible == 1 && drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimeExtFunnel.drarinixDimExtFunnelSide != DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_LEFTBOTTOM)
             {
                 DrawDimensionExtensionLine(drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimSecondExtLine, drariNixDimensionInfo.drarinixDimExtensionLineDetail.drarinixDimeExtFunnel.drarinixDimExtFunnelSide);
             }

@@ -87,7 +87,7 @@ namespace DRARINIX.MelveTor
 					// ends as they are.
 					switch(funnelSide)
 					{
-						case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_SIDE_FIRST:
+						case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_LEFTBOTTOM:
 							if(FunnelMode == 0 )
 							{
 								Vector.FindEndPoint(firstSidePoint , FunnelWidth, secondSideUnitVector, firstSidePoint);
@@ -97,7 +97,7 @@ namespace DRARINIX.MelveTor
 								Vector.FindEndPoint(firstSidePoint , FunnelWidth, firstSideUnitVector, firstSidePoint);
 							}
 							break;
-						case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_SIDE_SECOND:
+						case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_RIGHTTOP:
 							if(FunnelMode == 0)
 							{
 								Vector.FindEndPoint(secondSidePoint , FunnelWidth, firstSideUnitVector, secondSidePoint);
@@ -107,7 +107,7 @@ namespace DRARINIX.MelveTor
 								Vector.FindEndPoint(secondSidePoint , FunnelWidth, secondSideUnitVector, secondSidePoint);
 							}
 							break;
-						case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_SIDE_BOTH:
+						case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_BOTHSIDE:
 							if(FunnelMode == 0)
 							{
 								Vector.FindEndPoint(secondSidePoint , FunnelWidth, firstSideUnitVector, secondSidePoint);
@@ -404,13 +404,13 @@ namespace DRARINIX.MelveTor
 			{
 				switch(drariNixExtensionFunnel.drarinixDimExtFunnelSide)
 				{
-					case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_SIDE_FIRST:
+					case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_LEFTBOTTOM:
 						DrawLeftBottomFunnel(drariNixExtensionFunnel,firstExtensionLine);
 						break;
-					case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_SIDE_SECOND:
+					case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_RIGHTTOP:
 						DrawRightTopFunnel(drariNixExtensionFunnel,secondExtensionLine);
 						break;
-					case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_SIDE_BOTH:
+					case DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_BOTHSIDE:
 						DrawLeftBottomFunnel(drariNixExtensionFunnel,firstExtensionLine);
 						DrawRightTopFunnel(drariNixExtensionFunnel,secondExtensionLine);
 						break;
@@ -566,7 +566,7 @@ namespace DRARINIX.MelveTor
 			// An extension line is skipped when funnels are drawn on both sides, and not when the
 			// funnel is on one side only. Consecutive points are joined, so N points give N-1
 			// segments; 0 or 1 points draw nothing.
-			if(drarinixExtensionLine.IsVisible == 1 && funnelSide != DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_SIDE_BOTH)
+			if(drarinixExtensionLine.IsVisible == 1 && funnelSide != DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_BOTHSIDE)
 			{
 				int i;
 				int noExtLinePoints = drarinixExtensionLine.NoExtLinePoint;

@@ -199,7 +199,7 @@ namespace DRARINIX.MelveTor
             m_esDataSubType = esDataSubType;
             // Setting the subtype resets the tail type. SetCalloutTailType therefore has to be
             // called after this method, or its value is lost.
-            m_DRARINIXCalloutTailType = UnifiedInterop.DRARINIX_TAIL_TYPE.DRARINIX_TAIL_NOT_APPLICABLE;
+            m_DRARINIXCalloutTailType = UnifiedInterop.DRARINIX_TAIL_TYPE.DRARINIX_TAIL_TYPE_NONE;
         }
 
         /// <summary>

@@ -547,7 +547,7 @@ namespace DRARINIX.MelveTor
             else
             {
                 DimLineLeaderAngle = 0;
-                DRARINIXDimLineStyle = UnifiedInterop.DRARINIX_DIMENSION_LINE_STYLE.DRARINIX_DIMENSION_LINE_CONTINUOUSDASH;
+                DRARINIXDimLineStyle = UnifiedInterop.DRARINIX_DIMENSION_LINE_STYLE.DRARINIX_DIMENSION_LINE_NONE;
                 DRARINIXDimLineArrowType = UnifiedInterop.DRARINIX_ARROW_TYPE.DRARINIX_HOLLOWTRIANGLE; 
             }
         }

@@ -272,14 +272,14 @@ namespace DRARINIX.MelveTor
             CCEPMI_Roughness_Text_MinLimit.Release();
             CCEPMI_Roughness_Text_MachiningAllowance.Release();
             CCEPMI_Roughness_Text_Treatment.Release();
-            CCEPMI_Roughness_SurfaceLaySymbol = DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL_NONE;
+            CCEPMI_Roughness_SurfaceLaySymbol = DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_NONE;
             CCEPMI_Roughness_SurfaceLay_TextUserDefined.Release();
             CCEPMI_Roughness_Text_Other.Release();
             CCEPMI_Roughness_Text_FirstCutoff.Release();
             CCEPMI_Roughness_Text_SecondCutoff.Release();
             CCEPMI_Roughness_Text_Roughness.Release();
 
-            CCEPMI_LeaderPosition = DRARINIX_LEADERTAIL_POSIOTION.CTP_POSITION_NONE;
+            CCEPMI_LeaderPosition = DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_NONE;
             // Each element is released while CCEPMI_Leader and CCEPMI_NoLeader are still set.
             // Clearing either one first would skip every element.
             for (i = 0; i < CCEPMI_NoLeader; i++)

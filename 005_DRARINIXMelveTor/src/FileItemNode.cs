@@ -1559,17 +1559,17 @@ namespace DRARINIX.MelveTor
         public DOCUMENT_TYPE GetDocumentType()
         {
             string doctype = m_OrginalFileItemObject.GetDocType();
-            DOCUMENT_TYPE docType = DOCUMENT_TYPE.DOCUMENT_UNDEFINED;
+            DOCUMENT_TYPE docType = DOCUMENT_TYPE.UNKNOWN;
             switch (doctype.ToLower())
             {
                 case "part":
-                    docType = DOCUMENT_TYPE.DOCUMENT_PART;
+                    docType = DOCUMENT_TYPE.PART;
                     break;
                 case "assembly":
-                    docType = DOCUMENT_TYPE.DOCUMENT_ASSEMBLY;
+                    docType = DOCUMENT_TYPE.ASSEMBLY;
                     break;
                 case "drawing":
-                    docType = DOCUMENT_TYPE.DOCUMENT_DRAWING;
+                    docType = DOCUMENT_TYPE.DRAWING;
                     break;
             }
             return docType;
@@ -1665,7 +1665,7 @@ namespace DRARINIX.MelveTor
             PropertyValue = string.Empty;
             PropertyValueUnit = UNITS.N_A_UNITS;
             PropertyValueType = VALUE_TYPE.VALUE_TYPE_STRING;
-            CADModuleType = CAD_MODULE.NO_CAD_MODULE;
+            CADModuleType = CAD_MODULE.GENERIC;
 
             XmlNode esExternalMetaNode = m_ComponentNode.SelectSingleNode("esMetaData//esExternalMetaNode");
             if (esExternalMetaNode != null)

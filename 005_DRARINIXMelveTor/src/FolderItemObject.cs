@@ -186,16 +186,16 @@ namespace DRARINIX.MelveTor
             // A FOLDERTYPE value outside these four cases writes an empty Type.
             switch (FolderType_in)
             {
-                case FOLDERTYPE.OBJ_FOLDERTYPE_VIEW:
+                case FOLDERTYPE.VIEW:
                     folderType = "View";
                     break;
-                case FOLDERTYPE.OBJ_FOLDERTYPE_PMI:
+                case FOLDERTYPE.PMI:
                     folderType = "PMI";
                     break;
-                case FOLDERTYPE.OBJ_FOLDERTYPE_ENTITY:
+                case FOLDERTYPE.ENTITY:
                     folderType = "Entity";
                     break;
-                case FOLDERTYPE.OBJ_FOLDERTYPE_SKETCH:
+                case FOLDERTYPE.SKETCH:
                     folderType = "Sketch";
                     break;
             }
@@ -216,21 +216,21 @@ namespace DRARINIX.MelveTor
             // This throws when the Type attribute has never been set.
             string folderTypeValue = m_FolderDataNode.Attributes["Type"].Value;
             // Entity is the fallback, so an empty or unknown Type reads back as Entity.
-            FOLDERTYPE folderType = FOLDERTYPE.OBJ_FOLDERTYPE_ENTITY;
+            FOLDERTYPE folderType = FOLDERTYPE.ENTITY;
 
             switch(folderTypeValue)
             {
                 case "View":
-                    folderType = FOLDERTYPE.OBJ_FOLDERTYPE_VIEW;
+                    folderType = FOLDERTYPE.VIEW;
                     break;
                 case "PMI":                    
-                    folderType = FOLDERTYPE.OBJ_FOLDERTYPE_PMI;
+                    folderType = FOLDERTYPE.PMI;
                     break;
                 case "Entity":                 
-                    folderType = FOLDERTYPE.OBJ_FOLDERTYPE_ENTITY;
+                    folderType = FOLDERTYPE.ENTITY;
                     break;
                 case "Sketch":                    
-                    folderType = FOLDERTYPE.OBJ_FOLDERTYPE_SKETCH;
+                    folderType = FOLDERTYPE.SKETCH;
                     break;
             }
             return folderType;

@@ -1122,7 +1122,7 @@ namespace DRARINIX.MelveTor
                 CalloutPoint[j].SetNoUpperTextLines(TextCollection[j].CCEPMIText_NoLInes);
 
                 bool bIsTop2Bottom = false;
-                if (TailType != DRARINIX_TAIL_TYPE.DRARINIX_TAIL_TYPE_LINE_ARROW)
+                if (TailType != DRARINIX_TAIL_TYPE.DRARINIX_TAIL_UNTILTEXT)
                     bIsTop2Bottom = true;
 
                 for (int k = 0; k < TextCollection[j].CCEPMIText_NoLInes; k++)
@@ -1644,7 +1644,7 @@ namespace DRARINIX.MelveTor
             {
                 for (i = 0; i < PMIAnnotation.CCEPMI_NoTail; i++)
                 {
-                    if (PMIAnnotation.CCEPMI_Tail[i].DRARINIXTail_Type == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_TYPE_LINE_ARROW)
+                    if (PMIAnnotation.CCEPMI_Tail[i].DRARINIXTail_Type == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_UNTILTEXT)
                     {
                         double[] Endposition = new double[3];
                         DRARINIX_CALLOUT_POSITION calloutposition = 0;
@@ -1684,7 +1684,7 @@ namespace DRARINIX.MelveTor
                         MathUtility.TransformPointToViewPlane(glTransformation, StartPosition, ref StartPosition);
                         UpdatePMIBoundingBox(StartPosition[0], StartPosition[1], StartPosition[2]);
                         MathUtility.TransformPointToViewPlane(glTransformation, Endposition, ref Endposition);
-                        if (PMIAnnotation.CCEPMI_Tail[i].DRARINIXTail_Direction == DRARINIX_TAIL_DIRECTION.DRARINIX_TAIL_DIRECTION_LEFT_VIEW_X)
+                        if (PMIAnnotation.CCEPMI_Tail[i].DRARINIXTail_Direction == DRARINIX_TAIL_DIRECTION.DRARINIX_TAIL_OPPTEXT_DIRECTION)
                         {
                             TextdirectionLocal[0] = TextdirectionLocal[0] * -1;
                             TextdirectionLocal[1] = TextdirectionLocal[1] * -1;
@@ -1769,31 +1769,31 @@ namespace DRARINIX.MelveTor
                     switch (LeaderTailPosition)
                     {
 
-                        case DRARINIX_LEADERTAIL_POSIOTION.DRARINIX_LEADERTAIL_POSIOTION_BOTTOM:
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_MIDDLEBOTTOM:
                             calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_BOTTOM;
                             break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.DRARINIX_LEADERTAIL_POSIOTION_LEFT:
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_LEFTMIDDLE:
                             calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_LEFT;
                             break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.DRARINIX_LEADERTAIL_POSIOTION_LEFTBOTTOM:
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_LEFTBOTTOM:
                             calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_LEFTBOTTOM;
                             break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.DRARINIX_LEADERTAIL_POSIOTION_RIGHT:
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_RIGHTMIDDLE:
                             calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_RIGHT;
                             break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.DRARINIX_LEADERTAIL_POSIOTION_RIGHTBOTTOM:
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_RIGHTBOTTOM:
                             calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_RIGHTBOTTOM;
                             break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.DRARINIX_LEADERTAIL_POSIOTION_TOPLEFT:
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_LEFTTOP:
                             calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOPLEFT;
                             break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.DRARINIX_LEADERTAIL_POSIOTION_TOPRIGHT:
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_RIGHTTOP:
                             calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOPRIGHT;
                             break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.DRARINIX_TAIL_DIRECTION_CENTER:
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_MIDDLEMIDDLE:
                             calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_CENTER;
                             break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.DRARINIX_LEADERTAIL_POSIOTION_BORDER:
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_MIDDLETOP:
                             calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_BORDER;
                             break;
                         default:

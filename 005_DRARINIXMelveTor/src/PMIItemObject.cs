@@ -44,7 +44,7 @@ namespace DRARINIX.MelveTor
         {
             //Change flag to indicate that an ES3D change has occurred
             ISMODIFIED = false;
-            CCEPMISTANDARD = DRARINIX_PMI_STANDARD.DRARINIX_PMI_STANDARD_NOSELECTION;
+            CCEPMISTANDARD = DRARINIX_PMI_STANDARD.DRARINIX_PMI_STANDARD_NOTSET;
         }
 
         //Sets the CCEPMI Standard data to the attribute node of the PMIitem node
@@ -396,11 +396,11 @@ namespace DRARINIX.MelveTor
                 XmlAttribute xmlNodeThree = detailAttrCollection[2];
                 switch (datumDetails)
                 {
-                    case DatumParameter.DRARINIX_PMI_DATUM_TARGET_LOCATION:
+                    case DatumParameter.Location:
                         return new double[3] { Convert.ToDouble(xmlNodeOne.Value), Convert.ToDouble(xmlNodeTwo.Value), Convert.ToDouble(xmlNodeThree.Value) };
-                    case DatumParameter.DRARINIX_PMI_DATUM_TARGET_DIRECTION:
+                    case DatumParameter.Normal:
                         return new double[3] { Convert.ToDouble(xmlNodeOne.Value), Convert.ToDouble(xmlNodeTwo.Value), Convert.ToDouble(xmlNodeThree.Value) };
-                    case DatumParameter.DRARINIX_PMI_DATUM_CIRCLE_CENTER:
+                    case DatumParameter.RefDirection:
                         return new double[3] { Convert.ToDouble(xmlNodeOne.Value), Convert.ToDouble(xmlNodeTwo.Value), Convert.ToDouble(xmlNodeThree.Value) };
                 }
             }
@@ -2534,7 +2534,7 @@ namespace DRARINIX.MelveTor
                     eSCCEExtensionFunnel.drarinixExtFunnelAngle = 0.0;
                     eSCCEExtensionFunnel.drarinixExtFunnelWidth = 0.0;
                     eSCCEExtensionFunnel.drarinixExtFunnelMode = 0;
-                    eSCCEExtensionFunnel.drarinixDimExtFunnelSide = DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_BOTH_FUNNEL;
+                    eSCCEExtensionFunnel.drarinixDimExtFunnelSide = DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_NONE;
                 }
             }
 
@@ -2648,7 +2648,7 @@ namespace DRARINIX.MelveTor
                 if (eSCCEDimensionLineRepresentation.HasDimensionLineRepresentation == 0)
                 {
                     eSCCEDimensionLineRepresentation.DRARINIXDimLineArrowType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_NONE;
-                    eSCCEDimensionLineRepresentation.DRARINIXDimLineStyle = DRARINIX_DIMENSION_LINE_STYLE.DRARINIX_NONE;
+                    eSCCEDimensionLineRepresentation.DRARINIXDimLineStyle = DRARINIX_DIMENSION_LINE_STYLE.DRARINIX_DIMENSION_LINE_NONE;
                     eSCCEDimensionLineRepresentation.DimLineLeaderAngle = 0.0;
                 }
             }
@@ -2808,8 +2808,8 @@ namespace DRARINIX.MelveTor
                 if (eSCCEDimensionFrame.HasDimFrame == 0)
                 {
                     eSCCEDimensionFrame.DimFrameType = DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_NONE;
-                    eSCCEDimensionFrame.DimTextFrameDet = DRARINIX_DIMENSION_TEXTFRAME_DET.DRARINIX_DIMENSION_TEXTFRAME_NONE;
-                    eSCCEDimensionFrame.DimTextGroupDet = DRARINIX_DIMENSION_TEXTGROUP_DET.DRARINIX_DIMENSION_TEXTGROUP_NONE;
+                    eSCCEDimensionFrame.DimTextFrameDet = DRARINIX_DIMENSION_TEXTFRAME_DET.DRARINIX_DIM_TEXTFRAME_NONE;
+                    eSCCEDimensionFrame.DimTextGroupDet = DRARINIX_DIMENSION_TEXTGROUP_DET.DRARINIX_DIM_TEXTGROUP_NONE;
                 }
             }
 
@@ -3440,8 +3440,8 @@ namespace DRARINIX.MelveTor
         {
             int i = 0;
             ESCCETail drariNixTail = new ESCCETail();
-            drariNixTail.DRARINIXTail_Type = DRARINIX_TAIL_TYPE.DRARINIX_TAIL_NOTAIL;
-            drariNixTail.DRARINIXTail_Direction = DRARINIX_TAIL_DIRECTION.DRARINIX_TAIL_DIR_FORWARD;
+            drariNixTail.DRARINIXTail_Type = DRARINIX_TAIL_TYPE.DRARINIX_TAIL_TYPE_NONE;
+            drariNixTail.DRARINIXTail_Direction = DRARINIX_TAIL_DIRECTION.DRARINIX_TAIL_TEXT_DIRECTION;
             if (TailxmlNode != null)
             {
                 XmlAttributeCollection nowNodesCollection = TailxmlNode.Attributes;

@@ -20,7 +20,7 @@ namespace DRARINIX.MelveTor
         {
             get
             {
-                return UnifiedInterop.PICKDATATYPE.PICKDATATYPE_PNT;
+                return UnifiedInterop.PICKDATATYPE.CLOUD_POINT;
             }
         }
 

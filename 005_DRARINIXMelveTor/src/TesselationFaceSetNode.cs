@@ -110,7 +110,7 @@ namespace DRARINIX.MelveTor
         {
             get
             {
-                return PICKDATATYPE.PICK_TESSDATA;
+                return PICKDATATYPE.TESS_ENITY;
             }
         }
 

@@ -517,11 +517,11 @@ namespace DRARINIX.CybeLor
                 entType == EnSuiteUIUtility.ENTITYTYPE.ENTITY_TYPE_ACISEDGE ||
                 entType == EnSuiteUIUtility.ENTITYTYPE.ENTITY_TYPE_ACISCOEDGE)
             {
-                entData.SetPickDataType(UnifiedInterop.PICKDATATYPE.ETYPE_DOMAIN_GEOMETRY);
+                entData.SetPickDataType(UnifiedInterop.PICKDATATYPE.PS_ENITY);
             }
             else if (PsUtility.IsBody(DataTag))
             {
-                entData.SetPickDataType(UnifiedInterop.PICKDATATYPE.ETYPE_SOLID);
+                entData.SetPickDataType(UnifiedInterop.PICKDATATYPE.PS_SLD);
             }
             return entData;
         }

@@ -112,7 +112,7 @@ namespace UIOpAccess
                 LoadSettings.m_LoadSettings.loadCADSettings.NXFileDataLoad == 1)
             {
                 DOCUMENT_TYPE docType = CCECADDocumentUtilities.GetDocumentType(InputCADFilePath_in);
-                if (docType == DOCUMENT_TYPE.E_DT_UGDRAWING || docType == DOCUMENT_TYPE.E_DT_INCREMENTAL)
+                if (docType == DOCUMENT_TYPE.DRAWING || docType == DOCUMENT_TYPE.E_DT_INCREMENTAL)
                     m_bProcess2Ddata = true;
             }
         }

@@ -15,7 +15,7 @@ namespace CydaLin.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://www.licensing.example/subscriptionservice/wkg_dbaccess.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/subscriptionservice/wkg_dbaccess.asmx")]
         public string CydaLin_WKG_DBAccess_WKG_DBAccess {
             get {
                 return ((string)(this["CydaLin_WKG_DBAccess_WKG_DBAccess"]));

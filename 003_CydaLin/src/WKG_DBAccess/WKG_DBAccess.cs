@@ -5,6 +5,7 @@ namespace CydaLin.WKG_DBAccess {
     using System.Web.Services.Protocols;
     using System.ComponentModel;
     using System.Data;
+    using AlriVex;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]

@@ -301,7 +301,8 @@ namespace UnifiedInterop
         UNKNOWN,
         PART,
         ASSEMBLY,
-        DRAWING
+        DRAWING,
+        E_DT_INCREMENTAL
     };
 
     [ComVisible(true)]

@@ -101,15 +101,15 @@ namespace DRARINIX.MelveTor.PMI
         public UnifiedInterop.PMIPOLYLINEARC2DTYPE GetArcType()
         {
             System.Xml.XmlAttribute ArcTypeAttribute = this.Arc2DGraphicDataNode.Attributes["ArcType"];
-            UnifiedInterop.PMIPOLYLINEARC2DTYPE retvalue = UnifiedInterop.PMIPOLYLINEARC2DTYPE.PMIPOLYLINEARC2D_TYPE_CIRCULAR;
+            UnifiedInterop.PMIPOLYLINEARC2DTYPE retvalue = UnifiedInterop.PMIPOLYLINEARC2DTYPE.CIRCULAR;
             string value = ArcTypeAttribute != null ? ArcTypeAttribute.Value : null;
             switch (value)
             {
                 case "Circular":
-                    retvalue = UnifiedInterop.PMIPOLYLINEARC2DTYPE.PMIPOLYLINEARC2D_TYPE_CIRCULAR;
+                    retvalue = UnifiedInterop.PMIPOLYLINEARC2DTYPE.CIRCULAR;
                     break;
                 case "Elliptic":
-                    retvalue = UnifiedInterop.PMIPOLYLINEARC2DTYPE.PMIPOLYLINEARC2D_TYPE_ELLIPTIC;
+                    retvalue = UnifiedInterop.PMIPOLYLINEARC2DTYPE.ELLIPTIC;
                     break;
             }
             return retvalue;
@@ -162,10 +162,10 @@ namespace DRARINIX.MelveTor.PMI
                 string typeVal = string.Empty;
                 switch (Arc2DType)
                 {
-                    case UnifiedInterop.PMIPOLYLINEARC2DTYPE.PMIPOLYLINEARC2D_TYPE_CIRCULAR:
+                    case UnifiedInterop.PMIPOLYLINEARC2DTYPE.CIRCULAR:
                         typeVal = "Circular";
                         break;
-                    case UnifiedInterop.PMIPOLYLINEARC2DTYPE.PMIPOLYLINEARC2D_TYPE_ELLIPTIC:
+                    case UnifiedInterop.PMIPOLYLINEARC2DTYPE.ELLIPTIC:
                         typeVal = "Elliptic";
                         break;
                 	default:

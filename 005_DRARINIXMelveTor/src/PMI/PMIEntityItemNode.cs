@@ -54,12 +54,12 @@ namespace DRARINIX.MelveTor.PMI
                 pmiEntityTypeNode = esDataNode.Attributes["esDataPMIEntityType"];
             }
             
-            UnifiedInterop.PMIENTITYTYPE pmiEntityType = UnifiedInterop.PMIENTITYTYPE.PMIENTITY_NONSEMANTIC;
+            UnifiedInterop.PMIENTITYTYPE pmiEntityType = UnifiedInterop.PMIENTITYTYPE.GENERIC_NON_SEMANTIC;
 
             if (pmiEntityTypeNode != null)
                 if (pmiEntityTypeNode.Value == "PmiGenericNonSemantic")
                 {
-                    pmiEntityType = UnifiedInterop.PMIENTITYTYPE.PMIENTITY_NONSEMANTIC;
+                    pmiEntityType = UnifiedInterop.PMIENTITYTYPE.GENERIC_NON_SEMANTIC;
                 }
             
             return pmiEntityType;
@@ -106,21 +106,21 @@ namespace DRARINIX.MelveTor.PMI
         }
         public static UnifiedInterop.LINE_THICKNESS GetThicknessType(string type_in)
         {
-            UnifiedInterop.LINE_THICKNESS thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_UNKNOWN;
+            UnifiedInterop.LINE_THICKNESS thicknesstype = UnifiedInterop.LINE_THICKNESS.UNKNOWN;
 
             switch (type_in)
             {
                 case "Normal":
-                    thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_NORMAL;
+                    thicknesstype = UnifiedInterop.LINE_THICKNESS.NORMAL;
                     break;
                 case "Thick":
-                    thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_THICK;
+                    thicknesstype = UnifiedInterop.LINE_THICKNESS.THICK;
                     break;
                 case "Thin":
-                    thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_THIN;
+                    thicknesstype = UnifiedInterop.LINE_THICKNESS.THIN;
                     break;
                 default:
-                    thicknesstype = UnifiedInterop.LINE_THICKNESS.LINE_THICKNESS_UNKNOWN;
+                    thicknesstype = UnifiedInterop.LINE_THICKNESS.UNKNOWN;
                     break;
             }
             return thicknesstype;
@@ -178,7 +178,7 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute pmiEntityTypeNode = esDataNode.Attributes["esDataPMIEntityType"];
 
                 if (pmiEntityTypeNode != null)
-                    if (PMIType_in == UnifiedInterop.PMIENTITYTYPE.PMIENTITY_NONSEMANTIC)
+                    if (PMIType_in == UnifiedInterop.PMIENTITYTYPE.GENERIC_NON_SEMANTIC)
                     {
                         pmiEntityTypeNode.Value = "PmiGenericNonSemantic";
                     }

@@ -1691,7 +1691,7 @@ namespace DRARINIX.MelveTor.PMI
             double dAngle = (EndAngleData - StartAngleData) / 100;
 
             ArrayList TransformedPointList = new ArrayList();
-            if (Arc2DGraphicObj.GetArcType() == PMIPOLYLINEARC2DTYPE.PMIPOLYLINEARC2DTYPE_CIRCULAR)
+            if (Arc2DGraphicObj.GetArcType() == PMIPOLYLINEARC2DTYPE.CIRCULAR)
             {
                 double useAngle = StartAngleData;
                 while (useAngle <= EndAngleData)

@@ -134,26 +134,26 @@ namespace DRARINIX.MelveTor.PMI
                 switch (typeAttribute.Value)
                 {
                     case "Datum":
-                        return PMILEADERTYPE.PMILEADERTYPE_Datum;
+                        return PMILEADERTYPE.DATUM;
 
                     case "Dot_Terminated":
-                        return PMILEADERTYPE.PMILEADERTYPE_Dot;
+                        return PMILEADERTYPE.DOT_TERMINATED;
                        
 
                     case "Extension":
-                        return PMILEADERTYPE.PMILEADERTYPE_Extension;
+                        return PMILEADERTYPE.EXTENSION;
 
                     case "Flag":
-                        return PMILEADERTYPE.PMILEADERTYPE_Flag;
+                        return PMILEADERTYPE.FLAG;
 
                     case "Plain":
-                        return PMILEADERTYPE.PMILEADERTYPE_Plain;
+                        return PMILEADERTYPE.PLAIN;
 
                     default:
-                        return PMILEADERTYPE.PMILEADERTYPE_NONE;
+                        return PMILEADERTYPE.UNKNOWN;
                 }
             }
-            return PMILEADERTYPE.PMILEADERTYPE_NONE;
+            return PMILEADERTYPE.UNKNOWN;
         }
 
         public PMILeaderPlacement GetPlacement()
@@ -373,33 +373,33 @@ namespace DRARINIX.MelveTor.PMI
         {
             
             XmlAttribute AttrUnderLine = LeaderPlacementNode.Attributes["LeaderUnderline"];
-            PMILEADER_UNDERLINE type = PMILEADER_UNDERLINE.PMILEADER_UNDERLINE_NONE;
+            PMILEADER_UNDERLINE type = PMILEADER_UNDERLINE.UNKNOWN;
             switch (AttrUnderLine.Value)
             { 
 
                 case "All_Lines" :
-                    type = PMILEADER_UNDERLINE.PMILEADER_UNDERLINE_All_Lines;
+                    type = PMILEADER_UNDERLINE.ALL_LINES;
                     break;
 
                 case "All_Lines_Ext_Max":
-                    type = PMILEADER_UNDERLINE.PMILEADER_UNDERLINE_All_Lines_Ext_Max;
+                    type = PMILEADER_UNDERLINE.ALL_LINES_EXT_MAX;
                     break;
 
                 case "Attached_Line":
-                    type = PMILEADER_UNDERLINE.PMILEADER_UNDERLINE_Attached_Line;
+                    type = PMILEADER_UNDERLINE.ATTACHED_LINE;
                     break;
 
                 case "Attached_Line_Ext_Max":
-                    type = PMILEADER_UNDERLINE.PMILEADER_UNDERLINE_Attached_Line_Ext_Max;
+                    type = PMILEADER_UNDERLINE.ATTACHED_LINE_EXT_MAX;
                     break;
 
                 case "No":
-                    type = PMILEADER_UNDERLINE.PMILEADER_UNDERLINE_No;
+                    type = PMILEADER_UNDERLINE.NO;
                     break;
 
                 // "Unknown" maps to the same NONE value used for unmatched strings.
                 case "Unknown":
-                    type = PMILEADER_UNDERLINE.PMILEADER_UNDERLINE_NONE;
+                    type = PMILEADER_UNDERLINE.UNKNOWN;
                     break;
                
             }
@@ -421,27 +421,27 @@ namespace DRARINIX.MelveTor.PMI
            
             // PMITaperSymbolType is optional, and its absence gives NONE.
             XmlAttribute TaperSymbAttrib = PMILeaderNode.Attributes["PMITaperSymbolType"];
-            PMITAPER_SYMBOLTYPE type = PMITAPER_SYMBOLTYPE.PMITAPER_SYMBOLTYPE_NONE;
+            PMITAPER_SYMBOLTYPE type = PMITAPER_SYMBOLTYPE.UNKNOWN;
             if(TaperSymbAttrib != null)
             {
                 switch(TaperSymbAttrib.Value)
                 {
                     case "Left" :
-                        type = PMITAPER_SYMBOLTYPE.PMITAPER_SYMBLOTYPE_Left;
+                        type = PMITAPER_SYMBOLTYPE.LEFT;
                         break;
 
                     case "Right" :
-                        type = PMITAPER_SYMBOLTYPE.PMITAPER_SYMBOLTYPE_Right;
+                        type = PMITAPER_SYMBOLTYPE.RIGHT;
                         break;
 
                     // An explicit "None" in the data maps to the _None member, which is distinct
                     // from the _NONE member used when the attribute is absent or unrecognised.
                     case "None" :
-                        type = PMITAPER_SYMBOLTYPE.PMITAPER_SYMBOLTYPE_None;
+                        type = PMITAPER_SYMBOLTYPE.NONE;
                         break;
 
                     default :
-                        type = PMITAPER_SYMBOLTYPE.PMITAPER_SYMBOLTYPE_NONE;
+                        type = PMITAPER_SYMBOLTYPE.UNKNOWN;
                         break;
                 }
             }

@@ -77,7 +77,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             XmlAttribute TypeAttribute = this.pmiNonTextNode.Attributes["Type"];
 
-            PMINONTEXTDATATYPE TypeEnum = PMINONTEXTDATATYPE.PMINONTEXTDATATYPE_Unknown;
+            PMINONTEXTDATATYPE TypeEnum = PMINONTEXTDATATYPE.UNKNOWN;
             if (TypeAttribute != null)
             {
                 // Matching is exact and case sensitive; an absent attribute or any unlisted value
@@ -85,16 +85,16 @@ namespace DRARINIX.MelveTor.PMI
                 switch (TypeAttribute.Value) 
                 {
                     case ("LEADER"):
-                        TypeEnum = PMINONTEXTDATATYPE.PMINONTEXTDATATYPE_Leader;
+                        TypeEnum = PMINONTEXTDATATYPE.LEADER;
                         break;
                     case ("FRAME"):
-                        TypeEnum = PMINONTEXTDATATYPE.PMINONTEXTDATATYPE_Frame;
+                        TypeEnum = PMINONTEXTDATATYPE.FRAME;
                         break;
                     case ("UNKNOWN"):
-                        TypeEnum = PMINONTEXTDATATYPE.PMINONTEXTDATATYPE_Unknown;
+                        TypeEnum = PMINONTEXTDATATYPE.UNKNOWN;
                         break;
                     default:
-                        TypeEnum = PMINONTEXTDATATYPE.PMINONTEXTDATATYPE_Unknown;
+                        TypeEnum = PMINONTEXTDATATYPE.UNKNOWN;
                         break;
                 }
             }

@@ -163,7 +163,7 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns></returns>
 		public PMINOTESUBTYPE GetPMINoteSubType()
 		{
-			PMINOTESUBTYPE	noteSubType	= PMINOTESUBTYPE.NST_SIMPLE;
+			PMINOTESUBTYPE	noteSubType	= PMINOTESUBTYPE.SIMPLE_NOTE;
 			
 			XmlAttribute subType	= this.PMINoteXmlNode.Attributes ["PMINoteSubType"];
 			
@@ -171,13 +171,13 @@ namespace DRARINIX.MelveTor.PMI
 			{
 				switch (subType.Value)
 				{
-					case "Simple_Note":	noteSubType	= PMINOTESUBTYPE.NST_SIMPLE;
+					case "Simple_Note":	noteSubType	= PMINOTESUBTYPE.SIMPLE_NOTE;
 						break;
-					case "Flag_Note":	noteSubType	= PMINOTESUBTYPE.NST_FLAG;
+					case "Flag_Note":	noteSubType	= PMINOTESUBTYPE.FLAG_NOTE;
 						break;
-					case "Coordinate_Note":	noteSubType	= PMINOTESUBTYPE.NST_COORDINATE;
+					case "Coordinate_Note":	noteSubType	= PMINOTESUBTYPE.COORDINATE_NOTE;
 						break;
-					case "Feature_Note":	noteSubType	= PMINOTESUBTYPE.NST_FEATURE;
+					case "Feature_Note":	noteSubType	= PMINOTESUBTYPE.FEATURE_NOTE;
 						break;
 
 					default: break;

@@ -290,7 +290,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIPARENTHESIS_TYPE GetParenthesisType()
         {
-            UnifiedInterop.PMIPARENTHESIS_TYPE parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.PMI_PRNTH_UNDEF;
+            UnifiedInterop.PMIPARENTHESIS_TYPE parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.UNKNOWN;
             XmlNode ParenthesisNode = PMIRoughnessSymbolXmlNode.SelectSingleNode("Parenthesis");
             if (ParenthesisNode != null)
             {
@@ -299,19 +299,19 @@ namespace DRARINIX.MelveTor.PMI
                 switch (ParenthesisNode.InnerText)
                 {
                     case "None":
-                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.PMI_PRNTH_NONE;
+                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.NONE;
                         break;
                     case "Left":
-                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.PMI_PRNTH_LEFT;
+                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.LEFT;
                         break;
                     case "Right":
-                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.PMI_PRNTH_RIGHT;
+                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.RIGHT;
                         break;
                     case "Left_Right":
-                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.PMI_PRNTH_LEFTRIGHT;
+                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.LEFT_RIGHT;
                         break;
                     default:
-                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.PMI_PRNTH_UNDEF;
+                        parenType = UnifiedInterop.PMIPARENTHESIS_TYPE.UNKNOWN;
                         break;
                 }
             }

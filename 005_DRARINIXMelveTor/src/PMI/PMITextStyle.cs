@@ -157,27 +157,27 @@ namespace DRARINIX.MelveTor.PMI
         public PMITEXT_LINE_SPACING GetLineSpacingMode()
         {
             XmlAttribute xa = this.TextStyleNode.Attributes["LineSpacingMode"];
-            PMITEXT_LINE_SPACING line_mode = PMITEXT_LINE_SPACING.ES_LINE_SPACING_UNKNOWN;
+            PMITEXT_LINE_SPACING line_mode = PMITEXT_LINE_SPACING.UNKNOWN;
 
             if (xa != null)
             {
                 switch (xa.Value)
                 {
                     case "Base_To_Base":
-                        line_mode = PMITEXT_LINE_SPACING.ES_LINE_SPACING_BASE_TO_BASE;
+                        line_mode = PMITEXT_LINE_SPACING.BASE_TO_BASE;
                         break;
                     case "Base_To_Cap":
-                        line_mode = PMITEXT_LINE_SPACING.ES_LINE_SPACING_BASE_TO_CAP;
+                        line_mode = PMITEXT_LINE_SPACING.BASE_TO_CAP;
                         break;
                     case "Bottom_To_Top":
-                        line_mode = PMITEXT_LINE_SPACING.ES_LINE_SPACING_BOTTOM_TO_TOP;
+                        line_mode = PMITEXT_LINE_SPACING.BOTTOM_TO_TOP;
                         break;
                     case "Unknown":
-                        line_mode = PMITEXT_LINE_SPACING.ES_LINE_SPACING_UNKNOWN;
+                        line_mode = PMITEXT_LINE_SPACING.UNKNOWN;
 
                         break;
                     default:
-                        line_mode = PMITEXT_LINE_SPACING.ES_LINE_SPACING_UNKNOWN;
+                        line_mode = PMITEXT_LINE_SPACING.UNKNOWN;
 
                         break;
                 }
@@ -388,7 +388,7 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public PMITEXT_VER_JUSTIFICATION GetVerticalJustificationType()
         {
-            PMITEXT_VER_JUSTIFICATION ver_just = PMITEXT_VER_JUSTIFICATION.VER_UNKNOWN;
+            PMITEXT_VER_JUSTIFICATION ver_just = PMITEXT_VER_JUSTIFICATION.UNKNOWN;
             XmlAttribute xa = this.TextStyleNode.Attributes["VerticalJustificationType"];
 
             if (xa != null)
@@ -396,19 +396,19 @@ namespace DRARINIX.MelveTor.PMI
                 switch (xa.Value)
                 {
                     case "Bottom":
-                        ver_just = PMITEXT_VER_JUSTIFICATION.VER_BOTTOM;
+                        ver_just = PMITEXT_VER_JUSTIFICATION.BOTTOM;
                         break;
                     case "Middle":
-                        ver_just = PMITEXT_VER_JUSTIFICATION.VER_MIDDLE;
+                        ver_just = PMITEXT_VER_JUSTIFICATION.MIDDLE;
                         break;
                     case "Top":
-                        ver_just = PMITEXT_VER_JUSTIFICATION.VER_TOP;
+                        ver_just = PMITEXT_VER_JUSTIFICATION.TOP;
                         break;
                     case "Unknown":
-                        ver_just = PMITEXT_VER_JUSTIFICATION.VER_UNKNOWN;
+                        ver_just = PMITEXT_VER_JUSTIFICATION.UNKNOWN;
                         break;
                     default:
-                        ver_just = PMITEXT_VER_JUSTIFICATION.VER_UNKNOWN;
+                        ver_just = PMITEXT_VER_JUSTIFICATION.UNKNOWN;
                         break;
                 }
             }
@@ -627,7 +627,7 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public PMITEXTPATH_DIRECTION GetTextPath()
         {
-            PMITEXTPATH_DIRECTION txtpath = PMITEXTPATH_DIRECTION.ES_TEXTPATH_UNKNOWN;
+            PMITEXTPATH_DIRECTION txtpath = PMITEXTPATH_DIRECTION.UNKNOWN;
             XmlAttribute xa = this.TextStyleNode.Attributes["TextPath"];
 
             if (xa != null)
@@ -635,22 +635,22 @@ namespace DRARINIX.MelveTor.PMI
                 switch (xa.Value)
                 {
                     case "Left":
-                        txtpath = PMITEXTPATH_DIRECTION.ES_TEXTPATH_LEFT;
+                        txtpath = PMITEXTPATH_DIRECTION.LEFT;
                         break;
                     case "Right":
-                        txtpath = PMITEXTPATH_DIRECTION.ES_TEXTPATH_RIGHT;
+                        txtpath = PMITEXTPATH_DIRECTION.RIGHT;
                         break;
                     case "Up":
-                        txtpath = PMITEXTPATH_DIRECTION.ES_TEXTPATH_UP;
+                        txtpath = PMITEXTPATH_DIRECTION.UP;
                         break;
                     case "Down":
-                        txtpath = PMITEXTPATH_DIRECTION.ES_TEXTPATH_DOWN;
+                        txtpath = PMITEXTPATH_DIRECTION.DOWN;
                         break;
                     case "Unknown":
-                        txtpath = PMITEXTPATH_DIRECTION.ES_TEXTPATH_UNKNOWN;
+                        txtpath = PMITEXTPATH_DIRECTION.UNKNOWN;
                         break;
                     default:
-                        txtpath = PMITEXTPATH_DIRECTION.ES_TEXTPATH_UNKNOWN;
+                        txtpath = PMITEXTPATH_DIRECTION.UNKNOWN;
                         break;
                 }
             }
@@ -895,16 +895,16 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (LineSpacingMode_in)
                 {
-                    case PMITEXT_LINE_SPACING.ES_LINE_SPACING_BASE_TO_BASE:
+                    case PMITEXT_LINE_SPACING.BASE_TO_BASE:
                         xa.Value = "Base_To_Base";
                         break;
-                    case PMITEXT_LINE_SPACING.ES_LINE_SPACING_BASE_TO_CAP:
+                    case PMITEXT_LINE_SPACING.BASE_TO_CAP:
                         xa.Value = "Base_To_Cap";
                         break;
-                    case PMITEXT_LINE_SPACING.ES_LINE_SPACING_BOTTOM_TO_TOP:
+                    case PMITEXT_LINE_SPACING.BOTTOM_TO_TOP:
                         xa.Value = "Bottom_To_Top";
                         break;
-                    case PMITEXT_LINE_SPACING.ES_LINE_SPACING_UNKNOWN:
+                    case PMITEXT_LINE_SPACING.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
                     default:
@@ -1313,16 +1313,16 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (VerticalJustification_in)
                 {
-                    case PMITEXT_VER_JUSTIFICATION.VER_BOTTOM:
+                    case PMITEXT_VER_JUSTIFICATION.BOTTOM:
                         xa.Value = "Bottom";
                         break;
-                    case PMITEXT_VER_JUSTIFICATION.VER_MIDDLE:
+                    case PMITEXT_VER_JUSTIFICATION.MIDDLE:
                         xa.Value = "Middle";
                         break;
-                    case PMITEXT_VER_JUSTIFICATION.VER_TOP:
+                    case PMITEXT_VER_JUSTIFICATION.TOP:
                         xa.Value = "Top";
                         break;
-                    case PMITEXT_VER_JUSTIFICATION.VER_UNKNOWN:
+                    case PMITEXT_VER_JUSTIFICATION.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
                     default:

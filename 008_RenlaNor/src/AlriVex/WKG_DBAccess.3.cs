@@ -7,6 +7,21 @@ namespace AlriVex {
     
     public partial class WKG_DBAccess : System.Web.Services.Protocols.SoapHttpClientProtocol {
 
+        // Handlers of the events declared with explicit accessors below.
+        private SLIMS_DeleteLicensesCompletedEventHandler caf;
+        private SLIMS_GetUnreleasedCPUIDCompletedEventHandler cag;
+        private SLIMS_GetProductCode_FromRIDCompletedEventHandler cah;
+        private SLIMS_GetRegProdListForCPUIDCompletedEventHandler cai;
+        private SLIMS_GetActiveProdsForCPUIDCompletedEventHandler caj;
+        private SLIMS_ValidateSystemDateCompletedEventHandler cak;
+        private SLIMS_GetPluginInfoFromCpuidCompletedEventHandler cal;
+        private SLIMS_CreateSessionOrderCompletedEventHandler cam;
+        private SLIMS_IncreaseUsersForSessionCompletedEventHandler can;
+        private SLIMS_DecreaseUsersForSessionCompletedEventHandler cao;
+        private SLIMS_SetUsersCountForSessionCompletedEventHandler cap;
+        private SLIMS_ChangeEndDateCompletedEventHandler caq;
+        private SLIMS_GetOrderDetailsFromRIDCompletedEventHandler car;
+
         /// <summary>
         /// Copying the delegate into a local first means a handler removed on another thread
         /// between the null check and the call cannot leave a null to invoke. Every raise_ method
@@ -15,7 +30,7 @@ namespace AlriVex {
         protected void raise_SLIMS_ModifySubsPeriodCompleted(object value0, SLIMS_ModifySubsPeriodCompletedEventArgs value1) {
 			// The local snapshot is fixed, so handlers added during this call are not run until
 			// the next completion.
-			SLIMS_ModifySubsPeriodCompletedEventHandler handler = cae;
+			SLIMS_ModifySubsPeriodCompletedEventHandler handler = SLIMS_ModifySubsPeriodCompleted;
 			if (handler != null) {
 				handler(value0, value1);
 			}	

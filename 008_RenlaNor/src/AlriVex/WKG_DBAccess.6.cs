@@ -8,34 +8,7 @@ namespace AlriVex {
     using System.ComponentModel;
     using System.Data;
     
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.1432")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="WKG_DBAccessSoap", Namespace="http://www.vendor.example/WebKeygen")]
     public partial class WKG_DBAccess : System.Web.Services.Protocols.SoapHttpClientProtocol {
-        
-        private System.Threading.SendOrPostCallback SLIMS_GetRegID2OperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SLIMS_SetOrderTypeOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SLIMS_RegisterUserOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SLIMS_CreateDemoLicenseOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SLIMS_IsRecordAvailableOperationCompleted;
-
-        private System.Threading.SendOrPostCallback SLIMS_SetPaymentReceivedOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SLIMS_ModifySubsEndDateOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SLIMS_CancelOrderOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SLIMS_GetLicenseStatusOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SLIMS_GetLicenseStatus_FromLicenseIDOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback SLIMS_GetCurrentReleasedLicense_FromRIDOperationCompleted;
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.vendor.example/WebKeygen/SLIMS_GetRegID2", RequestNamespace="http://www.vendor.example/WebKeygen", ResponseNamespace="http://www.vendor.example/WebKeygen", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]

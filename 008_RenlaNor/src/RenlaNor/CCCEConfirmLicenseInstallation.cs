@@ -105,5 +105,13 @@ namespace RenlaNor
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Confirming moves the released licence of the entered RegID to this computer.
+        /// </summary>
+        public override CCCEParentPage CreateNextPage(CCCEParentPage Prev)
+        {
+            return new CCCELicenseRenew(CCCELicenseRenew.ConnectingMsg, Prev, this.m_strEnteredRegID, true, this.m_pDRARINIXPageMgr, false);
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace RenlaNor
     {
         public CCCEConnectionFailure(CCCEParentPage Prev, CCCEPageMgr pDRARINIXPageMgr) : base(Prev, pDRARINIXPageMgr)
         {
-            this.m_ePageName = ePAGENAME.CONNECTION_FAILURE;
+            this.m_ePageName = ePAGENAME.CONNECTFAILURE_PAGE;
             string str = "Error Notification";
             // Element 0 holds the page enum as a number, followed by the window title, the
             // heading, the product name and a trailing empty slot.

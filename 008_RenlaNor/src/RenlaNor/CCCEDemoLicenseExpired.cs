@@ -7,7 +7,7 @@ namespace RenlaNor
     {
         public CCCEDemoLicenseExpired(CCCEParentPage Previous, CCCEPageMgr pDRARINIXPageMgr) : base(Previous, pDRARINIXPageMgr)
         {
-            this.m_ePageName = ePAGENAME.DEMO_EXPIRED;
+            this.m_ePageName = ePAGENAME.DEMO_LICENSE_EXPIRED_PAGE;
             string str = "Demo License Expired";
             this.m_pSA = new string[8];
             int num2 = (int) this.m_ePageName;

@@ -26,5 +26,14 @@ namespace RenlaNor
         public CCCEInterimProductRegistration()
         {
         }
+
+        /// <summary>
+        /// The host writes the entered RegID to slot 6; it is registered with the licence server.
+        /// </summary>
+        public override CCCEParentPage CreateNextPage(CCCEParentPage Prev)
+        {
+            this.m_strEnteredRegID = this.m_pSA[6];
+            return new CCCELicenseRenew(CCCELicenseRenew.ConnectingMsg, Prev, this.m_strEnteredRegID, false, this.m_pDRARINIXPageMgr, false);
+        }
     }
 }

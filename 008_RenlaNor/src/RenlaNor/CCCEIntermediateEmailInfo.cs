@@ -37,5 +37,28 @@ namespace RenlaNor
         public CCCEIntermediateEmailInfo()
         {
         }
+
+        /// <summary>
+        /// Sends the mail shown: a licence notification goes to the data centre, anything else as
+        /// a troubleshooting mail for the index. A sent corrupted-licence mail (index 0) ends on
+        /// the tamper-key page, any other sent mail on the request-completed page; a mail that
+        /// could not be sent is shown for sending by hand.
+        /// </summary>
+        public override CCCEParentPage CreateNextPage(CCCEParentPage Prev)
+        {
+            string RetrieveBodyMsg = null;
+            int iRet = this.m_blicenseNotify ?
+                this.m_pDRARINIXPageMgr.SendLicenseNofifyMailToDataCenter(this.m_Index, ref RetrieveBodyMsg, ref this.m_strBodyMsg, 1) :
+                this.m_pDRARINIXPageMgr.SendTroubleShootMail(this.m_strBodyMsg, ref RetrieveBodyMsg, this.m_Index, this.m_strRegID);
+            if (iRet != 1)
+            {
+                return new CCCEEmailInformation(RetrieveBodyMsg, Prev, this.m_pDRARINIXPageMgr);
+            }
+            if (!this.m_blicenseNotify && this.m_Index == 0)
+            {
+                return new CTamperKeySupportRequestCompleted(Prev, this.m_pDRARINIXPageMgr);
+            }
+            return new CRequestCompleted(Prev, this.m_pDRARINIXPageMgr);
+        }
     }
 }

@@ -22,5 +22,16 @@ namespace RenlaNor
         public CCCELicenseMoveCase1ForgotRegID()
         {
         }
+
+        /// <summary>
+        /// Asks the data centre for the forgotten RegID; the mail is shown before it is sent.
+        /// </summary>
+        public override CCCEParentPage CreateNextPage(CCCEParentPage Prev)
+        {
+            string RetrieveBodyMsg = null;
+            string MsgBody = null;
+            this.m_pDRARINIXPageMgr.SendTroubleShootMailToDataCenter(1, ref RetrieveBodyMsg, ref MsgBody, "");
+            return new CCCEIntermediateEmailInfo(RetrieveBodyMsg, MsgBody, Prev, 3, "", false, this.m_pDRARINIXPageMgr);
+        }
     }
 }

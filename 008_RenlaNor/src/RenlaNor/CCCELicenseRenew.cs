@@ -38,7 +38,7 @@ namespace RenlaNor
             this.m_bstrRegID = EnteredRegId;
             this.m_bIsSilentMode = IsSilentMode;
             string str = "License Renewed";
-            this.m_ePageName = ePAGENAME.LICENSE_RENEW;
+            this.m_ePageName = ePAGENAME.LICENSE_RENEW_DISPLAY_PAGE;
             // Seven slots; slot 4 is the CPU id and slot 5 the status message passed in.
             this.m_pSA = new string[7];
             int num2 = (int) this.m_ePageName;

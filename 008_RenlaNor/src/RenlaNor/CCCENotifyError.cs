@@ -11,7 +11,7 @@ namespace RenlaNor
         public CCCENotifyError(int iIndex, string strErrMsg, CCCEParentPage Previous, string strRegID, string IsNextBtnReqd, CCCEPageMgr pDRARINIXPageMgr) : base(Previous, pDRARINIXPageMgr)
         {
             string str = "Error Notification";
-            this.m_ePageName = ePAGENAME.NOTIFY_ERROR;
+            this.m_ePageName = ePAGENAME.NOTIFY_ERROR_PAGE;
             this.m_Index = iIndex;
             this.m_strRegID = strRegID;
             this.m_pSA = new string[6];
@@ -28,6 +28,18 @@ namespace RenlaNor
 
         public CCCENotifyError()
         {
+        }
+
+        /// <summary>
+        /// Next is offered only for a corrupted licence (index 0) and a failed licence component
+        /// (index 2): it shows the mail to support before it is sent.
+        /// </summary>
+        public override CCCEParentPage CreateNextPage(CCCEParentPage Prev)
+        {
+            string RetrieveBodyMsg = null;
+            string MsgBody = null;
+            this.m_pDRARINIXPageMgr.SendMailtoDRARINIXSupport(ref RetrieveBodyMsg, ref MsgBody, this.m_strRegID, this.m_Index);
+            return new CCCEIntermediateEmailInfo(RetrieveBodyMsg, MsgBody, Prev, this.m_Index, this.m_strRegID, false, this.m_pDRARINIXPageMgr);
         }
     }
 }

@@ -125,6 +125,19 @@ namespace RenlaNor
             return m_bstrLicenseType;
         }
 
+        /// <summary>
+        /// The maintenance (expiry) date of the licence details the server last gave; the empty
+        /// string until it gave any.
+        /// </summary>
+        public string GetMaintenanceDate()
+        {
+            if (m_pSLIMSClient.m_productDetails.Count > 0)
+            {
+                m_bstrMaintDate = ((ProductDetails)m_pSLIMSClient.m_productDetails[0]).strmaintdate;
+            }
+            return m_bstrMaintDate;
+        }
+
         public string GetProductName()
         {
             return m_pLicenseEntryClass.m_psActivePrdtInfo.m_strProductName;

@@ -27,5 +27,21 @@ namespace RenlaNor
         public CCCERequestForQuote()
         {
         }
+
+        /// <summary>
+        /// Sends the request to sales with the contact details of slots 3 to 6 and the period the
+        /// host wrote to slot 7: a subscription renewal after an expired subscription, a quote
+        /// otherwise. A mail that could not be sent is shown for sending by hand.
+        /// </summary>
+        public override CCCEParentPage CreateNextPage(CCCEParentPage Prev)
+        {
+            string RetrieveBodyMsg = null;
+            int index = (this.m_pPrevious is CCCESubLicenseExpired) ? 4 : 0;
+            if (this.m_pDRARINIXPageMgr.SendQuoteMail(index, this.m_pSA[7], "", ref RetrieveBodyMsg, this) == 1)
+            {
+                return new CRequestCompleted(Prev, this.m_pDRARINIXPageMgr);
+            }
+            return new CCCEEmailInformation(RetrieveBodyMsg, Prev, this.m_pDRARINIXPageMgr);
+        }
     }
 }

@@ -46,9 +46,109 @@ namespace RenlaNor
 		}
 
 		/// <summary>
+		/// pSA is laid out by the host: 0 product name, 1 product code, 2 version code, 3 product
+		/// version, 4 install path, 5 user, 6 registered type; the profile at 7 to 11 (name,
+		/// e-mail, company, address, phone); the install directions at 12; the proxy block at 13
+		/// to 19 (flag, server, port, user, password, domain, Windows authentication). Plug-in
+		/// entries may follow. fpCallback shows each page to the host.
+		/// </summary>
+		public virtual void Initialize2(string[] pSA, TabChangeEventHandler fpCallback)
+		{
+			m_fpCallback = fpCallback;
+			m_bIsFromINI2 = true;
+			m_bstrProductName = pSA[0];
+			m_bstrWindowTitle = pSA[0];
+			m_psPrimaryPrdtInfo.m_strProductName = pSA[0];
+			m_psPrimaryPrdtInfo.m_strPrdtCode = pSA[1];
+			m_psPrimaryPrdtInfo.m_strVerCode = pSA[2];
+			m_psPrimaryPrdtInfo.m_strPrdtVersion = pSA[3];
+			m_psPrimaryPrdtInfo.m_strInstallPath = pSA[4];
+			m_psActivePrdtInfo = m_psPrimaryPrdtInfo;
+			m_ptempUserProfile = new string[5];
+			Array.Copy(pSA, 7, m_ptempUserProfile, 0, 5);
+			m_bstrInstallDirections = pSA[12];
+			m_psProxySettings.m_strFlag = pSA[13];
+			m_psProxySettings.m_strProxyServer = pSA[14];
+			m_psProxySettings.m_strProxyPort = pSA[15];
+			m_psProxySettings.m_strProxyUser = pSA[16];
+			m_psProxySettings.m_strProxyPassword = pSA[17];
+			m_psProxySettings.m_strProxyDomain = pSA[18];
+			m_psProxySettings.m_UseWindowsAuthentication = pSA[19];
+			m_ptrRenlaNorLibImport = new RenlaNorLibImport();
+		}
+
+		/// <summary>
+		/// Option 7 and the translation check only read the local licence. The notification
+		/// option warns of a near expiry of a valid licence and shows nothing otherwise. Any other
+		/// option leaves a valid licence alone and leads from an invalid one through the pages the
+		/// licence server's answer picks. retVal is then the local check's result: 0 is licensed.
+		/// </summary>
+		public virtual unsafe void DRARINIXValidateSubscriptionLicense(int option, ref int retVal)
+		{
+			int KeyValue;
+
+			retVal = DRARINIXCheckLicense();
+			if (option == 7 || option == (int)CCELICENSEOPTIONS.OnTranslation)
+			{
+				return;
+			}
+			if (option == (int)CCELICENSEOPTIONS.OnLicenseNotification)
+			{
+				if (retVal == 0 && InitComponent(&KeyValue) == 0)
+				{
+					DisplayLicenseNotification();
+				}
+				return;
+			}
+			if (retVal != 0 && InitComponent(&KeyValue) == 0)
+			{
+				ShowLicenseStatus(KeyValue);
+				retVal = DRARINIXCheckLicense();
+			}
+		}
+
+		/// <summary>
+		/// Shows the licence as the server sees it: the licence options page for a valid licence,
+		/// or the pages that lead to one.
+		/// </summary>
+		public virtual unsafe void DRARINIXLicenseInfo(int option, ref int retVal)
+		{
+			int KeyValue;
+
+			if (InitComponent(&KeyValue) == 0)
+			{
+				ShowLicenseStatus(KeyValue);
+			}
+			retVal = DRARINIXCheckLicense();
+		}
+
+		/// <summary>
+		/// Releases this computer's licence so that it can be installed on another computer. Only
+		/// a valid licence is released; without one the pages lead to a licence first.
+		/// </summary>
+		public virtual unsafe void DRARINIXMoveLicense(int option, ref int retVal)
+		{
+			int KeyValue;
+
+			if (InitComponent(&KeyValue) == 0)
+			{
+				if (KeyValue == 0)
+				{
+					FlowRoute(ePAGENAME.RELEASE_REQUEST_PAGE);
+				}
+				else
+				{
+					ShowLicenseStatus(KeyValue);
+				}
+			}
+			retVal = DRARINIXCheckLicense();
+		}
+
+		/// <summary>
 		/// pSA holds install path, version, build number, hex code and status at indexes 0 to 4;
-		/// fewer elements throw IndexOutOfRangeException. The return value is always 1, and the
-		/// real result is passed out in retVal.
+		/// fewer elements throw IndexOutOfRangeException. The key library takes the product first
+		/// and the install path last, so element 4 names the plug-in whose key is checked. The
+		/// return value is always 1, and the real result is passed out in retVal.
 		/// </summary>
 		public virtual int CheckPluginStatus(string[] pSA, ref string LicenseStatus, ref int retVal)
 		{
@@ -67,7 +167,7 @@ namespace RenlaNor
 			// handed back as the status text.
 			LVCode = Convert.ToUInt32(pSA[3],16);
 			status = pSA[4];
-			result = m_ptrRenlaNorLibImport.ValidateLocalLicense(InstallPath, prdtVersion, BuildNumber, LVCode, status);
+			result = m_ptrRenlaNorLibImport.ValidateLocalLicense(status, prdtVersion, BuildNumber, LVCode, InstallPath);
 			retVal = result;
 
 			// Result codes map to messages: -4 time tampered, -2 and -3 no license, -6
@@ -191,7 +291,7 @@ namespace RenlaNor
 		{
 			// Changing secondary product info to ActiveProductInfo
 
-			if (m_psActivePrdtInfo != null)
+			if (m_psActivePrdtInfo.m_strPrdtCode != null)
 			{
 				m_psActivePrdtInfo = m_psSecondaryPrdtInfo;
 				m_ptrRenlaNorLibImport.ValidateLocalLicense(m_psActivePrdtInfo.m_strProductName, m_psActivePrdtInfo.m_strPrdtVersion, m_psActivePrdtInfo.m_lBuildNumber, m_psActivePrdtInfo.m_lPVcode, m_psActivePrdtInfo.m_strInstallPath);
@@ -206,7 +306,7 @@ namespace RenlaNor
 		}
 		internal void MakePrimaryAsActive()
 		{
-			if (m_psActivePrdtInfo != null)
+			if (m_psActivePrdtInfo.m_strPrdtCode != null)
 			{
 				// Changing primary product PrimaryProductInfo to ActiveProductInfo
 				m_psActivePrdtInfo = m_psPrimaryPrdtInfo;
@@ -238,6 +338,7 @@ namespace RenlaNor
 				case ePAGENAME.START_NEW_APP:
 				case ePAGENAME.SKIP_NEXT:
 				case ePAGENAME.VALID_LICENSE_PAGE:
+				case ePAGENAME.SUB_LICENSE_ACTIVE_PAGE:
 					{
 						CCCEValidLicense newPage = new CCCEValidLicense(PageNum, null, m_ptrCCCEpageMgr);
 
@@ -546,6 +647,30 @@ namespace RenlaNor
 			return 1;
 		}
 
+		/// <summary>
+		/// Keys that fail verification (-6) are tampered. Otherwise the licence server's status
+		/// picks the first page; a status it does not give means the server could not be reached.
+		/// </summary>
+		internal unsafe void ShowLicenseStatus(int KeyValue)
+		{
+			ePAGENAME pageNum = ePAGENAME.NOTIFY_ERROR_PAGE;
+
+			if (KeyValue == -6)
+			{
+				TamperedKeys();
+				return;
+			}
+			CheckSubscriptionStatus(KeyValue, &pageNum);
+			if (pageNum == ePAGENAME.NOTIFY_ERROR_PAGE)
+			{
+				UnabletoConnect();
+			}
+			else
+			{
+				FlowRoute(pageNum);
+			}
+		}
+
 		internal void UnabletoConnect()
 		{
 			m_ptrCCCEpageMgr.m_bstrNotifyErrorMsg = "Unable to connect to the server.\n\r\n\r";
@@ -580,7 +705,7 @@ namespace RenlaNor
 
 			m_ptrCCCEpageMgr = new CCCEPageMgr(m_ptrSLIMSClient, this);
 			m_ptrCCCEpageMgr.SetCPUId(m_CPUid);
-			if (m_psSecondaryPrdtInfo != null)
+			if (m_psSecondaryPrdtInfo.m_strPrdtCode != null)
 			{
 				m_ptrCCCEpageMgr.SetUpdateProductInfoFlag(true);
 			}
@@ -607,7 +732,7 @@ namespace RenlaNor
 
 			m_ptrCCCEpageMgr = new CCCEPageMgr(m_ptrSLIMSClient, this);
 			m_ptrCCCEpageMgr.SetCPUId(m_CPUid);
-			if (m_psSecondaryPrdtInfo != null)
+			if (m_psSecondaryPrdtInfo.m_strPrdtCode != null)
 			{
 				m_ptrCCCEpageMgr.SetUpdateProductInfoFlag(true);
 			}
