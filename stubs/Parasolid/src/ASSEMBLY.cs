@@ -11,7 +11,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t make_level_assembly(PART_t part, ASSEMBLY_t* assembly)
         {
             *assembly = ASSEMBLY_t.@null;
-            Entity p = Kernel.Get(part.Value);
+            Record p = Kernel.Get(part.Value);
             if (p == null || (p.Class != CLASS_t.assembly && p.Class != CLASS_t.body))
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<int> bodies = new List<int>();
@@ -21,20 +21,20 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 *assembly = p.Tag;
                 return ERROR.code_t.no_errors;
             }
-            Entity level = Kernel.Add(CLASS_t.assembly, 0);
+            Record level = Kernel.Add(CLASS_t.assembly, 0);
             level.Links = bodies;
             *assembly = level.Tag;
             return ERROR.code_t.no_errors;
         }
 
-        private static void Collect(Entity part, List<int> bodies)
+        private static void Collect(Record part, List<int> bodies)
         {
             if (part.Class == CLASS_t.body)
                 bodies.Add(part.Tag);
             else
                 foreach (int l in part.Links)
                 {
-                    Entity e = Kernel.Get(l);
+                    Record e = Kernel.Get(l);
                     if (e != null)
                         Collect(e, bodies);
                 }
@@ -44,7 +44,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_parts = 0;
             *parts = null;
-            Entity a = Kernel.Get(assembly.Value, CLASS_t.assembly);
+            Record a = Kernel.Get(assembly.Value, CLASS_t.assembly);
             if (a == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<PART_t> list = a.Links.Where(l => Kernel.Get(l) != null).Select(l => new PART_t(l)).ToList();

@@ -13,7 +13,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             if (!Kernel.Started)
                 return Kernel.Fail(ERROR.code_t.session_not_started);
             string text = Text(name);
-            Entity found = Kernel.All().FirstOrDefault(e => e.Class == CLASS_t.attdef && e.Text == text);
+            Record found = Kernel.All().FirstOrDefault(e => e.Class == CLASS_t.attdef && e.Text == text);
             if (found != null)
                 *attdef = found.Tag;
             return ERROR.code_t.no_errors;
@@ -27,7 +27,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             string text = Text(name);
             if (text.Length == 0 || Kernel.All().Any(e => e.Class == CLASS_t.attdef && e.Text == text))
                 return Kernel.Fail(ERROR.code_t.bad_value);
-            Entity d = Kernel.Add(CLASS_t.attdef, 0);
+            Record d = Kernel.Add(CLASS_t.attdef, 0);
             d.Text = text;
             *attdef = d.Tag;
             return ERROR.code_t.no_errors;

@@ -9,10 +9,10 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     {
         public static ERROR.code_t create_empty(ENTITY_t owner, ATTDEF_t attdef, ATTRIB_t* attrib)
         {
-            Entity e = Kernel.Get(owner.Value);
+            Record e = Kernel.Get(owner.Value);
             if (e == null || Kernel.Get(attdef.Value, CLASS_t.attdef) == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity a = Kernel.Add(CLASS_t.attrib, e.Tag);
+            Record a = Kernel.Add(CLASS_t.attrib, e.Tag);
             a.Geometry = attdef.Value;
             a.Partition = e.Partition;
             *attrib = a.Tag;
@@ -21,7 +21,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t set_doubles(ATTRIB_t attrib, int field, int n_doubles, double[] doubles)
         {
-            Entity a = Kernel.Get(attrib.Value, CLASS_t.attrib);
+            Record a = Kernel.Get(attrib.Value, CLASS_t.attrib);
             if (a == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             if (field != 0 || n_doubles < 0 || n_doubles > doubles.Length)
@@ -35,7 +35,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_doubles = 0;
             *doubles = null;
-            Entity a = Kernel.Get(attrib.Value, CLASS_t.attrib);
+            Record a = Kernel.Get(attrib.Value, CLASS_t.attrib);
             if (a == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             if (field != 0)
@@ -49,7 +49,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t ask_string(ATTRIB_t attrib, int field, byte** str)
         {
             *str = null;
-            Entity a = Kernel.Get(attrib.Value, CLASS_t.attrib);
+            Record a = Kernel.Get(attrib.Value, CLASS_t.attrib);
             if (a == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             if (field != 0)

@@ -76,14 +76,31 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             }
         }
 
-        internal static Entity Get(BODY_t body)
+        internal static Record Get(BODY_t body)
         {
             return Kernel.Get(body.Value, CLASS_t.body);
         }
 
+        /// <summary>A body made from triangles (nine corner coordinates each), as a translator hands them over from
+        /// a mesh: planar faces of the triangles that lie on one plane, a solid when closed, else a sheet.</summary>
+        public static ERROR.code_t create_from_facets(int n_facets, double* corners, BODY_t* body)
+        {
+            *body = BODY_t.@null;
+            if (!Kernel.Started)
+                return Kernel.Fail(ERROR.code_t.session_not_started);
+            double[] data = new double[9 * System.Math.Max(0, n_facets)];
+            for (int i = 0; i < data.Length; i++)
+                data[i] = corners[i];
+            Record b = Mesh.Build(data);
+            if (b == null)
+                return Kernel.Fail(ERROR.code_t.bad_value);
+            *body = b.Tag;
+            return ERROR.code_t.no_errors;
+        }
+
         public static ERROR.code_t ask_type(BODY_t body, type_t* type)
         {
-            Entity b = Get(body);
+            Record b = Get(body);
             if (b == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             *type = (type_t)b.Kind;
@@ -114,7 +131,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n = 0;
             *tags = null;
-            Entity b = Get(body);
+            Record b = Get(body);
             if (b == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<int> list = Kernel.Owned(b.Tag, cls).Select(e => e.Tag).ToList();
@@ -126,10 +143,10 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t change_partition(BODY_t body, PARTITION_t partition)
         {
-            Entity b = Get(body);
+            Record b = Get(body);
             if (b == null || Kernel.Get(partition.Value, CLASS_t.partition) == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            foreach (Entity e in Kernel.Subtree(b.Tag))
+            foreach (Record e in Kernel.Subtree(b.Tag))
                 e.Partition = partition.Value;
             return ERROR.code_t.no_errors;
         }
@@ -140,11 +157,11 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_faults = 0;
             *faults = null;
-            Entity b = Get(body);
+            Record b = Get(body);
             if (b == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<check_fault_t> found = new List<check_fault_t>();
-            foreach (Entity e in Kernel.Subtree(b.Tag))
+            foreach (Record e in Kernel.Subtree(b.Tag))
             {
                 bool broken = e.Links.Any(l => Kernel.Get(l) == null);
                 bool bare = (e.Class == CLASS_t.FACE && (e.Links.Count == 0 && e.Data.Length == 0))
@@ -169,11 +186,11 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>Moves every position, direction and facet of the body by the transformation.</summary>
         public static ERROR.code_t transform_2(BODY_t body, TRANSF_t transf, double tolerance, transform_o_t* options, TOPOL.track_r_t* tracking, TOPOL.local_r_t* results)
         {
-            Entity b = Get(body);
-            Entity t = Kernel.Get(transf.Value, CLASS_t.transf);
+            Record b = Get(body);
+            Record t = Kernel.Get(transf.Value, CLASS_t.transf);
             if (b == null || t == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            foreach (Entity e in Kernel.Subtree(b.Tag))
+            foreach (Record e in Kernel.Subtree(b.Tag))
                 Shapes.Transform(e, t.Data);
             Kernel.Changed(b);
             return ERROR.code_t.no_errors;
@@ -184,7 +201,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t boolean_2(BODY_t target, int n_tools, BODY_t[] tools, boolean_o_t* options, TOPOL.track_r_t* tracking, boolean_r_t* results)
         {
             *results = new boolean_r_t();
-            Entity b = Get(target);
+            Record b = Get(target);
             if (b == null || tools.Take(n_tools).Any(t => Get(t) == null || t.Value == b.Tag))
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             if (options->function != boolean_function_t.unite || !(bool)options->allow_disjoint)
@@ -204,11 +221,11 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return ERROR.code_t.no_errors;
         }
 
-        internal static void Merge(Entity target, Entity tool)
+        internal static void Merge(Record target, Record tool)
         {
             foreach (int child in Kernel.Owned(tool.Tag).ToList())
             {
-                Entity c = Kernel.Get(child);
+                Record c = Kernel.Get(child);
                 if (c.Class == CLASS_t.attrib)
                     continue;
                 if (c.Class == CLASS_t.region && c.Kind == 0)
@@ -222,7 +239,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             Kernel.Changed(target);
         }
 
-        private static double[] Box(Entity body)
+        private static double[] Box(Record body)
         {
             double[] box = { double.MaxValue, double.MaxValue, double.MaxValue, double.MinValue, double.MinValue, double.MinValue };
             foreach (double[] p in Shapes.Points(body))
@@ -255,16 +272,16 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t share_geom(BODY_t body, LOGICAL_t want_all, int* n_shared)
         {
             *n_shared = 0;
-            Entity b = Get(body);
+            Record b = Get(body);
             if (b == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            List<Entity> kept = new List<Entity>();
-            foreach (Entity face in Kernel.Owned(b.Tag, CLASS_t.FACE))
+            List<Record> kept = new List<Record>();
+            foreach (Record face in Kernel.Owned(b.Tag, CLASS_t.FACE))
             {
-                Entity surf = Kernel.Get(face.Geometry, CLASS_t.plane);
+                Record surf = Kernel.Get(face.Geometry, CLASS_t.plane);
                 if (surf == null)
                     continue;
-                Entity same = kept.FirstOrDefault(k => SamePlane(k, surf));
+                Record same = kept.FirstOrDefault(k => SamePlane(k, surf));
                 if (same == null)
                 {
                     kept.Add(surf);
@@ -278,7 +295,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return ERROR.code_t.no_errors;
         }
 
-        private static bool SamePlane(Entity a, Entity b)
+        private static bool SamePlane(Record a, Record b)
         {
             double[] na = Shapes.Unit(Shapes.At(a.Data, 3)), nb = Shapes.Unit(Shapes.At(b.Data, 3));
             double eps = System.Math.Max(Kernel.Precision, 1e-9);

@@ -14,7 +14,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public List<BB.event_t> Events = new List<BB.event_t>();
         public List<CLASS_t> Classes = new List<CLASS_t>();
 
-        public void Record(Entity e, BB.event_t ev)
+        public void Record(Record e, BB.event_t ev)
         {
             if (!On)
                 return;

@@ -5,7 +5,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     {
         public static ERROR.code_t ask(CONE_t cone, CONE_sf_t* data)
         {
-            Entity c = Kernel.Get(cone.Value, CLASS_t.cone);
+            Record c = Kernel.Get(cone.Value, CLASS_t.cone);
             if (c == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             data->location = new VECTOR_t(Shapes.At(c.Data, 0));

@@ -28,6 +28,32 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             }
         }
 
+        /// <summary>The point of the curve at the parameter: length along a line or polyline, angle round a circle
+        /// or ellipse.</summary>
+        public static ERROR.code_t eval(CURVE_t curve, double t, VECTOR_t* position)
+        {
+            Record c = Kernel.Get(curve.Value, CLASS_t.CURVE);
+            if (c == null)
+                return Kernel.Fail(ERROR.code_t.bad_tag);
+            *position = new VECTOR_t(Shapes.Eval(c, t));
+            return ERROR.code_t.no_errors;
+        }
+
+        /// <summary>The basis of a line (a point on it and its direction), circle or ellipse (centre, axis and
+        /// reference direction); a polyline has none (wrong_class).</summary>
+        public static ERROR.code_t ask_basis(CURVE_t curve, VECTOR_t* location, VECTOR_t* axis, VECTOR_t* ref_direction)
+        {
+            Record c = Kernel.Get(curve.Value, CLASS_t.CURVE);
+            if (c == null)
+                return Kernel.Fail(ERROR.code_t.bad_tag);
+            if (c.Class == CLASS_t.polyline || c.Data.Length < 6)
+                return Kernel.Fail(ERROR.code_t.wrong_class);
+            *location = new VECTOR_t(Shapes.At(c.Data, 0));
+            *axis = new VECTOR_t(Shapes.Unit(Shapes.At(c.Data, 3)));
+            *ref_direction = c.Data.Length >= 9 ? new VECTOR_t(Shapes.Unit(Shapes.At(c.Data, 6))) : new VECTOR_t();
+            return ERROR.code_t.no_errors;
+        }
+
         /// <summary>A wire body with one edge per curve over its interval; ends that meet share a vertex.</summary>
         public static ERROR.code_t make_wire_body_2(int n_curves, CURVE_t[] curves, INTERVAL_t[] bounds, make_wire_body_o_t* options, BODY_t* body, int* n_new_edges, EDGE_t** new_edges, int** edge_index)
         {
@@ -40,24 +66,24 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             for (int i = 0; i < n_curves; i++)
                 if (Kernel.Get(curves[i].Value, CLASS_t.CURVE) == null)
                     return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity wire = Kernel.Add(CLASS_t.body, 0);
+            Record wire = Kernel.Add(CLASS_t.body, 0);
             wire.Kind = (int)BODY.type_t.wire;
             Kernel.Add(CLASS_t.region, wire.Tag);
-            List<Entity> vertices = new List<Entity>();
+            List<Record> vertices = new List<Record>();
             List<EDGE_t> edges = new List<EDGE_t>();
             List<int> index = new List<int>();
             for (int i = 0; i < n_curves; i++)
             {
-                Entity curve = Kernel.Get(curves[i].Value);
-                Entity edge = Kernel.Add(CLASS_t.EDGE, wire.Tag);
-                Entity copy = Kernel.Add(curve.Class, edge.Tag);
+                Record curve = Kernel.Get(curves[i].Value);
+                Record edge = Kernel.Add(CLASS_t.EDGE, wire.Tag);
+                Record copy = Kernel.Add(curve.Class, edge.Tag);
                 copy.Data = (double[])curve.Data.Clone();
                 edge.Geometry = copy.Tag;
                 edge.Data = new[] { bounds[i].low, bounds[i].high };
                 foreach (double t in new[] { bounds[i].low, bounds[i].high })
                 {
                     double[] p = Shapes.Eval(copy, t);
-                    Entity v = vertices.FirstOrDefault(x => Shapes.Length(Shapes.Sub(x.Data, p)) <= System.Math.Max(Kernel.Precision, 1e-9));
+                    Record v = vertices.FirstOrDefault(x => Shapes.Length(Shapes.Sub(x.Data, p)) <= System.Math.Max(Kernel.Precision, 1e-9));
                     if (v == null)
                     {
                         v = Kernel.Add(CLASS_t.vertex, wire.Tag);
@@ -81,14 +107,14 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return ERROR.code_t.no_errors;
         }
 
-        private static bool Connected(List<Entity> edges)
+        private static bool Connected(List<Record> edges)
         {
             HashSet<int> reached = new HashSet<int>(edges[0].Links);
             bool grew = true;
             while (grew)
             {
                 grew = false;
-                foreach (Entity e in edges)
+                foreach (Record e in edges)
                     if (e.Links.Any(reached.Contains) && !e.Links.All(reached.Contains))
                     {
                         reached.UnionWith(e.Links);

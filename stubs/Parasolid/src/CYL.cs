@@ -5,7 +5,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     {
         public static ERROR.code_t ask(CYL_t cyl, CYL_sf_t* data)
         {
-            Entity c = Kernel.Get(cyl.Value, CLASS_t.cylinder);
+            Record c = Kernel.Get(cyl.Value, CLASS_t.cylinder);
             if (c == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             data->location = new VECTOR_t(Shapes.At(c.Data, 0));

@@ -11,24 +11,24 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             public vertex_type_t vertex_type;
         }
 
-        internal static Entity Get(EDGE_t edge)
+        internal static Record Get(EDGE_t edge)
         {
             return Kernel.Get(edge.Value, CLASS_t.EDGE);
         }
 
         public static ERROR.code_t ask_body(EDGE_t edge, BODY_t* body)
         {
-            Entity e = Get(edge);
+            Record e = Get(edge);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity b = Kernel.BodyOf(e);
+            Record b = Kernel.BodyOf(e);
             *body = b == null ? 0 : b.Tag;
             return ERROR.code_t.no_errors;
         }
 
         public static ERROR.code_t ask_curve(EDGE_t edge, CURVE_t* curve)
         {
-            Entity e = Get(edge);
+            Record e = Get(edge);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             *curve = e.Geometry;
@@ -39,7 +39,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_faces = 0;
             *faces = null;
-            Entity e = Get(edge);
+            Record e = Get(edge);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<FACE_t> list = Kernel.FacesOfEdge(e).Select(f => new FACE_t(f.Tag)).ToList();
@@ -51,7 +51,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>Writes the start and end vertex into the caller's two entries (null tags for a ring edge).</summary>
         public static ERROR.code_t ask_vertices(EDGE_t edge, VERTEX_t* vertices)
         {
-            Entity e = Get(edge);
+            Record e = Get(edge);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             vertices[0] = e.Links.Count > 0 ? e.Links[0] : 0;
@@ -61,7 +61,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t ask_type(EDGE_t edge, ask_type_t* type)
         {
-            Entity e = Get(edge);
+            Record e = Get(edge);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             type->vertex_type = e.Links.Count > 0 ? vertex_type_t.normal : Kernel.FacesOfEdge(e).Count > 0 ? vertex_type_t.region_ring : vertex_type_t.body_ring;
@@ -70,7 +70,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t find_interval(EDGE_t edge, INTERVAL_t* interval)
         {
-            Entity e = Get(edge);
+            Record e = Get(edge);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             *interval = Interval(e);
@@ -81,10 +81,10 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// the curve.</summary>
         public static ERROR.code_t ask_geometry(EDGE_t edge, LOGICAL_t want_interval, CURVE_t* curve, CLASS_t* cls, VECTOR_t* ends, INTERVAL_t* interval, LOGICAL_t* sense)
         {
-            Entity e = Get(edge);
+            Record e = Get(edge);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity c = Kernel.Get(e.Geometry);
+            Record c = Kernel.Get(e.Geometry);
             *curve = e.Geometry;
             *cls = c == null ? CLASS_t.CURVE : c.Class;
             List<double[]> poly = Shapes.Polyline(e);
@@ -103,7 +103,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_points = 0;
             *points = null;
-            Entity e = Get(edge);
+            Record e = Get(edge);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<VECTOR_t> list = Shapes.Polyline(e).Select(p => new VECTOR_t(p)).ToList();
@@ -113,11 +113,11 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>The stored interval, or the parameters of the ends on the curve.</summary>
-        internal static INTERVAL_t Interval(Entity e)
+        internal static INTERVAL_t Interval(Record e)
         {
             if (e.Data.Length == 2)
                 return new INTERVAL_t { low = e.Data[0], high = e.Data[1] };
-            Entity c = Kernel.Get(e.Geometry);
+            Record c = Kernel.Get(e.Geometry);
             List<double[]> poly = Shapes.Polyline(e);
             if (c == null || poly.Count == 0)
                 return new INTERVAL_t { low = 0, high = Shapes.PolylineLength(poly) };

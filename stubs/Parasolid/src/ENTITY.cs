@@ -13,7 +13,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t ask_class(ENTITY_t entity, CLASS_t* cls)
         {
-            Entity e = Kernel.Get(entity.Value);
+            Record e = Kernel.Get(entity.Value);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             *cls = e.Class;
@@ -22,7 +22,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t is_geom(ENTITY_t entity, LOGICAL_t* is_geom)
         {
-            Entity e = Kernel.Get(entity.Value);
+            Record e = Kernel.Get(entity.Value);
             *is_geom = (LOGICAL_t)(e != null && Kernel.IsGeometry(e.Class));
             return ERROR.code_t.no_errors;
         }
@@ -33,7 +33,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             *attrib = ATTRIB_t.@null;
             if (Kernel.Get(entity.Value) == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity found = Kernel.Owned(entity.Value, CLASS_t.attrib).FirstOrDefault(a => a.Geometry == attdef.Value);
+            Record found = Kernel.Owned(entity.Value, CLASS_t.attrib).FirstOrDefault(a => a.Geometry == attdef.Value);
             if (found != null)
                 *attrib = found.Tag;
             return ERROR.code_t.no_errors;
@@ -44,7 +44,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             *n_deleted = 0;
             if (Kernel.Get(entity.Value) == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            foreach (Entity a in Kernel.Owned(entity.Value, CLASS_t.attrib).Where(a => a.Geometry == attdef.Value).ToList())
+            foreach (Record a in Kernel.Owned(entity.Value, CLASS_t.attrib).Where(a => a.Geometry == attdef.Value).ToList())
             {
                 Kernel.Delete(a.Tag);
                 (*n_deleted)++;
@@ -55,7 +55,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>Copies a body, an assembly or a piece of geometry with everything it owns.</summary>
         public static ERROR.code_t copy(ENTITY_t entity, ENTITY_t* copy)
         {
-            Entity e = Kernel.Get(entity.Value);
+            Record e = Kernel.Get(entity.Value);
             if (e == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             if (e.Class != CLASS_t.body && e.Class != CLASS_t.assembly && !Kernel.IsGeometry(e.Class))
@@ -64,7 +64,8 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return ERROR.code_t.no_errors;
         }
 
-        /// <summary>Deletes the entities with all they own; an edge deleted from a body leaves the loops that used it.</summary>
+        /// <summary>Deletes the entities with all they own; an edge deleted from a body leaves the loops that used it,
+        /// and a wire body left without edges goes too.</summary>
         public static ERROR.code_t delete(int n_entities, ENTITY_t* entities)
         {
             for (int i = 0; i < n_entities; i++)
@@ -72,15 +73,20 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                     return Kernel.Fail(ERROR.code_t.bad_tag);
             for (int i = 0; i < n_entities; i++)
             {
-                Entity e = Kernel.Get(entities[i].Value);
+                Record e = Kernel.Get(entities[i].Value);
                 if (e == null)
                     continue;
                 if (e.Class == CLASS_t.EDGE)
-                    foreach (Entity loop in Kernel.All().Where(l => l.Class == CLASS_t.loop && l.Links.Contains(e.Tag)))
+                    foreach (Record loop in Kernel.All().Where(l => l.Class == CLASS_t.loop && l.Links.Contains(e.Tag)))
                         loop.Links.Remove(e.Tag);
-                if (e.Class == CLASS_t.FACE && Kernel.BodyOf(e) != null)
-                    Kernel.Changed(Kernel.BodyOf(e));
+                Record body = e.Class == CLASS_t.body ? null : Kernel.BodyOf(e);
                 Kernel.Delete(e.Tag);
+                if (body == null)
+                    continue;
+                if (body.Kind == (int)BODY.type_t.wire && Kernel.Owned(body.Tag, CLASS_t.EDGE).Count == 0)
+                    Kernel.Delete(body.Tag);
+                else
+                    Kernel.Changed(body);
             }
             return ERROR.code_t.no_errors;
         }

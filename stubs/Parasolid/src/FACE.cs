@@ -47,17 +47,17 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             public detail_def_t* detail_defs;
         }
 
-        internal static Entity Get(FACE_t face)
+        internal static Record Get(FACE_t face)
         {
             return Kernel.Get(face.Value, CLASS_t.FACE);
         }
 
         public static ERROR.code_t ask_body(FACE_t face, BODY_t* body)
         {
-            Entity f = Get(face);
+            Record f = Get(face);
             if (f == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity b = Kernel.BodyOf(f);
+            Record b = Kernel.BodyOf(f);
             *body = b == null ? 0 : b.Tag;
             return ERROR.code_t.no_errors;
         }
@@ -66,7 +66,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_loops = 0;
             *loops = null;
-            Entity f = Get(face);
+            Record f = Get(face);
             if (f == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<LOOP_t> list = f.Links.Where(l => Kernel.Get(l) != null).Select(l => new LOOP_t(l)).ToList();
@@ -79,7 +79,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_edges = 0;
             *edges = null;
-            Entity f = Get(face);
+            Record f = Get(face);
             if (f == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<EDGE_t> list = Kernel.EdgesOfFace(f).Select(e => new EDGE_t(e.Tag)).ToList();
@@ -90,7 +90,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t ask_surf(FACE_t face, SURF_t* surf)
         {
-            Entity f = Get(face);
+            Record f = Get(face);
             if (f == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             *surf = f.Geometry;
@@ -100,7 +100,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>The surface and whether the face normal runs along the surface normal.</summary>
         public static ERROR.code_t ask_oriented_surf(FACE_t face, SURF_t* surf, LOGICAL_t* orientation)
         {
-            Entity f = Get(face);
+            Record f = Get(face);
             if (f == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             *surf = f.Geometry;
@@ -111,10 +111,10 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>Faces on surfaces of revolution close round the axis (u); spheres and tori also along v.</summary>
         public static ERROR.code_t is_periodic(FACE_t face, PARAM.periodic_t* u, PARAM.periodic_t* v)
         {
-            Entity f = Get(face);
+            Record f = Get(face);
             if (f == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity s = Kernel.Get(f.Geometry);
+            Record s = Kernel.Get(f.Geometry);
             CLASS_t cls = s == null ? CLASS_t.spline : s.Class;
             bool round = cls == CLASS_t.cylinder || cls == CLASS_t.cone || cls == CLASS_t.sphere || cls == CLASS_t.TORUS;
             *u = round ? PARAM.periodic_t.reversible : PARAM.periodic_t.non_periodic;
@@ -127,7 +127,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_facets = 0;
             *facets = null;
-            Entity f = Get(face);
+            Record f = Get(face);
             if (f == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<double[]> list = Shapes.Facets(f);
@@ -140,54 +140,54 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t make_sheet_body(int n_faces, FACE_t* faces, BODY_t* body)
         {
             *body = BODY_t.@null;
-            List<Entity> source = new List<Entity>();
+            List<Record> source = new List<Record>();
             for (int i = 0; i < n_faces; i++)
             {
-                Entity f = Get(faces[i]);
+                Record f = Get(faces[i]);
                 if (f == null)
                     return Kernel.Fail(ERROR.code_t.bad_tag);
                 source.Add(f);
             }
             if (source.Count == 0)
                 return Kernel.Fail(ERROR.code_t.bad_value);
-            Entity sheet = Kernel.Add(CLASS_t.body, 0);
+            Record sheet = Kernel.Add(CLASS_t.body, 0);
             sheet.Kind = (int)BODY.type_t.sheet;
             Kernel.Add(CLASS_t.region, sheet.Tag);
             Dictionary<int, int> map = new Dictionary<int, int>();
-            foreach (Entity f in source)
+            foreach (Record f in source)
             {
-                Entity nf = CopyUnder(f, sheet.Tag, map);
+                Record nf = CopyUnder(f, sheet.Tag, map);
                 nf.Links = f.Links.Select(l => CopyUnder(Kernel.Get(l), nf.Tag, map).Tag).ToList();
                 if (Kernel.Get(f.Geometry) != null)
                     nf.Geometry = CopyUnder(Kernel.Get(f.Geometry), nf.Tag, map).Tag;
                 foreach (int loop in f.Links)
                 {
-                    Entity nl = Kernel.Get(map[loop]);
+                    Record nl = Kernel.Get(map[loop]);
                     nl.Links = Kernel.Get(loop).Links.Where(e => Kernel.Get(e) != null).Select(e => Edge(Kernel.Get(e), sheet.Tag, map)).ToList();
                 }
-                foreach (Entity a in Kernel.Owned(f.Tag, CLASS_t.attrib))
+                foreach (Record a in Kernel.Owned(f.Tag, CLASS_t.attrib))
                     CopyUnder(a, nf.Tag, map);
             }
             *body = sheet.Tag;
             return ERROR.code_t.no_errors;
         }
 
-        private static int Edge(Entity edge, int body, Dictionary<int, int> map)
+        private static int Edge(Record edge, int body, Dictionary<int, int> map)
         {
             if (map.ContainsKey(edge.Tag))
                 return map[edge.Tag];
-            Entity ne = CopyUnder(edge, body, map);
+            Record ne = CopyUnder(edge, body, map);
             ne.Links = edge.Links.Select(v => map.ContainsKey(v) ? map[v] : CopyUnder(Kernel.Get(v), body, map).Tag).ToList();
             if (Kernel.Get(edge.Geometry) != null)
                 ne.Geometry = CopyUnder(Kernel.Get(edge.Geometry), ne.Tag, map).Tag;
             return ne.Tag;
         }
 
-        private static Entity CopyUnder(Entity e, int owner, Dictionary<int, int> map)
+        private static Record CopyUnder(Record e, int owner, Dictionary<int, int> map)
         {
             if (map.ContainsKey(e.Tag))
                 return Kernel.Get(map[e.Tag]);
-            Entity n = Kernel.Add(e.Class, owner);
+            Record n = Kernel.Add(e.Class, owner);
             n.Kind = e.Kind;
             n.Data = (double[])e.Data.Clone();
             n.Text = e.Text;

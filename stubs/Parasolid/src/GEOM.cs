@@ -21,12 +21,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *result = range_result_t.none;
             *range = new range_2_r_t();
-            Entity a = Kernel.Get(geom_1.Value), b = Kernel.Get(geom_2.Value);
+            Record a = Kernel.Get(geom_1.Value), b = Kernel.Get(geom_2.Value);
             if (a == null || b == null || !Kernel.IsGeometry(a.Class) || !Kernel.IsGeometry(b.Class))
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             if (a.Class != CLASS_t.point && b.Class == CLASS_t.point)
             {
-                Entity t = a; a = b; b = t;
+                Record t = a; a = b; b = t;
             }
             double[] p = Shapes.At(a.Data, 0);
             double d;
@@ -59,7 +59,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return ERROR.code_t.no_errors;
         }
 
-        private static bool Parallel(Entity a, Entity b)
+        private static bool Parallel(Record a, Record b)
         {
             if (a.Data.Length < 6 || b.Data.Length < 6)
                 return false;
@@ -74,12 +74,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *transformed = GEOM_t.@null;
             *exact = LOGICAL_t.@false;
-            Entity g = Kernel.Get(geom.Value);
-            Entity t = Kernel.Get(transf.Value, CLASS_t.transf);
+            Record g = Kernel.Get(geom.Value);
+            Record t = Kernel.Get(transf.Value, CLASS_t.transf);
             if (g == null || t == null || !Kernel.IsGeometry(g.Class))
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity copy = Kernel.Copy(g.Tag);
-            foreach (Entity e in Kernel.Subtree(copy.Tag).Where(e => e.Class != CLASS_t.attrib))
+            Record copy = Kernel.Copy(g.Tag);
+            foreach (Record e in Kernel.Subtree(copy.Tag).Where(e => e.Class != CLASS_t.attrib))
                 Shapes.Transform(e, t.Data);
             *transformed = copy.Tag;
             *exact = LOGICAL_t.@true;

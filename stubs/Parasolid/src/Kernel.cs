@@ -1,6 +1,6 @@
 // Stand-in for the Parasolid kernel binding: the state of the stand-in kernel. A CAD kernel is not rebuilt here; the
 // session keeps bodies, faces, loops, edges, vertices, their surfaces and curves, and attributes as plain records
-// (Entity), loads and saves them through the registered frustrum (PartFile), answers the topology queries from them,
+// (Record), loads and saves them through the registered frustrum (PartFile), answers the topology queries from them,
 // and renders faces from the facets stored with them. Modelling operations it cannot do answer unsupported_operation.
 using System;
 using System.Collections.Generic;
@@ -20,9 +20,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static double Precision = 1.0e-8;
         public static int CurrentPartition;
 
-        private static Dictionary<int, Entity> entities = new Dictionary<int, Entity>();
+        private static Dictionary<int, Record> entities = new Dictionary<int, Record>();
         private static Dictionary<int, List<int>> owned = new Dictionary<int, List<int>>();
-        private static Dictionary<int, Dictionary<int, Entity>> marks = new Dictionary<int, Dictionary<int, Entity>>();
+        private static Dictionary<int, Dictionary<int, Record>> marks = new Dictionary<int, Dictionary<int, Record>>();
         private static Dictionary<int, Board> boards = new Dictionary<int, Board>();
         private static int nextTag = 1;
 
@@ -83,16 +83,16 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         #endregion
 
         #region records
-        public static Entity Get(int tag)
+        public static Record Get(int tag)
         {
-            Entity e;
+            Record e;
             return Started && entities.TryGetValue(tag, out e) ? e : null;
         }
 
         /// <summary>The record of the tag when it is of the class or, for surface and curve, of a class under it.</summary>
-        public static Entity Get(int tag, CLASS_t cls)
+        public static Record Get(int tag, CLASS_t cls)
         {
-            Entity e = Get(tag);
+            Record e = Get(tag);
             if (e == null)
                 return null;
             if (e.Class == cls || (cls == CLASS_t.surface && IsSurface(e.Class)) || (cls == CLASS_t.CURVE && IsCurve(e.Class)))
@@ -122,9 +122,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return cls >= CLASS_t.assembly && cls <= CLASS_t.region;
         }
 
-        public static Entity Add(CLASS_t cls, int owner)
+        public static Record Add(CLASS_t cls, int owner)
         {
-            Entity e = new Entity();
+            Record e = new Record();
             e.Tag = nextTag++;
             e.Class = cls;
             e.Owner = owner;
@@ -136,7 +136,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>Puts a record with its own tag into the session, as a restored or received record is.</summary>
-        public static void Insert(Entity e)
+        public static void Insert(Record e)
         {
             entities[e.Tag] = e;
             if (e.Tag >= nextTag)
@@ -151,7 +151,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>Hands the record to another owner (0: it stands alone).</summary>
-        public static void SetOwner(Entity e, int owner)
+        public static void SetOwner(Record e, int owner)
         {
             if (e.Owner != 0 && owned.ContainsKey(e.Owner))
                 owned[e.Owner].Remove(e.Tag);
@@ -169,7 +169,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// and surface of a face, the attributes of any entity.</summary>
         public static void Delete(int tag)
         {
-            Entity e = Get(tag);
+            Record e = Get(tag);
             if (e == null)
                 return;
             foreach (int child in Owned(tag).ToList())
@@ -188,16 +188,16 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return owned.TryGetValue(tag, out list) ? list : new List<int>();
         }
 
-        public static List<Entity> Owned(int tag, CLASS_t cls)
+        public static List<Record> Owned(int tag, CLASS_t cls)
         {
             return Owned(tag).Select(t => Get(t)).Where(e => e != null && (e.Class == cls || (cls == CLASS_t.surface && IsSurface(e.Class)))).ToList();
         }
 
         /// <summary>The entity, all it owns, and what those own, in tag order.</summary>
-        public static List<Entity> Subtree(int tag)
+        public static List<Record> Subtree(int tag)
         {
-            List<Entity> list = new List<Entity>();
-            Entity e = Get(tag);
+            List<Record> list = new List<Record>();
+            Record e = Get(tag);
             if (e == null)
                 return list;
             list.Add(e);
@@ -209,22 +209,22 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return list;
         }
 
-        public static IEnumerable<Entity> All()
+        public static IEnumerable<Record> All()
         {
             return entities.Values;
         }
 
         /// <summary>Copies the entity with all it owns under new tags; links among the copied records follow them.</summary>
-        public static Entity Copy(int tag)
+        public static Record Copy(int tag)
         {
-            List<Entity> source = Subtree(tag);
+            List<Record> source = Subtree(tag);
             Dictionary<int, int> map = new Dictionary<int, int>();
-            foreach (Entity e in source)
+            foreach (Record e in source)
                 map[e.Tag] = nextTag++;
-            Entity top = null;
-            foreach (Entity e in source)
+            Record top = null;
+            foreach (Record e in source)
             {
-                Entity c = e.Clone();
+                Record c = e.Clone();
                 c.Tag = map[e.Tag];
                 c.Partition = CurrentPartition;
                 if (map.ContainsKey(c.Owner))
@@ -243,7 +243,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>The body a face, loop, edge, vertex or region belongs to.</summary>
-        public static Entity BodyOf(Entity e)
+        public static Record BodyOf(Record e)
         {
             while (e != null && e.Class != CLASS_t.body)
                 e = e.Owner == 0 ? null : Get(e.Owner);
@@ -251,33 +251,33 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>The faces whose loops use the edge.</summary>
-        public static List<Entity> FacesOfEdge(Entity edge)
+        public static List<Record> FacesOfEdge(Record edge)
         {
-            List<Entity> faces = new List<Entity>();
-            Entity body = BodyOf(edge);
+            List<Record> faces = new List<Record>();
+            Record body = BodyOf(edge);
             if (body == null)
                 return faces;
-            foreach (Entity face in Owned(body.Tag, CLASS_t.FACE))
+            foreach (Record face in Owned(body.Tag, CLASS_t.FACE))
                 foreach (int loop in face.Links)
                 {
-                    Entity l = Get(loop);
+                    Record l = Get(loop);
                     if (l != null && l.Links.Contains(edge.Tag) && !faces.Contains(face))
                         faces.Add(face);
                 }
             return faces;
         }
 
-        public static List<Entity> EdgesOfFace(Entity face)
+        public static List<Record> EdgesOfFace(Record face)
         {
-            List<Entity> edges = new List<Entity>();
+            List<Record> edges = new List<Record>();
             foreach (int loop in face.Links)
             {
-                Entity l = Get(loop);
+                Record l = Get(loop);
                 if (l == null)
                     continue;
                 foreach (int edge in l.Links)
                 {
-                    Entity ed = Get(edge);
+                    Record ed = Get(edge);
                     if (ed != null && !edges.Contains(ed))
                         edges.Add(ed);
                 }
@@ -289,9 +289,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         #region marks
         public static int MakeMark()
         {
-            Entity mark = Add(CLASS_t.mark, 0);
-            Dictionary<int, Entity> snapshot = new Dictionary<int, Entity>();
-            foreach (Entity e in entities.Values)
+            Record mark = Add(CLASS_t.mark, 0);
+            Dictionary<int, Record> snapshot = new Dictionary<int, Record>();
+            foreach (Record e in entities.Values)
                 snapshot[e.Tag] = e.Clone();
             marks[mark.Tag] = snapshot;
             return mark.Tag;
@@ -300,16 +300,16 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>Puts every record back as it was when the mark was made; the marks themselves stay.</summary>
         public static bool GotoMark(int tag)
         {
-            Dictionary<int, Entity> snapshot;
+            Dictionary<int, Record> snapshot;
             if (!marks.TryGetValue(tag, out snapshot))
                 return false;
-            List<Entity> keep = entities.Values.Where(e => e.Class == CLASS_t.mark || e.Class == CLASS_t.bb).ToList();
+            List<Record> keep = entities.Values.Where(e => e.Class == CLASS_t.mark || e.Class == CLASS_t.bb).ToList();
             entities.Clear();
             owned.Clear();
-            foreach (Entity e in snapshot.Values)
+            foreach (Record e in snapshot.Values)
                 if (e.Class != CLASS_t.mark && e.Class != CLASS_t.bb)
                     Insert(e.Clone());
-            foreach (Entity e in keep)
+            foreach (Record e in keep)
                 Insert(e);
             return true;
         }
@@ -325,17 +325,17 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>Replaces the records of a partition with the given ones (a partition mark being gone back to);
         /// partition marks and the partition itself stay. Counts the restored faces, edges and vertices that were
         /// not there.</summary>
-        public static void ReplacePartition(int partition, List<Entity> records, int[] counts)
+        public static void ReplacePartition(int partition, List<Record> records, int[] counts)
         {
             HashSet<int> before = new HashSet<int>(entities.Values.Where(e => e.Partition == partition).Select(e => e.Tag));
-            foreach (Entity e in entities.Values.Where(e => e.Partition == partition && e.Class != CLASS_t.pmark && e.Class != CLASS_t.partition).ToList())
+            foreach (Record e in entities.Values.Where(e => e.Partition == partition && e.Class != CLASS_t.pmark && e.Class != CLASS_t.partition).ToList())
             {
                 entities.Remove(e.Tag);
                 owned.Remove(e.Tag);
                 if (e.Owner != 0 && owned.ContainsKey(e.Owner))
                     owned[e.Owner].Remove(e.Tag);
             }
-            foreach (Entity e in records)
+            foreach (Record e in records)
             {
                 e.Partition = partition;
                 Insert(e);
@@ -358,20 +358,20 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static int AddBoard(Board board)
         {
-            Entity e = Add(CLASS_t.bb, 0);
+            Record e = Add(CLASS_t.bb, 0);
             boards[e.Tag] = board;
             return e.Tag;
         }
 
         /// <summary>Records the event on every board that is on and watches the class of the entity.</summary>
-        public static void Notify(Entity e, BB.event_t ev)
+        public static void Notify(Record e, BB.event_t ev)
         {
             foreach (Board b in boards.Values)
                 b.Record(e, ev);
         }
 
         /// <summary>Records that the entity (a body, face or edge whose geometry changed) was changed.</summary>
-        public static void Changed(Entity e)
+        public static void Changed(Record e)
         {
             Notify(e, BB.event_t.ENTITY_CHANGE);
         }

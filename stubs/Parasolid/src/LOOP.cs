@@ -18,7 +18,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t ask_type(LOOP_t loop, type_t* type)
         {
-            Entity l = Kernel.Get(loop.Value, CLASS_t.loop);
+            Record l = Kernel.Get(loop.Value, CLASS_t.loop);
             if (l == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             *type = (type_t)l.Kind;
@@ -29,7 +29,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_edges = 0;
             *edges = null;
-            Entity l = Kernel.Get(loop.Value, CLASS_t.loop);
+            Record l = Kernel.Get(loop.Value, CLASS_t.loop);
             if (l == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<EDGE_t> list = l.Links.Where(e => Kernel.Get(e) != null).Select(e => new EDGE_t(e)).ToList();

@@ -43,11 +43,11 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 return Kernel.Fail(ERROR.code_t.session_not_started);
             if (!Kernel.Frustrum.HasValue || Kernel.Frustrum.Value.ffopwr == null)
                 return Kernel.Fail(ERROR.code_t.fru_error);
-            List<Entity> records = new List<Entity>();
+            List<Record> records = new List<Record>();
             List<int> tags = new List<int>();
             for (int i = 0; i < n_parts; i++)
             {
-                Entity p = Kernel.Get(parts[i].Value);
+                Record p = Kernel.Get(parts[i].Value);
                 if (p == null || (p.Class != CLASS_t.body && p.Class != CLASS_t.assembly))
                     return Kernel.Fail(ERROR.code_t.bad_tag);
                 tags.Add(p.Tag);
@@ -108,7 +108,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             if (ifail != FR_end_of_file)
                 return Kernel.Fail(ERROR.code_t.file_read_failure);
             List<int> tags = new List<int>();
-            List<Entity> records = PartFile.Read(Encoding.UTF8.GetString(read.ToArray()), tags);
+            List<Record> records = PartFile.Read(Encoding.UTF8.GetString(read.ToArray()), tags);
             if (records == null)
                 return Kernel.Fail(ERROR.code_t.bad_file_format);
             List<PART_t> received = PartFile.Receive(records, tags).Select(t => new PART_t(t)).ToList();

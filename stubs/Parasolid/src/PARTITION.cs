@@ -51,7 +51,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 return Kernel.Fail(ERROR.code_t.partition_not_empty);
             foreach (int tag in held)
             {
-                Entity e = Kernel.Get(tag);
+                Record e = Kernel.Get(tag);
                 if (e != null && e.Class == CLASS_t.pmark)
                     PMARK.Forget(e);
                 Kernel.Delete(tag);
@@ -70,7 +70,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 return Kernel.Fail(ERROR.code_t.fru_error);
             var records = Kernel.All().Where(e => e.Partition == partition.Value && e.Class != CLASS_t.pmark).OrderBy(e => e.Tag).ToList();
             byte[] bytes = Encoding.UTF8.GetBytes(PartFile.Write(records, new int[0]));
-            Entity mark = Kernel.Add(CLASS_t.pmark, 0);
+            Record mark = Kernel.Add(CLASS_t.pmark, 0);
             mark.Partition = partition.Value;
             DELTA.frustrum_t delta = Kernel.Delta.Value;
             DELTA_t key;

@@ -12,7 +12,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             double[] refdir = { data->ref_direction.x, data->ref_direction.y, data->ref_direction.z };
             if (Shapes.Length(axis) == 0 || Shapes.Length(refdir) == 0 || System.Math.Abs(Shapes.Dot(Shapes.Unit(axis), Shapes.Unit(refdir))) > 1e-6)
                 return Kernel.Fail(ERROR.code_t.bad_value);
-            Entity p = Kernel.Add(CLASS_t.plane, 0);
+            Record p = Kernel.Add(CLASS_t.plane, 0);
             p.Data = new[] { data->location.x, data->location.y, data->location.z, axis[0], axis[1], axis[2], refdir[0], refdir[1], refdir[2] };
             *plane = p.Tag;
             return ERROR.code_t.no_errors;
@@ -20,7 +20,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t ask(PLANE_t plane, PLANE_sf_t* data)
         {
-            Entity p = Kernel.Get(plane.Value, CLASS_t.plane);
+            Record p = Kernel.Get(plane.Value, CLASS_t.plane);
             if (p == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             data->location = new VECTOR_t(Shapes.At(p.Data, 0));

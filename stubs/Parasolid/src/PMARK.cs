@@ -11,7 +11,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// came back.</summary>
         public static ERROR.code_t @goto(PMARK_t pmark, int* n_new_faces, FACE_t** new_faces, int* n_new_edges, EDGE_t** new_edges, int* n_new_vertices, VERTEX_t** new_vertices)
         {
-            Entity mark = Kernel.Get(pmark.Value, CLASS_t.pmark);
+            Record mark = Kernel.Get(pmark.Value, CLASS_t.pmark);
             if (mark == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             DELTA.frustrum_t delta = Kernel.Delta.Value;
@@ -24,7 +24,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             delta.close_fn(key);
             if (err != ERROR.code_t.no_errors)
                 return Kernel.Fail(err);
-            List<Entity> records = PartFile.Read(Encoding.UTF8.GetString(bytes), new List<int>());
+            List<Record> records = PartFile.Read(Encoding.UTF8.GetString(bytes), new List<int>());
             if (records == null)
                 return Kernel.Fail(ERROR.code_t.bad_file_format);
             int[] counts = new int[3];
@@ -48,14 +48,14 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                     return Kernel.Fail(ERROR.code_t.bad_tag);
             for (int i = 0; i < n_pmarks; i++)
             {
-                Entity mark = Kernel.Get(pmarks[i].Value);
+                Record mark = Kernel.Get(pmarks[i].Value);
                 Forget(mark);
                 Kernel.Delete(mark.Tag);
             }
             return ERROR.code_t.no_errors;
         }
 
-        internal static void Forget(Entity mark)
+        internal static void Forget(Record mark)
         {
             if (Kernel.Delta.HasValue)
                 Kernel.Delta.Value.delete_fn(mark.Kind);

@@ -17,11 +17,11 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     {
         private const string Magic = "PK-STANDIN-PARTS 1";
 
-        public static string Write(List<Entity> records, IEnumerable<int> parts)
+        public static string Write(List<Record> records, IEnumerable<int> parts)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(Magic).Append('\n');
-            foreach (Entity e in records)
+            foreach (Record e in records)
             {
                 sb.Append("E ").Append(e.Tag).Append(' ').Append(e.Class).Append(' ').Append(e.Owner).Append(' ')
                   .Append(e.Geometry).Append(' ').Append(e.Kind).Append(' ')
@@ -34,19 +34,19 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>Reads the records and the part tags of a part file; null when the text is not one.</summary>
-        public static List<Entity> Read(string text, List<int> parts)
+        public static List<Record> Read(string text, List<int> parts)
         {
             string[] lines = text.Replace("\r", "").Split('\n');
             int first = Array.FindIndex(lines, l => l.Trim() == Magic);
             if (first < 0)
                 return null;
-            List<Entity> records = new List<Entity>();
+            List<Record> records = new List<Record>();
             for (int i = first + 1; i < lines.Length; i++)
             {
                 string[] f = lines[i].Split(' ');
                 if (f[0] == "E" && f.Length == 9)
                 {
-                    Entity e = new Entity();
+                    Record e = new Record();
                     e.Tag = int.Parse(f[1], CultureInfo.InvariantCulture);
                     e.Class = (CLASS_t)Enum.Parse(typeof(CLASS_t), f[2]);
                     e.Owner = int.Parse(f[3], CultureInfo.InvariantCulture);
@@ -67,15 +67,15 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         /// <summary>Puts received records into the session under new tags; an attribute definition is matched by
         /// name with one the session has. Returns the new tags of the parts.</summary>
-        public static List<int> Receive(List<Entity> records, List<int> parts)
+        public static List<int> Receive(List<Record> records, List<int> parts)
         {
             Dictionary<int, int> map = new Dictionary<int, int>();
-            List<Entity> fresh = new List<Entity>();
-            foreach (Entity e in records)
+            List<Record> fresh = new List<Record>();
+            foreach (Record e in records)
             {
                 if (e.Class == CLASS_t.attdef)
                 {
-                    Entity known = Kernel.All().FirstOrDefault(a => a.Class == CLASS_t.attdef && a.Text == e.Text);
+                    Record known = Kernel.All().FirstOrDefault(a => a.Class == CLASS_t.attdef && a.Text == e.Text);
                     if (known == null)
                     {
                         known = Kernel.Add(CLASS_t.attdef, 0);
@@ -85,14 +85,14 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 }
                 else
                 {
-                    Entity n = Kernel.Add(e.Class, 0);
+                    Record n = Kernel.Add(e.Class, 0);
                     map[e.Tag] = n.Tag;
                     fresh.Add(e);
                 }
             }
-            foreach (Entity e in fresh)
+            foreach (Record e in fresh)
             {
-                Entity n = Kernel.Get(map[e.Tag]);
+                Record n = Kernel.Get(map[e.Tag]);
                 n.Kind = e.Kind;
                 n.Data = e.Data;
                 n.Text = e.Text;

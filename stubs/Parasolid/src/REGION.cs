@@ -5,7 +5,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     {
         public static ERROR.code_t is_solid(REGION_t region, LOGICAL_t* is_solid)
         {
-            Entity r = Kernel.Get(region.Value, CLASS_t.region);
+            Record r = Kernel.Get(region.Value, CLASS_t.region);
             if (r == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             *is_solid = (LOGICAL_t)(r.Kind != 0);
@@ -15,11 +15,11 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>Moves the faces, edges and vertices of the body into the void region's body; the body is gone.</summary>
         public static ERROR.code_t combine_bodies(REGION_t region, BODY_t body)
         {
-            Entity r = Kernel.Get(region.Value, CLASS_t.region);
-            Entity b = BODY.Get(body);
+            Record r = Kernel.Get(region.Value, CLASS_t.region);
+            Record b = BODY.Get(body);
             if (r == null || b == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity target = Kernel.BodyOf(r);
+            Record target = Kernel.BodyOf(r);
             if (r.Kind != 0 || target == null || target.Tag == b.Tag)
                 return Kernel.Fail(ERROR.code_t.bad_value);
             BODY.Merge(target, b);

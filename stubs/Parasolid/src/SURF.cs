@@ -10,7 +10,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_faces = 0;
             *faces = null;
-            Entity s = Kernel.Get(surf.Value, CLASS_t.surface);
+            Record s = Kernel.Get(surf.Value, CLASS_t.surface);
             if (s == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<FACE_t> list = Kernel.All().Where(f => f.Class == CLASS_t.FACE && f.Geometry == s.Tag).OrderBy(f => f.Tag).Select(f => new FACE_t(f.Tag)).ToList();

@@ -28,7 +28,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         #region tessellation
         /// <summary>The triangles of a face, each three positions and the normals at them: the stored facets, or a
         /// fan over the outer loop when the face carries none.</summary>
-        public static List<double[]> Facets(Entity face)
+        public static List<double[]> Facets(Record face)
         {
             List<double[]> list = new List<double[]>();
             for (int i = 0; i + FacetSize <= face.Data.Length; i += FacetSize)
@@ -60,7 +60,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>The corners of a loop, in order, from the ends of its edges.</summary>
-        public static List<double[]> LoopPoints(Entity loop)
+        public static List<double[]> LoopPoints(Record loop)
         {
             List<double[]> points = new List<double[]>();
             if (loop == null)
@@ -82,12 +82,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>The points along an edge, from its start vertex to its end vertex.</summary>
-        public static List<double[]> Polyline(Entity edge)
+        public static List<double[]> Polyline(Record edge)
         {
             List<double[]> points = new List<double[]>();
             if (edge == null)
                 return points;
-            Entity curve = Kernel.Get(edge.Geometry);
+            Record curve = Kernel.Get(edge.Geometry);
             double[] start = edge.Links.Count > 0 ? Kernel.Get(edge.Links[0]).Data : null;
             double[] end = edge.Links.Count > 1 ? Kernel.Get(edge.Links[1]).Data : start;
             if (curve != null && (curve.Class == CLASS_t.circle || curve.Class == CLASS_t.ellipse))
@@ -132,7 +132,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         /// <summary>The point of a curve at a parameter: length along a line or polyline, angle round a circle or
         /// ellipse.</summary>
-        public static double[] Eval(Entity curve, double t)
+        public static double[] Eval(Record curve, double t)
         {
             double[] d = curve.Data;
             if (curve.Class == CLASS_t.line)
@@ -155,7 +155,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>The parameter of a point on a curve (the inverse of Eval).</summary>
-        public static double Param(Entity curve, double[] p)
+        public static double Param(Record curve, double[] p)
         {
             double[] d = curve.Data;
             if (curve.Class == CLASS_t.line)
@@ -187,10 +187,10 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>Every point that shapes a topological entity: vertices, facet corners and edge points.</summary>
-        public static List<double[]> Points(Entity e)
+        public static List<double[]> Points(Record e)
         {
             List<double[]> points = new List<double[]>();
-            foreach (Entity part in Parts(e))
+            foreach (Record part in Parts(e))
             {
                 if (part.Class == CLASS_t.vertex)
                     points.Add(part.Data);
@@ -205,9 +205,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>The faces, edges and vertices an entity is made of (a body, an assembly or the entity itself).</summary>
-        public static List<Entity> Parts(Entity e)
+        public static List<Record> Parts(Record e)
         {
-            List<Entity> list = new List<Entity>();
+            List<Record> list = new List<Record>();
             if (e == null)
                 return list;
             if (e.Class == CLASS_t.body || e.Class == CLASS_t.assembly)
@@ -223,19 +223,19 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         #region measures
         /// <summary>Amount (volume, area or length), centre of gravity, inertia about it (3x3) and periphery (area of a
         /// solid, perimeter of a face or sheet) of the entities together.</summary>
-        public static void MassProps(IEnumerable<Entity> topols, out double amount, out double[] centre, out double[] inertia, out double periphery)
+        public static void MassProps(IEnumerable<Record> topols, out double amount, out double[] centre, out double[] inertia, out double periphery)
         {
             double volume = 0, area = 0, length = 0;
             double[] first = new double[3], areaFirst = new double[3], lengthFirst = new double[3];
             double[,] second = new double[3, 3];
             bool solid = false;
             periphery = 0;
-            foreach (Entity topol in topols)
+            foreach (Record topol in topols)
             {
-                Entity body = topol.Class == CLASS_t.body ? topol : null;
+                Record body = topol.Class == CLASS_t.body ? topol : null;
                 if (body != null && body.Kind == (int)BODY.type_t.solid)
                     solid = true;
-                foreach (Entity part in Parts(topol))
+                foreach (Record part in Parts(topol))
                 {
                     if (part.Class == CLASS_t.FACE)
                     {
@@ -312,11 +312,11 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>The least distance from a point to a topological entity, with the nearest point on it.</summary>
-        public static double Distance(Entity topol, double[] p, out double[] nearest)
+        public static double Distance(Record topol, double[] p, out double[] nearest)
         {
             double best = double.MaxValue;
             nearest = null;
-            foreach (Entity part in Parts(topol))
+            foreach (Record part in Parts(topol))
             {
                 if (part.Class == CLASS_t.vertex)
                     Keep(p, part.Data, ref best, ref nearest);
@@ -368,7 +368,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         /// <summary>The least distance between a geometry (point, line or plane) and a point, with the foot on it;
         /// false for a geometry it cannot measure.</summary>
-        public static bool Distance(Entity geom, double[] p, out double distance, out double[] foot)
+        public static bool Distance(Record geom, double[] p, out double distance, out double[] foot)
         {
             distance = 0;
             foot = null;
@@ -407,7 +407,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         /// <summary>Moves the data of a record by the matrix: positions, directions and facets.</summary>
-        public static void Transform(Entity e, double[] m)
+        public static void Transform(Record e, double[] m)
         {
             double[] d = e.Data;
             switch (e.Class)

@@ -62,12 +62,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             public int n_topols;
         }
 
-        private static List<Entity> Topols(int n, TOPOL_t[] topols)
+        private static List<Record> Topols(int n, TOPOL_t[] topols)
         {
-            List<Entity> list = new List<Entity>();
+            List<Record> list = new List<Record>();
             for (int i = 0; i < n; i++)
             {
-                Entity e = Kernel.Get(topols[i].Value);
+                Record e = Kernel.Get(topols[i].Value);
                 if (e == null || !Kernel.IsTopology(e.Class))
                     return null;
                 list.Add(e);
@@ -80,7 +80,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// in the first entries of the arrays; as far as the options ask.</summary>
         public static ERROR.code_t eval_mass_props(int n_topols, TOPOL_t[] topols, double accuracy, eval_mass_props_o_t* options, double[] amount, double[] mass, double[] c_of_g, double[] m_of_i, double[] periphery)
         {
-            List<Entity> list = Topols(n_topols, topols);
+            List<Record> list = Topols(n_topols, topols);
             if (list == null || list.Count == 0)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             double a, p;
@@ -105,7 +105,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *result = range_result_t.none;
             *range = new range_2_r_t();
-            List<Entity> list = Topols(2, new[] { topol_1, topol_2 });
+            List<Record> list = Topols(2, new[] { topol_1, topol_2 });
             if (list == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             double best = double.MaxValue;
@@ -132,12 +132,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *result = range_result_t.none;
             *range = new range_1_r_t();
-            List<Entity> list = Topols(n_topols, topols);
+            List<Record> list = Topols(n_topols, topols);
             if (list == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             double[] p = { vector.x, vector.y, vector.z };
             double best = double.MaxValue;
-            foreach (Entity e in list)
+            foreach (Record e in list)
             {
                 double[] q;
                 double d = Shapes.Distance(e, p, out q);
@@ -161,13 +161,13 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *result = range_result_t.none;
             *range = new range_2_r_t();
-            List<Entity> list = Topols(n_topols, topols);
+            List<Record> list = Topols(n_topols, topols);
             if (list == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             double best = double.MaxValue;
             for (int g = 0; g < n_geoms; g++)
             {
-                Entity geom = Kernel.Get(geoms[g].Value);
+                Record geom = Kernel.Get(geoms[g].Value);
                 if (geom == null || !Kernel.IsGeometry(geom.Class))
                     return Kernel.Fail(ERROR.code_t.bad_tag);
                 List<double[]> points = list.SelectMany(Shapes.Points).ToList();
@@ -204,6 +204,23 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return ERROR.code_t.no_errors;
         }
 
+        /// <summary>The box round the topology, in box[0..5]: least x, y, z, then greatest x, y, z.</summary>
+        public static ERROR.code_t find_box(TOPOL_t topol, double* box)
+        {
+            List<Record> list = Topols(1, new[] { topol });
+            if (list == null)
+                return Kernel.Fail(ERROR.code_t.bad_tag);
+            List<double[]> points = Shapes.Points(list[0]);
+            if (points.Count == 0)
+                return Kernel.Fail(ERROR.code_t.bad_value);
+            for (int i = 0; i < 3; i++)
+            {
+                box[i] = points.Min(p => p[i]);
+                box[i + 3] = points.Max(p => p[i]);
+            }
+            return ERROR.code_t.no_errors;
+        }
+
         /// <summary>The stand-in keeps no redundant topology: there is nothing to delete.</summary>
         public static ERROR.code_t delete_redundant(TOPOL_t topol)
         {
@@ -214,18 +231,18 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// segment round the faces of a body, a face segment round each face, one triangle a segment.</summary>
         public static ERROR.code_t render_facet(int n_topols, TOPOL_t[] topols)
         {
-            List<Entity> list = Topols(n_topols, topols);
+            List<Record> list = Topols(n_topols, topols);
             if (list == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             if (!Kernel.Frustrum.HasValue || Kernel.Frustrum.Value.gosgmt == null)
                 return Kernel.Fail(ERROR.code_t.fru_error);
             SESSION.frustrum_t fru = Kernel.Frustrum.Value;
-            foreach (Entity topol in list)
+            foreach (Record topol in list)
             {
                 bool body = topol.Class == CLASS_t.body;
                 if (body && !Segment(fru.goopsg, Software._SG_body_c, topol.Tag, null, null))
                     return Kernel.Fail(ERROR.code_t.fru_error);
-                foreach (Entity face in body ? Kernel.Owned(topol.Tag, CLASS_t.FACE) : topol.Class == CLASS_t.FACE ? new List<Entity> { topol } : new List<Entity>())
+                foreach (Record face in body ? Kernel.Owned(topol.Tag, CLASS_t.FACE) : topol.Class == CLASS_t.FACE ? new List<Record> { topol } : new List<Record>())
                 {
                     if (!Segment(fru.goopsg, Software._SG_face_c, face.Tag, null, null))
                         return Kernel.Fail(ERROR.code_t.fru_error);
@@ -246,26 +263,26 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// other curve as a polyline.</summary>
         public static ERROR.code_t render_line(int n_topols, TOPOL_t[] topols)
         {
-            List<Entity> list = Topols(n_topols, topols);
+            List<Record> list = Topols(n_topols, topols);
             if (list == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             if (!Kernel.Frustrum.HasValue || Kernel.Frustrum.Value.gosgmt == null)
                 return Kernel.Fail(ERROR.code_t.fru_error);
-            foreach (Entity topol in list)
+            foreach (Record topol in list)
             {
-                List<Entity> edges = topol.Class == CLASS_t.EDGE ? new List<Entity> { topol }
+                List<Record> edges = topol.Class == CLASS_t.EDGE ? new List<Record> { topol }
                     : topol.Class == CLASS_t.FACE ? Kernel.EdgesOfFace(topol)
                     : Shapes.Parts(topol).Where(e => e.Class == CLASS_t.EDGE).ToList();
-                foreach (Entity edge in edges)
+                foreach (Record edge in edges)
                     if (!Line(edge))
                         return Kernel.Fail(ERROR.code_t.fru_error);
             }
             return ERROR.code_t.no_errors;
         }
 
-        private static bool Line(Entity edge)
+        private static bool Line(Record edge)
         {
-            Entity curve = Kernel.Get(edge.Geometry);
+            Record curve = Kernel.Get(edge.Geometry);
             List<double[]> poly = Shapes.Polyline(edge);
             if (poly.Count < 2)
                 return true;

@@ -12,7 +12,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             double[] values = new double[16];
             for (int i = 0; i < 16; i++)
                 values[i] = m[i];
-            Entity t = Kernel.Add(CLASS_t.transf, 0);
+            Record t = Kernel.Add(CLASS_t.transf, 0);
             t.Data = values;
             *transf = t.Tag;
             return ERROR.code_t.no_errors;

@@ -6,24 +6,24 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 {
     public static unsafe class VERTEX
     {
-        internal static Entity Get(VERTEX_t vertex)
+        internal static Record Get(VERTEX_t vertex)
         {
             return Kernel.Get(vertex.Value, CLASS_t.vertex);
         }
 
         public static ERROR.code_t ask_body(VERTEX_t vertex, BODY_t* body)
         {
-            Entity v = Get(vertex);
+            Record v = Get(vertex);
             if (v == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity b = Kernel.BodyOf(v);
+            Record b = Kernel.BodyOf(v);
             *body = b == null ? 0 : b.Tag;
             return ERROR.code_t.no_errors;
         }
 
         public static ERROR.code_t ask_point(VERTEX_t vertex, VECTOR_t* position)
         {
-            Entity v = Get(vertex);
+            Record v = Get(vertex);
             if (v == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             *position = new VECTOR_t(v.Data);
@@ -35,10 +35,10 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             *n_faces = 0;
             *faces = null;
-            Entity v = Get(vertex);
+            Record v = Get(vertex);
             if (v == null)
                 return Kernel.Fail(ERROR.code_t.bad_tag);
-            Entity body = Kernel.BodyOf(v);
+            Record body = Kernel.BodyOf(v);
             List<FACE_t> list = body == null ? new List<FACE_t>() : Kernel.Owned(body.Tag, CLASS_t.EDGE).Where(e => e.Links.Contains(v.Tag))
                 .SelectMany(e => Kernel.FacesOfEdge(e)).Select(f => f.Tag).Distinct().Select(t => new FACE_t(t)).ToList();
             *n_faces = list.Count;

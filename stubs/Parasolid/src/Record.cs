@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace PLMComponents.Parasolid.PK_.Unsafe
 {
-    internal sealed class Entity
+    internal sealed class Record
     {
         public int Tag;
         public CLASS_t Class;
@@ -25,9 +25,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>Attribute definition name, attribute string.</summary>
         public string Text = "";
 
-        public Entity Clone()
+        public Record Clone()
         {
-            Entity e = (Entity)MemberwiseClone();
+            Record e = (Record)MemberwiseClone();
             e.Links = new List<int>(Links);
             e.Data = (double[])Data.Clone();
             return e;
