@@ -1,6 +1,5 @@
 // Stand-in for the Infragistics control library, built on WinForms: a node of an UltraTree, shown as a TreeNode of the tree's TreeView.
 using System;
-using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Shared;
@@ -10,15 +9,20 @@ namespace Infragistics.Win.UltraWinTree
     public class UltraTreeNode : KeyedSubObjectBase, IDisposable
     {
         private readonly TreeNodesCollection nodes;
-        private readonly ArrayList leftImages = new ArrayList();
-        private readonly ArrayList rightImages = new ArrayList();
+        private readonly NodeImagesCollection leftImages;
+        private readonly NodeImagesCollection rightImages;
         private CellsCollection cells;
         private Override nodeOverride;
         private string text = string.Empty;
         private bool visible = true, enabled = true, expanded, selected;
         private CheckState checkedState;
 
-        public UltraTreeNode() { nodes = new TreeNodesCollection(null, this); }
+        public UltraTreeNode()
+        {
+            nodes = new TreeNodesCollection(null, this);
+            leftImages = new NodeImagesCollection(this);
+            rightImages = new NodeImagesCollection(this);
+        }
 
         public UltraTreeNode(string key) : this() { Key = key; }
 
@@ -168,9 +172,9 @@ namespace Infragistics.Win.UltraWinTree
         internal bool HasOverride { get { return nodeOverride != null; } }
 
         /// <summary>Images shown left of the text: Image objects, or indexes or keys in the tree's image list.</summary>
-        public ArrayList LeftImages { get { return leftImages; } }
+        public NodeImagesCollection LeftImages { get { return leftImages; } }
 
-        public ArrayList RightImages { get { return rightImages; } }
+        public NodeImagesCollection RightImages { get { return rightImages; } }
 
         public CellsCollection Cells { get { return cells ?? (cells = new CellsCollection(this)); } }
 
