@@ -1,0 +1,46 @@
+namespace RenlaNor
+{
+    /// <summary>
+    /// Slot 5 holds the expiry date and slot 6 the user's choice, read by CreateNextPage.
+    /// </summary>
+    internal class CCCESubLicenseExpired : CCCEParentPage
+    {
+        public CCCESubLicenseExpired(CCCEParentPage Previous, CCCEPageMgr pDRARINIXPageMgr) : base(Previous, pDRARINIXPageMgr)
+        {
+            this.m_ePageName = ePAGENAME.SUB_LICENSE_EXPIRED_PAGE;
+            string str = "Subscription License Expired";
+            this.m_pSA = new string[8];
+            int num2 = (int) this.m_ePageName;
+            this.m_pSA[0] = num2.ToString();
+            this.m_pSA[1] = this.m_pDRARINIXPageMgr.m_bstrWindowTitle;
+            this.m_pSA[2] = str;
+            this.m_pSA[3] = this.m_pDRARINIXPageMgr.m_bstrPrdName;
+            this.m_pSA[4] = this.m_pDRARINIXPageMgr.GetCPUId();
+            this.m_pSA[5] = this.m_pDRARINIXPageMgr.GetMaintenanceDate();
+            this.m_pSA[6] = "";
+            this.m_pSA[7] = "";
+        }
+
+        public CCCESubLicenseExpired()
+        {
+        }
+
+        /// <summary>
+        /// "Send SubScription" leads to the renewal request and "Enter RegID" to the RegID entry.
+        /// Any other value returns null.
+        /// </summary>
+        public override CCCEParentPage CreateNextPage(CCCEParentPage Prev)
+        {
+            string anOtherString = this.m_pSA[6];
+            if (string.Compare(anOtherString, "Send SubScription") == 0)
+            {
+                return new CCCERequestForQuote(Prev, this.m_pDRARINIXPageMgr);
+            }
+            if (string.Compare(anOtherString, "Enter RegID") != 0)
+            {
+                return null;
+            }
+            return new CCCEInterimProductRegistration(Prev, this.m_pDRARINIXPageMgr);
+        }
+    }
+}
