@@ -39,7 +39,7 @@ namespace Infragistics.Win.UltraWinTabControl
                     return;
                 if (value.TabPage != null && TabPages.Contains(value.TabPage))
                     base.SelectedTab = value.TabPage;
-                else
+                if (selectedTab != value)
                     ChangeSelection(value);
             }
         }
