@@ -1140,14 +1140,14 @@ namespace DRARINIX.CADDocuments
 			FillMainTextDetails(ref DimensionInfo.drarinixDimMainText, InverTransformation, 1.0);			
 			FillExtensionLineDetails(ref DimensionInfo.drarinixDimExtensionLineDetail, InverTransformation);			
 			FillDimensionLineDetails(ref DimensionInfo.drarinixDimLineDetail, InverTransformation);
-			DimensionInfo.drarinixDimMainTol.DimTolType				= DRARINIX_TOLERENCE_TYPE.DRARINIX_TOLERENCE_TYPE_BLANK;
+			DimensionInfo.drarinixDimMainTol.DimTolType				= DRARINIX_TOLERENCE_TYPE.DRARINIX_TOLERENCE_NONE;
 			DimensionInfo.drarinixDimMainTol.HasTolerence			= 0;
 			DimensionInfo.drarinixDimMainTol.NoTolTextLine			= 0;
 			DimensionInfo.drarinixDimMainTol.TolerenceValue			= null;
 			DimensionInfo.drarinixDimMainTol.TolTextLineCollection	= null;
 			DimensionInfo.drarinixDimDualText.NoText					= 0;
 			DimensionInfo.drarinixDimDualTol.HasTolerence			= 0;
-			DimensionInfo.drarinixDimensionTextDualPos				= DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DUAL_TEXT_POS_NONE;			
+			DimensionInfo.drarinixDimensionTextDualPos				= DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_NONE;			
 		}
 
 		private unsafe void FillDimensionLineDetails(ref ESCCEDimensionLineInfo drarinixDimLineDetail, double [,] InverTransformation)
@@ -1165,8 +1165,8 @@ namespace DRARINIX.CADDocuments
 					if (m_nDimPosition == DimensionLinePosition.INSIDE)
 					{
 						drarinixDimLineDetail.IsPrefixSufixKnown = 1;
-						drarinixDimLineDetail.DimLinePreFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_TYPE_CLOSED_FILLED_SOLID;
-						drarinixDimLineDetail.DimLineSufFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_TYPE_CLOSED_FILLED_SOLID;						
+						drarinixDimLineDetail.DimLinePreFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_SOLID_ARROW;
+						drarinixDimLineDetail.DimLineSufFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_SOLID_ARROW;						
 						double[] finalEsPoint;
 						if (NeedExtensionLine)
 						{
@@ -1288,7 +1288,7 @@ namespace DRARINIX.CADDocuments
 			// Prefix and suffix get opposite angles, 0 and π, chosen by IsArrowReversed.
 			double dDimAngle		= IsArrowReversed() ? 0 : Math.PI;
 			drarinixDimLineDetail.DimLinePreFixSideArrow.Angle = dDimAngle;			
-			drarinixDimLineDetail.DimLinePreFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_TYPE_CLOSED_FILLED_SOLID;
+			drarinixDimLineDetail.DimLinePreFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_SOLID_ARROW;
 			drarinixDimLineDetail.DimLinePreFixSideArrow.DirectionFlag = DRARINIX_ARROW_DIRECTIONFLAG.DRARINIX_ARROE_DIRECTION_NONE;
 			drarinixDimLineDetail.DimLinePreFixSideArrow.Height = m_dTextSize * 1.5;
 			drarinixDimLineDetail.DimLinePreFixSideArrow.Width = m_dTextSize * 0.25;
@@ -1305,7 +1305,7 @@ namespace DRARINIX.CADDocuments
 		{
 			double dDimAngle		= IsArrowReversed() ? Math.PI : 0;
 			drarinixDimLineDetail.DimLineSufFixSideArrow.Angle = dDimAngle;			
-			drarinixDimLineDetail.DimLineSufFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_TYPE_CLOSED_FILLED_SOLID;
+			drarinixDimLineDetail.DimLineSufFixSideArrow.ArrowType = DRARINIX_ARROW_TYPE.DRARINIX_SOLID_ARROW;
 			drarinixDimLineDetail.DimLineSufFixSideArrow.DirectionFlag = DRARINIX_ARROW_DIRECTIONFLAG.DRARINIX_ARROE_DIRECTION_NONE;
 			drarinixDimLineDetail.DimLineSufFixSideArrow.Height = m_dTextSize * 1.5;
 			drarinixDimLineDetail.DimLineSufFixSideArrow.Width = m_dTextSize * 0.25;

@@ -215,14 +215,14 @@ namespace DRARINIX.MelveTor
             // default and draw nothing.
             switch (drariNix_ROUGHNESS_SYMBOL)
             {
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_FLAT:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_BASIC:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
                         GlUtility.DrawLine(LineEndPoint, TopStartPoint);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_NUMBER:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MOD:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -230,7 +230,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawLine(TopStartPoint, TopEndPoint);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_CIRCLE:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MOD_ALLROUND:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -241,7 +241,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawPMISymbolCircularity(TopStartPoint, LineColor, ciclePointList);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_CYLINDER:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_ALLROUND:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -252,7 +252,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawPMISymbolCircularity(TopStartPoint, LineColor, ciclePointList);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_PARALLEL:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MAT_REMOVAL_REQUIRED:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -262,7 +262,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawLine(LineStartPoint, LineEndPoint);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_PARALLEL_NUMBER:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MOD_MAT_REMOVAL_REQUIRED:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -271,7 +271,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawLine(TopStartPoint, TopEndPoint);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_PARALLEL_CIRCLE:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MOD_MAT_REMOVAL_REQUIRED_ALLROUND:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -282,7 +282,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawPMISymbolCircularity(TopStartPoint, LineColor, ciclePointList);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_PARALLEL_CYLINDER:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MAT_REMOVAL_REQUIRED_ALLROUND:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -293,7 +293,7 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_CIRCLE_ROUGHNESSSPACING:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MAT_REMOVAL_NOTREQUIRED:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -304,7 +304,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawPMISymbolCircularity(SymMidPoint, LineColor, ciclePointLis2);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_NUM_ROUGHNESSSPACING:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MOD_MAT_REMOVAL_NOTREQUIRED:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -314,7 +314,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawPMISymbolCircularity(SymMidPoint, LineColor, ciclePointLis2);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_FLAT_ROUGHNESSSPACING:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MOD_MAT_REMOVAL_NOTREQUIRED_ALLROUND:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);
@@ -328,7 +328,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawPMISymbolCircularity(SymMidPoint, LineColor, ciclePointLis2);
                     }
                     break;
-                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.SYM_PARA_ROUGHNESSSPACING:
+                case UnifiedInterop.DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_MAT_REMOVAL_NOTREQUIRED_ALLROUND:
                     {
                         GlUtility.DrawLine(LineStartPoint, DRARINIXRoughnessStart);
                         GlUtility.DrawLine(DRARINIXRoughnessStart, LineEndPoint);

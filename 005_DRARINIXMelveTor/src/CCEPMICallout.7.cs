@@ -60,9 +60,9 @@ namespace DRARINIX.MelveTor
 
                     switch (drariNixDimensionInfo.drarinixDimensionTextDualPos)
                     {
-                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionBelow:
+                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_BELOW:
 
-                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionAbove:
+                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_FRACTIONAL:
                             // Above or below: the dual text widens the frame only when its top
                             // edge is longer than the current one. The frame is then extended by
                             // spacing, and the bottom is placed at the total height: both text
@@ -85,9 +85,9 @@ namespace DRARINIX.MelveTor
                             MathUtil.Vector.FindEndPoint(RightTop, dDualTextHeight + dDualTextHeight1 + GlUtility.GL3DSpacing * 2 + GlUtility.GL3DTextHeight, VerticalDirection, RightBottom);
 
                             break;
-                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionLeft:
+                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_UNSET:
 
-                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionRight:
+                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_SIDE_BY_SIDE:
                             // Left or right: the widths are compared along the left edge, and the
                             // right side is placed at the combined extent plus two spacings.
                             dDualTextHeight = MathUtil.Vector.Distance(LeftTop, LeftBottom);
@@ -228,9 +228,9 @@ namespace DRARINIX.MelveTor
             {
                 switch (dualTextPosition)
                 {
-                    case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionBelow:
+                    case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_BELOW:
 
-                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionAbove:
+                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_FRACTIONAL:
 
                         // Above or below: the offset along VerticalDirection is 4 text heights
                         // plus 4 spacings. For example, with a height of 2 and a spacing of 0.5
@@ -238,11 +238,11 @@ namespace DRARINIX.MelveTor
                         MathUtil.Vector.FindEndPoint(TestStart, GlUtility.GL3DTextHeight * 4 + GlUtility.GL3DSpacing * 4, VerticalDirection, DimTextStart);
 
                         break;
-                    case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionNone:
+                    case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_NONE:
 
-                    case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionLeft:
+                    case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_UNSET:
 
-                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionRight:
+                        case DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_SIDE_BY_SIDE:
                         // None, left or right: the start moves along HorizontalDirection by the
                         // main text width, plus the width of token 1, plus two spacings. Token 1
                         // is measured only when the list holds it and it is not null. Otherwise it
@@ -390,7 +390,7 @@ namespace DRARINIX.MelveTor
                                     // The operator is placed before the value: it moves back by
                                     // the flag width, its own width and two spacings.
                                     MathUtil.Vector.FindEndPoint(dTempTextStartLocation, dFlagWidth + dTextWidth + GlUtility.GL3DSpacing * 2, HorizontalOppositeDir, dTempTextStartLocation);
-                                    if (!IsMainText && DualTextPos == DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionAbove)
+                                    if (!IsMainText && DualTextPos == DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_FRACTIONAL)
                                     {
                                         CopyPoint(dTempTextStartLocation, ref LeftBottom_BackUP);
                                         // For dual text above, remembers a point on the left that
@@ -416,7 +416,7 @@ namespace DRARINIX.MelveTor
                                     {
                                         m_drarinixDimensionMainTextWidth = m_drarinixDimensionMainTextWidth + dTextWidth + GlUtility.GL3DSpacing + dFlagWidth;
                                     }
-                                    if (!IsMainText && DualTextPos == DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIXDimensionDualTextPositionAbove)
+                                    if (!IsMainText && DualTextPos == DRARINIX_DIMENSION_DUAL_TEXTPOSITION.DRARINIX_DIMENSION_DUAL_FRACTIONAL)
                                     {
                                         CopyPoint(dTempTextStartLocation, ref RightTop_BackUP);
                                         MathUtil.Vector.FindEndPoint(RightTop_BackUP, (double)(dTextHeight * 2 + GlUtility.GL3DSpacing * 0.5), VerticalOppositeDir, RightTop_BackUP);
@@ -459,7 +459,7 @@ namespace DRARINIX.MelveTor
                             }
                             else if (iTokenCount == 0 && drariNixDimensionTextInfo.drarinixDimTextFormat.IsDecimal != -1)
                             {
-                                CollectTextWithPrecisionDisplaySame(dTempTextStartLocation, arrDimText1, drariNixDimensionTextInfo.drarinixDimTextFormat, colorData, DRARINIX_TOLERENCE_TYPE.DRARINIXNoTolerance);
+                                CollectTextWithPrecisionDisplaySame(dTempTextStartLocation, arrDimText1, drariNixDimensionTextInfo.drarinixDimTextFormat, colorData, DRARINIX_TOLERENCE_TYPE.DRARINIX_TOLERENCE_NONE);
                             }
                             else
                             {
@@ -717,7 +717,7 @@ namespace DRARINIX.MelveTor
                         }
 
                     }
-                    else if (drarinixTolerenceType == DRARINIX_TOLERENCE_TYPE.DRARINIXSymmetrical)
+                    else if (drarinixTolerenceType == DRARINIX_TOLERENCE_TYPE.DRARINIX_TOLERENCE_TYPE_SYMMETRIC)
                     {
                         // A symmetrical tolerance with no fractional part still shows a decimal
                         // with zeros, such as ".00" at precision 2.

@@ -32,8 +32,8 @@ namespace DRARINIX.MelveTor
 			// with a stride of four.
 			double[] m_dPlaneNormal = new double[3]{PlaneDetails[2], PlaneDetails[6], PlaneDetails[10]};
 
-			DRARINIX_ARROW_TYPE prefixArrow = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_TYPE_NONE;
-			DRARINIX_ARROW_TYPE sufixArrow = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_TYPE_NONE;
+			DRARINIX_ARROW_TYPE prefixArrow = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_NONE;
+			DRARINIX_ARROW_TYPE sufixArrow = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_NONE;
 			// Arrow kinds are read only when IsPrefixSufixKnown is 1; otherwise both stay NONE and
 			// the arrows are drawn later from their own locations by DrawDimensionArrow.
 			if(drariNixDimensionLineInfo.IsPrefixSufixKnown == 1)

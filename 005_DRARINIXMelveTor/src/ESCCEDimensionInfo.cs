@@ -548,7 +548,7 @@ namespace DRARINIX.MelveTor
             {
                 DimLineLeaderAngle = 0;
                 DRARINIXDimLineStyle = UnifiedInterop.DRARINIX_DIMENSION_LINE_STYLE.DRARINIX_DIMENSION_LINE_NONE;
-                DRARINIXDimLineArrowType = UnifiedInterop.DRARINIX_ARROW_TYPE.DRARINIX_HOLLOWTRIANGLE; 
+                DRARINIXDimLineArrowType = UnifiedInterop.DRARINIX_ARROW_TYPE.DRARINIX_ARROW_NONE; 
             }
         }
         /// <summary>
@@ -578,7 +578,7 @@ namespace DRARINIX.MelveTor
             {
                 DimLineLeaderAngle = 0;
                 DRARINIXDimLineStyle = 0;
-                DRARINIXDimLineArrowType = UnifiedInterop.DRARINIX_ARROW_TYPE.DRARINIX_HOLLOWTRIANGLE;
+                DRARINIXDimLineArrowType = UnifiedInterop.DRARINIX_ARROW_TYPE.DRARINIX_ARROW_NONE;
             }
             return Local;
         }
@@ -596,7 +596,7 @@ namespace DRARINIX.MelveTor
             {
                 DimLineLeaderAngle = 0;
                 DRARINIXDimLineStyle = 0;
-                DRARINIXDimLineArrowType = UnifiedInterop.DRARINIX_ARROW_TYPE.DRARINIX_HOLLOWTRIANGLE;
+                DRARINIXDimLineArrowType = UnifiedInterop.DRARINIX_ARROW_TYPE.DRARINIX_ARROW_NONE;
             }
             return Local;
         }
@@ -617,7 +617,7 @@ namespace DRARINIX.MelveTor
             {
                 DimLineLeaderAngle = 0;
                 DRARINIXDimLineStyle = 0;
-                DRARINIXDimLineArrowType = UnifiedInterop.DRARINIX_ARROW_TYPE.DRARINIX_HOLLOWTRIANGLE;
+                DRARINIXDimLineArrowType = UnifiedInterop.DRARINIX_ARROW_TYPE.DRARINIX_ARROW_NONE;
             }
             return Local;
         }

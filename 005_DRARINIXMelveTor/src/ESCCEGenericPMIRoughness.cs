@@ -264,7 +264,7 @@ namespace DRARINIX.MelveTor
                 CCEPMI_Roughness_Direction = null;
             }
             
-            CCEPMI_Roughness_Symbol = DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_SYMBOL_FREE;
+            CCEPMI_Roughness_Symbol = DRARINIX_ROUGHNESS_SYMBOL.DRARINIX_ROUGHNESS_NONE;
 
             // Each text block releases its own native strings. These calls must stay before any
             // reuse of the struct.

@@ -1826,9 +1826,9 @@ namespace DRARINIX.MelveTor
                     CCEPOLYLINETYPES data = (CCEPOLYLINETYPES)drariNixPolylineData.PolyTypes[i];
                     switch (data)
                     {
-                        case CCEPOLYLINETYPES.DRARINIX_PT_LINE:
-                        case CCEPOLYLINETYPES.DRARINIX_PT_LINETiShell:
-                        case CCEPOLYLINETYPES.DRARINIX_PT_TRIFAN:
+                        case CCEPOLYLINETYPES.GeneralLine:
+                        case CCEPOLYLINETYPES.ExtendedLine1:
+                        case CCEPOLYLINETYPES.ExtendedLine2:
                             {
                                 int no_2pt = drariNixPolylineData.PolyTypes[i - 1] / 2;
                                 int j = 0;
@@ -1848,12 +1848,12 @@ namespace DRARINIX.MelveTor
                                 }
                                 break;
                             }
-                        case CCEPOLYLINETYPES.DRARINIX_PT_LINEARROW_HEAD:
+                        case CCEPOLYLINETYPES.GeneralArrow:
                             break;
                         default:
                             break;
                     }
-                    if (data == CCEPOLYLINETYPES.DRARINIX_PT_LINEARROW_HEAD)
+                    if (data == CCEPOLYLINETYPES.GeneralArrow)
                     {
                         if (i >= 3 && drariNixPolylineData.PolyTypes[i - 3] > 0)
                         {

@@ -4288,38 +4288,38 @@ namespace DRARINIX.MelveTor
 
         private CCEPOLYLINETYPES GetCCEPOLYLINETYPESEnumFromString(string polyLineTypeFromXML)
         {
-            CCEPOLYLINETYPES pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_GENERAL_LINE;
+            CCEPOLYLINETYPES pmipolylineTypDRARINIX = CCEPOLYLINETYPES.GeneralLine;
             switch (polyLineTypeFromXML)
             {
                 case "GeneralLine":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_GENERAL_LINE;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.GeneralLine;
                     break;
                 case "GeneralArrow":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_GENERAL_ARROW;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.GeneralArrow;
                     break;
                 case "GeneralCircle":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_GENERAL_CIRCLE;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.GeneralCircle;
                     break;
                 case "GeneralArc":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_GENERAL_ARC;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.GeneralArc;
                     break;
                 case "ExtendedLine1":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_EXTENDED_LINE1;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.ExtendedLine1;
                     break;
                 case "ExtendedLine2":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_EXTENDED_LINE2;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.ExtendedLine2;
                     break;
                 case "ExtendedArc":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_EXTENDED_ARC;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.ExtendedArc;
                     break;
                 case "ExtendedCircle":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_EXTENDED_CIRCLE;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.ExtendedCircle;
                     break;
                 case "TextLine":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_TEXT_LINE;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.TextLine;
                     break;
                 case "TextString":
-                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.DRARINIX_TEXT_STRING;
+                    pmipolylineTypDRARINIX = CCEPOLYLINETYPES.TextString;
                     break;
             }
             return pmipolylineTypDRARINIX;

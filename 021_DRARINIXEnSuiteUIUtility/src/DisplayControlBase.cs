@@ -6,8 +6,8 @@ namespace DRARINIX.EnSuiteUIUtility
 {
     /// <summary>
     /// Base of the view controls. It hands the mouse events to the control's own handling
-    /// (IDisplayControlBase) and to the current mouse tool, and holds the controls that share
-    /// its drawing.
+    /// (IDisplayControlBase), zooms a CAD view at the cursor on the wheel, passes the events to
+    /// the current mouse tool, and holds the controls that share its drawing.
     /// </summary>
     public class DisplayControlBase : UserControl
     {
@@ -80,6 +80,7 @@ namespace DRARINIX.EnSuiteUIUtility
         {
             base.OnMouseWheel(e);
             (this as IDisplayControlBase)?.OnDisplayMouseWheel(e.Location, e.Button);
+            (this as ICADDisplayControlBase)?.ZoomWheel(e.Delta, e.Location);
             MouseEventInterface?.OnMouseWheel(e.Delta);
         }
     }

@@ -48,5 +48,7 @@ namespace DRARINIX.EnSuiteUIUtility
         void ZoomInOut(Point startPt, Point endPt);
 
         void ZoomArea(Point startPt, Point endPt);
+
+        void ZoomWheel(int NumOfPixels, Point MousePostion);
     }
 }

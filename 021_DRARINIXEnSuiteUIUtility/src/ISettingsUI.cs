@@ -10,5 +10,8 @@ namespace DRARINIX.EnSuiteUIUtility
         ArrayList GetSettingsPages();
 
         bool SaveValues();
+
+        /// <summary>Shows the module's stored values again (after a restore to defaults).</summary>
+        void RestoreUISettings();
     }
 }

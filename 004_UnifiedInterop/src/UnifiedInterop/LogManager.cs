@@ -305,7 +305,9 @@ namespace UnifiedInterop
         UNFILLED = 0,
         FILLED,
         BLANKED,
-        DOUBLE_OPEN
+        DOUBLE_OPEN,
+        PMIARROWTYPE_DOT,
+        PMIARROWTYPE_CROSS
     }
 
     [ComVisible(true)]

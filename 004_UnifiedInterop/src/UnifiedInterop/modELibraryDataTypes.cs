@@ -625,7 +625,9 @@ namespace UnifiedInterop
 		DRARINIX_SOLID_ARROW                     = 3,
 		DRARINIX_HOLLOW_ARROW                    = 4,
 		DRARINIX_SOLID_TRIANGLE_ARROW            = 5,
-		DRARINIX_HOLLOW_TRIANGLE_ARROW           = 6
+		DRARINIX_HOLLOW_TRIANGLE_ARROW           = 6,
+		DRARINIX_ARROW_DOT                       = 7,
+		DRARINIX_ARROW_CROSS                     = 8
 	};
 
 	[ComVisible(true)]

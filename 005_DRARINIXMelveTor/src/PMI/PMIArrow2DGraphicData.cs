@@ -15,7 +15,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIARROWTYPE GetArrowType()
         {
-            UnifiedInterop.PMIARROWTYPE retVal = UnifiedInterop.PMIARROWTYPE.PMIARROW_DOUBLE_OPEN;
+            UnifiedInterop.PMIARROWTYPE retVal = UnifiedInterop.PMIARROWTYPE.DOUBLE_OPEN;
             if(this.Arrow2DGraphicDataNode.Attributes["ArrowType"] != null)
             {
                 string pmiArrowType = this.Arrow2DGraphicDataNode.Attributes["ArrowType"].Value;
@@ -23,22 +23,22 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     case "Blanked":
                         {
-                            retVal = UnifiedInterop.PMIARROWTYPE.PMIARROW_BLANKED;
+                            retVal = UnifiedInterop.PMIARROWTYPE.BLANKED;
                         }
                         break;
                     case "Double_Open":
                         {
-                            retVal = UnifiedInterop.PMIARROWTYPE.PMIARROW_DOUBLE_OPEN;
+                            retVal = UnifiedInterop.PMIARROWTYPE.DOUBLE_OPEN;
                         }
                         break;
                     case "Filled":
                         {
-                            retVal = UnifiedInterop.PMIARROWTYPE.PMIARROW_FILLED;
+                            retVal = UnifiedInterop.PMIARROWTYPE.FILLED;
                         }
                         break;
                     case "UnFilled":
                         {
-                            retVal = UnifiedInterop.PMIARROWTYPE.PMIARROW_UNFILLED;
+                            retVal = UnifiedInterop.PMIARROWTYPE.UNFILLED;
                         }
                         break;
                 }
@@ -144,16 +144,16 @@ namespace DRARINIX.MelveTor.PMI
                 string typeStr = string.Empty;
                 switch (Type_in)
                 {
-                    case UnifiedInterop.PMIARROWTYPE.PMIARROW_BLANKED:
+                    case UnifiedInterop.PMIARROWTYPE.BLANKED:
                         typeStr = "Blanked";
                         break;
-                    case UnifiedInterop.PMIARROWTYPE.PMIARROW_DOUBLE_OPEN:
+                    case UnifiedInterop.PMIARROWTYPE.DOUBLE_OPEN:
                         typeStr = "Double_Open";
                         break;
-                    case UnifiedInterop.PMIARROWTYPE.PMIARROW_FILLED:
+                    case UnifiedInterop.PMIARROWTYPE.FILLED:
                         typeStr = "Filled";
                         break;
-                    case UnifiedInterop.PMIARROWTYPE.PMIARROW_UNFILLED:
+                    case UnifiedInterop.PMIARROWTYPE.UNFILLED:
                         typeStr = "UnFilled";
                         break;
                 }

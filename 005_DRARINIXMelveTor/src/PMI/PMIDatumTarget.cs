@@ -936,13 +936,13 @@ namespace DRARINIX.MelveTor.PMI
                 // The size and default display types place the text 0.2 radius above the centre.
                 // Own description, radius and diameter types place it 1.2 radii up, outside the
                 // circle.
-                if (PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMITARGET_TEXT_DISPLAYED_AS_SIZE == textDisplayType)
+                if (PMIDATUM_TARGETSIZE_TEXTDISPLAY.INSIDE == textDisplayType)
                 {
                     extendFactor = 0.2;
                 }
-                else if (PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMITARGET_TEXT_DISPLAYED_AS_OWN_DESCRIPTION == textDisplayType
-                    || PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMITARGET_TEXT_DISPLAYED_AS_RADIUS == textDisplayType
-                    || PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMITARGET_TEXT_DISPLAYED_AS_DIAMETER == textDisplayType)
+                else if (PMIDATUM_TARGETSIZE_TEXTDISPLAY.OUTSIDE == textDisplayType
+                    || PMIDATUM_TARGETSIZE_TEXTDISPLAY.OUTSIDE_ABOVE_RIGHT == textDisplayType
+                    || PMIDATUM_TARGETSIZE_TEXTDISPLAY.OUTSIDE_ABOVE_LEFT == textDisplayType)
                 {
                     extendFactor = 1.2;
                 }

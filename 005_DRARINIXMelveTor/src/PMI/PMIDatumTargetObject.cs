@@ -491,31 +491,31 @@ namespace DRARINIX.MelveTor.PMI
 		public UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY GetTargetSizeTextDisplayType()
 		{
 			XmlAttribute typeNode  = DatumTargetXMLNode.Attributes["PMIDatum_TargetSize_TextDisplay"];
-			UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMIDATUM_TARGETSIZE_TEXTDISPLAY_UNKNOWN;
+			UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.UNKNOWN;
 			if (typeNode != null)
 			{
 				switch (typeNode.Value)
 				{
 					case "Inside":
-						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMIDATUM_TARGETSIZE_TEXTDISPLAY_INSIDE;
+						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.INSIDE;
 						break;
 					case "Outside":
-						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMIDATUM_TARGETSIZE_TEXTDISPLAY_OUTSIDE;
+						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.OUTSIDE;
 						break;
 					case "Outside_Above_Left":
-						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMIDATUM_TARGETSIZE_TEXTDISPLAY_OUTSIDE_ABOVE_LEFT;
+						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.OUTSIDE_ABOVE_LEFT;
 						break;
 					case "Outside_Above_Right":
-						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMIDATUM_TARGETSIZE_TEXTDISPLAY_OUTSIDE_ABOVE_RIGHT;
+						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.OUTSIDE_ABOVE_RIGHT;
 						break;
 					case "None":
-						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMIDATUM_TARGETSIZE_TEXTDISPLAY_NONE;
+						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.NONE;
 						break;
 					case "Unknown":
-						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMIDATUM_TARGETSIZE_TEXTDISPLAY_UNKNOWN;
+						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.UNKNOWN;
 						break;
 					default:
-						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.PMIDATUM_TARGETSIZE_TEXTDISPLAY_UNKNOWN;
+						dataTargetSizeType = UnifiedInterop.PMIDATUM_TARGETSIZE_TEXTDISPLAY.UNKNOWN;
 						break;
 				}
 			}

@@ -1257,7 +1257,7 @@ namespace DRARINIX.MelveTor.PMI
             // 2D points are stored as x,y pairs and 3D points as x,y,z triples. Only 2D data goes
             // through the plane matrix. 3D data is already in model space and uses the file
             // transformation alone.
-            int size = dim == PMIPOINTDIMENSION.PMIPOINTDIMENSION_3D ? 3 : 2;
+            int size = dim == PMIPOINTDIMENSION.THREE ? 3 : 2;
             int npoints = graphicsObj.GetPointsCount();
             double[] Points = new double[npoints * size];
             fixed (double* PointData = Points)
@@ -1305,7 +1305,7 @@ namespace DRARINIX.MelveTor.PMI
                         {
                             OrginalPoint[0] = Points[j * size + 0];
                             OrginalPoint[1] = Points[j * size + 1];
-                            if (dim == PMIPOINTDIMENSION.PMIPOINTDIMENSION_3D)
+                            if (dim == PMIPOINTDIMENSION.THREE)
                             {
                                 OrginalPoint[2] = Points[j * size + 2];
                             }
@@ -1356,7 +1356,7 @@ namespace DRARINIX.MelveTor.PMI
                     {
                         OrginalPoint[0] = Points[i];
                         OrginalPoint[1] = Points[i + 1];
-                        if (dim == PMIPOINTDIMENSION.PMIPOINTDIMENSION_3D)
+                        if (dim == PMIPOINTDIMENSION.THREE)
                         {
                             OrginalPoint[2] = Points[i + 2];
                         }
@@ -1467,7 +1467,7 @@ namespace DRARINIX.MelveTor.PMI
         unsafe private void Draw_PolygonGraphicData(IPMIPolygonGraphicData graphicsObj, float[] ColorData)
         {
             PMIPOINTDIMENSION PointSize = graphicsObj.GetDimension();
-            int size = PointSize == PMIPOINTDIMENSION.PMIPOINTDIMENSION_3D ? 3 : 2;
+            int size = PointSize == PMIPOINTDIMENSION.THREE ? 3 : 2;
             int nvertices = (graphicsObj as PMIPolygonGraphicData).GetVerticesCount();
             int nnormals = (graphicsObj as PMIPolygonGraphicData).GetNormalCount();
             double[] Points = (graphicsObj as PMIPolygonGraphicData).GetVerticesData();
@@ -1496,7 +1496,7 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     OrginalPoint[0] = Points[i];
                     OrginalPoint[1] = Points[i + 1];
-                    if (PointSize == PMIPOINTDIMENSION.PMIPOINTDIMENSION_2D)
+                    if (PointSize == PMIPOINTDIMENSION.TWO)
                     {
                         OrginalPoint[2] = 0.0;
                     }
@@ -1579,12 +1579,12 @@ namespace DRARINIX.MelveTor.PMI
 
             double unifact = UnitConvert.GetUnitConversionFactor((Parent as FileItemNode).GetFileUnit());
             PMIARROWTYPE ArrowType = Arrow2DgraphicObj.GetArrowType();
-            DRARINIX_ARROW_TYPE DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_BLANKARROWTOPERPENDICULARBASELINE;
+            DRARINIX_ARROW_TYPE DrawType = DRARINIX_ARROW_TYPE.DRARINIX_HOLLOW_ARROW;
             switch (ArrowType)
             {
-                case PMIARROWTYPE.PMIARROWTYPE_FILLEDSOLID:
+                case PMIARROWTYPE.FILLED:
                     {
-                        DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_FILLEDSOLIDARROW;
+                        DrawType = DRARINIX_ARROW_TYPE.DRARINIX_SOLID_ARROW;
                         break;
                     }
                 case PMIARROWTYPE.PMIARROWTYPE_DOT:
@@ -1599,7 +1599,7 @@ namespace DRARINIX.MelveTor.PMI
                     }
                 default:
                     {
-                        DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_BLANKARROWTOPERPENDICULARBASELINE;
+                        DrawType = DRARINIX_ARROW_TYPE.DRARINIX_HOLLOW_ARROW;
                         break;
                     }
             }
@@ -1899,7 +1899,7 @@ namespace DRARINIX.MelveTor.PMI
                 case PMISYMBOLTYPE.PMISYMBOLTYPE_ARROWHEAD1:
                     // Several symbol arrow types map to a different arrow style than their names
                     // suggest. The mapping here, not the name, decides the drawn shape.
-                    DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_FILLEDSOLIDARROW;
+                    DrawType = DRARINIX_ARROW_TYPE.DRARINIX_SOLID_ARROW;
                     break;
                 case PMISYMBOLTYPE.PMISYMBOLTYPE_ROTATEDBLANKARROWTOPERPENDICULARBASELINE:
                     DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_CROSS;
@@ -1908,10 +1908,10 @@ namespace DRARINIX.MelveTor.PMI
                     DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_DOT;
                     break;
                 case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_DIRECTIONAL_ARROW:
-                    DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_OPENARROWWITHHEAD;
+                    DrawType = DRARINIX_ARROW_TYPE.DRARINIX_VEE_ARROW;
                     break;
                 default:
-                    DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_BLANKARROWTOPERPENDICULARBASELINE;
+                    DrawType = DRARINIX_ARROW_TYPE.DRARINIX_HOLLOW_ARROW;
                     break;
             }
 #pragma warning disable

@@ -1183,7 +1183,7 @@ namespace DRARINIX.MelveTor.PMI
             XmlNode PointsNodeClone = detailinfodoc.CreateNode(XmlNodeType.Element, "Points", null);
             // Only PMITHREEDIMENSION2 is treated as three-dimensional; every other value gives 2.
             // The buffer holds pointsCnt times that width, so 4 points in 3D need 12 doubles.
-            int dimensionValue = (dimension == UnifiedInterop.PMIPOINTDIMENSION.PMITHREEDIMENSION2) ? 3 : 2;
+            int dimensionValue = (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
             XmlAttribute dimensionAtr = detailinfodoc.CreateAttribute("Dimension");
             dimensionAtr.Value = dimensionValue.ToString();
             PointsNodeClone.Attributes.Append(dimensionAtr);

@@ -22,10 +22,10 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIPOINTDIMENSION GetDimension()
         {
-            UnifiedInterop.PMIPOINTDIMENSION dimension = UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three;
+            UnifiedInterop.PMIPOINTDIMENSION dimension = UnifiedInterop.PMIPOINTDIMENSION.THREE;
             if (this.polygonGraphicDataNode.SelectSingleNode("Points").Attributes["Dimension"].Value == "2")
             {
-                dimension = UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Two;
+                dimension = UnifiedInterop.PMIPOINTDIMENSION.TWO;
             }
             return dimension;
         }
@@ -208,10 +208,10 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     switch (Dimension_in)
                     {
-                        case UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Two:
+                        case UnifiedInterop.PMIPOINTDIMENSION.TWO:
                             xmlAttribute.Value = "2";
                             break;
-                        case UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three:
+                        case UnifiedInterop.PMIPOINTDIMENSION.THREE:
                             xmlAttribute.Value = "3";
                             break;
                     }

@@ -17,10 +17,10 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIPOINTDIMENSION GetDimension()
         {
-            UnifiedInterop.PMIPOINTDIMENSION dimension = UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three;
+            UnifiedInterop.PMIPOINTDIMENSION dimension = UnifiedInterop.PMIPOINTDIMENSION.THREE;
             if (this.polylineNode.SelectSingleNode("Points").Attributes["Dimension"].Value == "2")
             {
-                dimension = UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Two;
+                dimension = UnifiedInterop.PMIPOINTDIMENSION.TWO;
             }
             return dimension;
         }
@@ -29,7 +29,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             XmlNodeList xmlNodeList = this.polylineNode.SelectNodes("Points/Point");
             UnifiedInterop.PMIPOINTDIMENSION dimension = this.GetDimension();
-            int num = (dimension == UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three) ? 3 : 2;
+            int num = (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
             int num2 = 0;
             foreach (XmlNode xmlNode in xmlNodeList)
             {
@@ -38,7 +38,7 @@ namespace DRARINIX.MelveTor.PMI
                 float num4 = System.Convert.ToSingle(attributes["Y"].Value);
                 Points_out[num2 * num] = num3;
                 Points_out[num2 * num + 1] = num4;
-                if (dimension == UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three)
+                if (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE)
                 {
                     float num5 = System.Convert.ToSingle(attributes["Z"].Value);
                     Points_out[num2 * num + 2] = num5;
@@ -61,7 +61,7 @@ namespace DRARINIX.MelveTor.PMI
             int pointsCount = this.GetPointsCount();
             XmlNodeList xmlNodeList = this.polylineNode.SelectNodes("Points/Point");
             UnifiedInterop.PMIPOINTDIMENSION dimension = this.GetDimension();
-            int num = (dimension == UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three) ? 3 : 2;
+            int num = (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
             double[] array = new double[pointsCount * num];
             int i = 0;
             while (i < pointsCount)
@@ -69,7 +69,7 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttributeCollection attributes = xmlNodeList[i].Attributes;
                 array[i * num] = System.Convert.ToSingle(attributes["X"].Value);
                 array[i * num + 1] = System.Convert.ToSingle(attributes["Y"].Value);
-                if (dimension == UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three)
+                if (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE)
                 {
                     array[i * num + 2] = System.Convert.ToSingle(attributes["Z"].Value);
                 }
@@ -180,10 +180,10 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     switch (Dimension_in)
                     {
-                        case UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Two:
+                        case UnifiedInterop.PMIPOINTDIMENSION.TWO:
                             xmlAttribute.Value = "2";
                             break;
-                        case UnifiedInterop.PMIPOINTDIMENSION.PMIPOINTDIMENSION_Three:
+                        case UnifiedInterop.PMIPOINTDIMENSION.THREE:
                             xmlAttribute.Value = "3";
                             break;
                     }

@@ -96,7 +96,7 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public PMITEXT_HOR_JUSTIFICATION GetHorizontalJustificationType()
         {
-            PMITEXT_HOR_JUSTIFICATION hr_just = PMITEXT_HOR_JUSTIFICATION.HOR_UNKNOWN;
+            PMITEXT_HOR_JUSTIFICATION hr_just = PMITEXT_HOR_JUSTIFICATION.UNKNOWN;
             XmlAttribute xa = this.TextStyleNode.Attributes["HorizontalJustificationType"];
 
             if (xa != null)
@@ -104,22 +104,22 @@ namespace DRARINIX.MelveTor.PMI
                 switch (xa.Value)
                 {
                     case "Center":
-                        hr_just = PMITEXT_HOR_JUSTIFICATION.HOR_CENTER;
+                        hr_just = PMITEXT_HOR_JUSTIFICATION.CENTER;
                         break;
                     case "Left":
-                        hr_just = PMITEXT_HOR_JUSTIFICATION.HOR_LEFT;
+                        hr_just = PMITEXT_HOR_JUSTIFICATION.LEFT;
                         break;
                     case "Right":
-                        hr_just = PMITEXT_HOR_JUSTIFICATION.HOR_RIGHT;
+                        hr_just = PMITEXT_HOR_JUSTIFICATION.RIGHT;
                         break;
                     case "Left_Right":
-                        hr_just = PMITEXT_HOR_JUSTIFICATION.HOR_LEFT_RIGHT;
+                        hr_just = PMITEXT_HOR_JUSTIFICATION.LEFT_RIGHT;
                         break;
                     case "Unknown":
-                        hr_just = PMITEXT_HOR_JUSTIFICATION.HOR_UNKNOWN;
+                        hr_just = PMITEXT_HOR_JUSTIFICATION.UNKNOWN;
                         break;
                     default:
-                        hr_just = PMITEXT_HOR_JUSTIFICATION.HOR_UNKNOWN;
+                        hr_just = PMITEXT_HOR_JUSTIFICATION.UNKNOWN;
                         break;
                 }
             }
@@ -222,29 +222,29 @@ namespace DRARINIX.MelveTor.PMI
         public PMITEXT_MIRRORING GetMirroringType()
         {
             XmlAttribute xa = this.TextStyleNode.Attributes["MirroringType"];
-            PMITEXT_MIRRORING mirr_type = PMITEXT_MIRRORING.ES_MIRRORING_TYPE_UNKNOWN;
+            PMITEXT_MIRRORING mirr_type = PMITEXT_MIRRORING.UNKNOWN;
 
             if (xa != null)
             {
                 switch (xa.Value)
                 {
                     case "Horizontal":
-                        mirr_type = PMITEXT_MIRRORING.ES_MIRRORING_TYPE_H;
+                        mirr_type = PMITEXT_MIRRORING.HORIZONTAL;
                         break;
                     case "Horizontal_Vertical":
-                        mirr_type = PMITEXT_MIRRORING.ES_MIRRORING_TYPE_H_V;
+                        mirr_type = PMITEXT_MIRRORING.HORIZONTAL_VERTICAL;
                         break;
                     case "Vertical":
-                        mirr_type = PMITEXT_MIRRORING.ES_MIRRORING_TYPE_V;
+                        mirr_type = PMITEXT_MIRRORING.VERTICAL;
                         break;
                     case "None":
-                        mirr_type = PMITEXT_MIRRORING.ES_MIRRORING_TYPE_NONE;
+                        mirr_type = PMITEXT_MIRRORING.NONE;
                         break;
                     case "Unknown":
-                        mirr_type = PMITEXT_MIRRORING.ES_MIRRORING_TYPE_UNKNOWN;
+                        mirr_type = PMITEXT_MIRRORING.UNKNOWN;
                         break;
                     default:
-                        mirr_type = PMITEXT_MIRRORING.ES_MIRRORING_TYPE_UNKNOWN;
+                        mirr_type = PMITEXT_MIRRORING.UNKNOWN;
                         break;
                 }
             }
@@ -772,19 +772,19 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (HorizontalJustification_in)
                 {
-                    case PMITEXT_HOR_JUSTIFICATION.HOR_CENTER:
+                    case PMITEXT_HOR_JUSTIFICATION.CENTER:
                         xa.Value = "Center";
                         break;
-                    case PMITEXT_HOR_JUSTIFICATION.HOR_LEFT:
+                    case PMITEXT_HOR_JUSTIFICATION.LEFT:
                         xa.Value = "Left";
                         break;
-                    case PMITEXT_HOR_JUSTIFICATION.HOR_LEFT_RIGHT:
+                    case PMITEXT_HOR_JUSTIFICATION.LEFT_RIGHT:
                         xa.Value = "Left_Right";
                         break;
-                    case PMITEXT_HOR_JUSTIFICATION.HOR_RIGHT:
+                    case PMITEXT_HOR_JUSTIFICATION.RIGHT:
                         xa.Value = "Right";
                         break;
-                    case PMITEXT_HOR_JUSTIFICATION.HOR_UNKNOWN:
+                    case PMITEXT_HOR_JUSTIFICATION.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
                     default:
@@ -931,19 +931,19 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (Mirroring_in)
                 {
-                    case PMITEXT_MIRRORING.ES_MIRRORING_TYPE_H:
+                    case PMITEXT_MIRRORING.HORIZONTAL:
                         xa.Value = "Horizontal";
                         break;
-                    case PMITEXT_MIRRORING.ES_MIRRORING_TYPE_H_V:
+                    case PMITEXT_MIRRORING.HORIZONTAL_VERTICAL:
                         xa.Value = "Horizontal_Vertical";
                         break;
-                    case PMITEXT_MIRRORING.ES_MIRRORING_TYPE_V:
+                    case PMITEXT_MIRRORING.VERTICAL:
                         xa.Value = "Vertical";
                         break;
-                    case PMITEXT_MIRRORING.ES_MIRRORING_TYPE_NONE:
+                    case PMITEXT_MIRRORING.NONE:
                         xa.Value = "None";
                         break;
-                    case PMITEXT_MIRRORING.ES_MIRRORING_TYPE_UNKNOWN:
+                    case PMITEXT_MIRRORING.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
                     default:

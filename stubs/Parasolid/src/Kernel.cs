@@ -60,6 +60,8 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return ERROR.code_t.no_errors;
         }
 
+        /// <summary>Every session numbers its tags from 1, so the partition and the system attribute definitions it
+        /// starts with get the same tags each time.</summary>
         private static void Clear()
         {
             entities.Clear();
@@ -67,6 +69,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             marks.Clear();
             boards.Clear();
             CurrentPartition = 0;
+            nextTag = 1;
         }
 
         /// <summary>Reports a failure to the registered error handler and hands the code back.</summary>

@@ -26,6 +26,8 @@ namespace Infragistics.Win
 
         public int ItemHeight { get; set; }
 
+        public Appearance Appearance { get; set; } = new Appearance();
+
         public ValueListSortStyle SortStyle { get; set; }
 
         /// <summary>The text of the item at the index, or an empty string.</summary>

@@ -14,6 +14,9 @@ namespace Infragistics.Win.FormattedLinkLabel
 
         public ScrollBarDisplayStyle ScrollBarDisplayStyle { get; set; }
 
+        /// <summary>Wraps long text onto more lines.</summary>
+        public bool WrapText { get { return Multiline && WordWrap; } set { Multiline = value; WordWrap = value; } }
+
         public bool UseAppStyling { get; set; } = true;
     }
 }

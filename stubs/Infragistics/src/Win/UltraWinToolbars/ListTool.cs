@@ -8,6 +8,7 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         private ListToolItemsCollection listToolItems;
         private bool displayCheckmark = true;
+        private int maxItemsToDisplay;
 
         public ListTool(string key) : base(key) { }
 
@@ -24,6 +25,13 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             get { return ((ListTool)Root).displayCheckmark; }
             set { ((ListTool)Root).displayCheckmark = value; }
+        }
+
+        /// <summary>How many items the list shows at most (0: all).</summary>
+        public int MaxItemsToDisplay
+        {
+            get { return ((ListTool)Root).maxItemsToDisplay; }
+            set { ((ListTool)Root).maxItemsToDisplay = value; }
         }
 
         /// <summary>The item picked last.</summary>
@@ -48,6 +56,8 @@ namespace Infragistics.Win.UltraWinToolbars
             List<ToolStripItem> items = new List<ToolStripItem>();
             foreach (ListToolItem listItem in ListToolItems)
             {
+                if (MaxItemsToDisplay > 0 && items.Count >= MaxItemsToDisplay)
+                    break;
                 ListToolItem current = listItem;
                 ToolStripMenuItem menuItem = new ToolStripMenuItem();
                 menuItem.Click += delegate

@@ -5,6 +5,8 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         public Appearance IconAreaAppearance { get; set; }
 
+        public Appearance IconAreaExpandedAppearance { get; set; }
+
         public LabelMenuDisplayStyle LabelDisplayStyle { get; set; }
 
         public DefaultableBoolean ShowIconArea { get; set; }

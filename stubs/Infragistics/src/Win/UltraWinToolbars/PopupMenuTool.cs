@@ -26,6 +26,10 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
 
+        public ToolbarSettings Settings { get; } = new ToolbarSettings();
+
+        public override System.Windows.Forms.AccessibleRole AccessibleRoleResolved { get { return System.Windows.Forms.AccessibleRole.MenuItem; } }
+
         /// <summary>The pressed state of a popup shown as a segmented state button.</summary>
         public bool Checked
         {

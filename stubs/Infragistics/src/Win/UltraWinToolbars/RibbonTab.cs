@@ -19,6 +19,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public RibbonGroupsCollection Groups { get; }
 
+        public RibbonTabSettings Settings { get; } = new RibbonTabSettings { Appearance = new Appearance() };
+
         public string Caption { get { return caption ?? Key; } set { caption = value; Changed(); } }
 
         public bool Visible { get { return visible; } set { visible = value; Changed(); } }

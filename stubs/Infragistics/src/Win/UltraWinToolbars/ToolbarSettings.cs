@@ -44,5 +44,18 @@ namespace Infragistics.Win.UltraWinToolbars
         public Appearance TopAreaAppearance { get; set; }
 
         public Appearance BottomAreaAppearance { get; set; }
+
+        /// <summary>Puts every setting back to its default.</summary>
+        public void Reset()
+        {
+            AllowCustomize = AllowDockTop = AllowDockBottom = AllowDockLeft = AllowDockRight = DefaultableBoolean.Default;
+            AllowFloating = AllowHiding = FillEntireRow = UseLargeImages = DefaultableBoolean.Default;
+            GrabHandleStyle = GrabHandleStyle.Default;
+            ToolOrientation = ToolOrientation.Default;
+            BorderStyleDocked = UIElementBorderStyle.Default;
+            ToolSpacing = PaddingRight = 0;
+            IsStatusBarEnabled = false;
+            Appearance = ToolAppearance = HotTrackAppearance = PressedAppearance = TopAreaAppearance = BottomAreaAppearance = null;
+        }
     }
 }
