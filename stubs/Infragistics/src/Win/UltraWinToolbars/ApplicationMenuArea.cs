@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal ApplicationMenuArea(Ribbon ribbon)
         {
-            tools = new ToolsCollection(() => ribbon.Manager, false);
+            tools = new ToolsCollection(this, () => ribbon.Manager, false);
         }
 
         public ToolsCollection Tools { get { return tools; } }

@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinToolbars
             get
             {
                 PopupMenuTool root = (PopupMenuTool)Root;
-                return root.tools ?? (root.tools = new ToolsCollection(() => root.ToolbarsManager, false));
+                return root.tools ?? (root.tools = new ToolsCollection(root, () => root.ToolbarsManager, false));
             }
         }
 

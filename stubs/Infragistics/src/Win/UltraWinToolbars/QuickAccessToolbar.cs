@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal QuickAccessToolbar(Ribbon ribbon) : base(ribbon, "QuickAccessToolbar")
         {
-            ContextMenuTools = new ToolsCollection(() => ribbon.Manager, false);
+            ContextMenuTools = new ToolsCollection(this, () => ribbon.Manager, false);
         }
 
         public bool Visible

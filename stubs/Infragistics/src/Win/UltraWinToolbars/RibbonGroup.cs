@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public RibbonGroup(string key) : base(key)
         {
-            tools = new ToolsCollection(() => Manager, false);
+            tools = new ToolsCollection(this, () => Manager, false);
         }
 
         internal RibbonTab Tab { get; set; }

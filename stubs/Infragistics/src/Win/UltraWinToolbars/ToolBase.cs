@@ -27,6 +27,9 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public event ToolDropdownEventHandler AfterToolCloseup;
 
+        /// <summary>Raised when this tool is clicked, before the manager's ToolClick.</summary>
+        public event ToolClickEventHandler ToolClick;
+
         /// <summary>The collection (of the manager, a toolbar, a group or a menu) that holds this tool.</summary>
         internal ToolsCollection ParentCollection { get; set; }
 
@@ -52,6 +55,51 @@ namespace Infragistics.Win.UltraWinToolbars
         public SharedProps SharedPropsInternal { get { return Root.sharedProps; } }
 
         public InstanceProps InstanceProps { get { return instanceProps; } }
+
+        /// <summary>What holds this tool: a toolbar, ribbon group, popup menu, menu area or the manager.</summary>
+        public object Owner { get { return ParentCollection != null ? ParentCollection.Owner : null; } }
+
+        public virtual AccessibleRole AccessibleRoleResolved { get { return AccessibleRole.PushButton; } }
+
+        /// <summary>The tool's rectangle on the screen, where it is shown.</summary>
+        public Rectangle Bounds
+        {
+            get
+            {
+                ToolStripItem item = ToolbarsManager != null ? ToolbarsManager.GetItem(this) : null;
+                if (item == null || item.Owner == null)
+                    return Rectangle.Empty;
+                return new Rectangle(item.Owner.PointToScreen(item.Bounds.Location), item.Bounds.Size);
+            }
+        }
+
+        public int Height { get { return Bounds.Height; } }
+
+        /// <summary>The tool's width: as shown, else as set.</summary>
+        public int WidthResolved
+        {
+            get
+            {
+                int width = Bounds.Width;
+                if (width > 0)
+                    return width;
+                return instanceProps.Width > 0 ? instanceProps.Width : SharedProps.Width;
+            }
+        }
+
+        /// <summary>Whether the tool has the focus or its drop-down is open.</summary>
+        public bool IsActiveTool
+        {
+            get
+            {
+                ToolStripItem item = ToolbarsManager != null ? ToolbarsManager.GetItem(this) : null;
+                ToolStripControlHost host = item as ToolStripControlHost;
+                if (host != null && host.Control.ContainsFocus)
+                    return true;
+                ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
+                return dropDown != null && dropDown.DropDown.Visible;
+            }
+        }
 
         /// <summary>A caption set by the user that is shown instead of the shared caption.</summary>
         public string CustomizedCaption
@@ -88,6 +136,7 @@ namespace Infragistics.Win.UltraWinToolbars
             instance.AfterToolDeactivate = null;
             instance.BeforeToolDropdown = null;
             instance.AfterToolCloseup = null;
+            instance.ToolClick = null;
             return instance;
         }
 
@@ -157,6 +206,14 @@ namespace Infragistics.Win.UltraWinToolbars
             BeforeToolDropdownEventArgs e = new BeforeToolDropdownEventArgs(this);
             BeforeToolDropdown?.Invoke(this, e);
             return !e.Cancel;
+        }
+
+        internal void OnToolClick(ToolClickEventArgs e)
+        {
+            ToolClick?.Invoke(this, e);
+            ToolBase root = Root;
+            if (root != this)
+                root.ToolClick?.Invoke(root, e);
         }
 
         internal void OnAfterToolCloseup() { AfterToolCloseup?.Invoke(this, new ToolDropdownEventArgs(this)); }

@@ -61,8 +61,29 @@ namespace Infragistics.Win.UltraWinToolbars
             manager.Invalidate();
         }
 
-        public IEnumerator<UltraToolbar> GetEnumerator() { return toolbars.GetEnumerator(); }
+        public ToolbarEnumerator GetEnumerator() { return new ToolbarEnumerator(toolbars); }
 
-        IEnumerator IEnumerable.GetEnumerator() { return toolbars.GetEnumerator(); }
+        IEnumerator<UltraToolbar> IEnumerable<UltraToolbar>.GetEnumerator() { return GetEnumerator(); }
+
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+
+        /// <summary>Walks the toolbars.</summary>
+        public class ToolbarEnumerator : IEnumerator<UltraToolbar>
+        {
+            private readonly List<UltraToolbar> toolbars;
+            private int index = -1;
+
+            internal ToolbarEnumerator(List<UltraToolbar> toolbars) { this.toolbars = toolbars; }
+
+            public UltraToolbar Current { get { return toolbars[index]; } }
+
+            object IEnumerator.Current { get { return Current; } }
+
+            public bool MoveNext() { return ++index < toolbars.Count; }
+
+            public void Reset() { index = -1; }
+
+            public void Dispose() { }
+        }
     }
 }

@@ -10,11 +10,15 @@ namespace Infragistics.Win.UltraWinToolbars
         private readonly List<ToolBase> tools = new List<ToolBase>();
         private readonly Func<UltraToolbarsManager> manager;
 
-        internal ToolsCollection(Func<UltraToolbarsManager> manager, bool isRoot)
+        internal ToolsCollection(object owner, Func<UltraToolbarsManager> manager, bool isRoot)
         {
+            Owner = owner;
             this.manager = manager;
             IsRoot = isRoot;
         }
+
+        /// <summary>What holds the collection: the manager, a toolbar, a ribbon group, a menu or a menu area.</summary>
+        internal object Owner { get; }
 
         /// <summary>True for the manager's own Tools, which hold one root tool per key.</summary>
         internal bool IsRoot { get; }

@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         protected UltraToolbarBase(string key) : base(key)
         {
-            tools = new ToolsCollection(() => Manager, false);
+            tools = new ToolsCollection(this, () => Manager, false);
         }
 
         internal UltraToolbarsManager Manager { get; set; }

@@ -19,13 +19,14 @@ namespace Infragistics.Win.UltraWinToolbars
         private readonly List<UltraToolbarsDockArea> dockAreas = new List<UltraToolbarsDockArea>();
         private readonly List<Binding> bindings = new List<Binding>();
         private readonly HashSet<ToolStripItem> hostedItems = new HashSet<ToolStripItem>();
+        private readonly Dictionary<UltraToolbar, ToolStrip> toolbarStrips = new Dictionary<UltraToolbar, ToolStrip>();
         private Control dockWithinContainer;
-        private bool initializing, rebuildPending, waitingForHandle;
+        private bool initializing, rebuildPending, waitingForHandle, visible = true;
         private Appearance appearance, dockAreaAppearance;
 
         public UltraToolbarsManager()
         {
-            Tools = new ToolsCollection(() => this, true);
+            Tools = new ToolsCollection(this, () => this, true);
             Toolbars = new ToolbarsCollection(this);
             Ribbon = new Ribbon(this);
             lock (managers)
@@ -103,6 +104,17 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             get { return dockAreaAppearance ?? (dockAreaAppearance = new Appearance()); }
             set { dockAreaAppearance = value; Invalidate(); }
+        }
+
+        /// <summary>Shows or hides all the toolbars and the ribbon.</summary>
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                Invalidate();
+            }
         }
 
         public int ShowFullMenusDelay { get; set; }
@@ -278,10 +290,31 @@ namespace Infragistics.Win.UltraWinToolbars
                     binding.Refresh();
         }
 
+        /// <summary>The item shown for the tool instance, or null.</summary>
+        internal ToolStripItem GetItem(ToolBase tool)
+        {
+            foreach (Binding binding in bindings)
+                if (binding.Tool == tool && !binding.Item.IsDisposed)
+                    return binding.Item;
+            return null;
+        }
+
+        /// <summary>The strip shown for the toolbar, built now if it is due; null when the toolbar is not shown.</summary>
+        internal ToolStrip GetStrip(UltraToolbar toolbar)
+        {
+            ToolStrip strip;
+            if (!toolbarStrips.TryGetValue(toolbar, out strip) || strip.IsDisposed)
+            {
+                Rebuild();
+                toolbarStrips.TryGetValue(toolbar, out strip);
+            }
+            return strip;
+        }
+
         /// <summary>Records that the item shows the tool, brings it up to date and reports mouse moves over it.</summary>
         internal void Bind(ToolBase tool, ToolStripItem item, Action refresh, object context)
         {
-            bindings.Add(new Binding { Root = tool.Root, Item = item, Refresh = refresh });
+            bindings.Add(new Binding { Tool = tool, Root = tool.Root, Item = item, Refresh = refresh });
             refresh();
             if (item is ToolStripControlHost && (tool is ControlContainerTool || tool is PopupControlContainerTool))
                 hostedItems.Add(item);
@@ -312,7 +345,9 @@ namespace Infragistics.Win.UltraWinToolbars
             StateButtonTool stateButton = tool as StateButtonTool;
             if (stateButton != null && listToolItem == null)
                 stateButton.Checked = !stateButton.Checked;
-            ToolClick?.Invoke(this, new ToolClickEventArgs(tool, listToolItem));
+            ToolClickEventArgs e = new ToolClickEventArgs(tool, listToolItem);
+            tool.OnToolClick(e);
+            ToolClick?.Invoke(this, e);
         }
 
         internal void OnToolValueChanged(ToolBase tool) { ToolValueChanged?.Invoke(this, new ToolEventArgs(tool)); }
@@ -410,6 +445,9 @@ namespace Infragistics.Win.UltraWinToolbars
                 ClearArea(area);
             bindings.Clear();
             hostedItems.Clear();
+            toolbarStrips.Clear();
+            if (!visible)
+                return;
 
             if (Ribbon.Visible)
                 strips[DockedPosition.Top].AddRange(BuildRibbon());
@@ -417,7 +455,11 @@ namespace Infragistics.Win.UltraWinToolbars
             toolbars.Sort((a, b) => a.DockedRow != b.DockedRow ? a.DockedRow.CompareTo(b.DockedRow) : a.DockedColumn.CompareTo(b.DockedColumn));
             foreach (UltraToolbar toolbar in toolbars)
                 if (toolbar.Visible)
-                    strips[toolbar.DockedPosition].Add(BuildToolbar(toolbar));
+                {
+                    ToolStrip strip = BuildToolbar(toolbar);
+                    toolbarStrips[toolbar] = strip;
+                    strips[toolbar.DockedPosition].Add(strip);
+                }
 
             foreach (KeyValuePair<DockedPosition, List<ToolStrip>> pair in strips)
             {
@@ -571,6 +613,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         private class Binding
         {
+            public ToolBase Tool;
             public ToolBase Root;
             public ToolStripItem Item;
             public Action Refresh;
