@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-    public class SharedProps
+    public class SharedProps : ToolPropsBase
     {
         private readonly ToolBase rootTool;
         private string caption, toolTipText;
@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>The tool of the manager's Tools collection that these properties belong to.</summary>
         public ToolBase RootTool { get { return rootTool; } }
 
-        public string Caption { get { return caption; } set { caption = value; OnChanged(null); } }
+        public override string Caption { get { return caption; } set { caption = value; OnChanged(null); } }
 
         public string ToolTipText { get { return toolTipText; } set { toolTipText = value; OnChanged(null); } }
 

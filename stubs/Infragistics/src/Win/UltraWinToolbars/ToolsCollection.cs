@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-    public class ToolsCollection : IEnumerable<ToolBase>, IEnumerable
+    public class ToolsCollection : ToolsCollectionBase, IEnumerable<ToolBase>, IEnumerable
     {
         private readonly List<ToolBase> tools = new List<ToolBase>();
         private readonly Func<UltraToolbarsManager> manager;
@@ -30,7 +30,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public ToolBase this[int index] { get { return tools[index]; } }
 
         /// <summary>The tool of the key, or null.</summary>
-        public ToolBase this[string key] { get { return Find(key); } }
+        public override ToolBase this[string key] { get { return Find(key); } }
 
         public bool Exists(string key) { return Find(key) != null; }
 

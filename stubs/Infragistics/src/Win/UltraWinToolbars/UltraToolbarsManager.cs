@@ -482,6 +482,11 @@ namespace Infragistics.Win.UltraWinToolbars
                 || (toolbar.Settings.UseLargeImages == DefaultableBoolean.Default && ToolbarSettings.UseLargeImages == DefaultableBoolean.True);
             BuildItems(toolbar.Tools, strip.Items, false, large);
             ApplyStripAppearance(strip, toolbar.Settings.Appearance ?? ToolbarSettings.Appearance);
+            strip.MouseUp += delegate (object sender, MouseEventArgs e)
+            {
+                if (e.Button == MouseButtons.Right)
+                    ShowToolbarList(strip.PointToScreen(e.Location));
+            };
             return strip;
         }
 
@@ -563,6 +568,27 @@ namespace Infragistics.Win.UltraWinToolbars
             }
             ApplyStripAppearance(groupRow, Ribbon.TabSettings.ClientAreaAppearance);
             return new ToolStrip[] { tabRow, groupRow };
+        }
+
+        /// <summary>Shows the list of toolbars, each checked when shown; picking one shows or hides it.</summary>
+        private void ShowToolbarList(Point screenLocation)
+        {
+            BeforeToolbarListDropdownEventArgs e = new BeforeToolbarListDropdownEventArgs();
+            BeforeToolbarListDropdown?.Invoke(this, e);
+            if (e.Cancel)
+                return;
+            ContextMenuStrip list = new ContextMenuStrip();
+            foreach (UltraToolbar toolbar in Toolbars)
+            {
+                if (!toolbar.ShowInToolbarList)
+                    continue;
+                UltraToolbar current = toolbar;
+                ToolStripMenuItem item = new ToolStripMenuItem(toolbar.Text ?? toolbar.Key) { Checked = toolbar.Visible };
+                item.Click += delegate { current.Visible = !current.Visible; };
+                list.Items.Add(item);
+            }
+            if (list.Items.Count > 0)
+                list.Show(screenLocation);
         }
 
         private static void RaiseActivate(ApplicationMenu menu, bool open)
