@@ -209,6 +209,9 @@ namespace Infragistics.Win.UltraWinTabbedMdi
             }
             strip.Visible = strip.Items.Count > 0;
             strip.ResumeLayout(true);
+            // The strip docks just outside the MDI client, inside the docked panes and toolbars.
+            strip.BringToFront();
+            client.BringToFront();
         }
 
         private bool ShowsCloseButton(MdiTab tab)

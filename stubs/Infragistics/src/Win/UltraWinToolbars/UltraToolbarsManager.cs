@@ -622,9 +622,17 @@ namespace Infragistics.Win.UltraWinToolbars
             if (!create || dockWithinContainer == null)
                 return null;
             UltraToolbarsDockArea made = new UltraToolbarsDockArea { DockedPosition = position };
+            int index = -1;
+            foreach (UltraToolbarsDockArea area in dockAreas)
+                if (area.Parent == dockWithinContainer)
+                    index = index < 0 ? dockWithinContainer.Controls.GetChildIndex(area) : Math.Min(index, dockWithinContainer.Controls.GetChildIndex(area));
             made.ToolbarsManager = this;
             dockWithinContainer.Controls.Add(made);
-            made.SendToBack();
+            // Docked just inside the manager's other areas, or outermost when it has none.
+            if (index >= 0)
+                dockWithinContainer.Controls.SetChildIndex(made, index);
+            else
+                made.SendToBack();
             return made;
         }
 
