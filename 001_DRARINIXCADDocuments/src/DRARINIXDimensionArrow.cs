@@ -1125,12 +1125,12 @@ namespace DRARINIX.CADDocuments
 			switch (DimensionType)
 			{
 				case DimensionLineType.DIAMETER:
-					drarinixGenericPMINode.DimensionType = DRARINIX_DIMENSION_TYPE.DRARINIX_DIMENSION_TYPE_DIAMETER;
+					drarinixGenericPMINode.DimensionType = DRARINIX_DIMENSION_TYPE.DRARINIX_DIMENSION_DIAMETER;
 					break;
 				case DimensionLineType.RADIUS:
 				case DimensionLineType.LINE:
 				default:
-					drarinixGenericPMINode.DimensionType = DRARINIX_DIMENSION_TYPE.DRARINIX_DIMENSION_TYPE_DISTANCE;
+					drarinixGenericPMINode.DimensionType = DRARINIX_DIMENSION_TYPE.DRARINIX_DIMENSION_DISTANCE;
 					break;
 			}
 		}

@@ -145,19 +145,19 @@ namespace DRARINIX.MelveTor
 			BufferDataType geomtype = BufferDataType.TRIANGLE_STRIP;
 			switch (stripType)
 			{
-				case UnifiedInterop.TESSELATIONSTRIPTYPE.TRIANGLESTRIPS:
+				case UnifiedInterop.TESSELATIONSTRIPTYPE.TRISTRIP:
 					geomtype = BufferDataType.TRIANGLE_STRIP;
 					break;
 
-				case UnifiedInterop.TESSELATIONSTRIPTYPE.TRIANGLEFANS:
+				case UnifiedInterop.TESSELATIONSTRIPTYPE.FANSTRIP:
 					geomtype = BufferDataType.FAN_STRIP;
 					break;
 
-				case UnifiedInterop.TESSELATIONSTRIPTYPE.POINTLISTS:
+				case UnifiedInterop.TESSELATIONSTRIPTYPE.POLYSTRIP:
 					geomtype = BufferDataType.POINT_LIST;
 					break;
 
-				case UnifiedInterop.TESSELATIONSTRIPTYPE.LINESTRIPS:
+				case UnifiedInterop.TESSELATIONSTRIPTYPE.LINESTRIP:
 					switch (nodeType)
 					{
 						case UnifiedInterop.NODETYPE.EDGES:

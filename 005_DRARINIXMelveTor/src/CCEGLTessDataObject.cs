@@ -57,7 +57,7 @@ namespace DRARINIX.MelveTor
                 int uid = (int)edgeEnumerator.Current.Key;
                 m_EdgeOriginalIds.Add(uid , m_EdgeOriginalIds.Count);
 
-                if (currEdge.GetTesselationStripType() == TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_LINE)
+                if (currEdge.GetTesselationStripType() == TESSELATIONSTRIPTYPE.LINESTRIP)
                 {
                     // Pick indices are handed out in order across faces then edges, since faces
                     // are processed first in ReCreateDataBuffers.
@@ -186,7 +186,7 @@ namespace DRARINIX.MelveTor
 
 
 
-                    if (currShape.GetTesselationStripType() != TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_LINE)
+                    if (currShape.GetTesselationStripType() != TESSELATIONSTRIPTYPE.LINESTRIP)
                     {
                         CoreProfileUtility.BufferDataType geomType = GetGeomType(stripType, TessObj.GetNodeType());
                         int CountToBeDrawn = GetIndicesCount(geomType);

@@ -337,7 +337,7 @@ namespace DRARINIX.MelveTor
 
         public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.EDT_2D_VIEW;
+            return ESDATATYPE.DrawingSheet;
         }
 
         public NODETYPE GetNodeType()

@@ -101,7 +101,7 @@ namespace DRARINIX.MelveTor
                 bool bIsDisplay = true;
                 // Point sizes are scaled by 900, any other unit by 0.3528 times 0.7; for a size of
                 // 10 that gives 9000 for points and about 2.47 otherwise.
-                if (textSize.enumTextUnit == PMITEXTSIZE_UNIT.PMITEXTSIZE_UNIT_ESTEXTSIZE_UNIT_POINTS)
+                if (textSize.enumTextUnit == PMITEXTSIZE_UNIT.POINT)
                 {
                     fontHandle = new DRARINIXFontHandler(font, fontSize * 900, FontStyle.Strikeout, false, bIsDisplay);
                 }

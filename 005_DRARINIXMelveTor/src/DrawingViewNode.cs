@@ -14,7 +14,7 @@ namespace DRARINIX.MelveTor
         }       
         public UnifiedInterop.ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.ESDT_ENGDATA_DRAWINGVIEW;
+            return ESDATATYPE.DrawingView;
         }
         public UnifiedInterop.NODETYPE GetNodeType()
         {

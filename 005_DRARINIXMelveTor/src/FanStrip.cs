@@ -30,7 +30,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public new UI.TESSELATIONSTRIPTYPE GetTesselationStripType()
         {
-            return UI.TESSELATIONSTRIPTYPE.TESS_FANSTRIP;
+            return UI.TESSELATIONSTRIPTYPE.FANSTRIP;
         }
         
         /// <summary>

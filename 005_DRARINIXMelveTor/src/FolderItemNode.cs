@@ -199,7 +199,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.ESDATA_FOLDER;
+            return ESDATATYPE.Folder;
         }
 
         /// <summary>

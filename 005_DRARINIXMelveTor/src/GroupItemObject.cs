@@ -60,7 +60,7 @@ namespace DRARINIX.MelveTor
 
         internal UnifiedInterop.ESDATATYPE GetEsDataType()
         {
-            return UnifiedInterop.ESDATATYPE.kGroup;
+            return UnifiedInterop.ESDATATYPE.ESGroup;
         }
         internal UnifiedInterop.ESDATASUBTYPE GetEsDataSubtype()
         {

@@ -52,7 +52,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public new UI.TESSELATIONSTRIPTYPE GetTesselationStripType()
         {
-            return UI.TESSELATIONSTRIPTYPE.TESS_LINESTRIP;
+            return UI.TESSELATIONSTRIPTYPE.LINESTRIP;
         }
 
         /// <summary>

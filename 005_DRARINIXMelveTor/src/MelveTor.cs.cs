@@ -1346,7 +1346,7 @@ namespace DRARINIX.MelveTor
 				FolderItemNode currAssignedFolderItemNode_ = null;
 				DrawingSheetNode currAssignedDrawingSheetNode = null;
 
-				ESDATATYPE esDataType = ESDATATYPE.ESDATATYPE_NORMAL;
+				ESDATATYPE esDataType = ESDATATYPE.Geometry;
 				//Read es data node.
 				XmlNode esDataXMLNode_ = null;
 				esdataobj.GetEsData(i, out esDataXMLNode_);
@@ -1373,7 +1373,7 @@ namespace DRARINIX.MelveTor
 							break;
 							case "Pmi":
 							ntype = NODETYPE.PMI_NODE;
-							esDataType = ESDATATYPE.ESDATAPMITYPE;
+							esDataType = ESDATATYPE.Pmi;
 							break;
 							case "PointCloud":
 							ntype = NODETYPE.POINTCLOUD_NODE;
@@ -1385,10 +1385,10 @@ namespace DRARINIX.MelveTor
 							isTesselation = true;
 							break;
 							case "ESDatum":
-							esDataType = ESDATATYPE.ESDATUM;
+							esDataType = ESDATATYPE.ESDatum;
 							break;
 							case "DrawingTextData":
-							esDataType = ESDATATYPE.ESDRAWING_TEXT;
+							esDataType = ESDATATYPE.DrawingTextData;
 							ntype = NODETYPE.ESDRAWING_TEXT_NODE;
 							break;
 						}
@@ -1464,7 +1464,7 @@ namespace DRARINIX.MelveTor
 								// Entries that are already PMI keep PMI_NODE. Other entries become
 								// non-semantic PMI, or the specific PMI kind when no non-semantic
 								// data is present.
-								if (ntype == NODETYPE.PMI_NODE || esDataType == ESDATATYPE.ESDATAPMITYPE)
+								if (ntype == NODETYPE.PMI_NODE || esDataType == ESDATATYPE.Pmi)
 								{
 									break;
 								}
@@ -1539,7 +1539,7 @@ namespace DRARINIX.MelveTor
 							case "Surface_Profile_Gtol":
 							case "Centerline":
 							{
-								if (ntype == NODETYPE.PMI_NODE || esDataType == ESDATATYPE.ESDATAPMITYPE)
+								if (ntype == NODETYPE.PMI_NODE || esDataType == ESDATATYPE.Pmi)
 								{
 									break;
 								}
@@ -1692,11 +1692,11 @@ namespace DRARINIX.MelveTor
 					// Reference entities that are stored as PMI are converted to the newer
 					// reference layout. The XML is then retagged as ESDATUM, so the next load does
 					// not convert them again.
-					if (esDataType == ESDATATYPE.ESDATAPMITYPE)
+					if (esDataType == ESDATATYPE.Pmi)
 					{
 						XmlDocument detailinfo_ = esdataobj.GetDetailInfoXMLDocument();
 						ConvertOldReferenceEntitiesToNewStorage(esDataXMLNode_, ntype, detailinfo_);
-						esDataXMLNode_.Attributes["esDataType"].Value = ESDATATYPE.ESDATUM.ToString();
+						esDataXMLNode_.Attributes["esDataType"].Value = ESDATATYPE.ESDatum.ToString();
 					}
 
 					tNode = CreateNewNode(ntype, strName, ref isProcessed_);

@@ -998,7 +998,7 @@ namespace DRARINIX.MelveTor
         /// <returns></returns>
         public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.DRARINIX_ESDATATYPE_PMI;
+            return ESDATATYPE.Pmi;
         }
 
         /// <summary>

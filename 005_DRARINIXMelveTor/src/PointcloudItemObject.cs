@@ -142,7 +142,7 @@ namespace DRARINIX.MelveTor
 
         public UnifiedInterop.ESDATATYPE GetEsDataType()
         {
-            return UnifiedInterop.ESDATATYPE.ESDATATYPE_POINTCLOUD;
+            return UnifiedInterop.ESDATATYPE.PointCloud;
         }
 
         private void CreatePointDataNodeCollection(ref XmlNode pointDataNode, XmlDocument detailinfoDoc)

@@ -24,7 +24,7 @@ namespace DRARINIX.MelveTor
 
         public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.REFERENCEAXIS;
+            return ESDATATYPE.ESDatum;
         }
 
         public ESDATASUBTYPE GetEsDataSubtype()

@@ -19,7 +19,7 @@ namespace DRARINIX.MelveTor
     {
         XmlNode m_CoordSysNode = null;
         public override UnifiedInterop.NODETYPE GetNodeType() { return NODETYPE.REFERENCE_COORDSYS_NODE; }
-        public override ESDATATYPE GetEsDataType()            { return ESDATATYPE.REFERENCE;             }
+        public override ESDATATYPE GetEsDataType()            { return ESDATATYPE.ESDatum;             }
         public override ESDATASUBTYPE GetEsDataSubtype(){ return ESDATASUBTYPE.COORDINATESYSTEM; }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace DRARINIX.MelveTor
 
         public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.ES_GEOMETRY;
+            return ESDATATYPE.ESDatum;
         }
 
         public ESDATASUBTYPE GetEsDataSubtype()

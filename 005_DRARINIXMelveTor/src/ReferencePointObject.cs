@@ -25,7 +25,7 @@ namespace DRARINIX.MelveTor
 		}
 		public ESDATATYPE GetEsDataType()
 		{
-			return ESDATATYPE.ESDATATYPE_LOCATION;
+			return ESDATATYPE.ESDatum;
 		}
 		public ESDATASUBTYPE GetEsDataSubtype()
 		{

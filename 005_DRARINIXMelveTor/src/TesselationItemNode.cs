@@ -122,7 +122,7 @@ namespace DRARINIX.MelveTor
         int input = TESSELATED_EDGELIST.IndexOf(ShapeId);
         int faceIdToRead = (int)m_OrginalTesselationObj.NODE_EDGELIST[input];
         return m_OrginalTesselationObj.GetShapeWithGLID(faceIdToRead,
-                                                        TESSELATIONSTRIPTYPE.LINE_STRIP_TYPE);
+                                                        TESSELATIONSTRIPTYPE.LINESTRIP);
       }
       else if (m_TesselationFaceGLList.Contains(ShapeId))
       {

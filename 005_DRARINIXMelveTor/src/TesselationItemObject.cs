@@ -121,20 +121,20 @@ namespace DRARINIX.MelveTor
             }
             switch (StripType)
             {
-                case TESSELATIONSTRIPTYPE.TRI_STRIP:
+                case TESSELATIONSTRIPTYPE.TRISTRIP:
                     strip = new TriangularStrip();
                     break;
-                case TESSELATIONSTRIPTYPE.POLY_STRIP:
+                case TESSELATIONSTRIPTYPE.POLYSTRIP:
                     strip = new PolyStrip();
                     break;
-                case TESSELATIONSTRIPTYPE.LINE_STRIP:
+                case TESSELATIONSTRIPTYPE.LINESTRIP:
                     m_bIsEdgeDataAvailable = true;
                     strip = new LineStrip();
                     // The GL list id is the dictionary key, so two line strips with the same id
                     // would make Add throw.
                     m_EdgeIds.Add((uint)(strip as LineStrip).m_LineStpGlId, strip);
                     break;
-                case TESSELATIONSTRIPTYPE.TRI_FAN_STRIP:
+                case TESSELATIONSTRIPTYPE.FANSTRIP:
                     strip = new FanStrip();
                     break;
             }
@@ -391,7 +391,7 @@ namespace DRARINIX.MelveTor
 
         public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.TESSELATION;
+            return ESDATATYPE.Tesselation;
         }
 
         /// <summary>
@@ -566,20 +566,20 @@ namespace DRARINIX.MelveTor
                     ITesselationShape tessShape = null;
                     switch (m_ShapeArray[i].GetTesselationStripType())
                     {
-                        case TESSELATIONSTRIPTYPE.TRI_FAN_STRIP:
+                        case TESSELATIONSTRIPTYPE.FANSTRIP:
                             tessShape = ((FanStrip)m_ShapeArray[i]).Clone();
                             break;
-                        case TESSELATIONSTRIPTYPE.LINE_STRIP:
+                        case TESSELATIONSTRIPTYPE.LINESTRIP:
                             tesselationItemObject.m_bIsEdgeDataAvailable = this.IsEdgeDataAvailable;
                             tessShape = ((LineStrip)m_ShapeArray[i]).Clone();
                             // The clone's GL id becomes the key; if the clone keeps its source's
                             // id, it is shared by both objects' dictionaries.
                             tesselationItemObject.m_EdgeIds.Add((uint)((LineStrip)(tessShape)).m_LineStpGlId, tessShape);
                             break;
-                        case TESSELATIONSTRIPTYPE.POLY_STRIP:
+                        case TESSELATIONSTRIPTYPE.POLYSTRIP:
                             tessShape = ((PolyStrip)m_ShapeArray[i]).Clone();
                             break;
-                        case TESSELATIONSTRIPTYPE.TRI_STRIP:
+                        case TESSELATIONSTRIPTYPE.TRISTRIP:
                             tessShape = ((TriangularStrip)m_ShapeArray[i]).Clone();
                             break;
                     }

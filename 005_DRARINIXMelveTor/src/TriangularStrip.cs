@@ -22,7 +22,7 @@ namespace DRARINIX.MelveTor
 
         public UnifiedInterop.TESSELATIONSTRIPTYPE GetTesselationStripType()
         {
-            return TESSELATIONSTRIPTYPE.TSTT_TRIANGLE;
+            return TESSELATIONSTRIPTYPE.TRISTRIP;
         }
         public void CreateDisplayItem(List<float> VetexData, List<float> NormalData,
                                         double[,] cumtrans, bool IsSelected)

@@ -568,25 +568,25 @@ namespace DRARINIX.CybeLor
 
             switch (stripType)
             {
-                case TESSELATIONSTRIPTYPE.TS_QUAD_TRIANGLE_STRIP:
+                case TESSELATIONSTRIPTYPE.TRISTRIP:
                     {
                         psType = CoreProfileUtility.BufferDataType.TRIANGLES;
                     }
                     break;
 
-                case TESSELATIONSTRIPTYPE.TS_TEXT:
+                case TESSELATIONSTRIPTYPE.FANSTRIP:
                     {
                         psType = CoreProfileUtility.BufferDataType.TEXT;
                     }
                     break;
 
-                case TESSELATIONSTRIPTYPE.CUR_TS_POINT:
+                case TESSELATIONSTRIPTYPE.POLYSTRIP:
                     {
                         psType = CoreProfileUtility.BufferDataType.POINT;
                     }
                     break;
 
-                case TESSELATIONSTRIPTYPE.CUR_TS_POLYLINE:
+                case TESSELATIONSTRIPTYPE.LINESTRIP:
                     {
                         // Polylines are WIREBODY or EDGES only for entity nodes. For any other
                         // node type the default TRIANGLES is kept, which is also used for strip

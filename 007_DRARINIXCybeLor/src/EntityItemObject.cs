@@ -418,7 +418,7 @@ namespace DRARINIX.CybeLor
         }
         public override UnifiedInterop.ESDATATYPE GetEsDataType()
         {
-            return UnifiedInterop.ESDATATYPE.ET_GEOMETRIC;
+            return UnifiedInterop.ESDATATYPE.Geometry;
         }
         /// <summary>
         /// The display-id map is released before the buffers, and the transparency cache is dropped

@@ -1,17 +1,18 @@
 namespace DRARINIX.EnSuiteUIUtility
 {
     /// <summary>
-    /// Sub type of a file (DocSubType in SupportedExtensions) or of a CAD document.
+    /// Sub type of a file (DOCSUBTYPE in SupportedExtensions: 0 and 1 are not CAD data, 3 is tessellated data)
+    /// or of a CAD document.
     /// </summary>
     public enum CADDOCSUBTYPE
     {
         NONE = 0,
-        CADDOCSUBTYPE_STANDARDCAD = 1,
-        CADDOCSUBTYPE_THIRDPARTYCAD = 2,
+        IMAGE = 1,
+        CADDOCSUBTYPE_STANDARDCAD = 2,
         TESSELATION = 3,
-        CADDOCSUBTYPE_3DCONTENT = 4,
-        POINTCLOUD = 5,
-        IMAGE = 6,
+        CADDOCSUBTYPE_THIRDPARTYCAD = 4,
+        CADDOCSUBTYPE_3DCONTENT = 5,
+        POINTCLOUD = 6,
         WIREFRAME_SHEET_SOLID = 7,
         STEP = 8,
         CADDOC_CAP = 9,

@@ -510,7 +510,7 @@ namespace DRARINIX.MelveTor.PMI
 
                     // Point sizes are converted with 0.3528 per point and metre sizes with ×1000,
                     // which puts both into the same unit for the font handler; 10 pt gives 3.528.
-                    if (TextUnit == PMITEXTSIZE_UNIT.PMIPOINT_UNIT)
+                    if (TextUnit == PMITEXTSIZE_UNIT.POINT)
                     {
                         // 1 point = 0.0003528 meter 
                         fontHandle = new DRARINIXFontHandler(strFont, dTextSize * 0.3528, DrawingFontStyle, false, false);
@@ -721,7 +721,7 @@ namespace DRARINIX.MelveTor.PMI
             PMITEXTSIZE_UNIT TextUnit = TextSize.enumTextUnit;
 
             double TextSizeInMeters = 0.0;
-            if (TextUnit == PMITEXTSIZE_UNIT.PMIPOINT_UNIT)
+            if (TextUnit == PMITEXTSIZE_UNIT.POINT)
             {
                 TextSizeInMeters = Size * 0.0003528;/*point unit to meter conversion*/
             }
@@ -1632,7 +1632,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // Draw terminator point - if Applicable
 
-            if (Leader.GetApplicationZoneSymbolType() == PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_TANGENTCIRCLE)
+            if (Leader.GetApplicationZoneSymbolType() == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_AROUND)
             {
                 // only for Tangent link - End terminator point is tangent - where it ends - otherwise it ends from dbentity.
                 double[] EndPoint = pointCollection[pointCollection.Count - 2];

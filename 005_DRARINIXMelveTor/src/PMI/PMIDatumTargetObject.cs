@@ -416,41 +416,41 @@ namespace DRARINIX.MelveTor.PMI
 
 		public UnifiedInterop.PMIDATUM_TARGETTYPE GetDatumTargetDefinitionType()
 		{
-			UnifiedInterop.PMIDATUM_TARGETTYPE dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_UNKNOWN;
+			UnifiedInterop.PMIDATUM_TARGETTYPE dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.UNKNOWN;
 			XmlAttribute typeNode  = DatumTargetXMLNode.Attributes["PMIDatum_TargetType"];
 			if (typeNode != null)
 			{
 				switch (typeNode.Value)
 				{
 					case "Annular":
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_ANNULAR;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.ANNULAR;
 						break;
 					case "Arbitrary":
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_ARBITRARY;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.ARBITRARY;
 						break;
 					case "Area":
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_AREA;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.AREA;
 						break;
 					case "Circular":
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_CIRCULAR;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.CIRCULAR;
 						break;
 					case "Cylindrical":
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_CYLINDRICAL;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.CYLINDRICAL;
 						break;
 					case "Line":
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_LINE;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.LINE;
 						break;
 					case "None":
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_NONE;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.NONE;
 						break;
 					case "Point":
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_POINT;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.POINT;
 						break;
 					case "Rectangular":
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_RECTANGULAR;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.RECTANGULAR;
 						break;
 					default:
-						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.PMIDATUM_TARGET_UNKNOWN;
+						dataTargetType = UnifiedInterop.PMIDATUM_TARGETTYPE.UNKNOWN;
 						break;
 				}
 			}

@@ -1150,13 +1150,13 @@ namespace DRARINIX.MelveTor.PMI
             // Graphic types not listed here are silently ignored.
             switch (GraphicType)
             {
-                case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_POLYLINE:
+                case PMIGRAPHICDATATYPE.POLYLINE:
                 {
                     IPMIPolylineGraphicData PolyLineGraphicObject = (IPMIPolylineGraphicData)CurrentGraphicData;
                     PMIPOLYLINETYPE PolyLineType = PolyLineGraphicObject.GetPolylineType();
                     bool bIsAllowUniLineThickness = true;
                     // weld symbol flag symbol view should not consider thickness.
-                    if (PolyLineType == PMIPOLYLINETYPE.PMIPOLYLINETYPE_OPENFLAG && thickness == 0.0)
+                    if (PolyLineType == PMIPOLYLINETYPE.STRIP && thickness == 0.0)
                     {
                         bIsAllowUniLineThickness = false;
                     }
@@ -1166,25 +1166,25 @@ namespace DRARINIX.MelveTor.PMI
                     }
                     break;
                 }
-                case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_ARROW2D:
+                case PMIGRAPHICDATATYPE.ARROW_2D:
                     {
                         IPMIArrow2DGraphicData Arrow2DgraphicObj = (IPMIArrow2DGraphicData)CurrentGraphicData;
                         Draw_Arrow2D(Arrow2DgraphicObj, ColorData, pmilineType);
                         break;
                     }
-                case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_ARC2D:
+                case PMIGRAPHICDATATYPE.ARC_2D:
                     {
                         IPMIArc2DGraphicData Arc2DGraphicObj = (IPMIArc2DGraphicData)CurrentGraphicData;
                         Draw_Arc2D(Arc2DGraphicObj, ColorData, pmilineType);
                         break;
                     }
-                case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_PMISYMBOL2D:
+                case PMIGRAPHICDATATYPE.SYMBOL_2D:
                     {
                         IPMISymbol2DGraphicData Symbol2DGraphicObj = (IPMISymbol2DGraphicData)CurrentGraphicData;
                         Draw_Symbol2D(Symbol2DGraphicObj, ColorData);
                         break;
                     }
-                case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_POLYGON:
+                case PMIGRAPHICDATATYPE.POLYGON:
                     {                        
                         IPMIPolygonGraphicData PolygonGraphicData = (IPMIPolygonGraphicData)CurrentGraphicData;
                         Draw_PolygonGraphicData(PolygonGraphicData,ColorData);
@@ -1327,7 +1327,7 @@ namespace DRARINIX.MelveTor.PMI
                         // A rectangle is stored as two opposite corners. It is expanded to four
                         // corners in loop order: p1, (x1,y2), p2, (x2,y1). This needs at least two
                         // points in the run.
-                        if (polylineType == PMIPOLYLINETYPE.PMIPOLYLINETYPE_RECCTANGULARCOORDINATES)
+                        if (polylineType == PMIPOLYLINETYPE.RECTANGLE)
                         {
                             double[] point1 = OriginalPointList[0] as double[];
                             double[] point2 = OriginalPointList[1] as double[];
@@ -1372,7 +1372,7 @@ namespace DRARINIX.MelveTor.PMI
                 }
                 if (OriginalPointList.Count > 0)
                 {
-                    if (polylineType == PMIPOLYLINETYPE.PMIPOLYLINETYPE_RECCTANGULARCOORDINATES)
+                    if (polylineType == PMIPOLYLINETYPE.RECTANGLE)
                     {
                         double[] point1 = OriginalPointList[0] as double[];
                         double[] point2 = OriginalPointList[1] as double[];
@@ -1428,8 +1428,8 @@ namespace DRARINIX.MelveTor.PMI
                 default:
                     // Rectangles, filled rectangles and closed polygons are drawn as closed
                     // outlines. Filled rectangles are outlined here, not filled.
-                    if (polylineType == PMIPOLYLINETYPE.PMIPOLYLINETYPE_RECCTANGULARCOORDINATES || polylineType == PMIPOLYLINETYPE.PMIPOLYLINETYPE_FILLEDRECCTANGULARCOORDINATES ||
-                        polylineType == PMIPOLYLINETYPE.PMIPOLYLINETYPE_CLOSEDPOLYGON)
+                    if (polylineType == PMIPOLYLINETYPE.RECTANGLE || polylineType == PMIPOLYLINETYPE.LOOP ||
+                        polylineType == PMIPOLYLINETYPE.POLYGON)
                     {
                         gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                         gl.Begin(gl.GL_LINE_LOOP);
@@ -1446,8 +1446,8 @@ namespace DRARINIX.MelveTor.PMI
                     return;
             }
             gl.Enable(gl.GL_LINE_STIPPLE);
-            if (polylineType == PMIPOLYLINETYPE.PMIPOLYLINETYPE_RECCTANGULARCOORDINATES || polylineType == PMIPOLYLINETYPE.PMIPOLYLINETYPE_FILLEDRECCTANGULARCOORDINATES ||
-                        polylineType == PMIPOLYLINETYPE.PMIPOLYLINETYPE_CLOSEDPOLYGON)
+            if (polylineType == PMIPOLYLINETYPE.RECTANGLE || polylineType == PMIPOLYLINETYPE.LOOP ||
+                        polylineType == PMIPOLYLINETYPE.POLYGON)
             {
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                 gl.Begin(gl.GL_LINE_LOOP);
@@ -1532,7 +1532,7 @@ namespace DRARINIX.MelveTor.PMI
                     TESSELATIONSTRIPTYPE type = ShapeData.GetTesselationStripType();
                     switch (type)
                     {
-                        case TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_TRIANGLE_STRIP:
+                        case TESSELATIONSTRIPTYPE.TRISTRIP:
                             {
                                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                                 // Culling is switched off around filled shapes so they show from
@@ -1543,7 +1543,7 @@ namespace DRARINIX.MelveTor.PMI
                                 gl.Enable(gl.GL_CULL_FACE);
                                 break;
                             }
-                        case TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_TRIANGLE_FAN:
+                        case TESSELATIONSTRIPTYPE.FANSTRIP:
                             {
                                 GlUtility.DrawFanStrip(NormalList,null,vPoint,null);   
                                 break;

@@ -1065,16 +1065,16 @@ namespace DRARINIX.MelveTor.PMI
                     // moved, and their XML is left unchanged.
                     switch (CurrentGraphicData.GetType())
                     {
-                        case UnifiedInterop.PMIGRAPHICDATATYPE.PMIPOLYLINEGRAPHICDATA:
+                        case UnifiedInterop.PMIGRAPHICDATATYPE.POLYLINE:
                             this.MovePolyLineGraphicData(CurrentGraphicData, detailinfodoc, TransformationMatrix);
                             break;
-                        case UnifiedInterop.PMIGRAPHICDATATYPE.PMIARROW2DGRAPHICDATA:
+                        case UnifiedInterop.PMIGRAPHICDATATYPE.ARROW_2D:
                             this.MoveArrow2DGraphicData(CurrentGraphicData, detailinfodoc, TransformationMatrix);
                             break;
-                        case UnifiedInterop.PMIGRAPHICDATATYPE.PMIARC2DGRAPHICDATA:
+                        case UnifiedInterop.PMIGRAPHICDATATYPE.ARC_2D:
                             this.MoveArc2DGraphicData(CurrentGraphicData, detailinfodoc, TransformationMatrix);
                             break;
-                        case UnifiedInterop.PMIGRAPHICDATATYPE.PMISYMBOL2DGRAPHICDATA:
+                        case UnifiedInterop.PMIGRAPHICDATATYPE.SYMBOL_2D:
                             this.MoveSymbol2DGraphicData(CurrentGraphicData, detailinfodoc, TransformationMatrix);
                             break;
                     }

@@ -26,19 +26,19 @@ namespace DRARINIX.MelveTor.PMI
             switch(node_name)
             {
                 case "PMIArc2DGraphicData":
-                    return PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_Arc2D;
+                    return PMIGRAPHICDATATYPE.ARC_2D;
 
                 case "PMIArrow2DGraphicData":
-                    return PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_Arrow2D;
+                    return PMIGRAPHICDATATYPE.ARROW_2D;
 
                 case "PMIPolygonGraphicData":
-                    return PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_Polygon;
+                    return PMIGRAPHICDATATYPE.POLYGON;
 
                 case "PMISymbol2DGraphicData":
-                    return PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_Symbol2D;
+                    return PMIGRAPHICDATATYPE.SYMBOL_2D;
 
                 default:
-                    return PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_none;
+                    return PMIGRAPHICDATATYPE.POLYLINE;
 
             }
         }
@@ -453,56 +453,56 @@ namespace DRARINIX.MelveTor.PMI
         {
             
             XmlAttribute ApplicationZoneSymbAttrib = PMILeaderNode.Attributes["PMIApplicationZoneSymbolType"];
-            PMIAPPLICATION_ZONE_SYMBOLTYPE type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_NONE;
+            PMIAPPLICATION_ZONE_SYMBOLTYPE type = PMIAPPLICATION_ZONE_SYMBOLTYPE.UNKNOWN;
             if(ApplicationZoneSymbAttrib != null)
             {
                 switch(ApplicationZoneSymbAttrib.Value)
                 {
                     case "All_About_Partial_With_Hor_Axis_Indicator" :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_All_About_Partial_With_Hor_Axis_Indicator;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_PARTIAL_WITH_HOR_AXIS_INDICATOR;
                         break;
 
                     case "All_About_Partial_With_Ver_Axis_Indicator" :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_All_About_Partial_With_Ver_Axis_Indicator;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_PARTIAL_WITH_VER_AXIS_INDICATOR;
                         break;
 
                     case "All_About_With_Hor_Axis_Indicator" :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_All_About_With_Hor_Axis_Indicator;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_WITH_HOR_AXIS_INDICATOR;
                         break;
 
                     case "All_About_With_Ver_Axis_Indicator":
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_All_About_With_Ver_Axis_Indicator;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_WITH_VER_AXIS_INDICATOR;
                         break;
 
                     case "All_Around" :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_All_Around;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_AROUND;
                         break;
 
                     case "All_Around_Partial" :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_All_Around_Partial;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_AROUND_PARTIAL;
                         break;
 
                     case "All_Over" :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_All_Over;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_OVER;
                         break;
 
                     case "All_Over_Partial" :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_All_Over_Partial;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_OVER_PARTIAL;
                         break;
 
                     // An explicit "None" maps to _None, while a missing attribute or an unknown
                     // value gives _NONE.
                     case "None" :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_None;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.NONE;
                         break;
 
                     // The data string "Trilateral" maps to the enum member named Trialateral.
                     case "Trilateral" :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_Trialateral;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.TRILATERAL;
                         break;
 
                     default :
-                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAPPLICATION_ZONE_SYMBOLTYPE_NONE;
+                        type = PMIAPPLICATION_ZONE_SYMBOLTYPE.UNKNOWN;
                         break;
                 }
             }

@@ -36,19 +36,19 @@ namespace DRARINIX.MelveTor.PMI
                     retData = new PMIGraphicData(GraphicDataNode);
                     switch (retData.GetType())
                     {
-                        case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_Polyline:
+                        case PMIGRAPHICDATATYPE.POLYLINE:
                             retData = new PMIPolylineGraphicData(GraphicDataNode);
                             break;
-                        case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_2dArrow:
+                        case PMIGRAPHICDATATYPE.ARROW_2D:
                             retData = new PMIArrow2DGraphicData(GraphicDataNode);
                             break;
-                        case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_2dArc:
+                        case PMIGRAPHICDATATYPE.ARC_2D:
                             retData = new PMIArc2DGraphicData(GraphicDataNode);
                             break;
-                        case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_2dSymbol:
+                        case PMIGRAPHICDATATYPE.SYMBOL_2D:
                             retData = new PMISymbol2DGraphicData(GraphicDataNode);
                             break;
-                        case PMIGRAPHICDATATYPE.PMIGRAPHICDATATYPE_Polygon:
+                        case PMIGRAPHICDATATYPE.POLYGON:
                             retData = new PMIPolygonGraphicData(GraphicDataNode);
                             break;
                     }

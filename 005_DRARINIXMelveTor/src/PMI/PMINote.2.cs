@@ -539,7 +539,7 @@ namespace DRARINIX.MelveTor.PMI
             PMITEXTSIZE_UNIT enumTextUnit = FontSize.enumTextUnit;
             double TextHeight = 0;
 
-            if (enumTextUnit == PMITEXTSIZE_UNIT.PMITEXTSIZE_UNIT_POINT)
+            if (enumTextUnit == PMITEXTSIZE_UNIT.POINT)
             {
                 //If this is Font size then convert to meter
                 TextHeight = CurrentFontSize * (0.3528 * 0.001);

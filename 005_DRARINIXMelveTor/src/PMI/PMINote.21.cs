@@ -42,8 +42,8 @@ namespace DRARINIX.MelveTor.PMI
 			{
 				// Both circle types draw a circle of radius PMISymbolHeight/2. The end type also
 				// adds a second, concentric circle of radius PMISymbolHeight.
-				case PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_BOTH_CIRCLE: 
-				case PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_END_CIRCLE :
+				case PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_AROUND: 
+				case PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_OVER :
 				{
 					// 100 steps over a full turn, so each step is 2π/100, about 0.0628 rad.
 					// Rounding in the repeated addition can leave the last theta just under or
@@ -57,7 +57,7 @@ namespace DRARINIX.MelveTor.PMI
 						pointArray.Add(SinglePoint);
 					}
 					GlUtility.DrawPMISymbolCircularity(CenterPoint,LeaderColor,pointArray);  
-					if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_END_CIRCLE)
+					if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_OVER)
 					{
 						ArrayList	PointArray	= new ArrayList();
 						for (double theta=0;theta<=2.0*System.Math.PI;theta+=Delta)
@@ -72,8 +72,8 @@ namespace DRARINIX.MelveTor.PMI
 					break;
 				// The half circle always spans π radians. Its side depends on the leading vector,
 				// and a straight chord joins its two ends.
-				case PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_BOTH_SEMI :
-				case PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_END_SEMI :
+				case PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_AROUND_PARTIAL :
+				case PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_OVER_PARTIAL :
 				{
 					double [] EndPoint, StartPoint;
                     double StartAngle=0, EndAngle=0;
@@ -103,7 +103,7 @@ namespace DRARINIX.MelveTor.PMI
 					// order does not matter to it.
 					EndPoint	= PMIUtilities.GetPointOnArc (CenterPoint, StartAngle, DisplayUtility.PMISymbolHeight/2.0, Plane);
 					StartPoint	= PMIUtilities.GetPointOnArc (CenterPoint, EndAngle, DisplayUtility.PMISymbolHeight/2.0, Plane);
-					if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_END_SEMI)
+					if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_OVER_PARTIAL)
 					{
 						ArrayList	PointArray	= new ArrayList();
 						for (double theta=StartAngle;theta<=EndAngle;theta+=Delta)
@@ -121,10 +121,10 @@ namespace DRARINIX.MelveTor.PMI
 					GlUtility.DrawLine(EndPoint, StartPoint);
 				}
 					break;
-				case PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_START_BRACKET :
-				case PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_END_BRACKET :
-				case PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_BOTH_BRACKET :
-				case PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_BOTH_ARROW :
+				case PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_PARTIAL_WITH_HOR_AXIS_INDICATOR :
+				case PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_PARTIAL_WITH_VER_AXIS_INDICATOR :
+				case PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_WITH_HOR_AXIS_INDICATOR :
+				case PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_WITH_VER_AXIS_INDICATOR :
 				{
 					double[] EndPoint1		= new double [3];
 					double[] EndPoint2		= new double [3];
@@ -154,8 +154,8 @@ namespace DRARINIX.MelveTor.PMI
 					Vector.FindEndPoint (CenterPoint, +(PMISymbolHeight/2.0), PlaneYaxis, TipPoint1);  
 					Vector.FindEndPoint (CenterPoint, -(PMISymbolHeight/2.0), PlaneYaxis, TipPoint2);  
 					
-					if ((ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_BOTH_BRACKET) ||
-						(ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_BOTH_ARROW))
+					if ((ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_WITH_HOR_AXIS_INDICATOR) ||
+						(ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_WITH_VER_AXIS_INDICATOR))
 					{
 						// The both types draw the full square, corners in loop order 1, 3, 4, 2.
 						gl.Begin(gl.LINE_LOOP);
@@ -168,7 +168,7 @@ namespace DRARINIX.MelveTor.PMI
 
 						double	[]	EndPoint = new double[3];
 						double	[]	StartPoint = new double[3];
-						if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_BOTH_BRACKET)
+						if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_WITH_HOR_AXIS_INDICATOR)
 						{
 							// The extra line marks the both types apart: a horizontal bar just
 							// above the square for the bracket, a vertical bar right of the square
@@ -187,7 +187,7 @@ namespace DRARINIX.MelveTor.PMI
 						GlUtility.DrawLine( EndPoint,StartPoint );
 					
 					}
-					else if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_START_BRACKET)
+					else if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_PARTIAL_WITH_HOR_AXIS_INDICATOR)
 					{
 						gl.Begin(gl.LINE_LOOP);
 							gl.Vertex3dv(StartPoint1);
@@ -207,7 +207,7 @@ namespace DRARINIX.MelveTor.PMI
 							}
 						gl.End();
 					}
-					else if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.AZS_END_BRACKET)
+					else if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_ABOUT_PARTIAL_WITH_VER_AXIS_INDICATOR)
 					{
 						gl.Begin(gl.LINE_LOOP);
 							gl.Vertex3dv(TipPoint2);

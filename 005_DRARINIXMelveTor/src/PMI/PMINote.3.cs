@@ -61,7 +61,7 @@ namespace DRARINIX.MelveTor.PMI
                 double textHeight = 0.0;
                 // Screen-unit sizes are scaled by a fixed factor into model units. For example a
                 // size of 10 gives 10 * 0.0003528 = 0.003528. Any other unit is used as is.
-                if (enumTextUnit == PMITEXTSIZE_UNIT.PMITEXTSIZE_SCREEN)
+                if (enumTextUnit == PMITEXTSIZE_UNIT.POINT)
                     textHeight = textsizevalue * 0.0003528;
                 else
                     textHeight = textsizevalue;

@@ -485,7 +485,7 @@ namespace DRARINIX.MelveTor.PMI
                 double unitconv = UnitConvert.GetUnitConversionFactor((this.Parent as FileItemNode).GetFileUnit());
 
                 DRARINIXFontHandler textFontObject = null;
-                if (textUnit == PMITEXTSIZE_UNIT.PMITEXTSIZE_UNIT_MM)
+                if (textUnit == PMITEXTSIZE_UNIT.POINT)
                     textFontObject = new DRARINIXFontHandler(fontFamily, (textvalue * 0.3528), dispfontStyle, true, false);
                 else
                     textFontObject = new DRARINIXFontHandler(fontFamily, textvalue * 1000, dispfontStyle, true, false);
@@ -792,7 +792,7 @@ namespace DRARINIX.MelveTor.PMI
             double textSize_Out = 0.0;
             PMITextSize pSize = GetTextStyle().GetTextSize();
             double textSize = pSize.TextSize;
-            if (pSize.enumTextUnit == PMITEXTSIZE_UNIT.PMITEXTSIZE_UNIT_MM)
+            if (pSize.enumTextUnit == PMITEXTSIZE_UNIT.POINT)
                 textSize_Out = textSize * 0.0003528;
             else
                 textSize_Out = textSize;

@@ -78,13 +78,13 @@ namespace DRARINIX.MelveTor.PMI
                 }
                 switch (this.GetStripType(xmlNode.Name))
                 {
-                    case UnifiedInterop.TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_Fan:
+                    case UnifiedInterop.TESSELATIONSTRIPTYPE.FANSTRIP:
                         result = new FanStrip();
                         break;
-                    case UnifiedInterop.TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_Line:
+                    case UnifiedInterop.TESSELATIONSTRIPTYPE.LINESTRIP:
                         result = new LineStrip();
                         break;
-                    case UnifiedInterop.TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_Polygon:
+                    case UnifiedInterop.TESSELATIONSTRIPTYPE.POLYSTRIP:
                         result = new PolyStrip();
                         break;
                     default:
@@ -113,16 +113,16 @@ namespace DRARINIX.MelveTor.PMI
             switch (Text)
             {
                 case "TesselationFanStripData":
-                    result = UnifiedInterop.TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_Fan;
+                    result = UnifiedInterop.TESSELATIONSTRIPTYPE.FANSTRIP;
                     break;
                 case "TesselationLineStripData":
-                    result = UnifiedInterop.TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_Line;
+                    result = UnifiedInterop.TESSELATIONSTRIPTYPE.LINESTRIP;
                     break;
                 case "TesselationPolyStripData":
-                    result = UnifiedInterop.TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_Polygon;
+                    result = UnifiedInterop.TESSELATIONSTRIPTYPE.POLYSTRIP;
                     break;
                 default:
-                    result = UnifiedInterop.TESSELATIONSTRIPTYPE.TESSELATIONSTRIPTYPE_Triangular;
+                    result = UnifiedInterop.TESSELATIONSTRIPTYPE.TRISTRIP;
                     break;
             }
             return result;

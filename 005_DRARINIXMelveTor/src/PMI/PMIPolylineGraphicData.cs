@@ -88,26 +88,26 @@ namespace DRARINIX.MelveTor.PMI
         public UnifiedInterop.PMIPOLYLINETYPE GetPolylineType()
         {
             XmlAttribute xmlAttribute = this.polylineNode.Attributes["PolyLineType"];
-            UnifiedInterop.PMIPOLYLINETYPE result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Strip;
+            UnifiedInterop.PMIPOLYLINETYPE result = UnifiedInterop.PMIPOLYLINETYPE.STRIP;
             if (xmlAttribute != null)
             {
                 switch (xmlAttribute.Value)
                 {
                     case "Strip":
-                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Strip;
+                        result = UnifiedInterop.PMIPOLYLINETYPE.STRIP;
                         break;
                     case "Loop":
-                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Loop;
+                        result = UnifiedInterop.PMIPOLYLINETYPE.LOOP;
                         break;
                     case "Multiline":
                     case "MultiLine":
-                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_MultiLine;
+                        result = UnifiedInterop.PMIPOLYLINETYPE.MULTILINE;
                         break;
                     case "Rectangle":
-                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Rectangle;
+                        result = UnifiedInterop.PMIPOLYLINETYPE.RECTANGLE;
                         break;
                     case "Polygon":
-                        result = UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Polygon;
+                        result = UnifiedInterop.PMIPOLYLINETYPE.POLYGON;
                         break;
                 }
             }
@@ -199,19 +199,19 @@ namespace DRARINIX.MelveTor.PMI
                 string value = string.Empty;
                 switch (PolylineType_in)
                 {
-                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Strip:
+                    case UnifiedInterop.PMIPOLYLINETYPE.STRIP:
                         value = "Strip";
                         break;
-                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Loop:
+                    case UnifiedInterop.PMIPOLYLINETYPE.LOOP:
                         value = "Loop";
                         break;
-                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_MultiLine:
+                    case UnifiedInterop.PMIPOLYLINETYPE.MULTILINE:
                         value = "Multiline";
                         break;
-                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Rectangle:
+                    case UnifiedInterop.PMIPOLYLINETYPE.RECTANGLE:
                         value = "Rectangle";
                         break;
-                    case UnifiedInterop.PMIPOLYLINETYPE.PMIPOLYLINETYPE_Polygon:
+                    case UnifiedInterop.PMIPOLYLINETYPE.POLYGON:
                         value = "Polygon";
                         break;
                 }

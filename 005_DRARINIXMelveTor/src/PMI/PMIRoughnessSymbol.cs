@@ -1388,7 +1388,7 @@ namespace DRARINIX.MelveTor.PMI
             double valtextsize = ptsdimTextSize.TextSize;
             UnifiedInterop.PMITEXTSIZE_UNIT textsizeunit = ptsdimTextSize.enumTextUnit;
             double HeightInM = 0;
-            if (textsizeunit == UnifiedInterop.PMITEXTSIZE_UNIT.PMITEXTSIZE_UNIT_POINT)
+            if (textsizeunit == UnifiedInterop.PMITEXTSIZE_UNIT.POINT)
             {
                 // Point sizes become meters, so a 10 pt text is 0.003528 m. Any other unit is
                 // taken to be meters already.
@@ -2635,7 +2635,7 @@ namespace DRARINIX.MelveTor.PMI
 
                     double conversionfactor = UnitConvert.GetUnitConversionFactor((this.Parent as FileItemNode).GetFileUnit());
                     DRARINIXFontHandler fonthandle = null;
-                    if (textsizeunit == UnifiedInterop.PMITEXTSIZE_UNIT.PMITEXTSIZE_UNIT_POINT)
+                    if (textsizeunit == UnifiedInterop.PMITEXTSIZE_UNIT.POINT)
                     {
                         // Font heights are passed in millimetres: points × 0.3528, or meters ×
                         // 1000.

@@ -80,19 +80,19 @@ namespace DRARINIX.MelveTor.PMI
                 UnifiedInterop.PMIGRAPHICDATATYPE grapicType = pmiGraphicData.GetType();
                 switch (grapicType)
                 {
-                    case UnifiedInterop.PMIGRAPHICDATATYPE.PGDT_POLYLINE_2D:
+                    case UnifiedInterop.PMIGRAPHICDATATYPE.POLYLINE:
                         pmiGraphicData = new PMIPolylineGraphicData(graphicNode);
                         break;
-                    case UnifiedInterop.PMIGRAPHICDATATYPE.PGDT_ARROW_2D:
+                    case UnifiedInterop.PMIGRAPHICDATATYPE.ARROW_2D:
                         pmiGraphicData = new PMIArrow2DGraphicData(graphicNode);
                         break;
-                    case UnifiedInterop.PMIGRAPHICDATATYPE.PGDT_ARC_2D:
+                    case UnifiedInterop.PMIGRAPHICDATATYPE.ARC_2D:
                         pmiGraphicData = new PMIArc2DGraphicData(graphicNode);
                         break;
-                    case UnifiedInterop.PMIGRAPHICDATATYPE.PGDT_SYMBOL_2D:
+                    case UnifiedInterop.PMIGRAPHICDATATYPE.SYMBOL_2D:
                         pmiGraphicData = new PMISymbol2DGraphicData(graphicNode);
                         break;
-                    case UnifiedInterop.PMIGRAPHICDATATYPE.PGDT_POLYGON_2D:
+                    case UnifiedInterop.PMIGRAPHICDATATYPE.POLYGON:
                         pmiGraphicData = new PMIPolygonGraphicData(graphicNode);
                         break;
                     default:

@@ -352,7 +352,7 @@ namespace DRARINIX.MelveTor.PMI
             if (tnode != null)
             {
                 XmlAttribute unit_att = tnode.Attributes["Unit"];
-                PMITEXTSIZE_UNIT unit_type = PMITEXTSIZE_UNIT.PMI_TEXTSIZE_UNKNOWN;
+                PMITEXTSIZE_UNIT unit_type = PMITEXTSIZE_UNIT.UNKNOWN;
 
                 // Both "Ration_Of_Screen_Size" and "Ratio_Of_Screen_Size" are read as the
                 // ratio-of-screen unit. SetTextSize only ever writes the "Ratio_Of_Screen_Size"
@@ -360,19 +360,19 @@ namespace DRARINIX.MelveTor.PMI
                 switch (unit_att.Value)
                 {
                     case "Model":
-                        unit_type = PMITEXTSIZE_UNIT.PMI_TEXTSIZE_MODEL;
+                        unit_type = PMITEXTSIZE_UNIT.MODEL;
                         break;
                     case "Point":
-                        unit_type = PMITEXTSIZE_UNIT.PMI_TEXTSIZE_POINT;
+                        unit_type = PMITEXTSIZE_UNIT.POINT;
                         break;
                     case "Ration_Of_Screen_Size":
                     case "Ratio_Of_Screen_Size":
-                        unit_type = PMITEXTSIZE_UNIT.PMI_TEXTSIZE_RATIO_OF_SCREEN_SIZE;
+                        unit_type = PMITEXTSIZE_UNIT.RATIO_OF_SCREEN_SIZE;
                         break;
                     // Any unit text not listed here becomes PMI_TEXTSIZE_UNKNOWN rather than
                     // failing, so Size is still read when the unit is unrecognised.
                     default:
-                        unit_type = PMITEXTSIZE_UNIT.PMI_TEXTSIZE_UNKNOWN;
+                        unit_type = PMITEXTSIZE_UNIT.UNKNOWN;
                         break;
                 }
 
@@ -1175,18 +1175,18 @@ namespace DRARINIX.MelveTor.PMI
 
                 switch (TextSize_in.enumTextUnit)
                 {
-                    case PMITEXTSIZE_UNIT.PMI_TEXTSIZE_MODEL:
+                    case PMITEXTSIZE_UNIT.MODEL:
                         xa.Value = "Model";
                         break;
-                    case PMITEXTSIZE_UNIT.PMI_TEXTSIZE_POINT:
+                    case PMITEXTSIZE_UNIT.POINT:
                         xa.Value = "Point";
                         break;
                     // Always writes the "Ratio_Of_Screen_Size" spelling, even if the value was
                     // read from "Ration_Of_Screen_Size".
-                    case PMITEXTSIZE_UNIT.PMI_TEXTSIZE_RATIO_OF_SCREEN_SIZE:
+                    case PMITEXTSIZE_UNIT.RATIO_OF_SCREEN_SIZE:
                         xa.Value = "Ratio_Of_Screen_Size";
                         break;
-                    case PMITEXTSIZE_UNIT.PMI_TEXTSIZE_UNKNOWN:
+                    case PMITEXTSIZE_UNIT.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
                     default:

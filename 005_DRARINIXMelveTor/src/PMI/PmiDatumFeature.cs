@@ -548,7 +548,7 @@ namespace DRARINIX.MelveTor.PMI
                 // Both branches hand the font handle 1000 times the size GetTextSize returns. 10
                 // points become 3.528 here and 0.003528 there; 0.005 in other units becomes 5
                 // here.
-                if (TextSizeUnit == PMITEXTSIZE_UNIT.PMITEXTSIZE_UNIT_POINT)
+                if (TextSizeUnit == PMITEXTSIZE_UNIT.POINT)
                 {
                     pFontHandle = new DRARINIXFontHandler(szFont, TextSize * 0.3528, enumFontStyle, false, false);
                 }
@@ -1286,7 +1286,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // Point sizes are scaled by 0.0003528 and other units pass through unchanged, so 10
             // points give 0.003528.
-            if (TextSizeUnit == PMITEXTSIZE_UNIT.PMITEXTSIZE_UNIT_POINT)
+            if (TextSizeUnit == PMITEXTSIZE_UNIT.POINT)
             {
                 pTextSize = TextSize * 0.0003528;
             }
@@ -2191,7 +2191,7 @@ namespace DRARINIX.MelveTor.PMI
                 }
 
 
-            if (Leader.GetApplicationZoneSymbolType() == PMIAPPLICATION_ZONE_SYMBOLTYPE.PMIAZS_CIRCULAR_FILLED)
+            if (Leader.GetApplicationZoneSymbolType() == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_AROUND)
             {
                 // The second-to-last polyline point is the last point before the terminator. The
                 // list always holds at least the leader start and the terminator, so Count - 2 is
