@@ -1,4 +1,7 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
+using DRARINIX.OpenGL;
 using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
@@ -20,6 +23,48 @@ namespace EnSuite.Tests
                 Assert.True(control.IsHandleCreated);
                 control.MakeCurrent();
                 Assert.True(GL.GetInteger(GetPName.MajorVersion) * 10 + GL.GetInteger(GetPName.MinorVersion) >= 33);
+            }
+        }
+
+        // The legacy wrapper draws into the context: a clear colour, then the outline glyph of a
+        // font selected into the window's device context.
+        [Fact]
+        public void LegacyWrapperClearsAndDrawsOutlineText()
+        {
+            using (Form form = new Form())
+            using (GLControl control = new GLControl(GraphicsMode.Default, 1, 0, GraphicsContextFlags.Default))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 12))
+            {
+                control.Size = new Size(64, 32);
+                form.Controls.Add(control);
+                form.Show();
+                control.MakeCurrent();
+                byte[] pixels = new byte[64 * 32 * 4];
+                gl.ClearColor(1, 0, 0, 1);
+                gl.Clear(gl.COLOR_BUFFER_BIT);
+                gl.ReadPixels(0, 0, 64, 32, (int)PixelFormat.Rgba, gl._GL_UNSIGNED_BYTE, pixels);
+                Assert.Equal(new byte[] { 255, 0, 0, 255 }, new[] { pixels[0], pixels[1], pixels[2], pixels[3] });
+
+                int dc = Windows.GetDC(control.Handle.ToInt32());
+                Windows.SelectObject(dc, font.ToHfont());
+                wgl.GLYPHMETRICSFLOAT[] metrics = new wgl.GLYPHMETRICSFLOAT[1];
+                Assert.True(wgl.UseFontOutlines((IntPtr)dc, 'W', 1, 100, 0, 0, 1, metrics));
+                Assert.InRange(metrics[0].gmfCellIncX, 0.5f, 1.5f);
+                gl.Viewport(0, 0, 64, 32);
+                gl.MatrixMode(gl.PROJECTION);
+                gl.LoadIdentity();
+                gl.Ortho(0, 2, -0.25, 0.75, -1, 1);
+                gl.MatrixMode(gl.MODELVIEW);
+                gl.LoadIdentity();
+                gl.Color3f(1, 1, 1);
+                gl.CallList(100);
+                gl.ReadPixels(0, 0, 64, 32, (int)PixelFormat.Rgba, gl._GL_UNSIGNED_BYTE, pixels);
+                int white = 0;
+                for (int i = 0; i < pixels.Length; i += 4)
+                    if (pixels[i + 1] == 255)
+                        white++;
+                Assert.InRange(white, 50, 64 * 32 / 2);
+                Windows.ReleaseDC(control.Handle.ToInt32(), dc);
             }
         }
     }
