@@ -1115,7 +1115,7 @@ namespace DRARINIX.MelveTor {
 				if(nodeColorAvailability == false) {
 					//Check if Instance color is applicable. This section is just a wild check.
 					if(RootNode is FileItemNode && (RootNode as FileItemNode).IsAssembly) {
-						overriden = GetOverridenPropertyValue(OVERRIDE_PROPERTY.DRARINIX_OP_COLOR, ref sOverridenColor);
+						overriden = GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref sOverridenColor);
 					}
 					nodeColorAvailability = true;
 				}
@@ -1127,7 +1127,7 @@ namespace DRARINIX.MelveTor {
 				}
 				//Check if InstanceColor is applicable.
 				if((RootNode as FileItemNode).IsAssembly) {
-					overriden = GetOverridenPropertyValue(OVERRIDE_PROPERTY.DRARINIX_OP_COLOR, ref sOverridenColor);
+					overriden = GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref sOverridenColor);
 				}
 				if(overriden) {
 					colorCode = XMLUtil.GetDoublesForColorString(sOverridenColor);
@@ -1258,12 +1258,12 @@ namespace DRARINIX.MelveTor {
 				string sOverridenValue = string.Empty;
 				bool isOverridden = false;
 				if(childNode.GetNodeType() != NODETYPE.FOLDER) {
-					isOverridden = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, ref sOverridenValue);
+					isOverridden = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.VISIBILITY, ref sOverridenValue);
 				}
 				// An existing visibility override on a child is cleared only when writing. The
 				// override value read above still decides this pass.
 				if(isOverridden && writeOverridesToXML) {
-					rootNode.RemoveOverrides(childNode as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY);
+					rootNode.RemoveOverrides(childNode as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.VISIBILITY);
 				}
 				UNITS units;
 				UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
@@ -1327,9 +1327,9 @@ namespace DRARINIX.MelveTor {
 			if(isRootFileNode) {
 				(this as FileItemNode).AddInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, "true", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 			} else if(String.Compare(visibilityProperty, "true", true) == 0) {
-				rootFileNode.RemoveOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY);
+				rootFileNode.RemoveOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.VISIBILITY);
 			} else {
-				rootFileNode.SetOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, "true", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
+				rootFileNode.SetOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.VISIBILITY, "true", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 			}
 		}
 		/// <summary>
@@ -1361,7 +1361,7 @@ namespace DRARINIX.MelveTor {
 				parentTreeNode.SetInstanceOrOverrideVisibility();
 				foreach(var item in childNodesList) {
 					if(item.Key.ISVISIBILE == 0) {
-						rootFileNode.SetOverrides(item.Key as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, "false", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
+						rootFileNode.SetOverrides(item.Key as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.VISIBILITY, "false", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 					}
 				}
 				SetParentNodeVisibleState(parentTreeNode);
@@ -1420,9 +1420,9 @@ namespace DRARINIX.MelveTor {
 					// base value. If they match, the override is removed so that no redundant
 					// entries build up.
 					if(String.Compare(vis_property, visibilityProperty, true) == 0) {
-						rootFileNode.RemoveOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY);
+						rootFileNode.RemoveOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.VISIBILITY);
 					} else {
-						rootFileNode.SetOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY, visibilityProperty, UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
+						rootFileNode.SetOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.VISIBILITY, visibilityProperty, UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 					}
 				}
 			}
@@ -1499,7 +1499,7 @@ namespace DRARINIX.MelveTor {
 			for(int i = 0; i < overrideElementCount; i++) {
 				string node = string.Empty;
 				string githash = string.Empty;
-				OVERRIDE_PROPERTY type = OVERRIDE_PROPERTY.DRARINIX_OP_COLOR;
+				OVERRIDE_PROPERTY type = OVERRIDE_PROPERTY.COLOR;
 				string overridePropertyValue = null;
 				UNITS unit = UNITS.N_A_UNITS;
 				UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
@@ -1593,11 +1593,11 @@ namespace DRARINIX.MelveTor {
 			public static string GetOverridePropertyStr(OVERRIDE_PROPERTY properenum) {
 				string sValue = string.Empty;
 				switch(properenum) {
-					case OVERRIDE_PROPERTY.DRARINIX_OP_COLOR:sValue = "Color";break;
-					case OVERRIDE_PROPERTY.DRARINIX_OP_TRANSFORMATION:sValue = "Transformation_Matrix";break;
-					case OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY:sValue = "Visibility";break;
-					case OVERRIDE_PROPERTY.DRARINIX_OP_TRANSPARENCY:sValue = "Transparency";break;
-					case OVERRIDE_PROPERTY.DRARINIX_OP_ALLOW_FLEXIBLE:sValue = "IsFlexible";break;
+					case OVERRIDE_PROPERTY.COLOR:sValue = "Color";break;
+					case OVERRIDE_PROPERTY.TRANSFORMATION_MATRIX:sValue = "Transformation_Matrix";break;
+					case OVERRIDE_PROPERTY.VISIBILITY:sValue = "Visibility";break;
+					case OVERRIDE_PROPERTY.TRANSPARENCY:sValue = "Transparency";break;
+					case OVERRIDE_PROPERTY.ISFLEXIBLE:sValue = "IsFlexible";break;
 				}
 				return sValue;
 			}
@@ -1911,19 +1911,19 @@ namespace DRARINIX.MelveTor {
 				OVERRIDE_PROPERTY property = (OVERRIDE_PROPERTY)(-1);
 				switch(propertyStr) {
 					case "Color":
-						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.DRARINIX_OP_COLOR;
+						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.COLOR;
 						break;
 					case "Visibility":
-						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.DRARINIX_OP_VISIBILITY;
+						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.VISIBILITY;
 						break;
 					case "Transformation_Matrix":
-						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.DRARINIX_OP_TRANSFORMATION;
+						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.TRANSFORMATION_MATRIX;
 						break;
 					case "Transparency":
-						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.DRARINIX_OP_TRANSPARENCY;
+						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.TRANSPARENCY;
 						break;
 					case "IsFlexible":
-						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.DRARINIX_OP_ALLOW_FLEXIBLE;
+						property = (OVERRIDE_PROPERTY)OVERRIDE_PROPERTY.ISFLEXIBLE;
 						break;
 				}
 				return property;

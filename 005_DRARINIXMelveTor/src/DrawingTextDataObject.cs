@@ -255,37 +255,37 @@ namespace DRARINIX.MelveTor
         /// </summary>
         private PMIANCHORLINE GetPMIAnchorLine(string AnchorLine)
         {
-            PMIANCHORLINE  anchorLine = PMIANCHORLINE.PMIANCHORLINE_UNKNOWN;
+            PMIANCHORLINE  anchorLine = PMIANCHORLINE.UNKNOWN;
             switch (AnchorLine)
             {
                 case "Base":
                     {
-                        anchorLine = PMIANCHORLINE.PMIANCHORLINE_BASE;
+                        anchorLine = PMIANCHORLINE.BASE;
                         break;
                     }
                 case "Bottom":
                     {
-                        anchorLine = PMIANCHORLINE.PMIANCHORLINE_BOTTOM;
+                        anchorLine = PMIANCHORLINE.BOTTOM;
                         break;
                     }
                 case "Cap":
                     {
-                        anchorLine = PMIANCHORLINE.PMIANCHORLINE_CAP;
+                        anchorLine = PMIANCHORLINE.CAP;
                         break;
                     }
                 case "None":
                     {
-                        anchorLine = PMIANCHORLINE.PMIANCHORLINE_NONE;
+                        anchorLine = PMIANCHORLINE.NONE;
                         break;
                     }
                 case "Top":
                     {
-                        anchorLine = PMIANCHORLINE.PMIANCHORLINE_TOP;
+                        anchorLine = PMIANCHORLINE.TOP;
                         break;
                     }
                 default:
                     {
-                        anchorLine = PMIANCHORLINE.PMIANCHORLINE_UNKNOWN;
+                        anchorLine = PMIANCHORLINE.UNKNOWN;
                         break;
                     }
             }
@@ -392,32 +392,32 @@ namespace DRARINIX.MelveTor
             string anchorLine = string.Empty;
             switch (AnchorLineType)
             {
-                case PMIANCHORLINE.PMIANCHORLINE_BASE:
+                case PMIANCHORLINE.BASE:
                     {
                         anchorLine = "Base";
                         break;
                     }
-                case PMIANCHORLINE.PMIANCHORLINE_BOTTOM:
+                case PMIANCHORLINE.BOTTOM:
                     {
                         anchorLine = "Bottom";
                         break;
                     }
-                case PMIANCHORLINE.PMIANCHORLINE_CAP:
+                case PMIANCHORLINE.CAP:
                     {
                         anchorLine = "Cap";
                         break;
                     }
-                case PMIANCHORLINE.PMIANCHORLINE_TOP:
+                case PMIANCHORLINE.TOP:
                     {
                         anchorLine = "Top";
                         break;
                     }
-                case PMIANCHORLINE.PMIANCHORLINE_NONE:
+                case PMIANCHORLINE.NONE:
                     {
                         anchorLine = "None";
                         break;
                     }
-                case PMIANCHORLINE.PMIANCHORLINE_UNKNOWN:
+                case PMIANCHORLINE.UNKNOWN:
                 default:
                     {
                         anchorLine = "Unknown";

@@ -1808,7 +1808,7 @@ namespace DRARINIX.MelveTor
                 for (int i = 0; i < iCount; i++)
                 {
                     string strPropertyName = childNode.ChildNodes[i].Attributes["Name"].Value;
-                    string strTransformationMatrixProperyName = DRARINIXTreeNode.PROPERTY_STR.GetOverridePropertyStr(UnifiedInterop.OVERRIDE_PROPERTY.OVERRIDE_TRANSFORMATION);
+                    string strTransformationMatrixProperyName = DRARINIXTreeNode.PROPERTY_STR.GetOverridePropertyStr(UnifiedInterop.OVERRIDE_PROPERTY.TRANSFORMATION_MATRIX);
                     if (string.Compare(strPropertyName, strTransformationMatrixProperyName, true) == 0)
                     {
                         TransformationMatrix = childNode.ChildNodes[i].Attributes["Value"].Value;
@@ -1835,7 +1835,7 @@ namespace DRARINIX.MelveTor
                 for (int i = 0; i < iCount; i++)
                 {
                     string strPropertyName = childNode.ChildNodes[i].Attributes["Name"].Value;
-                    string strIsRigidPropertyName = DRARINIXTreeNode.PROPERTY_STR.GetOverridePropertyStr(UnifiedInterop.OVERRIDE_PROPERTY.OVERRIDE_FLEX);
+                    string strIsRigidPropertyName = DRARINIXTreeNode.PROPERTY_STR.GetOverridePropertyStr(UnifiedInterop.OVERRIDE_PROPERTY.ISFLEXIBLE);
                     if (string.Compare(strPropertyName, strIsRigidPropertyName, true) == 0)
                     {
                         string strVal = childNode.ChildNodes[i].Attributes["Value"].Value;

@@ -742,7 +742,7 @@ namespace DRARINIX.MelveTor
                     string pOverridenValue = string.Empty;
                     // A colour override on a child file item wins over any inherited instance
                     // colour, and its alpha is always forced to 1.
-                    bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.OVERRIDE_PROPERTY_COLOR, ref pOverridenValue);
+                    bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref pOverridenValue);
                     if (hasOverriddenValues)
                     {
                         double[] switchColor = XMLUtil.GetDoublesForColorString(pOverridenValue);
@@ -837,7 +837,7 @@ namespace DRARINIX.MelveTor
                 if (childNode.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
                 {
                     string pOverridenValue = string.Empty;
-                    bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.OVERRIDE_PROPERTY_COLOR, ref pOverridenValue);
+                    bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref pOverridenValue);
                     if (hasOverriddenValues)
                     {
                         double[] switchColor = XMLUtil.GetDoublesForColorString(pOverridenValue);
@@ -913,7 +913,7 @@ namespace DRARINIX.MelveTor
                     // Transparency overrides are only read for file items deeper than the root's
                     // direct children.
                     if (childNode is FileItemNode && childNode.Parent.Parent != null)
-                        bIsOverridenColor = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.OVERRIDE_PROPERTY_TRANSPARENCY, ref pOverridenValue);
+                        bIsOverridenColor = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.TRANSPARENCY, ref pOverridenValue);
                     if (!bIsOverridenColor && childNode is FileItemNode)
                     {
                         bool bIsDocCol = false;
@@ -1367,7 +1367,7 @@ namespace DRARINIX.MelveTor
                 if (childNode.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
                 {
                     string pOverridenValue = string.Empty;
-                    bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.OVERRIDE_PROPERTY_COLOR, ref pOverridenValue);
+                    bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref pOverridenValue);
                     // The index lives on the root node and is post-incremented here, so every file
                     // item at any depth advances the same counter; with 5 file nodes in total the
                     // bar runs 0..4 against a maximum of 4.
@@ -1442,7 +1442,7 @@ namespace DRARINIX.MelveTor
                 if (childNode.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
                 {
                     string pOverridenValue = string.Empty;
-                    bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.OVERRIDE_PROPERTY_COLOR, ref pOverridenValue);
+                    bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref pOverridenValue);
                     if (hasOverriddenValues)
                     {
                         double[] switchColor = XMLUtil.GetDoublesForColorString(pOverridenValue);

@@ -1002,7 +1002,7 @@ namespace DRARINIX.MelveTor
                 VALUE_TYPE valueType;
 
                 fileItemNode.GetOverrideAt(i, ref targetNode, out overrideProperty, out value, out unit, out valueType);
-                if (overrideProperty == OVERRIDE_PROPERTY.OVERRIDE_PROPERTY_VISIBILITY)
+                if (overrideProperty == OVERRIDE_PROPERTY.VISIBILITY)
                 {
                     bool fVisible = false;
                     if ((value == "Visible") || (value== "true"))

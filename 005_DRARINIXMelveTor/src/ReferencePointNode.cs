@@ -318,7 +318,7 @@ namespace DRARINIX.MelveTor
             string szoverriden_val = string.Empty;
             if (((FileItemNode)RootNode).IsAssembly)
             {
-                bIsOverriten = GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOUR, ref szoverriden_val);
+                bIsOverriten = GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref szoverriden_val);
             }
             if (bIsOverriten)
             {

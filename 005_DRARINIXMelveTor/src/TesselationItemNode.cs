@@ -1248,7 +1248,7 @@ namespace DRARINIX.MelveTor
     {
       string pValue = string.Empty;
 
-      if (this.GetOverridenPropertyValue(OVERRIDE_PROPERTY.OVERRIDE_COLOR, ref pValue))
+      if (this.GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref pValue))
       {
         double[] dColorValue = XMLUtil.GetDoublesForColorString(pValue);
 

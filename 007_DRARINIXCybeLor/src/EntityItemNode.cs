@@ -199,7 +199,7 @@ namespace DRARINIX.CybeLor
             // A local transparency override is read first. The parent chain is consulted only when
             // none is set.
             if (RootNode is FileItemNode)
-                resolveTrans = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_TRANSPARENCY, ref transparency);
+                resolveTrans = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY, ref transparency);
             if (!resolveTrans)
             {
                 transparency = GetTransparencyFromParentNodes();
@@ -234,7 +234,7 @@ namespace DRARINIX.CybeLor
                                 if (RootNode is FileItemNode)
                                 {
                                     if ((RootNode as FileItemNode).IsAssembly)
-                                        isParentColor = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_COLOR, ref FileColor);
+                                        isParentColor = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.COLOR, ref FileColor);
                                 }
                                 isFileItemColorResolved = true;
                             }
@@ -396,7 +396,7 @@ namespace DRARINIX.CybeLor
                         // The root document itself is skipped. Its override is handled by the
                         // caller's own GetOverridenPropertyValue check.
                         if (pCheckNode.Parent != null && !ReferenceEquals(pCheckNode.Parent as FileItemNode, oStartingItem))
-                            bIsOverridden = pCheckNode.GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_TRANSPARENCY, ref transparency);
+                            bIsOverridden = pCheckNode.GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY, ref transparency);
                         // Stop loop if transparency is overridden in a part file
                         if (bIsOverridden)
                             break;
@@ -481,7 +481,7 @@ namespace DRARINIX.CybeLor
             // result is always false.
             if (RootNode is FileItemNode && (RootNode as FileItemNode).IsAssembly)
             {
-                bool IsTransparencyOverriden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_TRANSPARENCY, ref transparency);
+                bool IsTransparencyOverriden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY, ref transparency);
                 if (!IsTransparencyOverriden)
                 {
                     transparency = GetTransparencyFromParentNodes();
@@ -498,7 +498,7 @@ namespace DRARINIX.CybeLor
             //PR 8429816 this node can have its own overridden transparency or another override transparency from its parent nodes
             //Hence, loop throu all nodes and if there is an overridden transparency, dont look for transparent faces
             string strLocalOrParentOverriddenTransparency = string.Empty;
-            bool IsLocalTransOverriden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_TRANSPARENCY, ref strLocalOrParentOverriddenTransparency);
+            bool IsLocalTransOverriden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY, ref strLocalOrParentOverriddenTransparency);
             if (!IsLocalTransOverriden)
             {
                 strLocalOrParentOverriddenTransparency = GetTransparencyFromParentNodes();
@@ -569,7 +569,7 @@ namespace DRARINIX.CybeLor
                     // Check if it is node is part of an assembly
                     if ((RootNode as FileItemNode).IsAssembly)
                     {
-                        IsTransparencyOverriden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_TRANSPARENCY, ref OverridenTransparency);
+                        IsTransparencyOverriden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY, ref OverridenTransparency);
                     }
                     // if the overridden transparency in the node is not there
                     if (!IsTransparencyOverriden)
@@ -663,7 +663,7 @@ namespace DRARINIX.CybeLor
                 //PR 9457174 Do not change the color attribute 
                 string FileColor = string.Empty;
                 if (RootNode is FileItemNode && (RootNode as FileItemNode).IsAssembly)
-                    isFileItemColorOverridden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_COLOR, ref FileColor);
+                    isFileItemColorOverridden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.COLOR, ref FileColor);
 
                 if (isFileItemColorOverridden)
                 {
@@ -860,7 +860,7 @@ namespace DRARINIX.CybeLor
                     {
                         if (RootNode is FileItemNode)
                             if ((RootNode as FileItemNode).IsAssembly)
-                                isFileItemColorOverridden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_COLOR, ref FileColor);
+                                isFileItemColorOverridden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.COLOR, ref FileColor);
                         isFileItemColorResolved = true;
                     }
 
@@ -877,7 +877,7 @@ namespace DRARINIX.CybeLor
                     if (RootNode is FileItemNode)
                     {
                         if ((RootNode as FileItemNode).IsAssembly)
-                            isFileItemColorOverridden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_COLOR, ref FileColor);
+                            isFileItemColorOverridden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.COLOR, ref FileColor);
                     }
 
                     if (isFileItemColorOverridden)
@@ -1630,7 +1630,7 @@ namespace DRARINIX.CybeLor
             if (!(RootNode is FileItemNode))
                 return 1.0f;
 
-            bool isTransparencyOverriden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_TRANSPARENCY, ref transparency);
+            bool isTransparencyOverriden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY, ref transparency);
             if (!isTransparencyOverriden)
                 transparency = GetTransparencyFromParentNodes();
 
@@ -1644,7 +1644,7 @@ namespace DRARINIX.CybeLor
         private void GetColorOverride(ref float[] resolvedColor)
         {
             string strColor = string.Empty;
-            if (GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.OP_COLOR, ref strColor))
+            if (GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.COLOR, ref strColor))
             {
                 double[] dCol = XMLUtil.GetDoublesForColorString(strColor);
                 for (int j = 0; j < 3; j++)

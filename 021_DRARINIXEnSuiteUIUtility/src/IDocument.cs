@@ -25,8 +25,6 @@ namespace DRARINIX.EnSuiteUIUtility
 
         bool ShowDocument();
 
-        void UpdateDocumentTools();
-
         void AttachCallBackFunction();
 
         void DetactCallBackFunction();

@@ -31,5 +31,8 @@ namespace DRARINIX.EnSuiteUIUtility
         void UpdateActiveFeatureWindow(bool IsactiveDoc);
 
         void FileProperties();
+
+        /// <summary>Sets the document's tools in the ribbon when it becomes the active document.</summary>
+        void UpdateDocumentTools();
     }
 }

@@ -95,5 +95,6 @@ namespace UnifiedInterop
         BASIC_DIMENSION,
         LINEAR_SIZE_DIMENSION,
         DATUM_REFERENCE_FRAME,
+        GENERIC_NON_SEMANTIC
     }
 }

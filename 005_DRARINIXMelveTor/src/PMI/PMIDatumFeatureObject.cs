@@ -241,26 +241,26 @@ namespace DRARINIX.MelveTor.PMI
 
         private PMIANCHORLINE GetPMIAnchorLine(string AnchorLine)
         {
-            PMIANCHORLINE anchorLine = PMIANCHORLINE.PMI_ANCHORLINE_UNKNOWN;
+            PMIANCHORLINE anchorLine = PMIANCHORLINE.UNKNOWN;
             switch (AnchorLine)
             {
                 case "Base":
-                    anchorLine = PMIANCHORLINE.PMI_ANCHORLINE_BASE;
+                    anchorLine = PMIANCHORLINE.BASE;
                     break;
                 case "Bottom":
-                    anchorLine = PMIANCHORLINE.PMI_ANCHORLINE_BOTTOM;
+                    anchorLine = PMIANCHORLINE.BOTTOM;
                     break;
                 case "Cap":
-                    anchorLine = PMIANCHORLINE.PMI_ANCHORLINE_CAP;
+                    anchorLine = PMIANCHORLINE.CAP;
                     break;
                 case "None":
-                    anchorLine = PMIANCHORLINE.PMI_ANCHORLINE_NONE;
+                    anchorLine = PMIANCHORLINE.NONE;
                     break;
                 case "Top":
-                    anchorLine = PMIANCHORLINE.PMI_ANCHORLINE_TOP;
+                    anchorLine = PMIANCHORLINE.TOP;
                     break;
                 default:
-                    anchorLine = PMIANCHORLINE.PMI_ANCHORLINE_UNKNOWN;
+                    anchorLine = PMIANCHORLINE.UNKNOWN;
                     break;
             }
             return anchorLine;

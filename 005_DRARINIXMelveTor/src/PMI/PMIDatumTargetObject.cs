@@ -133,26 +133,26 @@ namespace DRARINIX.MelveTor.PMI
 
 		public UnifiedInterop.PMIANCHORLINE GetPMIAnchorLine(string AnchorLine)
 		{
-			UnifiedInterop.PMIANCHORLINE anchorLine = UnifiedInterop.PMIANCHORLINE.PMI_ANCHORLINE_UNKNOWN;
+			UnifiedInterop.PMIANCHORLINE anchorLine = UnifiedInterop.PMIANCHORLINE.UNKNOWN;
 			switch (AnchorLine)
 			{
 				case "Base":
-					anchorLine = UnifiedInterop.PMIANCHORLINE.PMI_ANCHORLINE_BASE;
+					anchorLine = UnifiedInterop.PMIANCHORLINE.BASE;
 					break;
 				case "Bottom":
-					anchorLine = UnifiedInterop.PMIANCHORLINE.PMI_ANCHORLINE_BOTTOM;
+					anchorLine = UnifiedInterop.PMIANCHORLINE.BOTTOM;
 					break;
 				case "Cap":
-					anchorLine = UnifiedInterop.PMIANCHORLINE.PMI_ANCHORLINE_CAP;
+					anchorLine = UnifiedInterop.PMIANCHORLINE.CAP;
 					break;
 				case "None":
-					anchorLine = UnifiedInterop.PMIANCHORLINE.PMI_ANCHORLINE_NONE;
+					anchorLine = UnifiedInterop.PMIANCHORLINE.NONE;
 					break;
 				case "Top":
-					anchorLine = UnifiedInterop.PMIANCHORLINE.PMI_ANCHORLINE_TOP;
+					anchorLine = UnifiedInterop.PMIANCHORLINE.TOP;
 					break;
 				default:
-					anchorLine = UnifiedInterop.PMIANCHORLINE.PMI_ANCHORLINE_UNKNOWN;
+					anchorLine = UnifiedInterop.PMIANCHORLINE.UNKNOWN;
 					break;
 			}
 			return anchorLine;

@@ -215,7 +215,7 @@ namespace DRARINIX.MelveTor.PMI
         public PMILINETYPE GetLineType()
         {
             // A node without a LineType attribute reads as a solid line.
-            PMILINETYPE type = PMILINETYPE.SOLID;
+            PMILINETYPE type = PMILINETYPE.LINE_SOLID;
 
             XmlAttribute attr = pmiFrameStyleNode.Attributes["LineType"];
             if (attr != null)

@@ -467,16 +467,16 @@ namespace DRARINIX.MelveTor.PMI
                 this.LeftImages.Clear();
             switch (this.GetPMIType())
             {
-                case PMITYPE.PMITYPE_DIMENSION:
+                case PMITYPE.DIMENSION:
                     this.LeftImages.Add(Resources.Dimension);
                     break;
-                case PMITYPE.PMITYPE_DATUM_PLANE:
+                case PMITYPE.DATUM_FEATURE:
                     this.LeftImages.Add(Resources.Datum);
                     break;
-                case PMITYPE.PMITYPE_DATUM_TARGET_DIRECTED_LINE:
+                case PMITYPE.DATUM_TARGET:
                     this.LeftImages.Add(Resources.DatumTarget);
                     break;
-                case PMITYPE.PMITYPE_SURFACE_TEXTURE:
+                case PMITYPE.ROUGHNESS_SYMBOL:
                     this.LeftImages.Add(Resources.Roughness);
                     break;
                 default:
@@ -543,7 +543,7 @@ namespace DRARINIX.MelveTor.PMI
                 IPMITextData TextValues = GetTextDataAt(i);
                 // Graphic data attached to text is always drawn as solid lines with zero
                 // thickness. Their own line type and thickness are not read here.
-                PMILINETYPE LineType = PMILINETYPE.PMILINETYPE_SOLID;
+                PMILINETYPE LineType = PMILINETYPE.LINE_SOLID;
                 double LineThickness = 0;
                 // Only RGB are copied. The shared ColorData array keeps the alpha set by DrawPMI,
                 // and each text item overwrites the colour left by the previous one.
@@ -1400,19 +1400,19 @@ namespace DRARINIX.MelveTor.PMI
             int lwidth = (int)thickness;
             switch (pmilineType)
             {
-                case PMILINETYPE.PMILINETYPE_CENTER:
+                case PMILINETYPE.LINE_CENTERLINE:
                     // The first argument repeats each bit of the 16-bit pattern that many times,
                     // so factor 4 stretches the pattern over 64 pixels.
                     gl.LineStipple(4, 0xAAAA);
                     break;
-                case PMILINETYPE.PMILINETYPE_HIDDENLINE:
+                case PMILINETYPE.LINE_DASH:
                     gl.LineStipple(4, 0x00FF);
                     break;
-                case PMILINETYPE.PMILINETYPE_PHANTON:
+                case PMILINETYPE.LINE_PHANTOM:
                     gl.LineStipple(4, 0xFAFA);
                     break;
-                case PMILINETYPE.PMILINETYPE_DASHDOT:
-                case PMILINETYPE.PMILINETYPE_DASHDOTDOT:
+                case PMILINETYPE.LINE_DASH_DOT:
+                case PMILINETYPE.LINE_DASH_DOT_DOT:
                     gl.LineStipple(3, 0x1C47);
                     break;
                 case PMILINETYPE.PMILINETYPE_LEADER:
@@ -1421,10 +1421,10 @@ namespace DRARINIX.MelveTor.PMI
                 case PMILINETYPE.PMILINETYPE_DIMENSION:
                     gl.LineStipple(5, 0xACAF);
                     break;
-                case PMILINETYPE.PMILINETYPE_DOT:
+                case PMILINETYPE.LINE_DOT:
                     gl.LineStipple(lwidth, 0xFAFA);
                     break;
-                case PMILINETYPE.PMILINETYPE_SOLID:
+                case PMILINETYPE.LINE_SOLID:
                 default:
                     // Rectangles, filled rectangles and closed polygons are drawn as closed
                     // outlines. Filled rectangles are outlined here, not filled.
@@ -1714,7 +1714,7 @@ namespace DRARINIX.MelveTor.PMI
                 }
             }
             // Every non-solid arc uses the same stipple pattern regardless of its exact line type.
-            if (pmilineType != PMILINETYPE.PMILINETYPE_SOLID)
+            if (pmilineType != PMILINETYPE.LINE_SOLID)
             {
                 gl.LineStipple(4, 0xAAAA);
                 gl.Enable(gl.GL_LINE_STIPPLE);

@@ -735,25 +735,25 @@ namespace DRARINIX.MelveTor.PMI
             // child. A missing attribute yields OTHER_PMIENTITY. A present value not listed below
             // yields GENERIC_NON_SEMANTIC.
             XmlAttribute pmiVal = pmiEntityNode.Attributes["esDataSubType"];          
-            UnifiedInterop.PMITYPE  pTypeOut = UnifiedInterop.PMITYPE.OTHER_PMIENTITY;
+            UnifiedInterop.PMITYPE  pTypeOut = UnifiedInterop.PMITYPE.UNKNOWN;
 
             if (pmiVal != null)
             {
                 switch (pmiVal.Value)
                 {
                     case "Angularity_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.ANGULARITY;
+                        pTypeOut = UnifiedInterop.PMITYPE.ANGULARITY_GTOL;
                         break;
                     case "Arc_Spot_Weld":
-                        pTypeOut = UnifiedInterop.PMITYPE.ARC_SPOTWELD;
+                        pTypeOut = UnifiedInterop.PMITYPE.ARC_SPOT_WELD;
                         break;
                     // Attribute_Note has no dedicated type and maps to the same result as a
                     // missing attribute.
                     case "Attribute_Note":
-                        pTypeOut = UnifiedInterop.PMITYPE.OTHER_PMIENTITY;
+                        pTypeOut = UnifiedInterop.PMITYPE.UNKNOWN;
                         break;
                     case "Balloon":
-                        pTypeOut = UnifiedInterop.PMITYPE.BALLOON;
+                        pTypeOut = UnifiedInterop.PMITYPE.BALLOON_NOTE;
                         break;
                     case "Basic_Dimension":
                         pTypeOut = UnifiedInterop.PMITYPE.BASIC_DIMENSION;
@@ -762,7 +762,7 @@ namespace DRARINIX.MelveTor.PMI
                         pTypeOut = UnifiedInterop.PMITYPE.BUNDLE_DRESSING_NOTE;
                         break;
                     case "Centerline":
-                        pTypeOut = UnifiedInterop.PMITYPE.CENTER_LINE;
+                        pTypeOut = UnifiedInterop.PMITYPE.CENTERLINE;
                         break;
                     case "Certification_Point":
                         pTypeOut = UnifiedInterop.PMITYPE.CERTIFICATION_POINT;
@@ -771,16 +771,16 @@ namespace DRARINIX.MelveTor.PMI
                         pTypeOut = UnifiedInterop.PMITYPE.CIRCLE_CENTER;
                         break;
                     case "Circular_Runout_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.CIRCULAR_RUNOUT;
+                        pTypeOut = UnifiedInterop.PMITYPE.CIRCULAR_RUNOUT_GTOL;
                         break;
                     case "Circularity_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.CIRCULARITY;
+                        pTypeOut = UnifiedInterop.PMITYPE.CIRCULARITY_GTOL;
                         break;
                     case "Composite_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.COMPOSITE;
+                        pTypeOut = UnifiedInterop.PMITYPE.COMPOSITE_GTOL;
                         break;
                     case "Concentricity_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.CONCENTRICITY;
+                        pTypeOut = UnifiedInterop.PMITYPE.CONCENTRICITY_GTOL;
                         break;
                     case "Coordinate_Note":
                         pTypeOut = UnifiedInterop.PMITYPE.COORDINATE_NOTE;
@@ -792,10 +792,10 @@ namespace DRARINIX.MelveTor.PMI
                         pTypeOut = UnifiedInterop.PMITYPE.CROSS_HATCH_SYMBOL;
                         break;
                     case "Cutting_Plane_Symbol":
-                        pTypeOut = UnifiedInterop.PMITYPE.CUTTING_PLANE;
+                        pTypeOut = UnifiedInterop.PMITYPE.CUTTING_PLANE_SYMBOL;
                         break;
                     case "Cylindricity_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.CYLINDRICITY;
+                        pTypeOut = UnifiedInterop.PMITYPE.CYLINDRICITY_GTOL;
                         break;
                     case "Datum_Feature":
                         pTypeOut = UnifiedInterop.PMITYPE.DATUM_FEATURE;
@@ -837,31 +837,31 @@ namespace DRARINIX.MelveTor.PMI
                         pTypeOut = UnifiedInterop.PMITYPE.FLAG_NOTE;
                         break;
                     case "Flatness_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.FLATNESS;
+                        pTypeOut = UnifiedInterop.PMITYPE.FLATNESS_GTOL;
                         break;
                     case "Gdt":
-                        pTypeOut = UnifiedInterop.PMITYPE.GT;
+                        pTypeOut = UnifiedInterop.PMITYPE.GEOMETRIC_DIMENSIONING_AND_TOLERANCING;
                         break;
                     case "Geometric_Tolerance":
-                        pTypeOut = UnifiedInterop.PMITYPE.GEO_TOLERANCE;
+                        pTypeOut = UnifiedInterop.PMITYPE.GEOMETRIC_TOLERANCE;
                         break;
                     case "Groove_Weld":
                         pTypeOut = UnifiedInterop.PMITYPE.GROOVE_WELD;
                         break;
                     case "Hem_Vector_Measurement_Point":
-                        pTypeOut = UnifiedInterop.PMITYPE.HEM_VALUE;
+                        pTypeOut = UnifiedInterop.PMITYPE.HEM_VECTOR_MEASUREMENT_POINT;
                         break;
                     case "Hole_Vector_Measurement_Point":
-                        pTypeOut = UnifiedInterop.PMITYPE.HOLE_VALUE;
+                        pTypeOut = UnifiedInterop.PMITYPE.HOLE_VECTOR_MEASUREMENT_POINT;
                         break;
                     case "Line_Profile_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.LINE_PROFILE;
+                        pTypeOut = UnifiedInterop.PMITYPE.LINE_PROFILE_GTOL;
                         break;
                     case "Line_Weld":
                         pTypeOut = UnifiedInterop.PMITYPE.LINE_WELD;
                         break;
                     case "Linear_Size_Dimension":
-                        pTypeOut = UnifiedInterop.PMITYPE.LINEAR_SIZE_DIMENSTION;
+                        pTypeOut = UnifiedInterop.PMITYPE.LINEAR_SIZE_DIMENSION;
                         break;
                     case "Material_Specification":
                         pTypeOut = UnifiedInterop.PMITYPE.MATERIAL_SPECIFICATION;
@@ -876,7 +876,7 @@ namespace DRARINIX.MelveTor.PMI
                         pTypeOut = UnifiedInterop.PMITYPE.MECHANICAL_CLINCH_CONNECTOR;
                         break;
                     case "Model_View_Label_Note":
-                        pTypeOut = UnifiedInterop.PMITYPE.MODAL_VIEW_LABEL_NOTE;
+                        pTypeOut = UnifiedInterop.PMITYPE.MODEL_VIEW_LABEL_NOTE;
                         break;
                     case "Note":
                         pTypeOut = UnifiedInterop.PMITYPE.NOTE;
@@ -885,16 +885,16 @@ namespace DRARINIX.MelveTor.PMI
                         pTypeOut = UnifiedInterop.PMITYPE.ORGANIZATION;
                         break;
                     case "Parallelism_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.PARALLELISM;
+                        pTypeOut = UnifiedInterop.PMITYPE.PARALLELISM_GTOL;
                         break;
                     case "Part_Specification":
                         pTypeOut = UnifiedInterop.PMITYPE.PART_SPECIFICATION;
                         break;
                     case "Perpendicularity_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.PERPENDICULARITY;
+                        pTypeOut = UnifiedInterop.PMITYPE.PERPENDICULARITY_GTOL;
                         break;
                     case "Position_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.POSITION;
+                        pTypeOut = UnifiedInterop.PMITYPE.POSITION_GTOL;
                         break;
                     case "Process_Specification":
                         pTypeOut = UnifiedInterop.PMITYPE.PROCESS_SPECIFICATION;
@@ -912,7 +912,7 @@ namespace DRARINIX.MelveTor.PMI
                         pTypeOut = UnifiedInterop.PMITYPE.RESISTANCE_SPOT_WELD;
                         break;
                     case "Roughness_Symbol":
-                        pTypeOut = UnifiedInterop.PMITYPE.ROUGHNESS;
+                        pTypeOut = UnifiedInterop.PMITYPE.ROUGHNESS_SYMBOL;
                         break;
                     case "Section":
                         pTypeOut = UnifiedInterop.PMITYPE.SECTION;
@@ -924,34 +924,34 @@ namespace DRARINIX.MelveTor.PMI
                         pTypeOut = UnifiedInterop.PMITYPE.SPOT_WELD;
                         break;
                     case "Straightness_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.STRAIGHTNESS;
+                        pTypeOut = UnifiedInterop.PMITYPE.STRAIGHTNESS_GTOL;
                         break;
                     case "Structural_Adhesive_Bead_Shaped":
-                        pTypeOut = UnifiedInterop.PMITYPE.STRUCTURAL_ADHESIVE_BEAD;
+                        pTypeOut = UnifiedInterop.PMITYPE.STRUCTURAL_ADHESIVE_BEAD_SHAPED;
                         break;
                     case "Structural_Adhesive_Dollop_Shaped":
-                        pTypeOut = UnifiedInterop.PMITYPE.STRUCTURAL_ADHESIVE_DOLLOP;
+                        pTypeOut = UnifiedInterop.PMITYPE.STRUCTURAL_ADHESIVE_DOLLOP_SHAPED;
                         break;
                     case "Structural_Adhesive_Tape_Shaped":
-                        pTypeOut = UnifiedInterop.PMITYPE.STRUCTURAL_ADHESIVE_TAPE;
+                        pTypeOut = UnifiedInterop.PMITYPE.STRUCTURAL_ADHESIVE_TAPE_SHAPED;
                         break;
                     case "Surface_Profile_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.SURFACE_PROFILE;
+                        pTypeOut = UnifiedInterop.PMITYPE.SURFACE_PROFILE_GTOL;
                         break;
                     case "Surface_Vector_Measurement_Point":
-                        pTypeOut = UnifiedInterop.PMITYPE.SURFACE_VALUE;
+                        pTypeOut = UnifiedInterop.PMITYPE.SURFACE_VECTOR_MEASUREMENT_POINT;
                         break;
                     case "Symmetry_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.SYMMETRY;
+                        pTypeOut = UnifiedInterop.PMITYPE.SYMMETRY_GTOL;
                         break;
                     case "Total_Runout_Gtol":
-                        pTypeOut = UnifiedInterop.PMITYPE.TOTAL_RUNOUT;
+                        pTypeOut = UnifiedInterop.PMITYPE.TOTAL_RUNOUT_GTOL;
                         break;
                     case "Trimmed_Sheet_Vector_Measurement_Point":
-                        pTypeOut = UnifiedInterop.PMITYPE.TRIMMED_SHEET_VALUE;
+                        pTypeOut = UnifiedInterop.PMITYPE.TRIMMED_SHEET_VECTOR_MEASUREMENT_POINT;
                         break;
                     case "User_Defined":
-                        pTypeOut = UnifiedInterop.PMITYPE.USER_DEFINE;
+                        pTypeOut = UnifiedInterop.PMITYPE.USER_DEFINED;
                         break;
                     case "Weld":
                         pTypeOut = UnifiedInterop.PMITYPE.WELD;

@@ -535,7 +535,7 @@ namespace DRARINIX.MelveTor.PMI
         public PMILINETYPE GetLineType()
         {
 
-            PMILINETYPE type = PMILINETYPE.PMILINETYPE_Unknown;
+            PMILINETYPE type = PMILINETYPE.LINE_STYLE_UNKNOWN;
             XmlAttribute LineTypeAttrib = PMILeaderNode.Attributes["LineType"];
             if (LineTypeAttrib != null)
             {

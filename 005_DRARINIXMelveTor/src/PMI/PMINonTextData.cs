@@ -130,7 +130,7 @@ namespace DRARINIX.MelveTor.PMI
         public PMILINETYPE GetLineType()
         {
             // With no LineType attribute the line type defaults to Single.
-            PMILINETYPE retVal = PMILINETYPE.PMILINETYPE_Single;
+            PMILINETYPE retVal = PMILINETYPE.LINE_SOLID;
 
             XmlAttribute LineTypeAttribute = pmiNonTextNode.Attributes["LineType"];
             if (LineTypeAttribute != null)

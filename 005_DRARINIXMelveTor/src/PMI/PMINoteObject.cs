@@ -329,20 +329,20 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns></returns>
 		public PMIANCHORLINE	GetPMIAnchorLine(string AnchorLine)
 		{
-			PMIANCHORLINE anchorLine	= PMIANCHORLINE.AL_UNDEFINED;
+			PMIANCHORLINE anchorLine	= PMIANCHORLINE.UNKNOWN;
 			switch(AnchorLine)
 			{
-				case "Base" : anchorLine	= PMIANCHORLINE.AL_BASE;
+				case "Base" : anchorLine	= PMIANCHORLINE.BASE;
 					break;
-				case "Bottom" : anchorLine	= PMIANCHORLINE.AL_BOTTOM;
+				case "Bottom" : anchorLine	= PMIANCHORLINE.BOTTOM;
 					break;
-				case "Cap" : anchorLine		= PMIANCHORLINE.AL_CAP;
+				case "Cap" : anchorLine		= PMIANCHORLINE.CAP;
 					break;
-				case "None" : anchorLine	= PMIANCHORLINE.AL_NONE;
+				case "None" : anchorLine	= PMIANCHORLINE.NONE;
 					break;
-				case "Top" : anchorLine		= PMIANCHORLINE.AL_TOP;
+				case "Top" : anchorLine		= PMIANCHORLINE.TOP;
 					break;
-				default :anchorLine			= PMIANCHORLINE.AL_UNDEFINED;
+				default :anchorLine			= PMIANCHORLINE.UNKNOWN;
 					break;
 			}
 			return anchorLine;

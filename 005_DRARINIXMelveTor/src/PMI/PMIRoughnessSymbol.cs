@@ -1323,14 +1323,14 @@ namespace DRARINIX.MelveTor.PMI
                                                 out roughnessvaluetytype,
                                                 out termname);
                 double stringlength = Getstringlength(termname);
-                if (roughnessattributetype == UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_MAXVALUE)
+                if (roughnessattributetype == UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_1)
                     ContainsPeak = true;
-                if (roughnessattributetype == UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_LAY)
+                if (roughnessattributetype == UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.LAY_SYMBOL_TYPE)
                     ContainsLimit = true;
                 switch (roughnessattributetype)
                 {
-                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_MINVALUE:
-                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_MAXVALUE:
+                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_2:
+                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_1:
                         {
                             // Example with text size 0.004: a min or max value 0.010 long needs
                             // 0.010 − 0.002 = 0.008 to the left of the symbol. A sampling length
@@ -1341,7 +1341,7 @@ namespace DRARINIX.MelveTor.PMI
                             continue;
                         }
 
-                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_SAMPLINGLENGTH:
+                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.SAMPLING_LENGTH:
                         {
                             stringlength = stringlength + heightofstring * 1.30;
                             //compare with leftstring length.
@@ -1414,19 +1414,19 @@ namespace DRARINIX.MelveTor.PMI
             // point.
             switch (roughnesssymboltype)
             {
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_NORMAL:
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_NORMAL_ROTATED:
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_NOTTOBEREMOVED_INSTALLED:
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_BUTTONHOLE_MATERIAL:
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_NOTTOBEREMOVED_ROTATED:
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_BUTTONHOLE_MATERIAL_ROTATED:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC_HORIZONTAL:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL_HORIZONTAL:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED_HORIZONTAL:
                     {
                         DrawBasicRoughnesssymbol(Location, roughnesssymboltype);
                     }
                     break;
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_S:
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_T:
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_U:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC_JIS:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED_JIS:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL_JIS:
                     {
                         DrawJISRoughnesssymbols(Location, roughnesssymboltype);
                     }
@@ -1501,7 +1501,7 @@ namespace DRARINIX.MelveTor.PMI
 
             UnifiedInterop.VALUE_TYPE ValueType_out = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
             string txttoatdown = string.Empty;
-            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_SAMPLINGLENGTH, out ValueType_out, out txttoatdown);
+            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.SAMPLING_LENGTH, out ValueType_out, out txttoatdown);
             double strmovement = Getstringlength(txttoatdown);
             if (!string.IsNullOrEmpty(txttoatdown))
             {
@@ -1513,7 +1513,7 @@ namespace DRARINIX.MelveTor.PMI
                 DisplayText(loc_coldown, txttoatdown, DimensionTextColorData);
             }
             string upperside = string.Empty;
-            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_MAXVALUE, out ValueType_out, out upperside);
+            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_1, out ValueType_out, out upperside);
             strmovement = Getstringlength(upperside);
             if (!string.IsNullOrEmpty(upperside))
             {
@@ -1524,7 +1524,7 @@ namespace DRARINIX.MelveTor.PMI
                 DisplayText(loc_colup, upperside, DimensionTextColorData);
             }
             string lowerside = string.Empty;
-            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_MINVALUE, out ValueType_out, out lowerside);
+            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_2, out ValueType_out, out lowerside);
             strmovement = Getstringlength(lowerside);
             if (!string.IsNullOrEmpty(lowerside))
             {
@@ -1535,7 +1535,7 @@ namespace DRARINIX.MelveTor.PMI
                 DisplayText(loc_collow, lowerside, DimensionTextColorData);
             }
             string productionmethod = string.Empty;
-            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_PRODUCTIONMETHOD, out ValueType_out, out productionmethod);
+            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.MANUFACTURING_METHOD, out ValueType_out, out productionmethod);
             if (!string.IsNullOrEmpty(productionmethod))
             {
                 double[] loc_linelimit = new double[3];
@@ -1584,7 +1584,7 @@ namespace DRARINIX.MelveTor.PMI
                 DisplayText(loc_Type, materialremovaltype, DimensionTextColorData);
             }
             string fouthfield = string.Empty;
-            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_ROUGHNESSVALUE, out ValueType_out, out fouthfield);
+            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE, out ValueType_out, out fouthfield);
             strmovement = Getstringlength(fouthfield);
             // (0,0,0) here means "fourth field not placed". The fifth, sixth and seventh fields
             // test for it to choose their fallback position.
@@ -1728,7 +1728,7 @@ namespace DRARINIX.MelveTor.PMI
 
             //write the text at the bottom of the sysmbol
             string textatbottomofsymbol = string.Empty;
-            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_LAY, out ValueType_out, out textatbottomofsymbol);
+            origRoughnessSymbObj.GetRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.LAY_SYMBOL_TYPE, out ValueType_out, out textatbottomofsymbol);
             if (!string.IsNullOrEmpty(textatbottomofsymbol))
             {
                 double[] txtatbottom = new double[3];
@@ -1793,9 +1793,9 @@ namespace DRARINIX.MelveTor.PMI
 
             switch (roughnesssymbol)
             {
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_NORMAL:
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_BUTTONHOLE_MATERIAL:
-                case UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_NOTTOBEREMOVED_INSTALLED:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED:
+                case UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL:
                     {
                         // A V shape only: short leg top, tip, long leg top.
                         gl.Begin(gl.GL_LINE_STRIP);
@@ -1819,16 +1819,16 @@ namespace DRARINIX.MelveTor.PMI
                     break;
             }
             if (roughnesssymbol ==
-                UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_BUTTONHOLE_MATERIAL ||
-                roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_BUTTONHOLE_MATERIAL_ROTATED)
+                UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED ||
+                roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED_HORIZONTAL)
             {
                 // The button-hole variants close the V with a line across its short leg.
                 double[] lineendbasesymbol = m_BasesymbolDrawingpnts;
                 GlUtility.DrawLine(linestartcood, lineendbasesymbol);
             }
             if (roughnesssymbol ==
-                UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_NOTTOBEREMOVED_INSTALLED ||
-                roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_STANDARD_NOTTOBEREMOVED_ROTATED)
+                UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL ||
+                roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL_HORIZONTAL)
             {
                 double[] circletocross = new double[3];
                 Vector.FindEndPoint(linestartcood, textsize * 0.75, xaxis_, circletocross);
@@ -1916,7 +1916,7 @@ namespace DRARINIX.MelveTor.PMI
 
             double[] locationoftextatupside = new double[3];
 
-            if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_S || roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_T)
+            if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC_JIS || roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED_JIS)
             {
                 // Only S and T have triangles. For U, locationoftextatupside stays (0,0,0) and is
                 // not used as the symbol base.
@@ -1926,12 +1926,12 @@ namespace DRARINIX.MelveTor.PMI
 
             int Attributectount = GetRoughnessAttributesCount();
 
-            if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_S || roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_U)
+            if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC_JIS || roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL_JIS)
             {
                 double[] upperlinecoordinate = new double[3];
                 double[] lowerlinecoordinate = new double[3];
                 double upperPosition;
-                if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_S)
+                if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC_JIS)
                 {
                     // The text rows sit higher for S because its triangles take the space below
                     // them.
@@ -1952,14 +1952,14 @@ namespace DRARINIX.MelveTor.PMI
                     double Stringlength = Getstringlength(text);
                     switch (attributetype)
                     {
-                        case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_MAXVALUE:
+                        case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_1:
                             {//for upper location
                                 Vector.FindEndPoint(Location_in, upperPosition, yaxis_, upperlinecoordinate);
                                 Vector.FindEndPoint(upperlinecoordinate, -Stringlength * 0.5, xaxis_, upperlinecoordinate);
                                 DisplayText(upperlinecoordinate, text, DimensionTextColorData);
                             }
                             break;
-                        case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_MINVALUE:
+                        case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_2:
                             {//for lower
                                 // The lower value sits 1.25 text sizes below the upper one, and
                                 // both are centred on the symbol axis.
@@ -1974,7 +1974,7 @@ namespace DRARINIX.MelveTor.PMI
                 UpdatePMIBoundingBox(lowerlinecoordinate[0], lowerlinecoordinate[1], lowerlinecoordinate[2]);
 
             }
-            else if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_T)
+            else if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED_JIS)
             {
                 //To Draw Roughness value, Cutoff and Sampling length values        
                 double[] lineendpnt = new double[3];
@@ -2009,14 +2009,14 @@ namespace DRARINIX.MelveTor.PMI
                     double Stringlength = Getstringlength(text);
                     switch (attributetype)
                     {
-                        case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_MAXVALUE:
+                        case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_1:
                             {
                                 Vector.FindEndPoint(locationoftextatupside, textsize * 2.5, slantdir, upperlinecoordinate);
                                 Vector.FindEndPoint(upperlinecoordinate, textsize * 0.65, xaxis_, upperlinecoordinate);
                                 DisplayText(upperlinecoordinate, text, DimensionTextColorData);
                             }
                             break;
-                        case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_MINVALUE:
+                        case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_2:
                             {
                                 Vector.FindEndPoint(locationoftextatupside, textsize * 2.5, slantdir, lowerlinecoordinate);
                                 Vector.FindEndPoint(lowerlinecoordinate, -textsize * 0.6, xaxis_, lowerlinecoordinate);
@@ -2048,7 +2048,7 @@ namespace DRARINIX.MelveTor.PMI
             }
 
             //Draw Bubble symbol for SurfaceTexture
-            if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIROUGHNESS_SYMBOL_JIS_U)
+            if (roughnesssymbol == UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL_JIS)
             {
                 double[] tempCenterPnt = new double[3];
                 Vector.FindEndPoint(Location_in, textsize * 0.25, yaxis_, tempCenterPnt);
@@ -2386,7 +2386,7 @@ namespace DRARINIX.MelveTor.PMI
                                                out termname);
                 switch (roughnessattributetype)
                 {
-                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_LAY:
+                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.LAY_SYMBOL_TYPE:
                         {
                             displaytext = termname;
                             fourthfieldlength = Getstringlength(displaytext);
@@ -2404,7 +2404,7 @@ namespace DRARINIX.MelveTor.PMI
                         }
                         break;    
                     case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_LIMIT:
-                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_ROUGHNESSVALUE:
+                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE:
                     case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_PROCESS:
                         {
                             displaytext = termname;
@@ -2459,7 +2459,7 @@ namespace DRARINIX.MelveTor.PMI
                                                out termname);
                 switch (roughnessattributetype)
                 {
-                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_LAY:
+                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.LAY_SYMBOL_TYPE:
                         {
                             displaytext = termname;
                             fourthfieldlength = Getstringlength(displaytext);
@@ -2495,7 +2495,7 @@ namespace DRARINIX.MelveTor.PMI
                             stylefieldlength = Getstringlength(displaytext);
                         }
                         break;         
-                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_ROUGHNESSVALUE:
+                    case UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE:
                         {
                             displaytext = termname;
                             seventhfieldlength = Getstringlength(displaytext);
@@ -2676,7 +2676,7 @@ namespace DRARINIX.MelveTor.PMI
                 GetRoughnessAttributesAt(attribindex, out attributetype, out valuetype, out text);
                 // Production methods are drawn as short codes, so the font list is prepared for
                 // the code, not the stored name. This mapping must match DrawBasicRoughnesssymbol.
-                if (attributetype == UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIROUGHNESS_ATTRIBUTE_PRODUCTIONMETHOD &&
+                if (attributetype == UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.MANUFACTURING_METHOD &&
                     !(string.IsNullOrEmpty(text)))
                 {
                     string displaytext = string.Empty;

@@ -266,7 +266,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMILINETYPE GetLineType()
         {
-            UnifiedInterop.PMILINETYPE pmiType = UnifiedInterop.PMILINETYPE.PMILT_UNSPECIFIED;
+            UnifiedInterop.PMILINETYPE pmiType = UnifiedInterop.PMILINETYPE.LINE_STYLE_UNKNOWN;
             XmlNode lineTypeNode = PMIRoughnessSymbolXmlNode.SelectSingleNode("LineType");
             if (lineTypeNode != null)
             {
@@ -430,7 +430,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             // The outputs are assigned first so that every early way out still returns defined
             // values.
-            Attrib_out= UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_UNDEF;
+            Attrib_out= UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.UNKNOWN;
             RoughnessValueType_out = UnifiedInterop.VALUE_TYPE.VARIANT;
             Value_out = string.Empty;
 
@@ -497,85 +497,85 @@ namespace DRARINIX.MelveTor.PMI
 
         private UnifiedInterop.PMIROUGHNESS_ATTRIBUTE GetRoughnessAttributeType(String Type)
         {
-            UnifiedInterop.PMIROUGHNESS_ATTRIBUTE ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_UNDEF;
+            UnifiedInterop.PMIROUGHNESS_ATTRIBUTE ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.UNKNOWN;
             // Names are matched exactly and case-sensitively. Anything unlisted becomes
             // PMIRSA_UNDEF, which GetRoughnessAttribute can also match.
             switch (Type)
             {
                 case "Value":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_VALUE;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE;
                     break;
                 case "Value_1":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_VALUE1;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_1;
                     break;
                 case "Value_2":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_VALUE2;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUE_2;
                     break;
                 case "Values":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_VALUES;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.VALUES;
                     break;
                 case "Machining_Allowance":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_MACHINING_ALLOWANCE;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.MACHINING_ALLOWANCE;
                     break;
                 case "Manufacturing_Method":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_MANUFACTURING_METHOD;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.MANUFACTURING_METHOD;
                     break;
                 case "Lay_Symbol_Type":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_LAY_SYMBOL_TYPE;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.LAY_SYMBOL_TYPE;
                     break;
                 case "Sampling_Length":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_SAMPLING_LENGTH;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.SAMPLING_LENGTH;
                     break;
                 case "Cutoff":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_CUTOFF;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.CUTOFF;
                     break;
                 case "Other_Roughness_Values":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_OTHER_ROUGHNESS_VALUES;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.OTHER_ROUGHNESS_VALUES;
                     break;
                 case "Roughness_Spacing":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_ROUGHNESS_SPACING;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.ROUGHNESS_SPACING;
                     break;
                 case "Texture_Requirements":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_TEXTURE_REQUIREMENTS;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.TEXTURE_REQUIREMENTS;
                     break;
                 case "Texture_Requirement_1":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_TEXTURE_REQUIREMENT1;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.TEXTURE_REQUIREMENT_1;
                     break;
                 case "Texture_Requirement_2":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_TEXTURE_REQUIREMENT2;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.TEXTURE_REQUIREMENT_2;
                     break;
                 case "Texture_Requirement_3":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_TEXTURE_REQUIREMENT3;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.TEXTURE_REQUIREMENT_3;
                     break;
                 case "Waviness":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_WAVINESS;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.WAVINESS;
                     break;
                 case "Waviness_Height":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_WAVINESS_HEIGHT;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.WAVINESS_HEIGHT;
                     break;
                 case "Waviness_Space":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_WAVINESS_SPACE;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.WAVINESS_SPACE;
                     break;
                 case "Secondary_Roughness":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_SECONDARY_ROUGHNESS;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.SECONDARY_ROUGHNESS;
                     break;
                 case "Tertiary_Roughness":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_TERTIARY_ROUGHNESS;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.TERTIARY_ROUGHNESS;
                     break;
                 case "Machining_Allowance_Tol_Type":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_MACHINING_ALLOWANCE_TOL_TYPE;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.MACHINING_ALLOWANCE_TOL_TYPE;
                     break;
                 case "Machining_Allowance_Limit_Type":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_MACHINING_ALLOWANCE_LIMIT_TYPE;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.MACHINING_ALLOWANCE_LIMIT_TYPE;
                     break;
                 case "Machining_Allowance_Tol":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_MACHINING_ALLOWANCE_TOL;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.MACHINING_ALLOWANCE_TOL;
                     break;
                 case "Designation":
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_DESIGNATION;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.DESIGNATION;
                     break;
                 default:
-                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.PMIRSA_UNDEF;
+                    ptType = UnifiedInterop.PMIROUGHNESS_ATTRIBUTE.UNKNOWN;
                     break;
             }
             return ptType;
@@ -601,7 +601,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIROUGHNESS_SYMBOL GetRoughnessSymbolType()
         {
-            UnifiedInterop.PMIROUGHNESS_SYMBOL RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_UNDEF;
+            UnifiedInterop.PMIROUGHNESS_SYMBOL RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.UNKNOWN;
             XmlNode SymbolTypeNode = PMIRoughnessSymbolXmlNode.SelectSingleNode("RoughnessSymbol");
             if (SymbolTypeNode != null)
             {
@@ -610,34 +610,34 @@ namespace DRARINIX.MelveTor.PMI
                 switch (SymbolTypeNode.InnerText)
                 {
                     case "Basic":
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_BASIC; // 1
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC; // 1
                         break;
                     case "Basic_Horizontal":
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_BASIC_HORIZONTAL; // 2
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC_HORIZONTAL; // 2
                         break;
                     case "Machined":
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_MACHINED; // 3
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED; // 3
                         break;
                     case "Machined_Horizontal":
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_MACHINED_HORIZONTAL; // 4
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED_HORIZONTAL; // 4
                         break;
                     case "No_Material_Removal":
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_ANY_METHOD; // 5
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL; // 5
                         break;
                     case "No_Material_Removal_Horizontal":
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_ANY_METHOD_HORIZONTAL; // 6
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL_HORIZONTAL; // 6
                         break;
                     case "Basic_JIS":
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_BASIC_JIS; // 7
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.BASIC_JIS; // 7
                         break;
                     case "Machined_JIS":
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_MACHINED_JIS; // 8
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.MACHINED_JIS; // 8
                         break;
                     case "No_Material_Removal_JIS":
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_ANY_METHOD_JIS; // 9
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL_JIS; // 9
                         break;
                     default:
-                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.PMIRSS_UNDEF;
+                        RoughnessSymbolType = UnifiedInterop.PMIROUGHNESS_SYMBOL.UNKNOWN;
                         break;
                 }
             }

@@ -210,7 +210,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMILINETYPE GetLineType()
         {
-            UnifiedInterop.PMILINETYPE outLineType = UnifiedInterop.PMILINETYPE.Continuous;
+            UnifiedInterop.PMILINETYPE outLineType = UnifiedInterop.PMILINETYPE.LINE_SOLID;
             System.Xml.XmlAttribute attrib = TerminatorStyleNode.Attributes["LineType"];
             if (attrib != null)
             {

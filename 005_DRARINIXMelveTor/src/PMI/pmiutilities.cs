@@ -607,67 +607,67 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public static PMILINETYPE GetLineType(string LineType)
         {
-            PMILINETYPE Type=PMILINETYPE.PMI_LINE_SOLID;
+            PMILINETYPE Type=PMILINETYPE.LINE_SOLID;
             if(!string.IsNullOrEmpty(LineType))
             {
                 switch(LineType)
                 {
                     case "Line_Style_Custom":
-                        Type=PMILINETYPE.PMI_LINE_CUSTOM;
+                        Type=PMILINETYPE.LINE_STYLE_CUSTOM;
                         break;
                     case "Line_Solid":
-                        Type=PMILINETYPE.PMI_LINE_SOLID;
+                        Type=PMILINETYPE.LINE_SOLID;
                         break;
                     case "Line_Dash":
-                        Type=PMILINETYPE.PMI_LINE_DASH;
+                        Type=PMILINETYPE.LINE_DASH;
                         break;
                     case "Line_Phantom":
-                        Type=PMILINETYPE.PMI_LINE_PHANTOM;
+                        Type=PMILINETYPE.LINE_PHANTOM;
                         break;
                     case "Line_Centreline":
-                        Type=PMILINETYPE.PMI_LINE_CENTERLINE;
+                        Type=PMILINETYPE.LINE_CENTERLINE;
                         break;
                     case "Line_Chain":
-                        Type=PMILINETYPE.PMI_LINE_CHAIN;
+                        Type=PMILINETYPE.LINE_CHAIN;
                         break;
                     case "Line_Dot":
-                        Type=PMILINETYPE.PMI_LINE_DOT;
+                        Type=PMILINETYPE.LINE_DOT;
                         break;
                     case "Line_Stitch":
-                        Type=PMILINETYPE.PMI_LINE_STITCH;
+                        Type=PMILINETYPE.LINE_STITCH;
                         break;
                     case "Line_Dash_Dot":
-                        Type=PMILINETYPE.PMI_LINE_DASH_DOT;
+                        Type=PMILINETYPE.LINE_DASH_DOT;
                         break;
                     case "Line_Dash_Dot_Dot":
-                        Type=PMILINETYPE.PMI_LINE_DASH_DOT_DOT;
+                        Type=PMILINETYPE.LINE_DASH_DOT_DOT;
                         break;
                     case "Line_Dash_Dash_Dot":
-                        Type=PMILINETYPE.PMI_LINE_DASH_DASH_DOT;
+                        Type=PMILINETYPE.LINE_DASH_DASH_DOT;
                         break;
                     case "Line_Chain_Thick_Thin":
-                        Type=PMILINETYPE.PMI_LINE_CHAIN_THICK_THIN;
+                        Type=PMILINETYPE.LINE_CHAIN_THICK_THIN;
                         break;
                     case "Line_Dash_Long":
-                        Type=PMILINETYPE.PMI_LINE_DASH_LONG;
+                        Type=PMILINETYPE.LINE_DASH_LONG;
                         break;
                     case "Line_Double_Chain":
-                        Type=PMILINETYPE.PMI_LINE_DOUBLE_CHAIN;
+                        Type=PMILINETYPE.LINE_DOUBLE_CHAIN;
                         break;
                     case "Line_Axis_JIS":
-                        Type=PMILINETYPE.PMI_LINE_AXIS_JIS;
+                        Type=PMILINETYPE.LINE_AXIS_JIS;
                         break;
                     case "Line_End_Gap":
-                        Type=PMILINETYPE.PMI_LINE_END_GAP;
+                        Type=PMILINETYPE.LINE_END_GAP;
                         break;
                     case "Line_NIAHC":
-                        Type=PMILINETYPE.PMI_LINE_NIAHC;
+                        Type=PMILINETYPE.LINE_NIAHC;
                         break;
                     case "Line_Small_Dot":
-                        Type=PMILINETYPE.PMI_LINE_SMALL_DOT;
+                        Type=PMILINETYPE.LINE_SMALL_DOT;
                         break;
                     default:
-                        Type=PMILINETYPE.PMI_LINE_UNKNOWN;
+                        Type=PMILINETYPE.LINE_STYLE_UNKNOWN;
                         break;
                 }
             }
@@ -685,61 +685,61 @@ namespace DRARINIX.MelveTor.PMI
             string type=string.Empty;
             switch(LineType_in)
             {
-                case PMILINETYPE.PMI_LINE_CENTERLINE:
+                case PMILINETYPE.LINE_CENTERLINE:
                     type="Line_Centerline";
                     break;
-                case PMILINETYPE.PMI_LINE_CHAIN:
+                case PMILINETYPE.LINE_CHAIN:
                     type="Line_Chain";
                     break;
-                case PMILINETYPE.PMI_LINE_CHAIN_THICK_THIN:
+                case PMILINETYPE.LINE_CHAIN_THICK_THIN:
                     type="Line_Chain_Thick_Thin";	
                     break;
-                case PMILINETYPE.PMI_LINE_DASH:
+                case PMILINETYPE.LINE_DASH:
                     type="Line_Dash";
                     break;
-                case PMILINETYPE.PMI_LINE_DASH_DASH_DOT:
+                case PMILINETYPE.LINE_DASH_DASH_DOT:
                     type="Line_Dash_Dash_Dot";
                     break;
-                case PMILINETYPE.PMI_LINE_DASH_DOT:
+                case PMILINETYPE.LINE_DASH_DOT:
                     type="Line_Dash_Dot";	
                     break;
-                case PMILINETYPE.PMI_LINE_DASH_DOT_DOT:
+                case PMILINETYPE.LINE_DASH_DOT_DOT:
                     type="Line_Dash_Dot_Dot";
                     break;
-                case PMILINETYPE.PMI_LINE_DASH_LONG:
+                case PMILINETYPE.LINE_DASH_LONG:
                     type="Line_Dash_Long";
                     break;
-                case PMILINETYPE.PMI_LINE_DOT:
+                case PMILINETYPE.LINE_DOT:
                     type="Line_Dot";
                     break;
-                case PMILINETYPE.PMI_LINE_DOUBLE_CHAIN:
+                case PMILINETYPE.LINE_DOUBLE_CHAIN:
                     type="Line_Double_Chain";
                     break;
-                case PMILINETYPE.PMI_LINE_PHANTOM:
+                case PMILINETYPE.LINE_PHANTOM:
                     type="Line_Phantom";
                     break;
-                case PMILINETYPE.PMI_LINE_SOLID:
+                case PMILINETYPE.LINE_SOLID:
                     type="Line_Solid";
                     break;
-                case PMILINETYPE.PMI_LINE_STITCH:
+                case PMILINETYPE.LINE_STITCH:
                     type="Line_stitch";
                     break;
-                case PMILINETYPE.PMI_LINE_CUSTOM:
+                case PMILINETYPE.LINE_STYLE_CUSTOM:
                     type="Line_Style_Custom";
                     break;
-                case PMILINETYPE.PMI_LINE_AXIS_JIS:
+                case PMILINETYPE.LINE_AXIS_JIS:
                     type="Line_Axis_JIS";	
                     break;
-                case PMILINETYPE.PMI_LINE_END_GAP:
+                case PMILINETYPE.LINE_END_GAP:
                     type="Line_End_Gap";
                     break;
-                case PMILINETYPE.PMI_LINE_NIAHC:
+                case PMILINETYPE.LINE_NIAHC:
                     type="Line_NIAHC";
                     break;
-                case PMILINETYPE.PMI_LINE_SMALL_DOT:
+                case PMILINETYPE.LINE_SMALL_DOT:
                     type="Line_Small_Dot";
                     break;
-                case PMILINETYPE.PMI_LINE_UNKNOWN:
+                case PMILINETYPE.LINE_STYLE_UNKNOWN:
                 default:
                     type="Line_Style_Unknown";
                     break;
@@ -1165,28 +1165,28 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns>This returns the enumeration corresponding to the string</returns>
         private static PMIANCHORLINE GetPMIAnchorLine(string AnchorLine)
         {
-            PMIANCHORLINE Type=PMIANCHORLINE.PMI_ANCHORLINE_NONE;
+            PMIANCHORLINE Type=PMIANCHORLINE.UNKNOWN;
             switch(AnchorLine)
             {
                 case "Base":
-                    Type=PMIANCHORLINE.PMI_ANCHORLINE_BASE;
+                    Type=PMIANCHORLINE.BASE;
                     break;
                 case "Bottom":
-                    Type=PMIANCHORLINE.PMI_ANCHORLINE_BOTTOM;
+                    Type=PMIANCHORLINE.BOTTOM;
                     break;
                 case "Cap":
-                    Type=PMIANCHORLINE.PMI_ANCHORLINE_CAP;
+                    Type=PMIANCHORLINE.CAP;
                     break;
                 // The text "None" maps to EQUAL_TO, not to NONE. Only unrecognised text gives
                 // PMI_ANCHORLINE_NONE.
                 case "None":
-                    Type=PMIANCHORLINE.PMI_ANCHORLINE_EQUAL_TO;
+                    Type=PMIANCHORLINE.NONE;
                     break;
                 case "Top":
-                    Type=PMIANCHORLINE.PMI_ANCHORLINE_TOP;
+                    Type=PMIANCHORLINE.TOP;
                     break;
                 default:
-                    Type=PMIANCHORLINE.PMI_ANCHORLINE_NONE;
+                    Type=PMIANCHORLINE.UNKNOWN;
                     break;
             }
             return Type;
