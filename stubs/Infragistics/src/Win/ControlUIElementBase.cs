@@ -22,7 +22,5 @@ namespace Infragistics.Win
         {
             Rect = control.ClientRectangle;
         }
-
-        internal void DrawChildren(Graphics graphics) { Draw(graphics); }
     }
 }

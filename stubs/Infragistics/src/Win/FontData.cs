@@ -61,12 +61,6 @@ namespace Infragistics.Win
             }
         }
 
-        internal void CopyFrom(FontData other)
-        {
-            name = other.name; sizeInPoints = other.sizeInPoints;
-            bold = other.bold; italic = other.italic; underline = other.underline; strikeout = other.strikeout;
-            OnChanged();
-        }
 
         private static FontStyle With(FontStyle style, FontStyle flag, DefaultableBoolean value)
         {

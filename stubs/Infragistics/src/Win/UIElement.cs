@@ -74,11 +74,5 @@ namespace Infragistics.Win
             return this;
         }
 
-        /// <summary>Draws the element and its children; a draw filter of the control may take over.</summary>
-        internal virtual void Draw(Graphics graphics)
-        {
-            foreach (UIElement child in childElements)
-                child.Draw(graphics);
-        }
     }
 }

@@ -19,7 +19,7 @@ namespace Infragistics.Win.Misc
 
         public Control PopupControl { get; set; }
 
-        public bool IsDisplayed { get { return dropDown != null && dropDown.Visible; } }
+        internal bool IsDisplayed { get { return dropDown != null && dropDown.Visible; } }
 
         /// <summary>Shows PopupControl below the owner; false when there is nothing to show.</summary>
         public bool Show(Control owner)

@@ -37,12 +37,6 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>The item picked last.</summary>
         public ListToolItem SelectedItem { get; set; }
 
-        public int SelectedItemIndex
-        {
-            get { return SelectedItem != null ? ListToolItems.IndexOf(SelectedItem) : -1; }
-            set { SelectedItem = value >= 0 && value < ListToolItems.Count ? ListToolItems[value] : null; }
-        }
-
         internal override IEnumerable<ToolStripItem> CreateItems(UltraToolbarsManager manager, bool inMenu, bool large)
         {
             if (!inMenu)

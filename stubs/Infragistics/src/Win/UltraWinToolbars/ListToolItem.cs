@@ -8,8 +8,6 @@ namespace Infragistics.Win.UltraWinToolbars
         private string text;
         private bool isChecked;
 
-        public ListToolItem(string key) : base(key) { }
-
         public ListToolItem(string key, string text) : base(key) { this.text = text; }
 
         public ListToolItem(string key, string text, bool isChecked) : base(key)
@@ -23,8 +21,6 @@ namespace Infragistics.Win.UltraWinToolbars
         public string Text { get { return text ?? Key; } set { text = value; Refresh(); } }
 
         public bool Checked { get { return isChecked; } set { isChecked = value; Refresh(); } }
-
-        public object Value { get; set; }
 
         private void Refresh()
         {

@@ -15,43 +15,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public ListToolItem this[int index] { get { return items[index]; } }
 
-        public ListToolItem this[string key]
+        public ListToolItem Insert(int index, string key, string text)
         {
-            get
-            {
-                foreach (ListToolItem item in items)
-                    if (item.Key == key)
-                        return item;
-                return null;
-            }
-        }
-
-        public bool Exists(string key) { return this[key] != null; }
-
-        public ListToolItem Add(ListToolItem item) { return Insert(items.Count, item); }
-
-        public ListToolItem Add(string key, string text) { return Add(new ListToolItem(key, text)); }
-
-        public ListToolItem Insert(int index, ListToolItem item)
-        {
-            item.Owner = owner;
+            ListToolItem item = new ListToolItem(key, text) { Owner = owner };
             items.Insert(System.Math.Min(System.Math.Max(index, 0), items.Count), item);
             Changed();
             return item;
-        }
-
-        public ListToolItem Insert(int index, string key, string text) { return Insert(index, new ListToolItem(key, text)); }
-
-        public void Remove(ListToolItem item)
-        {
-            if (items.Remove(item))
-                Changed();
-        }
-
-        public void RemoveAt(int index)
-        {
-            items.RemoveAt(index);
-            Changed();
         }
 
         public void Clear()
@@ -59,8 +28,6 @@ namespace Infragistics.Win.UltraWinToolbars
             items.Clear();
             Changed();
         }
-
-        public int IndexOf(ListToolItem item) { return items.IndexOf(item); }
 
         public IEnumerator<ListToolItem> GetEnumerator() { return items.GetEnumerator(); }
 

@@ -9,9 +9,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public StateButtonTool(string key) : base(key) { }
 
-        public StateButtonTool(string key, string optionSetKey) : base(key) { OptionSetKey = optionSetKey; }
-
-        public string OptionSetKey { get; set; }
+        /// <summary>The code gives every state button an empty option set: each toggles on its own.</summary>
+        public StateButtonTool(string key, string optionSetKey) : base(key) { }
 
         /// <summary>Whether the button is pressed. Setting it does not raise ToolClick.</summary>
         public bool Checked

@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public UltraToolbarsManager ToolbarsManager { get { return ParentCollection != null ? ParentCollection.Manager : null; } }
 
-        public bool IsRootTool { get { return ParentCollection == null || ParentCollection.IsRoot; } }
+        internal bool IsRootTool { get { return ParentCollection == null || ParentCollection.IsRoot; } }
 
         /// <summary>The manager's tool of the same key, whose shared state every instance uses.</summary>
         internal ToolBase Root
