@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DRARINIX.DisplayUtility;
 using DRARINIX.OpenGL;
 using OpenTK;
 using OpenTK.Graphics;
@@ -26,26 +27,28 @@ namespace EnSuite.Tests
             }
         }
 
-        // The legacy wrapper draws into the context: a clear colour, then the outline glyph of a
-        // font selected into the window's device context.
+        // The immediate-mode context of the display control: a WGL context on the control's window,
+        // drawn into through the legacy wrapper (a clear colour, then the outline glyph of a font
+        // selected into the window's device context).
         [Fact]
-        public void LegacyWrapperClearsAndDrawsOutlineText()
+        public void CompatibilityProfileContextDrawsThroughTheLegacyWrapper()
         {
             using (Form form = new Form())
-            using (GLControl control = new GLControl(GraphicsMode.Default, 1, 0, GraphicsContextFlags.Default))
+            using (UserControl control = new UserControl())
             using (Font font = new Font(FontFamily.GenericSansSerif, 12))
             {
                 control.Size = new Size(64, 32);
                 form.Controls.Add(control);
                 form.Show();
-                control.MakeCurrent();
+                CompatibilityProfileContext context = new CompatibilityProfileContext(control, 32, 24, 8);
+                Assert.NotEqual(0, context.RC);
                 byte[] pixels = new byte[64 * 32 * 4];
                 gl.ClearColor(1, 0, 0, 1);
                 gl.Clear(gl.COLOR_BUFFER_BIT);
                 gl.ReadPixels(0, 0, 64, 32, (int)PixelFormat.Rgba, gl._GL_UNSIGNED_BYTE, pixels);
                 Assert.Equal(new byte[] { 255, 0, 0, 255 }, new[] { pixels[0], pixels[1], pixels[2], pixels[3] });
 
-                int dc = Windows.GetDC(control.Handle.ToInt32());
+                int dc = context.DC;
                 Windows.SelectObject(dc, font.ToHfont());
                 wgl.GLYPHMETRICSFLOAT[] metrics = new wgl.GLYPHMETRICSFLOAT[1];
                 Assert.True(wgl.UseFontOutlines((IntPtr)dc, 'W', 1, 100, 0, 0, 1, metrics));
@@ -64,7 +67,7 @@ namespace EnSuite.Tests
                     if (pixels[i + 1] == 255)
                         white++;
                 Assert.InRange(white, 50, 64 * 32 / 2);
-                Windows.ReleaseDC(control.Handle.ToInt32(), dc);
+                context.Dispose();
             }
         }
     }
