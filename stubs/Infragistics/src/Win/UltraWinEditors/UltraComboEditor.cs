@@ -86,7 +86,7 @@ namespace Infragistics.Win.UltraWinEditors
 
         public EditorButtonsCollection ButtonsRight { get { return buttonsRight; } }
 
-        public UIElement UIElement
+        public ControlUIElementBase UIElement
         {
             get
             {

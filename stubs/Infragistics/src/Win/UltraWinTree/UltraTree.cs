@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinTree
         private readonly ImageList viewImages = new ImageList();
         private readonly ControlUIElementBase controlElement;
         private ImageList imageList;
-        private Appearance appearance;
+        private AppearanceBase appearance;
         private UltraTreeNode activeNode, hotNode;
         private UIElementBorderStyle borderStyle;
         private NodeConnectorStyle nodeConnectorStyle;
@@ -107,7 +107,7 @@ namespace Infragistics.Win.UltraWinTree
             }
         }
 
-        public Appearance Appearance
+        public AppearanceBase Appearance
         {
             get
             {
