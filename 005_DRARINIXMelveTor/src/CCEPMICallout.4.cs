@@ -58,22 +58,22 @@ namespace DRARINIX.MelveTor
    // A symbol type with no case here draws nothing and raises no error.
    switch (p)
    {
-    case UnifiedInterop.CCESYMBOL.ANGULARITY:
+    case UnifiedInterop.CCESYMBOL.Angularity:
      {
       DisplayUtility.GlUtility.DrawPMISymbolAngularity(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.SQUARENESS:
+    case UnifiedInterop.CCESYMBOL.Squareness:
      {
       DisplayUtility.GlUtility.DrawPMISymbolSquareness(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.CIRCULARRUNOUT:
+    case UnifiedInterop.CCESYMBOL.CicularRunout:
      {
       DisplayUtility.GlUtility.DrawPMISymbolCircularRunout(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.CIRCULARITY:
+    case UnifiedInterop.CCESYMBOL.Circularity:
      {
       ArrayList PointList = new ArrayList();
       double[] FeatureLocation = new double[3];
@@ -87,7 +87,7 @@ namespace DRARINIX.MelveTor
       PointList.Clear();
       break;
      }
-    case UnifiedInterop.CCESYMBOL.CONCENTRICITY:
+    case UnifiedInterop.CCESYMBOL.Concentricity:
      {
       ArrayList PointList = new ArrayList();
       ArrayList PointList1 = new ArrayList();
@@ -105,7 +105,7 @@ namespace DRARINIX.MelveTor
       PointList1.Clear();
       break;
      }
-    case UnifiedInterop.CCESYMBOL.CYLINDRICITY:
+    case UnifiedInterop.CCESYMBOL.Cylindricity:
      {
       // The drawing call returns the centre for the circle. The circle has radius H/4, and the
       // call must return a point, because that point is passed straight into the circle
@@ -119,8 +119,8 @@ namespace DRARINIX.MelveTor
       PointList.Clear();
       break;
      }
-    case UnifiedInterop.CCESYMBOL.DIAMETER:
-    case UnifiedInterop.CCESYMBOL.DIAMETER_SPHERE:
+    case UnifiedInterop.CCESYMBOL.Diameter:
+    case UnifiedInterop.CCESYMBOL.SphericalDiameter:
      {
       ArrayList PointList = new ArrayList();
       double[] FeatureLocation = new double[3];
@@ -133,12 +133,12 @@ namespace DRARINIX.MelveTor
       FeatureLocation = null;
       break;
      }
-    case UnifiedInterop.CCESYMBOL.FLATNESS:
+    case UnifiedInterop.CCESYMBOL.Flatness:
      {
       DisplayUtility.GlUtility.DrawPMISymbolFlatness(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.MMC_FREESTATE:
+    case UnifiedInterop.CCESYMBOL.LeastMaterialCondition:
      {
       double[] FeatureLocation2d = new double[3];
       // Circle centre is offset by H/4 across and by H/2 - H/6 up. For H = 6 that is (1.5, 2). The
@@ -155,7 +155,7 @@ namespace DRARINIX.MelveTor
       FeatureLocation2d = null;
       break;
      }
-    case UnifiedInterop.CCESYMBOL.MMC_PROJECTEDTOLZONE:
+    case UnifiedInterop.CCESYMBOL.MaximumMaterialCondition:
      {
       double[] FeatureLocation2d = new double[3];
       ArrayList PointList2d = new ArrayList();
@@ -170,17 +170,17 @@ namespace DRARINIX.MelveTor
       FeatureLocation2d = null;
       break;
      }
-    case UnifiedInterop.CCESYMBOL.PARALLELISM:
+    case UnifiedInterop.CCESYMBOL.Parallelism:
      {
       DisplayUtility.GlUtility.DrawPMISymbolParallelism(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.PERPENDICULARITY:
+    case UnifiedInterop.CCESYMBOL.Perpendicularity:
      {
       DisplayUtility.GlUtility.DrawPMISymbolPerpendicularity(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.PLUSMINUS:
+    case UnifiedInterop.CCESYMBOL.Position:
      {
       DisplayUtility.GlUtility.DrawPMISymbolPlusMark(Location, ColorData, glTransformation, Angle);
       double[] FeatureLocation2d = new double[3];
@@ -194,7 +194,7 @@ namespace DRARINIX.MelveTor
       PointList.Clear();
       break;
      }
-    case UnifiedInterop.CCESYMBOL.PROFILE_SURFACE:
+    case UnifiedInterop.CCESYMBOL.ProfileOfLine:
      {
       ArrayList PointList = new ArrayList();
       double[] FeatureLocation = new double[3];
@@ -217,7 +217,7 @@ namespace DRARINIX.MelveTor
       PointList1.Clear();
       break;
      }
-    case UnifiedInterop.CCESYMBOL.PROFILE_LINE:
+    case UnifiedInterop.CCESYMBOL.ProfileOfSurface:
      {
       ArrayList PointList2d = new ArrayList();
       double[] FeatureLocation2d = new double[3];
@@ -245,7 +245,7 @@ namespace DRARINIX.MelveTor
       PointList1.Clear();
       break;
      }
-    case UnifiedInterop.CCESYMBOL.RPF:
+    case UnifiedInterop.CCESYMBOL.ProjectedTolerenceZone:
      {
       ArrayList PointList = new ArrayList();
       double[] FeatureLocation = new double[3];
@@ -261,7 +261,7 @@ namespace DRARINIX.MelveTor
       FeatureLocation = null;
       break;
      }
-    case UnifiedInterop.CCESYMBOL.RFS:
+    case UnifiedInterop.CCESYMBOL.RegardLessOfFeatureSize:
      {
       ArrayList PointList2d = new ArrayList();
       double[] FeatureLocation2d = new double[3];
@@ -276,28 +276,28 @@ namespace DRARINIX.MelveTor
       FeatureLocation2d = null;
       break;
      }
-    case UnifiedInterop.CCESYMBOL.STRAIGHTNESS:
-    case UnifiedInterop.CCESYMBOL.OBS_PARTICULARPOINTS:
+    case UnifiedInterop.CCESYMBOL.Straightness:
+    case UnifiedInterop.CCESYMBOL.StraightnessNew:
      {
       DisplayUtility.GlUtility.DrawPMISymbolStraightness(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.SYMMETRY:
+    case UnifiedInterop.CCESYMBOL.Symmetry:
      {
       DisplayUtility.GlUtility.DrawPMISymbolSymmetry(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.TOTALRUNOUT:
+    case UnifiedInterop.CCESYMBOL.TotalRunout:
      {
       DisplayUtility.GlUtility.DrawPMISymbolTotalRunout(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.VERTICAL_LINE:
+    case UnifiedInterop.CCESYMBOL.VerticalSeperator:
      {
       DisplayUtility.GlUtility.DrawPMISymbolVerticalLine(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.VDISHES:
+    case UnifiedInterop.CCESYMBOL.Degree:
      {
       double[] NewLocation = new double[3];
       // Text is raised one text height above Location, and it is drawn with the rotated copy
@@ -308,27 +308,27 @@ namespace DRARINIX.MelveTor
       NewLocation = null;
       break;
      }
-    case UnifiedInterop.CCESYMBOL.LTOREQUAL:
+    case UnifiedInterop.CCESYMBOL.LessthanOrEqual:
      {
       DisplayUtility.GlUtility.DrawPMISymbolLessthanOrEqual(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.GTOREQUAL:
+    case UnifiedInterop.CCESYMBOL.GreaterthanOrEqual:
      {
       DisplayUtility.GlUtility.DrawPMISymbolGreaterthanOrEqual(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.PLUS:
+    case UnifiedInterop.CCESYMBOL.Plus:
      {
       DisplayUtility.GlUtility.DrawPMISymbolPlus(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.MINUS:
+    case UnifiedInterop.CCESYMBOL.Minus:
      {
       DisplayUtility.GlUtility.DrawPMISymbolMinus(Location, ColorData, glTransformation, Angle);
       break;
      }
-    case UnifiedInterop.CCESYMBOL.PLUSORMINUS:
+    case UnifiedInterop.CCESYMBOL.PlusOrMinus:
      {
       DisplayUtility.GlUtility.DrawPMISymbolPlusOrMinus(Location, ColorData, glTransformation, Angle);
       break;

@@ -576,7 +576,7 @@ namespace DRARINIX.MelveTor
             case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_PERPENDICULAR:
                 // The parallel lay uses the stock rectangle symbol and is rotated to match the
                 // text direction on the callout plane.
-                DrawPMISymbol(CCESYMBOL.DRARINIX_RECTANGLE, SurfaceLaySymbol, customColor, PlaneDetails, GetAngleofTextDirection()); 
+                DrawPMISymbol(CCESYMBOL.Perpendicularity, SurfaceLaySymbol, customColor, PlaneDetails, GetAngleofTextDirection()); 
             break;
 
             case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL_C:

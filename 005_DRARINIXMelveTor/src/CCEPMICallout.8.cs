@@ -68,7 +68,7 @@ namespace DRARINIX.MelveTor
 					CollectTextWithPrecisionDisplaySame(TolText, TolerenceValue, drarinixDimeTextFormat, fPMIColor, TolerenceType);
 					if (bTolDiffer)
 					{
-						DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_SYMMETRIC, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
+						DrawPMISymbol(CCESYMBOL.PlusOrMinus, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
 						dCircleSize = GlUtility.Draw3DAnnotationNotes((double[])TolUpperLowerTextVal[0], fPMIColor, Math.Abs(TolerenceDataValue[0]).ToString(), this.PlaneDetails, this.HorizontalDirection);
 						TolerenceDataValue[2] += dCircleSize + GlUtility.GL3DSymbolWidth;
 					}
@@ -79,9 +79,9 @@ namespace DRARINIX.MelveTor
 						if (TolerenceDataValue[0] != 0)
 						{
 							if (TolerenceDataValue[0] > 0)
-								DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_PLUS, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
+								DrawPMISymbol(CCESYMBOL.Plus, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
 							else
-								DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_MINUS, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
+								DrawPMISymbol(CCESYMBOL.Minus, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
 						}
 
 						dCircleSize = GlUtility.Draw3DAnnotationNotes((double[])TolUpperLowerTextVal[0],
@@ -90,9 +90,9 @@ namespace DRARINIX.MelveTor
 						if (TolerenceDataValue[1] != 0)
 						{
 							if (TolerenceDataValue[1] > 0)
-								DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_PLUS, (double[])TolUpperLowerText[1], fPMIColor, this.PlaneDetails, dAngle);
+								DrawPMISymbol(CCESYMBOL.Plus, (double[])TolUpperLowerText[1], fPMIColor, this.PlaneDetails, dAngle);
 							else
-								DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_MINUS, (double[])TolUpperLowerText[1], fPMIColor, this.PlaneDetails, dAngle);
+								DrawPMISymbol(CCESYMBOL.Minus, (double[])TolUpperLowerText[1], fPMIColor, this.PlaneDetails, dAngle);
 						}
 
 						// Only the width of the lower value is added, not the wider of the two, so
@@ -118,7 +118,7 @@ namespace DRARINIX.MelveTor
 
 						if (bTolDiffer)
 						{
-							DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_SYMMETRIC, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
+							DrawPMISymbol(CCESYMBOL.PlusOrMinus, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
 							TolVal = ConvertDispTolValToStringWithPrecision(Math.Abs(TolerenceDataValue[0]).ToString(), drarinixDimeTextFormat);
 							CollectTextWithPrecisionDisplaySame((double[])TolUpperLowerTextVal[0], TolVal, drarinixDimeTextFormat, fPMIColor, TolerenceType);
 							FindOpenGlTextWidthHeight(TolVal, ref dMaxSymbolWidth, ref dMaxSymbolHeight, ref dMaxSymbolDepth);
@@ -130,18 +130,18 @@ namespace DRARINIX.MelveTor
 							// Unlike the case above, zero is not skipped here: a zero limit is
 							// drawn with a minus sign.
 							if (TolerenceDataValue[0] > 0)
-								DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_PLUS, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
+								DrawPMISymbol(CCESYMBOL.Plus, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
 							else
-								DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_MINUS, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
+								DrawPMISymbol(CCESYMBOL.Minus, (double[])TolUpperLowerText[0], fPMIColor, this.PlaneDetails, dAngle);
 
 							TolVal = ConvertDispTolValToStringWithPrecision(Math.Abs(TolerenceDataValue[0]).ToString(), drarinixDimeTextFormat);
 							CollectTextWithPrecisionDisplaySame((double[])TolUpperLowerTextVal[0], TolVal, drarinixDimeTextFormat, fPMIColor, TolerenceType);
 
 
 							if (TolerenceDataValue[1] > 0)
-								DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_PLUS, (double[])TolUpperLowerText[1], fPMIColor, this.PlaneDetails, dAngle);
+								DrawPMISymbol(CCESYMBOL.Plus, (double[])TolUpperLowerText[1], fPMIColor, this.PlaneDetails, dAngle);
 							else
-								DrawPMISymbol(CCESYMBOL.PMI_SYMBOL_MINUS, (double[])TolUpperLowerText[1], fPMIColor, this.PlaneDetails, dAngle);
+								DrawPMISymbol(CCESYMBOL.Minus, (double[])TolUpperLowerText[1], fPMIColor, this.PlaneDetails, dAngle);
 
 							ArrayList TolVal1 = ConvertDispTolValToStringWithPrecision(Math.Abs(TolerenceDataValue[1]).ToString(), drarinixDimeTextFormat);
 							CollectTextWithPrecisionDisplaySame((double[])TolUpperLowerTextVal[1], TolVal1, drarinixDimeTextFormat, fPMIColor, TolerenceType);

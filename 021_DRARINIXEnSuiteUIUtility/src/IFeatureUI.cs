@@ -13,6 +13,18 @@ namespace DRARINIX.EnSuiteUIUtility
 
         string GetFeatureName();
 
+        /// <summary>The title shown for the feature.</summary>
+        string GetDisplayTitle();
+
+        /// <summary>The key of the feature's own toolbar of options, or null when it has none.</summary>
+        string GetSubToolbar();
+
+        /// <summary>Turns an option of the feature on or off (its sub toolbar's tool keys).</summary>
+        void SetSubOption(string optionKey, bool value);
+
+        /// <summary>The feature's window is docked in the document (rather than floating).</summary>
+        bool IsFeatureUIDocked();
+
         bool HasUI();
 
         int GetFeatureUIHeight();

@@ -792,7 +792,8 @@ namespace UnifiedInterop
         DIMENSION_ORIGIN,
         INTEGRAL,
         DOT_BLANKED,
-        DOT_FILLED
+        DOT_FILLED,
+        PMISYMBOLTYPE_USERDEFINE
     }
 
     [ComVisible(true)]

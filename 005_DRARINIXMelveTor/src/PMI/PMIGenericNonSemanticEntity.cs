@@ -1804,61 +1804,61 @@ namespace DRARINIX.MelveTor.PMI
             {
                 // Circle-like symbol types share one drawing routine, which picks outline, fill or
                 // extra cross from the type.
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKCIRCLE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_FILLEDCIRCLE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_PLANER_SURFACE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_RING:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_DOTTEDREF_LINE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TWOTHIRDSRING:                    
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_WHITEDOT:
+                case PMISYMBOLTYPE.UNFILLED_CIRCLE:
+                case PMISYMBOLTYPE.FILLED_CIRCLE:
+                case PMISYMBOLTYPE.CONCENTRIC:
+                case PMISYMBOLTYPE.FULL_CIRCLE:
+                case PMISYMBOLTYPE.COINCIDENT:
+                case PMISYMBOLTYPE.FULL_CIRCLE_BIG:                    
+                case PMISYMBOLTYPE.CROSSED_CIRCLE:
                     DrawPMISymbolCircle(TransformedPosition, SymbolSize, ColorData, SymbolType);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_PLUS:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_DOTTEDBOLD_PLUS:
+                case PMISYMBOLTYPE.PLUS:
+                case PMISYMBOLTYPE.STAR:
                     DrawPMISymbolPlus(TransformedPosition, SymbolSize, ColorData, SymbolType);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKSQUARE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_DIAMOND:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_FILLEDSQUARE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_FILLEDDIAMOND:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_PYRAMID:
+                case PMISYMBOLTYPE.FULL_SQUARE:
+                case PMISYMBOLTYPE.MANIPULATOR_DIAMOND:
+                case PMISYMBOLTYPE.FILLED_SQUARE:
+                case PMISYMBOLTYPE.BLANKED_SQUARE:
+                case PMISYMBOLTYPE.FULL_SQUARE_BIG:
                     DrawPMISymbolSquare(TransformedPosition, SymbolSize, ColorData, SymbolType);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_DOT:
+                case PMISYMBOLTYPE.CROSS:
                     DrawPMISymbolCross(TransformedPosition, SymbolSize, ColorData, SymbolType);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_SKELETAL:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKTRIANGLE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_DIRECTIONAL_ARROW:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_PLAINER_SURFACE1:
+                case PMISYMBOLTYPE.FILLED_TRIANGLE:
+                case PMISYMBOLTYPE.BLANKED_TRIANGLE:
+                case PMISYMBOLTYPE.TRIANGLE:
+                case PMISYMBOLTYPE.MANIPULATOR_TRIANGLE:
                     DrawPMISymbolTriangle(TransformedPosition, TransformedDirectionPos, SymbolSize, ColorData, SymbolType);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_FILLEDSOLID:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_PLANER_SURFACE2:
+                case PMISYMBOLTYPE.DOT:
+                case PMISYMBOLTYPE.DOT_SMALL:
                     GlUtility.DrawPoint(TransformedPosition, ColorData, SymbolSize);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_WELD_ARROWSYMBOL_TYPE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_WHITEFILLEDCIRCLE:
+                case PMISYMBOLTYPE.DOT_FILLED:
+                case PMISYMBOLTYPE.BLANKED_CIRCLE:
                     DrawPMISymbolCircle(TransformedPosition, SymbolSize, ColorData, SymbolType);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_FILLEDARROWHEAD:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKARROWTOPERPENDICULARBASELINE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_ROTATEDBLANKARROWTOPERPENDICULARBASELINE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_OPENARROW:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_DIRECTIONAL_ARROW2:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKARROW:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_ARROWHEAD1:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_ARROWHEAD2:                
+                case PMISYMBOLTYPE.ARROW_FILLED:
+                case PMISYMBOLTYPE.ARROW_45_DEG:
+                case PMISYMBOLTYPE.ARROW_225_DEG:
+                case PMISYMBOLTYPE.ARROW_OPEN:
+                case PMISYMBOLTYPE.ARROW_DOUBLE_OPEN:
+                case PMISYMBOLTYPE.ARROW_BLANKED:
+                case PMISYMBOLTYPE.ARROW_UNFILLED:
+                case PMISYMBOLTYPE.ARROW_DOUBLE_FILLED:                
                     DrawPMISymbolArrow(Symbol2DGraphicObj, TransformedPosition, TransformedDirectionPos, SymbolSize, ColorData,
                                        SymbolType);
                     break;
                 // User Add
                 case PMISYMBOLTYPE.PMISYMBOLTYPE_USERDEFINE:
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_UNKNOWNTYPE:
+                case PMISYMBOLTYPE.UNKNOWN:
                     break;
                 default:
-                    DrawPMISymbolCircle(TransformedPosition, SymbolSize, ColorData, PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKCIRCLE);
+                    DrawPMISymbolCircle(TransformedPosition, SymbolSize, ColorData, PMISYMBOLTYPE.UNFILLED_CIRCLE);
                     break;
             }
             // Both 8-byte buffers, two floats each, are released once the values have been copied
@@ -1891,23 +1891,23 @@ namespace DRARINIX.MelveTor.PMI
             DRARINIX_ARROW_TYPE DrawType;
             switch (SymbolType)
             {
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_FILLEDARROWHEAD:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKARROWTOPERPENDICULARBASELINE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_OPENARROW:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_DIRECTIONAL_ARROW2:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKARROW:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_ARROWHEAD1:
+                case PMISYMBOLTYPE.ARROW_FILLED:
+                case PMISYMBOLTYPE.ARROW_45_DEG:
+                case PMISYMBOLTYPE.ARROW_OPEN:
+                case PMISYMBOLTYPE.ARROW_DOUBLE_OPEN:
+                case PMISYMBOLTYPE.ARROW_BLANKED:
+                case PMISYMBOLTYPE.ARROW_UNFILLED:
                     // Several symbol arrow types map to a different arrow style than their names
                     // suggest. The mapping here, not the name, decides the drawn shape.
                     DrawType = DRARINIX_ARROW_TYPE.DRARINIX_SOLID_ARROW;
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_ROTATEDBLANKARROWTOPERPENDICULARBASELINE:
+                case PMISYMBOLTYPE.ARROW_225_DEG:
                     DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_CROSS;
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_ARROWHEAD2:
+                case PMISYMBOLTYPE.ARROW_DOUBLE_FILLED:
                     DrawType = DRARINIX_ARROW_TYPE.DRARINIX_ARROW_DOT;
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_DIRECTIONAL_ARROW:
+                case PMISYMBOLTYPE.TRIANGLE:
                     DrawType = DRARINIX_ARROW_TYPE.DRARINIX_VEE_ARROW;
                     break;
                 default:
@@ -1991,15 +1991,15 @@ namespace DRARINIX.MelveTor.PMI
             switch (SymbolType)
             {
                     // blank Square or blank diamond
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKSQUARE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_DIAMOND:
+                case PMISYMBOLTYPE.FULL_SQUARE:
+                case PMISYMBOLTYPE.MANIPULATOR_DIAMOND:
                     DrawUnFilledSquare(PointList, ColorData);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_FILLEDSQUARE:
+                case PMISYMBOLTYPE.FILLED_SQUARE:
                     DrawFilledSquare(PointList, ColorData);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_FILLEDDIAMOND:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_PYRAMID:
+                case PMISYMBOLTYPE.BLANKED_SQUARE:
+                case PMISYMBOLTYPE.FULL_SQUARE_BIG:
                     // Filled diamond and pyramid are filled with colour 0,0,0 and then outlined in
                     // the item colour.
                     float[] localc = new float[3] { 0, 0, 0 };
@@ -2054,28 +2054,28 @@ namespace DRARINIX.MelveTor.PMI
             }
             switch (SymbolType)
             {
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKCIRCLE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_RING:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TWOTHIRDSRING:
+                case PMISYMBOLTYPE.UNFILLED_CIRCLE:
+                case PMISYMBOLTYPE.FULL_CIRCLE:
+                case PMISYMBOLTYPE.FULL_CIRCLE_BIG:
                     GlUtility.DrawPMISymbolCircularity(SymbolPosition, ColorData, PointList);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_FILLEDCIRCLE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_WELD_ARROWSYMBOL_TYPE:
+                case PMISYMBOLTYPE.FILLED_CIRCLE:
+                case PMISYMBOLTYPE.DOT_FILLED:
                     DrawFilledCircle(SymbolPosition, PointList, ColorData);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_WHITEFILLEDCIRCLE:
+                case PMISYMBOLTYPE.BLANKED_CIRCLE:
                     // This writes into the caller's shared colour array. Later graphic items of
                     // the same text or non-text item draw with 0,0,0 until the next item resets
                     // the colour.
                     ColorData[0] = ColorData[1] = ColorData[2] = 0.0f;
                     DrawFilledCircle(SymbolPosition, PointList, ColorData);
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_PLANER_SURFACE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_DOTTEDREF_LINE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_WHITEDOT:
+                case PMISYMBOLTYPE.CONCENTRIC:
+                case PMISYMBOLTYPE.COINCIDENT:
+                case PMISYMBOLTYPE.CROSSED_CIRCLE:
                     {
                         GlUtility.DrawPMISymbolCircularity(SymbolPosition, ColorData, PointList);
-                        if (SymbolType == PMISYMBOLTYPE.PMISYMBOLTYPE_WHITEDOT)
+                        if (SymbolType == PMISYMBOLTYPE.CROSSED_CIRCLE)
                         {
                             // A white dot is a circle outline with a cross drawn over it.
                             DrawPMISymbolCross(SymbolPosition, SymbolSize, ColorData, SymbolType);
@@ -2119,12 +2119,12 @@ namespace DRARINIX.MelveTor.PMI
             double[] EndPointY = new double[3];
             Vector.FindEndPoint(SymbolPosition, -length / 2, neworgUnit_2, EndPointY);
 
-            if (SymbolType == PMISYMBOLTYPE.PMISYMBOLTYPE_PLUS)
+            if (SymbolType == PMISYMBOLTYPE.PLUS)
             {
                 GlUtility.DrawLine(EndPointY, StartPointY);
                 GlUtility.DrawLine(EndPointX, StartPointX);
             }
-            else if (SymbolType == PMISYMBOLTYPE.PMISYMBOLTYPE_DOTTEDBOLD_PLUS)
+            else if (SymbolType == PMISYMBOLTYPE.STAR)
             {
                 // The bold plus is drawn as a diamond through the four arm tips, filled with 0,0,0
                 // and outlined in the item colour.
@@ -2173,12 +2173,12 @@ namespace DRARINIX.MelveTor.PMI
             PointList.Add(SymbolPosition);
             switch (SymbolType)
             {
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_SKELETAL:
+                case PMISYMBOLTYPE.FILLED_TRIANGLE:
                     DrawFilledTriangle(PointList, ColorData);
                     break;
                 // The tangent directional arrow is filled without turning off face culling, unlike
                 // the skeletal triangle, so it may show from one side only.
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_DIRECTIONAL_ARROW:
+                case PMISYMBOLTYPE.TRIANGLE:
                     gl.Color3f(ColorData[0], ColorData[1], ColorData[2]);
                     gl.Begin(gl.GL_POLYGON);
                     for (int i = 0; i < PointList.Count; i++)
@@ -2187,8 +2187,8 @@ namespace DRARINIX.MelveTor.PMI
                     }
                     gl.End();
                     break;
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_BLANKTRIANGLE:
-                case PMISYMBOLTYPE.PMISYMBOLTYPE_TANGENT_PLAINER_SURFACE1:
+                case PMISYMBOLTYPE.BLANKED_TRIANGLE:
+                case PMISYMBOLTYPE.MANIPULATOR_TRIANGLE:
                     gl.Color3f(ColorData[0], ColorData[1], ColorData[2]);
                     gl.Begin(gl.GL_LINE_LOOP);
                     for (int i = 0; i < PointList.Count; i++)

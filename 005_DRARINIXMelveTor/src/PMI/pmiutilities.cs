@@ -45,40 +45,40 @@ namespace DRARINIX.MelveTor.PMI
             switch (iTermSymbolType)
             {
 
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_SINGLE: 		//2			/*	   =====		    V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_DOUBLE:		//3			/*	   =====	   V V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK:			//4			/*	   =====	  < V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK2LOOP:		//5			/*	   =====	 A V A		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW:				//6			/*	   =====	|  \V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE:	//7			/*	  =====		.->V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE_DOUBLE://8	/*		=====  .->V V . . . . . . . . . . . . . . */
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK_FILLED_CIRCLE:	//9		/*	  =====	   V-e		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK2LOOP_FILLED_CIRCLE:		//10	/*	  =====	  <-| V-e       */
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE_OFFSET:			//11	/*	  =====		.---V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE_OFFSET_DOUBLE:	//12	/*	  =====	   .---V V . . . . . . . . . . . . . . */
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK_FILLED_CIRCLE_OFFSET:		//13	/*	  =====		 .--V-e		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK2LOOP_FILLED_CIRCLE_OFFSET:	//14	/*	  =====	    <-.--V-e	*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE_OFFSET_BACK:		//15	/*	  =====.--V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE_OFFSET_BACK_DOUBLE:	//16	/*  =====.--V .--V . . . . . . . . . . . */
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK_FILLED_CIRCLE_OFFSET_BACK:	//17	/*	 =====.-e-V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK2LOOP_FILLED_CIRCLE_OFFSET_BACK:		//18	/*	 =====<-.-e-V	*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_ATNEAR:						//19
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_BACK2BACK_FILLED_CIRCLE:				//27			/*	  =====	   V-e		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_BACK2BACK2LOOP_FILLED_CIRCLE:					//28		/*	  =====	  <-| V-e	*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_BACK2BACK_FILLED_CIRCLE_OFFSET:				//29		/*	  =====		 .--V-e		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_BACK2BACK2LOOP_FILLED_CIRCLE_OFFSET:			//30		/*	  =====	    <-.--V-e	*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_BACK2BACK_FILLED_CIRCLE_OFFSET_BACK:			//31		/*	 =====.-e-V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_BACK2BACK2LOOP_FILLED_CIRCLE_OFFSET_BACK:		//32		/*	 =====<-.-e-V	*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_OPEN: 		//2			/*	   =====		    V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_OPEN_WIDE:		//3			/*	   =====	   V V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_UNFILLED:			//4			/*	   =====	  < V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_BLANKED:		//5			/*	   =====	 A V A		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_FILLED:				//6			/*	   =====	|  \V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_OPEN:	//7			/*	  =====		.->V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_UNFILLED://8	/*		=====  .->V V . . . . . . . . . . . . . . */
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_BLANKED:	//9		/*	  =====	   V-e		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_FILLED:		//10	/*	  =====	  <-| V-e       */
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_TOP_OPEN:			//11	/*	  =====		.---V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_TOP_UNFILLED:	//12	/*	  =====	   .---V V . . . . . . . . . . . . . . */
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_TOP_FILLED:		//13	/*	  =====		 .--V-e		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_BOTTOM_OPEN:	//14	/*	  =====	    <-.--V-e	*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_BOTTOM_UNFILLED:		//15	/*	  =====.--V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_BOTTOM_FILLED:	//16	/*  =====.--V .--V . . . . . . . . . . . */
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_FLARED:	//17	/*	 =====.-e-V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_FLARED_TOP:		//18	/*	 =====<-.-e-V	*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_FLARED_BOTTOM:						//19
+                case (int)PMITERMINATOR_SYMBOLTYPE.TRIANGLE_UNFILLED:				//27			/*	  =====	   V-e		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.TRIANGLE_BLANKED:					//28		/*	  =====	  <-| V-e	*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.TRIANGLE_FILLED:				//29		/*	  =====		 .--V-e		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.TRIANGLE_45_UNFILLED:			//30		/*	  =====	    <-.--V-e	*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.TRIANGLE_45_BLANKED:			//31		/*	 =====.-e-V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.TRIANGLE_45_FILLED:		//32		/*	 =====<-.-e-V	*/
                     // All arrow-like styles share one routine, which picks the exact shape from
                     // the symbol type.
                     DrawArrowTypeTerminator(enumTermSymbolType, LeaderStartPnt, TerminatorPnt, Colordata, Plane);
                     break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_CIRCLE:			//20         /*		---- e	*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_CIRCLE_DOUBLE:	//21        /*		---- e . . . . . . . . . . * */
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_CIRCLE_TRIPLE:	//22		 /*		---- e . . . . . . . . . . . * */
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_FILLED_CIRCLE:	//23		/*		  -- e  */
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_FULLCIRCLE:		//33		/*		---- E	*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_FILLED_FULLCIRCLE:	//34		/*		--- (e)    */
+                case (int)PMITERMINATOR_SYMBOLTYPE.CIRCLE_UNFILLED:			//20         /*		---- e	*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.CIRCLE_BLANKED:	//21        /*		---- e . . . . . . . . . . * */
+                case (int)PMITERMINATOR_SYMBOLTYPE.CIRCLE_FILLED:	//22		 /*		---- e . . . . . . . . . . . * */
+                case (int)PMITERMINATOR_SYMBOLTYPE.CIRCLE_CROSSED:	//23		/*		  -- e  */
+                case (int)PMITERMINATOR_SYMBOLTYPE.DOT_BLANKED:		//33		/*		---- E	*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.DOT_FILLED:	//34		/*		--- (e)    */
                     // The circle is built from angle steps of 2π/100 with radius 0.001 in the
                     // plane axes. Floating-point accumulation decides whether the last step still
                     // passes the <= test, so the list holds 100 or 101 points. The final point
@@ -97,7 +97,7 @@ namespace DRARINIX.MelveTor.PMI
                     // Filled-full-circle, filled-circle and open-filled-circle are drawn as an
                     // outline. The double and triple variants and the open full circle fall
                     // through to the solid polygon below.
-                    if(enumTermSymbolType==PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_FULLCIRCLE||enumTermSymbolType==PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_CIRCLE||enumTermSymbolType==PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_FILLED_CIRCLE)
+                    if(enumTermSymbolType==PMITERMINATOR_SYMBOLTYPE.DOT_BLANKED||enumTermSymbolType==PMITERMINATOR_SYMBOLTYPE.CIRCLE_UNFILLED||enumTermSymbolType==PMITERMINATOR_SYMBOLTYPE.CIRCLE_CROSSED)
                     {
                        GlUtility.DrawPMISymbolCircularity(TerminatorPnt,Colordata,pointList);
                     }
@@ -107,25 +107,25 @@ namespace DRARINIX.MelveTor.PMI
                     }
                     // The open filled circle also gets a diagonal cross of size 0.002 over the
                     // outline, so it differs from the plain outlined types.
-                    if(enumTermSymbolType==PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_FILLED_CIRCLE)
+                    if(enumTermSymbolType==PMITERMINATOR_SYMBOLTYPE.CIRCLE_CROSSED)
                     {
                         DrawPMISymbolCross(TerminatorPnt,0.002,Colordata,Plane);
                     }
                     break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_SQUARE:			//24		/*		---- x	    */
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_FILLED_SQUARE:	//25		/*		--   x	*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_FILLED_SQUARE:	//26		/*		 --->X  */
+                case (int)PMITERMINATOR_SYMBOLTYPE.SQUARE_UNFILLED:			//24		/*		---- x	    */
+                case (int)PMITERMINATOR_SYMBOLTYPE.SQUARE_BLANKED:	//25		/*		--   x	*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.SQUARE_FILLED:	//26		/*		 --->X  */
                     DrawSquareTypeTerminator(enumTermSymbolType, LeaderStartPnt, TerminatorPnt, Colordata, Plane);
                     break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_CROSS:			//35
+                case (int)PMITERMINATOR_SYMBOLTYPE.CROSS:			//35
                     DrawPMISymbolCross(TerminatorPnt, 0.002, Colordata, Plane);
                     break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_PLUS:			//36
+                case (int)PMITERMINATOR_SYMBOLTYPE.PLUS:			//36
                     DrawPMISymbolPlus(TerminatorPnt, 0.002, Colordata, Plane);
                     break;
                 // Draws one diagonal stroke through the terminator, from (-0.001, +0.001) to
                 // (+0.001, -0.001) in plane x/y. The stroke is about 0.0028 long.
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_DOT360:
+                case (int)PMITERMINATOR_SYMBOLTYPE.BACK_SLASH:
                     {
                         double[] xdir=Plane.xAxis;
                         MathUtil.Vector.Normalize(ref xdir);
@@ -147,7 +147,7 @@ namespace DRARINIX.MelveTor.PMI
                 // Same construction as the 360 case but twice as large and along the other
                 // diagonal, from (+0.002, +0.002) to (-0.002, -0.002). The stroke is about 0.0057
                 // long.
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_DOT180:
+                case (int)PMITERMINATOR_SYMBOLTYPE.SLASH:
                     {
                         double[] xdir=Plane.xAxis;
                         MathUtil.Vector.Normalize(ref xdir);
@@ -167,7 +167,7 @@ namespace DRARINIX.MelveTor.PMI
                 // Codes not listed above and greater than CLOSED_PLUS are drawn as a filled arrow.
                 // Unlisted codes at or below CLOSED_PLUS draw nothing.
                 default:
-                    if(iTermSymbolType>(int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_PLUS)
+                    if(iTermSymbolType>(int)PMITERMINATOR_SYMBOLTYPE.PLUS)
                     {
                         DrawFilledArrowTerminator(LeaderStartPnt,TerminatorPnt,Colordata,Plane);
                     }
@@ -214,7 +214,7 @@ namespace DRARINIX.MelveTor.PMI
             switch((int)TerminatorSymbolType)
             {
 
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK:			//4			/*	   =====	  < V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_UNFILLED:			//4			/*	   =====	  < V		*/
                     gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
                     gl.Begin(gl.LINE_LOOP);
                     for(int num=0;num<ptList.Count;num++)
@@ -223,12 +223,12 @@ namespace DRARINIX.MelveTor.PMI
                     }
                     gl.End();
                     break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK2LOOP:		//5			/*	   =====	 A V A		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_BLANKED:		//5			/*	   =====	 A V A		*/
                 {
                     DrawClosedSolidArrow(TerminatorPnt,LeaderDir,NormalDir,Colordata);
                 }
                     break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_BACK2BACK2LOOP_FILLED_CIRCLE:					//28		/*	  =====	  <-| V-e	*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.TRIANGLE_BLANKED:					//28		/*	  =====	  <-| V-e	*/
                     // For this type, the base corners are moved onto the terminator itself. The
                     // triangle then points from the terminator back to centerPnt, reversing the
                     // arrow.
@@ -242,7 +242,7 @@ namespace DRARINIX.MelveTor.PMI
                     gl.End();
    
                     break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_BACK2BACK_FILLED_CIRCLE_OFFSET:				//29		/*	  =====		 .--V-e		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.TRIANGLE_FILLED:				//29		/*	  =====		 .--V-e		*/
                     MathUtil.Vector.FindEndPoint(TerminatorPnt,0.001,NormalDir,LeftPoint);
                     MathUtil.Vector.FindEndPoint(TerminatorPnt,-0.001,NormalDir,RightPoint);
                     // Face culling is turned off so the triangle shows from either side of the
@@ -258,21 +258,21 @@ namespace DRARINIX.MelveTor.PMI
                     gl.End();
                     gl.Enable(gl.GL_CULL_FACE);
                     break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_SINGLE: 		//2			/*	   =====		    V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_DOUBLE:		//3			/*	   =====	   V V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_OPEN: 		//2			/*	   =====		    V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_OPEN_WIDE:		//3			/*	   =====	   V V		*/
                     gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
                     GlUtility.DrawLine(TerminatorPnt,LeftPoint);
                     GlUtility.DrawLine(TerminatorPnt,RightPoint);
                     break;
             // Half arrow: one side stroke from the tip to the left corner, then from that corner
             // to the base centre.
-            case(int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE_OFFSET:			//11	/*	  =====		.---V		*/
+            case(int)PMITERMINATOR_SYMBOLTYPE.ARROW_TOP_OPEN:			//11	/*	  =====		.---V		*/
                     gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
                     GlUtility.DrawLine(TerminatorPnt,LeftPoint);
                     GlUtility.DrawLine(LeftPoint,centerPnt);
                     break;
             // Filled half arrow on the left side: tip, left corner, base centre.
-            case(int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK_FILLED_CIRCLE_OFFSET:		//13	/*	  =====		 .--V-e		*/
+            case(int)PMITERMINATOR_SYMBOLTYPE.ARROW_TOP_FILLED:		//13	/*	  =====		 .--V-e		*/
                 gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
                 gl.Disable(gl.GL_CULL_FACE);
                 gl.Begin(gl.POLYGON);
@@ -283,13 +283,13 @@ namespace DRARINIX.MelveTor.PMI
                 gl.Enable(gl.GL_CULL_FACE);
                 break;
             // Outline half arrow on the right side, mirroring the offset type above.
-            case(int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK2LOOP_FILLED_CIRCLE_OFFSET:	//14	/*	  =====	    <-.--V-e	*/
+            case(int)PMITERMINATOR_SYMBOLTYPE.ARROW_BOTTOM_OPEN:	//14	/*	  =====	    <-.--V-e	*/
                 gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
                 GlUtility.DrawLine(TerminatorPnt,RightPoint);
                 GlUtility.DrawLine(RightPoint,centerPnt);
                 break;
             // Filled half arrow on the right side.
-            case(int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE_OFFSET_BACK_DOUBLE:	//16	/*  =====.--V .--V . . . . . . . . . . . */
+            case(int)PMITERMINATOR_SYMBOLTYPE.ARROW_BOTTOM_FILLED:	//16	/*  =====.--V .--V . . . . . . . . . . . */
                 gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
                 gl.Disable(gl.GL_CULL_FACE);
                 gl.Begin(gl.POLYGON);
@@ -299,7 +299,7 @@ namespace DRARINIX.MelveTor.PMI
                 gl.End();
                 gl.Enable(gl.GL_CULL_FACE);
                 break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_OPEN_BACK2BACK_FILLED_CIRCLE:				//27		/*	  =====	   V-e		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.TRIANGLE_UNFILLED:				//27		/*	  =====	   V-e		*/
                     // centerPnt is moved 0.002 beyond the tip, against the leader, so this open
                     // triangle points back up the leader. The original base computed above is
                     // discarded.
@@ -315,10 +315,10 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // Double-arrow types are passed the already computed leader and in-plane normal
                 // directions, so both arrows share the same orientation.
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE:	//7			/*	  =====		.->V		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE_DOUBLE://8	/*		=====  .->V V . . . . . . . . . . . . . . */
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK_FILLED_CIRCLE:	//9		/*	  =====	   V-e		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK2LOOP_FILLED_CIRCLE:		//10	/*	  =====	  <-| V-e       */
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_OPEN:	//7			/*	  =====		.->V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_UNFILLED://8	/*		=====  .->V V . . . . . . . . . . . . . . */
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_BLANKED:	//9		/*	  =====	   V-e		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_FILLED:		//10	/*	  =====	  <-| V-e       */
                 {
                     DrawDoubleArrowTerminator(TerminatorSymbolType,TerminatorPnt,LeaderDir,NormalDir,Colordata);
                 }
@@ -444,7 +444,7 @@ namespace DRARINIX.MelveTor.PMI
             ptList.Add(LeftPoint22);
             ptList.Add(LeftPoint11);
             ptList.Add(RightPoint22);
-            if(TerminatorSymbolType==PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_FILLED_SQUARE)
+            if(TerminatorSymbolType==PMITERMINATOR_SYMBOLTYPE.SQUARE_FILLED)
             {
                 gl.Disable(gl.GL_CULL_FACE);
                 gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
@@ -555,7 +555,7 @@ namespace DRARINIX.MelveTor.PMI
             {
 
                 // Open chevrons: only the two side strokes of each arrow, with no base lines.
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE:	//7			/*	  =====		.->V		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_OPEN:	//7			/*	  =====		.->V		*/
                     gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
                     GlUtility.DrawLine(TerminatorPnt, LeftPoint11);
                     GlUtility.DrawLine(TerminatorPnt, RightPoint11);
@@ -563,7 +563,7 @@ namespace DRARINIX.MelveTor.PMI
                     GlUtility.DrawLine(CenterPoint2, RightPoint22);
                     break;
                 // Each arrow is drawn as a closed outline triangle.
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_FILLED_ARROW_FILLED_CIRCLE_DOUBLE:		//8		/*		=====  .->V V . . . . . . . . . . . . . . */
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_UNFILLED:		//8		/*		=====  .->V V . . . . . . . . . . . . . . */
                     gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
                     gl.Begin(gl.LINE_LOOP);
                     gl.Vertex3dv(TerminatorPnt);
@@ -577,8 +577,8 @@ namespace DRARINIX.MelveTor.PMI
                     gl.Vertex3dv(RightPoint22);
                     gl.End();   
                     break;
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK_FILLED_CIRCLE:	//9		/*	  =====	   V-e		*/
-                case (int)PMITERMINATOR_SYMBOLTYPE.PMITERMINATOR_CLOSED_BACK2BACK2LOOP_FILLED_CIRCLE:		//10	/*	  =====	  <-| V-e       */
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_BLANKED:	//9		/*	  =====	   V-e		*/
+                case (int)PMITERMINATOR_SYMBOLTYPE.ARROW_DOUBLE_FILLED:		//10	/*	  =====	  <-| V-e       */
                     gl.Color3f(Colordata[0],Colordata[1],Colordata[2]);
                     gl.Disable(gl.GL_CULL_FACE);
                     gl.Begin(gl.POLYGON);
@@ -1402,87 +1402,87 @@ namespace DRARINIX.MelveTor.PMI
             UInt16 uCharCode=0;
             switch (enumSymbolValue)
             {
-                case CCESYMBOL.DRARINIX_SYMBOL_ANGLE:
+                case CCESYMBOL.Angularity:
                     uCharCode=0x2220;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_SQUARE:
+                case CCESYMBOL.Squareness:
                     uCharCode=0x25A1;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_RUNOUTCIRCULAR:
+                case CCESYMBOL.CicularRunout:
                     uCharCode=0x2197;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_CIRCLE_BIG:
+                case CCESYMBOL.Circularity:
                     uCharCode=0x25EF;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_CONCENTRICITY:
+                case CCESYMBOL.Concentricity:
                     uCharCode=0x233E;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_CYLINDER:
+                case CCESYMBOL.Cylindricity:
                     uCharCode=0x232D;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_DIAMETER:
-                case CCESYMBOL.DRARINIX_SYMBOL_SPHERICALDIAMETER:
+                case CCESYMBOL.Diameter:
+                case CCESYMBOL.SphericalDiameter:
                     uCharCode=0x2300;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_FLATNESS:
+                case CCESYMBOL.Flatness:
                     uCharCode=0x23E5;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_LEASTMATERIAL:
+                case CCESYMBOL.LeastMaterialCondition:
                     uCharCode=0x24C1;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_MAXIMUMMATERIAL:
+                case CCESYMBOL.MaximumMaterialCondition:
                     uCharCode=0x24C2;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_PARALLELISM:
+                case CCESYMBOL.Parallelism:
                     uCharCode=0x2225;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_PERPENDICULARITY:
+                case CCESYMBOL.Perpendicularity:
                     uCharCode=0x22A5;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_POSITION:
+                case CCESYMBOL.Position:
                     uCharCode=0x2316;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_LINEPROFILE:
+                case CCESYMBOL.ProfileOfLine:
                     uCharCode=0x2312;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_SURFACEPROFILE:
+                case CCESYMBOL.ProfileOfSurface:
                     uCharCode=0x2313;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_PROJECTEDTOLERANCE:
+                case CCESYMBOL.ProjectedTolerenceZone:
                     uCharCode=0x24C5;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_REGARDLESSOFFEATURESIZE:
+                case CCESYMBOL.RegardLessOfFeatureSize:
                     uCharCode=0x24C8;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_STRAIGHTNESS:
-                case CCESYMBOL.DRARINIX_SYMBOL_UNKNOWN:
+                case CCESYMBOL.Straightness:
+                case CCESYMBOL.StraightnessNew:
                     uCharCode=0x2500;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_SYMMETRY:
+                case CCESYMBOL.Symmetry:
                     uCharCode=0x232F;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_RUNOUTTOTAL:
+                case CCESYMBOL.TotalRunout:
                     uCharCode=0x2330;
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_32545_LeftBoundary:
+                case CCESYMBOL.VerticalSeperator:
                     uCharCode='|';
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_32545_DegreeSymbol:
+                case CCESYMBOL.Degree:
                     uCharCode=(ushort)0xb0;					
                     break;
-                case CCESYMBOL.DRARINIX_SYMBOL_LessThanorEqual:
+                case CCESYMBOL.LessthanOrEqual:
                     uCharCode=(ushort)0x2264;
 					break;
-				case CCESYMBOL.DRARINIX_SYMBOL_GreaterThanorEqual:
+				case CCESYMBOL.GreaterthanOrEqual:
 					uCharCode=(ushort)0x2265;
 					break;
-				case CCESYMBOL.DRARINIX_SYMBOL_PlusSign:
+				case CCESYMBOL.Plus:
 					uCharCode=(ushort)0x002B;
 					break;							
-				case CCESYMBOL.DRARINIX_SYMBOL_MinusSign:
+				case CCESYMBOL.Minus:
 					uCharCode=(ushort)0x002D;
 					break;
-				case CCESYMBOL.DRARINIX_SYMBOL_PlusOrMinusSign:
+				case CCESYMBOL.PlusOrMinus:
 					uCharCode=(ushort)0x00B1;
 					break;							
                 default:
