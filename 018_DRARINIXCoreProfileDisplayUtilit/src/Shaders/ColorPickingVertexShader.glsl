@@ -2,7 +2,8 @@
 // the colour of its entity's pick id, whose four bytes are R, G, B and A:
 // - geometry: the id is in PickUniqueIdTexture (one vec4 of byte values per entity), at the
 //   object's base offset (PickOffsetParams.x) plus the instance times the entity count
-//   (PickOffsetParams.y) plus the vertex's entity index (in_entityIdIndex, its bytes in x, y, z, w);
+//   (PickOffsetParams.y) plus the vertex's entity index (in_entityIdIndex: the index in x, or its
+//   low bytes in x, y, z; w is 1 where a mesh has no pick buffer);
 // - reference entity: RefPickUniqueId holds the byte values;
 // - point cloud: in_entityIdIndex holds the byte values.
 layout(location = 0) in vec3 in_position;
@@ -42,7 +43,7 @@ void main()
         pickBytes = in_entityIdIndex;
     else
     {
-        int entityIndex = int(dot(in_entityIdIndex, vec4(1.0, 256.0, 65536.0, 16777216.0)));
+        int entityIndex = int(dot(in_entityIdIndex.xyz, vec3(1.0, 256.0, 65536.0)));
         int entity = int(PickOffset.x) + gl_InstanceID * int(PickOffset.y) + entityIndex;
         pickBytes = Texel(PickUniqueIdTexture, entity * 4);
     }
