@@ -93,7 +93,7 @@ namespace DRARINIX.MathUtil
         /// them, in radians. For a normal pointing away from the viewer the turn is half a circle
         /// about the view's up axis.
         /// </summary>
-        public static void ComputeRotateAngle(double[] viewMatrix, double[] normal, ref EsVector axis, ref double angle)
+        public static void ComputeRotateAngle(double[] viewMatrix, double[] normal, ref EsVector axis, out double angle)
         {
             double[] viewAxis = { viewMatrix[2], viewMatrix[6], viewMatrix[10] };
             double[] upAxis = { viewMatrix[1], viewMatrix[5], viewMatrix[9] };

@@ -61,7 +61,7 @@ namespace EnSuite.Tests
             {
                 EsVector axis = null;
                 double angle = 0;
-                MathUtility.ComputeRotateAngle(identity, normal, ref axis, ref angle);
+                MathUtility.ComputeRotateAngle(identity, normal, ref axis, out angle);
                 Near(new double[] { 0, 0, 1 }, VectorMath.Vector3DTran(MathUtility.CreateRotationAboutOrigin(axis.coord, angle), normal));
             }
         }
