@@ -1401,8 +1401,8 @@ namespace DRARINIX.CADDocuments
 			// 1.
 			drarinixDimMainText.DimTextCollection			= (ESCCEPMITextData *) Marshal.AllocHGlobal(sizeof(ESCCEPMITextData)*3).ToPointer();
 			//Callout does not come into picture as it is a PMI in model space..
-			(*drarinixDimMainText.DimTextCollection).DRARINIX_PMIText_CalloutPosition	= DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_NONE;
-			(*drarinixDimMainText.DimTextCollection).DRARINIX_PMIText_CalloutType		= DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_TYPE_NONE;
+			(*drarinixDimMainText.DimTextCollection).DRARINIX_PMIText_CalloutPosition	= DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_NONE;
+			(*drarinixDimMainText.DimTextCollection).DRARINIX_PMIText_CalloutType		= DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_NONE;
 			(*drarinixDimMainText.DimTextCollection).DRARINIX_PMIText_Direction		= (double *) Marshal.AllocHGlobal(3 * sizeof(double)).ToPointer();
 			double[] esPt = VectorMath.Vector3DTran(InverTransformation, DimTextDir);
 			for (int i = 0; i < 3; ++i)

@@ -141,7 +141,7 @@ namespace DRARINIX.LorlaLio
             if (this.drarinixUpdateRadioButton.CheckedIndex == 0)
                 GeneralSettings.CommonSettings.updateState = GeneralSettings.UpdateState.AutoUpdate;
             else if (this.drarinixUpdateRadioButton.CheckedIndex == 1)
-                GeneralSettings.CommonSettings.updateState = GeneralSettings.UpdateState.NotifyAndUpdate;
+                GeneralSettings.CommonSettings.updateState = GeneralSettings.UpdateState.Notify;
             else
                 GeneralSettings.CommonSettings.updateState = GeneralSettings.UpdateState.NotifyNoUpdate;
         }
@@ -351,7 +351,7 @@ namespace DRARINIX.LorlaLio
                 // Refresh repaints the status label at once, because the connection work below
                 // runs on the UI thread and would otherwise block the repaint until it finished.
                 lblNetworkStatusMsg.Refresh();
-                WKG_DBAccess.WKG_DBAccess PassportObj = new WKG_DBAccess.WKG_DBAccess();
+                AlriVex.WKG_DBAccess PassportObj = new AlriVex.WKG_DBAccess();
                 WriteDefault_CheckConectLogMsg();
                 
                 // Index 1 is the proxy item. The proxy details and credentials are logged and
@@ -470,7 +470,7 @@ namespace DRARINIX.LorlaLio
         /// The proxy is built from the current text in the controls rather than from saved
         /// settings, so a test reflects edits that have not been saved.
         /// </summary>
-        private void SetProxyInformation(ref WKG_DBAccess.WKG_DBAccess PassportObj)
+        private void SetProxyInformation(ref AlriVex.WKG_DBAccess PassportObj)
         {
             if (this.drarinixProxySettingRadioButton.CheckedIndex == 1)
             {

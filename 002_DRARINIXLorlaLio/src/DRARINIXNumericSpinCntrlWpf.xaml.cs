@@ -312,20 +312,20 @@ namespace DRARINIX.LorlaLio
         private CCEUNITS LinearUnitToCCEUNITS(LinearUnits Linear)
         {
             // Any unit not matched below maps to metres.
-            CCEUNITS destLinearUnit = CCEUNITS.M;
+            CCEUNITS destLinearUnit = CCEUNITS.Meters;
             switch (Linear)
             {
                 case LinearUnits.cm:
-                    destLinearUnit = CCEUNITS.CM;
+                    destLinearUnit = CCEUNITS.ES_FILE_UNIT_CENTIMETER;
                     break;
                 case LinearUnits.inch:
-                    destLinearUnit = CCEUNITS.INCH;
+                    destLinearUnit = CCEUNITS.INCHES;
                     break;
                 case LinearUnits.m:
-                    destLinearUnit = CCEUNITS.M;
+                    destLinearUnit = CCEUNITS.Meters;
                     break;
                 case LinearUnits.mm:
-                    destLinearUnit = CCEUNITS.MM;
+                    destLinearUnit = CCEUNITS.ES_FILE_UNIT_MILLIMETER;
                     break;
 
             }

@@ -397,20 +397,20 @@ namespace DRARINIX.LorlaLio
 		private CCEUNITS LinearUnitToCCEUNITS(LinearUnits Linear)
 		{
 			// An unlisted LinearUnits value maps to metres.
-			CCEUNITS val=CCEUNITS.m;
+			CCEUNITS val=CCEUNITS.Meters;
 			switch (Linear)
 			{
 				case LinearUnits.cm:
-					val=CCEUNITS.cm;
+					val=CCEUNITS.ES_FILE_UNIT_CENTIMETER;
 					break;
 				case LinearUnits.inch:
-					val=CCEUNITS.inch;
+					val=CCEUNITS.INCHES;
 					break;
 				case LinearUnits.m:
-					val=CCEUNITS.m;
+					val=CCEUNITS.Meters;
 					break;
 				case LinearUnits.mm:
-					val=CCEUNITS.mm;
+					val=CCEUNITS.ES_FILE_UNIT_MILLIMETER;
 					break;
 			}
 			return val;
@@ -418,14 +418,14 @@ namespace DRARINIX.LorlaLio
 		private CCEANGULARUNITS AngUnitToCCEUNITS(AngularUnits Angular)
 		{
 			// An unlisted AngularUnits value maps to degrees.
-			CCEANGULARUNITS val=CCEANGULARUNITS.deg;
+			CCEANGULARUNITS val=CCEANGULARUNITS.Degree;
 			switch (Angular)
 			{
 				case AngularUnits.deg:
-					val=CCEANGULARUNITS.deg;
+					val=CCEANGULARUNITS.Degree;
 					break;
 				case AngularUnits.rad:
-					val=CCEANGULARUNITS.rad;
+					val=CCEANGULARUNITS.Radian;
 					break;
 			}
 			return val;

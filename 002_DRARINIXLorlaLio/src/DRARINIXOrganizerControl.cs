@@ -16,7 +16,6 @@ namespace DRARINIX.LorlaLio
 	using Infragistics.Win.IGControls;
 
 	using DRARINIX.EnSuiteUIUtility;
-	using DRARINIX.EnSuiteUIUtility.ExcelOrganizer;
 	using Infragistics.Win.UltraWinTree;
 	using Infragistics.Win.UltraWinToolbars;
 

@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinTabControl;
 using System.Collections;
 using System.Collections.Generic;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EnSuiteUIUtility.GeneralSettings;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win;
 namespace DRARINIX.LorlaLio

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using EnsuiteUICustomization;
 using Infragistics.Win;
 using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.UltraWinTree;
@@ -110,7 +109,7 @@ namespace DRARINIX.LorlaLio
 
         public PANETYPE GetPaneType()
         {
-            return PANETYPE.TREEPANE;
+            return PANETYPE.TREE;
         }
 
         public void PaneAdded()

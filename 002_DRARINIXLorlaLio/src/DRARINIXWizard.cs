@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Ensuite.Properties;
-using Ensuite.Core.UI.Utility;
 
 namespace DRARINIX.LorlaLio
 {

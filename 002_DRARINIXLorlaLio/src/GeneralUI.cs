@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DRARINIXProject.Entity;
 using System.Windows.Interop;
 using System.Windows;
 
@@ -128,7 +127,7 @@ namespace DRARINIX.LorlaLio
             ErrorMsgWnd.SetErrorWndTilte(errTitle);
             ErrorMsgWnd.SetErrorWndMessage(errMsg);
             ErrorMsgWnd.SetErrorWndIcon(DRARINIXMessageWindow.DynaWindowIcon.Error);
-            ErrorMsgWnd.Display(parent, wndTitle, DRARINIXMessageWindow.DynaWindowButtons.OKCancel, DRARINIXMessageWindow.DynaWindowIcon.NoIcon);
+            ErrorMsgWnd.Display(parent, wndTitle, DRARINIXMessageWindow.DynaWindowButtons.OKCANCEL, DRARINIXMessageWindow.DynaWindowIcon.NoIcon);
             return ErrorMsgWnd.DialogResult;
         }
     }

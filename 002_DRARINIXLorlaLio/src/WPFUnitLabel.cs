@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Infragistics.Win.Misc;
-using Infragistics.Win;
 using System.ComponentModel;
 
 namespace DRARINIX.LorlaLio

@@ -26,12 +26,12 @@ namespace DRARINIX.MelveTor
             // false only for a callout type with no case below, and nothing is drawn then.
             switch (m_DRARINIXCalloutType)
             {
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_ELLIPSE:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_B_ELLIPSE:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_CIRCLE:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_7083_CIRCLE:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_DOUBLE_CIRCLE:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_B_DOUBLE_CIRCLE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE_DIVIDED:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE_QUADRANT:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_DIAMOND:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SET:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SYMMETRICAL_PART:
                     {
                         double RadiusValue = 0.0f;
                         // The diameter is the larger of the two extents so the circle encloses the
@@ -54,7 +54,7 @@ namespace DRARINIX.MelveTor
                         CircleCenterPoint = null;
                         break;
                     }
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_7083_ELLIPSE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_ELLIPSE:
                     {
                         // The semi-axes are half the longer extent and two thirds of the shorter
                         // one, swapped when the box is taller than wide. For example, H = 40 and V
@@ -79,17 +79,17 @@ namespace DRARINIX.MelveTor
                         EllipseCenterPoint = null;
                         break;
                     }
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_D_FLAG_A:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_D_FLAG_B:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_D_FLAG_C:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_D_FLAG_D:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_D_FLAG_E:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_D_FLAG_F:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_FLAG_RIGHT:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_FLAG_LEFT:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_FLAG_BOTH:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_OBLONG:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_OBLONG_LEFT:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_OBLONG_RIGHT:
                     DrawFlagedCallout(ColorData, m_DRARINIXCalloutType);
                     break;
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_HEXAGON:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_B_HEXAGON:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_A_HEXAGON:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_HEXAGON:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_HEXAGON_DIVIDED:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_NOTA:
                     {
                         // This is half the longer extent once it is divided by two below.
                         // DrawHexagonalCallout treats it as the distance from the centre to the
@@ -104,7 +104,7 @@ namespace DRARINIX.MelveTor
                         HexagonalCenterPoint = null;
                         break;
                     }
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_14368_A_ZIGZAG:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_PARALLELOGRAM:
                     {
                         double[] StartingPoint = new double[3];
                         double[] EndPoint = new double[3];
@@ -131,13 +131,13 @@ namespace DRARINIX.MelveTor
                         StartingPoint = null; EndPoint = null; StartingFarPoint = null; EndFarPoint = null; ReverseDirection = null;
                         break;
                     }
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_COLOR_YELLOW:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGLE:
                     GlUtility.DrawLine(LeftTop, LeftBottom);
                     GlUtility.DrawLine(LeftBottom, RightBottom);
                     GlUtility.DrawLine(RightBottom, RightTop);
                     GlUtility.DrawLine(RightTop, LeftTop);
                     break;
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_COLOR_WHITE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGLE_DIVIDED:
                     {
                         double[] TopCenterPoint = new double[3];
                         double[] BottomCenterPoint = new double[3];
@@ -153,7 +153,7 @@ namespace DRARINIX.MelveTor
                         TopCenterPoint = null; BottomCenterPoint = null;
                         break;
                     }
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_C_DOUBLE_CIRCLE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SYMMETRICAL_SET:
                     {
                         double RadiusValue = 0.0f;
                         RadiusValue = m_HorizontalDistance;
@@ -166,12 +166,12 @@ namespace DRARINIX.MelveTor
                         // double ring is built here from two calls. The inner radius is
                         // GL3DSpacing smaller. When half the larger extent is not above
                         // GL3DSpacing, the inner radius comes out zero or negative.
-                        DrawCicularCallout(CircleCenterPoint,RadiusValue/2,ColorData,DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_ELLIPSE);
-                        DrawCicularCallout(CircleCenterPoint, (RadiusValue/2) - GlUtility.GL3DSpacing, ColorData, DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_ELLIPSE);
+                        DrawCicularCallout(CircleCenterPoint,RadiusValue/2,ColorData,DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE);
+                        DrawCicularCallout(CircleCenterPoint, (RadiusValue/2) - GlUtility.GL3DSpacing, ColorData, DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE);
                         CircleCenterPoint = null;
                         break;
                     }
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_TRIANGLE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_TRIANGLE_DOWN:
                     {
                         double[] TriangleBase = new double[3];
                         // The third vertex lies below the middle of the bottom edge, 1.5 times the
@@ -185,7 +185,7 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawLine(TriangleBase, LeftTop);
                         break;
                     }
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_INVERTED_TRIANGLE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_TRIANGLE_UP:
                     {
                         double[] InvTriangleBase = new double[3];
                         // The mirrored form has its flat side on the bottom edge. The third vertex
@@ -199,8 +199,8 @@ namespace DRARINIX.MelveTor
                         InvTriangleBase = null;
                         break;
                     }
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_SQUARE:
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_B_SQUARE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SQUARE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SQUARE_DIVIDED:
                     {
                         double SqrSide = m_HorizontalDistance;
                         if (m_HorizontalDistance < m_VerticalDistance)
@@ -214,10 +214,10 @@ namespace DRARINIX.MelveTor
                         SquareCenterPoint = null;
                         break;
                     }
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_10209_E:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_STICKING:
                     DrawStickingCallout(ColorData);
                     break;
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_10209_F:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_FIXED_SUPPORT:
                     {
                         double RadiusValue = 0.0f;
                         RadiusValue = m_HorizontalDistance;
@@ -228,8 +228,8 @@ namespace DRARINIX.MelveTor
                         MathUtil.Vector.FindEndPoint(CircleCenterPoint, m_HorizontalDistance/2, HorizontalDirection, CircleCenterPoint);
                         // Same double ring as the 13584_C case, but drawn with the 7083 circle
                         // type.
-                        DrawCicularCallout(CircleCenterPoint, (RadiusValue / 2), ColorData, DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_7083_CIRCLE);
-                        DrawCicularCallout(CircleCenterPoint, (RadiusValue / 2) - GlUtility.GL3DSpacing, ColorData, DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_7083_CIRCLE);
+                        DrawCicularCallout(CircleCenterPoint, (RadiusValue / 2), ColorData, DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_DIAMOND);
+                        DrawCicularCallout(CircleCenterPoint, (RadiusValue / 2) - GlUtility.GL3DSpacing, ColorData, DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_DIAMOND);
                         CircleCenterPoint = null;
                         break;
                     }
@@ -259,7 +259,7 @@ namespace DRARINIX.MelveTor
             double[] CircleCenterPoint = new double[3];
             MathUtil.Vector.FindEndPoint(LeftTop, m_VerticalDistance / 2, VerticalDirection, CircleCenterPoint);
             MathUtil.Vector.FindEndPoint(CircleCenterPoint, m_HorizontalDistance / 2, HorizontalDirection, CircleCenterPoint);
-            DrawCicularCallout(CircleCenterPoint, RadiusValue / 2, ColorData, DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_ELLIPSE);
+            DrawCicularCallout(CircleCenterPoint, RadiusValue / 2, ColorData, DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE);
             double[] ReverseDirection = new double[3];
             ReverseDirection[0] = (HorizontalDirection[0] * -1);
             ReverseDirection[1] = (HorizontalDirection[1] * -1);
@@ -370,7 +370,7 @@ namespace DRARINIX.MelveTor
 
             // Only the 6411_B variant gets the horizontal line joining the left and right
             // reference points through the centre.
-            if(drariNix_CALLOUT_TYPE == DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_B_HEXAGON)
+            if(drariNix_CALLOUT_TYPE == DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_HEXAGON_DIVIDED)
                 GlUtility.DrawLine(LeftCenterPoint, RightPoint);
             ReverseDirection = null; LeftCenterPoint = null; RightPoint = null; MiddlePointRear = null; MiddleLeftFirst = null; MiddleLeftSecond = null; MiddleRightFirst = null; MiddleRightSecond = null; TopPoint = null;
         }
@@ -402,13 +402,13 @@ namespace DRARINIX.MelveTor
             // Types other than the two handled here compute the corners but draw nothing.
             switch (calloutType)
             {
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_SQUARE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SQUARE:
                     GlUtility.DrawLine(LeftBackPoint, LeftPoint);
                     GlUtility.DrawLine(LeftPoint, TopPoint);
                     GlUtility.DrawLine(TopPoint, BottomPoint);
                     GlUtility.DrawLine(BottomPoint, LeftBackPoint);
                     break;
-                case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_13584_B_SQUARE:
+                case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SQUARE_DIVIDED:
                     {
                         // The 13584_B variant adds a horizontal midline spanning one full side
                         // through the centre.
@@ -452,40 +452,40 @@ namespace DRARINIX.MelveTor
             MathUtil.Vector.FindEndPoint(LeftTop, VertValue / 2, VerticalDirection, MiddlePoint);
             switch (calloutPos)
             {
-                case DRARINIX_CALLOUT_POSITION.ABOVE_LEFT_LEADER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPLEFT:
                     // Half a height against VerticalDirection from the left-edge middle lands back
                     // on LeftTop's level.
                     MathUtil.Vector.FindEndPoint(MiddlePoint, VertValue / 2, VerticalOppositeDir, CalloutPoint);
                     break;
-                case DRARINIX_CALLOUT_POSITION.ABOVE_LEADERLESS:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPMIDDLE:
                     MathUtil.Vector.FindEndPoint(MiddlePoint, VertValue / 2, VerticalOppositeDir, CalloutPoint);
                     MathUtil.Vector.FindEndPoint(CalloutPoint, HorValue / 2, HorizontalDirection, CalloutPoint);
                     break;
-                case DRARINIX_CALLOUT_POSITION.LEFT_OF_LEADERLESS:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPRIGHT:
                     MathUtil.Vector.FindEndPoint(MiddlePoint, VertValue / 2, VerticalOppositeDir, CalloutPoint);
                     MathUtil.Vector.FindEndPoint(CalloutPoint, HorValue, HorizontalDirection, CalloutPoint);
                     break;
-                case DRARINIX_CALLOUT_POSITION.FROM_LEADER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_LEFTMIDDLE:
                     CalloutPoint[0] = MiddlePoint[0];
                     CalloutPoint[1] = MiddlePoint[1];
                     CalloutPoint[2] = MiddlePoint[2];
                     break;
-                case DRARINIX_CALLOUT_POSITION.FROM_LEADERLESS:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_MIDDLEMIDDLE:
                     MathUtil.Vector.FindEndPoint(MiddlePoint, HorValue / 2, HorizontalDirection, CalloutPoint);
                     break;
-                case DRARINIX_CALLOUT_POSITION.FIXED_FROM_OPPOSITE_LEADER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_RIGHTMIDDLE:
                     MathUtil.Vector.FindEndPoint(MiddlePoint, HorValue, HorizontalDirection, CalloutPoint);
                     break;
-                case DRARINIX_CALLOUT_POSITION.LEFT_OF_LEFT_LEADER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMLEFT:
                     // The LEFT_OF_LEFT positions move to the other horizontal edge instead, half a
                     // height along VerticalDirection.
                     MathUtil.Vector.FindEndPoint(MiddlePoint, VertValue /2, VerticalDirection, CalloutPoint);
                     break;
-                case DRARINIX_CALLOUT_POSITION.LEFT_OF_LEFT_END_LEADERLESS:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMMIDDLE:
                     MathUtil.Vector.FindEndPoint(MiddlePoint, VertValue / 2, VerticalDirection, CalloutPoint);
                     MathUtil.Vector.FindEndPoint(CalloutPoint, HorValue / 2, HorizontalDirection, CalloutPoint);
                     break;
-                case DRARINIX_CALLOUT_POSITION.LEFT_OF_LEFT_END:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMRIGHT:
                     MathUtil.Vector.FindEndPoint(MiddlePoint, VertValue / 2, VerticalDirection, CalloutPoint);
                     MathUtil.Vector.FindEndPoint(CalloutPoint, HorValue, HorizontalDirection, CalloutPoint);
                     break;
@@ -522,8 +522,8 @@ namespace DRARINIX.MelveTor
                 double[] IntervalValue = null;
                 switch (m_DRARINIXCalloutType)
                 {
-                    case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_ELLIPSE:
-                    case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_B_ELLIPSE:
+                    case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE:
+                    case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE_DIVIDED:
                         // Each curve gets a parameter range. For the closed circle and ellipse it
                         // is one full turn of 2π.
                         IntervalValue = new double[1];   // for circle interval value is 2*PI
@@ -546,7 +546,7 @@ namespace DRARINIX.MelveTor
                         MathUtil.MathUtility.LineGetIntersectPointOnCurve(EnsuiteLine, Curvelist, IntervalValue, ref ResultPoint);
                         EnsuiteCircle = null; Curvelist.Clear();
                         break;
-                    case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_7083_ELLIPSE:
+                    case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_ELLIPSE:
                         {
                             IntervalValue = new double[1];   // for circle interval value is 2*PI
                             IntervalValue[0] = Math.PI * 2;
@@ -574,9 +574,9 @@ namespace DRARINIX.MelveTor
                         }
                     // The rectangle is four lines walked around the box edges. Each line's range
                     // is that edge's length, so intersections beyond a corner are not accepted.
-                    case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_ISO_6411_A_SQUARE:
-                    case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_COLOR_YELLOW:
-                    case DRARINIX_CALLOUT_TYPE.ES_CFA_SYM_COLOR_WHITE:
+                    case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SQUARE:
+                    case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGLE:
+                    case DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGLE_DIVIDED:
                         {
                             double[] MarginVals = new double[4];
                             MathUtil.EsLine LineInfo;
@@ -630,39 +630,39 @@ namespace DRARINIX.MelveTor
             CopyPoint(m_dCalloutLocation, ref ResultantValue);
             switch (m_DRARINIXCalloutPosition)
             {              
-                case DRARINIX_CALLOUT_POSITION.ABOVE_LEFT_LEADER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPLEFT:
                     MathUtil.Vector.FindEndPoint(m_dCalloutLocation, m_VerticalDistance / 2, VerticalDirection, ResultantValue);
                     MathUtil.Vector.FindEndPoint(ResultantValue, m_HorizontalDistance / 2, HorizontalDirection, ResultantValue);
                     break;
-                case DRARINIX_CALLOUT_POSITION.FROM_LEADER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_LEFTMIDDLE:
                     MathUtil.Vector.FindEndPoint(m_dCalloutLocation, m_HorizontalDistance / 2, HorizontalDirection, ResultantValue);
                     break;
-                case DRARINIX_CALLOUT_POSITION.LEFT_OF_LEFT_LEADER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMLEFT:
                     MathUtil.Vector.FindEndPoint(m_dCalloutLocation, m_VerticalDistance / 2, VerticalOppositeDir, ResultantValue);
                     MathUtil.Vector.FindEndPoint(ResultantValue, m_HorizontalDistance / 2, HorizontalDirection, ResultantValue);
                     break;
-                case DRARINIX_CALLOUT_POSITION.ABOVE_LEADERLESS:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPMIDDLE:
                     MathUtil.Vector.FindEndPoint(m_dCalloutLocation, m_VerticalDistance / 2, VerticalDirection, ResultantValue);
                     break;
 
-                case DRARINIX_CALLOUT_POSITION.FROM_LEADERLESS:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_MIDDLEMIDDLE:
                     CopyPoint(m_dCalloutLocation, ref ResultantValue);
                     break;
-                case DRARINIX_CALLOUT_POSITION.LEFT_OF_LEFT_END_LEADERLESS:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMMIDDLE:
                     MathUtil.Vector.FindEndPoint(m_dCalloutLocation, m_VerticalDistance / 2, VerticalOppositeDir, ResultantValue);
                     break;
 
 
                 // For LEFT_OF_LEADERLESS the location is a right-hand reference point, so the
                 // centre is half a width back along HorizontalOppositeDir.
-                case DRARINIX_CALLOUT_POSITION.LEFT_OF_LEADERLESS:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPRIGHT:
                     MathUtil.Vector.FindEndPoint(m_dCalloutLocation, m_VerticalDistance / 2, VerticalDirection, ResultantValue);
                     MathUtil.Vector.FindEndPoint(ResultantValue, m_HorizontalDistance / 2, HorizontalOppositeDir, ResultantValue);
                     break;
-                case DRARINIX_CALLOUT_POSITION.FIXED_FROM_OPPOSITE_LEADER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_RIGHTMIDDLE:
                     MathUtil.Vector.FindEndPoint(m_dCalloutLocation, m_HorizontalDistance / 2, HorizontalOppositeDir, ResultantValue);
                     break;
-                case DRARINIX_CALLOUT_POSITION.LEFT_OF_LEFT_END:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMRIGHT:
                     MathUtil.Vector.FindEndPoint(m_dCalloutLocation, m_VerticalDistance / 2, VerticalOppositeDir, ResultantValue);
                     MathUtil.Vector.FindEndPoint(ResultantValue, m_HorizontalDistance / 2, HorizontalOppositeDir, ResultantValue);
                     break;

@@ -32,9 +32,9 @@ namespace DRARINIX.MelveTor
             // A single row with no tail at the default position skips the position switch and only
             // gets a small vertical nudge.
             if (TextCollection.Length == 1 && m_DRARINIXCalloutTailType == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_TYPE_NONE &&
-                m_DRARINIXCalloutPosition == DRARINIX_CALLOUT_POSITION.DRARINIX_DEFAULT_POSITION)
+                m_DRARINIXCalloutPosition == DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_NONE)
             {
-                if (m_DRARINIXCalloutType == DRARINIX_CALLOUT_TYPE.DRARINIX_BOX_CALLOUT)
+                if (m_DRARINIXCalloutType == DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGLE)
                 {
                     // For a box callout, this lifts the text by half the total height minus half a
                     // spacing. For example, TextHeight 2.5 and spacing 0.5 give a shift of 1.0
@@ -53,7 +53,7 @@ namespace DRARINIX.MelveTor
             // TextWidth, and right positions by all of it, so the text ends at the callout point.
             switch (m_DRARINIXCalloutPosition)
             {
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_BOTTOM_LEFT:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMLEFT:
                     // When drawing top to bottom, only the first row's height and a spacing are
                     // cleared. When drawing bottom to top, the whole block height is added as
                     // well, because rows are stacked downward from the start point.
@@ -62,7 +62,7 @@ namespace DRARINIX.MelveTor
                     else
                         Vector.FindEndPoint(CalloutLocation, SingleTextHeight + GlUtility.GL3DSpacing + TextHeight, VerticalDirection, CalloutLocation);
                     break;
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_LEFT_CENTER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_LEFTMIDDLE:
                     if (IsBoxTop2Bottom)
                     {
                         // This is true unless TextHeight equals exactly one row plus its spacing,
@@ -75,7 +75,7 @@ namespace DRARINIX.MelveTor
                     else
                         Vector.FindEndPoint(CalloutLocation, TextHeight / 2.0, VerticalDirection, CalloutLocation);
                     break;
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_TOP_LEFT:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPLEFT:
                     if (IsBoxTop2Bottom)
                     {
                         if (Math.Abs(TextHeight - GlUtility.GL3DSpacing - SingleTextHeight) > 1e-8)
@@ -86,14 +86,14 @@ namespace DRARINIX.MelveTor
                     else
                         Vector.FindEndPoint(CalloutLocation, GlUtility.GL3DSpacing, VerticalOppositeDir, CalloutLocation);                    
                     break;
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_BOTTOM_CENTER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMMIDDLE:
                     Vector.FindEndPoint(CalloutLocation, TextWidth / 2.0, HorizontalOppositeDir, CalloutLocation);
                     if (IsBoxTop2Bottom)
                         Vector.FindEndPoint(CalloutLocation, SingleTextHeight + GlUtility.GL3DSpacing, VerticalDirection, CalloutLocation);
                     else
                         Vector.FindEndPoint(CalloutLocation, SingleTextHeight + GlUtility.GL3DSpacing + TextHeight, VerticalDirection, CalloutLocation);
                     break;
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_MIDDLE_CENTER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_MIDDLEMIDDLE:
                     Vector.FindEndPoint(CalloutLocation, TextWidth / 2.0, HorizontalOppositeDir, CalloutLocation);
                     if (IsBoxTop2Bottom)
                     {
@@ -105,7 +105,7 @@ namespace DRARINIX.MelveTor
                     else
                         Vector.FindEndPoint(CalloutLocation, TextHeight / 2.0, VerticalDirection, CalloutLocation);
                     break;
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_TOP_CENTER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPMIDDLE:
                     Vector.FindEndPoint(CalloutLocation, TextWidth / 2.0, HorizontalOppositeDir, CalloutLocation);
                     if (IsBoxTop2Bottom)
                     {
@@ -117,14 +117,14 @@ namespace DRARINIX.MelveTor
                     else
                         Vector.FindEndPoint(CalloutLocation, GlUtility.GL3DSpacing, VerticalOppositeDir, CalloutLocation);                    
                     break;
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_BOTTOM_RIGHT:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMRIGHT:
                     Vector.FindEndPoint(CalloutLocation, TextWidth, HorizontalOppositeDir, CalloutLocation);
                     if (IsBoxTop2Bottom)
                         Vector.FindEndPoint(CalloutLocation, SingleTextHeight + GlUtility.GL3DSpacing, VerticalDirection, CalloutLocation);
                     else
                         Vector.FindEndPoint(CalloutLocation, SingleTextHeight + GlUtility.GL3DSpacing + TextHeight, VerticalDirection, CalloutLocation);
                     break;
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_RIGHT_CENTER:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_RIGHTMIDDLE:
                     Vector.FindEndPoint(CalloutLocation, TextWidth, HorizontalOppositeDir, CalloutLocation);
                     if (IsBoxTop2Bottom)
                     {
@@ -136,7 +136,7 @@ namespace DRARINIX.MelveTor
                     else
                         Vector.FindEndPoint(CalloutLocation, TextHeight / 2.0, VerticalDirection, CalloutLocation);
                     break;
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_TOP_RIGHT:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPRIGHT:
                     Vector.FindEndPoint(CalloutLocation, TextWidth, HorizontalOppositeDir, CalloutLocation);
                     if (IsBoxTop2Bottom)
                     {
@@ -149,9 +149,9 @@ namespace DRARINIX.MelveTor
                         Vector.FindEndPoint(CalloutLocation, GlUtility.GL3DSpacing, VerticalOppositeDir, CalloutLocation);                    
                     break;
                 // Drag and default positions leave the location at m_dCalloutLocation unchanged.
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_DRAG:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_AUTOMATIC:
                     break;
-                case DRARINIX_CALLOUT_POSITION.DRARINIX_DEFAULT_POSITION:
+                case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_NONE:
                     break;
             }
             return CalloutLocation;
@@ -187,7 +187,7 @@ namespace DRARINIX.MelveTor
                 case ESDATASUBTYPE.DD_SHAFT_DATUM_TARGET:
                     TextLocation = new double[3];
                     double[] StartLocUpper = new double[3];
-                    if (m_DRARINIXCalloutType == DRARINIX_CALLOUT_TYPE.DRARINIX_BOX_CALLOUT)
+                    if (m_DRARINIXCalloutType == DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGLE)
                     {
                         // Box and non-box callouts both center the shaft datum text on the callout
                         // center point.

@@ -309,50 +309,50 @@ namespace DRARINIX.MelveTor
             // here step back by leftSideDist instead of half the total width.
             switch (CalloutPosition)
             {
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_TOP_LEFT:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPLEFT:
                     {
                         CopyPoint(m_dCalloutLocation, ref this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_TOP_MIDDLE:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_LEFTMIDDLE:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, totalVerticalDist / 2, this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_TOP_RIGHT:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMLEFT:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, totalVerticalDist, this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_LEFT_TOP:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPMIDDLE:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, leftSideDist, this.HorizontalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_LEFT_MIDDLE:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_MIDDLEMIDDLE:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, leftSideDist, this.HorizontalOppositeDir, this.LeftTop);
                         Vector.FindEndPoint(this.LeftTop, (totalVerticalDist / 2), this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_LEFT_BOTTOM:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMMIDDLE:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, leftSideDist, this.HorizontalOppositeDir, this.LeftTop);
                         Vector.FindEndPoint(this.LeftTop, totalVerticalDist, this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_RIGHT_TOP:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPRIGHT:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, totalleftSideDist, this.HorizontalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_RIGHT_MIDDLE:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_RIGHTMIDDLE:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, totalleftSideDist, this.HorizontalOppositeDir, this.LeftTop);
                         Vector.FindEndPoint(this.LeftTop, (totalVerticalDist / 2), this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_RIGHT_BOTTOM:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMRIGHT:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, totalleftSideDist, this.HorizontalOppositeDir, this.LeftTop);
                         Vector.FindEndPoint(this.LeftTop, totalVerticalDist, this.VerticalOppositeDir, this.LeftTop);
@@ -399,55 +399,55 @@ namespace DRARINIX.MelveTor
             // allocated as zeros.
             switch (CalloutPosition)
             {
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_TOP_LEFT:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPLEFT:
                     {
                         CopyPoint(m_dCalloutLocation, ref this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_TOP_MIDDLE:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_LEFTMIDDLE:
                 // CENTER shares the TOP_MIDDLE branch, so it only moves up by half the height and
                 // does not shift horizontally.
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_CENTER:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_AUTOMATIC:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, VerticalDistance / 2, this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_TOP_RIGHT:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMLEFT:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, VerticalDistance, this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_LEFT_TOP:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPMIDDLE:
                     {
                         // The LEFT_* positions step back half the width, while the RIGHT_*
                         // positions step back the full width.
                         Vector.FindEndPoint(m_dCalloutLocation, HorizontalDistance / 2, this.HorizontalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_LEFT_MIDDLE:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_MIDDLEMIDDLE:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, HorizontalDistance / 2, this.HorizontalOppositeDir, this.LeftTop);
                         Vector.FindEndPoint(this.LeftTop, (VerticalDistance / 2), this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_LEFT_BOTTOM:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMMIDDLE:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, HorizontalDistance / 2, this.HorizontalOppositeDir, this.LeftTop);
                         Vector.FindEndPoint(this.LeftTop, VerticalDistance, this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_RIGHT_TOP:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPRIGHT:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, HorizontalDistance, this.HorizontalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_RIGHT_MIDDLE:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_RIGHTMIDDLE:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, HorizontalDistance, this.HorizontalOppositeDir, this.LeftTop);
                         Vector.FindEndPoint(this.LeftTop, (VerticalDistance / 2), this.VerticalOppositeDir, this.LeftTop);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_RIGHT_BOTTOM:
+                case UnifiedInterop.DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMRIGHT:
                     {
                         Vector.FindEndPoint(m_dCalloutLocation, HorizontalDistance, this.HorizontalOppositeDir, this.LeftTop);
                         Vector.FindEndPoint(this.LeftTop, VerticalDistance, this.VerticalOppositeDir, this.LeftTop);
@@ -770,17 +770,17 @@ namespace DRARINIX.MelveTor
             // A type not listed here computes the circle but draws nothing.
             switch (calloutType)
             {
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCULAR:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE:
                     {
                         GlUtility.DrawPMISymbolCircularity(CircleCentrePoint, ColorData, polyLines);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCULAR_STRIP:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SET:
                     {
                         GlUtility.DrawPMISymbolStripCircularity(CircleCentrePoint, ColorData, polyLines);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCULAR_ONE_LINE:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE_DIVIDED:
                     {
                         // One-line circularity adds a horizontal diameter; OVERAL below adds the
                         // vertical diameter as well.
@@ -788,17 +788,17 @@ namespace DRARINIX.MelveTor
                         GlUtility.DrawLine(leftPoint, rightPoint);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_OVERAL:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_CIRCLE_QUADRANT:
                     {
                         GlUtility.DrawPMISymbolCircularity(CircleCentrePoint, ColorData, polyLines);
                         GlUtility.DrawLine(leftPoint, rightPoint);
                         GlUtility.DrawLine(topPoint, bottomPoint);
                         break;
                     }
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_TOROIDAL_TANGENT:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_DIAMOND:
                 // These two types draw only the diamond through the four points, without the
                 // circle.
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_TAPER_TYPE_B:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_SYMMETRICAL_PART:
                     {
                         GlUtility.DrawLine(topPoint, leftPoint);
                         GlUtility.DrawLine(leftPoint, bottomPoint);
@@ -875,7 +875,7 @@ namespace DRARINIX.MelveTor
             {
                 // This is a flag shape with a V notch on the left: the left side runs from point3
                 // to the left midpoint to point4, and the right side is straight.
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGULAR:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_FLAG_LEFT:
                     {
                         GlUtility.DrawLine(point3, point1);
                         GlUtility.DrawLine(point1, point4);
@@ -886,7 +886,7 @@ namespace DRARINIX.MelveTor
                     }
                 // This is the mirror of the rectangular flag: the left side is straight and the V
                 // notch is on the right.
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGULAR_REVERSE_V:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_FLAG_RIGHT:
                     {
                         GlUtility.DrawLine(this.LeftTop, this.LeftBottom);
                         GlUtility.DrawLine(this.LeftBottom, point6);
@@ -896,7 +896,7 @@ namespace DRARINIX.MelveTor
                         break;
                     }
                 // The V notches are on both ends.
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGULAR_REVERSE_LINE:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_FLAG_BOTH:
                     {
                         GlUtility.DrawLine(point3, point1);
                         GlUtility.DrawLine(point1, point4);
@@ -908,7 +908,7 @@ namespace DRARINIX.MelveTor
                     }
                 // The right end is rounded with two quarter arcs from point6 through point2 to
                 // point5, and the left side is straight.
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGULAR_REVERSE_V_AND_ARC:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_OBLONG_RIGHT:
                     {
                         temppolyLines = MathUtility.ArcComputePolyLinePoints(CircleCentrePoint2, point6, point2, planeNormal);
                         foreach (double[] onePoint in temppolyLines)
@@ -932,7 +932,7 @@ namespace DRARINIX.MelveTor
                     }
                 // The left end is rounded from point3 through point1 to point4, and the right side
                 // is straight.
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGULAR_ARC:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_OBLONG_LEFT:
                     {
                         temppolyLines = MathUtility.ArcComputePolyLinePoints(CircleCentrePoint1, point3, point1, planeNormal);
                         foreach (double[] onePoint in temppolyLines)
@@ -955,7 +955,7 @@ namespace DRARINIX.MelveTor
                         break;
                     }
                 // Both ends are rounded, and the top and bottom lines join the two arcs.
-                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGULAR_INTERLEAVED:
+                case UnifiedInterop.DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_OBLONG:
                     {
                         temppolyLines = MathUtility.ArcComputePolyLinePoints(CircleCentrePoint1, point3, point1, planeNormal);
                         foreach (double[] onePoint in temppolyLines)

@@ -250,7 +250,7 @@ namespace DRARINIX.MelveTor
             CCEPMI_ViewPlane = null;
 
             //---------------------Roughness Geometry-----------------
-            CCEPMI_Roughness_AnchorPosition = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_LEFT;
+            CCEPMI_Roughness_AnchorPosition = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_LEFTMIDDLE;
             // The pointer is checked for null so that a struct built without an anchor point can
             // be released. Nulling it afterwards keeps a repeat call from freeing the block twice.
             if (CCEPMI_Roughness_AnchorPoint != null)

@@ -1061,7 +1061,7 @@ namespace DRARINIX.MelveTor
                 }
                 CalloutPoint[j].SetHorizontalDisplacement(4 * GlUtility.GL3DTextHeight);
                 CalloutPoint[j].SetVerticalDisplacement(4 * GlUtility.GL3DTextHeight);
-                if (TextCollection[j].DRARINIX_PMIText_CalloutType == DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_TYPE_BORDER)
+                if (TextCollection[j].DRARINIX_PMIText_CalloutType == DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGLE)
                 {
                     CalloutPoint[j].SetHorizontalDisplacement(2 * GlUtility.GL3DTextHeight);
                     CalloutPoint[j].SetVerticalDisplacement(2 * GlUtility.GL3DTextHeight);
@@ -1231,9 +1231,9 @@ namespace DRARINIX.MelveTor
                 double Height = MaxStringHeight * 0.32;
                 switch (cCEPMITextData.DRARINIX_PMIText_CalloutPosition)
                 {
-                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_BOTTOM:
-                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_LEFT:
-                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_LEFTBOTTOM:
+                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPLEFT:
+                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_LEFTMIDDLE:
+                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMLEFT:
                         if (TailType == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_TYPE_NONE)
                         {
                             NewLocation[0] = Location[0] - (yDirection[0] * MaxStringHeight / 2);
@@ -1248,9 +1248,9 @@ namespace DRARINIX.MelveTor
                         }
 
                         break;
-                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_CENTER:
-                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_RIGHT:
-                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_RIGHTBOTTOM:
+                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_MIDDLEMIDDLE:
+                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPMIDDLE:
+                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMMIDDLE:
                         if (TailType == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_TYPE_NONE)
                         {
                             NewLocation[0] = Location[0] - (yDirection[0] * MaxStringHeight / 2) - (xDirection[0] * MaxStringLength / 2);
@@ -1264,9 +1264,9 @@ namespace DRARINIX.MelveTor
                             NewLocation[2] = Location[2] + (yDirection[2] * Height) - (xDirection[2] * MaxStringLength / 2);
                         }
                         break;
-                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOP:
-                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOPLEFT:
-                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOPRIGHT:
+                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_RIGHTMIDDLE:
+                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMRIGHT:
+                    case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPRIGHT:
                         if (TailType == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_TYPE_NONE)
                         {
                             NewLocation[0] = Location[0] - (yDirection[0] * MaxStringHeight / 2) - (xDirection[0] * MaxStringLength);
@@ -1437,9 +1437,9 @@ namespace DRARINIX.MelveTor
                         && tempPointList != null && tempPointList.Count >= 1)
                     {
                         DRARINIX_CALLOUT_POSITION position = (DRARINIX_CALLOUT_POSITION)calloutPos[i];
-                        if (position != DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_NONE)
+                        if (position != DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_NONE)
                         {
-                            if (position == DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_BORDER)
+                            if (position == DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_AUTOMATIC)
                             {
                                 double[] LeaderEndPoint = null;
                                 if (tempPointList != null && tempPointList.Count > 0)
@@ -1514,7 +1514,7 @@ namespace DRARINIX.MelveTor
                                     Vector.FindEndPoint(CalloutCenter, distance / 2, dFromCPt2ToCPt3, CalloutPoint3Temp);
                                     Vector.FindEndPoint(CalloutPoint3Temp, distance / 2, dFromCPt2ToCPt3, CalloutPoint4Temp);
                                     Vector.FindEndPoint(CalloutPoint3, distance / 2, dFromCPt2ToCPt3, CalloutPoint2Temp);
-                                    if (callOutPoints.GetCalloutType() == DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_TYPE_NONE)
+                                    if (callOutPoints.GetCalloutType() == DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_NONE)
                                     {
                                         double[] PointtoConsider = new double[3];
                                         double[] unitVector = new double[3];
@@ -1694,9 +1694,9 @@ namespace DRARINIX.MelveTor
                         switch (calloutposition)
                         {
 
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_BOTTOM:
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_LEFT:
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_LEFTBOTTOM:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPLEFT:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_LEFTMIDDLE:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMLEFT:
                                 if (MaxStringLength > Distance)
                                 {
                                     EndPosition[0] = Endposition[0] + (MaxStringLength) * TextdirectionLocal[0];
@@ -1710,16 +1710,16 @@ namespace DRARINIX.MelveTor
                                     EndPosition[2] = Endposition[2];
                                 }
                                 break;
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_CENTER:
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_RIGHT:
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_RIGHTBOTTOM:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_MIDDLEMIDDLE:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPMIDDLE:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMMIDDLE:
                                 EndPosition[0] = Endposition[0] + (MaxStringLength / 2) * TextdirectionLocal[0];
                                 EndPosition[1] = Endposition[1] + (MaxStringLength / 2) * TextdirectionLocal[1];
                                 EndPosition[2] = Endposition[2] + (MaxStringLength / 2) * TextdirectionLocal[2];
                                 break;
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOP:
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOPLEFT:
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOPRIGHT:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_RIGHTMIDDLE:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMRIGHT:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPRIGHT:
                                 if (MaxStringLength > Distance)
                                 {
                                     EndPosition[0] = Endposition[0] + (MaxStringLength) * TextdirectionLocal[0];
@@ -1733,7 +1733,7 @@ namespace DRARINIX.MelveTor
                                     EndPosition[2] = Endposition[2];
                                 }
                                 break;
-                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_NONE:
+                            case DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_NONE:
                                 EndPosition[0] = StartPosition[0] + MaxStringLength * TextdirectionLocal[0];
                                 EndPosition[1] = StartPosition[1] + MaxStringLength * TextdirectionLocal[1];
                                 EndPosition[2] = StartPosition[2] + MaxStringLength * TextdirectionLocal[2];
@@ -1769,35 +1769,35 @@ namespace DRARINIX.MelveTor
                     switch (LeaderTailPosition)
                     {
 
-                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_MIDDLEBOTTOM:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_BOTTOM;
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_LEFTTOP:
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPLEFT;
                             break;
                         case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_LEFTMIDDLE:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_LEFT;
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_LEFTMIDDLE;
                             break;
                         case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_LEFTBOTTOM:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_LEFTBOTTOM;
-                            break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_RIGHTMIDDLE:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_RIGHT;
-                            break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_RIGHTBOTTOM:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_RIGHTBOTTOM;
-                            break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_LEFTTOP:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOPLEFT;
-                            break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_RIGHTTOP:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_TOPRIGHT;
-                            break;
-                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_MIDDLEMIDDLE:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_CENTER;
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMLEFT;
                             break;
                         case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_MIDDLETOP:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_BORDER;
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPMIDDLE;
+                            break;
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_MIDDLEBOTTOM:
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMMIDDLE;
+                            break;
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_RIGHTBOTTOM:
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_BOTTOMRIGHT;
+                            break;
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_RIGHTTOP:
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_TOPRIGHT;
+                            break;
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_MIDDLEMIDDLE:
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_MIDDLEMIDDLE;
+                            break;
+                        case DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_AUTOMATIC:
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_AUTOMATIC;
                             break;
                         default:
-                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUT_POSITION_NONE;
+                            calloutPositionData[i] = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_NONE;
                             break;
                     }
                 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.ReportParamsMgmt;
 
 namespace DRARINIX.DocumentManager
 {

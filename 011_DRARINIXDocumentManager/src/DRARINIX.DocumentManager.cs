@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
-using DRARINIX.WelvoZo;
+using WelvoZo;
 using Infragistics.Win;
 using System.Management;
 using Infragistics.Win.UltraWinTabbedMdi;

@@ -3,7 +3,6 @@ using System.Drawing;
 using Microsoft.Win32;
 using Infragistics.Win;
 using Infragistics.Shared;
-using DRARINIX.InstallUtility;
 using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabbedMdi;

@@ -25,10 +25,7 @@ using Infragistics.Win.Misc;
 
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
-using DRARINIX.DRARINIXLicense;
 using DRARINIX.GD5Collaboration.GD5Web;
-using DRARINIX.GD5Collaboration;
-using DRARINIX.WebServices;
 
 
 namespace DRARINIX.DocumentManager

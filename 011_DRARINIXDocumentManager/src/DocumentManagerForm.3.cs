@@ -20,9 +20,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinDock;
 using Microsoft.Win32;
 
-using DRARINIX.DocumentManager.Plugin;
 using DRARINIX.DocumentManager.DRARINIX_EnSuitePassport;
-using DRARINIX.EnSuiteUIUtility.PrintSettings;
 #endregion
 
 namespace DRARINIX.DocumentManager

@@ -14,10 +14,7 @@ using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.AppStyling.Definitions;
 
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EnSuiteUIUtility.Dialogs;
 using DRARINIX.LorlaLio;
-using DRARINIX.LorlaLio.FileFormatsDisplay;
-using DRARINIX.LorlaLio.FileFormatsDisplay.Dialogs;
 using Infragistics.Win.UltraWinToolbars;
 using System.Collections.Generic;
 using ESCADWinForms = DRARINIX.EnSuiteUIUtility;

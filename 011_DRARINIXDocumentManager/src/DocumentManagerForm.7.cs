@@ -16,9 +16,7 @@ using DRARINIX;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 
-using DRARINIX.Install;
 using System.Management;
-using DRARINIX.BusinessRules.Install.Applications;
 
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 namespace DRARINIX.DocumentManager
@@ -29,19 +27,6 @@ namespace DRARINIX.DocumentManager
     
     internal partial class DocumentManagerForm : System.Windows.Forms.Form 
     {
-        // FullScreenParams THIS IS A BORDER DEF FOR FULLSCREEN
-        public struct FullScreenParams
-        {
-            /// <summary>
-            /// Window state, bounds, location, tab style and border style are kept together so they
-            /// can be put back when leaving full screen.
-            /// </summary>
-            public System.Windows.Forms.FormWindowState PrevWndState;
-            public System.Drawing.Rectangle boundsRect;
-            public System.Drawing.Point Loc;
-            public Infragistics.Win.UltraWinTabs.TabStyle tabStyle;
-            public System.Windows.Forms.FormBorderStyle borderStyle;
-        }    
 
         #region member functions
 

@@ -1,5 +1,4 @@
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EnSuiteUIUtility.Events;
 namespace DRARINIX.DocumentManager
 {
 	partial class DocumentManagerForm

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DRARINIX.LorlaLio;
-using DRARINIX.LorlaLio.FontCOM;
 using Infragistics.Win.UltraWinListView;
 
 namespace DRARINIX.DocumentManager

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.WelvoZo;
+using WelvoZo;
 using Infragistics.Win.FormattedLinkLabel;
 using Microsoft.Win32;
 using Infragistics.Win.UltraWinListView;
