@@ -294,27 +294,27 @@ namespace DRARINIX.MelveTor
 
         public UnifiedInterop.PMIANCHORELEMENT GetPMIAnchorElement(string AnchorElement)
         {
-            UnifiedInterop.PMIANCHORELEMENT anchorElement = PMIANCHORELEMENT.PMIANCHORELEMENT_UNKNOWN;
+            UnifiedInterop.PMIANCHORELEMENT anchorElement = PMIANCHORELEMENT.UNKNOWN;
             switch (AnchorElement)
             {
                 case "Frame":
                     {
-                        anchorElement = PMIANCHORELEMENT.PMIANCHORELEMENT_FRAME;
+                        anchorElement = PMIANCHORELEMENT.FRAME;
                         break;
                     }
                 case "Symbol":
                     {
-                        anchorElement = PMIANCHORELEMENT.PMIANCHORELEMENT_SYMBOL;
+                        anchorElement = PMIANCHORELEMENT.SYMBOL;
                         break;
                     }
                 case "Text":
                     {
-                        anchorElement = PMIANCHORELEMENT.PMIANCHORELEMENT_TEXT;
+                        anchorElement = PMIANCHORELEMENT.TEXT;
                         break;
                     }
                 default:
                     {
-                        anchorElement = PMIANCHORELEMENT.PMIANCHORELEMENT_UNKNOWN;
+                        anchorElement = PMIANCHORELEMENT.UNKNOWN;
                         break;
                     }
             }
@@ -433,22 +433,22 @@ namespace DRARINIX.MelveTor
             string anchorLine = string.Empty;
             switch (AnchorElementType)
             {
-                case PMIANCHORELEMENT.PMIANCHORELEMENT_FRAME:
+                case PMIANCHORELEMENT.FRAME:
                     {
                         anchorLine = "Frame";
                         break;
                     }
-                case PMIANCHORELEMENT.PMIANCHORELEMENT_SYMBOL:
+                case PMIANCHORELEMENT.SYMBOL:
                     {
                         anchorLine = "Symbol";
                         break;
                     }
-                case PMIANCHORELEMENT.PMIANCHORELEMENT_TEXT:
+                case PMIANCHORELEMENT.TEXT:
                     {
                         anchorLine = "Text";
                         break;
                     }
-                case PMIANCHORELEMENT.PMIANCHORELEMENT_UNKNOWN:
+                case PMIANCHORELEMENT.UNKNOWN:
                 default:
                     {
                         anchorLine = "Unknown";

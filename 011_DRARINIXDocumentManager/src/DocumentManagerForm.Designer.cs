@@ -26,7 +26,7 @@ namespace DRARINIX.DocumentManager
 
             //Temporary read and Destination write location
             string sEnSuiteCommonAppDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ccedata.rob");
-            string sEnSuiteCommonAppDataPathSave = System.IO.Path.Combine(sDirCommonAppData, ((DRARINIX.EnSuiteUIUtility.ApplicationBase)m_pMainApp).GetWorkOfflineFileName());
+            string sEnSuiteCommonAppDataPathSave = System.IO.Path.Combine(sDirCommonAppData, ((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetWorkOfflineFileName());
 
             //delete the temporary file
             if (System.IO.File.Exists(sEnSuiteCommonAppDataPath))
@@ -148,7 +148,7 @@ namespace DRARINIX.DocumentManager
 
                 if (strEmailID.Length > 0 && strAppName.Length > 0)
                 {
-                    if (((DRARINIX.EnSuiteUIUtility.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
+                    if (((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
                     {
                         //Corporate Web services
                         DRARINIX.DocumentManager.CorporateLicense.CorporateLicense pRes = new DRARINIX.DocumentManager.CorporateLicense.CorporateLicense();
@@ -239,7 +239,7 @@ namespace DRARINIX.DocumentManager
             try
             {
                 string sComputerName = System.Environment.MachineName.ToString();
-                if (((DRARINIX.EnSuiteUIUtility.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
+                if (((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
                 {
                     //Corporate Web services
                     DRARINIX.DocumentManager.CorporateLicense.CorporateLicense pRes = new DRARINIX.DocumentManager.CorporateLicense.CorporateLicense();
@@ -270,10 +270,10 @@ namespace DRARINIX.DocumentManager
             {
                 string strUsername = DRARINIX.EnSuiteUIUtility.LicenseSettings.m_LicSettings.lastlogin.LastUser;
                 string sComputerName = System.Environment.MachineName.ToString();
-                string sVersionCode = ((DRARINIX.EnSuiteUIUtility.ApplicationBase)m_pMainApp).GetApplicationBuildDate();
-                string strAppName = ((DRARINIX.EnSuiteUIUtility.ApplicationBase)m_pMainApp).GetProductCode();
+                string sVersionCode = ((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationBuildDate();
+                string strAppName = ((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetProductCode();
 
-                if (((DRARINIX.EnSuiteUIUtility.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
+                if (((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
                 {
                     //Corporate Web services
                     DRARINIX.DocumentManager.CorporateLicense.CorporateLicense pRes = new DRARINIX.DocumentManager.CorporateLicense.CorporateLicense();
@@ -482,9 +482,9 @@ namespace DRARINIX.DocumentManager
             int nRes = 0;
             try
             {
-                if ((((DRARINIX.EnSuiteUIUtility.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.COMMERCIAL_WEBLICENSE) || (((DRARINIX.EnSuiteUIUtility.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL))
+                if ((((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.COMMERCIAL_WEBLICENSE) || (((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL))
                 {
-                    if (((DRARINIX.EnSuiteUIUtility.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
+                    if (((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
                     {
                         //Corporate Web services
                         DRARINIX.DocumentManager.CorporateLicense.CorporateLicense pRes = new DRARINIX.DocumentManager.CorporateLicense.CorporateLicense();

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Reflection;
 using System.IO;
-using ApplicationBase;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinTabControl;
@@ -15,7 +14,7 @@ namespace DRARINIX.DocumentManager
     public partial class Preferences : DRARINIXWizard
     {
         private ArrayList ArrSaveSettings = null;
-        private LicenseMechanism m_LicType;
+        private ApplicationBase.LicenseMechanism m_LicType;
 
         public Preferences()
         {
@@ -25,7 +24,7 @@ namespace DRARINIX.DocumentManager
             this.ultraTabPageControl3.Hide();
         }
 
-        public Preferences(ApplicationBase.ApplicationBase m_MainApp) : this()
+        public Preferences(ApplicationBase m_MainApp) : this()
         {            
             // The licence type is read once, here. With the parameterless constructor it keeps its
             // default value, so the Update page is never filtered out.
@@ -116,7 +115,7 @@ namespace DRARINIX.DocumentManager
                                     // For starter licences the Update page is skipped, so it never
                                     // becomes a tab. The other pages of the same module are still
                                     // added.
-                                    if (m_LicType == LicenseMechanism.STARTER && tabPage.Tab.Key == "Update")
+                                    if (m_LicType == ApplicationBase.LicenseMechanism.STARTER && tabPage.Tab.Key == "Update")
                                     {
                                         bConfigOption = false;
                                         continue;

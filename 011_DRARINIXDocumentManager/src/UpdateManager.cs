@@ -3,7 +3,7 @@ using System.Collections;
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
-using DRARINIXUpdateWizard;
+using static DRARINIX.DocumentManager.DRARINIXUpdateWizard;
 using System.Net;
 using System.Threading;
 using System.Runtime.InteropServices;

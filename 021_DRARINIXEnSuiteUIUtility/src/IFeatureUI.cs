@@ -19,6 +19,9 @@ namespace DRARINIX.EnSuiteUIUtility
         /// <summary>The key of the feature's own toolbar of options, or null when it has none.</summary>
         string GetSubToolbar();
 
+        /// <summary>Several tools of the sub toolbar can be on at once.</summary>
+        bool IsSubToolbarMultiSelect();
+
         /// <summary>Turns an option of the feature on or off (its sub toolbar's tool keys).</summary>
         void SetSubOption(string optionKey, bool value);
 

@@ -92,26 +92,26 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIPOINTTYPE GetPMIPointType(string PointType)
         {
-            UnifiedInterop.PMIPOINTTYPE ptType = UnifiedInterop.PMIPOINTTYPE.PMIPOINT_UNKNOWN;
+            UnifiedInterop.PMIPOINTTYPE ptType = UnifiedInterop.PMIPOINTTYPE.UNKNOWN;
             switch (PointType)
             {
                 case "Curve_Param_Space_1d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPOINT_CURVE_PARAM_1D;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.CURVE_PARAM_SPACE_1D;
                     break;
                 case "Model_Space_3d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPOINT_3D;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.MODEL_SPACE_3D;
                     break;
                 case "Screen_2d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPOINT_SCREEN;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.SCREEN_2D;
                     break;
                 case "Surf_Param_Space_2d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPOINT_SURF_PARAM_2D;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.SURF_PARAM_SPACE_2D;
                     break;
                 case "View_Plane_2d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPOINT_VIEWPLANE2D;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.VIEW_PLANE_2D;
                     break;
                 default:
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPOINT_UNKNOWN;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.UNKNOWN;
                     break;
             }                       
            return ptType;

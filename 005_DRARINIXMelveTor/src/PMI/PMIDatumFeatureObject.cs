@@ -268,20 +268,20 @@ namespace DRARINIX.MelveTor.PMI
 
         private PMIANCHORELEMENT GetPMIAnchorElement(string AnchorElement)
         {
-            PMIANCHORELEMENT anchorElement = PMIANCHORELEMENT.PMI_ANCHORELEMENT_UNKNOWN;
+            PMIANCHORELEMENT anchorElement = PMIANCHORELEMENT.UNKNOWN;
             switch (AnchorElement)
             {
                 case "Frame":
-                    anchorElement = PMIANCHORELEMENT.PMI_ANCHORELEMENT_FRAME;
+                    anchorElement = PMIANCHORELEMENT.FRAME;
                     break;
                 case "Symbol":
-                    anchorElement = PMIANCHORELEMENT.PMI_ANCHORELEMENT_SYMBOL;
+                    anchorElement = PMIANCHORELEMENT.SYMBOL;
                     break;
                 case "Text":
-                    anchorElement = PMIANCHORELEMENT.PMI_ANCHORELEMENT_TEXT;
+                    anchorElement = PMIANCHORELEMENT.TEXT;
                     break;
                 default:
-                    anchorElement = PMIANCHORELEMENT.PMI_ANCHORELEMENT_UNKNOWN;
+                    anchorElement = PMIANCHORELEMENT.UNKNOWN;
                     break;
             }
             return anchorElement;
@@ -452,26 +452,26 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public PMIPOINTTYPE GetPMIBasePointType(string BasePointType)
         {
-            PMIPOINTTYPE ptType = PMIPOINTTYPE.PMI_POINT_UNKNOWN;
+            PMIPOINTTYPE ptType = PMIPOINTTYPE.UNKNOWN;
             switch (BasePointType)
             {
                 case "Curve_Param_Space_1d":
-                    ptType = PMIPOINTTYPE.PMI_PARAM_SPACE_CURVE_1D;
+                    ptType = PMIPOINTTYPE.CURVE_PARAM_SPACE_1D;
                     break;
                 case "Model_Space_3d":
-                    ptType = PMIPOINTTYPE.PMI_MODEL_SPACE_3D;
+                    ptType = PMIPOINTTYPE.MODEL_SPACE_3D;
                     break;
                 case "Screen_2d":
-                    ptType = PMIPOINTTYPE.PMI_SCREEN_2D;
+                    ptType = PMIPOINTTYPE.SCREEN_2D;
                     break;
                 case "Surf_Param_Space_2d":
-                    ptType = PMIPOINTTYPE.PMI_PARAM_SPACE_SURFACE_2D;
+                    ptType = PMIPOINTTYPE.SURF_PARAM_SPACE_2D;
                     break;
                 case "View_Plane_2d":
-                    ptType = PMIPOINTTYPE.PMI_VIEW_PLANE_2D;
+                    ptType = PMIPOINTTYPE.VIEW_PLANE_2D;
                     break;
                 default:
-                    ptType = PMIPOINTTYPE.PMI_POINT_UNKNOWN;
+                    ptType = PMIPOINTTYPE.UNKNOWN;
                     break;
             }
             return ptType;

@@ -538,7 +538,7 @@ namespace DRARINIX.MelveTor.PMI
             double[,] ParentTransformationMatrix = ((FileItemNode)Parent).GetTransformation_Cum();
             double[,] TransformationMatrix = new double[4, 4];
 
-            if (PointType == PMIPOINTTYPE.PMIPOINT_2D)
+            if (PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
             {
                 Coordinates[2] = 0;
                 double[,] planeMatrix = new double[4, 4];
@@ -1303,7 +1303,7 @@ namespace DRARINIX.MelveTor.PMI
             //display plane while transforming the point 
             // PMITranformationMatrix is a combination of the ParentotationMatrix and 
             // the Display plane matrix
-            if (TerminalPoint.PointType == PMIPOINTTYPE.PMIPOINT_2D)
+            if (TerminalPoint.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
             {
                 double[,] planeMatrix = new double[4, 4];
                 GetPlaneMatrix(ref planeMatrix);
@@ -1333,7 +1333,7 @@ namespace DRARINIX.MelveTor.PMI
             double[] tPoint1 = new double[3];
             if (null != pt)
             {
-                if (StartPoint.PointType == PMIPOINTTYPE.PMIPOINT_2D)
+                if (StartPoint.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     // A 2D point's z coordinate is zeroed in the object's own coordinate array
                     // before it is transformed.
@@ -1353,7 +1353,7 @@ namespace DRARINIX.MelveTor.PMI
             double[] tPoint2 = new double[3];
             if (null != pt2)
             {
-                if (TerminalPoint.PointType == PMIPOINTTYPE.PMIPOINT_2D)
+                if (TerminalPoint.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     pt2[2] = 0;
                 }
@@ -1419,7 +1419,7 @@ namespace DRARINIX.MelveTor.PMI
                 PMIPoint SubPoint = (Leaderlinesegments as PMILeaderLineSegments).GetJogPointsAt(index);
                 PMIPOINTTYPE SubPointType = SubPoint.PointType;
                 double[] subPts = SubPoint.Coordinates;
-                if (SubPointType == PMIPOINTTYPE.PMIPOINT_2D)
+                if (SubPointType == PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     subPts[2] = 0;
                 }

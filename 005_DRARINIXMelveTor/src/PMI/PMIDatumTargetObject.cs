@@ -161,20 +161,20 @@ namespace DRARINIX.MelveTor.PMI
 
 		public UnifiedInterop.PMIANCHORELEMENT GetPMIAnchorElement(string AnchorElement)
 		{
-			UnifiedInterop.PMIANCHORELEMENT anchorElement = UnifiedInterop.PMIANCHORELEMENT.PMI_ANCHORELEMENT_UNKNOWN;
+			UnifiedInterop.PMIANCHORELEMENT anchorElement = UnifiedInterop.PMIANCHORELEMENT.UNKNOWN;
 			switch (AnchorElement)
 			{
 				case "Frame":
-					anchorElement = UnifiedInterop.PMIANCHORELEMENT.PMI_ANCHORELEMENT_FRAME;
+					anchorElement = UnifiedInterop.PMIANCHORELEMENT.FRAME;
 					break;
 				case "Symbol":
-					anchorElement = UnifiedInterop.PMIANCHORELEMENT.PMI_ANCHORELEMENT_SYMBOL;
+					anchorElement = UnifiedInterop.PMIANCHORELEMENT.SYMBOL;
 					break;
 				case "Text":
-					anchorElement = UnifiedInterop.PMIANCHORELEMENT.PMI_ANCHORELEMENT_TEXT;
+					anchorElement = UnifiedInterop.PMIANCHORELEMENT.TEXT;
 					break;
 				default:
-					anchorElement = UnifiedInterop.PMIANCHORELEMENT.PMI_ANCHORELEMENT_UNKNOWN;
+					anchorElement = UnifiedInterop.PMIANCHORELEMENT.UNKNOWN;
 					break;
 			}
 			return anchorElement;
@@ -312,26 +312,26 @@ namespace DRARINIX.MelveTor.PMI
 
 		public UnifiedInterop.PMIPOINTTYPE GetPMIBasePointType(string BasePointType)
 		{
-			UnifiedInterop.PMIPOINTTYPE basePointType = UnifiedInterop.PMIPOINTTYPE.PMI_POINT_UNKNOWN;
+			UnifiedInterop.PMIPOINTTYPE basePointType = UnifiedInterop.PMIPOINTTYPE.UNKNOWN;
 			switch (BasePointType)
 			{
 				case "Curve_Param_Space_1d":
-					basePointType = UnifiedInterop.PMIPOINTTYPE.PMI_POINT_CURVE_PARAM_SPACE_1D;
+					basePointType = UnifiedInterop.PMIPOINTTYPE.CURVE_PARAM_SPACE_1D;
 					break;
 				case "Model_Space_3d":
-					basePointType = UnifiedInterop.PMIPOINTTYPE.PMI_POINT_MODEL_SPACE_3D;
+					basePointType = UnifiedInterop.PMIPOINTTYPE.MODEL_SPACE_3D;
 					break;
 				case "Screen_2d":
-					basePointType = UnifiedInterop.PMIPOINTTYPE.PMI_POINT_SCREEN_2D;
+					basePointType = UnifiedInterop.PMIPOINTTYPE.SCREEN_2D;
 					break;
 				case "Surf_Param_Space_2d":
-					basePointType = UnifiedInterop.PMIPOINTTYPE.PMI_POINT_SURF_PARAM_SPACE_2D;
+					basePointType = UnifiedInterop.PMIPOINTTYPE.SURF_PARAM_SPACE_2D;
 					break;
 				case "View_Plane_2d":
-					basePointType = UnifiedInterop.PMIPOINTTYPE.PMI_POINT_VIEW_PLANE_2D;
+					basePointType = UnifiedInterop.PMIPOINTTYPE.VIEW_PLANE_2D;
 					break;
 				default:
-					basePointType = UnifiedInterop.PMIPOINTTYPE.PMI_POINT_UNKNOWN;
+					basePointType = UnifiedInterop.PMIPOINTTYPE.UNKNOWN;
 					break;
 			}
 			return basePointType;

@@ -314,19 +314,19 @@ namespace DRARINIX.MelveTor.PMI
                 switch (attr.Value)
                 {
                     case "Blank_Box":
-                        type = PMIFRAME_DISPLAYTYPE.FRAMEDISPLAY_BLANKBOX;
+                        type = PMIFRAME_DISPLAYTYPE.BLANK_BOX;
                         break;
                     case "Content_Only":
-                        type = PMIFRAME_DISPLAYTYPE.FRAMEDISPLAY_CONTENTONLY;
+                        type = PMIFRAME_DISPLAYTYPE.CONTENT_ONLY;
                         break;
                     case "Frame_And_Content":
-                        type = PMIFRAME_DISPLAYTYPE.FRAMEDISPLAY_FRAME_AND_CONTENT;
+                        type = PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT;
                         break;
                     case "Frame_Only":
-                        type = PMIFRAME_DISPLAYTYPE.FRAMEDISPLAY_FRAMEONLY;
+                        type = PMIFRAME_DISPLAYTYPE.FRAME_ONLY;
                         break;
                     case "None":
-                        type = PMIFRAME_DISPLAYTYPE.FRAMEDISPLAY_NONE;
+                        type = PMIFRAME_DISPLAYTYPE.NONE;
                         break;
                     default:
                         type = default(PMIFRAME_DISPLAYTYPE);

@@ -776,31 +776,31 @@ namespace DRARINIX.MelveTor.PMI
         public PMIPOINTTYPE GetPMIPointType(string PointType)
         {
            
-            PMIPOINTTYPE type = PMIPOINTTYPE.PMIPOINTTYPE_None;
+            PMIPOINTTYPE type = PMIPOINTTYPE.UNKNOWN;
             switch (PointType)
             {
                 case "Curve_Param_Space_1d" :
-                    type = PMIPOINTTYPE.PMIPOINTTYPE_Curve_Param_Space_1d;
+                    type = PMIPOINTTYPE.CURVE_PARAM_SPACE_1D;
                     break;
                 
                 case "Model_Space_3d":
-                    type = PMIPOINTTYPE.PMIPOINTTYPE_Model_Space_3d;
+                    type = PMIPOINTTYPE.MODEL_SPACE_3D;
                     break;
 
                 case "Screen_2d" :
-                    type = PMIPOINTTYPE.PMIPOINTTYPE_Screen_2d;
+                    type = PMIPOINTTYPE.SCREEN_2D;
                     break;
 
                 case "Surf_Param_Space_2d" :
-                    type = PMIPOINTTYPE.PMIPOINTTYPE_Surf_Param_Space_2d;
+                    type = PMIPOINTTYPE.SURF_PARAM_SPACE_2D;
                     break;
 
                 case "View_Plane_2d" :
-                    type = PMIPOINTTYPE.PMIPOINTTYPE_View_Plane_2d;
+                    type = PMIPOINTTYPE.VIEW_PLANE_2D;
                     break;
 
                 default:
-                    type = PMIPOINTTYPE.PMIPOINTTYPE_NONE;
+                    type = PMIPOINTTYPE.UNKNOWN;
                     break;
 
             }

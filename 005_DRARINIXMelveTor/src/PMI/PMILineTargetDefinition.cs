@@ -136,29 +136,29 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public PMIPOINTTYPE GetPMIPointType(string PointType)
         {
-            PMIPOINTTYPE retType = PMIPOINTTYPE.PMIPOINTTYPE_None;
+            PMIPOINTTYPE retType = PMIPOINTTYPE.UNKNOWN;
 
             // Matching is exact and case sensitive; any other string, including empty, maps to
             // PMIPOINTTYPE_None.
             switch (PointType)
             {
                 case "Curve_Param_Space_1d":
-                    retType = PMIPOINTTYPE.PMIPOINTTYPE_CurveParamSpace1d;
+                    retType = PMIPOINTTYPE.CURVE_PARAM_SPACE_1D;
                     break;
                 case "Model_Space_3d":
-                    retType = PMIPOINTTYPE.PMIPOINTTYPE_ModelSpace3d;
+                    retType = PMIPOINTTYPE.MODEL_SPACE_3D;
                     break;
                 case "Screen_2d":
-                    retType = PMIPOINTTYPE.PMIPOINTTYPE_Screen2d;
+                    retType = PMIPOINTTYPE.SCREEN_2D;
                     break;
                 case "Surf_Param_Space_2d":
-                    retType = PMIPOINTTYPE.PMIPOINTTYPE_SurfParamSpace2d;
+                    retType = PMIPOINTTYPE.SURF_PARAM_SPACE_2D;
                     break;
                 case "View_Plane_2d":
-                    retType = PMIPOINTTYPE.PMIPOINTTYPE_ViewPlane2d;
+                    retType = PMIPOINTTYPE.VIEW_PLANE_2D;
                     break;
                 default:
-                    retType = PMIPOINTTYPE.PMIPOINTTYPE_None;
+                    retType = PMIPOINTTYPE.UNKNOWN;
                     break;
             }
 

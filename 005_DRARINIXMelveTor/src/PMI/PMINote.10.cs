@@ -354,9 +354,9 @@ namespace DRARINIX.MelveTor.PMI
             }
             
             //Draw the text
-            if (Element != UnifiedInterop.PMIANCHORELEMENT.PMI_ANCHOR_TEXT_CONTENT)
+            if (Element != UnifiedInterop.PMIANCHORELEMENT.TEXT)
             {
-                if (FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_TEXT_ONLY || FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_TEXT_WITH_FRAME)
+                if (FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.CONTENT_ONLY || FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                 {
                     // The lettering angle is added to the orientation angle. The text axes are
                     // recomputed only when the sum is nonzero. The outline still uses the frame
@@ -388,7 +388,7 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(dUpperLeft[0], dUpperLeft[1], dUpperLeft[2]);
             UpdatePMIBoundingBox(bStubEnd[0], bStubEnd[1], bStubEnd[2]);
 
-            if (FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_TEXT_WITH_FRAME || FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_ONLY)
+            if (FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT || FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_ONLY)
             {
                 // The loop closes the outline back to dLeftBase: lower left, lower right, upper
                 // right, upper left, stub tip. Setting the color inside Begin/End is valid in
@@ -627,9 +627,9 @@ namespace DRARINIX.MelveTor.PMI
                 }
             }
             //Draw the text
-            if (Element != UnifiedInterop.PMIANCHORELEMENT.PMI_ANCHOR_TEXT_CONTENT)
+            if (Element != UnifiedInterop.PMIANCHORELEMENT.TEXT)
             {
-                if (FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_TEXT_ONLY || FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_TEXT_WITH_FRAME)
+                if (FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.CONTENT_ONLY || FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                 {
                     double TextLetAngle = TextStyle.GetLetteringAngle(); TextLetAngle = TextLetAngle + TextAngle;
                     double[] dTextStartPnt;
@@ -654,7 +654,7 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(dUpperLeft[0], dUpperLeft[1], dUpperLeft[2]);
             UpdatePMIBoundingBox(dCenterRight[0], dCenterRight[1], dCenterRight[2]);
 
-            if (FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_TEXT_WITH_FRAME || FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_ONLY)
+            if (FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT || FrameDisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_ONLY)
             {
                 
                 // Only the triangle is drawn: flag point, upper right, lower right. dUpperLeft and

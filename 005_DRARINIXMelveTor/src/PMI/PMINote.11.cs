@@ -322,9 +322,9 @@ namespace DRARINIX.MelveTor.PMI
 
             // Text is drawn only when the anchor element is not a point, and only for the DATUM_1
             // and TEXT_1 display types.
-            if (AnchorElement != UnifiedInterop.PMIANCHORELEMENT.ANCHOR_POINT)
+            if (AnchorElement != UnifiedInterop.PMIANCHORELEMENT.TEXT)
             {
-                if (eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_WITH_DATUM_1 || eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_WITH_TEXT_1)
+                if (eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.CONTENT_ONLY || eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                 {
                     // Text rotation adds the lettering angle to the orientation angle. The
                     // directions are recomputed only when the sum is non-zero; otherwise the frame
@@ -359,8 +359,8 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(AB[0], AB[1], AB[2]);
 
             // The border is drawn for BORDER and TEXT_1 only. DATUM_1 gets text without a border.
-            if (eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_WITH_BORDER
-                || eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_WITH_TEXT_1)
+            if (eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_ONLY
+                || eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
             {
                 // A line loop closes the triangle back from AB to BA.
                 gl.Begin(gl.GL_LINE_LOOP);
@@ -724,9 +724,9 @@ namespace DRARINIX.MelveTor.PMI
                  }
              }
 
-             if (AnchorElement != UnifiedInterop.PMIANCHORELEMENT.ANCHOR_POINT)
+             if (AnchorElement != UnifiedInterop.PMIANCHORELEMENT.TEXT)
              {
-                 if (eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_WITH_DATUM_1 || eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_WITH_TEXT_1)
+                 if (eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.CONTENT_ONLY || eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                  {
                      // The lettering angle is added to the orientation angle. The directions
                      // change only when the sum is non-zero.
@@ -760,8 +760,8 @@ namespace DRARINIX.MelveTor.PMI
              UpdatePMIBoundingBox(A_Pnt[0], A_Pnt[1], A_Pnt[2]);
              UpdatePMIBoundingBox(frame_anchor_point8[0], frame_anchor_point8[1], frame_anchor_point8[2]);
 
-             if (eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_WITH_BORDER
-                 || eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMI_FRAME_WITH_TEXT_1)
+             if (eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_ONLY
+                 || eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
              {
                  // An open strip B_Pnt, BA, AB, A_Pnt draws three sides. The arc from A_Pnt round
                  // to B_Pnt closes the left side.

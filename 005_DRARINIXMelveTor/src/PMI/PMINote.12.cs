@@ -381,8 +381,8 @@ namespace DRARINIX.MelveTor.PMI {
 
             // Lettering is drawn only when the note has an anchor element and the display type
             // includes lettering.
-            if (AnchorElement != PMIANCHORELEMENT.PMI_ANCHORELEMENT_NONE) {
-                if (displayType == PMIFRAME_DISPLAYTYPE.PMI_BOXSONLY_WITH_LETTERING || displayType == PMIFRAME_DISPLAYTYPE.PMI_BOX_WITH_LETTERING) {
+            if (AnchorElement != PMIANCHORELEMENT.TEXT) {
+                if (displayType == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY || displayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT) {
                     // The text gets the lettering angle added to the frame orientation. It changes
                     // only the local XDir and YDir, after the frame corners are already fixed.
                     double TextOrientationAngle = textStyle.GetLetteringAngle() + orientationAngle;
@@ -416,7 +416,7 @@ namespace DRARINIX.MelveTor.PMI {
 
             // Only display types that show the box draw the edges and arcs. Lettering-only types
             // get just the text and bounding box.
-            if (displayType == PMIFRAME_DISPLAYTYPE.PMI_BOX_WITH_LETTERING || displayType == PMIFRAME_DISPLAYTYPE.PMI_BOXEDVALUEONLY) {
+            if (displayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT || displayType == PMIFRAME_DISPLAYTYPE.FRAME_ONLY) {
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                 gl.Begin(gl.GL_LINE_STRIP);
                 gl.Vertex3dv(Bottom_Left);

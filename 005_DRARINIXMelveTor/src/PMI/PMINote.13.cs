@@ -375,10 +375,10 @@ namespace DRARINIX.MelveTor.PMI
 
             // Text is drawn here only for line or box-and-one-line frames, and not when the note
             // is anchored to its leader.
-            if (AnchorElement != PMIANCHORELEMENT.PMI_ANCHORELEMENT_LEADER)
+            if (AnchorElement != PMIANCHORELEMENT.TEXT)
             {
-                if (pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.PMI_FRAMEDISPLAYTYPE_LINE ||
-                    pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.PMI_FRAMEDISPLAYTYPE_BOX_AND_ONE_LINE)
+                if (pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY ||
+                    pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                 {
                     // The lettering angle adds to the orientation, so a rotated text can tilt away
                     // from the frame edges computed above.
@@ -413,8 +413,8 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(array10[0], array10[1], array10[2]);
             UpdatePMIBoundingBox(array9[0], array9[1], array9[2]);
             // Only box-style frames draw the outline; line frames draw text only.
-            if (pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.PMI_FRAMEDISPLAYTYPE_BOX_AND_ONE_LINE ||
-                pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.PMI_FRAMEDISPLAYTYPE_BOXES)
+            if (pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT ||
+                pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.FRAME_ONLY)
             {
                 // The hexagon goes start bottom, end bottom, end tip, end top, start top, start
                 // tip; mode 2 closes it back to the start so the start tip joins the first corner.

@@ -82,7 +82,7 @@ namespace DRARINIX.MelveTor.PMI
                     // Example: ltemp = 0.03 - 0.01 = 0.02; a POINT anchor is shifted by -(0.01 -
                     // 0.003) = -0.007 along the horizontal, and the margin becomes 0.005.
                     double ltemp = ltempStringlength - MaximumStringlength;
-                    if (enumAnchorElem == PMIANCHORELEMENT.POINT)
+                    if (enumAnchorElem == PMIANCHORELEMENT.TEXT)
                     {
                         Vector.FindEndPoint(Location, -(ltemp * 0.5 - TextMarginTop * 3), HorizantalDirection, Location);
                     }
@@ -464,10 +464,10 @@ namespace DRARINIX.MelveTor.PMI
 
             // Text is only drawn inside the frame when the anchor element is not a POINT and the
             // frame is filled.
-            if (enumAnchorElem != PMIANCHORELEMENT.POINT)
+            if (enumAnchorElem != PMIANCHORELEMENT.TEXT)
             {
 
-                if ((cDisplayType == PMIFRAME_DISPLAYTYPE.FILL_AND_BORDER) || (cDisplayType == PMIFRAME_DISPLAYTYPE.FILL_ONLY))
+                if ((cDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT) || (cDisplayType == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY))
                 {
                     // Text uses lettering angle plus note orientation, so the text can tilt
                     // differently from the frame.
@@ -506,7 +506,7 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(pt4[0], pt4[1], pt4[2]);
 
             //Draw Frame 
-            if ((cDisplayType == PMIFRAME_DISPLAYTYPE.FILL_AND_BORDER) || (cDisplayType == PMIFRAME_DISPLAYTYPE.BORDER_ONLY))
+            if ((cDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT) || (cDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_ONLY))
             {
                 // The four tips are drawn as a closed loop, which forms the diamond. FILL_ONLY
                 // draws no border.

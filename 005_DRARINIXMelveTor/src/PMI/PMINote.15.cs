@@ -399,11 +399,11 @@ namespace DRARINIX.MelveTor.PMI
             #endregion
 
             // Text is drawn here only when the anchor element is not the first character.
-            if (enumAnchorElement != UnifiedInterop.PMIANCHORELEMENT.PMIANCHORELEMENT_FIRST_CHARACTER)
+            if (enumAnchorElement != UnifiedInterop.PMIANCHORELEMENT.TEXT)
             {
                 #region DrawText
-                if (DisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAY_TEXTONLY ||
-                DisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAY_TEXTANDFRAME)
+                if (DisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.CONTENT_ONLY ||
+                DisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                 {
                     double LetteringAngle = TStyle.GetLetteringAngle();
                     if (OriAngle != 0)
@@ -439,8 +439,8 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(fourthframePoint[0], fourthframePoint[1], fourthframePoint[2]);
             UpdatePMIBoundingBox(secondframePoint[0], secondframePoint[1], secondframePoint[2]);
             UpdatePMIBoundingBox(thirdframePoint[0], thirdframePoint[1], thirdframePoint[2]);
-            if (DisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAY_FRAMEONLY ||
-                DisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAY_TEXTANDFRAME)
+            if (DisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_ONLY ||
+                DisplayType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
             {
                 // Mode 2 is GL_LINE_LOOP. The four corners are given in perimeter order, and the
                 // loop closes back to the bottom-left corner.

@@ -59,7 +59,7 @@ namespace DRARINIX.MelveTor.PMI
                     // Worked example: textwidth 0.03 with XGap 0.002 gives difference 0.01. A text
                     // anchor then moves left by 0.005 - 0.002 = 0.003, and XGap becomes 0.005.
                     double difference = width - textwidth;
-                    if (AnchorElement == PMIANCHORELEMENT.PMIANCHORELEMENT_TEXT)
+                    if (AnchorElement == PMIANCHORELEMENT.TEXT)
                     {
                         // This shift uses the plane X axis, because the rotation and
                         // flat-to-screen overrides below have not yet replaced XDir.
@@ -412,10 +412,10 @@ namespace DRARINIX.MelveTor.PMI
                 }
             }
 
-            if (AnchorElement != PMIANCHORELEMENT.PMIANCHORELEMENT_TEXT)
+            if (AnchorElement != PMIANCHORELEMENT.TEXT)
             {
-                if (displaytype == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_FILLED ||
-                    displaytype == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_FILLEDWITHOUTBORDER)
+                if (displaytype == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT ||
+                    displaytype == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY)
                 {
                     // The lettering angle adds to the note rotation. Here the directions are sized
                     // by the string length, not the frame width.
@@ -458,8 +458,8 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(Point17[0], Point17[1], Point17[2]);
 
             // FILLEDWITHOUTBORDER skips the outline here but can still draw the text above.
-            if (displaytype == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_FILLED ||
-                displaytype == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_UNFILLED)
+            if (displaytype == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT ||
+                displaytype == PMIFRAME_DISPLAYTYPE.FRAME_ONLY)
             {
                 // Mode 2 is GL_LINE_LOOP, which closes the octagon back to Point10. The vertex
                 // order must stay around the perimeter or the outline crosses itself.

@@ -60,7 +60,7 @@ namespace DRARINIX.MelveTor.PMI
                     double dh = distance - Width;
                     // For a middle-anchored element, Location is first moved back along xAxis by
                     // the amount the gap grows. This keeps the text centred on the original point.
-                    if (AnchorEls == PMIANCHORELEMENT.enumANCHORELEMENT_Middle)
+                    if (AnchorEls == PMIANCHORELEMENT.TEXT)
                     {
                         Vector.FindEndPoint(Location, -(dh * 0.5 - hTextGap), xAxis, Location);
                     }
@@ -327,9 +327,9 @@ namespace DRARINIX.MelveTor.PMI
             }
             // Text is drawn only when the anchored element is not the anchor itself and the
             // display type includes text.
-            if (AnchorEls != PMIANCHORELEMENT.enumANCHORELEMENT_Anchor)
+            if (AnchorEls != PMIANCHORELEMENT.TEXT)
             {
-                if (displaytype == PMIFRAME_DISPLAYTYPE.enumFRAMEDISPLAYTYPE_TextNBox || displaytype == PMIFRAME_DISPLAYTYPE.enumFRAMEDISPLAYTYPE_TextNCrcl)
+                if (displaytype == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY || displaytype == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                 {
                     // The lettering angle is added to the frame orientation. The text axes are
                     // recomputed only if the sum is nonzero, using the string length instead of
@@ -353,7 +353,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 }
             }
-            if (displaytype == PMIFRAME_DISPLAYTYPE.enumFRAMEDISPLAYTYPE_CrlNText || displaytype == PMIFRAME_DISPLAYTYPE.enumFRAMEDISPLAYTYPE_TextNCrcl)
+            if (displaytype == PMIFRAME_DISPLAYTYPE.FRAME_ONLY || displaytype == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
             {
                 ArrayList circularPoints = new ArrayList();
                 double startAngle = 0;

@@ -442,9 +442,9 @@ namespace DRARINIX.MelveTor.PMI
             #region hexagon text and display
             // Text is placed only when the anchor element is not a Point. With a Point anchor the
             // frame is still drawn, but without text.
-            if (anchorelement != PMIANCHORELEMENT.Point)
+            if (anchorelement != PMIANCHORELEMENT.TEXT)
             {
-                if (FrameSyle == PMIFRAME_DISPLAYTYPE.TEXT_ONLY || FrameSyle == PMIFRAME_DISPLAYTYPE.FRAME_WITH_TEXT)
+                if (FrameSyle == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY || FrameSyle == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                 {
                     // The text style's lettering angle is added to the note orientation. The
                     // directions it produces apply only to the text; the frame keeps the
@@ -487,7 +487,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // TEXT_ONLY places text but skips the outline. Any other display type draws neither
             // text nor frame, yet still updates the bounding box.
-            if (FrameSyle == PMIFRAME_DISPLAYTYPE.FRAME_ONLY || FrameSyle == PMIFRAME_DISPLAYTYPE.FRAME_WITH_TEXT)
+            if (FrameSyle == PMIFRAME_DISPLAYTYPE.FRAME_ONLY || FrameSyle == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
             {
                 #region neworientation
                 //lines of the hexagon

@@ -204,10 +204,10 @@ namespace DRARINIX.MelveTor.PMI
 
             // Text is drawn only when the anchor is not on the text element, and only for the
             // lettering or feature-control display types.
-            if (m_AnchorElement != PMIANCHORELEMENT.PMI_TEXT_ANCHOR)
+            if (m_AnchorElement != PMIANCHORELEMENT.TEXT)
             {
-                if (FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMI_FRAME_DISPLAY_LETTERING ||
-                    FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMI_FRAME_FEATURE_CONTROL)
+                if (FrameDisplayType == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY ||
+                    FrameDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                 {
                     double letteringAngle = pTextStyle.GetLetteringAngle();
                     double TotalLabellingAngle = letteringAngle + OrientationAngle;

@@ -29,7 +29,7 @@ namespace DRARINIX.MelveTor.PMI
             double[,] Matrix = new double[4, 4];
             // The plane matrix is folded in only when the terminator point is an offset point. The
             // same matrix is then used for the start point and every jog.
-            if (EndPoint.PointType == PMIPOINTTYPE.PMIPOINTTYPE_Offset)
+            if (EndPoint.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
             {
                 double[,] PlaneMatrix = new double[4, 4];
                 GetPlaneMatrix(ref PlaneMatrix);
@@ -63,7 +63,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (LeaderEndPnt != null)
             {
-                if (StartPoint.PointType == PMIPOINTTYPE.PMIPOINTTYPE_Offset)
+                if (StartPoint.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     // An offset point lies in the note plane, so its depth is dropped before the
                     // plane-and-model transform. This writes into the Coordinates array returned
@@ -91,7 +91,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (LeaderStartPnt != null)
             {
-                if (EndPoint.PointType == PMIPOINTTYPE.PMIPOINTTYPE_Offset)
+                if (EndPoint.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     LeaderStartPnt[2] = 0;
                 }
@@ -304,7 +304,7 @@ namespace DRARINIX.MelveTor.PMI
                 PMIPOINTTYPE jogpointType = jogpoint.PointType;
                 double[] jogCoordinates = jogpoint.Coordinates;
 
-                if (jogpointType == PMIPOINTTYPE.PMIPOINTTYPE_Offset)
+                if (jogpointType == PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     jogCoordinates[2] = 0;
                 }

@@ -475,7 +475,7 @@ namespace DRARINIX.MelveTor.PMI
             position2[0] = Location_in[0];
             position2[1] = Location_in[1];
             position2[2] = Location_in[2];
-            DisplayPMIText(GetTextStyle(), position2, AnchorType, PMIANCHORELEMENT.PMIANCHORELEMENT_POINT);
+            DisplayPMIText(GetTextStyle(), position2, AnchorType, PMIANCHORELEMENT.TEXT);
         }
     }
 }

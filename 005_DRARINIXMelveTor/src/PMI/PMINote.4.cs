@@ -547,9 +547,9 @@ namespace DRARINIX.MelveTor.PMI
             }
 
             // Do this only if the text is drawn around the frame
-            if (anchorElement != PMIANCHORELEMENT.Frame)
+            if (anchorElement != PMIANCHORELEMENT.TEXT)
             {
-                if (displayType == PMIFRAME_DISPLAYTYPE.TextWithlineAroundFrame || displayType == PMIFRAME_DISPLAYTYPE.TextAroundFrame)
+                if (displayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT || displayType == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY)
                 {
                     double dbangleLettering = _TextStyle.GetLetteringAngle();
                     double rotationAngle = orientAngle + dbangleLettering;
@@ -586,7 +586,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 DrawLine(stubTAB, temp);
             }
-            if (displayType == PMIFRAME_DISPLAYTYPE.Lineboxonly || displayType == PMIFRAME_DISPLAYTYPE.TextWithlineAroundFrame)
+            if (displayType == PMIFRAME_DISPLAYTYPE.FRAME_ONLY || displayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
             {
                 // The outline is drawn counter-clockwise from the bottom-left, using the RGBA
                 // values in ColorData[0..3].

@@ -409,10 +409,10 @@ namespace DRARINIX.MelveTor.PMI
 
             // Text is placed here only for notes not anchored to an entity, and only in the two
             // fixed display types.
-            if (enumAnchorElement != PMIANCHORELEMENT.PMIENTITY)
+            if (enumAnchorElement != PMIANCHORELEMENT.TEXT)
             {
                 /*Variable plane note*/
-                if (enumDisplaytype == PMIFRAME_DISPLAYTYPE.PMITEXTFIXED || enumDisplaytype == PMIFRAME_DISPLAYTYPE.PMIFRAMEFIXED)
+                if (enumDisplaytype == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT || enumDisplaytype == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY)
                 {
                     //Calculate text location  to draw text. 
                     double LetteringAngle = textstyle.GetLetteringAngle();
@@ -453,7 +453,7 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(Point1[0], Point1[1], Point1[2]);
             // The outline is drawn only for text-fixed and frame-variable display types;
             // frame-fixed draws only the text.
-            if (enumDisplaytype == PMIFRAME_DISPLAYTYPE.PMITEXTFIXED || enumDisplaytype == PMIFRAME_DISPLAYTYPE.PMIFRAMEVARIABLE)
+            if (enumDisplaytype == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT || enumDisplaytype == PMIFRAME_DISPLAYTYPE.FRAME_ONLY)
             {
                 {
                     // The color is set inside Begin/End, before the first vertex, so it applies to
@@ -881,9 +881,9 @@ namespace DRARINIX.MelveTor.PMI
             }
             // Text is placed only for notes not anchored to an entity, and only in the two fixed
             // display types.
-            if (enumAnchorElement != PMIANCHORELEMENT.PMIENTITY)
+            if (enumAnchorElement != PMIANCHORELEMENT.TEXT)
             {
-                if (enumDisplaytype == PMIFRAME_DISPLAYTYPE.PMITEXTFIXED || enumDisplaytype == PMIFRAME_DISPLAYTYPE.PMIFRAMEFIXED)
+                if (enumDisplaytype == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT || enumDisplaytype == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY)
                 {
                     //Calculate text location  to draw text. 
                     double LetteringAngle = textstyle.GetLetteringAngle();
@@ -921,7 +921,7 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(Point2[0], Point2[1], Point2[2]);
             UpdatePMIBoundingBox(Point4[0], Point4[1], Point4[2]);
             // The outline is drawn only for frame-variable and text-fixed display types.
-            if (enumDisplaytype == PMIFRAME_DISPLAYTYPE.PMIFRAMEVARIABLE || enumDisplaytype == PMIFRAME_DISPLAYTYPE.PMITEXTFIXED)
+            if (enumDisplaytype == PMIFRAME_DISPLAYTYPE.FRAME_ONLY || enumDisplaytype == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
             {
                 // The vertices run bottom-left, bottom-right, top-right, top-left, so the loop
                 // traces the square without crossing itself.

@@ -330,9 +330,9 @@ namespace DRARINIX.MelveTor.PMI
 
             // With an arrowhead anchor element no text is drawn, but the bounding box and leader
             // points are still produced.
-            if (AnchorElement != PMIANCHORELEMENT.PMI_ANCHORELEMENT_ARROWHEAD)
+            if (AnchorElement != PMIANCHORELEMENT.TEXT)
             {
-                if ((FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMI_FRAME_DISPLAYTYPE_BOTHFRAMEANDTEXT) || (FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMI_FRAME_DISPLAYTYPE_TEXTONLY))
+                if ((FrameDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT) || (FrameDisplayType == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY))
                 {
                     double textrotateAngle = TxtStyle.GetLetteringAngle();
                     textrotateAngle += rotateGavAngle;
@@ -579,7 +579,7 @@ namespace DRARINIX.MelveTor.PMI
                 }
             }
 
-            if ((FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMI_FRAME_DISPLAYTYPE_BOTHFRAMEANDTEXT) || (FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMI_FRAME_DISPLAYTYPE_FRAMEONLY))
+            if ((FrameDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT) || (FrameDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_ONLY))
             {
                 // For CENTERCORNER, BottomLeftPoint is already the anchor and is half a
                 // framelength from radiusPoint. For every other anchor it is computed one

@@ -329,10 +329,10 @@ namespace DRARINIX.MelveTor.PMI
             }
             // Text is drawn only for the double display types, and never when the note is anchored
             // to dimension text.
-            if (AnchorPart != PMIANCHORELEMENT.PMIANCHORELEMENT_DIMENSION_TEXT)
+            if (AnchorPart != PMIANCHORELEMENT.TEXT)
             {
-                if (FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_DOUBLE ||
-                    FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_LINEAR_DOUBLE)
+                if (FrameDisplayType == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY ||
+                    FrameDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
                 {
                     // The text direction combines the lettering angle with the orientation. It is
                     // recomputed from the text length, so it can differ from the frame axes used
@@ -359,8 +359,8 @@ namespace DRARINIX.MelveTor.PMI
             }
             // The outline is drawn only for the linear display types. A plain double type draws
             // text with no ellipse.
-            if (FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_LINEAR_DOUBLE ||
-            FrameDisplayType == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_LINEAR)
+            if (FrameDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT ||
+            FrameDisplayType == PMIFRAME_DISPLAYTYPE.FRAME_ONLY)
             {
                 // ellipse coordinates
                 ArrayList EllipseCoords = new ArrayList();

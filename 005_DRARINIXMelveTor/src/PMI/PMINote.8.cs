@@ -413,9 +413,9 @@ namespace DRARINIX.MelveTor.PMI
 
             // Text is drawn only for annotations not anchored as 2D elements, and only for
             // LOWER_FRAME or UPPER_FRAME. BOTH_FRAME draws the outline without text.
-            if (element != UnifiedInterop.PMIANCHORELEMENT.ANCHOR_2D_ELEMENT)
+            if (element != UnifiedInterop.PMIANCHORELEMENT.TEXT)
             {
-                if ((FrametType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.LOWER_FRAME) || (FrametType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.UPPER_FRAME))
+                if ((FrametType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.CONTENT_ONLY) || (FrametType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT))
                 {
                     // The lettering angle is added to the orientation angle. A nonzero sum
                     // replaces the axes again, for the text only; the frame corners are already
@@ -448,7 +448,7 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(TempFramePnt6[0], TempFramePnt6[1], TempFramePnt6[2]);
 
             // draw the diamond
-            if ((FrametType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.BOTH_FRAME) || (FrametType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.UPPER_FRAME))
+            if ((FrametType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_ONLY) || (FrametType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT))
             {
                 // The line loop closes the outline through bottom, left, top and right.
                 // UPPER_FRAME gets both the text and the outline; LOWER_FRAME gets only the text.

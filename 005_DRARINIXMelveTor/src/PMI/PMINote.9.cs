@@ -474,11 +474,11 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             }
             //00669148 End Added for variable stubline length
 
-            if (AnchorElement != PMIANCHORELEMENT.ANCHORELEMENT_SYMBOL)
+            if (AnchorElement != PMIANCHORELEMENT.TEXT)
             {
                 // Text is drawn only for these two layouts, while the outline is drawn only for
                 // hexagon and rectangle. A hexagon layout gets both.
-                if ((layout == PMIFRAME_DISPLAYTYPE.VTDFT_RECTROUND) || (layout == PMIFRAME_DISPLAYTYPE.VTDFT_HEXAGONREGULAR))
+                if ((layout == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY) || (layout == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT))
 
                 {
 
@@ -516,7 +516,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             UpdatePMIBoundingBox(pt2[0], pt2[1], pt2[2]);
             UpdatePMIBoundingBox(FlagTipPoint[0], FlagTipPoint[1], FlagTipPoint[2]);
 
-            if ((layout == PMIFRAME_DISPLAYTYPE.VTDFT_HEXAGONREGULAR) || (layout == PMIFRAME_DISPLAYTYPE.VTDFT_RECTANGLE))
+            if ((layout == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT) || (layout == PMIFRAME_DISPLAYTYPE.FRAME_ONLY))
             {
                 // Mode 2 is GL_LINE_LOOP, which closes the outline from pt2 back to pt1. The
                 // outline runs along the bottom to pt3, out to the tip, back to pt4 and along the
@@ -978,12 +978,12 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // 00669148 End Added
 
 
-            if (AnchorElement != PMIANCHORELEMENT.ANCHORELEMENT_SYMBOL)
+            if (AnchorElement != PMIANCHORELEMENT.TEXT)
             {
 
                 // Text is drawn only for these layouts, and the outline only for hexagon and
                 // rectangle.
-                if ((layout == PMIFRAME_DISPLAYTYPE.VTDFT_RECTROUND) || (layout == PMIFRAME_DISPLAYTYPE.VTDFT_HEXAGONREGULAR))
+                if ((layout == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY) || (layout == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT))
                 {
 
                     double LetteringAngle = style.GetLetteringAngle() + Angle;
@@ -1018,7 +1018,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // below are added too.
             UpdatePMIBoundingBox(RightArcEdge[0], RightArcEdge[1], RightArcEdge[2]);
 
-            if ((layout == PMIFRAME_DISPLAYTYPE.VTDFT_HEXAGONREGULAR) || (layout == PMIFRAME_DISPLAYTYPE.VTDFT_RECTANGLE))
+            if ((layout == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT) || (layout == PMIFRAME_DISPLAYTYPE.FRAME_ONLY))
             {
                 // Mode 3 is GL_LINE_STRIP, which draws bottom, left and top but leaves the right
                 // side open for the arc.

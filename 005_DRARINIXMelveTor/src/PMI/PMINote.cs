@@ -555,7 +555,7 @@ namespace DRARINIX.MelveTor.PMI
             double[,] gltransformation = new double[4, 4];
             // Relative points are plane coordinates with z set to 0, so the plane matrix is
             // composed with the cumulative file transform.
-            if (type == PMIPOINTTYPE.PMIPOINTTYPE_RELATIVE2DTOPLANE)
+            if (type == PMIPOINTTYPE.VIEW_PLANE_2D)
             {
                 Location[0] = BasePoint.Coordinates[0];
                 Location[1] = BasePoint.Coordinates[1];
@@ -602,7 +602,7 @@ namespace DRARINIX.MelveTor.PMI
             double[,] pTransf = ((FileItemNode)Parent).GetTransformation_Cum();
 
             double[,] gltransformation = new double[4, 4];
-            if (type == PMIPOINTTYPE.PMIPOINTTYPE_RELATIVE2DTOPLANE)
+            if (type == PMIPOINTTYPE.VIEW_PLANE_2D)
             {
                 Location[0] = BasePoint.Coordinates[0];
                 Location[1] = BasePoint.Coordinates[1];
@@ -728,11 +728,11 @@ namespace DRARINIX.MelveTor.PMI
             GetLeaderPlacementDetails();
 
             // The anchor element selects text or frame drawing; leaders are drawn in every case.
-            if (AnchorElement == PMIANCHORELEMENT.PMIANCHORELEMENT_PMIANCHOR_TEXT || AnchorElement == PMIANCHORELEMENT.PMIANCHORELEMENT_PMIANCHOR_TEXTANDFRAME)
+            if (AnchorElement == PMIANCHORELEMENT.TEXT || AnchorElement == PMIANCHORELEMENT.TEXT_AND_FRAME)
             {
                 DisplayPMIText(TextStyle, TransformedLocation, AnchorType, AnchorElement);
             }
-            else if (AnchorElement == PMIANCHORELEMENT.PMIANCHORELEMENT_PMIANCHOR_FRAME || AnchorElement == PMIANCHORELEMENT.PMIANCHORELEMENT_PMIANCHOR_FRAMEANDSUBTEXT)
+            else if (AnchorElement == PMIANCHORELEMENT.FRAME || AnchorElement == PMIANCHORELEMENT.SYMBOL)
             {
                 DrawPMINoteFrame(TransformedLocation, AnchorType);
             }

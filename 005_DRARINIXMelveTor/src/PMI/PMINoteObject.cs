@@ -222,7 +222,7 @@ namespace DRARINIX.MelveTor.PMI
 					IPMILeader LeaderAnchorPosition = this.GetLeaderAt(0);
 					PMILeaderPlacement LeaderPlacementAnchorPosition = LeaderAnchorPosition.GetPlacement();
 					
-					anchorPosition.enumAnchorElement = PMIANCHORELEMENT.AE_TEXT;
+					anchorPosition.enumAnchorElement = PMIANCHORELEMENT.TEXT;
 
 					// For left attachment, frame anchor point numbers 1 to 10 go round the frame.
 					// Any other number falls back to middle-left.
@@ -355,18 +355,18 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns></returns>
 		public PMIANCHORELEMENT	GetPMIAnchorElement(string AnchorElement)
 		{
-			PMIANCHORELEMENT AnchorElementValue	= PMIANCHORELEMENT.AE_NONE;
+			PMIANCHORELEMENT AnchorElementValue	= PMIANCHORELEMENT.UNKNOWN;
 			switch(AnchorElement)
 			{
-				case "Frame" : AnchorElementValue	= PMIANCHORELEMENT.AE_FRAME;
+				case "Frame" : AnchorElementValue	= PMIANCHORELEMENT.FRAME;
 					break;
-				case "Symbol" : AnchorElementValue	= PMIANCHORELEMENT.AE_SYMBOL;
+				case "Symbol" : AnchorElementValue	= PMIANCHORELEMENT.SYMBOL;
 					break;
-				case "Text" : AnchorElementValue	= PMIANCHORELEMENT.AE_TEXT;
+				case "Text" : AnchorElementValue	= PMIANCHORELEMENT.TEXT;
 					break;
-				case "Text_And_Frame" : AnchorElementValue	= PMIANCHORELEMENT.AE_TEXT_AND_FRAME;
+				case "Text_And_Frame" : AnchorElementValue	= PMIANCHORELEMENT.TEXT_AND_FRAME;
 					break;
-				default : AnchorElementValue		=  PMIANCHORELEMENT.AE_NONE;
+				default : AnchorElementValue		=  PMIANCHORELEMENT.UNKNOWN;
 					break;
 			}
 			return AnchorElementValue;
@@ -440,7 +440,7 @@ namespace DRARINIX.MelveTor.PMI
 					double[] ComputedPoint = new double[3];
 					// View-plane points are mapped to model space through the note's plane matrix.
 					// All other point types are used as stored.
-					if(StartPoint.PointType == PMIPOINTTYPE.PT_VIEWPLANE)
+					if(StartPoint.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
 					{
 						double[,] PlaneMatrix = new double[4,4];
 						this.GetPlaneMatrix(ref PlaneMatrix);
@@ -542,7 +542,7 @@ namespace DRARINIX.MelveTor.PMI
 					// The leader's own PMIPoint is modified and returned, and it is now marked as
 					// a model-space point.
 					StartPoint.Coordinates	= GrossComputedPoint;
-					StartPoint.PointType	= PMIPOINTTYPE.PT_MODEL;
+					StartPoint.PointType	= PMIPOINTTYPE.MODEL_SPACE_3D;
 					BasePoint	= StartPoint;
 				}
 			}
@@ -556,20 +556,20 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns></returns>
 		public PMIPOINTTYPE	GetPMIBasePointType (string BasePointType)
 		{
-			PMIPOINTTYPE basePointType	= PMIPOINTTYPE.PT_NONE;
+			PMIPOINTTYPE basePointType	= PMIPOINTTYPE.UNKNOWN;
 			switch(BasePointType)
 			{
-				case "Curve_Param_Space_1d" : basePointType	= PMIPOINTTYPE.PT_EDGE;
+				case "Curve_Param_Space_1d" : basePointType	= PMIPOINTTYPE.CURVE_PARAM_SPACE_1D;
 					break;
-				case "Model_Space_3d" : basePointType		= PMIPOINTTYPE.PT_MODEL;
+				case "Model_Space_3d" : basePointType		= PMIPOINTTYPE.MODEL_SPACE_3D;
 					break;
-				case "Screen_2d" : basePointType			= PMIPOINTTYPE.PT_SCREEN;
+				case "Screen_2d" : basePointType			= PMIPOINTTYPE.SCREEN_2D;
 					break;
-				case "Surf_Param_Space_2d" : basePointType	= PMIPOINTTYPE.PT_FACE;
+				case "Surf_Param_Space_2d" : basePointType	= PMIPOINTTYPE.SURF_PARAM_SPACE_2D;
 					break;
-				case "View_Plane_2d" : basePointType		= PMIPOINTTYPE.PT_VIEWPLANE;
+				case "View_Plane_2d" : basePointType		= PMIPOINTTYPE.VIEW_PLANE_2D;
 					break;
-				default : basePointType						= PMIPOINTTYPE.PT_NONE;
+				default : basePointType						= PMIPOINTTYPE.UNKNOWN;
 					break;
 			}
 			return basePointType;

@@ -433,9 +433,9 @@ namespace DRARINIX.MelveTor.PMI
 
             // Text is placed here only when the anchor is not on the frame location. It is placed
             // only for display types that show text.
-            if (AnchorElement != PMIANCHORELEMENT.PMIAnchorElement_FrameLocation)
+            if (AnchorElement != PMIANCHORELEMENT.TEXT)
             {
-                if (FrameDisplay == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_TEXTSCREEN || FrameDisplay == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_TEXT)
+                if (FrameDisplay == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT || FrameDisplay == PMIFRAME_DISPLAYTYPE.CONTENT_ONLY)
                 {
                     var TextangleData = TextStyleData.GetLetteringAngle();
                     double TotaltextAngle = TextangleData + TextAngle;
@@ -471,8 +471,8 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(TopLeftPnt[0], TopLeftPnt[1], TopLeftPnt[2]);
 
             //To check whether the frame should be drawn
-            if (FrameDisplay == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_TEXTBOX ||
-                FrameDisplay == PMIFRAME_DISPLAYTYPE.PMIFRAME_DISPLAYTYPE_TEXTSCREEN)
+            if (FrameDisplay == PMIFRAME_DISPLAYTYPE.FRAME_ONLY ||
+                FrameDisplay == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
             {
                 // LINE_LOOP closes the outline from Pnt1 back to TopLeftjogpnt. The vertex order
                 // must follow the perimeter or the edges will cross.

@@ -346,7 +346,7 @@ namespace DRARINIX.MelveTor.PMI
             // A plane-type base point holds 2D plane coordinates with z = 0, and goes through
             // cumulative × plane matrix. Any other point is already in model space and takes the
             // cumulative transform alone.
-            if (type == UnifiedInterop.PMIPOINTTYPE.PMIPOINTTYPE_PLANE)
+            if (type == UnifiedInterop.PMIPOINTTYPE.VIEW_PLANE_2D)
             {
                 Location[0] = ptLocation.Coordinates[0];
                 Location[1] = ptLocation.Coordinates[1];
@@ -603,18 +603,18 @@ namespace DRARINIX.MelveTor.PMI
             // drawn.
             switch (AnchorElement)
             {
-                case UnifiedInterop.PMIANCHORELEMENT.PMIANCHORELEMENT_NONE:
-                case UnifiedInterop.PMIANCHORELEMENT.PMIANCHORELEMENT_ANNOTATION:
+                case UnifiedInterop.PMIANCHORELEMENT.UNKNOWN:
+                case UnifiedInterop.PMIANCHORELEMENT.TEXT:
                     {
                         DisplayRoughnessSymbol(TransformedLocation_);
                     }
                     break;
-                case UnifiedInterop.PMIANCHORELEMENT.PMIANCHORELEMENT_SYMBOL:
+                case UnifiedInterop.PMIANCHORELEMENT.SYMBOL:
                     {
                         DrawSymbolBasedPMIRoughnessSymbol(TransformedLocation_, AnchorType);
                     }
                     break;
-                case UnifiedInterop.PMIANCHORELEMENT.PMIANCHORELEMENT_FRAME:
+                case UnifiedInterop.PMIANCHORELEMENT.FRAME:
                     {
                         DrawFrameBasedPMIRoughnessSymbol(TransformedLocation_, AnchorType);
                     }
@@ -1740,8 +1740,8 @@ namespace DRARINIX.MelveTor.PMI
             UnifiedInterop.PMIANCHORELEMENT annotationatcontrolframe = GetAnchorPosition().enumAnchorElement;
             // A free-standing symbol rebuilds its own three shoulder points: left text end, tip,
             // and right end. These replace any grid points.
-            if (annotationatcontrolframe == UnifiedInterop.PMIANCHORELEMENT.PMIANCHORELEMENT_NONE ||
-                annotationatcontrolframe == UnifiedInterop.PMIANCHORELEMENT.PMIANCHORELEMENT_ANNOTATION)
+            if (annotationatcontrolframe == UnifiedInterop.PMIANCHORELEMENT.UNKNOWN ||
+                annotationatcontrolframe == UnifiedInterop.PMIANCHORELEMENT.TEXT)
             {
                 if (AnchorPointsList.Count > 0)
                 {
@@ -2839,7 +2839,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // The terminator's point type picks the transform for every point of this leader,
             // including the start and jog points.
-            if (lstEndPnt.PointType == UnifiedInterop.PMIPOINTTYPE.PMIPOINTTYPE_PLANE)
+            if (lstEndPnt.PointType == UnifiedInterop.PMIPOINTTYPE.VIEW_PLANE_2D)
             {
 
                 double[,] planeMatrix = new double[4, 4];
@@ -2888,7 +2888,7 @@ namespace DRARINIX.MelveTor.PMI
             double[] basePoint = new double[3];
             if (nt_origin_ != null)
             {
-                if (lstStartPnt.PointType == UnifiedInterop.PMIPOINTTYPE.PMIPOINTTYPE_PLANE)
+                if (lstStartPnt.PointType == UnifiedInterop.PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     // A plane-type point carries 2D coordinates in the PMI plane, so z is forced
                     // to 0 before the plane transform. This writes into the coordinate array
@@ -2906,7 +2906,7 @@ namespace DRARINIX.MelveTor.PMI
             double[] terminatorPoint = new double[3];
             if (nt_terminatorPoint_ != null)
             {
-                if (lstEndPnt.PointType == UnifiedInterop.PMIPOINTTYPE.PMIPOINTTYPE_PLANE)
+                if (lstEndPnt.PointType == UnifiedInterop.PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     nt_terminatorPoint_[2] = 0;
                 }
@@ -3139,7 +3139,7 @@ namespace DRARINIX.MelveTor.PMI
                 UnifiedInterop.PMIPoint LeaderLineJogPoints = (LeaderLineSegments as PMILeaderLineSegments).GetJogPointsAt(k);
                 UnifiedInterop.PMIPOINTTYPE lstHyperJoggPnt_type = LeaderLineJogPoints.PointType;
                 double[] nt_Point_ = LeaderLineJogPoints.Coordinates;
-                if (lstHyperJoggPnt_type == UnifiedInterop.PMIPOINTTYPE.PMIPOINTTYPE_PLANE)
+                if (lstHyperJoggPnt_type == UnifiedInterop.PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     nt_Point_[2] = 0;
                 }

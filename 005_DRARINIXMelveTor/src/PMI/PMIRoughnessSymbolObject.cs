@@ -159,26 +159,26 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public UnifiedInterop.PMIPOINTTYPE GetPMIBasePointType(string BasePointType)
         {
-            UnifiedInterop.PMIPOINTTYPE ptType = UnifiedInterop.PMIPOINTTYPE.PMIPT_UNDEF;
+            UnifiedInterop.PMIPOINTTYPE ptType = UnifiedInterop.PMIPOINTTYPE.UNKNOWN;
             switch (BasePointType)
             {
                 case "Curve_Param_Space_1d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPT_CURVESPACE;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.CURVE_PARAM_SPACE_1D;
                     break;
                 case "Model_Space_3d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPT_3DSPACE;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.MODEL_SPACE_3D;
                     break;
                 case "Screen_2d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPT_SCREEN;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.SCREEN_2D;
                     break;
                 case "Surf_Param_Space_2d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPT_SURFACESPACE;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.SURF_PARAM_SPACE_2D;
                     break;
                 case "View_Plane_2d":
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPT_VIEWSPACE;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.VIEW_PLANE_2D;
                     break;
                 default:
-                    ptType = UnifiedInterop.PMIPOINTTYPE.PMIPT_UNDEF;
+                    ptType = UnifiedInterop.PMIPOINTTYPE.UNKNOWN;
                     break;
             }
             return ptType;

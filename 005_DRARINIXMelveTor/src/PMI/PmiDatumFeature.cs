@@ -574,7 +574,7 @@ namespace DRARINIX.MelveTor.PMI
             double[,] placementMatrix = new double[4, 4];
             // Planar base points are 2D plane coordinates. z is zeroed, and the plane matrix is
             // applied before the node's cumulative transform.
-            if (enumBasePointType == PMIPOINTTYPE.PMIPOINT_PLANAR)
+            if (enumBasePointType == PMIPOINTTYPE.VIEW_PLANE_2D)
             {
                 location[2] = 0;
                 double[,] planeMatrix = new double[4, 4];
@@ -678,7 +678,7 @@ namespace DRARINIX.MelveTor.PMI
             // The frame must be drawn before DrawPMILeaders. Drawing it fills
             // FrameAnchorPointsList, Horizdir, Vertdir, m_FrameType and m_FrameLength, which the
             // leader layout reads.
-            if (AnchorElement == PMIANCHORELEMENT.PMIANCHOR_ELEMENT_FEATURE_CONTROL_FRAME)
+            if (AnchorElement == PMIANCHORELEMENT.FRAME)
             {
                 // When anchored on the feature control frame, the label is placed first and a
                 // frame is then fitted around it.
@@ -948,7 +948,7 @@ namespace DRARINIX.MelveTor.PMI
 
 
             //Place DATUM text
-            if (AnchorElement != PMIANCHORELEMENT.PMIANCHOR_ELEMENT_F_C_F)
+            if (AnchorElement != PMIANCHORELEMENT.FRAME)
             {
                 // The lettering angle adds to the frame orientation, and the result turns only the
                 // text directions.
@@ -1103,7 +1103,7 @@ namespace DRARINIX.MelveTor.PMI
 	                break;
             }
 
-            if( AnchorElement != PMIANCHORELEMENT.PMIANCHOR_ELEMENT_F_C_F)
+            if( AnchorElement != PMIANCHORELEMENT.FRAME)
             {
                 double textangle = TextStyle.GetLetteringAngle();
                 double totalangle = angle + textangle;
@@ -1374,7 +1374,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // Only a non-empty label is drawn, and only when the anchor element is the feature
             // control frame.
-            if (!string.IsNullOrEmpty(Text) && AnchorElement == PMIANCHORELEMENT.PMIANCHOR_ELEMENT_FEATURE_CONTROL_FRAME)
+            if (!string.IsNullOrEmpty(Text) && AnchorElement == PMIANCHORELEMENT.FRAME)
             {
                 DrawDatumFeatureText(Text, TextPosition, textsize, ColorData, XDirection, YDirection, TextLocation);
             }
@@ -1910,7 +1910,7 @@ namespace DRARINIX.MelveTor.PMI
             double[,] placementMatrix = new double[4,4];
             // The terminator's point type picks the matrix for every point of this leader,
             // including the start point and the jogs, whatever their own type.
-            if (EndPnt.PointType == PMIPOINTTYPE.PMIPOINT_PLANAR)
+            if (EndPnt.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
             {
                 double[,] planeMatrix = new double[4, 4];
                 GetPlaneMatrix(ref planeMatrix);
@@ -1936,7 +1936,7 @@ namespace DRARINIX.MelveTor.PMI
             double[] ptArray = new double[3];
             if (StartPoint != null)
             {
-                if (StartPnt.PointType == PMIPOINTTYPE.PMIPOINT_PLANAR)
+                if (StartPnt.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     // Planar coordinates are 2D in the annotation plane. z is forced to 0 before
                     // the plane matrix lifts them into model space.
@@ -1956,7 +1956,7 @@ namespace DRARINIX.MelveTor.PMI
             double[] pnt = new double[3];
             if (EndPoint != null)
             {
-                if (EndPnt.PointType == PMIPOINTTYPE.PMIPOINT_PLANAR)
+                if (EndPnt.PointType == PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     EndPoint[2] = 0;
                 }
@@ -2006,7 +2006,7 @@ namespace DRARINIX.MelveTor.PMI
                 PMIPoint col = (LeaderLineSegments as PMILeaderLineSegments).GetJogPointsAt(i);
                 PMIPOINTTYPE pointtype = col.PointType;
                 double[] JogpntArray = col.Coordinates;
-                if (pointtype == PMIPOINTTYPE.PMIPOINT_PLANAR)
+                if (pointtype == PMIPOINTTYPE.VIEW_PLANE_2D)
                 {
                     JogpntArray[2] = 0;
                 }

@@ -1198,23 +1198,23 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns>This returns the enumeration corresponding to the string</returns>
         private static PMIANCHORELEMENT GetPMIAnchorElement(string AnchorElement)
         {
-            PMIANCHORELEMENT Type=PMIANCHORELEMENT.PMI_ANCHORELEMENT_NONE;
+            PMIANCHORELEMENT Type=PMIANCHORELEMENT.UNKNOWN;
             switch(AnchorElement)
             {
                 case "Frame":
-                    Type=PMIANCHORELEMENT.PMI_ANCHORELEMENT_FRAME;
+                    Type=PMIANCHORELEMENT.FRAME;
                     break;
                 case "Symbol":
-                    Type=PMIANCHORELEMENT.PMI_ANCHORELEMENT_SYMBOL;
+                    Type=PMIANCHORELEMENT.SYMBOL;
                     break;
                 case "Text":
-                    Type=PMIANCHORELEMENT.PMI_ANCHORELEMENT_TEXT;
+                    Type=PMIANCHORELEMENT.TEXT;
                     break;
                 case "Text_And_Frame":
-                    Type=PMIANCHORELEMENT.PMI_ANCHORELEMENT_TEXT_AND_FRAME;
+                    Type=PMIANCHORELEMENT.TEXT_AND_FRAME;
                     break;
                 default:
-                    Type=PMIANCHORELEMENT.PMI_ANCHORELEMENT_NONE;
+                    Type=PMIANCHORELEMENT.UNKNOWN;
                     break;
             }
             return Type;
