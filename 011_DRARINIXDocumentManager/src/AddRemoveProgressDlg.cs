@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
+using static DRARINIX.DocumentManager.UpdateManager;
 
 namespace DRARINIX.DocumentManager
 {

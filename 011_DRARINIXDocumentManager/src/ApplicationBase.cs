@@ -802,13 +802,13 @@ namespace DRARINIX.DocumentManager {
 					break;
                 case LicenseMechanism.CORP:
 					{
-						DRARINIX.EnSuiteUIUtility.LicenseSettings.m_LicSettings.licensetype.LicTypeSelected = (int)DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.NAMED;
+						DRARINIX.EnSuiteUIUtility.LicenseSettings.m_LicSettings.licensetype.LicTypeSelected = (int)DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL;
 					}
 					break;
 				case LicenseMechanism.CORP_SUB:
 					{
 						if (DRARINIX.EnSuiteUIUtility.LicenseSettings.m_LicSettings.licensetype.LicTypeSelected != (int)DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.None)
-							DRARINIX.EnSuiteUIUtility.LicenseSettings.m_LicSettings.licensetype.LicTypeSelected = (int)DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.NAMED;
+							DRARINIX.EnSuiteUIUtility.LicenseSettings.m_LicSettings.licensetype.LicTypeSelected = (int)DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL;
 					}
 					break;
 				case LicenseMechanism.STARTER:
@@ -1159,7 +1159,7 @@ namespace DRARINIX.DocumentManager {
 					string ErrorHeading = "File not found!";
 					string strErrorMsg = "The file '" + eachFile + "' does not exist. Please check if the file name and path are correct.";
 					DRARINIX.LorlaLio.GeneralUI.ActivateErrorMsgWnd(null, GetApplicationName(), ErrorHeading, strErrorMsg);
-					DRARINIX.EnSuiteUIUtility.GeneralSettings.RecentFileList_new.UpdateFileList(eachFile, DRARINIX.EnSuiteUIUtility.UPDATEFILELIST.REMOVEFILE);
+					DRARINIX.EnSuiteUIUtility.GeneralSettings.RecentFileList_new.UpdateFileList(eachFile, DRARINIX.EnSuiteUIUtility.UPDATEFILELIST.DELETE);
 
 				}
 				// The same FILEINFO is reused for every file, so it must be cleared, or the next
@@ -1205,7 +1205,7 @@ namespace DRARINIX.DocumentManager {
 				for(int nPos = 0; nPos < files_supported.Count; nPos++)
 					strArrayFiles[nPos] = files_supported[nPos].ToString().Remove(0, System.IO.Path.GetTempPath().Length);
 				SelectModelWindow.SetListViewModelItems(strArrayFiles);
-				SelectModelWindow.Display(m_pAppOwner, System.IO.Path.GetFileName(filepath), DRARINIX.LorlaLio.DRARINIXMessageWindow.DynaWindowButtons.OKCANCEL, DRARINIX.LorlaLio.DRARINIXMessageWindow.DynaWindowIcon.INFO);
+				SelectModelWindow.Display(m_pAppOwner, System.IO.Path.GetFileName(filepath), DRARINIX.LorlaLio.DRARINIXMessageWindow.DynaWindowButtons.OKCANCEL, DRARINIX.LorlaLio.DRARINIXMessageWindow.DynaWindowIcon.Information);
 				if (SelectModelWindow.DialogResult == System.Windows.Forms.DialogResult.OK)
 				{
 					int nSelectedItemCount = SelectModelWindow.GetSelectedItems().Length;
@@ -1310,7 +1310,7 @@ namespace DRARINIX.DocumentManager {
 					if (ProcessFileWithFormatProcessor(file, modelNumber, modelName, IsQuickView, ref FileFormat))
 					{
 						newDoc = CreateDocument(FileFormat);
-						if (FileFormat.DocumentMode == DRARINIX.EnSuiteUIUtility.DOCUMENTMODE.LINK)
+						if (FileFormat.DocumentMode == DRARINIX.EnSuiteUIUtility.DOCUMENTMODE.PREVIEW)
 						{
 							bLinkFile = true;
 						}
@@ -1334,7 +1334,7 @@ namespace DRARINIX.DocumentManager {
                     data = null;
                         // Without a format processor the quick-view flag comes from the file type.
                         // Link files are always quick view.
-                        if (inputFileInfo.eCadDocSubType == DRARINIX.EnSuiteUIUtility.CADDOCSUBTYPE.LINKFILE)
+                        if (inputFileInfo.eCadDocSubType == DRARINIX.EnSuiteUIUtility.CADDOCSUBTYPE.WIREFRAME_SHEET_SOLID)
                             bLinkFile = true;
                         else
                             bLinkFile = IsQuickView;
@@ -1367,7 +1367,7 @@ namespace DRARINIX.DocumentManager {
 				string ErrorHeading = "File not found!";
 				string strErrorMsg = "The file '" + file + "' does not exist. Please check if the file name and path are correct.";
 				DRARINIX.LorlaLio.GeneralUI.ActivateErrorMsgWnd(null, GetApplicationName(), ErrorHeading, strErrorMsg);
-                DRARINIX.EnSuiteUIUtility.GeneralSettings.RecentFileList_new.UpdateFileList(file, DRARINIX.EnSuiteUIUtility.UPDATEFILELIST.REMOVEFILE);
+                DRARINIX.EnSuiteUIUtility.GeneralSettings.RecentFileList_new.UpdateFileList(file, DRARINIX.EnSuiteUIUtility.UPDATEFILELIST.DELETE);
 			}
 		}
 
@@ -1452,9 +1452,9 @@ namespace DRARINIX.DocumentManager {
 				newFormat.DocumentState = DRARINIX.EnSuiteUIUtility.DOCUMENTSTATE.NEW;
 				// Quick view opens the file as a link. Otherwise the file is loaded directly.
 				if (IsQuickView)
-					newFormat.DocumentMode = DRARINIX.EnSuiteUIUtility.DOCUMENTMODE.LINK;
+					newFormat.DocumentMode = DRARINIX.EnSuiteUIUtility.DOCUMENTMODE.PREVIEW;
 				else
-					newFormat.DocumentMode = DRARINIX.EnSuiteUIUtility.DOCUMENTMODE.DIRECT;
+					newFormat.DocumentMode = DRARINIX.EnSuiteUIUtility.DOCUMENTMODE.SHELLMODE;
 				if (GetApplicationDefaultView() == DRARINIX.EnSuiteUIUtility.DefaultView.Hierarchy)
 				{
 					// With the full hierarchy view, quick-view files open as a hierarchy document

@@ -159,7 +159,7 @@ namespace DRARINIX.DocumentManager
                 ToolbarUtility.SetToolEnableState(m_toolbarsManager, "Info", false);
                 ToolbarUtility.SetToolEnableState(m_toolbarsManager, "Move License", false);
             }
-            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SESSION_LICENSE || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SESSION_LICENSE_OFFLINE)
+            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.FLOAT || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL)
             {
                 ToolbarUtility.SetToolBarVisibleState(m_toolbarsManager, "Install", false);
             }
@@ -178,7 +178,7 @@ namespace DRARINIX.DocumentManager
         public void UpdateWorkOfflineLicenseCheckTools()
         {
             string borrowLicenseType = (m_pMainApp as ApplicationBase).GetBorrowLicenseType();
-            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SESSION_LICENSE || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SESSION_LICENSE_OFFLINE)
+            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.FLOAT || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL)
             {
                 if (borrowLicenseType == "1")
                 {
@@ -423,7 +423,7 @@ namespace DRARINIX.DocumentManager
                 case "MDIWindowListTool1":
                     return;
                 case "Support Request":
-                    if (objApp.GetApplicationLicensing() == GeneralSettings.LicenseType.MODELER)
+                    if (objApp.GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
                     {
                         Show_Available_In_CommercialProductDlg("Support request", true);
                     }
@@ -450,12 +450,12 @@ namespace DRARINIX.DocumentManager
                         // Licence type selection runs first only when the type is invalid. The
                         // second check is re-evaluated afterwards, so authentication runs only if
                         // a valid type was chosen.
-                        if (objApp.GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_INVALID)
+                        if (objApp.GetApplicationLicensing() == GeneralSettings.LicenseType.None)
                         {
                             objApp.SetLicenseTypeSelected();
                             UpdateLicenseCheckTools();
                         }
-                        if (objApp.GetApplicationLicensing() != GeneralSettings.LicenseType.LICENSE_INVALID)
+                        if (objApp.GetApplicationLicensing() != GeneralSettings.LicenseType.None)
                         {
                             ApplicationBase.GetLicenseCheckObject().AuthenticateLicense(0);
                             UpdateLicenseCheckTools();
@@ -463,7 +463,7 @@ namespace DRARINIX.DocumentManager
                     }
                     return;
                 case "Info":
-                    if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SESSION_LICENSE || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SESSION_LICENSE_OFFLINE)
+                    if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.FLOAT || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL)
                     {
                         string sApplicationName = (m_pMainApp as ApplicationBase).GetApplicationName();
                         // For the "EsStarter" category, the licence dialog shows the Lite product
@@ -620,7 +620,7 @@ namespace DRARINIX.DocumentManager
 
                         DRARINIXSessionLicenseEntry sessionLicenseEntry = objApp.GetSessionLicObject();
                         string productName = "EnSuite";
-                        if (m_pMainApp.GetApplicationCategory() == ApplicationCategory.ESTARTER)
+                        if (m_pMainApp.GetApplicationCategory() == ApplicationCategory.Starter)
                         {
                             productName = "EnSuite-Lite";
                         }
@@ -648,7 +648,7 @@ namespace DRARINIX.DocumentManager
                     // add-in runs. A plain button always fills it. A state button fills it only
                     // when the click has just checked it, so unchecking a feature does not fill it
                     // again.
-                    if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.MODELER)
+                    if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
                     {
                         bool shouldFillCADFileFeatStructOfThisFile = false;
                         StateButtonTool sbTool = e.Tool as StateButtonTool;

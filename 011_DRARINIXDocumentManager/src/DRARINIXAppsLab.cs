@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using DRARINIX.EnSuiteUIUtility;
+using static DRARINIX.DocumentManager.DRARINIXLicenseCheck;
 
 namespace DRARINIX.DocumentManager
 {

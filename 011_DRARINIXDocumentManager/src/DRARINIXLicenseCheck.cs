@@ -36,21 +36,21 @@ namespace DRARINIX.DocumentManager
 
       switch ((int)licType)
       {
-        case ((int)GeneralSettings.LicenseType.Disabled):
+        case ((int)GeneralSettings.LicenseType.None):
           //Disable and close the splash window , set menu and license type selected
           (m_MainApp as ApplicationBase).CloseSplashWindow();
           (m_MainApp as ApplicationBase).SetLicenseTypeSelected();
           LicenseCheck(7);
           m_LicenseStatus = LICENSE_STATUS.StatusUndetermined;
           break;
-        case ((int)GeneralSettings.LicenseType.Perpetual):
+        case ((int)GeneralSettings.LicenseType.LOCAL):
           AuthenticateSubscriptionLicense(option);
           break;
-        case ((int)GeneralSettings.LicenseType.CorporateObject): //corporate
-        case ((int)GeneralSettings.LicenseType.SessionObject):
+        case ((int)GeneralSettings.LicenseType.FLOAT): //corporate
+        case ((int)GeneralSettings.LicenseType.CORPORATE_LEVEL):
           AuthenticateSessionLicense(option);
           break;
-        case ((int)GeneralSettings.LicenseType.StarterObject):
+        case ((int)GeneralSettings.LicenseType.LICENSE_LESS):
           if (CheckTestEnv())
           {
             m_LicenseStatus = LICENSE_STATUS.ValidKeys;
@@ -67,7 +67,7 @@ namespace DRARINIX.DocumentManager
       int retVal = -1;
       try
       {
-        if ((m_MainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SessionObject)
+        if ((m_MainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL)
         {
           CorporateLicense.CorporateLicense corpLic = new CorporateLicense.CorporateLicense();
           ApplicationUtility.SetProxyInformation((System.ComponentModel.Component)corpLic);
@@ -110,7 +110,7 @@ namespace DRARINIX.DocumentManager
     {
       int licStatus = 0;
       GeneralSettings.LicenseType licType = (m_MainApp as ApplicationBase).GetApplicationLicensing();
-      if ((licType == GeneralSettings.LicenseType.CorporateObject) || (licType == GeneralSettings.LicenseType.SessionObject))
+      if ((licType == GeneralSettings.LicenseType.FLOAT) || (licType == GeneralSettings.LicenseType.CORPORATE_LEVEL))
       {
         string[] keyStrings = new string[2];
         if (!(m_MainApp as ApplicationBase).GetKeyStrings(ref keyStrings))
@@ -215,7 +215,7 @@ namespace DRARINIX.DocumentManager
 
     internal void CheckLocalLicense()
     {
-      if ((m_MainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.Perpetual)
+      if ((m_MainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LOCAL)
       {
         AuthenticateSubscriptionLicense(7);
       }

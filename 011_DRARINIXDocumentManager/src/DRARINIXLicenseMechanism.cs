@@ -282,9 +282,9 @@ namespace DRARINIX.DocumentManager
 			GeneralSettings.LicenseType appLicensType = (m_MainApp as ApplicationBase).GetApplicationLicensing();
 			switch (appLicensType)
 			{ 
-				case GeneralSettings.LicenseType.LT_FIXED:		drarinixLicOptionsRadioButton.CheckedIndex = 0;  break;
-				case GeneralSettings.LicenseType.LT_FLOATING: 
-				case GeneralSettings.LicenseType.LT_WORKONLINE :		drarinixLicOptionsRadioButton.CheckedIndex = 1;  break;
+				case GeneralSettings.LicenseType.LOCAL:		drarinixLicOptionsRadioButton.CheckedIndex = 0;  break;
+				case GeneralSettings.LicenseType.FLOAT: 
+				case GeneralSettings.LicenseType.CORPORATE_LEVEL :		drarinixLicOptionsRadioButton.CheckedIndex = 1;  break;
 				default:								drarinixLicOptionsRadioButton.CheckedIndex = -1;break;
 			}
 		}

@@ -806,7 +806,7 @@ namespace DRARINIX.DocumentManager
 			this.drarinixTab38RichTextBox.Name = "drarinixTab38RichTextBox";
 			this.drarinixTab38RichTextBox.NullText = "";
 			this.drarinixTab38RichTextBox.ReadOnly = true;
-			this.drarinixTab38RichTextBox.SelectionAlignment = DRARINIX.LorlaLio.DRARINIXRichTextBox.TextAlign.Justified;
+			this.drarinixTab38RichTextBox.SelectionAlignment = DRARINIX.LorlaLio.DRARINIXRichTextBox.TextAlign.Justify;
 			this.drarinixTab38RichTextBox.Size = new System.Drawing.Size(429, 173);
 			this.drarinixTab38RichTextBox.TabIndex = 31;
 			this.drarinixTab38RichTextBox.Text = "";

@@ -168,7 +168,7 @@ namespace DRARINIX.DocumentManager
 			this.drarinixTab12RichTextBox1.Location = new System.Drawing.Point(15, 24);
 			this.drarinixTab12RichTextBox1.Name = "drarinixTab12RichTextBox1";
 			this.drarinixTab12RichTextBox1.NullText = "";
-			this.drarinixTab12RichTextBox1.SelectionAlignment = DRARINIXRichTextBox.TextAlign.U4_TextAlignLeft;
+			this.drarinixTab12RichTextBox1.SelectionAlignment = DRARINIXRichTextBox.TextAlign.Left;
 			this.drarinixTab12RichTextBox1.Size = new System.Drawing.Size(428, 134);
 			this.drarinixTab12RichTextBox1.TabIndex = 31;
 			this.drarinixTab12RichTextBox1.Text = "";

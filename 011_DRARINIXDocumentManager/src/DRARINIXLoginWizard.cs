@@ -27,7 +27,7 @@ namespace DRARINIX.DocumentManager
 
         private DRARINIX.DocumentManager.DRARINIX_EmailWebReference.DRARINIX_Email m_DRARINIXEmailPassportObj = null;
 
-        private DRARINIX.DocumentManager.DRARINIXLicSrv m_ReVueLicObj = null;
+        private DRARINIXLicSrv.DRARINIXLicSrv m_ReVueLicObj = null;
 
         private int m_IsValidUser = -1;
 
@@ -189,7 +189,7 @@ namespace DRARINIX.DocumentManager
             ApplicationBase app = m_appInterface as ApplicationBase;
 
             if (app.GetApplicationLicensing() == 
-                GeneralSettings.LicenseType.corporate)
+                GeneralSettings.LicenseType.CORPORATE_LEVEL)
             {
                 m_isCorpLic = true;
                 m_CorporateLicObj = new DRARINIX.DocumentManager.CorporateLicense.CorporateLicense();
@@ -197,7 +197,7 @@ namespace DRARINIX.DocumentManager
             else if (app.GetProductCategory() == "Collaborate")
             {
                 m_bIsReVueLic = true;
-                m_ReVueLicObj = new DRARINIXLicSrv();
+                m_ReVueLicObj = new DRARINIXLicSrv.DRARINIXLicSrv();
                 m_ReVueLicObj.Url = GetReVueLicenseServiceURL();
             }
             else
@@ -713,7 +713,7 @@ namespace DRARINIX.DocumentManager
         private void IsSessionValidForProduct(Object Args)
         {
             ApplicationBase app = m_appInterface as ApplicationBase;
-            if ((app.GetApplicationLicensing() == GeneralSettings.LicenseType.none)
+            if ((app.GetApplicationLicensing() == GeneralSettings.LicenseType.None)
                 || (m_SessionID == String.Empty))
             {
                 // ServiceTimer is set to null without being disposed. After this,
@@ -1218,7 +1218,7 @@ namespace DRARINIX.DocumentManager
                
                 if (m_ReVueLicObj != null)
                 {
-                    LoginInfo loginInfo = m_ReVueLicObj.Login(userName, "1001", password, 0, false, 0, true, false, false);
+                    DRARINIXLicSrv.LoginInfo loginInfo = m_ReVueLicObj.Login(userName, "1001", password, 0, false, 0, true, false, false);
 
                     if (loginInfo.drarinixErrors.HasErrors == true && loginInfo.drarinixErrors.ErrorNumber == -3014)
                     {

@@ -60,7 +60,7 @@ namespace DRARINIX.DocumentManager
                 // Corporate licensing is checked before the product category, so a corporate
                 // Collaborate product still logs out through the corporate service.
                 if (objApplicationBase.GetApplicationLicensing() ==
-                        GeneralSettings.LicenseType.Corporate)
+                        GeneralSettings.LicenseType.CORPORATE_LEVEL)
                 {
                     CorporateLicense.CorporateLicense objService = new DRARINIX.DocumentManager.CorporateLicense.CorporateLicense();
                     ApplicationUtility.SetProxyInformation(objService);

@@ -16,6 +16,7 @@ using System.Reflection;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using System.Drawing;
+using static DRARINIX.DocumentManager.UpdateDocument;
 
 namespace DRARINIX.DocumentManager
 {
@@ -269,7 +270,7 @@ namespace DRARINIX.DocumentManager
                     }
                     break;
 
-                case UPDATE_MESSAGE.UPDATE_MAJOR_NOTIFICATION:
+                case UPDATE_MESSAGE.UPDATE_MAJOR_NEW:
                     {
                         LoadMajorUpdateNotifyMsgTab();
                     }

@@ -25,7 +25,7 @@ using Infragistics.Win.Misc;
 
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
-using DRARINIX.GD5Collaboration.GD5Web;
+using static DRARINIX.DocumentManager.UpdateDocument;
 
 
 namespace DRARINIX.DocumentManager
@@ -191,7 +191,7 @@ namespace DRARINIX.DocumentManager
 
             SetStartUpImage();// Show userdefined start up image
 
-            if (appBase.GetApplicationLicensing() == GeneralSettings.LicenseType.STANDALONE)
+            if (appBase.GetApplicationLicensing() == GeneralSettings.LicenseType.LOCAL)
             {
                 if (ApplicationBase.GetLicenseCheckObject() != null)
                 {
@@ -269,7 +269,7 @@ namespace DRARINIX.DocumentManager
             { 
                 // RLM licences are checked here, before AddApplicationUI. A LABSLICEKEY licence is
                 // checked only after the application UI has been added.
-                if (appBase.GetApplicationLicensing() == GeneralSettings.LicenseType.RLM || appBase.GetApplicationLicensing() == GeneralSettings.LicenseType.RLMNode)
+                if (appBase.GetApplicationLicensing() == GeneralSettings.LicenseType.FLOAT || appBase.GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL)
                 {
                     if (!appBase.CheckAppLicense_Status())
                         appBase.AuthenticateApp_License(0);
@@ -280,7 +280,7 @@ namespace DRARINIX.DocumentManager
 
             m_pMainApp.AddApplicationUI();
 
-            if(appBase.GetApplicationLicensing() == GeneralSettings.LicenseType.LABSLICEKEY)
+            if(appBase.GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
             {
                 if (!appBase.CheckAppLicense_Status())
                     appBase.AuthenticateApp_License(0);
@@ -441,7 +441,7 @@ namespace DRARINIX.DocumentManager
                 
                 // A LABSLICEKEY licence allows only one file per drop. A multi-file drop shows a
                 // restriction dialog and opens nothing.
-                if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LABSLICEKEY && saFiles.Length > 1)
+                if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS && saFiles.Length > 1)
                 {
                     string appName = (m_pMainApp as ApplicationBase).GetApplicationName();
                     DRARINIX.EnSuiteUIUtility.DRARINIXLabsRestrictSaveAsDialog frm = new DRARINIX.EnSuiteUIUtility.DRARINIXLabsRestrictSaveAsDialog(DRARINIX.EnSuiteUIUtility.LabS_APP_INFO_MSG_TYPE.APP_MULTIPLE_OPEN_FILE);
@@ -654,7 +654,7 @@ namespace DRARINIX.DocumentManager
                 oFileOrganizerControlPane = drarinixControlPane1.ControlPanes[m_FileOrganizer];
             }
 
-            if (((m_pMainApp as ApplicationBase).GetApplicationLicensing() != GeneralSettings.LicenseType.LABSLICEKEY))
+            if (((m_pMainApp as ApplicationBase).GetApplicationLicensing() != GeneralSettings.LicenseType.LICENSE_LESS))
             {
                 // The docked panes fly in and hide only when the explorer or organizer pane is in
                 // view and the licence is not LABSLICEKEY.
@@ -684,7 +684,7 @@ namespace DRARINIX.DocumentManager
             drarinixControlPane1.NavigatorSettings.Enabled = false;
 
             //// Hide Views panel
-            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() != GeneralSettings.LicenseType.LABSLICEKEY)
+            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() != GeneralSettings.LicenseType.LICENSE_LESS)
             {
                 drarinixControlPane1.Visible = false;
             }
@@ -957,7 +957,7 @@ namespace DRARINIX.DocumentManager
                 strOsUnsupportedMsg += "64 bit operating systems:";
                 strOsUnsupportedMsg += "&nbsp;Windows 7, Windows XP SP2<br/><br/>";
 
-                if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.STANDALONE)
+                if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LOCAL)
                 {
                     strOsUnsupportedMsg += "Note:<br/>";
                     strOsUnsupportedMsg += "To move license from this computer to new computer, click <b>Configure</b>->(License) <b>Move License</b> and note down the RegID to register in the new computer. If you need further assistance, please contact " + (m_pMainApp as ApplicationBase).GetCompanySupportEmail() + "<br/>";

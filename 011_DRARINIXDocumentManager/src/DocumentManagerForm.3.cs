@@ -43,13 +43,13 @@ namespace DRARINIX.DocumentManager
             e.Result = updateReturn;
 
             // check if licensed
-            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.Seat || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.CorporateShared)
+            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
             {
                 // Usage logging is best effort: any failure, such as no network or a proxy error,
                 // is swallowed so that it cannot fail the background update work.
                 try
                 {
-                    if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.Corporate)
+                    if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
                     {
                         DRARINIX.DocumentManager.CorporateLicense.CorporateLicense CorporateLicense = new DocumentManager.CorporateLicense.CorporateLicense();
                         // Proxy settings are applied before the call so that the web request goes
@@ -83,12 +83,12 @@ namespace DRARINIX.DocumentManager
         {
             // Manual mode and demo builds never contact the update service, so no network traffic
             // and no toolbar change happen for them.
-            if (GeneralSettings.CommonSettings.updateState == DRARINIX.EnSuiteUIUtility.GeneralSettings.UpdateState.Manual || IsDemoVersion()) //manaual
+            if (GeneralSettings.CommonSettings.updateState == DRARINIX.EnSuiteUIUtility.GeneralSettings.UpdateState.NotifyNoUpdate || IsDemoVersion()) //manaual
                 return UPDATE_MESSAGE_NEW.UPDATE_IDLE;
 
             // if license not available then no update available
 
-            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() != GeneralSettings.LicenseType.CorporateShared)
+            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() != GeneralSettings.LicenseType.LICENSE_LESS)
             {
                 // A missing licence check object is not treated as a failure: the update check
                 // goes ahead.
@@ -139,7 +139,7 @@ namespace DRARINIX.DocumentManager
             // setting UPDATE_AVAILABLE is returned unchanged.
             if (update == UPDATE_MESSAGE_NEW.UPDATE_AVAILABLE)
             {
-                if (GeneralSettings.CommonSettings.updateState == GeneralSettings.UpdateState.Auto)
+                if (GeneralSettings.CommonSettings.updateState == GeneralSettings.UpdateState.AutoUpdate)
                     update = UPDATE_MESSAGE_NEW.UPDATE_FULLY_AUTOMATIC;
 
                 if (GeneralSettings.CommonSettings.updateState == GeneralSettings.UpdateState.Notify)

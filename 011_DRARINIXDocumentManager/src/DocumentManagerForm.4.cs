@@ -45,7 +45,7 @@ namespace DRARINIX.DocumentManager
                     return;
             }
 
-            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SENTINEL_FLEXNET)
+            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
             {
                 string featName = AppProfiles.GetAppProfileObj().GetFeatureName(featID);
                 if (AppProfiles.GetAppProfileObj().IsLicensedFeature(featID))
@@ -121,7 +121,7 @@ namespace DRARINIX.DocumentManager
                     return;
                 }
             }
-            else if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SENTINEL_FLEXNET)
+            else if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
             {
                 string featName = AppProfiles.GetAppProfileObj().GetFeatureName(featID);
                 if (AppProfiles.GetAppProfileObj().IsLicensedFeature(featID))
@@ -237,11 +237,11 @@ namespace DRARINIX.DocumentManager
                         {
                             int iFeatureID = (int)m_toolbarsManager.Tools[tool.Key].Tag;
 
-                            string strIcon = AppProfiles.GetAppProfileObj().GetIconOfSize(iFeatureID, AppProfiles.ICONSIZE.SMALL_ICON);
+                            string strIcon = AppProfiles.GetAppProfileObj().GetIconOfSize(iFeatureID, AppProfiles.ICONSIZE.ICONSIZE16);
                             AppProfiles.LOADICON nIconLoadLocation = AppProfiles.GetAppProfileObj().GetIconLoadLocation(iFeatureID);
                             switch (nIconLoadLocation)
                             {
-                                case AppProfiles.LOADICON.APP_IMAGELIST:
+                                case AppProfiles.LOADICON.FROM_APP_COMMON_IMAGELIST:
                                     ImageList appImgList = (m_pMainApp as ApplicationBase).GetAppDocsImageList();
                                 
                                     if (tool.SharedProps.Enabled)
@@ -265,7 +265,7 @@ namespace DRARINIX.DocumentManager
                                     break;
 
 
-                                case AppProfiles.LOADICON.APP_RESOURCE_DLL:
+                                case AppProfiles.LOADICON.FROM_APP_RESOURCE:
                                     if (tool.SharedProps.Enabled)
                                     {
                                         tool.SharedProps.AppearancesSmall.Appearance.ForeColor = Color.Black;
@@ -286,7 +286,7 @@ namespace DRARINIX.DocumentManager
 
 
 
-                                case AppProfiles.LOADICON.EXECUTABLE_FILES:
+                                case AppProfiles.LOADICON.FROM_APP_PATH:
                                     string strActionUrl = AppProfiles.GetAppProfileObj().GetActionUrl(iFeatureID);
                                     strActionUrl = Application.StartupPath + "\\" + strActionUrl;
                                     if (File.Exists(strActionUrl))
@@ -310,7 +310,7 @@ namespace DRARINIX.DocumentManager
 
 
 
-                                case AppProfiles.LOADICON.DOCMGR_IMGLIST:
+                                case AppProfiles.LOADICON.FROM_DOC_COMMON_IMAGELIST:
                                     if (tool.SharedProps.Enabled)
                                     {
                                         if (strIcon != null && docMgrImageList.Images[strIcon] != null)
@@ -371,7 +371,7 @@ namespace DRARINIX.DocumentManager
 
                 string saveFileName = activeDoc.SaveAsClicked(tempFilePath);
 
-                if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SENTINEL_FLEXNET)
+                if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
                 {
                     string strSaveAsFileType = activeDoc.GetSelectedSaveAsFileType();
                     if (strSaveAsFileType != null)
@@ -565,7 +565,7 @@ namespace DRARINIX.DocumentManager
         /// </summary>
         void Application_ApplicationExit(object sender, EventArgs e)
         {
-            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SENTINEL_FLEXNET)
+            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
                 WriteCADFileCountInfoToDataBase();
 
             CancelEventArgs args = e as CancelEventArgs;
@@ -574,7 +574,7 @@ namespace DRARINIX.DocumentManager
                 return;
             }
 
-            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SENTINEL || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SENTINEL_NL_FLEXNET)
+            if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.FLOAT || (m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL)
             {
                 (m_pMainApp as ApplicationBase).GetSessionLicObject().LogOffApplication();
                 (m_pMainApp as ApplicationBase).GetSessionLicObject().ClearKeyString();

@@ -29,7 +29,7 @@ namespace DRARINIX.DocumentManager
         private void ShowFileExplorer()
         {
             m_ExplorerBar = new DRARINIX.LorlaLio.DRARINIXExplorerBar(this);
-            if (((ApplicationBase)m_pMainApp).GetApplicationSupportedViews() != AppSupportedViews.SHOW_QUICK_VIEW)
+            if (((ApplicationBase)m_pMainApp).GetApplicationSupportedViews() != AppSupportedViews.AppFileStructure)
             {
                 m_ExplorerBar.IsQuickViewOnly = true;
             }
@@ -40,7 +40,7 @@ namespace DRARINIX.DocumentManager
         private void ShowFileOrganizer()
         {
             m_FileOrganizer = new DRARINIX.LorlaLio.DRARINIXFileOrganizer();
-            if (((ApplicationBase)m_pMainApp).GetApplicationSupportedViews() != AppSupportedViews.SHOW_QUICK_VIEW)
+            if (((ApplicationBase)m_pMainApp).GetApplicationSupportedViews() != AppSupportedViews.AppFileStructure)
             {
                 m_FileOrganizer.IsQuickViewOnly = true;
             }
@@ -514,9 +514,9 @@ namespace DRARINIX.DocumentManager
 
                     // Once a file has been opened, a command-line launch becomes interactive, so
                     // the app keeps running as a normal session.
-                    if (m_pMainApp.AppInvokationMethod == DRARINIX.EnSuiteUIUtility.APPLICATIONINVOCATION.COMMAND_LINE)
+                    if (m_pMainApp.AppInvokationMethod == DRARINIX.EnSuiteUIUtility.APPLICATIONINVOCATION.COMMANDLINE)
                     {
-                        (m_pMainApp as ApplicationBase).SetApplicationMode = DRARINIX.EnSuiteUIUtility.APPLICATIONINVOCATION.INTERACTIVE;
+                        (m_pMainApp as ApplicationBase).SetApplicationMode = DRARINIX.EnSuiteUIUtility.APPLICATIONINVOCATION.APPFROMDIRECTLAUNCH;
                     }
 
                     strFileNameList = null;
@@ -566,7 +566,7 @@ namespace DRARINIX.DocumentManager
                 sessionLicObject.ClearKeyString();
                 sessionLicObject = null;
             }
-            LicenseCheck licObject = ApplicationBase.GetLicenseCheckObject();
+            DRARINIXLicenseCheck licObject = ApplicationBase.GetLicenseCheckObject();
             licObject.ResetLicStatus();
             SetTitleText();
             // Local licensing is checked again so a local licence takes effect once the session
@@ -574,7 +574,7 @@ namespace DRARINIX.DocumentManager
             if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == LicenseType.LOCAL)
             {
                 //This method is assigned here again, signifies that, there is no License is actively running in the applications state.
-                LicenseCheck local_licObject = ApplicationBase.GetLicenseCheckObject();
+                DRARINIXLicenseCheck local_licObject = ApplicationBase.GetLicenseCheckObject();
                 local_licObject.CheckLocalLicense();
             }
             this.UpdateSessionLicenseTypeTools();
@@ -590,7 +590,7 @@ namespace DRARINIX.DocumentManager
         public void UpdateSessionLicenseTypeTools()
         {
             if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.LOCAL ||
-                (m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.REGISTRATION_SERVER)
+                (m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.LICENSE_LESS)
             {
                 this.LoginToolStripMenuItem.Visible = false;
                 this.LogoffToolStripMenuItem.Visible = false;
@@ -598,8 +598,8 @@ namespace DRARINIX.DocumentManager
                 this.toolSeparator.Visible = false;
                 this.m_toolbarsManager.Tools["LoginLogoff"].SharedProps.Visible = false;
             }
-            else if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.SESSION_SERVER ||
-                     (m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.SITE_SESSION)
+            else if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.FLOAT ||
+                     (m_pMainApp as ApplicationBase).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
             {
                 if (!m_pMainApp.GetWorkOfflineStatus())
                 {
@@ -656,8 +656,8 @@ namespace DRARINIX.DocumentManager
         private void SetLicensePanelLocation()
         {
             DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType licType = (m_pMainApp as ApplicationBase).GetApplicationLicensing();
-            if ((licType == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.SESSION_SERVER) ||
-                    licType == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.SITE_SESSION)
+            if ((licType == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.FLOAT) ||
+                    licType == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
             {
                 if (!this.bFullScreenMode)
                 {

@@ -146,7 +146,7 @@ namespace DRARINIX.DocumentManager
 				}
 
 				// load the image at various levels
-				string smallIconName = AppProfiles.GetAppProfileObj().GetIconOfSize(featID,AppProfiles.ICONSIZE.SMALL);
+				string smallIconName = AppProfiles.GetAppProfileObj().GetIconOfSize(featID,AppProfiles.ICONSIZE.ICONSIZE16);
 				SetImagetoTool(tool,featID);
 
 				tool.Tag = featID;
@@ -181,7 +181,7 @@ namespace DRARINIX.DocumentManager
 		/// </summary>
 		private void SetImagetoTool(ToolBase Tool, int featID)
 		{
-			string smallIconName = AppProfiles.GetAppProfileObj().GetIconOfSize(featID, AppProfiles.ICONSIZE.SMALL);
+			string smallIconName = AppProfiles.GetAppProfileObj().GetIconOfSize(featID, AppProfiles.ICONSIZE.ICONSIZE16);
 			string largeIconName = AppProfiles.GetAppProfileObj().GetIconOfSize(featID, AppProfiles.ICONSIZE.LARGE);
 			AppProfiles.LOADICON loadType = AppProfiles.GetAppProfileObj().GetIconLoadLocation(featID);
 

@@ -44,7 +44,7 @@ namespace DRARINIX.DocumentManager
             // Set the profile object
             AppProfiles objProf = AppProfiles.GetAppProfileObj();
             // Get the size of the Icon for a given FeatID
-            strtoolName = objProf.GetIconOfSize(Convert.ToInt16(FeatID), AppProfiles.ICONSIZE.small);
+            strtoolName = objProf.GetIconOfSize(Convert.ToInt16(FeatID), AppProfiles.ICONSIZE.ICONSIZE16);
             // Set the size to the Listview
             item.ValueList.ItemHeight = 40;
             // Cast the main app to gain access to the below methods implemented in the ApplicationBase

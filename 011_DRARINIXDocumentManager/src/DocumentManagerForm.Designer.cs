@@ -482,7 +482,7 @@ namespace DRARINIX.DocumentManager
             int nRes = 0;
             try
             {
-                if ((((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.COMMERCIAL_WEBLICENSE) || (((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL))
+                if ((((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.FLOAT) || (((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL))
                 {
                     if (((DRARINIX.DocumentManager.ApplicationBase)m_pMainApp).GetApplicationLicensing() == DRARINIX.EnSuiteUIUtility.GeneralSettings.LicenseType.CORPORATE_LEVEL)
                     {

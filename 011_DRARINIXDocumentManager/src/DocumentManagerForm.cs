@@ -21,6 +21,7 @@ using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinToolbars;
 using System.Collections.Generic;
 using Infragistics.Win.UltraWinTabControl;
+using static DRARINIX.DocumentManager.UpdateDocument;
 
 namespace DRARINIX.DocumentManager{
     internal partial class DocumentManagerForm : Form {
@@ -174,7 +175,7 @@ namespace DRARINIX.DocumentManager{
                         // Under a session licence the startup (licence information) tab loses its
                         // close button. Under other licence types its close button is left as it
                         // is.
-                        if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.SESSIONLICENSE)
+                        if ((m_pMainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
                         {
                             EnableMdiTabCloseButton(ActiveDocument, DefaultableBoolean.False);
                         }
@@ -370,19 +371,19 @@ namespace DRARINIX.DocumentManager{
 
             // Check the license type first
             GeneralSettings.LicenseType LicenseType = m_pMainApp.GetApplicationLicensing();
-            if (LicenseType == GeneralSettings.LicenseType.UNKNOWN)
+            if (LicenseType == GeneralSettings.LicenseType.None)
             {
                 (m_pMainApp as ApplicationBase).SetLicenseTypeSelected();
                 UpdateLicenseTypeMenus();
             }
 
             // A session licence skips the licence status check completely.
-            if ((LicenseType != GeneralSettings.LicenseType.SESSIONLICENSE) && (ApplicationBase.GetLicenseCheckObject() != null))
+            if ((LicenseType != GeneralSettings.LicenseType.LICENSE_LESS) && (ApplicationBase.GetLicenseCheckObject() != null))
             {
                 // CheckLicenseStatus can be called twice. A node-locked key fails with the install
                 // hint, and floating or concurrent licences fail with the login hint.
                 if (!ApplicationBase.GetLicenseCheckObject().CheckLicenseStatus()
-                    && (LicenseType == GeneralSettings.LicenseType.NODELOCKED_KEY))
+                    && (LicenseType == GeneralSettings.LicenseType.LOCAL))
                 {
                     // Valid license is not available. Update cannot proceed.
                     string strAdvertisement = "Valid license is not available. Update cannot proceed without valid license." + "Click \"Configure->License->Install\" menu for more details.";
@@ -391,8 +392,8 @@ namespace DRARINIX.DocumentManager{
                 }
                 if (!ApplicationBase.GetLicenseCheckObject().CheckLicenseStatus())
                 {
-                    if (LicenseType == GeneralSettings.LicenseType.FLOATINGLICENSE ||
-                        LicenseType == GeneralSettings.LicenseType.MVP_CONCURRENT_LICENSE)
+                    if (LicenseType == GeneralSettings.LicenseType.FLOAT ||
+                        LicenseType == GeneralSettings.LicenseType.CORPORATE_LEVEL)
                     {
                         string strAdvertisement = "You are not logged in right now. Update cannot proceed until you login. Click \"Login\" menu to login.";
                         GeneralUI.ActivateErrorMsgWnd(null, m_pMainApp.GetApplicationName(), "Notify Error", strAdvertisement);
@@ -566,14 +567,14 @@ namespace DRARINIX.DocumentManager{
             string strAutoBorrow = (m_pMainApp as ApplicationBase).GetBorrowLicenseType();
             switch (LicenseType)
             {
-                case GeneralSettings.LicenseType.UNKNOWN:
+                case GeneralSettings.LicenseType.None:
                     {
                         ToolbarUtility.SetToolVisibleState(m_toolbarsManager, "Switch Mode", false);
                         ToolbarUtility.SetToolVisibleState(m_toolbarsManager, "Manage Users", false);
                         ToolbarUtility.SetToolVisibleState(m_toolbarsManager, "Work Offline", false);
                         break;
                     }
-                case GeneralSettings.LicenseType.NODELOCKED_KEY:
+                case GeneralSettings.LicenseType.LOCAL:
                     {
                         ToolbarUtility.SetToolVisibleState(m_toolbarsManager, "Move License", true);
                         ToolbarUtility.SetToolVisibleState(m_toolbarsManager, "Info", true);
@@ -583,8 +584,8 @@ namespace DRARINIX.DocumentManager{
                         ToolbarUtility.SetToolVisibleState(m_toolbarsManager, "Work Offline", false);
                         break;
                     }
-                case GeneralSettings.LicenseType.FLOATINGLICENSE:
-                case GeneralSettings.LicenseType.MVP_CONCURRENT_LICENSE:
+                case GeneralSettings.LicenseType.FLOAT:
+                case GeneralSettings.LicenseType.CORPORATE_LEVEL:
                     {
                         ToolbarUtility.SetToolVisibleState(m_toolbarsManager, "Move License", false);
                         ToolbarUtility.SetToolVisibleState(m_toolbarsManager, "User Information", false);
@@ -601,7 +602,7 @@ namespace DRARINIX.DocumentManager{
                         }
                         break;
                     }
-                case GeneralSettings.LicenseType.SESSIONLICENSE:
+                case GeneralSettings.LicenseType.LICENSE_LESS:
                     break;
             }
 
@@ -681,7 +682,7 @@ namespace DRARINIX.DocumentManager{
 
             // Floating and concurrent licences re-hide Session License. All other licence types
             // show Move License here, and UpdateLicenseTypeMenus below may then change it.
-            if ((LicenseType == GeneralSettings.LicenseType.FLOATINGLICENSE) || (LicenseType == GeneralSettings.LicenseType.MVP_CONCURRENT_LICENSE))
+            if ((LicenseType == GeneralSettings.LicenseType.FLOAT) || (LicenseType == GeneralSettings.LicenseType.CORPORATE_LEVEL))
             {
                 ToolbarUtility.SetToolVisibleState(m_toolbarsManager, "Session License", false);
             }
@@ -787,7 +788,7 @@ namespace DRARINIX.DocumentManager{
             if (!string.IsNullOrEmpty(sUpdateUrl))
             {
                 dlg.SetUpdatedVersionWebBrowserURL(new Uri(sUpdateUrl));
-                dlg.Display(this, "What's New", DRARINIXMessageWindow.DynaWindowButtons.btnOk, DRARINIXMessageWindow.DynaWindowIcon.INFORMATION);
+                dlg.Display(this, "What's New", DRARINIXMessageWindow.DynaWindowButtons.OK, DRARINIXMessageWindow.DynaWindowIcon.Information);
 
                 if (showDontShowDialogAgain)
                 {

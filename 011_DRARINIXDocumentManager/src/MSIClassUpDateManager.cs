@@ -5,6 +5,7 @@ using System.Diagnostics;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using System.IO;
+using static DRARINIX.DocumentManager.UpdateManager;
 
 namespace DRARINIX.DocumentManager
 {

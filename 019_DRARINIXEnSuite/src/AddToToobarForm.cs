@@ -158,7 +158,7 @@ namespace DRARINIX.EnSuite
         {
             string imagename =
                 AppProfiles.GetAppProfileObj().GetIconOfSize(Convert.ToInt16(ID), 
-                                                            AppProfiles.ICONSIZE.IconSizeLarge);
+                                                            AppProfiles.ICONSIZE.LARGE);
             System.Drawing.Image image = this.m_AppInterface.GetAppImageFromResource(imagename);
 
             if (image != null)

@@ -158,7 +158,7 @@ namespace DRARINIX.EnSuite
         /// <param name="ID"></param>
         private void SetImageToItem(string ID, UltraListViewItem Item)
         {
-            string imageKey = (AppProfiles.GetAppProfileObj().GetIconOfSize(Convert.ToInt16(ID), AppProfiles.ICONSIZE.ICONSIZE24)).ToString();
+            string imageKey = (AppProfiles.GetAppProfileObj().GetIconOfSize(Convert.ToInt16(ID), AppProfiles.ICONSIZE.LARGE)).ToString();
             
             //check and assign to Items image collection
             Image toolImg = m_AppInterface.GetAppImageFromResource(imageKey); //int id val

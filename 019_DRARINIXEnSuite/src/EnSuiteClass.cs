@@ -291,7 +291,7 @@ namespace DRARINIX.EnSuite
             // A Permanent license appends the build as an extra query parameter, as in
             // "...?x=1&build=". Other licenses start a new query string, as in "...?build=". The
             // build date follows in either case.
-            if (GetApplicationLicensing() == GeneralSettings.LicenseType.Permanent)
+            if (GetApplicationLicensing() == GeneralSettings.LicenseType.LOCAL)
                 urlPath += "&build=";
             else
                 urlPath += "?build=";

@@ -986,7 +986,7 @@ namespace DRARINIX.EnSuite
                     }
                     // A labs license shows the commercial-product notice instead of batch
                     // translation.
-                    if ((this.GetApplicationObject() as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LabsLicensed)
+                    if ((this.GetApplicationObject() as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.LICENSE_LESS)
                     {
                         bool bIsLicensed = true;
                         this.Show_Available_In_CommercialProductDlg("Batch Translation", bIsLicensed);

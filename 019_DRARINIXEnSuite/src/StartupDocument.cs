@@ -153,7 +153,7 @@ namespace DRARINIX.EnSuite
             // Restricted editions lose the Getting Started box and the start-page checkbox, and
             // the news header is set to a single space.
             if (MainApplication.GetApplicationLicensing() ==
-                EnSuiteUIUtility.GeneralSettings.LicenseType.RestrictedEdition)
+                EnSuiteUIUtility.GeneralSettings.LicenseType.LICENSE_LESS)
             {
                 Hide_GettingStartedGroupBox();
                 drarinixNewsGroupBox.Text = " ";

@@ -80,7 +80,7 @@ namespace DRARINIX.EnSuite
             switch (sResult)
             {
                 case UPDATE_MESSAGE_NEW.UPDATE_AVAILABLE:
-                case UPDATE_MESSAGE_NEW.UPDATE_AVAILABLE_DEV_PART_UPDATE:
+                case UPDATE_MESSAGE_NEW.UPDATE_MAJOR_AVAILABLE:
                     updatePanel.Visible = true;
                     break;
             }

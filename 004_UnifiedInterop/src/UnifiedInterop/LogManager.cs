@@ -425,6 +425,23 @@ namespace UnifiedInterop
         SYM_SET,
         UNDERLINE,
         POLYGON,
+        PMIFRAMETYPE_Box,
+        PMIFRAMETYPE_CircleAndHalfCircle,
+        PMIFRAMETYPE_Cylinder,
+        PMIFRAMETYPE_HalfCircleAndCircle,
+        PMIFRAMETYPE_Octagon,
+        PMIFRAMETYPE_Star,
+        PMIFRAMETYPE_Trapezoid,
+        PMIFRAMETYPE_Hole,
+        PMIFRAMETYPE_Pyramid,
+        PMIFRAMETYPE_RoundedBox,
+        PMIFRAMETYPE_RoundedParallelogram,
+        PMIFRAMETYPE_RoundedRectangle,
+        PMIFRAMETYPE_Slanted,
+        PMIFRAMETYPE_SlantedCircle,
+        PMIFRAMETYPE_SlantedCircleAndHalfCircle,
+        PMIFRAMETYPE_TriangularHole,
+        PMIFRAMETYPE_Sphere
     }
 
     [ComVisible(true)]

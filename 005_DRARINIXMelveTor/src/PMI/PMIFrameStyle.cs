@@ -72,100 +72,100 @@ namespace DRARINIX.MelveTor.PMI
                 switch (attr.Value)
                 {
                     case "Circle":
-                        type = PMIFRAMETYPE.Frame_Circle;
+                        type = PMIFRAMETYPE.CIRCLE;
                         break;
                     case "Circle_Scored":
-                        type = PMIFRAMETYPE.Frame_Circle_Scored;
+                        type = PMIFRAMETYPE.CIRCLE_SCORED;
                         break;
                     case "Diamond":
-                        type = PMIFRAMETYPE.Frame_Diamond;
+                        type = PMIFRAMETYPE.DIAMOND;
                         break;
                     case "Ellipse":
-                        type = PMIFRAMETYPE.Frame_Ellipse;
+                        type = PMIFRAMETYPE.ELLIPSE;
                         break;
                     case "Fixed_Support":
-                        type = PMIFRAMETYPE.Frame_Fixed_Support;
+                        type = PMIFRAMETYPE.FIXED_SUPPORT;
                         break;
                     case "Flag_Both_Sided":
-                        type = PMIFRAMETYPE.Frame_Flag_Both_Sided;
+                        type = PMIFRAMETYPE.FLAG_BOTH_SIDED;
                         break;
                     // The XML names spell out Five and Three, while the enum members use Flag5 and
                     // plain Flag. The strings have to stay exactly as written here to match the
                     // stored data.
                     case "Flag_Five_Sided_Left":
-                        type = PMIFRAMETYPE.Frame_Flag5_Sided_Left;
+                        type = PMIFRAMETYPE.FLAG_FIVE_SIDED_LEFT;
                         break;
                     case "Flag_Five_Sided_Right":
-                        type = PMIFRAMETYPE.Frame_Flag5_Sided_Right;
+                        type = PMIFRAMETYPE.FLAG_FIVE_SIDED_RIGHT;
                         break;
                     case "Flag_Three_Sided_Left":
-                        type = PMIFRAMETYPE.Frame_Flag_Sided_Left;
+                        type = PMIFRAMETYPE.FLAG_THREE_SIDED_LEFT;
                         break;
                     case "Flag_Three_Sided_Right":
-                        type = PMIFRAMETYPE.Frame_Flag_Sided_Right;
+                        type = PMIFRAMETYPE.FLAG_THREE_SIDED_RIGHT;
                         break;
                     case "Hexagon_Side":
-                        type = PMIFRAMETYPE.Frame_Hexagon_Side;
+                        type = PMIFRAMETYPE.HEXAGON_SIDE;
                         break;
                     case "Hexagon_Vertex":
-                        type = PMIFRAMETYPE.Frame_Hexagon_Vertex;
+                        type = PMIFRAMETYPE.HEXAGON_VERTEX;
                         break;
                     case "Inspection":
-                        type = PMIFRAMETYPE.Frame_Inspection;
+                        type = PMIFRAMETYPE.INSPECTION;
                         break;
                     case "None":
-                        type = PMIFRAMETYPE.Frame_None;
+                        type = PMIFRAMETYPE.NONE;
                         break;
                     case "Nota":
-                        type = PMIFRAMETYPE.Frame_Nota;
+                        type = PMIFRAMETYPE.NOTA;
                         break;
                     case "Oblong":
-                        type = PMIFRAMETYPE.Frame_Oblong;
+                        type = PMIFRAMETYPE.OBLONG;
                         break;
                     case "Oblong_Left":
-                        type = PMIFRAMETYPE.Frame_Oblong_Left;
+                        type = PMIFRAMETYPE.OBLONG_LEFT;
                         break;
                     case "Oblong_Right":
-                        type = PMIFRAMETYPE.Frame_Oblong_Right;
+                        type = PMIFRAMETYPE.OBLONG_RIGHT;
                         break;
                     case "Parallelogram":
-                        type = PMIFRAMETYPE.Frame_Parallelogram;
+                        type = PMIFRAMETYPE.PARALLELOGRAM;
                         break;
                     case "Pentagon":
-                        type = PMIFRAMETYPE.Frame_Pentagon;
+                        type = PMIFRAMETYPE.PENTAGON;
                         break;
                     case "Polygon":
-                        type = PMIFRAMETYPE.Frame_Polygon;
+                        type = PMIFRAMETYPE.POLYGON;
                         break;
                     case "Rectangle":
-                        type = PMIFRAMETYPE.Frame_Rectangle;
+                        type = PMIFRAMETYPE.RECTANGLE;
                         break;
                     case "Rectangle_Scored":
-                        type = PMIFRAMETYPE.Frame_Rectangle_Scored;
+                        type = PMIFRAMETYPE.RECTANGLE_SCORED;
                         break;
                     case "Set":
-                        type = PMIFRAMETYPE.Frame_Set;
+                        type = PMIFRAMETYPE.SET;
                         break;
                     case "Square":
-                        type = PMIFRAMETYPE.Frame_Square;
+                        type = PMIFRAMETYPE.SQUARE;
                         break;
                     case "Square_Circle":
-                        type = PMIFRAMETYPE.Frame_Square_Circle;
+                        type = PMIFRAMETYPE.SQUARE_CIRCLE;
                         break;
                     case "Sticking":
-                        type = PMIFRAMETYPE.Frame_Sticking;
+                        type = PMIFRAMETYPE.STICKING;
                         break;
                     case "Sym_Part":
-                        type = PMIFRAMETYPE.Frame_Sym_Part;
+                        type = PMIFRAMETYPE.SYM_PART;
                         break;
                     case "Sym_Set":
-                        type = PMIFRAMETYPE.Frame_Sym_Set;
+                        type = PMIFRAMETYPE.SYM_SET;
                         break;
                     case "Triangle":
-                        type = PMIFRAMETYPE.Frame_Triangle;
+                        type = PMIFRAMETYPE.TRIANGLE;
                         break;
                     case "Underline":
-                        type = PMIFRAMETYPE.Frame_Underline;
+                        type = PMIFRAMETYPE.UNDERLINE;
                         break;
                     // Unknown frame names quietly map to the enum's default value instead of
                     // raising an error.

@@ -129,20 +129,20 @@ namespace DRARINIX.MelveTor.PMI
 
                     switch (OrientationType)
                     {
-                        case PMIFRAMETYPE.PMIFRAMETYPE_RECTANGULAR:
-                        case PMIFRAMETYPE.PMIFRAMETYPE_OVAL_2://Top Left Corner
+                        case PMIFRAMETYPE.RECTANGLE:
+                        case PMIFRAMETYPE.RECTANGLE_SCORED://Top Left Corner
                             {
                                 DrawRectangularFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_CIRCULAR_1:
-                        case PMIFRAMETYPE.PMIFRAMETYPE_CIRCULAR_2:
-                        case PMIFRAMETYPE.PMIFRAMETYPE_CIRCULAR_3:
+                        case PMIFRAMETYPE.CIRCLE:
+                        case PMIFRAMETYPE.CIRCLE_SCORED:
+                        case PMIFRAMETYPE.SYM_PART:
                             {
                                 DrawCircularFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_DIAMOND:
+                        case PMIFRAMETYPE.DIAMOND:
                             {
                                 //Updating VerticalTopPointAligned[0], VerticalTopPointAligned[1], VerticalTopPointAligned[2]
                                 Vector.FindEndPoint(VerticalTopPointAligned, -TextGapsValues[0], HorizontalDirLocal, VerticalTopPointAligned);
@@ -150,18 +150,18 @@ namespace DRARINIX.MelveTor.PMI
                                 DrawDiamondFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_RECTANGULAR_1:
+                        case PMIFRAMETYPE.SQUARE:
                             {
                                 DrawSquareFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_RECTANGULAR_2:
+                        case PMIFRAMETYPE.SQUARE_CIRCLE:
                             {
                                 DrawSquareFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                                 DrawCircularFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_TRIANGULAR://Center Point
+                        case PMIFRAMETYPE.TRIANGLE://Center Point
                             {
                                 // The triangle is anchored at its centre, from the first line
                                 // start moved two more gaps left.
@@ -170,13 +170,13 @@ namespace DRARINIX.MelveTor.PMI
                                 DrawTriangularFrame(textfirstlinestartpoint, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTCENTERCENTER);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_ELLIPTICAL:
+                        case PMIFRAMETYPE.ELLIPSE:
                             {
                                 DrawEllipticalFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_OBLONG:
-                        case PMIFRAMETYPE.PMIFRAMETYPE_SQUARE:
+                        case PMIFRAMETYPE.OBLONG:
+                        case PMIFRAMETYPE.INSPECTION:
                             {
                                 //Updating VerticalTopPointAligned[0], VerticalTopPointAligned[1], VerticalTopPointAligned[2]
                                 Vector.FindEndPoint(VerticalTopPointAligned, TextGapsValues[0], HorizontalDirLocal, VerticalTopPointAligned);
@@ -188,22 +188,22 @@ namespace DRARINIX.MelveTor.PMI
                                 DrawOblongFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_FLAG_20:
+                        case PMIFRAMETYPE.FLAG_BOTH_SIDED:
                             {
                                 DrawFlagBothSidedFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_FLAG_4:
+                        case PMIFRAMETYPE.FLAG_THREE_SIDED_LEFT:
                             {
                                 DrawFlagThreeSidedLeftFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_FLAG_2:
+                        case PMIFRAMETYPE.FLAG_FIVE_SIDED_LEFT:
                             {
                                 DrawFlagLeftFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_OBLONG_1:
+                        case PMIFRAMETYPE.OBLONG_LEFT:
                             {
                                 //Updating VerticalTopPointAligned[0], VerticalTopPointAligned[1], VerticalTopPointAligned[2]
                                 Vector.FindEndPoint(VerticalTopPointAligned, TextGapsValues[0], HorizontalDirLocal, VerticalTopPointAligned);
@@ -212,55 +212,55 @@ namespace DRARINIX.MelveTor.PMI
                                 DrawOblongLeftFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_FLAG_1:
+                        case PMIFRAMETYPE.FLAG_FIVE_SIDED_RIGHT:
                             {
                                 DrawFlagRightFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_FLAG_3:
+                        case PMIFRAMETYPE.FLAG_THREE_SIDED_RIGHT:
                             {
                                 DrawFlagThreeSidedRightFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_OBLONG_1_2:
+                        case PMIFRAMETYPE.OBLONG_RIGHT:
                             {
                                 DrawOblongRightFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_TABLENOTE:
+                        case PMIFRAMETYPE.NOTA:
                             {
                                 // The table note frame starts three gaps further left.
                                 Vector.FindEndPoint(VerticalTopPointAligned, -TextGapsValues[0] * 3, HorizontalDirLocal, VerticalTopPointAligned);
                                 DrawNOTAFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             } break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_PARALLELOGRAM_1:
+                        case PMIFRAMETYPE.PARALLELOGRAM:
                             {
                                 DrawParallelogramFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_DATUM_7:
+                        case PMIFRAMETYPE.FIXED_SUPPORT:
                             {
                                 DrawFixedSupportFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_CONNECTION_1:
-                        case PMIFRAMETYPE.PMIFRAMETYPE_CONNECTION_2:
+                        case PMIFRAMETYPE.SET:
+                        case PMIFRAMETYPE.SYM_SET:
                             {
                                 DrawSetFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_PENTAGON:
+                        case PMIFRAMETYPE.PENTAGON:
                             {
                                 DrawPentagonFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_HEXAGON_1:
-                        case PMIFRAMETYPE.PMIFRAMETYPE_HEXAGON_1_1:
+                        case PMIFRAMETYPE.HEXAGON_VERTEX:
+                        case PMIFRAMETYPE.HEXAGON_SIDE:
                             {
                                 DrawHexagonFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
                             }
                             break;
-                        case PMIFRAMETYPE.PMIFRAMETYPE_OBLONG_2:
+                        case PMIFRAMETYPE.STICKING:
                             {
                                 // This frame alone uses the TEXTLEFTTOP anchor, not TEXTTOPLEFT.
                                 DrawStickingFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTLEFTTOP);

@@ -594,15 +594,15 @@ namespace DRARINIX.MelveTor.PMI
                 switch (m_FrameType)
                 {
                     case PMIFRAMETYPE.PMIFRAMETYPE_Box:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_Circle:
+                    case PMIFRAMETYPE.CIRCLE:
                     case PMIFRAMETYPE.PMIFRAMETYPE_CircleAndHalfCircle:
                     case PMIFRAMETYPE.PMIFRAMETYPE_Cylinder:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_Diamond:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_Ellipse:
+                    case PMIFRAMETYPE.DIAMOND:
+                    case PMIFRAMETYPE.ELLIPSE:
                     case PMIFRAMETYPE.PMIFRAMETYPE_HalfCircleAndCircle:
                     case PMIFRAMETYPE.PMIFRAMETYPE_Octagon:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_Oval:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_Polygon:
+                    case PMIFRAMETYPE.OBLONG:
+                    case PMIFRAMETYPE.POLYGON:
                     case PMIFRAMETYPE.PMIFRAMETYPE_Star:
                     case PMIFRAMETYPE.PMIFRAMETYPE_Trapezoid:
                     {
@@ -631,10 +631,10 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     }
                     case PMIFRAMETYPE.PMIFRAMETYPE_Hole:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_NoFrame:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_Parallelogram:
+                    case PMIFRAMETYPE.NONE:
+                    case PMIFRAMETYPE.PARALLELOGRAM:
                     case PMIFRAMETYPE.PMIFRAMETYPE_Pyramid:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_Rectangle:
+                    case PMIFRAMETYPE.RECTANGLE:
                     case PMIFRAMETYPE.PMIFRAMETYPE_RoundedBox:
                     case PMIFRAMETYPE.PMIFRAMETYPE_RoundedParallelogram:
                     case PMIFRAMETYPE.PMIFRAMETYPE_RoundedRectangle:
@@ -700,7 +700,7 @@ namespace DRARINIX.MelveTor.PMI
                         }
                         break;
                     }
-                    case PMIFRAMETYPE.PMIFRAMETYPE_Pentagon:
+                    case PMIFRAMETYPE.PENTAGON:
                     {
                         // A pentagon uses six anchors, so the anchor with the stub against the
                         // vertical axis is 6, not 7.
@@ -770,7 +770,7 @@ namespace DRARINIX.MelveTor.PMI
                         }
                         break;
                     }
-                    case PMIFRAMETYPE.PMIFRAMETYPE_Hexagon:
+                    case PMIFRAMETYPE.HEXAGON_VERTEX:
                     {
                         if (AnchorNuber == 1 || AnchorNuber == 3 || AnchorNuber == 6)
                         {

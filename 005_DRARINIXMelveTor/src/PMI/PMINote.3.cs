@@ -92,132 +92,132 @@ namespace DRARINIX.MelveTor.PMI
                 switch (frameType)
                 {
                     // Custom frames are drawn as rectangles.
-                    case PMIFRAMETYPE.PMIFRAMETYPE_RECTANGULAR:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_CUSTOM:
+                    case PMIFRAMETYPE.RECTANGLE:
+                    case PMIFRAMETYPE.RECTANGLE_SCORED:
                         {
                             DrawRectangularFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_CIRCULAR:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_CUSTOMCIRCULAR:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_FLAG:
+                    case PMIFRAMETYPE.CIRCLE:
+                    case PMIFRAMETYPE.CIRCLE_SCORED:
+                    case PMIFRAMETYPE.SYM_PART:
                         {
                             DrawCircularFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_DIAMOND:
+                    case PMIFRAMETYPE.DIAMOND:
                         {
                             DrawDiamondFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_SQUARE:
+                    case PMIFRAMETYPE.SQUARE:
                         {
                             DrawSquareFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
                     // Both shapes are drawn with identical inputs, the square first and the circle
                     // on top.
-                    case PMIFRAMETYPE.PMIFRAMETYPE_SQUARE_CIRCULAR:
+                    case PMIFRAMETYPE.SQUARE_CIRCLE:
                         {
                             DrawSquareFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                             DrawCircularFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_TRIANGULAR:
+                    case PMIFRAMETYPE.TRIANGLE:
                         {
                             DrawTriangularFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_OBLONG_BOTH_SIDED:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_DATUM_FEATURE_SIMULATOR:
+                    case PMIFRAMETYPE.OBLONG:
+                    case PMIFRAMETYPE.INSPECTION:
                         {
                             DrawOblongFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_FLAGBOTHSIDED:
+                    case PMIFRAMETYPE.FLAG_BOTH_SIDED:
                         {
                             DrawFlagBothSidedFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_FLAGTHREESIDED_LEFT:
+                    case PMIFRAMETYPE.FLAG_THREE_SIDED_LEFT:
                         {
                             DrawFlagThreeSidedLeftFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_FLAG_LEFT:
+                    case PMIFRAMETYPE.FLAG_FIVE_SIDED_LEFT:
                         {
                             DrawFlagLeftFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_OBLONG_LEFT_SIDED:
+                    case PMIFRAMETYPE.OBLONG_LEFT:
                         {
                             DrawOblongLeftFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_FLAG_RIGHT:
+                    case PMIFRAMETYPE.FLAG_FIVE_SIDED_RIGHT:
                         {
                             DrawFlagRightFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_FLAGTHREESIDED_RIGHT:
+                    case PMIFRAMETYPE.FLAG_THREE_SIDED_RIGHT:
                         {
                             DrawFlagThreeSidedRightFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_OBLONG_RIGHT_SIDED:
+                    case PMIFRAMETYPE.OBLONG_RIGHT:
                         {
                             DrawOblongRightFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_ELLIPTICAL:
+                    case PMIFRAMETYPE.ELLIPSE:
                         {
                             DrawEllipticalFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_NOTA_FRAME:
+                    case PMIFRAMETYPE.NOTA:
                         {
                             DrawNOTAFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_PARALLELOGRAM:
+                    case PMIFRAMETYPE.PARALLELOGRAM:
                         {
                             DrawParallelogramFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_FIXED_SUPPORT:
+                    case PMIFRAMETYPE.FIXED_SUPPORT:
                         {
                             DrawFixedSupportFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_SET:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_CURVED:
+                    case PMIFRAMETYPE.SET:
+                    case PMIFRAMETYPE.SYM_SET:
                         {
                             DrawSetFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_PENTAGON:
+                    case PMIFRAMETYPE.PENTAGON:
                         {
                             DrawPentagonFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
                     // Stadium and conical taper frames are both drawn by the hexagon routine.
-                    case PMIFRAMETYPE.PMIFRAMETYPE_STADIUM:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_CONICAL_TAPER:
+                    case PMIFRAMETYPE.HEXAGON_VERTEX:
+                    case PMIFRAMETYPE.HEXAGON_SIDE:
                         {
                             DrawHexagonFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
-                    case PMIFRAMETYPE.PMIFRAMETYPE_STICKING:
+                    case PMIFRAMETYPE.STICKING:
                         {
                             DrawStickingFrame(position, frameWidth, textHeight, frameGaps, color4f, frameStyle);
                         }
                         break;
                     // These types draw no frame. The text is laid out directly along the note
                     // plane, and leader attach points are computed from a notional box around it.
-                    case PMIFRAMETYPE.PMIFRAMETYPE_NONE:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_FT2:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_CYLINDRICAL_FEATURE_CONTROL:
-                    case PMIFRAMETYPE.PMIFRAMETYPE_CYLINDRICAL_UNIT_DIAMETER:
+                    case PMIFRAMETYPE.NONE:
+                    case PMIFRAMETYPE.UNKNOWN:
+                    case PMIFRAMETYPE.UNDERLINE:
+                    case PMIFRAMETYPE.POLYGON:
                         {
                             // position1 is the box's origin corner. It is kept apart from posTemp,
                             // which is moved to the text start.

@@ -582,7 +582,7 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(cornerTAB[0], cornerTAB[1], cornerTAB[2]);
             // This frame type adds a horizontal divider at mid-height, running from mid-left to
             // mid-right.
-            if (m_FrameType == PMIFRAMETYPE.CPCP_BETWEEN_WITH_Y)
+            if (m_FrameType == PMIFRAMETYPE.RECTANGLE_SCORED)
             {
                 DrawLine(stubTAB, temp);
             }

@@ -585,7 +585,7 @@ namespace DRARINIX.MelveTor.PMI
                 // framelength from radiusPoint. For every other anchor it is computed one
                 // framelength along the horizontal from BottomRightPoint. Both sides use the
                 // horizontalVector as it stands after any text rotation.
-                if (m_FrameType == PMIFRAMETYPE.PMI_FRAMETYPE_DIAMETERCROSSBAR)
+                if (m_FrameType == PMIFRAMETYPE.CIRCLE_SCORED)
                 {
                     if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERCORNER)
                         Vector.FindEndPoint(BottomRightPoint, framelength, horizontalVector, BottomLeftPoint);

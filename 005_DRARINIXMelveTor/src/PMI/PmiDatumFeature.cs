@@ -744,10 +744,10 @@ namespace DRARINIX.MelveTor.PMI
                 // Frame types other than circle are drawn as squares.
                 switch (m_FrameType)
                 {
-                    case PMIFRAMETYPE.PMI_FRAME_CIRCLE:
+                    case PMIFRAMETYPE.CIRCLE:
                         this.DrawCircularFrame(TextLocation, MaximumStringlength, textsize, TextGaps, ColorData, AnchorType);
                         break;
-                    case PMIFRAMETYPE.PMI_FRAME_SQUARE:
+                    case PMIFRAMETYPE.SQUARE:
                     default:
                         this.DrawSquareFrame(TextLocation, MaximumStringlength, textsize, TextGaps, ColorData, AnchorType);
                         break;
@@ -1806,7 +1806,7 @@ namespace DRARINIX.MelveTor.PMI
                 ColorData[0]=ColorData[1]=ColorData[2]=0;
                 ColorData[3]=1;
                 TextGaps[0]=TextGaps[1]=0.001;
-                m_FrameType = PMIFRAMETYPE.PMI_FRAME_SQUARE;
+                m_FrameType = PMIFRAMETYPE.SQUARE;
                 this.DrawSquareFrame(TextLocation,length,Size,TextGaps,ColorData,PMIANCHORTYPE.PMIANCHOR_TYPE_W);
                 return;
             }
@@ -1828,10 +1828,10 @@ namespace DRARINIX.MelveTor.PMI
 
             switch (m_FrameType)
             {
-                case PMIFRAMETYPE.PMI_FRAME_CIRCLE:
+                case PMIFRAMETYPE.CIRCLE:
                     this.DrawCircularFrame(TextLocation, length, Size, TextGaps, ColorData, PMIANCHORTYPE.PMIANCHOR_TYPE_W);
                     break;
-                case PMIFRAMETYPE.PMI_FRAME_SQUARE:
+                case PMIFRAMETYPE.SQUARE:
                 default:
                     this.DrawSquareFrame(TextLocation, length, Size, TextGaps, ColorData, PMIANCHORTYPE.PMIANCHOR_TYPE_W);
                     break;
@@ -2321,7 +2321,7 @@ namespace DRARINIX.MelveTor.PMI
                         // The same attach position maps to different anchor numbers for circle and
                         // square frames, because FrameAnchorPointsList is filled in a different
                         // order for each.
-                        if (m_FrameType == PMIFRAMETYPE.PMI_FRAME_CIRCLE)
+                        if (m_FrameType == PMIFRAMETYPE.CIRCLE)
                         {
                             if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_ES)
                             {
@@ -2481,7 +2481,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (m_FrameType)
                 {
-                    case PMIFRAMETYPE.PMI_FRAME_CIRCLE:
+                    case PMIFRAMETYPE.CIRCLE:
                         {
                             // Diagonal anchors split the stub into two legs, L·sin(π/4) and
                             // L·cos(π/4), each about 0.7071·L. A stub of 2 gives legs of about
@@ -2544,7 +2544,7 @@ namespace DRARINIX.MelveTor.PMI
 
                         }
                         break;
-                    case PMIFRAMETYPE.PMI_FRAME_SQUARE:
+                    case PMIFRAMETYPE.SQUARE:
                     default:
                         {
                             if (anchorpointno == 1 | anchorpointno == 5 | anchorpointno == 2 | anchorpointno == 5)
