@@ -340,7 +340,7 @@ namespace DRARINIX.CADDocuments
 
             System.Collections.Specialized.StringCollection propArray = null;
             UnifiedInterop.VALUE_TYPE ePropVal = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-            m_currentNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.PROPERTY_LOCATION, ref propArray, ref ePropVal);
+            m_currentNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.LOCATION, ref propArray, ref ePropVal);
             if (propArray != null)
                 FileDialogs.GetDoctypeFiletypeAndExtensions(propArray[0], fInfo);
 
@@ -717,7 +717,7 @@ namespace DRARINIX.CADDocuments
             // rebuilt by PopulatePropertyListTool.
             if (gridListView.Items.Count == 0)
             {
-                string strMaterial = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(UnifiedInterop.PROPERTY.PROPERTY_TAG);
+                string strMaterial = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(UnifiedInterop.PROPERTY.MATERIALTYPE);
                 foreach (string strMetadata in metadataList)
                 {
                     bool bHidden = DRARINIXTreeNode.PROPERTY_STR.IsDefinedProperty(strMetadata);
@@ -781,7 +781,7 @@ namespace DRARINIX.CADDocuments
 
             const string key = "Property";
 
-            string strMaterial = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(UnifiedInterop.PROPERTY.PROPERTY_TAG);
+            string strMaterial = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(UnifiedInterop.PROPERTY.MATERIALTYPE);
 
             XmlNodeList nodeList = metaDataNode.SelectNodes(key);
 

@@ -491,8 +491,8 @@ namespace DRARINIX.CADDocuments
 
             topNode.AddInternalProperty(PROPERTY.NAME, System.IO.Path.GetFileName(InputFile), UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
             // The file size is stored in bytes, as text.
-            topNode.AddInternalProperty(PROPERTY.FILESIZE, fileInfo.Length.ToString(), UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
-            topNode.AddInternalProperty(PROPERTY.FILEPATH, InputFile, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+            topNode.AddInternalProperty(PROPERTY.SIZE, fileInfo.Length.ToString(), UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+            topNode.AddInternalProperty(PROPERTY.LOCATION, InputFile, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
             fileInfo = null;
 
             string pointCloudModelName = "Pointcloud1";

@@ -37,7 +37,7 @@ namespace DRARINIX.CADDocuments
                 // For example, "C:\out\Bracket.prt" gives the component name "Bracket".
                 string strCompName = fileNamePart;
                 // Now modify the actual Component Assembly name and Component Part Name
-                (this.GetTree().Nodes[0] as DRARINIXTreeNode).AddInternalProperty(UnifiedInterop.PROPERTY.COMPONENT_NAME,
+                (this.GetTree().Nodes[0] as DRARINIXTreeNode).AddInternalProperty(UnifiedInterop.PROPERTY.NAME,
                                                                              strCompName,
                                                                              UnifiedInterop.UNITS.N_A_UNITS,
                                                                              UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);

@@ -659,7 +659,7 @@ namespace DRARINIX.CADDocuments
                         case UnifiedInterop.NODETYPE.NODETYPE_BASETYPE_SAVEDVIEW:
                             StringCollection layerName = null;
                             UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-                            pTreeNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.PROPERTY_ENTITY_LAYER, ref layerName, ref valueType);
+                            pTreeNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.LAYER, ref layerName, ref valueType);
                             // Entities without layer data are left out of the map.
                             if (layerName != null)
                             {

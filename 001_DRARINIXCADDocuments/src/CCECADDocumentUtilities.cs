@@ -585,7 +585,7 @@ namespace DRARINIX.CADDocuments
         {
             StringCollection pmiOtherInfoCol = null;
             UnifiedInterop.VALUE_TYPE otherInfoValueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-            bool bResult = selNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.PROP_USR_OTHER_INFO, ref pmiOtherInfoCol, ref otherInfoValueType);
+            bool bResult = selNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.PSEUDO, ref pmiOtherInfoCol, ref otherInfoValueType);
 
             bool bPCompChild = false;
             // The first entry of the other-info property being exactly "true" marks a pseudo
@@ -618,7 +618,7 @@ namespace DRARINIX.CADDocuments
             {
                 StringCollection pmiOtherInfoCol = null;
                 UnifiedInterop.VALUE_TYPE otherInfoValueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-                parentNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.PROP_USR_OTHER_INFO, ref pmiOtherInfoCol, ref otherInfoValueType);
+                parentNode.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.PSEUDO, ref pmiOtherInfoCol, ref otherInfoValueType);
 
                 if (pmiOtherInfoCol != null && pmiOtherInfoCol.Count > 0 && string.Compare(pmiOtherInfoCol[0], "true") == 0)
                 {

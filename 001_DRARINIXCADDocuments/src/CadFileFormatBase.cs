@@ -156,7 +156,7 @@ namespace DRARINIX.CADDocuments
                     UnifiedInterop.VALUE_TYPE valType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
                     // This needs the root node to be set; before that it throws.
                     m_RootNode.OriginalDataObject.GetPropertyData(
-                        UnifiedInterop.PROPERTY.CREATING_APPLICATION
+                        UnifiedInterop.PROPERTY.PLATFORM
                         , ref strcoll, ref valType);
 
                     // No creating application gives null; an unlisted name also falls through to

@@ -1053,11 +1053,11 @@ namespace DRARINIX.CADDocuments
 			m_dimPmiItem		= cadDocBase.GetMelveTorObject().CreateNewNode(PMIParentnode, TREACUTONODETYPE, "Note", ref bDummy) as PMIItemNode;
 			if (this.DimensionColor != null)
 			{
-				m_dimPmiItem.AddInternalProperty((PROPERTY) PROPERTY.PROPERTY_DISPLAY_COLOR, "RGB(" + this.DimensionColor[0].ToString() + "," + this.DimensionColor[1].ToString() + "," +  this.DimensionColor[2].ToString() + ")" , UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+				m_dimPmiItem.AddInternalProperty((PROPERTY) PROPERTY.COLOR, "RGB(" + this.DimensionColor[0].ToString() + "," + this.DimensionColor[1].ToString() + "," +  this.DimensionColor[2].ToString() + ")" , UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 			}
 			else
 			{
-				m_dimPmiItem.AddInternalProperty((PROPERTY) PROPERTY.PROPERTY_DISPLAY_COLOR, "RGB(1.0,1.0,1.0)", UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+				m_dimPmiItem.AddInternalProperty((PROPERTY) PROPERTY.COLOR, "RGB(1.0,1.0,1.0)", UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 			}
 			m_dimPmiItem.SetEsDataSubtype(ESDATASUBTYPE.ES_DATASUBTYPE_PMIDIMENSION);
 		

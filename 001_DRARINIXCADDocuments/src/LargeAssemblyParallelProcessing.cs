@@ -62,7 +62,7 @@ namespace DRARINIX.CADDocuments
                 FileItemNode leafFileNode = leafNode as FileItemNode;
                 materialUsageStrCol = null;
                 vType = VALUE_TYPE.VARIANT;
-                leafFileNode.OriginalDataObject.GetPropertyData((UnifiedInterop.PROPERTY)(UnifiedInterop.PROPERTY.PROP_NODE_PMI), ref materialUsageStrCol, ref vType);
+                leafFileNode.OriginalDataObject.GetPropertyData((UnifiedInterop.PROPERTY)(UnifiedInterop.PROPERTY.MATERIALTYPE), ref materialUsageStrCol, ref vType);
                 string narad = leafFileNode.OriginalDataObject.NODENAME;
             }
 
@@ -79,7 +79,7 @@ namespace DRARINIX.CADDocuments
                 FileItemNode leafFileNode = leafNode as FileItemNode;
                 materialUsageStrCol = null;
                 vType = VALUE_TYPE.VARIANT;
-                leafFileNode.OriginalDataObject.GetPropertyData((UnifiedInterop.PROPERTY)(UnifiedInterop.PROPERTY.PROP_NODE_PMI), ref materialUsageStrCol, ref vType);
+                leafFileNode.OriginalDataObject.GetPropertyData((UnifiedInterop.PROPERTY)(UnifiedInterop.PROPERTY.MATERIALTYPE), ref materialUsageStrCol, ref vType);
                 string narad = leafFileNode.OriginalDataObject.NODENAME;
 
             }

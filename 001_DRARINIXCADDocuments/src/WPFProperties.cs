@@ -166,7 +166,7 @@ namespace DRARINIX.CADDocuments
                 string materialType = string.Empty;
                 UnifiedInterop.UNITS units = UnifiedInterop.UNITS.N_A_UNITS;
                 UnifiedInterop.VALUE_TYPE type = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-                node.Variant.GetVariantProperty(UnifiedInterop.PROPERTY.PROP_MATERIAL_TYPE, out materialType, out units, out type);
+                node.Variant.GetVariantProperty(UnifiedInterop.PROPERTY.MATERIALTYPE, out materialType, out units, out type);
                 if (!string.IsNullOrEmpty(materialType))
                     list.Add("Material   ", materialType);
             }

@@ -42,7 +42,7 @@ namespace DRARINIX.MelveTor
         {
             VALUE_TYPE valueType = VALUE_TYPE.VALUE_TYPE_STRING ;
             StringCollection values = null;
-            GetPropertyData(PROPERTY.SRL_DRARINIX_NODENAME, ref values, ref valueType);
+            GetPropertyData(PROPERTY.NAME, ref values, ref valueType);
 
             string propertyValue = null;
             if (values != null && values.Count > 0)
@@ -72,7 +72,7 @@ namespace DRARINIX.MelveTor
 
             StringCollection values = null;
             VALUE_TYPE valueType = VALUE_TYPE.VALUE_TYPE_STRING;
-            GetPropertyData(PROPERTY.SRL_DRARINIX_COLOR, ref values, ref valueType);
+            GetPropertyData(PROPERTY.COLOR, ref values, ref valueType);
             double[] colors = null;
             if (values != null && values.Count > 0)
             {

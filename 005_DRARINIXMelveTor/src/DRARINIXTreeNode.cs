@@ -54,9 +54,9 @@ namespace DRARINIX.MelveTor {
 				// object. Deeper visibility is recorded as overrides on the root file instead.
 				if(this.RootNode != null && (!(this.RootNode as FileItemNode).IsAssembly || bRootNode)) {
 					if(this.sIsVisible == 0) {
-						AddInternalProperty(PROPERTY.DRARINIX_VISIBILITY, "Hidden", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
+						AddInternalProperty(PROPERTY.VISIBILITY, "Hidden", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 					} else {
-						AddInternalProperty(PROPERTY.DRARINIX_VISIBILITY, "Visible", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
+						AddInternalProperty(PROPERTY.VISIBILITY, "Visible", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 					}
 				}
 			}
@@ -85,7 +85,7 @@ namespace DRARINIX.MelveTor {
 			if(OriginalDataObject != null) {
 				StringCollection visibilityOutValues = null;
 				UnifiedInterop.VALUE_TYPE ValueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-				OriginalDataObject.GetPropertyData(PROPERTY.DRARINIX_VISIBILITY, ref visibilityOutValues, ref ValueType);
+				OriginalDataObject.GetPropertyData(PROPERTY.VISIBILITY, ref visibilityOutValues, ref ValueType);
 				if(visibilityOutValues != null && visibilityOutValues.Count > 0) {
 					// Only an exact, case-sensitive "Hidden" in the first value hides the node. A
 					// missing data object, a missing property or any other text counts as visible.
@@ -97,7 +97,7 @@ namespace DRARINIX.MelveTor {
 			return visible;
 		}
 		public void SetVisibilityPropertyValue(bool bIsVisible) {
-			string Key = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_VISIBILITY);
+			string Key = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.VISIBILITY);
 			OriginalDataObject.AddProperty(false, Key, bIsVisible ? "Visible" : "Hidden", UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 		}
 		protected void SetNodeTextColor() {
@@ -667,7 +667,7 @@ namespace DRARINIX.MelveTor {
 					// The name is read only when this node, not treeNode, has a logical parent. A
 					// top-level call therefore returns null.
 					if(Parent != null) {
-						fileNode.GetInstanceProperty(PROPERTY.DRARINIX_NATIVECAD_NAME, out sNativeCADName, out units, out vt);
+						fileNode.GetInstanceProperty(PROPERTY.NATIVECAD_NAME, out sNativeCADName, out units, out vt);
 					}
 					break;
 				case NODETYPE.INSTANCE:
@@ -688,7 +688,7 @@ namespace DRARINIX.MelveTor {
 					{
 						StringCollection nativeCADName = null;
 						if(Parent != null)
-							treeNode.OriginalDataObject.GetPropertyData(PROPERTY.DRARINIX_NATIVECAD_NAME, ref nativeCADName, ref vt);
+							treeNode.OriginalDataObject.GetPropertyData(PROPERTY.NATIVECAD_NAME, ref nativeCADName, ref vt);
 
 						// Only the first value is used, and an empty first value yields null.
 						if(nativeCADName != null && !(string.IsNullOrEmpty(nativeCADName[0]))) {
@@ -732,7 +732,7 @@ namespace DRARINIX.MelveTor {
 					if(value == null) {
 						value = "Not Set";
 					}
-					if(key == DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_LOCATION)) {
+					if(key == DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.LOCATION)) {
 						(OriginalDataObject as FileItemObject).CreateLocationNode(value);
 					}
 					OriginalDataObject.AddProperty(m_bIsMetaProperty: false, sKey: key, value: value, valueType: ValueType);
@@ -1270,9 +1270,9 @@ namespace DRARINIX.MelveTor {
 				string visibilityProperty = string.Empty;
 				StringCollection visibilityPropertyOutValue = null;
 				if(childFileItemNode != null) {
-					childFileItemNode.GetInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, out visibilityProperty, out units, out vt);
+					childFileItemNode.GetInstanceProperty(PROPERTY.VISIBILITY, out visibilityProperty, out units, out vt);
 				} else {
-					childNode.OriginalDataObject.GetPropertyData(PROPERTY.DRARINIX_VISIBILITY, ref visibilityPropertyOutValue, ref vt);
+					childNode.OriginalDataObject.GetPropertyData(PROPERTY.VISIBILITY, ref visibilityPropertyOutValue, ref vt);
 					if(visibilityPropertyOutValue != null) {
 						// Only the first value of a property with values is used. An empty
 						// collection throws here.
@@ -1317,7 +1317,7 @@ namespace DRARINIX.MelveTor {
 			if(this is FileItemNode) {
 				UNITS units;
 				UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-				(this as FileItemNode).GetInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, out visibilityProperty, out units, out valueType);
+				(this as FileItemNode).GetInstanceProperty(PROPERTY.VISIBILITY, out visibilityProperty, out units, out valueType);
 			}
 			// A missing value or "Visible" is normalised to "true" so that the case-insensitive
 			// comparison below accepts it.
@@ -1325,7 +1325,7 @@ namespace DRARINIX.MelveTor {
 				visibilityProperty = "true";
 			}
 			if(isRootFileNode) {
-				(this as FileItemNode).AddInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, "true", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
+				(this as FileItemNode).AddInstanceProperty(PROPERTY.VISIBILITY, "true", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 			} else if(String.Compare(visibilityProperty, "true", true) == 0) {
 				rootFileNode.RemoveOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.VISIBILITY);
 			} else {
@@ -1397,19 +1397,19 @@ namespace DRARINIX.MelveTor {
 				// A file directly under the root stores visibility as its own instance property
 				// rather than as an override.
 				if(fileNode != null && Parent == RootNode) {
-					fileNode.AddInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, visibilityProperty, UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
+					fileNode.AddInstanceProperty(PROPERTY.VISIBILITY, visibilityProperty, UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 				} else {
 					string vis_property = string.Empty;
 					UNITS unit = UNITS.N_A_UNITS;
 					UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 					if(fileNode != null) {
-						fileNode.GetInstanceProperty(PROPERTY.DRARINIX_VISIBILITY, out vis_property, out unit, out vt);
+						fileNode.GetInstanceProperty(PROPERTY.VISIBILITY, out vis_property, out unit, out vt);
 						if(String.IsNullOrEmpty(vis_property) || vis_property == "Visible") { //Some files does not contain Visibility as a instance property. Then assign default value as true here.
 							vis_property = "true";
 						}
 					} else {
 						StringCollection visElementList = null;
-						this.OriginalDataObject.GetPropertyData(PROPERTY.DRARINIX_VISIBILITY, ref visElementList, ref vt);
+						this.OriginalDataObject.GetPropertyData(PROPERTY.VISIBILITY, ref visElementList, ref vt);
 						if(visElementList != null) {
 							vis_property = visElementList[0];
 						} else {
@@ -1561,30 +1561,30 @@ namespace DRARINIX.MelveTor {
 			public static string GetPropertyStr(PROPERTY properenum) {
 				string sValue;
 				switch(properenum) {
-					case PROPERTY.DRARINIX_NAME:sValue = "Name";break;
-					case PROPERTY.DRARINIX_VERSION:sValue = "Version";break;
-					case PROPERTY.DRARINIX_UNITS:sValue = "Units";break;
-					case PROPERTY.DRARINIX_CREATEDBY:sValue = "CreatedBy";break;
-					case PROPERTY.DRARINIX_DOCTYPE:sValue = "DocType";break;
-					case PROPERTY.DRARINIX_LOCATION:sValue = "Location";break;
-					case PROPERTY.DRARINIX_PLATFORM:sValue = "Platform";break;
-					case PROPERTY.DRARINIX_SIZE:sValue = "Size";break;
-					case PROPERTY.DRARINIX_CADFORMAT:sValue = "CAD Format";break;
-					case PROPERTY.DRARINIX_OBJ_COLOR:sValue = "Color";break;
-					case PROPERTY.DRARINIX_VISIBILITY:sValue = "Visibility";break;
-					case PROPERTY.DRARINIX_LAYER:sValue = "Layer";break;
-					case PROPERTY.DRARINIX_STATUS:sValue = "Status";break;
-					case PROPERTY.DRARINIX_PSEUDO:sValue = "Pseudo";break;
-					case PROPERTY.DRARINIX_PART_NUMBER:sValue = "_Part_Number_";break;
-					case PROPERTY.DRARINIX_MATERIAL_TYPE:sValue = "_Material_Type_";break;
-					case PROPERTY.DRARINIX_IDENTIFIER:sValue = "Identifier";break;
-					case PROPERTY.DRARINIX_PERSISTANT_ID:sValue = "Persistantid_Primary";break;
-					case PROPERTY.DRARINIX_DOCUMENT_UUID:sValue = "Document_UUID";break;
-					case PROPERTY.DRARINIX_OBJ_TRANSPARENCY:sValue = "Transparency";break;
-					case PROPERTY.DRARINIX_ISFLEXIBLE:sValue = "Isflexible";break;
-					case PROPERTY.DRARINIX_NOTES:sValue = "Notes";break;
-					case PROPERTY.DRARINIX_NATIVECAD_NAME:sValue = "NativeCAD_Name";break;
-					case PROPERTY.DRARINIX_TRANSFORMATION:sValue = "Transformation_Matrix";break;
+					case PROPERTY.NAME:sValue = "Name";break;
+					case PROPERTY.VERSION:sValue = "Version";break;
+					case PROPERTY.UNITS:sValue = "Units";break;
+					case PROPERTY.CREATEDBY:sValue = "CreatedBy";break;
+					case PROPERTY.DOCTYPE:sValue = "DocType";break;
+					case PROPERTY.LOCATION:sValue = "Location";break;
+					case PROPERTY.PLATFORM:sValue = "Platform";break;
+					case PROPERTY.SIZE:sValue = "Size";break;
+					case PROPERTY.SOURCE:sValue = "CAD Format";break;
+					case PROPERTY.COLOR:sValue = "Color";break;
+					case PROPERTY.VISIBILITY:sValue = "Visibility";break;
+					case PROPERTY.LAYER:sValue = "Layer";break;
+					case PROPERTY.STATUS:sValue = "Status";break;
+					case PROPERTY.PSEUDO:sValue = "Pseudo";break;
+					case PROPERTY.PARTNUMBER:sValue = "_Part_Number_";break;
+					case PROPERTY.MATERIALTYPE:sValue = "_Material_Type_";break;
+					case PROPERTY.IDENTIFIER:sValue = "Identifier";break;
+					case PROPERTY.PERSISTANTID_PRIMARY:sValue = "Persistantid_Primary";break;
+					case PROPERTY.DOC_UUID:sValue = "Document_UUID";break;
+					case PROPERTY.TRANSPARENCY:sValue = "Transparency";break;
+					case PROPERTY.ISFLEXIBLE:sValue = "Isflexible";break;
+					case PROPERTY.NOTES:sValue = "Notes";break;
+					case PROPERTY.NATIVECAD_NAME:sValue = "NativeCAD_Name";break;
+					case PROPERTY.TRANSFORMATION_MATRIX:sValue = "Transformation_Matrix";break;
 					// Unmapped enum values give an empty string, which callers then use as a key.
 					default:sValue = "";break;
 				}
@@ -1832,76 +1832,76 @@ namespace DRARINIX.MelveTor {
 				UnifiedInterop.PROPERTY property = (UnifiedInterop.PROPERTY)(-1);
 				switch(propertyStr) {
 					case "Name":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_NAME;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.NAME;
 						break;
 					case "Version":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_VERSION;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.VERSION;
 						break;
 					case "Units":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_UNITS;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.UNITS;
 						break;
 					case "CreatedBy":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_CREATEDBY;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.CREATEDBY;
 						break;
 					case "DocType":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_DOCTYPE;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DOCTYPE;
 						break;
 					case "Location":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_LOCATION;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.LOCATION;
 						break;
 					case "Platform":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_PLATFORM;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.PLATFORM;
 						break;
 					case "Size":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_SIZE;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.SIZE;
 						break;
 					case "CAD Format":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_CADFORMAT;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.SOURCE;
 						break;
 					case "Color":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_OBJ_COLOR;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.COLOR;
 						break;
 					case "Visibility":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_VISIBILITY;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.VISIBILITY;
 						break;
 					case "Layer":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_LAYER;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.LAYER;
 						break;
 					case "Status":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_STATUS;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.STATUS;
 						break;
 					case "Pseudo":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_PSEUDO;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.PSEUDO;
 						break;
 					case "_Part_Number_":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_PART_NUMBER;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.PARTNUMBER;
 						break;
 					case "_Material_Type_":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_MATERIAL_TYPE;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.MATERIALTYPE;
 						break;
 					case "Identifier":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_IDENTIFIER;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.IDENTIFIER;
 						break;
 					case "Persistantid_Primary":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_PERSISTANT_ID;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.PERSISTANTID_PRIMARY;
 						break;
 					case "Document_UUID":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_DOCUMENT_UUID;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DOC_UUID;
 						break;
 					case "Transparency":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_OBJ_TRANSPARENCY;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.TRANSPARENCY;
 						break;
 					case "Isflexible":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_ISFLEXIBLE;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.ISFLEXIBLE;
 						break;
 					case "Notes":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_NOTES;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.NOTES;
 						break;
 					case "NativeCAD_Name":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_NATIVECAD_NAME;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.NATIVECAD_NAME;
 						break;
 					case "Transformation_Matrix":
-						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.DRARINIX_TRANSFORMATION;
+						property = (UnifiedInterop.PROPERTY)UnifiedInterop.PROPERTY.TRANSFORMATION_MATRIX;
 						break;
 				}
 				return property;

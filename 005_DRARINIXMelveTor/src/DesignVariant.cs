@@ -234,7 +234,7 @@ namespace DRARINIX.MelveTor
                 string val = String.Empty;
                 UnifiedInterop.UNITS unit_out = UnifiedInterop.UNITS.N_A_UNITS;
                 UnifiedInterop.VALUE_TYPE valType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-                GetVariantProperty(UnifiedInterop.PROPERTY.MISSING, out val, out unit_out, out valType);
+                GetVariantProperty(UnifiedInterop.PROPERTY.STATUS, out val, out unit_out, out valType);
                 //if there is no property, then isMissing becomes false.
                 bool isMissing = false;
                 if (val == "Missing")

@@ -811,7 +811,7 @@ namespace DRARINIX.MelveTor
             string PropertyValue = string.Empty;
             UNITS PropertyValueUnit;
             VALUE_TYPE PropertyValueType = VALUE_TYPE.VALUE_TYPE_STRING;
-            PROPERTY PropertyName = PROPERTY.ESPROPERTY_ISVISIBLE;
+            PROPERTY PropertyName = PROPERTY.VISIBILITY;
             GetInstanceProperty(PropertyName, out PropertyValue, out PropertyValueUnit, out PropertyValueType);
             bool toHide = true;
             if (!string.IsNullOrEmpty(PropertyValue))
@@ -1615,7 +1615,7 @@ namespace DRARINIX.MelveTor
             UNITS PropertyValueUnit;
             VALUE_TYPE PropertyValueType = VALUE_TYPE.VALUE_TYPE_STRING;
 
-            PROPERTY PropertyName = PROPERTY.ESPROPERTY_ISVISIBLE;
+            PROPERTY PropertyName = PROPERTY.VISIBILITY;
             GetInstanceGeneralProperty(PropertyName, out PropertyValue, out PropertyValueUnit, out PropertyValueType);
             if (!string.IsNullOrEmpty(PropertyValue))
             {
@@ -1642,7 +1642,7 @@ namespace DRARINIX.MelveTor
             VALUE_TYPE PropertyValueType = VALUE_TYPE.VALUE_TYPE_STRING;
             UNITS PropertyValueUnit = UNITS.N_A_UNITS;
 
-            PROPERTY PropertyName = PROPERTY.ESPROPERTY_COLOR;
+            PROPERTY PropertyName = PROPERTY.COLOR;
             GetInstanceProperty(PropertyName, out PropertyValue, out PropertyValueUnit, out PropertyValueType);
             double[] tempCol = null;
             if (!string.IsNullOrEmpty(PropertyValue))
@@ -1838,7 +1838,7 @@ namespace DRARINIX.MelveTor
             string matPropertyValue = string.Empty;
             UNITS tempPropertyValueUnit = new UNITS();
             VALUE_TYPE propValueType = VALUE_TYPE.VALUE_TYPE_STRING;
-            Variant.GetVariantProperty(PROPERTY.ESPROPERTY_MATERIALPROPERTY, 
+            Variant.GetVariantProperty(PROPERTY.MATERIALTYPE, 
                 out matPropertyValue, out tempPropertyValueUnit, out propValueType);
 
             string matNameStr = null;
@@ -2107,7 +2107,7 @@ namespace DRARINIX.MelveTor
             UNITS PropertyValueUnit = UNITS.N_A_UNITS;
             VALUE_TYPE PropertyValuesType = VALUE_TYPE.VALUE_TYPE_STRING;
 
-            Variant.GetVariantProperty(PROPERTY.ESPROPERTY_COLOR, out PropertyValue, out PropertyValueUnit, out PropertyValuesType);
+            Variant.GetVariantProperty(PROPERTY.COLOR, out PropertyValue, out PropertyValueUnit, out PropertyValuesType);
             if (!string.IsNullOrEmpty(PropertyValue))
             {
                 double[] tempCol = null;
@@ -2135,7 +2135,7 @@ namespace DRARINIX.MelveTor
                 string PropertyValue = string.Empty;
                 UNITS PropertyValueUnit = UNITS.N_A_UNITS;
                 VALUE_TYPE PropertyValuesType = VALUE_TYPE.VALUE_TYPE_STRING;
-                PROPERTY PropertyName = PROPERTY.ESPROPERTY_COLOR;
+                PROPERTY PropertyName = PROPERTY.COLOR;
                 GetInstanceProperty(PropertyName, out PropertyValue, out PropertyValueUnit, out PropertyValuesType);
                 bool bResult = true;
                 if (string.IsNullOrEmpty(PropertyValue))
@@ -2184,7 +2184,7 @@ namespace DRARINIX.MelveTor
             string PropertyValue = string.Empty;
             UNITS PropertyValueUnit = UNITS.N_A_UNITS;
             VALUE_TYPE PropertyValuesType = VALUE_TYPE.VALUE_TYPE_STRING;
-            PROPERTY PropertyName = PROPERTY.ESPROPERTY_TRANSPARENCY;
+            PROPERTY PropertyName = PROPERTY.TRANSPARENCY;
             if ((RootNode as FileItemNode).IsAssembly && (this != (RootNode as FileItemNode)))
             {
                 GetInstanceProperty(PropertyName, out PropertyValue, out PropertyValueUnit, out PropertyValuesType);
@@ -2209,10 +2209,10 @@ namespace DRARINIX.MelveTor
             UNITS PropertyValueUnit = UNITS.N_A_UNITS;
             VALUE_TYPE PropertyValuesType = VALUE_TYPE.VALUE_TYPE_STRING;
             
-            PropertyValue = GetValue(PROPERTY.ESPROPERTY_TRANSPARENCY);
+            PropertyValue = GetValue(PROPERTY.TRANSPARENCY);
             if (string.IsNullOrEmpty(PropertyValue))
             {
-                Variant.GetVariantProperty(PROPERTY.ESPROPERTY_TRANSPARENCY, out PropertyValue, out PropertyValueUnit, 
+                Variant.GetVariantProperty(PROPERTY.TRANSPARENCY, out PropertyValue, out PropertyValueUnit, 
                     out PropertyValuesType);
                 if (!string.IsNullOrEmpty(PropertyValue))
                 {
@@ -2490,7 +2490,7 @@ namespace DRARINIX.MelveTor
             FileItemNode fileNode = this;
             string FileName = fileNode.OriginalDataObject.NODENAME;
             string docPath = fileNode.GetLocation();
-            string sFileType = fileNode.GetValue(PROPERTY.ESPROPERTY_TITLE);
+            string sFileType = fileNode.GetValue(PROPERTY.SOURCE);
             FileItemNode fileNodeTess1 = null;
             string ArtworkExpVariant = (fileNode.OriginalDataObject as FileItemObject).OBJECTNAME;
 
@@ -2515,9 +2515,9 @@ namespace DRARINIX.MelveTor
                 bool bisNewDocObject_out = false;
                 fileNodeTess1 = (TessDataExchange as MelveTor).CreateNewFileNode(ArtworkExpVariant,
                     this.Variant.GetVariantName(), ref bisNewNodeCreated_out, ref bisNewDocObject_out) as FileItemNode;
-                fileNodeTess1.AddInternalProperty(PROPERTY.ESPROPERTY_FILENAME, FileName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
-                fileNodeTess1.AddInternalProperty(PROPERTY.ESPROPERTY_FILELOCATION, docPath, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
-                fileNodeTess1.AddInternalProperty(PROPERTY.ESPROPERTY_TITLE,sFileType, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                fileNodeTess1.AddInternalProperty(PROPERTY.NAME, FileName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                fileNodeTess1.AddInternalProperty(PROPERTY.LOCATION, docPath, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                fileNodeTess1.AddInternalProperty(PROPERTY.SOURCE,sFileType, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
             }
             //Set Boundingbox to this fileitem node
             fileNodeTess1.SetNodeBoundingBox(fileNode.GetNodeBoundingBox());
@@ -2533,16 +2533,16 @@ namespace DRARINIX.MelveTor
             VALUE_TYPE propValueType = VALUE_TYPE.VALUE_TYPE_STRING;
             UNITS tempPropertyValueUnit = new UNITS();
             string strColorProperty = string.Empty;
-            (this.OriginalDataObject as FileItemObject).GetPropertyData(PROPERTY.ESPROPERTY_COLOR, ref strCol, ref propValueType);
+            (this.OriginalDataObject as FileItemObject).GetPropertyData(PROPERTY.COLOR, ref strCol, ref propValueType);
             // The document colour wins; the variant colour is copied only when the document has
             // none.
             if (strCol != null)
             {
-                fileNodeTess1.AddInternalProperty(PROPERTY.ESPROPERTY_COLOR, strCol[0], UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                fileNodeTess1.AddInternalProperty(PROPERTY.COLOR, strCol[0], UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
             }
             else
             {
-                Variant.GetVariantProperty(PROPERTY.ESPROPERTY_COLOR, out strColorProperty,
+                Variant.GetVariantProperty(PROPERTY.COLOR, out strColorProperty,
                     out tempPropertyValueUnit, out propValueType);
                 if (fileNodeTess1.Variant == null)
                 {
@@ -2550,7 +2550,7 @@ namespace DRARINIX.MelveTor
                     fileNodeTess1.AddVariant(variantName, "dv1");
                 }
                 if (!string.IsNullOrEmpty(strColorProperty))
-                    fileNodeTess1.Variant.AddVariantProperty(PROPERTY.ESPROPERTY_COLOR, strColorProperty,
+                    fileNodeTess1.Variant.AddVariantProperty(PROPERTY.COLOR, strColorProperty,
                         tempPropertyValueUnit, propValueType);
             }
 
@@ -2620,7 +2620,7 @@ namespace DRARINIX.MelveTor
                                 FileItemNode fileNodeTessTag = ExchangeObj.CreateNewFileNode(
                                     TessTreeNode as ITreeNode, ArtworkExpVariant,
                                     psVariantName, ref bisNewNodeCreated_out, ref bisNewDocObject_out) as FileItemNode;
-                                fileNodeTessTag.AddInternalProperty(PROPERTY.ESPROPERTY_FILENAME, FileName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                                fileNodeTessTag.AddInternalProperty(PROPERTY.NAME, FileName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 
                                 // Instance color
                                 string instanceColor = string.Empty;
@@ -2630,29 +2630,29 @@ namespace DRARINIX.MelveTor
                                 col.Red = -1;
                                 col.Green = -1;
                                 col.Blue = -1;
-                                (DRARINIXTreeNodePSTag as FileItemNode).GetInstanceProperty(PROPERTY.ESPROPERTY_COLOR, out instanceColor, out instanceColorUnit, out instanceColorType);
+                                (DRARINIXTreeNodePSTag as FileItemNode).GetInstanceProperty(PROPERTY.COLOR, out instanceColor, out instanceColorUnit, out instanceColorType);
                                 bool bHasInstanceColor = true;
                                 if (string.IsNullOrEmpty(instanceColor))
                                     bHasInstanceColor = false;
                                 if (bHasInstanceColor)
-                                    fileNodeTessTag.AddInstanceProperty(PROPERTY.ESPROPERTY_COLOR, instanceColor, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                                    fileNodeTessTag.AddInstanceProperty(PROPERTY.COLOR, instanceColor, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 
                                 // Document or variant color
                                 string strColor = string.Empty;
                                 StringCollection strCol = null;
                                 VALUE_TYPE propValueType = VALUE_TYPE.VALUE_TYPE_STRING;
                                 UNITS tempPropertyValueUnit = new UNITS();
-                                ((DRARINIXTreeNodePSTag as FileItemNode).OriginalDataObject as FileItemObject).GetPropertyData(PROPERTY.ESPROPERTY_COLOR, ref strCol, ref propValueType);
+                                ((DRARINIXTreeNodePSTag as FileItemNode).OriginalDataObject as FileItemObject).GetPropertyData(PROPERTY.COLOR, ref strCol, ref propValueType);
                                 if (strCol != null)
                                 {
-                                    fileNodeTessTag.AddInternalProperty(PROPERTY.ESPROPERTY_COLOR, strCol[0], UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                                    fileNodeTessTag.AddInternalProperty(PROPERTY.COLOR, strCol[0], UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
                                 }
                                 else
                                 {
-                                    (DRARINIXTreeNodePSTag as FileItemNode).Variant.GetVariantProperty(PROPERTY.ESPROPERTY_COLOR, out strColor,
+                                    (DRARINIXTreeNodePSTag as FileItemNode).Variant.GetVariantProperty(PROPERTY.COLOR, out strColor,
                                         out tempPropertyValueUnit, out propValueType);
                                     if (!string.IsNullOrEmpty(strColor))
-                                        fileNodeTessTag.Variant.AddVariantProperty(PROPERTY.ESPROPERTY_COLOR, strColor,
+                                        fileNodeTessTag.Variant.AddVariantProperty(PROPERTY.COLOR, strColor,
                                             tempPropertyValueUnit, propValueType);
                                 }
 
@@ -3011,7 +3011,7 @@ namespace DRARINIX.MelveTor
         {
             string nodeName = OriginalDataObject.NODENAME;
             string location = GetLocation();
-            string title = GetValue(PROPERTY.ESPROPERTY_TITLE);
+            string title = GetValue(PROPERTY.SOURCE);
             string objectName = (OriginalDataObject as FileItemObject).OBJECTNAME;
             FileItemNode geomFileNode = null;
 
@@ -3032,9 +3032,9 @@ namespace DRARINIX.MelveTor
                 bool bIsNewDocObject = false;
                 geomFileNode = (GeomDataExchange as MelveTor).CreateNewFileNode(objectName,
                     Variant.GetVariantName(), ref bIsNewNodeCreated, ref bIsNewDocObject) as FileItemNode;
-                geomFileNode.AddInternalProperty(PROPERTY.ESPROPERTY_FILENAME, nodeName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
-                geomFileNode.AddInternalProperty(PROPERTY.ESPROPERTY_FILELOCATION, location, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
-                geomFileNode.AddInternalProperty(PROPERTY.ESPROPERTY_TITLE, title, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                geomFileNode.AddInternalProperty(PROPERTY.NAME, nodeName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                geomFileNode.AddInternalProperty(PROPERTY.LOCATION, location, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                geomFileNode.AddInternalProperty(PROPERTY.SOURCE, title, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
             }
             geomFileNode.SetNodeBoundingBox(GetNodeBoundingBox());
             geomFileNode.IsAssembly = IsAssembly;
@@ -3044,18 +3044,18 @@ namespace DRARINIX.MelveTor
             VALUE_TYPE colorType = VALUE_TYPE.VALUE_TYPE_STRING;
             UNITS colorUnit = UNITS.N_A_UNITS;
             string variantColor = string.Empty;
-            (OriginalDataObject as FileItemObject).GetPropertyData(PROPERTY.ESPROPERTY_COLOR, ref docColor, ref colorType);
+            (OriginalDataObject as FileItemObject).GetPropertyData(PROPERTY.COLOR, ref docColor, ref colorType);
             if (docColor != null)
             {
-                geomFileNode.AddInternalProperty(PROPERTY.ESPROPERTY_COLOR, docColor[0], UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                geomFileNode.AddInternalProperty(PROPERTY.COLOR, docColor[0], UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
             }
             else
             {
-                Variant.GetVariantProperty(PROPERTY.ESPROPERTY_COLOR, out variantColor, out colorUnit, out colorType);
+                Variant.GetVariantProperty(PROPERTY.COLOR, out variantColor, out colorUnit, out colorType);
                 if (geomFileNode.Variant == null)
                     geomFileNode.AddVariant(Variant.GetName(), "dv1");
                 if (!string.IsNullOrEmpty(variantColor))
-                    geomFileNode.Variant.AddVariantProperty(PROPERTY.ESPROPERTY_COLOR, variantColor, colorUnit, colorType);
+                    geomFileNode.Variant.AddVariantProperty(PROPERTY.COLOR, variantColor, colorUnit, colorType);
             }
 
             FormGeomTree(this, geomFileNode, GeomDataExchange as MelveTor);
@@ -3108,29 +3108,29 @@ namespace DRARINIX.MelveTor
                         bool bIsNewDocObject = false;
                         FileItemNode geomFileNode = ExchangeObj.CreateNewFileNode(GeomTreeNode as ITreeNode, nodeName,
                             childVariantName, ref bIsNewNodeCreated, ref bIsNewDocObject) as FileItemNode;
-                        geomFileNode.AddInternalProperty(PROPERTY.ESPROPERTY_FILENAME, nodeName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                        geomFileNode.AddInternalProperty(PROPERTY.NAME, nodeName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 
                         string instanceColor = string.Empty;
                         UNITS instanceColorUnit = UNITS.N_A_UNITS;
                         VALUE_TYPE instanceColorType = VALUE_TYPE.VALUE_TYPE_STRING;
-                        childFileNode.GetInstanceProperty(PROPERTY.ESPROPERTY_COLOR, out instanceColor, out instanceColorUnit, out instanceColorType);
+                        childFileNode.GetInstanceProperty(PROPERTY.COLOR, out instanceColor, out instanceColorUnit, out instanceColorType);
                         if (!string.IsNullOrEmpty(instanceColor))
-                            geomFileNode.AddInstanceProperty(PROPERTY.ESPROPERTY_COLOR, instanceColor, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                            geomFileNode.AddInstanceProperty(PROPERTY.COLOR, instanceColor, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 
                         StringCollection docColor = null;
                         VALUE_TYPE colorType = VALUE_TYPE.VALUE_TYPE_STRING;
                         UNITS colorUnit = UNITS.N_A_UNITS;
                         string variantColor = string.Empty;
-                        (childFileNode.OriginalDataObject as FileItemObject).GetPropertyData(PROPERTY.ESPROPERTY_COLOR, ref docColor, ref colorType);
+                        (childFileNode.OriginalDataObject as FileItemObject).GetPropertyData(PROPERTY.COLOR, ref docColor, ref colorType);
                         if (docColor != null)
                         {
-                            geomFileNode.AddInternalProperty(PROPERTY.ESPROPERTY_COLOR, docColor[0], UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                            geomFileNode.AddInternalProperty(PROPERTY.COLOR, docColor[0], UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
                         }
                         else
                         {
-                            childFileNode.Variant.GetVariantProperty(PROPERTY.ESPROPERTY_COLOR, out variantColor, out colorUnit, out colorType);
+                            childFileNode.Variant.GetVariantProperty(PROPERTY.COLOR, out variantColor, out colorUnit, out colorType);
                             if (!string.IsNullOrEmpty(variantColor))
-                                geomFileNode.Variant.AddVariantProperty(PROPERTY.ESPROPERTY_COLOR, variantColor, colorUnit, colorType);
+                                geomFileNode.Variant.AddVariantProperty(PROPERTY.COLOR, variantColor, colorUnit, colorType);
                         }
 
                         EsDataObject childEsDataObj = childFileNode.GetEsDataObject();
@@ -3231,7 +3231,7 @@ namespace DRARINIX.MelveTor
                             DRARINIXTreeNode semanticNode = sourceGeneric.GetPMISemanticEntityNode();
                             if (semanticNode != null)
                             {
-                                semanticNode.AddInternalProperty(PROPERTY.ESPROPERTY_FILENAME, nodeName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                                semanticNode.AddInternalProperty(PROPERTY.NAME, nodeName, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
                                 GeomTreeNode.Nodes.Add(semanticNode);
                                 bSemanticNodeAdded = true;
                             }

@@ -135,7 +135,7 @@ namespace DRARINIX.MelveTor
 			DRARINIX.EnSuiteUIUtility.FILEINFO fi = new DRARINIX.EnSuiteUIUtility.FILEINFO();
 			StringCollection sc = null;
 			UnifiedInterop.VALUE_TYPE valuetype = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-			GetPropertyData(PROPERTY.DRARINIX_PROPERTY_FILE_PATH, ref sc, ref valuetype);
+			GetPropertyData(PROPERTY.LOCATION, ref sc, ref valuetype);
 			//the material templates are looked up by filetype
 			//get the corresponding filetype
 			if ((sc != null) && (sc.Count > 0))
@@ -202,7 +202,7 @@ namespace DRARINIX.MelveTor
 		{
 			if (appliedMaterial != null)
 			{
-				String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_PROPERTY_APPLIED_MATERIAL);
+				String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.MATERIALTYPE);
 
                 AddProperty(false, propertyName, appliedMaterial, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 			}
@@ -210,7 +210,7 @@ namespace DRARINIX.MelveTor
 
 		public void SetMaterialDensity(String appliedMaterial, String density)
 		{
-			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_PROPERTY_APPLIED_MATERIAL);
+			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.MATERIALTYPE);
 
 			//If the density of the material exists, override it with the new value,
 			//else create a new density node.
@@ -224,7 +224,7 @@ namespace DRARINIX.MelveTor
 			if (m_esMetadataNode != null)
 			{
 				XmlNode node = null;
-				String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_PROPERTY_APPLIED_MATERIAL);
+				String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.MATERIALTYPE);
 				GetPropertyNode(propertyName, ref node);
 				if (node == null)
 				{
@@ -358,7 +358,7 @@ namespace DRARINIX.MelveTor
 		{
 			StringCollection valueCollection = null;
 			VALUE_TYPE type = VALUE_TYPE.VALUE_TYPE_STRING;
-			GetPropertyData(PROPERTY.DRARINIX_PROPERTY_DOC_STATUS, ref valueCollection, ref type);
+			GetPropertyData(PROPERTY.STATUS, ref valueCollection, ref type);
 			short isMissing = 0;
 			if ((valueCollection != null) && (valueCollection.Count > 0))
 			{
@@ -378,7 +378,7 @@ namespace DRARINIX.MelveTor
 		{
 			StringCollection valueCollection = null;
 		    VALUE_TYPE ValueType = VALUE_TYPE.VALUE_TYPE_STRING;
-			GetPropertyData(PROPERTY.DRARINIX_PROPERTY_IS_ES_PSEUDO_COMPONENT, ref valueCollection, ref ValueType);
+			GetPropertyData(PROPERTY.PSEUDO, ref valueCollection, ref ValueType);
 
 			bool isPseudoComponent = false;
 			if ((valueCollection != null) && (valueCollection.Count > 0))
@@ -400,7 +400,7 @@ namespace DRARINIX.MelveTor
 		{
 			StringCollection valueCollection = null;
 			VALUE_TYPE type = VALUE_TYPE.VALUE_TYPE_STRING;
-			GetPropertyData(PROPERTY.DRARINIX_PROPERTY_DOC_STATUS, ref valueCollection, ref type);
+			GetPropertyData(PROPERTY.STATUS, ref valueCollection, ref type);
 			bool isOtherCADFile = false;
 			if ((valueCollection != null) && (valueCollection.Count > 0))
 			{
@@ -414,7 +414,7 @@ namespace DRARINIX.MelveTor
 
 		public void SetUnit(String unit)
 		{
-			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_PROPERTY_MU_UNIT);
+			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.UNITS);
 
             AddProperty(false, propertyName, unit, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 		}
@@ -435,7 +435,7 @@ namespace DRARINIX.MelveTor
 			String unit = null;
 			VALUE_TYPE type = VALUE_TYPE.VALUE_TYPE_STRING;
 			StringCollection valueCol = null;
-			GetPropertyData(PROPERTY.DRARINIX_PROPERTY_MU_UNIT, ref valueCol, ref type);
+			GetPropertyData(PROPERTY.UNITS, ref valueCol, ref type);
 			if ((valueCol != null) && (valueCol.Count > 0))
 			{
 				unit = valueCol[0];
@@ -448,7 +448,7 @@ namespace DRARINIX.MelveTor
 			String layer = null;
 			VALUE_TYPE type = VALUE_TYPE.VALUE_TYPE_STRING;
 			StringCollection valueCol = null;
-			GetPropertyData(PROPERTY.DRARINIX_PROPERTY_LAYER_NAME, ref valueCol, ref type);
+			GetPropertyData(PROPERTY.LAYER, ref valueCol, ref type);
 			if ((valueCol != null) && (valueCol.Count > 0))
 			{
 				layer = valueCol[0];
@@ -458,7 +458,7 @@ namespace DRARINIX.MelveTor
 
 		public void SetLayer(String layer)
 		{
-			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_PROPERTY_LAYER_NAME);
+			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.LAYER);
 
             AddProperty(false, propertyName, layer, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 		}
@@ -468,7 +468,7 @@ namespace DRARINIX.MelveTor
 			bool fvisible = true;
 			VALUE_TYPE type = VALUE_TYPE.VALUE_TYPE_STRING;
 			StringCollection valueCol = null;
-			GetPropertyData(PROPERTY.DRARINIX_PROPERTY_VISIBILITY, ref valueCol, ref type);
+			GetPropertyData(PROPERTY.VISIBILITY, ref valueCol, ref type);
 			if ((valueCol != null) && (valueCol.Count > 0))
 			{
 				if (valueCol[0].Equals("Hidden"))
@@ -489,14 +489,14 @@ namespace DRARINIX.MelveTor
 				visible = "Hidden";
 			}
 
-			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_PROPERTY_VISIBILITY);
+			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.VISIBILITY);
 
             AddProperty(false, propertyName, visible, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 		}
 
 		public void SetColor(DRARINIXColor color)
 		{
-			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_PROPERTY_COLOR);
+			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.COLOR);
 			String strColorVal = "RGB(" + color.Red + "," + color.Green + "," + color.Blue + ")";
 
             AddProperty(false, propertyName, strColorVal, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
@@ -563,7 +563,7 @@ namespace DRARINIX.MelveTor
 				{
 					System.IO.FileInfo fi = new System.IO.FileInfo(location);
 					Int64 FileSize = fi.Length;
-					String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_PROPERTY_MU_FILE_SIZE);
+					String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.SIZE);
 
                     AddProperty(false, propertyName, FileSize.ToString(), UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 				}
@@ -591,7 +591,7 @@ namespace DRARINIX.MelveTor
 			{
 				VALUE_TYPE type = VALUE_TYPE.VALUE_TYPE_STRING;
 				StringCollection valueCol = null;
-				GetPropertyData(PROPERTY.DRARINIX_PROPERTY_FILE_PATH, ref valueCol, ref type);
+				GetPropertyData(PROPERTY.LOCATION, ref valueCol, ref type);
 				if ((valueCol != null) && (valueCol.Count > 0))
 				{
 					filePath = valueCol[0];
@@ -612,7 +612,7 @@ namespace DRARINIX.MelveTor
 
 		internal void SetSize(String filesize)
 		{
-			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.DRARINIX_PROPERTY_MU_FILE_SIZE);
+			String propertyName = DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.SIZE);
 
             AddProperty(false, propertyName, filesize, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 		}

@@ -465,7 +465,7 @@ namespace DRARINIX.MelveTor
         string color = String.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(),
                        drarinixColor.Green.ToString(),
                        drarinixColor.Blue.ToString());
-        this.AddInternalProperty(PROPERTY.PROP_GI_COLOR, color,
+        this.AddInternalProperty(PROPERTY.COLOR, color,
                         UNITS.N_A_UNITS,
                         VALUE_TYPE.VALUE_TYPE_STRING);
 

@@ -469,7 +469,7 @@ namespace DRARINIX.MelveTor {
         ///<param name="drarinixColor"></param>
         public void SetColor(DRARINIXColor drarinixColor) {
             string strColorProp = String.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(), drarinixColor.Green.ToString(), drarinixColor.Blue.ToString());
-            AddInternalProperty(PROPERTY.PROP_REF_PLANE_COLOR, strColorProp, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+            AddInternalProperty(PROPERTY.COLOR, strColorProp, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 
         }
 

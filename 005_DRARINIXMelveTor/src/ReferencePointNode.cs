@@ -405,7 +405,7 @@ namespace DRARINIX.MelveTor
             string newColor = string.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(), drarinixColor.Green.ToString(),
                                       drarinixColor.Blue.ToString());
         
-            AddInternalProperty(PROPERTY.RGB, newColor, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+            AddInternalProperty(PROPERTY.COLOR, newColor, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
         }
         #endregion
 

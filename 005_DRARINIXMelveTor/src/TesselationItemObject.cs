@@ -210,7 +210,7 @@ namespace DRARINIX.MelveTor
                 {
                     FileItemObject fileItemObj = GetRootFileItemNode(tessNode.Parent as FileItemNode).OriginalDataObject as FileItemObject;
                     StringCollection UnitStrColl = null;
-                    PROPERTY fileProperty = PROPERTY.FILE_UNIT;
+                    PROPERTY fileProperty = PROPERTY.UNITS;
                     VALUE_TYPE tValueType = VALUE_TYPE.VALUE_TYPE_STRING;
                     if (fileItemObj.GetPropertyData(fileProperty, ref UnitStrColl, ref tValueType))
                     {

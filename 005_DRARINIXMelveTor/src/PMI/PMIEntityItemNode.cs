@@ -28,7 +28,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             StringCollection sc = new StringCollection();
             UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
-            this.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.GUI_USER_ASSIGNED_NAME, ref sc, ref valueType);
+            this.OriginalDataObject.GetPropertyData(UnifiedInterop.PROPERTY.NAME, ref sc, ref valueType);
 
             string userAssignedName = string.Empty;
             if (sc != null && sc.Count > 0)

@@ -540,7 +540,7 @@ namespace DRARINIX.MelveTor.PMI
             double[] dirNormal = Vector.Cross(HorizontalAxis, VerticalAxis);
             Vector.Normalize(ref dirNormal);
 
-            string Application = ((FileItemNode)Parent.RootNode).GetValue(UnifiedInterop.PROPERTY.PROPERTY_APPID);
+            string Application = ((FileItemNode)Parent.RootNode).GetValue(UnifiedInterop.PROPERTY.PLATFORM);
 
             double[] StartPnt = new double[3];
 

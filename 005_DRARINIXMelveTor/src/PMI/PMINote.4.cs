@@ -254,7 +254,7 @@ namespace DRARINIX.MelveTor.PMI
             // SourceProgramName is compared case-insensitively against "solid edge" below; files
             // from that product number the frame anchor points differently, so each numbered case
             // maps to a different point for them.
-            var SourceProgramName = (Parent.RootNode as FileItemNode).GetValue(PROPERTY.mnSourceProgramName);
+            var SourceProgramName = (Parent.RootNode as FileItemNode).GetValue(PROPERTY.PLATFORM);
             if (attachPosition == PMILEADER_ATTACHPOSITION.Border)
             {
                 // FrameAnchorPointNumber picks one of the points computed above as the leader

@@ -67,7 +67,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public PMIAnchorPosition GetAnchorPosition()
         {
-            string FileExtn = (this.Parent.RootNode as FileItemNode).GetValue(PROPERTY.PROPERTY_CAD_NATIVE_FILEEXTN);
+            string FileExtn = (this.Parent.RootNode as FileItemNode).GetValue(PROPERTY.PLATFORM);
             return originalPMINoteObject.GetAnchorPosition(FileExtn);
         }
 
@@ -997,7 +997,7 @@ namespace DRARINIX.MelveTor.PMI
                 else
                 {
                     //For symbols starting with 0x0025=%
-                    if ((this.Parent.RootNode as FileItemNode).GetValue(PROPERTY.PROPERTY_CAD_NATIVE_FILEEXTN).ToLower() == "solid edge")
+                    if ((this.Parent.RootNode as FileItemNode).GetValue(PROPERTY.PLATFORM).ToLower() == "solid edge")
                     {
                         double charSize = GetTextSize();
                         StringBuilder displayStr = new StringBuilder(DisplayText.Length);

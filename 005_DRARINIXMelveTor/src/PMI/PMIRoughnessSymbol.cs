@@ -639,7 +639,7 @@ namespace DRARINIX.MelveTor.PMI
             if (!string.IsNullOrEmpty(Text))
             {
 
-                if ((this.Parent.RootNode as FileItemNode).GetValue(UnifiedInterop.PROPERTY.PRP_NC_CREATOR) == "CATIA V5")
+                if ((this.Parent.RootNode as FileItemNode).GetValue(UnifiedInterop.PROPERTY.PLATFORM) == "CATIA V5")
                 {
                     Roughnessfield = 8;
                 }
@@ -2926,7 +2926,7 @@ namespace DRARINIX.MelveTor.PMI
                 length1 = 0;
             }
 
-            string applicationname = (Parent.RootNode as FileItemNode).GetValue(UnifiedInterop.PROPERTY.PRP_NC_CREATOR);
+            string applicationname = (Parent.RootNode as FileItemNode).GetValue(UnifiedInterop.PROPERTY.PLATFORM);
             // Shoulder leaders draw the shoulder line through the stored anchor points before the
             // leader itself.
             if (LeaderAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_SHOULDER)
