@@ -1391,7 +1391,7 @@ namespace DRARINIX.DocumentManager {
 					DRARINIX.EnSuiteUIUtility.DRARINIXLabsRestrictSaveAsDialog pSaveAs =
 						new DRARINIX.EnSuiteUIUtility.DRARINIXLabsRestrictSaveAsDialog("FileOpen-"+FileExtWithoutDot, bIsDRARINIXSaveOperation);
 					pSaveAs.Text = ProdName;
-					pSaveAs.ShowDialog(this.m_pAppOwner);
+					pSaveAs.ShowDialog(m_pAppOwner);
 					return false;
 				}
 				else
@@ -1399,7 +1399,7 @@ namespace DRARINIX.DocumentManager {
 					DRARINIX.EnSuiteUIUtility.DRARINIXLabsRestrictSaveAsDialog pSaveAs =
 					new DRARINIX.EnSuiteUIUtility.DRARINIXLabsRestrictSaveAsDialog(DRARINIX.EnSuiteUIUtility.LabS_APP_INFO_MSG_TYPE.LIC_COUNT_LABS);
 					pSaveAs.Text = ProdName;
-					if (pSaveAs.ShowDialog(this.m_pAppOwner) == System.Windows.Forms.DialogResult.Cancel)
+					if (pSaveAs.ShowDialog(m_pAppOwner) == System.Windows.Forms.DialogResult.Cancel)
 						return false;
 
 				}

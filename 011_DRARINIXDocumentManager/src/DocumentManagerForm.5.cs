@@ -1,9 +1,9 @@
 namespace DRARINIX.DocumentManager
 {
     using DRARINIX.LorlaLio;
-    using DRARINIX.WelvoZo;
+    using WelvoZo;
     using DRARINIX.EnSuiteUIUtility;
-    using DRARINIX.EnSuiteUIUtility.GeneralSettings;
+    using static DRARINIX.EnSuiteUIUtility.GeneralSettings;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinDock;
     using Infragistics.Win.UltraWinListView;

@@ -282,7 +282,7 @@ namespace DRARINIX.DocumentManager
         /// <summary>
         /// Occors whent ready to make setting changes in applications.
         /// </summary>
-        public event SaveSettings settings;
+        public event DRARINIX.EnSuiteUIUtility.SaveSettings settings;
         private DRARINIX.LorlaLio.DRARINIXLabel drarinixTabHeaderLabel1;
         private System.Windows.Forms.PictureBox pictureBox1;
         private DRARINIX.LorlaLio.DRARINIXLabel drarinixTitleLabel1;

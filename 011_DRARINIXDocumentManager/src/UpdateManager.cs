@@ -129,6 +129,7 @@ namespace DRARINIX.DocumentManager
             public uint m_RestartRequired;
             public string m_CommandLineOptions;
             public string m_InstallationFilePath;
+            public string ComponentName;
         }
         #endregion 
 

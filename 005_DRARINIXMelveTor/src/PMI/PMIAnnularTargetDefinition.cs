@@ -38,7 +38,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIBOOLTYPE IsPlanar()
         {
-            UnifiedInterop.PMIBOOLTYPE retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNKNOWN;
+            UnifiedInterop.PMIBOOLTYPE retVal = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
             System.Xml.XmlAttribute PlanarAttribute = this.AnnualarTargetDefNode.Attributes["IsPlanar"];
             if(PlanarAttribute != null)
             {
@@ -47,33 +47,33 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     case "YES":
                         {
-                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_TRUE2;
+                            retVal = UnifiedInterop.PMIBOOLTYPE.YES;
                         }
                         break;
                     case "NO":
                         {
-                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_FALSE2;
+                            retVal = UnifiedInterop.PMIBOOLTYPE.NO;
                         }
                         break;
                     case "PMITRUE":
                         {
-                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_TRUE;
+                            retVal = UnifiedInterop.PMIBOOLTYPE.PMITRUE;
                         }
                         break;
                     case "PMIFALSE":
                         {
-                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_FALSE;
+                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIFALSE;
                         }
                         break;
                     case "UNDEF":
                         {
-                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNDEF;
+                            retVal = UnifiedInterop.PMIBOOLTYPE.UNDEF;
                         }
                         break;
                     case "UNKNOWN":
                     default:
                         {
-                            retVal = UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNKNOWN;
+                            retVal = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
                         }
                         break;
                 }
@@ -108,32 +108,32 @@ namespace DRARINIX.MelveTor.PMI
                 string planarValue = string.Empty;
                 switch (IsPlanar_in)
                 {
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_TRUE2:
+                    case UnifiedInterop.PMIBOOLTYPE.YES:
                         {
                             planarValue = "YES";
                         }
                         break;
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_FALSE2:
+                    case UnifiedInterop.PMIBOOLTYPE.NO:
                         {
                             planarValue = "NO";
                         }
                         break;
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_TRUE:
+                    case UnifiedInterop.PMIBOOLTYPE.PMITRUE:
                         {
                             planarValue = "PMITRUE";
                         }
                         break;
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_FALSE:
+                    case UnifiedInterop.PMIBOOLTYPE.PMIFALSE:
                         {
                             planarValue = "PMIFALSE";
                         }
                         break;
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNDEF:
+                    case UnifiedInterop.PMIBOOLTYPE.UNDEF:
                         {
                             planarValue = "UNDEF";
                         }
                         break;
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOL_UNKNOWN:
+                    case UnifiedInterop.PMIBOOLTYPE.UNKNOWN:
                     default:
                         {
                             planarValue = "UNKNOWN";

@@ -70,8 +70,8 @@ namespace DRARINIX.MelveTor.PMI
         {
             // for Standard behavior - if Target symbol visibility is false then don't show treeview node.
 
-            if (IsTargetSymbolDisplayed() == PMIBOOLTYPE.PMIBOOL_FALSE
-                || IsTargetSymbolDisplayed() == PMIBOOLTYPE.PMIBOOL_False)
+            if (IsTargetSymbolDisplayed() == PMIBOOLTYPE.PMIFALSE
+                || IsTargetSymbolDisplayed() == PMIBOOLTYPE.NO)
             {
                 Visible = false;
                 return;
@@ -484,22 +484,22 @@ namespace DRARINIX.MelveTor.PMI
                     PMIBOOLTYPE IsOverline = TextStyle.IsOverLine();
                     PMIBOOLTYPE IsStrikeThrough = TextStyle.IsStrikeThrough();
                     PMIBOOLTYPE IsUnderline = TextStyle.IsUnderLine();
-                    if (IsBold == PMIBOOLTYPE.PMIBOOL_TRUE || IsBold == PMIBOOLTYPE.PMIBOOL_True)
+                    if (IsBold == PMIBOOLTYPE.PMITRUE || IsBold == PMIBOOLTYPE.YES)
                     {
                         DrawingFontStyle |= FontStyle.Bold;
                     }
 
-                    if (IsItalic == PMIBOOLTYPE.PMIBOOL_TRUE || IsItalic == PMIBOOLTYPE.PMIBOOL_True)
+                    if (IsItalic == PMIBOOLTYPE.PMITRUE || IsItalic == PMIBOOLTYPE.YES)
                     {
                         DrawingFontStyle |= FontStyle.Italic;
                     }
 
-                    if (IsStrikeThrough == PMIBOOLTYPE.PMIBOOL_TRUE || IsStrikeThrough == PMIBOOLTYPE.PMIBOOL_True)
+                    if (IsStrikeThrough == PMIBOOLTYPE.PMITRUE || IsStrikeThrough == PMIBOOLTYPE.YES)
                     {
                         DrawingFontStyle |= FontStyle.Strikeout;
                     }
 
-                    if (IsUnderline == PMIBOOLTYPE.PMIBOOL_TRUE || IsUnderline == PMIBOOLTYPE.PMIBOOL_True)
+                    if (IsUnderline == PMIBOOLTYPE.PMITRUE || IsUnderline == PMIBOOLTYPE.YES)
                     {
                         DrawingFontStyle |= FontStyle.Underline;
                     }
@@ -638,8 +638,8 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE bIsTargetSymbolDisplayed = IsTargetSymbolDisplayed();
             // BLANK counts as displayed here, while CreateDisplayItem hides the node only for
             // explicit FALSE values.
-            if (bIsTargetSymbolDisplayed == PMIBOOLTYPE.PMIBOOL_TRUE || bIsTargetSymbolDisplayed == PMIBOOLTYPE.PMIBOOL_True
-                || bIsTargetSymbolDisplayed == PMIBOOLTYPE.PMIBOOL_BLANK)
+            if (bIsTargetSymbolDisplayed == PMIBOOLTYPE.PMITRUE || bIsTargetSymbolDisplayed == PMIBOOLTYPE.YES
+                || bIsTargetSymbolDisplayed == PMIBOOLTYPE.UNDEF)
             {
                 // Anchor points and axis directions must be computed before the leaders are drawn,
                 // because the leader start points are taken from FrameAnchorPointsList.
@@ -1804,7 +1804,7 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE bIsStandardBehavior = LeaderPlacement.StandardBehaviourStatus;
 
 
-            if (bIsStandardBehavior == PMIBOOLTYPE.PMIBOOL_True || bIsStandardBehavior == PMIBOOLTYPE.PMIBOOL_TRUE)
+            if (bIsStandardBehavior == PMIBOOLTYPE.YES || bIsStandardBehavior == PMIBOOLTYPE.PMITRUE)
             {
                 // For standard behaviour only the centre-centre and end-center anchors are
                 // handled. With any other anchor, StartPoint stays at the origin and
@@ -1882,7 +1882,7 @@ namespace DRARINIX.MelveTor.PMI
 
             PMIBOOLTYPE bIsStandardBehavior = LeaderPlacement.StandardBehaviourStatus;
 
-            if (bIsStandardBehavior == PMIBOOLTYPE.PMIBOOL_True || bIsStandardBehavior == PMIBOOLTYPE.PMIBOOL_TRUE)
+            if (bIsStandardBehavior == PMIBOOLTYPE.YES || bIsStandardBehavior == PMIBOOLTYPE.PMITRUE)
             {
                 // Find distances between leaderEndPnt to anchor wise frame point
                 // nearest is selected as m_bStublineStartPnt.

@@ -524,32 +524,32 @@ namespace DRARINIX.MelveTor.PMI
 	
 		public UnifiedInterop.PMIBOOLTYPE IsMovable()
 		{
-			UnifiedInterop.PMIBOOLTYPE isMovable = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+			UnifiedInterop.PMIBOOLTYPE isMovable = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
 			XmlAttribute movable = DatumTargetXMLNode.Attributes["Movable"];
 			if (movable != null)
 			{
 				switch (movable.Value)
 				{
 					case "YES":
-						isMovable = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_YES;
+						isMovable = UnifiedInterop.PMIBOOLTYPE.YES;
 						break;
 					case "NO":
-						isMovable = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_NO;
+						isMovable = UnifiedInterop.PMIBOOLTYPE.NO;
 						break;
 					case "PMITRUE":
-						isMovable = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_PMITRUE;
+						isMovable = UnifiedInterop.PMIBOOLTYPE.PMITRUE;
 						break;
 					case "PMIFALSE":
-						isMovable = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_PMIFALSE;
+						isMovable = UnifiedInterop.PMIBOOLTYPE.PMIFALSE;
 						break;
 					case "UNDEF":
-						isMovable = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNDEF;
+						isMovable = UnifiedInterop.PMIBOOLTYPE.UNDEF;
 						break;
 					case "UNKNOWN":
-						isMovable = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+						isMovable = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
 						break;
 					default:
-						isMovable = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+						isMovable = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
 						break;
 				}
 			}
@@ -558,32 +558,32 @@ namespace DRARINIX.MelveTor.PMI
 
 		public UnifiedInterop.PMIBOOLTYPE IsTargetAreaDisplayed()
 		{
-			UnifiedInterop.PMIBOOLTYPE isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+			UnifiedInterop.PMIBOOLTYPE isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
 			XmlAttribute targetAreaDisplayed = DatumTargetXMLNode.Attributes["TargetAreaDisplayed"];
 			if (targetAreaDisplayed != null)
 			{
 				switch (targetAreaDisplayed.Value)
 				{
 					case "Yes":
-						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_YES;
+						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.YES;
 						break;
 					case "No":
-						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_NO;
+						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.NO;
 						break;
 					case "PmiTrue":
-						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_PMITRUE;
+						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMITRUE;
 						break;
 					case "PmiFalse":
-						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_PMIFALSE;
+						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMIFALSE;
 						break;
 					case "Undef":
-						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNDEF;
+						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.UNDEF;
 						break;
 					case "Unknown":
-						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
 						break;
 					default:
-						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+						isTargetAreaDisplayed = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
 						break;
 				}
 			}
@@ -591,32 +591,32 @@ namespace DRARINIX.MelveTor.PMI
 		}
 		public UnifiedInterop.PMIBOOLTYPE IsTargetSymbolDisplayed()
 		{
-			UnifiedInterop.PMIBOOLTYPE isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+			UnifiedInterop.PMIBOOLTYPE isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
 			XmlAttribute targetSymbolDisplayed = DatumTargetXMLNode.Attributes["TargetSymbolDisplayed"];
 			if (targetSymbolDisplayed != null)
 			{
 				switch (targetSymbolDisplayed.Value)
 				{
 					case "Yes":
-						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_YES;
+						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.YES;
 						break;
 					case "No":
-						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_NO;
+						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.NO;
 						break;
 					case "PmiTrue":
-						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_PMITRUE;
+						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMITRUE;
 						break;
 					case "PmiFalse":
-						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_PMIFALSE;
+						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMIFALSE;
 						break;
 					case "Undef":
-						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNDEF;
+						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.UNDEF;
 						break;
 					case "Unknown":
-						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
 						break;
 					default:
-						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+						isTargetSymbolDisplayed = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
 						break;
 				}
 			}

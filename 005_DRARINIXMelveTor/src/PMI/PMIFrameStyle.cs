@@ -258,7 +258,7 @@ namespace DRARINIX.MelveTor.PMI
             XmlAttribute attr = pmiFrameStyleNode.Attributes["VariableFramesize"];
             // A missing VariableFramesize attribute means a fixed frame size. The attribute name
             // is spelled with a lowercase s in size, and lookups must match that exactly.
-            PMIBOOLTYPE type = PMIBOOLTYPE.PMI_FALSE;
+            PMIBOOLTYPE type = PMIBOOLTYPE.PMIFALSE;
 
             if (attr != null)
             {

@@ -619,7 +619,7 @@ namespace DRARINIX.MelveTor.PMI
                     break;
 
                 default:
-                    result = UnifiedInterop.PMIBOOLTYPE.BOOLUNDEF;
+                    result = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
                     break;
             }
             return result;

@@ -187,29 +187,29 @@ namespace DRARINIX.MelveTor.PMI
                         // The string "PmiTrue" and the string "Yes" map to different enum members
                         // and are not merged.
                         case "PmiTrue":
-                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.PMIBOOLTYPE_True;
+                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.PMITRUE;
                             break;
 
                         case "PmiFalse":
-                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.PMIBOOLTYPE_False;
+                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.PMIFALSE;
                             break;
 
                         case "Yes":
-                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.PMIBOOLTYPE_Yes;
+                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.YES;
                             break;
 
                         case "No":
-                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.PMIBOOLTYPE_No;
+                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.NO;
                             break;
 
                         case "Undef":
-                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.PMIBOOLTYPE_Undefined;
+                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.UNDEF;
                             break;
 
                         // An unrecognised value maps to None, which is kept separate from the
                         // explicit "Undef" value.
                         default:
-                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.PMIBOOLTYPE_None;
+                            LeaderPlacement.StandardBehaviourStatus = PMIBOOLTYPE.UNKNOWN;
                             break;
                     }
                 }

@@ -61,7 +61,7 @@ namespace DRARINIX.MelveTor.PMI
             UnifiedInterop.PMIBOOLTYPE VariableFrameSize = FrameStyle.IsVariableFrameSize();
             // For a variable frame size, or when it is unspecified, a constant 0.02 by 0.01 board
             // is used and the text metrics are ignored.
-            if ((VariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE) || (VariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMI_UNSPECIFIED))
+            if ((VariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMITRUE) || (VariableFrameSize == UnifiedInterop.PMIBOOLTYPE.YES))
             {
                 dBoardWidth = 0.02;
                 dBoardHeight = 0.01;
@@ -89,7 +89,7 @@ namespace DRARINIX.MelveTor.PMI
             }
             // Screen-parallel directions are applied after the rotation, so they take precedence
             // over both the plane axes and the orientation.
-            if (IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_TRUE || IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_FALSE)
+            if (IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMITRUE || IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.YES)
             {
                 PMIUtilities.GetParallelToScreenDirections(dBaseLocation, ref bRightVec, ref bUpVec);
             }
@@ -201,7 +201,7 @@ namespace DRARINIX.MelveTor.PMI
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
                     case 1:
-                        if (bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_TRUE || bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_FALSE)
+                        if (bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMITRUE || bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.YES)
                         {
                             // Arrays are reference types, so m_bStublineStartPnt and
                             // FrameAnchorPointsList hold the same arrays as the corner locals. Any
@@ -214,7 +214,7 @@ namespace DRARINIX.MelveTor.PMI
                         }
                         break;
                     case 2:
-                        if (bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_TRUE || bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_FALSE)
+                        if (bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMITRUE || bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.YES)
                         {
                             m_bStublineStartPnt = dCenterRight;
                         }
@@ -249,7 +249,7 @@ namespace DRARINIX.MelveTor.PMI
                         // Under standard behaviour (AUTO_TRUE or AUTO_FALSE) only the stub end and
                         // the center right are offered. They appear as entries 1 and 2, the same
                         // points cases 1 and 2 pick under that behaviour.
-                        if (bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_TRUE || bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_FALSE)
+                        if (bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMITRUE || bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(bStubEnd);
                             FrameAnchorPointsList.Add(dCenterRight);
@@ -329,7 +329,7 @@ namespace DRARINIX.MelveTor.PMI
                         FrameAnchorPointsList.Add(dUpperRight);
                         break;
                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_MULTIPLE:
-                        if (bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_TRUE || bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_FALSE)
+                        if (bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMITRUE || bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(bStubEnd);
                             FrameAnchorPointsList.Add(dCenterRight);
@@ -436,7 +436,7 @@ namespace DRARINIX.MelveTor.PMI
             double dBoardWidth = 0.0;
             UnifiedInterop.PMIFRAME_DISPLAYTYPE FrameDisplayType = FrameStyle.GetDisplayType();
             UnifiedInterop.PMIBOOLTYPE VariableFrameSize = FrameStyle.IsVariableFrameSize();
-            if ((VariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE) || (VariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMI_UNSPECIFIED))
+            if ((VariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMITRUE) || (VariableFrameSize == UnifiedInterop.PMIBOOLTYPE.YES))
             {
                 dBoardWidth = 0.02;
                 dBoardHeight = 0.01;
@@ -460,7 +460,7 @@ namespace DRARINIX.MelveTor.PMI
                 bRightVec = VerticalSideInText;
                 bUpVec = ParallelSideInText;
             }
-            if (IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_TRUE || IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_AUTO_FALSE)
+            if (IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMITRUE || IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.YES)
             {
                 PMIUtilities.GetParallelToScreenDirections(dBaseLocation, ref bRightVec, ref bUpVec);
             }

@@ -63,7 +63,7 @@ namespace DRARINIX.MelveTor.PMI
             UnifiedInterop.PMIBOOLTYPE varFrame = FrameStyle.IsVariableFrameSize();
             // A non-variable frame, including an unknown value that defaults to false, gets a
             // fixed 0.02 height regardless of the text.
-            if (varFrame == UnifiedInterop.PMIBOOLTYPE.PMI_FALSE || varFrame == UnifiedInterop.PMIBOOLTYPE.PMI_UNKNOWN_FALSE)
+            if (varFrame == UnifiedInterop.PMIBOOLTYPE.PMIFALSE || varFrame == UnifiedInterop.PMIBOOLTYPE.NO)
             {
                 heightFrame = 0.02;
             }
@@ -97,8 +97,8 @@ namespace DRARINIX.MelveTor.PMI
 
             // Flat-to-screen notes replace the plane or rotated directions with screen-parallel
             // ones. This runs after the rotation step, so it wins over it.
-            if (this.IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_UNKNOWN_TRUE
-                || this.IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE)
+            if (this.IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.YES
+                || this.IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref horizontalDir, ref verticalDir);
             }
@@ -424,7 +424,7 @@ namespace DRARINIX.MelveTor.PMI
              UnifiedInterop.PMIBOOLTYPE varFrame = FrameStyle.IsVariableFrameSize();
              
              
-             if (varFrame == UnifiedInterop.PMIBOOLTYPE.PMI_FALSE || varFrame == UnifiedInterop.PMIBOOLTYPE.PMI_UNKNOWN_FALSE)
+             if (varFrame == UnifiedInterop.PMIBOOLTYPE.PMIFALSE || varFrame == UnifiedInterop.PMIBOOLTYPE.NO)
              {
                  // The fixed size is 0.02 by 0.01, so the arc radius is 0.005.
                  widthFrame = 0.02;
@@ -450,8 +450,8 @@ namespace DRARINIX.MelveTor.PMI
                  horizontalDir = txtV;
              }
 
-             if (this.IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_UNKNOWN_TRUE
-                 || this.IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE)
+             if (this.IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.YES
+                 || this.IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
              {
                  PMIUtilities.GetParallelToScreenDirections(Location, ref horizontalDir, ref verticalDir);
              }
@@ -589,13 +589,13 @@ namespace DRARINIX.MelveTor.PMI
                  switch (LeaderPlacement.FrameAnchorPointNumber)
                  {
                      case 1:
-                         if (standardbehaviour==UnifiedInterop.PMIBOOLTYPE.PMI_UNKNOWN_TRUE || standardbehaviour==UnifiedInterop.PMIBOOLTYPE.PMI_TRUE)
+                         if (standardbehaviour==UnifiedInterop.PMIBOOLTYPE.YES || standardbehaviour==UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                              m_bStublineStartPnt = frame_anchor_point8;
                          else
                              m_bStublineStartPnt = A_Pnt;
                          break;
                      case 2:
-                         if (standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMI_UNKNOWN_TRUE || standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE)
+                         if (standardbehaviour == UnifiedInterop.PMIBOOLTYPE.YES || standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                              m_bStublineStartPnt = H_Pnt;
                          else
                              m_bStublineStartPnt = G_Pnt;
@@ -621,7 +621,7 @@ namespace DRARINIX.MelveTor.PMI
                      // Number 0 appends candidates and sets no start point. The non-standard list
                      // follows numbering order 1 to 8.
                      case 0:
-                         if (standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMI_UNKNOWN_TRUE || standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE)
+                         if (standardbehaviour == UnifiedInterop.PMIBOOLTYPE.YES || standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                          {
                              this.FrameAnchorPointsList.Add(frame_anchor_point8);
                              this.FrameAnchorPointsList.Add(H_Pnt);
@@ -684,7 +684,7 @@ namespace DRARINIX.MelveTor.PMI
                          LeaderPlacement.FrameAnchorPointNumber = 8;
                          break;
                      case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_AUTOMATIC:
-                         if (standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMI_UNKNOWN_TRUE || standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE)
+                         if (standardbehaviour == UnifiedInterop.PMIBOOLTYPE.YES || standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                          {
                              this.FrameAnchorPointsList.Add(frame_anchor_point8);
                              this.FrameAnchorPointsList.Add(H_Pnt);

@@ -54,7 +54,7 @@ namespace DRARINIX.MelveTor.PMI {
             PMIFRAME_DISPLAYTYPE displayType = FrameStyle.GetDisplayType();
             PMIBOOLTYPE IsVariableFrame = FrameStyle.IsVariableFrameSize();
             // Variable-size frames use fixed small dimensions instead of measuring the text.
-            if ((IsVariableFrame == PMIBOOLTYPE.PMI_YES) || (IsVariableFrame == PMIBOOLTYPE.PMI_YESORNO)) {
+            if ((IsVariableFrame == PMIBOOLTYPE.YES) || (IsVariableFrame == PMIBOOLTYPE.PMITRUE)) {
                 width = 0.02;
                 height = 0.01;
             } else {
@@ -78,7 +78,7 @@ namespace DRARINIX.MelveTor.PMI {
                 YDir = YDir1;
             }
 
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMI_VIEWING_PLANE || IsFlatToScreen() == PMIBOOLTYPE.PMI_CAMERAPARAMETERS) {
+            if (IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE) {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref XDir, ref YDir);
             }
 
@@ -221,14 +221,14 @@ namespace DRARINIX.MelveTor.PMI {
                 // instead of the top points.
                 switch (LeaderPlacement.FrameAnchorPointNumber) {
                     case 1:
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_VIEWING_PLANE || StandardBehaviourStatus == PMIBOOLTYPE.PMI_CAMERAPARAMETERS)
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                             m_bStublineStartPnt = Far_Left;
                         else
                             m_bStublineStartPnt = Top_Left;
                         break;
 
                     case 2:
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_VIEWING_PLANE || StandardBehaviourStatus == PMIBOOLTYPE.PMI_CAMERAPARAMETERS)
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                             m_bStublineStartPnt = Far_Right;
                         else
                             m_bStublineStartPnt = Mid_Top;
@@ -263,7 +263,7 @@ namespace DRARINIX.MelveTor.PMI {
                         // A screen-parallel frame offers only the two arc tips as candidates.
                         // Otherwise all eight perimeter points are offered, in the order of anchor
                         // numbers 1 to 8.
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_VIEWING_PLANE || StandardBehaviourStatus == PMIBOOLTYPE.PMI_CAMERAPARAMETERS) {
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE) {
                             FrameAnchorPointsList.Add(Far_Left);
                             FrameAnchorPointsList.Add(Far_Right);
                         } else {
@@ -354,7 +354,7 @@ namespace DRARINIX.MelveTor.PMI {
 
                     case PMILEADER_ATTACHPOSITION.PMI_ALL_SIDES_OF_FRAME:
 
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_VIEWING_PLANE || StandardBehaviourStatus == PMIBOOLTYPE.PMI_CAMERAPARAMETERS) {
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE) {
                             FrameAnchorPointsList.Add(Far_Left);
                             FrameAnchorPointsList.Add(Far_Right);
                         } else {

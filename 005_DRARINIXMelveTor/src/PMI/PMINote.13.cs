@@ -64,8 +64,8 @@ namespace DRARINIX.MelveTor.PMI
             var pMIBOOLTYPE = FrameStyle.IsVariableFrameSize();
             // Variable-size frames use a fixed 0.02 by 0.01 box instead of one sized from the
             // text.
-            if (pMIBOOLTYPE == PMIBOOLTYPE.PMI_BOOLTYPE_VARIABLESIZE ||
-                pMIBOOLTYPE == PMIBOOLTYPE.PMI_BOOLTYPE_VARIABLESIZE_ANGULAR)
+            if (pMIBOOLTYPE == PMIBOOLTYPE.YES ||
+                pMIBOOLTYPE == PMIBOOLTYPE.PMITRUE)
             {
                 num5 = 0.02;
                 num4 = 0.01;
@@ -93,8 +93,8 @@ namespace DRARINIX.MelveTor.PMI
             }
 
             var pMIBOOLTYPE2 = IsFlatToScreen();
-            if (pMIBOOLTYPE2 == PMIBOOLTYPE.PMI_BOOLTYPE_PARALLEL_TO_SCREEN ||
-                pMIBOOLTYPE2 == PMIBOOLTYPE.PMI_BOOLTYPE_PARALLEL_TO_SCREEN_ALIGNEDTEXT)
+            if (pMIBOOLTYPE2 == PMIBOOLTYPE.YES ||
+                pMIBOOLTYPE2 == PMIBOOLTYPE.PMITRUE)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref direction, ref direction2);
             }
@@ -222,8 +222,8 @@ namespace DRARINIX.MelveTor.PMI
                     case 1:
                         // With aligned text only the side points are used, so points 1 and 2 map
                         // to the flag tips instead of the top corner or top midpoint.
-                        if (pMIBOOLTYPE3 == PMIBOOLTYPE.PMI_BOOLTYPE_PARALLEL_ALIGNEDTEXT ||
-                            pMIBOOLTYPE3 == PMIBOOLTYPE.PMI_BOOLTYPE_OPPOSITE_ALIGNEDTEXT)
+                        if (pMIBOOLTYPE3 == PMIBOOLTYPE.YES ||
+                            pMIBOOLTYPE3 == PMIBOOLTYPE.PMITRUE)
                         {
                             m_bStublineStartPnt = array10;
                         }
@@ -234,8 +234,8 @@ namespace DRARINIX.MelveTor.PMI
 
                         break;
                     case 2:
-                        if (pMIBOOLTYPE3 == PMIBOOLTYPE.PMI_BOOLTYPE_PARALLEL_ALIGNEDTEXT ||
-                            pMIBOOLTYPE3 == PMIBOOLTYPE.PMI_BOOLTYPE_OPPOSITE_ALIGNEDTEXT)
+                        if (pMIBOOLTYPE3 == PMIBOOLTYPE.YES ||
+                            pMIBOOLTYPE3 == PMIBOOLTYPE.PMITRUE)
                         {
                             m_bStublineStartPnt = array9;
                         }
@@ -266,8 +266,8 @@ namespace DRARINIX.MelveTor.PMI
                     // With aligned text only the two flag tips are candidates; otherwise all eight
                     // points go in, in the same order as numbers 1 to 8.
                     case 0:
-                        if (pMIBOOLTYPE3 == PMIBOOLTYPE.PMI_BOOLTYPE_PARALLEL_ALIGNEDTEXT ||
-                            pMIBOOLTYPE3 == PMIBOOLTYPE.PMI_BOOLTYPE_OPPOSITE_ALIGNEDTEXT)
+                        if (pMIBOOLTYPE3 == PMIBOOLTYPE.YES ||
+                            pMIBOOLTYPE3 == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(array10);
                             FrameAnchorPointsList.Add(array9);
@@ -346,8 +346,8 @@ namespace DRARINIX.MelveTor.PMI
                         FrameAnchorPointsList.Add(array9);
                         break;
                     case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_ALL:
-                        if (pMIBOOLTYPE3 == PMIBOOLTYPE.PMI_BOOLTYPE_PARALLEL_ALIGNEDTEXT ||
-                            pMIBOOLTYPE3 == PMIBOOLTYPE.PMI_BOOLTYPE_OPPOSITE_ALIGNEDTEXT)
+                        if (pMIBOOLTYPE3 == PMIBOOLTYPE.YES ||
+                            pMIBOOLTYPE3 == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(array10);
                             FrameAnchorPointsList.Add(array9);

@@ -67,7 +67,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // UNSET is treated like TRUE, so a style without this flag gets the variable-size
             // branch.
-            if ((enumVariableFrameSize == PMIBOOLTYPE.TRUE) || (enumVariableFrameSize == PMIBOOLTYPE.UNSET))
+            if ((enumVariableFrameSize == PMIBOOLTYPE.PMITRUE) || (enumVariableFrameSize == PMIBOOLTYPE.YES))
             {
                 // The variable-size frame starts from a fixed 0.03 by 0.01 box regardless of text
                 // size.
@@ -114,7 +114,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // Screen-flat notes override both plane and rotation directions so the frame faces the
             // viewer.
-            if ((IsFlatToScreen() == PMIBOOLTYPE.SCREENPLANE_WITHOUTROTATION) || (IsFlatToScreen() == PMIBOOLTYPE.SCREENPLANE_WITHROTATION))
+            if ((IsFlatToScreen() == PMIBOOLTYPE.YES) || (IsFlatToScreen() == PMIBOOLTYPE.PMITRUE))
             {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref HorizantalDirection, ref VerticalDirection);
             }
@@ -321,7 +321,7 @@ namespace DRARINIX.MelveTor.PMI
                         m_bStublineStartPnt = pt1;
                         break;
                     case 2:
-                        if ((enumStubLeaderStatus == PMIBOOLTYPE.SCREENPLANE_WITHOUTROTATION) || (enumStubLeaderStatus == PMIBOOLTYPE.SCREENPLANE_WITHROTATION))
+                        if ((enumStubLeaderStatus == PMIBOOLTYPE.YES) || (enumStubLeaderStatus == PMIBOOLTYPE.PMITRUE))
                             m_bStublineStartPnt = pt3;
                         else
                             m_bStublineStartPnt = NewPt1;
@@ -348,7 +348,7 @@ namespace DRARINIX.MelveTor.PMI
                     // screen-flat leaders only get the left and right tips.
                     case 0:
                         {
-                            if ((enumStubLeaderStatus == PMIBOOLTYPE.SCREENPLANE_WITHOUTROTATION) || (enumStubLeaderStatus == PMIBOOLTYPE.SCREENPLANE_WITHROTATION))
+                            if ((enumStubLeaderStatus == PMIBOOLTYPE.YES) || (enumStubLeaderStatus == PMIBOOLTYPE.PMITRUE))
                             {
                                 // The list is only appended to here, so repeated calls add the
                                 // points again unless it is cleared elsewhere.
@@ -413,7 +413,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     case PMILEADER_ATTACHPOSITION.NOTE_ALL:
                         {
-                            if ((enumStubLeaderStatus == PMIBOOLTYPE.SCREENPLANE_WITHOUTROTATION) || (enumStubLeaderStatus == PMIBOOLTYPE.SCREENPLANE_WITHROTATION))
+                            if ((enumStubLeaderStatus == PMIBOOLTYPE.YES) || (enumStubLeaderStatus == PMIBOOLTYPE.PMITRUE))
                             {
                                 FrameAnchorPointsList.Add(pt1);
                                 FrameAnchorPointsList.Add(pt3);

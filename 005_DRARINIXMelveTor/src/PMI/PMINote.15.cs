@@ -68,8 +68,8 @@ namespace DRARINIX.MelveTor.PMI
             UnifiedInterop.PMIBOOLTYPE IsVariableFrameSize = FrameStyle.IsVariableFrameSize();
             // Both kinds of "false" (user-set and default) select the fixed 0.02 x 0.01 frame,
             // which ignores the text size and the gaps.
-            if (IsVariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMI_FALSE_SET_BY_USER ||
-                  IsVariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMI_FALSE_BY_DEFAULT)
+            if (IsVariableFrameSize == UnifiedInterop.PMIBOOLTYPE.NO ||
+                  IsVariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMIFALSE)
             {
                 frameWidth = (double)0.02;
                 frameHeight = (double)0.01;
@@ -99,7 +99,7 @@ namespace DRARINIX.MelveTor.PMI
             }
             // The flat-to-screen directions are applied after the orientation and replace the
             // directions it produced.
-            if (IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE_BY_DEFAULT || IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE_SET_BY_USER)
+            if (IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.YES || IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
             {
                 PMIUtilities.GetParallelToScreenDirections(Position, ref HorizontalDirection, ref VerticalDirection);
             }
@@ -252,8 +252,8 @@ namespace DRARINIX.MelveTor.PMI
 
             #region LeaderAttachPoint
             UnifiedInterop.PMIBOOLTYPE StandardBehaviour = LeaderPlacement.StandardBehaviourStatus;
-            bool IsStandardBehaviour = StandardBehaviour == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE_BY_DEFAULT ||
-                StandardBehaviour == UnifiedInterop.PMIBOOLTYPE.PMI_TRUE_SET_BY_USER;
+            bool IsStandardBehaviour = StandardBehaviour == UnifiedInterop.PMIBOOLTYPE.YES ||
+                StandardBehaviour == UnifiedInterop.PMIBOOLTYPE.PMITRUE;
             // Frame anchor point numbers run 1 to 8 in this order: bottom-left, middle-left,
             // top-left, top-center, top-right, middle-right, bottom-right, bottom-center. The else
             // branch writes the same numbering back.

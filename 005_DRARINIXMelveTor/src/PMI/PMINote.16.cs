@@ -48,7 +48,7 @@ namespace DRARINIX.MelveTor.PMI
             // A fixed-size frame is always a 0.04 square. A variable one is a square whose side is
             // the larger of the padded text width and height.
             PMIBOOLTYPE FrameSizeVariability = FrameStyle.IsVariableFrameSize();
-            if (FrameSizeVariability == PMIBOOLTYPE.PMIBOOLTYPE_FALSE || FrameSizeVariability == PMIBOOLTYPE.PMIBOOLTYPE_USENONE)
+            if (FrameSizeVariability == PMIBOOLTYPE.PMIFALSE || FrameSizeVariability == PMIBOOLTYPE.NO)
             {
                 width = 0.04;
                 double maxDimension = textwidth > textheight ? textwidth : textheight;
@@ -89,7 +89,7 @@ namespace DRARINIX.MelveTor.PMI
             }
             // A flat-to-screen note swaps the axes again for screen-parallel ones, so this
             // override takes precedence over the rotation.
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_USEALL)
+            if (IsFlatToScreen() == PMIBOOLTYPE.PMITRUE || IsFlatToScreen() == PMIBOOLTYPE.YES)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref XDir, ref YDir);
             }
@@ -276,7 +276,7 @@ namespace DRARINIX.MelveTor.PMI
                     case 2:
                         // Under standard behaviour only the left and right middles are offered.
                         // Number 2 then means the right middle, Point9, instead of a diagonal.
-                        if (behaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || behaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_USEALL)
+                        if (behaviourStatus == PMIBOOLTYPE.PMITRUE || behaviourStatus == PMIBOOLTYPE.YES)
                             m_bStublineStartPnt = Point9;
                         else
                             m_bStublineStartPnt = MidPoint31;
@@ -302,7 +302,7 @@ namespace DRARINIX.MelveTor.PMI
                     // Number 0 sets no stub start. It fills the candidate list instead: two points
                     // under standard behaviour, all eight otherwise, in the walking order above.
                     case 0:
-                        if (behaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || behaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_USEALL)
+                        if (behaviourStatus == PMIBOOLTYPE.PMITRUE || behaviourStatus == PMIBOOLTYPE.YES)
                         {
                             // FrameAnchorPointsList is only appended to here, so anything already
                             // in it stays ahead of these points.
@@ -367,7 +367,7 @@ namespace DRARINIX.MelveTor.PMI
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
                     case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ALLANCHORPOINTS:
-                        if (behaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || behaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_USEALL)
+                        if (behaviourStatus == PMIBOOLTYPE.PMITRUE || behaviourStatus == PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(Point6);
                             FrameAnchorPointsList.Add(Point9);

@@ -45,7 +45,7 @@ namespace DRARINIX.MelveTor.PMI
             double distance = 0;
             PMIFRAME_DISPLAYTYPE displaytype = FrameStyle.GetDisplayType();
             PMIBOOLTYPE variableFrameSizeType = FrameStyle.IsVariableFrameSize();
-            if (variableFrameSizeType == PMIBOOLTYPE.enumBOOL_True || variableFrameSizeType == PMIBOOLTYPE.enumBOOL_True_User)
+            if (variableFrameSizeType == PMIBOOLTYPE.PMITRUE || variableFrameSizeType == PMIBOOLTYPE.YES)
             {
                 // A variable-size frame starts from a fixed diameter of 0.02. It only grows to fit
                 // the text when the text's larger side exceeds 0.02, because distance is not
@@ -88,7 +88,7 @@ namespace DRARINIX.MelveTor.PMI
             }
             // A flat-to-screen note takes its axes from the view, overriding both the plane axes
             // and the orientation result.
-            if (IsFlatToScreen() == PMIBOOLTYPE.enumBOOL_FlatToScreen_Local || IsFlatToScreen() == PMIBOOLTYPE.enumBOOL_FlatToScreen_Global)
+            if (IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref xAxis, ref yAxis);
             }
@@ -192,7 +192,7 @@ namespace DRARINIX.MelveTor.PMI
                     case 2:
                         // Under the V514/V517 standard behaviour, point 2 resolves to point 5
                         // instead.
-                        if (LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.enumBOOL_TRUE_V514 || LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.enumBOOL_True_V517)
+                        if (LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.YES || LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.PMITRUE)
                         {
                             m_bStublineStartPnt = pnt5;
                         }
@@ -223,7 +223,7 @@ namespace DRARINIX.MelveTor.PMI
                     // two opposite side points (1 and 5) under V514/V517, otherwise all eight. The
                     // list is appended to and not cleared here.
                     case 0:
-                        if (LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.enumBOOL_TRUE_V514 || LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.enumBOOL_True_V517)
+                        if (LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.YES || LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(pnt1);
                             FrameAnchorPointsList.Add(pnt5);
@@ -287,7 +287,7 @@ namespace DRARINIX.MelveTor.PMI
                     // MiddleCenter and the combined positions set no start point; they only add
                     // candidate points to the list.
                     case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_MiddleCenter:
-                        if (LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.enumBOOL_TRUE_V514 || LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.enumBOOL_True_V517)
+                        if (LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.YES || LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(pnt1);
                             FrameAnchorPointsList.Add(pnt5);

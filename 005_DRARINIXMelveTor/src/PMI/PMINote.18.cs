@@ -48,7 +48,7 @@ namespace DRARINIX.MelveTor.PMI
             double hexagonsize = 0;
             var FrameSyle = FrameStyle.GetDisplayType();
             var VariableFrameSize = FrameStyle.IsVariableFrameSize();
-            if (VariableFrameSize == PMIBOOLTYPE.PMIFALSE || VariableFrameSize == PMIBOOLTYPE.PMISTANDARD_FALSE)
+            if (VariableFrameSize == PMIBOOLTYPE.PMIFALSE || VariableFrameSize == PMIBOOLTYPE.NO)
             {
                 // A fixed frame size is used and text extent is ignored, so long text can run past
                 // the frame.
@@ -81,7 +81,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // Flat-to-screen replaces any orientation computed above with screen-parallel
             // directions, so the orientation angle has no effect in that mode.
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMITRUE || IsFlatToScreen() == PMIBOOLTYPE.PMISTANDARD_TRUE)
+            if (IsFlatToScreen() == PMIBOOLTYPE.PMITRUE || IsFlatToScreen() == PMIBOOLTYPE.YES)
             {
                 PMIUtilities.GetParallelToScreenDirections(vertex, ref OriginalHorizontalDir, ref OriginalVerticalDir);
             }
@@ -285,7 +285,7 @@ namespace DRARINIX.MelveTor.PMI
                         m_bStublineStartPnt = fp5;
                         break;
                     case 2:
-                        if (FollowTheStandard == PMIBOOLTYPE.PMITRUE || FollowTheStandard == PMIBOOLTYPE.PMISTANDARD_TRUE)
+                        if (FollowTheStandard == PMIBOOLTYPE.PMITRUE || FollowTheStandard == PMIBOOLTYPE.YES)
                         {
                             m_bStublineStartPnt = fp7;
                         }
@@ -318,7 +318,7 @@ namespace DRARINIX.MelveTor.PMI
                     case 0:
                         // Following the standard limits multiple attach points to the left and
                         // right middles.
-                        if (FollowTheStandard == PMIBOOLTYPE.PMITRUE || FollowTheStandard == PMIBOOLTYPE.PMISTANDARD_TRUE)
+                        if (FollowTheStandard == PMIBOOLTYPE.PMITRUE || FollowTheStandard == PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(fp5);
                             FrameAnchorPointsList.Add(fp7);
@@ -411,7 +411,7 @@ namespace DRARINIX.MelveTor.PMI
                         FrameAnchorPointsList.Add(fpSL2);
                         break;
                     case PMILEADER_ATTACHPOSITION.ALL_CORNERS:
-                        if (FollowTheStandard == PMIBOOLTYPE.PMITRUE || FollowTheStandard == PMIBOOLTYPE.PMISTANDARD_TRUE)
+                        if (FollowTheStandard == PMIBOOLTYPE.PMITRUE || FollowTheStandard == PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(fp5);
                             FrameAnchorPointsList.Add(fp7);

@@ -60,8 +60,8 @@ namespace DRARINIX.MelveTor.PMI
             // A true or default variable-frame flag gives a fixed block size of 0.02, ignoring the
             // text. Only an explicit false makes the block follow the larger of FrameWidth and
             // FrameHeight.
-            if (unVariableFrameStatus == PMIBOOLTYPE.PMIBOOL_TRUE ||
-                unVariableFrameStatus == PMIBOOLTYPE.PMIBOOL_DEFAULT)
+            if (unVariableFrameStatus == PMIBOOLTYPE.PMITRUE ||
+                unVariableFrameStatus == PMIBOOLTYPE.YES)
             {
                 FrameBlockSize = 0.02;
             }
@@ -98,8 +98,8 @@ namespace DRARINIX.MelveTor.PMI
 
             // Flat-to-screen notes override both the plane axes and any rotation above with
             // screen-parallel directions, so this must run after the orientation step.
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMIBOOL_FLAT_TO_SCREEN ||
-                IsFlatToScreen() == PMIBOOLTYPE.PMIBOOL_FLAT_TO_SCREEN_LEADER_NOT_AFFECTED)
+            if (IsFlatToScreen() == PMIBOOLTYPE.YES ||
+                IsFlatToScreen() == PMIBOOLTYPE.PMITRUE)
             {
                 PMIUtilities.GetParallelToScreenDirections(p3Location, ref xAxis, ref yAxis);
             }
@@ -354,8 +354,8 @@ namespace DRARINIX.MelveTor.PMI
                         // A centroid or near-middle stud reference limits the candidates to the
                         // two side points. Otherwise all eight points are offered in the numbering
                         // order used by the cases above.
-                        if (attachStoodState == PMIBOOLTYPE.PMIBOOL_FRAME_STUD_REFERS_CENTROID ||
-                            attachStoodState == PMIBOOLTYPE.PMIBOOL_FRAME_STUD_REFERS_NEAR_MIDDLE)
+                        if (attachStoodState == PMIBOOLTYPE.YES ||
+                            attachStoodState == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(p3NumberBase1);
                             FrameAnchorPointsList.Add(p3TopRightArrow);
@@ -431,8 +431,8 @@ namespace DRARINIX.MelveTor.PMI
                     FrameAnchorPointsList.Add(p3TopRightArrow);
                     break;
                 case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_LEFT_DIAGONAL:
-                    if (attachStoodState == PMIBOOLTYPE.PMIBOOL_FRAME_STUD_REFERS_CENTROID ||
-                        attachStoodState == PMIBOOLTYPE.PMIBOOL_FRAME_STUD_REFERS_NEAR_MIDDLE)
+                    if (attachStoodState == PMIBOOLTYPE.YES ||
+                        attachStoodState == PMIBOOLTYPE.PMITRUE)
                     {
                         FrameAnchorPointsList.Add(p3NumberBase1);
                         FrameAnchorPointsList.Add(p3TopRightArrow);

@@ -83,7 +83,7 @@ namespace DRARINIX.MelveTor.PMI
                     double MaxLength = GetMaximumstringlength(Fontname, textsize);
 
                     PMIBOOLTYPE TextWrapType = pmiTextStyle.IsTextWrapped();
-                    if (TextWrapType == PMIBOOLTYPE.PMITRUE_VARIABLE || TextWrapType == PMIBOOLTYPE.PMITRUE_FIXED)
+                    if (TextWrapType == PMIBOOLTYPE.PMITRUE || TextWrapType == PMIBOOLTYPE.YES)
                     {
                         // With wrapping on, the frame width is the wrap width instead of the
                         // longest measured line.
@@ -103,7 +103,7 @@ namespace DRARINIX.MelveTor.PMI
 
                     // Flat-to-screen notes override both the plane axes and the rotated axes, so
                     // this must come after the rotation step.
-                    if (IsFlatToScreen() == PMIBOOLTYPE.PMITRUE_FIXED || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE_VARIABLE)
+                    if (IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE)
                     {
                         PMIUtilities.GetParallelToScreenDirections(FrameCentrePoint, ref HorizontalDirLocal, ref VerticalDirLocal);
                     }
@@ -393,8 +393,8 @@ namespace DRARINIX.MelveTor.PMI
                             {
                                 switch (StandardBehaviourStatus)
                                 {
-                                    case PMIBOOLTYPE.PMITRUE_VARIABLE:
-                                    case PMIBOOLTYPE.PMITRUE_FIXED:
+                                    case PMIBOOLTYPE.PMITRUE:
+                                    case PMIBOOLTYPE.YES:
                                         {
                                             FrameAnchorPointsList.Add(LeftCenterPoint);
                                             FrameAnchorPointsList.Add(BottonLeftPoint);
@@ -468,8 +468,8 @@ namespace DRARINIX.MelveTor.PMI
                                     {
                                         switch (StandardBehaviourStatus)
                                         {
-                                            case PMIBOOLTYPE.PMITRUE_VARIABLE:
-                                            case PMIBOOLTYPE.PMITRUE_FIXED:
+                                            case PMIBOOLTYPE.PMITRUE:
+                                            case PMIBOOLTYPE.YES:
                                                 {
                                                     FrameAnchorPointsList.Add(LeftCenterPoint);
                                                     FrameAnchorPointsList.Add(BottonLeftPoint);
@@ -560,7 +560,7 @@ namespace DRARINIX.MelveTor.PMI
 
             PMIBOOLTYPE TextWrapType = pmiTextStyle.IsTextWrapped();
             double wrappingwidth = 0;
-            if (TextWrapType == PMIBOOLTYPE.PMITRUE_VARIABLE || TextWrapType == PMIBOOLTYPE.PMITRUE_FIXED)
+            if (TextWrapType == PMIBOOLTYPE.PMITRUE || TextWrapType == PMIBOOLTYPE.YES)
             {
                 wrappingwidth = pmiTextStyle.GetWrappingWidth();
             }
@@ -576,7 +576,7 @@ namespace DRARINIX.MelveTor.PMI
                 for (int i = 0; i < TextLineCnt; i++)
                 {
                     string MainTextStr = MainText.GetTextLineAt(i);
-                    if (TextWrapType == PMIBOOLTYPE.PMITRUE_VARIABLE || TextWrapType == PMIBOOLTYPE.PMITRUE_FIXED)
+                    if (TextWrapType == PMIBOOLTYPE.PMITRUE || TextWrapType == PMIBOOLTYPE.YES)
                     {
                         bool ToMove = false;
                         // Only the first main line may shift upward when it wraps, so the block
@@ -617,7 +617,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(TextLocation, -(linespacing + TextHeight), VerDir, TextLocation);
                     UpdatePMIBoundingBox(TextLocation[0], TextLocation[1], TextLocation[2]);
 
-                    if (TextWrapType == PMIBOOLTYPE.PMITRUE_VARIABLE || TextWrapType == PMIBOOLTYPE.PMITRUE_FIXED)
+                    if (TextWrapType == PMIBOOLTYPE.PMITRUE || TextWrapType == PMIBOOLTYPE.YES)
                     {
                         DisplayWrappedText(pmiTextStyle, ref TextLocation, MainTextStr, TextHeight, wrappingwidth, ColorData, VerDir, horizDir, false);
                     }

@@ -550,7 +550,7 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE behaviourType = LeaderPlacement.StandardBehaviourStatus;
 
             //Applications following the standard behaviour
-            if ((behaviourType == PMIBOOLTYPE.PMIBOOLTYPE_True) || (behaviourType == PMIBOOLTYPE.PMIBOOLTYPE_Undefined))
+            if ((behaviourType == PMIBOOLTYPE.PMITRUE) || (behaviourType == PMIBOOLTYPE.YES))
             {
                 //StubLine on left
                 if (AnchorNuber == 1)
@@ -832,7 +832,7 @@ namespace DRARINIX.MelveTor.PMI
             // In standard behaviour, every frame anchor is tried with the stub length at the same
             // index. The first anchor seeds the search with its stub negated, pointing left. A
             // strictly closer anchor replaces it with the stub unnegated, pointing right.
-            if ((behaviourType == PMIBOOLTYPE.PMIBOOLTYPE_True) || (behaviourType == PMIBOOLTYPE.PMIBOOLTYPE_Undefined))
+            if ((behaviourType == PMIBOOLTYPE.PMITRUE) || (behaviourType == PMIBOOLTYPE.YES))
             {
                 double StubLineLength = 0;
                 double dist = 0;

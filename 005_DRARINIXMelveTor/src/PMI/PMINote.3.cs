@@ -81,7 +81,7 @@ namespace DRARINIX.MelveTor.PMI
                 var textWrap = tStyle.IsTextWrapped();
                 // Either forced setting, true or false, switches to the style's wrapping width.
                 // Only the remaining setting keeps the longest-string width.
-                if (textWrap == PMIBOOLTYPE.PMIBOOLTYPE_FORCE_FALSE || textWrap == PMIBOOLTYPE.PMIBOOLTYPE_FORCE_TRUE)
+                if (textWrap == PMIBOOLTYPE.YES || textWrap == PMIBOOLTYPE.PMITRUE)
                 {
                     frameWidth = tStyle.GetWrappingWidth();
                 }
@@ -424,7 +424,7 @@ namespace DRARINIX.MelveTor.PMI
                                                 {
                                                     // Either forced standard behaviour limits the
                                                     // candidates to the two bottom corners.
-                                                    if (behaviourstatus == PMIBOOLTYPE.PMIBOOLTYPE_FORCE_TRUE || behaviourstatus == PMIBOOLTYPE.PMIBOOLTYPE_FORCE_FALSE)
+                                                    if (behaviourstatus == PMIBOOLTYPE.PMITRUE || behaviourstatus == PMIBOOLTYPE.YES)
                                                     {
                                                         this.FrameAnchorPointsList.Add(Corner1Copy);
                                                         this.FrameAnchorPointsList.Add(LeftBottom);

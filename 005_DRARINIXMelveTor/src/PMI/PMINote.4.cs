@@ -65,7 +65,7 @@ namespace DRARINIX.MelveTor.PMI
             double height_H = 0;
             double width_W = 0;
             // Fixed-size frames ignore the text extent and use a fixed 0.02 x 0.01 box.
-            if (VariableFlag == PMIBOOLTYPE.FixedWidth || VariableFlag == PMIBOOLTYPE.FixedWidthAndHeight)
+            if (VariableFlag == PMIBOOLTYPE.YES || VariableFlag == PMIBOOLTYPE.PMITRUE)
             {
                 height_H = 0.01;
                 width_W = 0.02;
@@ -91,7 +91,7 @@ namespace DRARINIX.MelveTor.PMI
             }
             // Flat-to-screen notes replace the axes with screen-parallel ones, overriding both the
             // plane axes and any orientation.
-            if ((IsFlatToScreen() == PMIBOOLTYPE.FlatToScreenKeepPixel || IsFlatToScreen() == PMIBOOLTYPE.FlatToScreenNoKeepPixel))
+            if ((IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE))
             {
                 PMIUtilities.GetParallelToScreenDirections(location, ref _EX, ref _EY);
             }
@@ -265,7 +265,7 @@ namespace DRARINIX.MelveTor.PMI
                     case 1:
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
-                            if (standardBehaviourFlag == PMIBOOLTYPE.FlatToScreenKeepPixel || standardBehaviourFlag == PMIBOOLTYPE.FlatToScreenNoKeepPixel)
+                            if (standardBehaviourFlag == PMIBOOLTYPE.YES || standardBehaviourFlag == PMIBOOLTYPE.PMITRUE)
                             {
                                 m_bStublineStartPnt = leftEDF;
                             }
@@ -282,7 +282,7 @@ namespace DRARINIX.MelveTor.PMI
                     case 2:
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
-                            if (standardBehaviourFlag == PMIBOOLTYPE.FlatToScreenKeepPixel || standardBehaviourFlag == PMIBOOLTYPE.FlatToScreenNoKeepPixel)
+                            if (standardBehaviourFlag == PMIBOOLTYPE.YES || standardBehaviourFlag == PMIBOOLTYPE.PMITRUE)
                             {
                                 m_bStublineStartPnt = cornerHAB;
                             }
@@ -366,7 +366,7 @@ namespace DRARINIX.MelveTor.PMI
                     // unchanged; it offers candidate points through FrameAnchorPointsList instead,
                     // two when the frame is flat to screen and all eight otherwise.
                     case 0:
-                        if (standardBehaviourFlag == PMIBOOLTYPE.FlatToScreenKeepPixel || standardBehaviourFlag == PMIBOOLTYPE.FlatToScreenNoKeepPixel)
+                        if (standardBehaviourFlag == PMIBOOLTYPE.YES || standardBehaviourFlag == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(leftEDF);
                             FrameAnchorPointsList.Add(cornerHAB);
@@ -497,7 +497,7 @@ namespace DRARINIX.MelveTor.PMI
                         }
                         break;
                     case PMILEADER_ATTACHPOSITION.TopEdgeCenter:
-                        if (standardBehaviourFlag == PMIBOOLTYPE.FlatToScreenKeepPixel || standardBehaviourFlag == PMIBOOLTYPE.FlatToScreenNoKeepPixel)
+                        if (standardBehaviourFlag == PMIBOOLTYPE.YES || standardBehaviourFlag == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(leftEDF);
                             FrameAnchorPointsList.Add(cornerHAB);

@@ -60,7 +60,7 @@ namespace DRARINIX.MelveTor.PMI
             double VariableFrameHeight = 0;
             // Off and inherit both use a fixed frame of 0.03 by 0.025; only an explicit variable
             // frame size is sized from the text.
-            if (boolVarframe == PMIBOOLTYPE.PMIOFF || boolVarframe == PMIBOOLTYPE.PMIINHERIT)
+            if (boolVarframe == PMIBOOLTYPE.YES || boolVarframe == PMIBOOLTYPE.PMITRUE)
             {
                 VariableFrameWidth = 0.03;
                 VariableFrameHeight = 0.025;
@@ -99,7 +99,7 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE bPlaneToScreen = IsFlatToScreen();
             // Screen-parallel notes override both the plane axes and any rotation applied above,
             // so this must run after the orientation step.
-            if (bPlaneToScreen == PMIBOOLTYPE.PMIXY || bPlaneToScreen == PMIBOOLTYPE.PMIALL)
+            if (bPlaneToScreen == PMIBOOLTYPE.YES || bPlaneToScreen == PMIBOOLTYPE.PMITRUE)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref PlaneXDir, ref PlaneYDirection);
             }
@@ -253,7 +253,7 @@ namespace DRARINIX.MelveTor.PMI
                         case 2:
                             // Standard leaders use only the two base corners, so number 2 maps to
                             // the bottom-right corner instead of the left-side midpoint.
-                            if ((bStandardLeader == PMIBOOLTYPE.PMIXY || bStandardLeader == PMIBOOLTYPE.PMIALL))
+                            if ((bStandardLeader == PMIBOOLTYPE.YES || bStandardLeader == PMIBOOLTYPE.PMITRUE))
                             {
                                 m_bStublineStartPnt = Point2;
                             }
@@ -278,7 +278,7 @@ namespace DRARINIX.MelveTor.PMI
                         // candidates. Otherwise all six points are listed in the order that
                         // numbers 1 to 6 use.
                         case 0:
-                            if (bStandardLeader == PMIBOOLTYPE.PMIXY || bStandardLeader == PMIBOOLTYPE.PMIALL)
+                            if (bStandardLeader == PMIBOOLTYPE.YES || bStandardLeader == PMIBOOLTYPE.PMITRUE)
                             {
                                 FrameAnchorPointsList.Add(Point3);
                                 FrameAnchorPointsList.Add(Point2);
@@ -381,7 +381,7 @@ namespace DRARINIX.MelveTor.PMI
                             break;
                         case PMILEADER_ATTACHPOSITION.PMIALL:
                             {
-                                if (bStandardLeader == PMIBOOLTYPE.PMIXY || bStandardLeader == PMIBOOLTYPE.PMIALL)
+                                if (bStandardLeader == PMIBOOLTYPE.YES || bStandardLeader == PMIBOOLTYPE.PMITRUE)
                                 {
                                     FrameAnchorPointsList.Add(Point3);
                                     FrameAnchorPointsList.Add(Point2);
@@ -521,7 +521,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // Off and inherit give a fixed side of 0.020. Otherwise the side is the larger of the
             // text width and the text height, which keeps the frame square.
-            if (boolVarframe == PMIBOOLTYPE.PMIOFF || boolVarframe == PMIBOOLTYPE.PMIINHERIT)
+            if (boolVarframe == PMIBOOLTYPE.YES || boolVarframe == PMIBOOLTYPE.PMITRUE)
             {
                 VariableFrameHeight = 0.020;
             }
@@ -553,7 +553,7 @@ namespace DRARINIX.MelveTor.PMI
             /* For Screen Plane Notes */
             PMIBOOLTYPE bPlaneToScreen = IsFlatToScreen();
             // Screen-parallel notes override both the plane axes and any rotation applied above.
-            if (bPlaneToScreen == PMIBOOLTYPE.PMIXY || bPlaneToScreen == PMIBOOLTYPE.PMIALL)
+            if (bPlaneToScreen == PMIBOOLTYPE.YES || bPlaneToScreen == PMIBOOLTYPE.PMITRUE)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref PlaneXDir, ref PlaneYDirection);
             }
@@ -700,7 +700,7 @@ namespace DRARINIX.MelveTor.PMI
                         {
                             // With standard leaders, numbers 1 and 2 map to the two bottom corners
                             // instead of the top-left corner and the top midpoint.
-                            if (bStandardLeader == PMIBOOLTYPE.PMIXY || bStandardLeader == PMIBOOLTYPE.PMIALL)
+                            if (bStandardLeader == PMIBOOLTYPE.YES || bStandardLeader == PMIBOOLTYPE.PMITRUE)
                             {
                                 m_bStublineStartPnt = Point1;
                             }
@@ -712,7 +712,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     case 2:
                         {
-                            if (bStandardLeader == PMIBOOLTYPE.PMIXY || bStandardLeader == PMIBOOLTYPE.PMIALL)
+                            if (bStandardLeader == PMIBOOLTYPE.YES || bStandardLeader == PMIBOOLTYPE.PMITRUE)
                             {
                                 m_bStublineStartPnt = Point3;
                             }
@@ -745,7 +745,7 @@ namespace DRARINIX.MelveTor.PMI
                             // For number 0, standard leaders get only the two bottom corners as
                             // candidates. Otherwise all eight points are listed in the order that
                             // numbers 1 to 8 use.
-                            if (bStandardLeader == PMIBOOLTYPE.PMIXY || bStandardLeader == PMIBOOLTYPE.PMIALL)
+                            if (bStandardLeader == PMIBOOLTYPE.YES || bStandardLeader == PMIBOOLTYPE.PMITRUE)
                             {
                                 FrameAnchorPointsList.Add(Point1);
                                 FrameAnchorPointsList.Add(Point3);
@@ -851,7 +851,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     case PMILEADER_ATTACHPOSITION.PMIALL:
                         {
-                            if (bStandardLeader == PMIBOOLTYPE.PMIXY || bStandardLeader == PMIBOOLTYPE.PMIALL)
+                            if (bStandardLeader == PMIBOOLTYPE.YES || bStandardLeader == PMIBOOLTYPE.PMITRUE)
                             {
                                 FrameAnchorPointsList.Add(Point1);
                                 FrameAnchorPointsList.Add(Point3);

@@ -198,7 +198,7 @@ namespace DRARINIX.MelveTor.PMI
             double framelength = 0.0;
             // With these two size modes the diameter is the constant 0.020 regardless of text, so
             // long text can overrun the circle.
-            if (FixedFrameSize == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDDISTANCEDOWN || FixedFrameSize == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDHEIGHT)
+            if (FixedFrameSize == PMIBOOLTYPE.YES || FixedFrameSize == PMIBOOLTYPE.PMITRUE)
                 framelength = 0.020;
             else
                 framelength = (TextboxWidth > TextboxHeight) ? TextboxWidth : TextboxHeight;
@@ -229,7 +229,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // The screen-flat modes replace any rotated directions with screen-parallel ones, so
             // orientation has no effect on them.
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDFLATFOREVER || IsFlatToScreen() == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDFLATONFIRSTVIEW)
+            if (IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location_in, ref horizontalVector, ref verticalVector);
             }
@@ -399,7 +399,7 @@ namespace DRARINIX.MelveTor.PMI
                         {
                             // In screen-flat behaviour only left and right are offered, so number
                             // 2 maps to the right point. Number 5 reaches the same point.
-                            if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDFLATFOREVER || StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDFLATONFIRSTVIEW)
+                            if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                                 m_bStublineStartPnt = rightPnt;
                             else
                                 m_bStublineStartPnt = topLeft;
@@ -442,7 +442,7 @@ namespace DRARINIX.MelveTor.PMI
                         {
                             // The points are appended, not replaced. The list is not cleared here,
                             // so repeated calls add to what is already in it.
-                            if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDFLATFOREVER || StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDFLATONFIRSTVIEW)
+                            if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                             {
                                 FrameAnchorPointsList.Add(leftPnt);
                                 FrameAnchorPointsList.Add(rightPnt);
@@ -525,7 +525,7 @@ namespace DRARINIX.MelveTor.PMI
                     // FrameAnchorPointNumber unchanged.
                     case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_FRAMEALLARROWHEAD:
                         {
-                            if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDFLATFOREVER || StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_FIXEDFLATONFIRSTVIEW)
+                            if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                             {
                                 FrameAnchorPointsList.Add(leftPnt);
                                 FrameAnchorPointsList.Add(rightPnt);

@@ -48,7 +48,7 @@ namespace DRARINIX.MelveTor.PMI
             double FrameWidth = 0.0;
             double FrameHeight = 0.0;
             // A variable frame size ignores the text and uses a fixed 0.02 x 0.01 frame.
-            if (IsFrameSizeIsVarriable == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || IsFrameSizeIsVarriable == PMIBOOLTYPE.PMIBOOLTYPE_VF_BOTH)
+            if (IsFrameSizeIsVarriable == PMIBOOLTYPE.PMITRUE || IsFrameSizeIsVarriable == PMIBOOLTYPE.YES)
             {
                 FrameWidth = 0.02;
                 FrameHeight = 0.01;
@@ -79,7 +79,7 @@ namespace DRARINIX.MelveTor.PMI
             }
             // Flat-to-screen runs after the rotation and replaces both axes, so it takes
             // precedence over the orientation angle.
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_FLATTOSCREEN || IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_FLATTOSCREEN_WITHANCHOR)
+            if (IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref XDir, ref YDir);
             }
@@ -191,8 +191,8 @@ namespace DRARINIX.MelveTor.PMI
                         // For flat-to-screen notes, point 2 is remapped to the right point, DP5.
                         // This matches the case below, where only the left and right points are
                         // offered.
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_FLATTOSCREEN ||
-                            StandardBehaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_FLATTOSCREEN_WITHANCHOR)
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.YES ||
+                            StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                         {
                             m_bStublineStartPnt = DP5;
                         }
@@ -222,8 +222,8 @@ namespace DRARINIX.MelveTor.PMI
                     // A flat-to-screen frame offers only its left and right extremes (DP1, DP5).
                     // Otherwise all eight points are offered in clockwise order.
                     case 0:
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_FLATTOSCREEN ||
-                            StandardBehaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_FLATTOSCREEN_WITHANCHOR)
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.YES ||
+                            StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(DP1);
                             FrameAnchorPointsList.Add(DP5);
@@ -286,8 +286,8 @@ namespace DRARINIX.MelveTor.PMI
                     // ALLAROUND leaves the stub start unchanged and only fills the candidate list,
                     // with the same flat-to-screen restriction as free mode.
                     case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ALLAROUND:
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_FLATTOSCREEN ||
-                            StandardBehaviourStatus == PMIBOOLTYPE.PMIBOOLTYPE_FLATTOSCREEN_WITHANCHOR)
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.YES ||
+                            StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(DP1);
                             FrameAnchorPointsList.Add(DP5);

@@ -55,7 +55,7 @@ namespace DRARINIX.MelveTor.PMI
             // A variable-size frame always gets a fixed side of 0.02, whatever the text size.
             // Otherwise the side is the larger of width and height, so the text fits a square (12
             // against 7 gives 12).
-            if (IsVariableFrameSize == UnifiedInterop.PMIBOOLTYPE.pmiTRUE || IsVariableFrameSize == UnifiedInterop.PMIBOOLTYPE.pmiBOTH)
+            if (IsVariableFrameSize == UnifiedInterop.PMIBOOLTYPE.PMITRUE || IsVariableFrameSize == UnifiedInterop.PMIBOOLTYPE.YES)
             {
                 FrameHeight = 0.02;
             }
@@ -85,7 +85,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // The screen-parallel directions are applied after the rotation and override it for
             // notes that lie flat to the screen.
-            if ((IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.pmiPARALLEL) || (IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.pmiSCREEN_PARALLEL))
+            if ((IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.YES) || (IsFlatToScreen() == UnifiedInterop.PMIBOOLTYPE.PMITRUE))
             {
                 PMIUtilities.GetParallelToScreenDirections(loc, ref Unitxaxis, ref Unityaxis);
             }
@@ -271,7 +271,7 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     // For a parallel standard behaviour only the left and right vertices are used,
                     // so number 2 maps to the right vertex instead of A.
-                    if (TempStatus == UnifiedInterop.PMIBOOLTYPE.pmiPARALLEL || TempStatus == UnifiedInterop.PMIBOOLTYPE.pmiSCREEN_PARALLEL)
+                    if (TempStatus == UnifiedInterop.PMIBOOLTYPE.YES || TempStatus == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                     {
                         m_bStublineStartPnt = TempFramePnt3;
                     }
@@ -308,7 +308,7 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     // Number 0 sets no stub start. It only adds candidates to
                     // FrameAnchorPointsList, which is appended to here and never cleared.
-                    if (TempStatus == UnifiedInterop.PMIBOOLTYPE.pmiPARALLEL || TempStatus == UnifiedInterop.PMIBOOLTYPE.pmiSCREEN_PARALLEL)
+                    if (TempStatus == UnifiedInterop.PMIBOOLTYPE.YES || TempStatus == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                     {
                         FrameAnchorPointsList.Add(TempFramePnt1);
                         FrameAnchorPointsList.Add(TempFramePnt3);
@@ -387,7 +387,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.EXPLICIT:
                         // This gives the same candidate sets as anchor number 0 above.
-                        if (TempStatus == UnifiedInterop.PMIBOOLTYPE.pmiPARALLEL || TempStatus == UnifiedInterop.PMIBOOLTYPE.pmiSCREEN_PARALLEL)
+                        if (TempStatus == UnifiedInterop.PMIBOOLTYPE.YES || TempStatus == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(TempFramePnt1);
                             FrameAnchorPointsList.Add(TempFramePnt3);

@@ -85,7 +85,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             PMIBOOLTYPE getsizestatus = FrameStyle.IsVariableFrameSize();
 
             // A variable-size frame ignores the text and uses a fixed 0.02 by 0.01 frame.
-            if ((getsizestatus == PMIBOOLTYPE.PMI_TRUE) || (getsizestatus == PMIBOOLTYPE.PMI_STANDARD_TRUE))
+            if ((getsizestatus == PMIBOOLTYPE.PMITRUE) || (getsizestatus == PMIBOOLTYPE.YES))
             {
                 PMIWIDTH = 0.02;
                 PMIHEIGHT = 0.01;
@@ -112,7 +112,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                 VerticalDirection = stringVertDir;
             }
             // 60053789    (TR60035951) Begin Added
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMI_PARALLEL || IsFlatToScreen() == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+            if (IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE)
             {
                 // This runs after the rotation, so a screen-parallel note takes its axes from the
                 // view and any orientation angle is overridden.
@@ -259,7 +259,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         {
                             // With screen-parallel standard behaviour only two points are offered
                             // (left-middle and tip), so numbers 1 and 2 map onto those.
-                            if (StandardStatus == PMIBOOLTYPE.PMI_PARALLEL || StandardStatus == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+                            if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                             {
                                 m_bStublineStartPnt = LeftFrameEdge;
                             }
@@ -272,7 +272,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
 
                     case 2:
                         {
-                            if (StandardStatus == PMIBOOLTYPE.PMI_PARALLEL || StandardStatus == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+                            if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                             {
                                 m_bStublineStartPnt = FlagTipPoint;
                             }
@@ -323,7 +323,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                     // can be chosen from the list; the order follows the numbering above.
                     case 0:
                         {
-                            if (StandardStatus == PMIBOOLTYPE.PMI_PARALLEL || StandardStatus == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+                            if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                             {
                                 FrameAnchorPointsList.Add(LeftFrameEdge);
                                 FrameAnchorPointsList.Add(FlagTipPoint);
@@ -443,7 +443,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                     // The parallel branch offers only the two side points, the same as the
                     // numbered case 0.
                     case PMILEADER_ATTACHPOSITION.WITHIN_PMIFRAME:
-                        if (StandardStatus == PMIBOOLTYPE.PMI_PARALLEL || StandardStatus == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+                        if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                         {
                             //Add all the frame anchor points except the start point
                             FrameAnchorPointsList.Add(LeftFrameEdge);
@@ -597,7 +597,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             PMIBOOLTYPE getsizestatus = FrameStyle.IsVariableFrameSize();
 
             // A variable-size frame ignores the text and uses a fixed 0.02 by 0.01 frame.
-            if ((getsizestatus == PMIBOOLTYPE.PMI_TRUE) || (getsizestatus == PMIBOOLTYPE.PMI_STANDARD_TRUE))
+            if ((getsizestatus == PMIBOOLTYPE.PMITRUE) || (getsizestatus == PMIBOOLTYPE.YES))
             {
                 PMIWIDTH = 0.02;
                 PMIHEIGHT = 0.01;
@@ -624,7 +624,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                 VerticalDirection = stringVertDir;
             }
             // 60053789    (TR60035951) Begin Added
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMI_PARALLEL || IsFlatToScreen() == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+            if (IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE)
             {
                 // This runs after the rotation, so screen-parallel axes override any orientation
                 // angle.
@@ -765,7 +765,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                 {
                     case 1:
                         {
-                            if (StandardStatus == PMIBOOLTYPE.PMI_PARALLEL || StandardStatus == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+                            if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                             {
                                 m_bStublineStartPnt = LeftFrameEdge;
                             }
@@ -778,7 +778,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
 
                     case 2:
                         {
-                            if (StandardStatus == PMIBOOLTYPE.PMI_PARALLEL || StandardStatus == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+                            if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                             {
                                 m_bStublineStartPnt = RightArcEdge;
                             }
@@ -828,7 +828,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                     // Number 0 only collects candidates and leaves the stub-line start unchanged.
                     case 0:
                         {
-                            if (StandardStatus == PMIBOOLTYPE.PMI_PARALLEL || StandardStatus == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+                            if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                             {
                                 FrameAnchorPointsList.Add(LeftFrameEdge);
                                 FrameAnchorPointsList.Add(RightArcEdge);
@@ -947,7 +947,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         }
 
                     case PMILEADER_ATTACHPOSITION.WITHIN_PMIFRAME:
-                        if (StandardStatus == PMIBOOLTYPE.PMI_PARALLEL || StandardStatus == PMIBOOLTYPE.PMI_STANDARD_PARALLEL)
+                        if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                         {
                             //Add all the frame anchor points except the start point
                             FrameAnchorPointsList.Add(LeftFrameEdge);

@@ -261,7 +261,7 @@ namespace DRARINIX.MelveTor.PMI
             }
             if (DrawPMI)
             {
-                if (!GlUtility.IsGLList(m_RedrawGLId) || (this.IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || this.IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_FALSE))
+                if (!GlUtility.IsGLList(m_RedrawGLId) || (this.IsFlatToScreen() == PMIBOOLTYPE.PMITRUE || this.IsFlatToScreen() == PMIBOOLTYPE.YES))
                 {
                     this.DrawPMI();
                 }
@@ -473,13 +473,13 @@ namespace DRARINIX.MelveTor.PMI
                 PMIBOOLTYPE StrikeOut = tStyle.IsStrikeThrough();
                 PMIBOOLTYPE Underline = tStyle.IsUnderLine();
 
-                if (Bold == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || Bold == PMIBOOLTYPE.PMIBOOLTYPE_FALSE)
+                if (Bold == PMIBOOLTYPE.PMITRUE || Bold == PMIBOOLTYPE.YES)
                     dispfontStyle |= System.Drawing.FontStyle.Bold;
-                if (Italic == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || Italic == PMIBOOLTYPE.PMIBOOLTYPE_FALSE)
+                if (Italic == PMIBOOLTYPE.PMITRUE || Italic == PMIBOOLTYPE.YES)
                     dispfontStyle |= System.Drawing.FontStyle.Italic;
-                if (StrikeOut == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || StrikeOut == PMIBOOLTYPE.PMIBOOLTYPE_FALSE)
+                if (StrikeOut == PMIBOOLTYPE.PMITRUE || StrikeOut == PMIBOOLTYPE.YES)
                     dispfontStyle |= System.Drawing.FontStyle.Strikeout;
-                if (Underline == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || Underline == PMIBOOLTYPE.PMIBOOLTYPE_FALSE)
+                if (Underline == PMIBOOLTYPE.PMITRUE || Underline == PMIBOOLTYPE.YES)
                     dispfontStyle |= System.Drawing.FontStyle.Underline;
 
                 double unitconv = UnitConvert.GetUnitConversionFactor((this.Parent as FileItemNode).GetFileUnit());
@@ -843,7 +843,7 @@ namespace DRARINIX.MelveTor.PMI
                 YAxis = tempHori;
             }
 
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_FALSE)
+            if (IsFlatToScreen() == PMIBOOLTYPE.PMITRUE || IsFlatToScreen() == PMIBOOLTYPE.YES)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location, ref XAxis, ref YAxis);
             }
@@ -950,7 +950,7 @@ namespace DRARINIX.MelveTor.PMI
             currLocation[1] = Location_in[1];
             currLocation[2] = Location_in[2];
 
-            if (IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_TRUE || IsFlatToScreen() == PMIBOOLTYPE.PMIBOOLTYPE_FALSE)
+            if (IsFlatToScreen() == PMIBOOLTYPE.PMITRUE || IsFlatToScreen() == PMIBOOLTYPE.YES)
             {
                 gltransformation = PMIUtilities.GetParallelToScreenDirections(currLocation, ref XAxis, ref YAxis);
             }

@@ -134,7 +134,7 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns>Flat to screen or not</returns>
 		public PMIBOOLTYPE	IsFlatToScreen()
 		{
-			PMIBOOLTYPE	boolType	= PMIBOOLTYPE.BT_NONE;
+			PMIBOOLTYPE	boolType	= PMIBOOLTYPE.UNKNOWN;
 			XmlNode FlatToScreenNode	= this.PMINoteXmlNode.SelectSingleNode ("esFlatToScreen");
 			if(FlatToScreenNode!=null)
 				boolType	= PMIUtilities.GetPMIBoolType (FlatToScreenNode.InnerText);
@@ -148,7 +148,7 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns></returns>
 		public PMIBOOLTYPE	IsFixedOnScreen()
 		{
-			PMIBOOLTYPE	fixedOnScreen	= PMIBOOLTYPE.BT_NONE;
+			PMIBOOLTYPE	fixedOnScreen	= PMIBOOLTYPE.UNKNOWN;
 
 			XmlNode FixedOnScreenNode	= this.PMINoteXmlNode.SelectSingleNode ("esFixedOnScreen");
 			if(FixedOnScreenNode!=null)

@@ -71,7 +71,7 @@ namespace DRARINIX.MelveTor.PMI
             // A fixed frame is always 0.02 on a side, whatever the text length. A variable frame
             // takes the larger of the content width and the content height, so the frame stays
             // square and encloses the text in both directions.
-            if (IncreaseFrameSize == PMIBOOLTYPE.PMI_BOOLTYPE_False || IncreaseFrameSize == PMIBOOLTYPE.PMI_BOOLTYPE_DEFAULT)
+            if (IncreaseFrameSize == PMIBOOLTYPE.PMIFALSE || IncreaseFrameSize == PMIBOOLTYPE.NO)
             {
                 FinalLength = 2 * (1.0E-2);//in metres
             }
@@ -104,7 +104,7 @@ namespace DRARINIX.MelveTor.PMI
             var IsFlat2screenData = IsFlatToScreen();
             // Screen-parallel notes replace the directions worked out above, including any that
             // came from the rotation. This step therefore has to run after the rotation step.
-            if (IsFlat2screenData == PMIBOOLTYPE.PMI_BOOLTYPE_True || IsFlat2screenData == PMIBOOLTYPE.PMI_BOOLTYPE_FLIP)
+            if (IsFlat2screenData == PMIBOOLTYPE.PMITRUE || IsFlat2screenData == PMIBOOLTYPE.YES)
             {
                 PMIUtilities.GetParallelToScreenDirections(Location_in, ref HorizontalDirection, ref VerticalDirection);
             }
@@ -303,8 +303,8 @@ namespace DRARINIX.MelveTor.PMI
                         m_bStublineStartPnt = TopLeftjogpnt;
                         break;
                     case 2:
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_True ||
-                            StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_FLIP)
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE ||
+                            StandardBehaviourStatus == PMIBOOLTYPE.YES)
                             m_bStublineStartPnt = TopRightjogpnt;
                         else
                             m_bStublineStartPnt = Pnt3;
@@ -330,8 +330,8 @@ namespace DRARINIX.MelveTor.PMI
                     // Case 0 and the group cases only append to FrameAnchorPointsList. They leave
                     // m_bStublineStartPnt as it was, and this method never clears the list.
                     case 0:
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_True ||
-                            StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_FLIP)
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE ||
+                            StandardBehaviourStatus == PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(TopLeftjogpnt);
                             FrameAnchorPointsList.Add(TopRightjogpnt);
@@ -406,8 +406,8 @@ namespace DRARINIX.MelveTor.PMI
                         FrameAnchorPointsList.Add(P5);
                         break;
                     case PMILEADER_ATTACHPOSITION.ATTACH_ALLPOINT:
-                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_True ||
-                            StandardBehaviourStatus == PMIBOOLTYPE.PMI_BOOLTYPE_FLIP)
+                        if (StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE ||
+                            StandardBehaviourStatus == PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(TopLeftjogpnt);
                             FrameAnchorPointsList.Add(TopRightjogpnt);

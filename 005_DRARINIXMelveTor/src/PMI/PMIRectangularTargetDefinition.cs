@@ -35,29 +35,29 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIBOOLTYPE IsPlanar()
         {
-            UnifiedInterop.PMIBOOLTYPE result = UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_UNKNOWN;
+            UnifiedInterop.PMIBOOLTYPE result = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
             System.Xml.XmlAttribute attribute = this.RectangularTargetDefXMLNode.Attributes["IsPlanar"];
             if (attribute != null)
             {
                 switch (attribute.Value)
                 {
                     case "YES":
-                        result = UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_YES;
+                        result = UnifiedInterop.PMIBOOLTYPE.YES;
                         break;
                     case "NO":
-                        result = UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NO;
+                        result = UnifiedInterop.PMIBOOLTYPE.NO;
                         break;
                     case "PMITRUE":
-                        result = UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_PMITRUE;
+                        result = UnifiedInterop.PMIBOOLTYPE.PMITRUE;
                         break;
                     case "PMIFALSE":
-                        result = UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_PMIFALSE;
+                        result = UnifiedInterop.PMIBOOLTYPE.PMIFALSE;
                         break;
                     case "UNDEF":
-                        result = UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_UNDEF;
+                        result = UnifiedInterop.PMIBOOLTYPE.UNDEF;
                         break;
                     default:
-                        result = UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_UNKNOWN;
+                        result = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
                         break;
                 }
             }
@@ -81,19 +81,19 @@ namespace DRARINIX.MelveTor.PMI
                 string value = string.Empty;
                 switch (IsPlanar_in)
                 {
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_YES:
+                    case UnifiedInterop.PMIBOOLTYPE.YES:
                         value = "YES";
                         break;
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NO:
+                    case UnifiedInterop.PMIBOOLTYPE.NO:
                         value = "NO";
                         break;
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_PMITRUE:
+                    case UnifiedInterop.PMIBOOLTYPE.PMITRUE:
                         value = "PMITRUE";
                         break;
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_PMIFALSE:
+                    case UnifiedInterop.PMIBOOLTYPE.PMIFALSE:
                         value = "PMIFALSE";
                         break;
-                    case UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_UNDEF:
+                    case UnifiedInterop.PMIBOOLTYPE.UNDEF:
                         value = "UNDEF";
                         break;
                     default:

@@ -708,8 +708,8 @@ namespace DRARINIX.MelveTor.PMI
             // A NULL flag is treated as inverted. Both axes are flipped, so the whole layout is
             // mirrored through the anchor.
             UnifiedInterop.PMIBOOLTYPE ISInverted = IsInverted(); //if inverted interchange the horizontal and vertical place
-            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE ||
-                ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMITRUE ||
+                ISInverted == UnifiedInterop.PMIBOOLTYPE.YES)
             {
                 //Invert the Orientation
                 xaxis_[0] = -xaxis_[0];
@@ -1029,7 +1029,7 @@ namespace DRARINIX.MelveTor.PMI
             Vector.Normalize(ref yaxis_);
 
             UnifiedInterop.PMIBOOLTYPE ISInverted = IsInverted(); //if inverted interchange the horizontal and vertical place
-            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE || ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMITRUE || ISInverted == UnifiedInterop.PMIBOOLTYPE.YES)
             {
                 //Invert the Orientation
                 xaxis_[0] = -xaxis_[0];
@@ -1463,8 +1463,8 @@ namespace DRARINIX.MelveTor.PMI
             Vector.Normalize(ref yaxis_);
 
             UnifiedInterop.PMIBOOLTYPE ISInverted = IsInverted(); //if inverted interchange the horizontal and vertical place
-            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE ||
-                ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMITRUE ||
+                ISInverted == UnifiedInterop.PMIBOOLTYPE.YES)
             {
                 //Invert the Orientation
                 xaxis_[0] = -xaxis_[0];
@@ -1858,8 +1858,8 @@ namespace DRARINIX.MelveTor.PMI
             }
             // A NULL all-around flag draws the circle, the same as true.
             UnifiedInterop.PMIBOOLTYPE isperpendicular = IsAllAround();
-            if (isperpendicular == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE ||
-                isperpendicular == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+            if (isperpendicular == UnifiedInterop.PMIBOOLTYPE.PMITRUE ||
+                isperpendicular == UnifiedInterop.PMIBOOLTYPE.YES)
             {
                 // The all-around circle is centred on the long leg top with radius 0.3 text sizes.
                 double[] filledcircle = linend;
@@ -2297,8 +2297,8 @@ namespace DRARINIX.MelveTor.PMI
             yaxis_[2] = VertDir[2];
 
             UnifiedInterop.PMIBOOLTYPE ISInverted = IsInverted(); //if inverted interchange the horizontal and vertical place
-            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE ||
-                ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMITRUE ||
+                ISInverted == UnifiedInterop.PMIBOOLTYPE.YES)
             {
                 //Invert the Orientation
                 xaxis_[0] = -xaxis_[0];
@@ -2616,19 +2616,19 @@ namespace DRARINIX.MelveTor.PMI
                     UnifiedInterop.PMIBOOLTYPE IsUnderline = PMITextStyle.IsUnderLine();
 
                     // As elsewhere, a NULL style flag counts as set.
-                    if (Isbold == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE || Isbold == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+                    if (Isbold == UnifiedInterop.PMIBOOLTYPE.PMITRUE || Isbold == UnifiedInterop.PMIBOOLTYPE.YES)
                     {
                         fontstyle = fontstyle | System.Drawing.FontStyle.Bold;
                     }
-                    if (IsItalic == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE || IsItalic == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+                    if (IsItalic == UnifiedInterop.PMIBOOLTYPE.PMITRUE || IsItalic == UnifiedInterop.PMIBOOLTYPE.YES)
                     {
                         fontstyle = fontstyle | System.Drawing.FontStyle.Italic;
                     }
-                    if (IsStrikethrough == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE || IsStrikethrough == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+                    if (IsStrikethrough == UnifiedInterop.PMIBOOLTYPE.PMITRUE || IsStrikethrough == UnifiedInterop.PMIBOOLTYPE.YES)
                     {
                         fontstyle = fontstyle | System.Drawing.FontStyle.Strikeout;
                     }
-                    if (IsUnderline == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE || IsUnderline == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+                    if (IsUnderline == UnifiedInterop.PMIBOOLTYPE.PMITRUE || IsUnderline == UnifiedInterop.PMIBOOLTYPE.YES)
                     {
                         fontstyle = fontstyle | System.Drawing.FontStyle.Underline;
                     }
@@ -2866,8 +2866,8 @@ namespace DRARINIX.MelveTor.PMI
             Vector.Normalize(ref yaxis_);
 
             UnifiedInterop.PMIBOOLTYPE ISInverted = IsInverted(); //if inverted interchange the horizontal and vertical place
-            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_TRUE ||
-                ISInverted == UnifiedInterop.PMIBOOLTYPE.PMIBOOLTYPE_NULL)
+            if (ISInverted == UnifiedInterop.PMIBOOLTYPE.PMITRUE ||
+                ISInverted == UnifiedInterop.PMIBOOLTYPE.YES)
             {
                 //Invert the Orientation
                 xaxis_[0] = -xaxis_[0];

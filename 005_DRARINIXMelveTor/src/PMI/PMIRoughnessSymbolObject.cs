@@ -326,7 +326,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIBOOLTYPE IsAllAround()
         {
-            UnifiedInterop.PMIBOOLTYPE TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_Undef;
+            UnifiedInterop.PMIBOOLTYPE TypeVal = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
             XmlNode AllAround=PMIRoughnessSymbolXmlNode.SelectSingleNode("IsAllAround");
             if (AllAround != null)
             {
@@ -335,22 +335,22 @@ namespace DRARINIX.MelveTor.PMI
                 switch (AllAround.InnerText)
                 {
                     case "Yes":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_Yes;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.YES;
                         break;
                     case "No":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_No;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.NO;
                         break;
                     case "PmiTrue":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_PmiTrue;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMITRUE;
                         break;
                     case "PmiFalse":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_PmiFalse;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIFALSE;
                         break;
                     case "Undef":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_TrueFalseUndef;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.UNDEF;
                         break;
                     default:
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_Undef;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
                         break;
                 }
             }
@@ -359,7 +359,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIBOOLTYPE IsInverted()
         {
-            UnifiedInterop.PMIBOOLTYPE TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_Undef;
+            UnifiedInterop.PMIBOOLTYPE TypeVal = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
             XmlNode Inverted = PMIRoughnessSymbolXmlNode.SelectSingleNode("IsInverted");
             if (Inverted != null)
             {
@@ -368,22 +368,22 @@ namespace DRARINIX.MelveTor.PMI
                 switch (Inverted.InnerText)
                 {
                     case "Yes":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_Yes;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.YES;
                         break;
                     case "No":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_No;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.NO;
                         break;
                     case "PmiTrue":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_PmiTrue;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMITRUE;
                         break;
                     case "PmiFalse":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_PmiFalse;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIFALSE;
                         break;
                     case "Undef":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_TrueFalseUndef;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.UNDEF;
                         break;
                     default:
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_Undef;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
                         break;
                 }
             }
@@ -392,7 +392,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIBOOLTYPE IsPerpendicular()
         {
-            UnifiedInterop.PMIBOOLTYPE TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_Undef;
+            UnifiedInterop.PMIBOOLTYPE TypeVal = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
             XmlNode Perpendicular = PMIRoughnessSymbolXmlNode.SelectSingleNode("IsPerpendicular");
             if (Perpendicular != null)
             {
@@ -401,22 +401,22 @@ namespace DRARINIX.MelveTor.PMI
                 switch (Perpendicular.InnerText)
                 {
                     case "Yes":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_Yes;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.YES;
                         break;
                     case "No":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_No;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.NO;
                         break;
                     case "PmiTrue":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_PmiTrue;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMITRUE;
                         break;
                     case "PmiFalse":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_PmiFalse;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIFALSE;
                         break;
                     case "Undef":
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_TrueFalseUndef;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.UNDEF;
                         break;
                     default:
-                        TypeVal = UnifiedInterop.PMIBOOLTYPE.PMIB_Undef;
+                        TypeVal = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
                         break;
                 }
             }

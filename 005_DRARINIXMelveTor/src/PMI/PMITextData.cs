@@ -220,7 +220,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIBOOLTYPE IsBold()
         {
-            UnifiedInterop.PMIBOOLTYPE isBold = UnifiedInterop.PMIBOOLTYPE.UNDEFINED;
+            UnifiedInterop.PMIBOOLTYPE isBold = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
             System.Xml.XmlAttribute attrib = textDataNode.Attributes["Bold"];
             if ((attrib != null) && (!string.IsNullOrEmpty(attrib.Value)))
             {
@@ -232,7 +232,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIBOOLTYPE IsItalic()
         {
-            UnifiedInterop.PMIBOOLTYPE isItalic = UnifiedInterop.PMIBOOLTYPE.UNDEFINED;
+            UnifiedInterop.PMIBOOLTYPE isItalic = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
             System.Xml.XmlAttribute attrib = textDataNode.Attributes["Italic"];
             if ((attrib != null) && (!string.IsNullOrEmpty(attrib.Value)))
             {
@@ -243,7 +243,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIBOOLTYPE IsUnderLine()
         {
-            UnifiedInterop.PMIBOOLTYPE isUnderLined = UnifiedInterop.PMIBOOLTYPE.UNDEFINED;
+            UnifiedInterop.PMIBOOLTYPE isUnderLined = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
             System.Xml.XmlAttribute attrib = textDataNode.Attributes["UnderLine"];
             if ((attrib != null) && (!string.IsNullOrEmpty(attrib.Value)))
             {
@@ -254,7 +254,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.PMIBOOLTYPE IsStrikeThrough()
         {
-            UnifiedInterop.PMIBOOLTYPE isStrikeThrough = UnifiedInterop.PMIBOOLTYPE.UNDEFINED;
+            UnifiedInterop.PMIBOOLTYPE isStrikeThrough = UnifiedInterop.PMIBOOLTYPE.UNKNOWN;
             System.Xml.XmlAttribute attrib = textDataNode.Attributes["StrikeThrough"];
             if ((attrib != null) && (!string.IsNullOrEmpty(attrib.Value)))
             {

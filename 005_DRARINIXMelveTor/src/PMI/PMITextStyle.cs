@@ -434,7 +434,7 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public PMIBOOLTYPE IsBold()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode fnode = TextStyleNode.SelectSingleNode("esTextFormatProperty");
 
             if (fnode != null)
@@ -451,7 +451,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public PMIBOOLTYPE IsItalic()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode fnode = TextStyleNode.SelectSingleNode("esTextFormatProperty");
 
             if (fnode != null)
@@ -468,7 +468,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public PMIBOOLTYPE IsKerningApplied()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode fnode = TextStyleNode.SelectSingleNode("esTextFormatProperty");
 
             if (fnode != null)
@@ -485,7 +485,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public PMIBOOLTYPE IsOverLine()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode fnode = TextStyleNode.SelectSingleNode("esTextFormatProperty");
 
             if (fnode != null)
@@ -502,7 +502,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public PMIBOOLTYPE IsStrikeThrough()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode fnode = TextStyleNode.SelectSingleNode("esTextFormatProperty");
 
             if (fnode != null)
@@ -524,7 +524,7 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public PMIBOOLTYPE IsSubScript()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode tnode = this.TextStyleNode.SelectSingleNode("esSubScript");
 
             if (tnode != null)
@@ -542,7 +542,7 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         public PMIBOOLTYPE IsSuperScripted()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode tnode = this.TextStyleNode.SelectSingleNode("esSuperScript");
 
             if (tnode != null)
@@ -555,7 +555,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public PMIBOOLTYPE IsTextWrapped()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode fnode = TextStyleNode.SelectSingleNode("esTextFormatProperty");
 
             if (fnode != null)
@@ -572,7 +572,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public PMIBOOLTYPE IsUnderLine()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode fnode = TextStyleNode.SelectSingleNode("esTextFormatProperty");
 
             if (fnode != null)
@@ -589,7 +589,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public PMIBOOLTYPE IsUnitsDisplayed()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode fnode = TextStyleNode.SelectSingleNode("esTextFormatProperty");
 
             if (fnode != null)
@@ -606,7 +606,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public PMIBOOLTYPE IsVariablePitch()
         {
-            PMIBOOLTYPE bType = PMIBOOLTYPE.PMI_UNKNOWN_BOOL;
+            PMIBOOLTYPE bType = PMIBOOLTYPE.UNKNOWN;
             XmlNode fnode = TextStyleNode.SelectSingleNode("esTextFormatProperty");
 
             if (fnode != null)
@@ -692,22 +692,22 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute xa = fnode.Attributes["Bold"];
                 switch (IsBold_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         xa.Value = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         xa.Value = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         xa.Value = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         xa.Value = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         xa.Value = "Yes";
                         break;
                     default:
@@ -804,22 +804,22 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute xa = fnode.Attributes["Italic"];
                 switch (IsItalic_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         xa.Value = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         xa.Value = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         xa.Value = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         xa.Value = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         xa.Value = "Yes";
                         break;
                     default:
@@ -838,22 +838,22 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute xa = fnode.Attributes["Kerning"];
                 switch (IsKerning_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         xa.Value = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         xa.Value = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         xa.Value = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         xa.Value = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         xa.Value = "Yes";
                         break;
                     default:
@@ -962,22 +962,22 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute xa = fnode.Attributes["OverLine"];
                 switch (IsOverLine_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         xa.Value = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         xa.Value = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         xa.Value = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         xa.Value = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         xa.Value = "Yes";
                         break;
                     default:
@@ -1006,22 +1006,22 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute xa = fnode.Attributes["StrikeThrough"];
                 switch (IsStrikeThrough_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         xa.Value = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         xa.Value = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         xa.Value = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         xa.Value = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         xa.Value = "Yes";
                         break;
                     default:
@@ -1043,22 +1043,22 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (IsSubScript_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         tnode.InnerText = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         tnode.InnerText = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         tnode.InnerText = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         tnode.InnerText = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         tnode.InnerText = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         tnode.InnerText = "Yes";
                         break;
                     default:
@@ -1106,22 +1106,22 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (IsSuperScript_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         tnode.InnerText = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         tnode.InnerText = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         tnode.InnerText = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         tnode.InnerText = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         tnode.InnerText = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         tnode.InnerText = "Yes";
                         break;
                     default:
@@ -1208,22 +1208,22 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute xa = fnode.Attributes["UnderLine"];
                 switch (IsUnderLine_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         xa.Value = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         xa.Value = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         xa.Value = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         xa.Value = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         xa.Value = "Yes";
                         break;
                     default:
@@ -1242,22 +1242,22 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute xa = fnode.Attributes["UnitsDisplay"];
                 switch (IsUnitsDisplayed_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         xa.Value = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         xa.Value = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         xa.Value = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         xa.Value = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         xa.Value = "Yes";
                         break;
                     default:
@@ -1276,22 +1276,22 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute xa = fnode.Attributes["VariablePitch"];
                 switch (IsVariablePitch_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         xa.Value = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         xa.Value = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         xa.Value = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         xa.Value = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         xa.Value = "Yes";
                         break;
                     default:
@@ -1341,22 +1341,22 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute xa = fnode.Attributes["Wrapping"];
                 switch (IsTextWrapped_in)
                 {
-                    case PMIBOOLTYPE.PMI_FALSE:
+                    case PMIBOOLTYPE.PMIFALSE:
                         xa.Value = "PmiFalse";
                         break;
-                    case PMIBOOLTYPE.PMI_NO:
+                    case PMIBOOLTYPE.NO:
                         xa.Value = "No";
                         break;
-                    case PMIBOOLTYPE.PMI_TRUE:
+                    case PMIBOOLTYPE.PMITRUE:
                         xa.Value = "PmiTrue";
                         break;
-                    case PMIBOOLTYPE.PMI_UNDEF:
+                    case PMIBOOLTYPE.UNDEF:
                         xa.Value = "Undef";
                         break;
-                    case PMIBOOLTYPE.PMI_UNKNOWN_BOOL:
+                    case PMIBOOLTYPE.UNKNOWN:
                         xa.Value = "Unknown";
                         break;
-                    case PMIBOOLTYPE.PMI_YES:
+                    case PMIBOOLTYPE.YES:
                         xa.Value = "Yes";
                         break;
                     default:

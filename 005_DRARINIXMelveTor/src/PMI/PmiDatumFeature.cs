@@ -530,13 +530,13 @@ namespace DRARINIX.MelveTor.PMI
 
                 // PMIBOOL_TRUE and PMIBOOL_ENABLE both count as set, here and wherever this class
                 // tests a PMIBOOLTYPE.
-                if (bBold == PMIBOOLTYPE.PMIBOOL_TRUE || bBold == PMIBOOLTYPE.PMIBOOL_ENABLE)
+                if (bBold == PMIBOOLTYPE.PMITRUE || bBold == PMIBOOLTYPE.YES)
                     enumFontStyle |= System.Drawing.FontStyle.Bold;
-                if (bItalic == PMIBOOLTYPE.PMIBOOL_TRUE || bItalic == PMIBOOLTYPE.PMIBOOL_ENABLE)
+                if (bItalic == PMIBOOLTYPE.PMITRUE || bItalic == PMIBOOLTYPE.YES)
                     enumFontStyle |= System.Drawing.FontStyle.Italic;
-                if (bStrikeThrough == PMIBOOLTYPE.PMIBOOL_TRUE || bStrikeThrough == PMIBOOLTYPE.PMIBOOL_ENABLE)
+                if (bStrikeThrough == PMIBOOLTYPE.PMITRUE || bStrikeThrough == PMIBOOLTYPE.YES)
                     enumFontStyle |= System.Drawing.FontStyle.Strikeout;
-                if (bUnderline == PMIBOOLTYPE.PMIBOOL_TRUE || bUnderline == PMIBOOLTYPE.PMIBOOL_ENABLE)
+                if (bUnderline == PMIBOOLTYPE.PMITRUE || bUnderline == PMIBOOLTYPE.YES)
                     enumFontStyle |= System.Drawing.FontStyle.Underline;
 
                 // Parent must be a FileItemNode; otherwise the as-cast yields null and the call
@@ -736,7 +736,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 // With wrapping on, the wrap width replaces the measured label width when sizing
                 // the frame.
-                if (bWrapped == PMIBOOLTYPE.PMIBOOL_TRUE || bWrapped == PMIBOOLTYPE.PMIBOOL_ENABLE)
+                if (bWrapped == PMIBOOLTYPE.PMITRUE || bWrapped == PMIBOOLTYPE.YES)
                 {
                     MaximumStringlength = TextStyle.GetWrappingWidth();
                 }
@@ -2466,7 +2466,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // With standard behaviour, anchor 1 runs the stub along -Horizntal and anchor 2 along
             // +Horizntal.
-            if (bStandardBehaviour == PMIBOOLTYPE.PMIBOOL_TRUE || bStandardBehaviour == PMIBOOLTYPE.PMIBOOL_ENABLE)
+            if (bStandardBehaviour == PMIBOOLTYPE.PMITRUE || bStandardBehaviour == PMIBOOLTYPE.YES)
             {
                 if (anchorpointno == 1)
                 {
@@ -2601,7 +2601,7 @@ namespace DRARINIX.MelveTor.PMI
            
             PMIBOOLTYPE bStandardBehaviour = LeaderPlacement.StandardBehaviourStatus;
 
-            if (bStandardBehaviour == PMIBOOLTYPE.PMIBOOL_TRUE || bStandardBehaviour == PMIBOOLTYPE.PMIBOOL_ENABLE)
+            if (bStandardBehaviour == PMIBOOLTYPE.PMITRUE || bStandardBehaviour == PMIBOOLTYPE.YES)
             {
                 double StubLineLength = 0;
                 double stublen = 0;

@@ -1325,27 +1325,27 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns>This returns the enumeration corresponding to the string</returns>
         public static PMIBOOLTYPE GetPMIBoolType(string Type)
         {
-            PMIBOOLTYPE Type1=PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+            PMIBOOLTYPE Type1=PMIBOOLTYPE.UNKNOWN;
             switch(Type)
             {
                 case "Yes":
-                    Type1=PMIBOOLTYPE.PMI_BOOL_YES;
+                    Type1=PMIBOOLTYPE.YES;
                     break;
                 case "No":
-                    Type1=PMIBOOLTYPE.PMI_BOOL_NO;
+                    Type1=PMIBOOLTYPE.NO;
                     break;
                 case "PmiTrue":
-                    Type1=PMIBOOLTYPE.PMI_BOOL_TRUE;
+                    Type1=PMIBOOLTYPE.PMITRUE;
                     break;
                 case "PmiFalse":
-                    Type1=PMIBOOLTYPE.PMI_BOOL_FALSE;
+                    Type1=PMIBOOLTYPE.PMIFALSE;
                     break;
                 case "Undef":
-                    Type1=PMIBOOLTYPE.PMI_BOOL_UNDEF;
+                    Type1=PMIBOOLTYPE.UNDEF;
                     break;
                 case "Unknown":
                 default:
-                    Type1=PMIBOOLTYPE.PMI_BOOL_UNKNOWN;
+                    Type1=PMIBOOLTYPE.UNKNOWN;
                     break;
             }
             return Type1;
