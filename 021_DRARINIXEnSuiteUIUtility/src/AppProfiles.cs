@@ -146,7 +146,7 @@ namespace DRARINIX.EnSuiteUIUtility
         }
 
         /// <summary>The document types whose toolbars hold the feature; { -1 } when none does.</summary>
-        public List<short> GetFeatureDocumentType(string featureID)
+        public short[] GetFeatureDocumentType(string featureID)
         {
             List<short> docTypes = new List<short>();
             foreach (XmlNode toolbars in ActiveProfileNode().SelectNodes("DocumentToolbars"))
@@ -157,7 +157,7 @@ namespace DRARINIX.EnSuiteUIUtility
             }
             if (docTypes.Count == 0)
                 docTypes.Add(-1);
-            return docTypes;
+            return docTypes.ToArray();
         }
 
         /// <summary>The ribbon tab that shows a feature for a document type, or null.</summary>

@@ -13,9 +13,9 @@ namespace DRARINIX.EnSuiteUIUtility
         public FILEINFO FileInformation = new FILEINFO();
 
         /// <summary>The model of the file to read; -1 lets the processor choose (or ask).</summary>
-        protected int modelNumber = -1;
+        public int modelNumber = -1;
 
-        protected string modelName = string.Empty;
+        public string modelName = string.Empty;
 
         public FileFormatBase(string file)
         {

@@ -126,7 +126,7 @@ namespace DRARINIX.EnSuiteUIUtility
 
         bool ClearKeyStrings();
 
-        bool GetWorkOfflineStatus(int[] nDelFlag);
+        bool GetWorkOfflineStatus(params int[] nDelFlag);
 
         bool IsSecureConnectionRequired();
 

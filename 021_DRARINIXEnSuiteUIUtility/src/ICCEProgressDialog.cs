@@ -7,8 +7,6 @@ namespace DRARINIX.EnSuiteUIUtility
     {
         void CustomizeStatusMessage(string status_message, int current_entity, int total_entity);
 
-        void CustomizeStatusMsgForPartFiles(string status_message, int currentBdyindex, int totalBdyCnt, int currentfaceindex = 0, int totalfacecnt = 0);
-
         void CustomizeVerboseMessage(string verbose_message);
 
         void ProcessCompleted();
