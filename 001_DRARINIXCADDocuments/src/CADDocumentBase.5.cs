@@ -461,29 +461,29 @@ namespace DRARINIX.CADDocuments
         {
             // DATASUBTYPE_COUNT is the fallback for keys not in the list, so an unknown list key
             // still reaches SetRenderState with that value.
-            UnifiedInterop.ESDATASUBTYPE dataSubType = UnifiedInterop.ESDATASUBTYPE.DATASUBTYPE_COUNT;
+            UnifiedInterop.ESDATASUBTYPE dataSubType = UnifiedInterop.ESDATASUBTYPE.Not_Defined;
             switch (key)
             {
                 case "Point":
-                    dataSubType = UnifiedInterop.ESDATASUBTYPE.DATASUBTYPE_POINT;
+                    dataSubType = UnifiedInterop.ESDATASUBTYPE.Points;
                     break;
                 case "Axis":
-                    dataSubType = UnifiedInterop.ESDATASUBTYPE.DATASUBTYPE_AXIS;
+                    dataSubType = UnifiedInterop.ESDATASUBTYPE.Axis;
                     break;
                 case "Plane":
-                    dataSubType = UnifiedInterop.ESDATASUBTYPE.DATASUBTYPE_PLANE;
+                    dataSubType = UnifiedInterop.ESDATASUBTYPE.Planes;
                     break;
                 case "C-Sys":
-                    dataSubType = UnifiedInterop.ESDATASUBTYPE.DATASUBTYPE_CSYS;
+                    dataSubType = UnifiedInterop.ESDATASUBTYPE.CSys;
                     break;
                 case "Annotation":
-                    dataSubType = UnifiedInterop.ESDATASUBTYPE.DATASUBTYPE_ANNOTATIONS;
+                    dataSubType = UnifiedInterop.ESDATASUBTYPE.AnnotationNote;
                     break;
                 case "Curves":
-                    dataSubType = UnifiedInterop.ESDATASUBTYPE.DATASUBTYPE_CURVES;
+                    dataSubType = UnifiedInterop.ESDATASUBTYPE.Curves;
                     break;
                 case "Sheets":
-                    dataSubType = UnifiedInterop.ESDATASUBTYPE.DATASUBTYPE_SHEETS;
+                    dataSubType = UnifiedInterop.ESDATASUBTYPE.Sheets;
                     break;
                 default:
                     break;

@@ -491,12 +491,12 @@ namespace DRARINIX.CADDocuments
                     switch (pmiSubType)
                     {
                         case ESDATASUBTYPE.ES_DATA_SUBTYPE_DIMENSION_CIRCUMFERENTIAL:
-                        case ESDATASUBTYPE.ES_DATA_SUBTYPE_DIMENSION_LINEAR:
+                        case ESDATASUBTYPE.Dimension:
                         case ESDATASUBTYPE.ES_DATA_SUBTYPE_DIMENSION_ORDINATE:
                         case ESDATASUBTYPE.ES_DATA_SUBTYPE_DIMENSION_RADIAL:
-                        case ESDATASUBTYPE.ES_DATA_SUBTYPE_DATUM_FEATURE:
-                        case ESDATASUBTYPE.ES_DATA_SUBTYPE_DATUM_TARGET:
-                        case ESDATASUBTYPE.ES_DATA_SUBTYPE_GTOLERANCE:
+                        case ESDATASUBTYPE.Datum:
+                        case ESDATASUBTYPE.DatumTarget:
+                        case ESDATASUBTYPE.GdtPmi:
                             pmiHighlight = true;
                             break;
                         default:

@@ -1059,7 +1059,7 @@ namespace DRARINIX.CADDocuments
 			{
 				m_dimPmiItem.AddInternalProperty((PROPERTY) PROPERTY.COLOR, "RGB(1.0,1.0,1.0)", UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 			}
-			m_dimPmiItem.SetEsDataSubtype(ESDATASUBTYPE.ES_DATASUBTYPE_PMIDIMENSION);
+			m_dimPmiItem.SetEsDataSubtype(ESDATASUBTYPE.Dimension);
 		
 	    // Current Transformation should be taken as the dimension Plane..
 
@@ -1082,7 +1082,7 @@ namespace DRARINIX.CADDocuments
 			FillDimensionInfo(ref DRARINIXGenericPMINode.DimensionInfo, invertedDimPTransf, m_UnitConvFact);
 
 			DRARINIXGenericPMINode.IsViewNormal = 0;
-			DRARINIXGenericPMINode.PMIType      = ESDATASUBTYPE.ES_DATASUBTYPE_PMIDIMENSION;
+			DRARINIXGenericPMINode.PMIType      = ESDATASUBTYPE.Dimension;
 		
 			//Make it visible
 			m_dimPmiItem.ISVISIBILE = (short) VISIBILITY.LAYER_VISIBILITY_VISIBLE;

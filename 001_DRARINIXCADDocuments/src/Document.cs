@@ -269,11 +269,11 @@ namespace DRARINIX.CADDocuments
                                       EntityItemNode).GetEsDataSubtype();
                 switch (nType)
                 {
-                    case ESDATASUBTYPE.ESSOLIDSUBTYPE:
+                    case ESDATASUBTYPE.Solids:
                         solidCount++;
                         break;
 
-                    case ESDATASUBTYPE.ESSHEETSUBTYPE:
+                    case ESDATASUBTYPE.Sheets:
                         sheetCount++;
                         break;
                 }

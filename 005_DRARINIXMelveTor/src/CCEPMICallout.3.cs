@@ -183,8 +183,8 @@ namespace DRARINIX.MelveTor
             // subtypes draw text here. Any other subtype draws nothing.
             switch(m_esDataSubType)
             {
-                case ESDATASUBTYPE.DD_SHAFT_DATUM:
-                case ESDATASUBTYPE.DD_SHAFT_DATUM_TARGET:
+                case ESDATASUBTYPE.Datum:
+                case ESDATASUBTYPE.DatumTarget:
                     TextLocation = new double[3];
                     double[] StartLocUpper = new double[3];
                     if (m_DRARINIXCalloutType == DRARINIX_CALLOUT_TYPE.DRARINIX_CALLOUT_RECTANGLE)
@@ -236,7 +236,7 @@ namespace DRARINIX.MelveTor
                     TextLocation = null;
                     break;
                 case ESDATASUBTYPE.DD_FEATURE_REFERENCE:
-                case ESDATASUBTYPE.DD_GEOMETRIC_TOL:
+                case ESDATASUBTYPE.GdtPmi:
                     StartLocUpper = new double[3];                    
                     // Feature reference and geometric tolerance callouts draw only the upper text,
                     // starting at the position-based location.

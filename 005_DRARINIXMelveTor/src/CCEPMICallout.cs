@@ -464,7 +464,7 @@ namespace DRARINIX.MelveTor
 
             switch (m_esDataSubType)
             {
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_DatumTarget:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                 case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_DatumTargetPoint:
                     {
                         // Datum targets step forward by the same GL3DSpacing, cancelling the shift
@@ -476,10 +476,10 @@ namespace DRARINIX.MelveTor
 
                         break;
                     }
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_CUTTINGPLANE:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_FEATURECONTROLFRAME:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_GENERALNOTE:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.SectionArrow:
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                     break;
             }
 
@@ -628,8 +628,8 @@ namespace DRARINIX.MelveTor
             // to a start of 0 gives 20.
             switch (m_esDataSubType)
             {
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_FEATURECONTROLFRAME:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi:
                     {
                         if (m_HorizontalDistance < Distance)
                         {
@@ -665,8 +665,8 @@ namespace DRARINIX.MelveTor
             // should come first, because it overwrites the sum.
             switch (m_esDataSubType)
             {
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_PMI_FEATURECONTROLFRAME:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi:
                     {
                         m_VerticalDistance += Distance;
                         break;

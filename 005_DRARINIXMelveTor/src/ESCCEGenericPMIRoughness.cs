@@ -239,8 +239,8 @@ namespace DRARINIX.MelveTor
         {
             int i = 0;
             // After release, both type fields read ES_GENERIC_PMI and the entity id reads 0.
-            CCEPMI_PMIType = ESDATASUBTYPE.ES_GENERIC_PMI;
-            CCEPMI_Associated_EntityType = ESDATASUBTYPE.ES_GENERIC_PMI;
+            CCEPMI_PMIType = ESDATASUBTYPE.Not_Defined;
+            CCEPMI_Associated_EntityType = ESDATASUBTYPE.Not_Defined;
 
             CCEPMI_Associated_EntityID = 0;
             CCEPMI_IsRoughnessInverted = 0;

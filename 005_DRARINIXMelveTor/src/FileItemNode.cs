@@ -475,11 +475,11 @@ namespace DRARINIX.MelveTor
                         currentChildBBox = (this.Nodes[i] as DrawingSheetNode).ComputeBoundingBox();
                         break;
                     case NODETYPE.NODETYPE_PROE_NODE:
-                        ESDATASUBTYPE subType = ESDATASUBTYPE.ESDATASUBTYPE_DEFAULT;
+                        ESDATASUBTYPE subType = ESDATASUBTYPE.Not_Defined;
                         subType = (this.Nodes[i] as IEntityItem).GetEsDataSubtype();
-                        if ((subType == ESDATASUBTYPE.ESDATASUBTYPE_CURVE) ||
-                            (subType == ESDATASUBTYPE.ESDATASUBTYPE_SHEET) ||
-                            (subType == ESDATASUBTYPE.ESDATASUBTYPE_BODY))
+                        if ((subType == ESDATASUBTYPE.Curves) ||
+                            (subType == ESDATASUBTYPE.Sheets) ||
+                            (subType == ESDATASUBTYPE.Solids))
                             currentChildBBox = (this.Nodes[i] as ITreeNodeInterface).GetNodeBoundingBox();
                         break;
                     case NODETYPE.NODETYPE_PMI:
@@ -2696,7 +2696,7 @@ namespace DRARINIX.MelveTor
                                 XmlNode esData = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref esData);
                                 // Check the ESDataSubtype.
-                                ESDATASUBTYPE pTempESDataSubtype = ESDATASUBTYPE.ESDATASUBTYPE_DEFAULT;
+                                ESDATASUBTYPE pTempESDataSubtype = ESDATASUBTYPE.Not_Defined;
                                 if (pEntity != null)
                                 {
                                     pTempESDataSubtype = pEntity.GetEsDataSubtype();
@@ -2705,15 +2705,15 @@ namespace DRARINIX.MelveTor
                                 bool bIsNodeCreated = false;
                                 TesselationItemNode pTempPdbNode = null;
 
-                                if (pTempESDataSubtype == ESDATASUBTYPE.ESDATASUBTYPE_BODY)
+                                if (pTempESDataSubtype == ESDATASUBTYPE.Solids)
                                 {
 			                        pTempPdbNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_TESSELLATION, "Body", ref bIsNodeCreated) as TesselationItemNode;
                                 }
-                                else if (pTempESDataSubtype == ESDATASUBTYPE.ESDATASUBTYPE_SHEET)
+                                else if (pTempESDataSubtype == ESDATASUBTYPE.Sheets)
                                 {
                                     pTempPdbNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_TESSELLATION, "Sheet", ref bIsNodeCreated) as TesselationItemNode;
                                 }
-                                else if (pTempESDataSubtype == ESDATASUBTYPE.ESDATASUBTYPE_CURVE)
+                                else if (pTempESDataSubtype == ESDATASUBTYPE.Curves)
                                 {
 			                        pTempPdbNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_EDGE_TESSELLATION, 
                                         "Curve", ref bIsNodeCreated) as TesselationItemNode;
@@ -3163,7 +3163,7 @@ namespace DRARINIX.MelveTor
                         IEntityItem entityItem = childNode as IEntityItem;
                         XmlNode entityData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref entityData);
-                        ESDATASUBTYPE entitySubType = ESDATASUBTYPE.ESDATASUBTYPE_DEFAULT;
+                        ESDATASUBTYPE entitySubType = ESDATASUBTYPE.Not_Defined;
                         if (entityItem != null)
                             entitySubType = entityItem.GetEsDataSubtype();
 
@@ -3746,10 +3746,10 @@ namespace DRARINIX.MelveTor
                 // The if condition is written again to exclude EDGE and GRAPHIC entities which may exist in future.
                 ESDATASUBTYPE entitySubType = node.GetEsDataSubtype();
 
-                if (entitySubType == ESDATASUBTYPE.ESDATASUBTYPE_BODY ||
-                    entitySubType == ESDATASUBTYPE.ESDATASUBTYPE_SHEET ||
-                    entitySubType == ESDATASUBTYPE.ESDATASUBTYPE_CURVE ||
-                    entitySubType == ESDATASUBTYPE.ESDATASUBTYPE_UNKNOWN)
+                if (entitySubType == ESDATASUBTYPE.Solids ||
+                    entitySubType == ESDATASUBTYPE.Sheets ||
+                    entitySubType == ESDATASUBTYPE.Curves ||
+                    entitySubType == ESDATASUBTYPE.Not_Defined)
                 {
                     EntityNodes.Add(node);
                 }

@@ -250,12 +250,12 @@ namespace DRARINIX.MelveTor
                         break;
                     case NODETYPE.ENTITYNODE:
                         {
-                            ESDATASUBTYPE SubType = ESDATASUBTYPE.ESDATASUBTP_UNKNOWN;
+                            ESDATASUBTYPE SubType = ESDATASUBTYPE.Not_Defined;
                             SubType = (this.Nodes[childIndex] as IEntityItem).GetEsDataSubtype();
 
                             // Only part and assembly entities add to the box; other entity
                             // subtypes are skipped.
-                            if (SubType == ESDATASUBTYPE.ESDATASUBTP_PART || SubType == ESDATASUBTYPE.ESDATASUBTP_ASSEMBLY)
+                            if (SubType == ESDATASUBTYPE.PART || SubType == ESDATASUBTYPE.ASM)
                             {  FileItemBBox = (this.Nodes[childIndex] as ITreeNodeInterface).GetNodeBoundingBox();   }
                         }
                         break;

@@ -300,8 +300,8 @@ namespace DRARINIX.MelveTor
         /// </summary>
         internal unsafe void Release()
         {
-            CCEPMI_PMIType = ESDATASUBTYPE.DS_NoSubType;
-            CCEPMI_Associated_EntityType = ESDATASUBTYPE.DS_NoSubType;
+            CCEPMI_PMIType = ESDATASUBTYPE.Not_Defined;
+            CCEPMI_Associated_EntityType = ESDATASUBTYPE.Not_Defined;
             CCEPMI_Associated_EntityID = 0;
 
             for (int iCount = 0; iCount < CCEPMI_NoTextLineCollection; iCount++)

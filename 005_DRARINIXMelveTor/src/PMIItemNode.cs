@@ -35,7 +35,7 @@ namespace DRARINIX.MelveTor
 
         public bool IsSupportedinCoreProfile()
         {
-            if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ARROW)
+            if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.SectionArrow)
             {
                 return true;
             }
@@ -162,50 +162,50 @@ namespace DRARINIX.MelveTor
             switch (dataSubType)
             {
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
                     {
                         LeftImages.Add(Resources.Datum);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     {
                         LeftImages.Add(Resources.DatumTarget);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     {
                         LeftImages.Add(Resources.Roughness);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_TEXT:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_UNKNOWN_TYPE:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_FCF:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi:
                     {
                         LeftImages.Add(Resources.AnnotationNote);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION_ARROW:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
                     {
                         LeftImages.Add(Resources.Dimension);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_SYMBOL_ANCHOR_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     {
                         LeftImages.Add(Resources.CSys);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_AXIS:
+                case UnifiedInterop.ESDATASUBTYPE.Axis:
                     {
                         LeftImages.Add(Resources.Axis);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PLANE:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
                     {
                         LeftImages.Add(Resources.Plane);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_POINT:
+                case UnifiedInterop.ESDATASUBTYPE.Points:
                     {
                         LeftImages.Add(Resources.Point);
                     }
@@ -346,7 +346,7 @@ namespace DRARINIX.MelveTor
 
             switch (m_OriginalPMIItemObj.GetEsDataSubtype())
             {
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_TEXT:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                     {
                         int matVersion = Convert.ToInt32(m_OriginalPMIItemObj.GetES3DMajorFormatVersion());
 
@@ -394,7 +394,7 @@ namespace DRARINIX.MelveTor
                         break;
 
                     }
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     {
 
                         m_drarinixGenericPMIRoughness = m_OriginalPMIItemObj.GetPMIESRoughnessData();
@@ -420,8 +420,8 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM_TARGET:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
                     {
                         m_drarinixGenericPMIDatum = m_OriginalPMIItemObj.GetPMIESDatumData();
                         if (transformation)
@@ -446,7 +446,7 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     {
                         m_drarinixPMIDimension = m_OriginalPMIItemObj.GetPMIESDimensionData();
                         if (transformation)
@@ -462,7 +462,7 @@ namespace DRARINIX.MelveTor
                         break;
                     }
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_UNKNOWN_TYPE:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                     {
                         m_drarinixPMIPolyLineData = m_OriginalPMIItemObj.GetPMIESPolyLineData();
                         if (transformation)
@@ -487,7 +487,7 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION_ARROW:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
                     {
                         m_drarinixPMIPolyLineData = m_OriginalPMIItemObj.GetPMIESPolyLineData();
                         if (transformation)
@@ -502,7 +502,7 @@ namespace DRARINIX.MelveTor
 
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_SYMBOL_ANCHOR_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     {
                         m_drarinixCoordinateSystemPMINode = m_OriginalPMIItemObj.GetPMIESCoordinateSystemData();
                         if (transformation)
@@ -512,8 +512,8 @@ namespace DRARINIX.MelveTor
                         point = GetLocation();
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_POINT:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_AXIS:
+                case UnifiedInterop.ESDATASUBTYPE.Points:
+                case UnifiedInterop.ESDATASUBTYPE.Axis:
                     {
                         m_drarinixAttribReferencePMINode = m_OriginalPMIItemObj.GetPMIESAttribReferenceData();
                         if (transformation)
@@ -524,7 +524,7 @@ namespace DRARINIX.MelveTor
 
                         break;
                     }
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PLANE:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
                     {
                         m_drarinixAttribReferencePMINode = m_OriginalPMIItemObj.GetPMIESAttribReferenceData();
                         if (transformation)
@@ -538,7 +538,7 @@ namespace DRARINIX.MelveTor
 
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ARROW:
+                case UnifiedInterop.ESDATASUBTYPE.SectionArrow:
                     {
                         point = GetLocation();
                     }
@@ -553,7 +553,7 @@ namespace DRARINIX.MelveTor
                 case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_GEOM_SPLINE:
                 case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_EQUATION_STRING:
                 case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_GEOM_OTHER:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_FCF:
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi:
                 case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_FCF_STACK:
                     break;
                 default:
@@ -599,7 +599,7 @@ namespace DRARINIX.MelveTor
             }
 
             GlUtility.GlSettingsON();
-            if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_POINT)
+            if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Points)
             {
                 GlUtility.BlendON(gl.GL_GREATER);
                 gl.PointSize(3.0f);
@@ -624,7 +624,7 @@ namespace DRARINIX.MelveTor
             switch (esdataSubType)
             {
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_TEXT:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                     {
                         int matVersion = Convert.ToInt32(m_OriginalPMIItemObj.GetES3DMajorFormatVersion());
 
@@ -703,34 +703,34 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     {
                         Draw_DRARINIXGenericRoughnessData(m_drarinixGenericPMIRoughness);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     {
                         Draw_DRARINIXGenericDatumData(m_drarinixGenericPMIDatum);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     {
                         Draw_DRARINIXGenericPMIDimension(m_drarinixPMIDimension);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION_ARROW:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
                     {
                         Draw_PMIPolyLineData(m_drarinixPMIPolyLineData, ptssize);
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_UNKNOWN_TYPE:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                     {
                         Draw_PMIPolyLineData(m_drarinixPMIPolyLineData, ptssize);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_SYMBOL_ANCHOR_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     {
                         double[] origin = new double[3];
                         double[] model_x = new double[3];
@@ -750,7 +750,7 @@ namespace DRARINIX.MelveTor
 
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_AXIS:
+                case UnifiedInterop.ESDATASUBTYPE.Axis:
                     {
                         if (!CADSettings.m_CADSettings.NeedCADBackGroundColor)
                         {
@@ -762,7 +762,7 @@ namespace DRARINIX.MelveTor
 
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PLANE:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
                     {
                         if (!CADSettings.m_CADSettings.NeedCADBackGroundColor)
                         {
@@ -774,12 +774,12 @@ namespace DRARINIX.MelveTor
 
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_POINT:
+                case UnifiedInterop.ESDATASUBTYPE.Points:
                     {
                         GlUtility.RenderPoint(GetLocation(), ptssize);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ARROW:
+                case UnifiedInterop.ESDATASUBTYPE.SectionArrow:
                     {
                         if (this.m_dSecArrowTransMatrix != null)
                         {
@@ -848,7 +848,7 @@ namespace DRARINIX.MelveTor
                 case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_GEOM_SPLINE:
                 case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_EQUATION_STRING:
                 case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_GEOM_OTHER:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_FCF:
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi:
                 case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_FCF_STACK:
                     break;
 
@@ -1458,7 +1458,7 @@ namespace DRARINIX.MelveTor
                                 Vector.FindEndPoint(CalloutPoint2, Distance / 2, dFromCPt2ToCPt3, CalloutCenter);
 
                                 if (l_bIsTailNone
-                                        && GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ROUGHNESS)
+                                        && GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.Roughness)
                                 {
                                     if (CalloutPoint2 != null
                                         && CalloutPoint3 != null)
@@ -1500,8 +1500,8 @@ namespace DRARINIX.MelveTor
                                         distList = null;
                                     }
                                 }
-                                else if (GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_TEXT
-                                    || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_UNKNOWN_TYPE)
+                                else if (GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.AnnotationNote
+                                    || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline)
                                 {
                                     double[] CalloutPoint1Temp = new double[3];
                                     double[] CalloutPoint2Temp = new double[3];
@@ -1764,7 +1764,7 @@ namespace DRARINIX.MelveTor
             for (int i = 0; i < NoLeaders; i++)
             {
                 calloutPositionData[i] = 0;
-                if (i == 0 || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ROUGHNESS)
+                if (i == 0 || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.Roughness)
                 {
                     switch (LeaderTailPosition)
                     {
@@ -1955,7 +1955,7 @@ namespace DRARINIX.MelveTor
             switch (dataSubType)
             {
                 #region ProcessedText
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_TEXT:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                     {
                         point[0] = 0;
                         point[1] = 0;
@@ -1977,7 +1977,7 @@ namespace DRARINIX.MelveTor
                     break;
                 #endregion ProcessedText
                 #region ProcessedRoughness
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     {
                         point[0] = 0;
                         point[1] = 0;
@@ -1993,8 +1993,8 @@ namespace DRARINIX.MelveTor
                 #endregion ProcessedRoughness
                 #region ProcessedDatum
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     {
                         point[0] = 0;
                         point[1] = 0;
@@ -2016,7 +2016,7 @@ namespace DRARINIX.MelveTor
                     }
                     #endregion ProcessedDatum
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     {
                         if (m_drarinixPMIDimension.DimensionInfo.drarinixDimMainText.NoText > 0)
                         {
@@ -2040,8 +2040,8 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION_ARROW:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_UNKNOWN_TYPE:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                     {
                         int noPoints = m_drarinixPMIPolyLineData.NoOfPolyLinePoints;
                         if (m_drarinixPMIPolyLineData.PolyLinePoints != null && noPoints > 0)
@@ -2054,15 +2054,15 @@ namespace DRARINIX.MelveTor
 
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_SYMBOL_ANCHOR_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     {
                         point[0] = m_drarinixCoordinateSystemPMINode.CoordSys[0];
                         point[1] = m_drarinixCoordinateSystemPMINode.CoordSys[1];
                         point[2] = m_drarinixCoordinateSystemPMINode.CoordSys[2];
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_POINT:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_AXIS:
+                case UnifiedInterop.ESDATASUBTYPE.Points:
+                case UnifiedInterop.ESDATASUBTYPE.Axis:
                     {
                         point[0] = (*m_drarinixAttribReferencePMINode.PolyData.PolyLines);
                         point[1] = m_drarinixAttribReferencePMINode.PolyData.PolyLines[1];
@@ -2070,13 +2070,13 @@ namespace DRARINIX.MelveTor
 
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PLANE:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
                     {
                         point = ComputePlaneLocation();
 
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ARROW:
+                case UnifiedInterop.ESDATASUBTYPE.SectionArrow:
                     {
                         if (m_dSecArrowTransMatrix != null)
                         {
@@ -2194,14 +2194,14 @@ namespace DRARINIX.MelveTor
             UnifiedInterop.ESDATASUBTYPE dataSubType = GetEsDataSubType();
             switch (dataSubType)
             {
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_SYMBOL_ANCHOR_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     {
                         normal[0] = m_drarinixCoordinateSystemPMINode.CoordSys[3];
                         normal[1] = m_drarinixCoordinateSystemPMINode.CoordSys[4];
                         normal[2] = m_drarinixCoordinateSystemPMINode.CoordSys[5];
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_AXIS:
+                case UnifiedInterop.ESDATASUBTYPE.Axis:
                     {
                         double[] Point1 = new double[3];
                         double[] Point2 = new double[3];
@@ -2215,7 +2215,7 @@ namespace DRARINIX.MelveTor
                         Point2 = null;
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PLANE:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
                     {
                         normal = ComputePlaneNormal();
                     }
@@ -2237,12 +2237,12 @@ namespace DRARINIX.MelveTor
 
             switch (dataSubType)
             {
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PLANE:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
                     {
                         refDirection = ComputePlaneRefDirection();
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_SYMBOL_ANCHOR_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     {
                         refDirection[0] = m_drarinixCoordinateSystemPMINode.CoordSys[6];
                         refDirection[1] = m_drarinixCoordinateSystemPMINode.CoordSys[7];
@@ -2262,7 +2262,7 @@ namespace DRARINIX.MelveTor
         {
             switch (m_OriginalPMIItemObj.GetEsDataSubtype())
             {
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_TEXT:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                     {
                         int matVersion = Convert.ToInt32(m_OriginalPMIItemObj.GetES3DMajorFormatVersion());
 
@@ -2279,36 +2279,36 @@ namespace DRARINIX.MelveTor
 
                         break;
                     }
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM_TARGET:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
                     {
                         m_drarinixGenericPMIDatum.Release();
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     {
                         m_drarinixGenericPMIRoughness.Release();
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     {
                         m_drarinixPMIDimension.Release();
                     }
 
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_SYMBOL_ANCHOR_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     {
                         m_drarinixCoordinateSystemPMINode.Release();
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_POINT:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_AXIS:
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PLANE:
+                case UnifiedInterop.ESDATASUBTYPE.Points:
+                case UnifiedInterop.ESDATASUBTYPE.Axis:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
                     {
                         m_drarinixAttribReferencePMINode.Release();
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ARROW:
+                case UnifiedInterop.ESDATASUBTYPE.SectionArrow:
                     {
                         m_dSecArrowTransMatrix = null;
                     }
@@ -2362,7 +2362,7 @@ namespace DRARINIX.MelveTor
             if (ProcessPMIData())
             {
                 bool IsScreenAligned = false;
-                if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_TEXT)
+                if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.AnnotationNote)
                 {
                     IsScreenAligned = (m_OriginalPMIItemObj.GetPMIAnnotationData().CCEPMI_IsViewNormal == 1);
                 }
@@ -2372,7 +2372,7 @@ namespace DRARINIX.MelveTor
                 }
                 GlUtility.GlSettingsON();
 
-                if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_POINT)
+                if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Points)
                 {
                     GlUtility.BlendON(gl.GL_GREATER);
                     gl.PointSize(3.0f);
@@ -2392,10 +2392,10 @@ namespace DRARINIX.MelveTor
         /// <returns></returns>
         public bool IsPickable()
         {
-            if (GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_TEXT ||
-              ISVISIBILE == 0 || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DIMENSION
-              || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM
-              || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_DATUM_TARGET)
+            if (GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.AnnotationNote ||
+              ISVISIBILE == 0 || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.Dimension
+              || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.Datum
+              || GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.DatumTarget)
             {
                 return false;
             }
@@ -2427,9 +2427,9 @@ namespace DRARINIX.MelveTor
         public void Draw()
         {	
 			UnifiedInterop.ESDATASUBTYPE dataType = m_OriginalPMIItemObj.GetEsDataSubtype();
-			if (dataType >= UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_TEXT && 
-				dataType <= UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_FCF
-                || dataType == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ARROW)
+			if (dataType >= UnifiedInterop.ESDATASUBTYPE.AnnotationNote && 
+				dataType <= UnifiedInterop.ESDATASUBTYPE.GdtPmi
+                || dataType == UnifiedInterop.ESDATASUBTYPE.SectionArrow)
             { //Render only from Core Profile
                 return;
             }
@@ -2488,31 +2488,31 @@ namespace DRARINIX.MelveTor
 
         public void AddPickedDataToList(int First,int pickFilter, ref HybridDictionary Entiy_PointTable, MathUtil.EsPoint EntityInterSecPoint, bool IsSelectOther)
         {
-            UnifiedInterop.ESDATASUBTYPE temp = UnifiedInterop.ESDATASUBTYPE.ES_DATA_NONE;
+            UnifiedInterop.ESDATASUBTYPE temp = UnifiedInterop.ESDATASUBTYPE.Not_Defined;
             double[] loc = new double[3];
             double[] PtLoc = GetLocation();
             temp = GetEsDataSubType();
             MathUtil.EsPoint EntityPt = new MathUtil.EsPoint(PtLoc);
             bool add = false;
-            if(temp == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_ARROW || temp == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_MOVE_ARROW)
+            if(temp == UnifiedInterop.ESDATASUBTYPE.SectionArrow || temp == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PROCESSED_MOVE_ARROW)
             {
                 add = true;
             }
             else
             {
-                if((pickFilter & 0x00000001) == 0x00000001 && temp == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_POINT)
+                if((pickFilter & 0x00000001) == 0x00000001 && temp == UnifiedInterop.ESDATASUBTYPE.Points)
                 {
                     add = true;
                 }
-                if((pickFilter & 0x00000020) == 0x00000020 && temp == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_SYMBOL_ANCHOR_COORDINATESYSTEM)
+                if((pickFilter & 0x00000020) == 0x00000020 && temp == UnifiedInterop.ESDATASUBTYPE.CSys)
                 {
                     add = true;
                 }
-                if((pickFilter & 0x00000040) == 0x00000040 && temp == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_PLANE)
+                if((pickFilter & 0x00000040) == 0x00000040 && temp == UnifiedInterop.ESDATASUBTYPE.Planes)
                 {
                     add = true;
                 }
-                if((pickFilter & 0x00000080) == 0x00000080 && temp == UnifiedInterop.ESDATASUBTYPE.ES_DATA_PMI_AXIS)
+                if((pickFilter & 0x00000080) == 0x00000080 && temp == UnifiedInterop.ESDATASUBTYPE.Axis)
                 {
                     add = true;
                 }

@@ -222,7 +222,7 @@ namespace DRARINIX.MelveTor
             double parentUnitConversionFactor= UnitConvert.GetUnitConversionFactor(parentFileUnit);
             switch (GetEsDataSubtype())
             {
-                case ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE:
+                case ESDATASUBTYPE.AnnotationNote:
                     {
                         int esMajorVersionforSemanticPMI = Convert.ToInt32(GetES3DMajorFormatVersion());
                         // Check whether data is semantic PMI(ES_3D version is 11.2) or tessellated PMI (ES_3D version is 11.1)
@@ -245,37 +245,37 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_ROUGHNESS:
+                case ESDATASUBTYPE.Roughness:
                     ESCCEGenericPMIRoughness ccegenericRoughness = GetPMIESRoughnessData(); // Get ES data from PMI data
                                                                                             // The coordinate units need to be converted to meters.
                     ccegenericRoughness = ccegenericRoughness.GetTransformed(GetUnitTransMatrix(), 1 / parentUnitConversionFactor);
                     DRARINIXGenericPMIRoughness newccegenericRoughness = ccegenericRoughness.Clone2();
                     newPmiItemObject.SetPMIRoughnessData(newccegenericRoughness, parentFileUnit);
                     break;
-                case ESDATASUBTYPE.DRARINIX_DATUM:
-                case ESDATASUBTYPE.DRARINIX_DATUM_TARGET:
+                case ESDATASUBTYPE.Datum:
+                case ESDATASUBTYPE.DatumTarget:
                     ESCCEGenericPMIDatum datumData = GetPMIESDatumData(); // Get ES data from PMI data
                                                                           // The coordinate units need to be converted to meters.
                     datumData = datumData.GetTransformed(GetUnitTransMatrix(), 1 / parentUnitConversionFactor);
                     DRARINIXGenericPMIDatum newDatumData = datumData.Clone2();
                     newPmiItemObject.SetPMIDatumData2(newDatumData, parentFileUnit);
                     break;
-                case ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE_SEMANTIC:
+                case ESDATASUBTYPE.GdtPmi:
                     ESCCEGenericPMIAnnotation semanticAnnotation = GetPMIESAnnotationData(); // Get ES data from PMI data
                                                                      // The coordinate units need to be converted to meters.
                     semanticAnnotation = semanticAnnotation.GetTransformed(GetUnitTransMatrix(), 1 / parentUnitConversionFactor);
                     DRARINIXGenericPMIAnnotation newccegenericAnnotationSemantic = semanticAnnotation.Clone2();
                     newPmiItemObject.SetPMIAnnotationData(newccegenericAnnotationSemantic, parentFileUnit);
                     break;
-                case ESDATASUBTYPE.DRARINIX_DIMENSION:
+                case ESDATASUBTYPE.Dimension:
                     ESCCEGenericPMIDimension dimensionData = GetPMIESDimensionData(); // Get ES data from PMI data
                                                                                      // The coordinate units need to be converted to meters.
                     dimensionData = dimensionData.GetTransformed(GetUnitTransMatrix(), 1 / parentUnitConversionFactor);
                     DRARINIXGenericPMIDimension newDimensionData = dimensionData.Clone2();
                     newPmiItemObject.SetPMIDimensionData(newDimensionData, parentFileUnit);
                     break;
-                case ESDATASUBTYPE.DRARINIX_POLYLINE:
-                case ESDATASUBTYPE.DRARINIX_POLYLINE_DIMENSION:
+                case ESDATASUBTYPE.AnnotationNotePolyline:
+                case ESDATASUBTYPE.DimensionPolyline:
                     {
                         ESCCEPMIPolylineData polydata = GetPMIESPolyLineData();
                         // The coordinate units need to be converted to meters.
@@ -284,16 +284,16 @@ namespace DRARINIX.MelveTor
                         newPmiItemObject.SetPMIPolyLineData(newpolydata, parentFileUnit);
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_CSYS:
+                case ESDATASUBTYPE.CSys:
                     ESCCECoOrdinateSystem coordsys = GetPMIESCoordinateSystemData();
                     // The coordinate units need to be converted to meters.
                     coordsys = coordsys.GetTransformed(GetUnitTransMatrix(), 1 / parentUnitConversionFactor);
                     DRARINIXCoOrdinateSystem newcoordsys = coordsys.Clone2();
                     newPmiItemObject.SetPMICoordinateSystemData(newcoordsys, parentFileUnit);
                     break;
-                case ESDATASUBTYPE.DRARINIX_AXIS:
-                case ESDATASUBTYPE.DRARINIX_PLANES:
-                case ESDATASUBTYPE.DRARINIX_POINTS:
+                case ESDATASUBTYPE.Axis:
+                case ESDATASUBTYPE.Planes:
+                case ESDATASUBTYPE.Points:
                     ESCCEAttribReference attribref = GetPMIESAttribReferenceData();
                     // The coordinate units need to be converted to meters.
                     attribref = attribref.GetTransformed(GetUnitTransMatrix(), 1 / parentUnitConversionFactor);
@@ -314,7 +314,7 @@ namespace DRARINIX.MelveTor
             SetPMIDetails();
             switch (GetEsDataSubtype())
             {
-                case ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE:
+                case ESDATASUBTYPE.AnnotationNote:
                     if (GeneralUtility.m_MajorFormatVersion > esMajorVersionforSemanticPMI)
                     {
                         XmlNode genericNote = m_esDataNode.SelectSingleNode("AttribNote");
@@ -330,28 +330,28 @@ namespace DRARINIX.MelveTor
                             m_drarinixGenericPMIAnno = GetGenericPMIAnnotationData(genericPMINode);
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_ROUGHNESS:
+                case ESDATASUBTYPE.Roughness:
                     {
                         XmlNode genericRoughnessNode = m_esDataNode.SelectSingleNode("PMISemanticEntity");
                         if (genericRoughnessNode != null)
                             m_drarinixPMIRoughness = GetGenericPMIRoughness(genericRoughnessNode);
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_DATUM_TARGET:
+                case ESDATASUBTYPE.DatumTarget:
                     {
                         XmlNode genericDatumNode = m_esDataNode.SelectSingleNode("PMISemanticEntity");
                         if (genericDatumNode != null)
                             m_drarinixPMIDatum = GetGenericPMIDatum(genericDatumNode);
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_DATUM:
+                case ESDATASUBTYPE.Datum:
                     {
                         XmlNode genericDatumNode = m_esDataNode.SelectSingleNode("PMISemanticEntity");
                         if (genericDatumNode != null)
                            m_drarinixPMIDatum = GetGenericPMIDatum(genericDatumNode);
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_DIMENSION:
+                case ESDATASUBTYPE.Dimension:
                     {
                         XmlNode genericDimensionNode = m_esDataNode.SelectSingleNode("PMISemanticEntity");
                         if (genericDimensionNode == null) // ES-3D PMI file
@@ -360,24 +360,24 @@ namespace DRARINIX.MelveTor
                             m_drarinixPMIDimension = GetGenericPMIDimensionData(genericDimensionNode);
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_CSYS:
+                case ESDATASUBTYPE.CSys:
                     {
                         XmlNode genericCoordinateSystem = m_esDataNode.SelectSingleNode("PMISemanticEntity");
                         if (genericCoordinateSystem != null)
                             m_drarinixCoOrdinateSystem = GetCoordinateSystemData(genericCoordinateSystem);
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_PLANES:
-                case ESDATASUBTYPE.DRARINIX_AXIS:
-                case ESDATASUBTYPE.DRARINIX_POINTS:
+                case ESDATASUBTYPE.Planes:
+                case ESDATASUBTYPE.Axis:
+                case ESDATASUBTYPE.Points:
                     {
                         XmlNode attribRefNode = m_esDataNode.SelectSingleNode("PMISemanticEntity");
                         if (attribRefNode != null)
                             m_drarinixAttribReference = GetAttribReferenceData(attribRefNode);
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_POLYLINE:
-                case ESDATASUBTYPE.DRARINIX_POLYLINE_DIMENSION:
+                case ESDATASUBTYPE.AnnotationNotePolyline:
+                case ESDATASUBTYPE.DimensionPolyline:
                     {
                         XmlNode polyLineDataNode = m_esDataNode.SelectSingleNode("PMISemanticEntity");
                         m_drarinixPMIPolyLineData = GetPMIESPolyLineData(polyLineDataNode);
@@ -413,7 +413,7 @@ namespace DRARINIX.MelveTor
         {
             if (m_esDataNode != null)
             {
-                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE;
+                m_ESDataSubType = ESDATASUBTYPE.AnnotationNote;
                 XmlAttributeCollection attribCollection = m_esDataNode.Attributes;
                 for (int i = 0; i < attribCollection.Count; i++ )
                 {
@@ -423,40 +423,40 @@ namespace DRARINIX.MelveTor
                         switch (esDataSubType)
                         {
                             case "AnnotationNote":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE;
+                                m_ESDataSubType = ESDATASUBTYPE.AnnotationNote;
                                 break;
                             case "Datum":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_DATUM;
+                                m_ESDataSubType = ESDATASUBTYPE.Datum;
                                 break;
                             case "DatumTarget":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_DATUM_TARGET;
+                                m_ESDataSubType = ESDATASUBTYPE.DatumTarget;
                                 break;
                             case "Roughness":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_ROUGHNESS;
+                                m_ESDataSubType = ESDATASUBTYPE.Roughness;
                                 break;
                             case "Dimension":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_DIMENSION;
+                                m_ESDataSubType = ESDATASUBTYPE.Dimension;
                                 break;
                             case "CSys":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_CSYS;
+                                m_ESDataSubType = ESDATASUBTYPE.CSys;
                                 break;
                             case "Axis":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_AXIS;
+                                m_ESDataSubType = ESDATASUBTYPE.Axis;
                                 break;
                             case "Planes":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_PLANES;
+                                m_ESDataSubType = ESDATASUBTYPE.Planes;
                                 break;
                             case "Points":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_POINTS;
+                                m_ESDataSubType = ESDATASUBTYPE.Points;
                                 break;
                             case "AnnotationNotePolyline":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_POLYLINE;
+                                m_ESDataSubType = ESDATASUBTYPE.AnnotationNotePolyline;
                                 break;
                             case "DimensionPolyline":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_POLYLINE_DIMENSION;
+                                m_ESDataSubType = ESDATASUBTYPE.DimensionPolyline;
                                 break;
                             case "Not_Defined":
-                                m_ESDataSubType = ESDATASUBTYPE.DRARINIX_MAX;
+                                m_ESDataSubType = ESDATASUBTYPE.Not_Defined;
                                 break;
                         }
                     }
@@ -1021,7 +1021,7 @@ namespace DRARINIX.MelveTor
         {
             switch (m_ESDataSubType)
             {
-                case ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE:
+                case ESDATASUBTYPE.AnnotationNote:
                     // Check for file version. For 11.2, the format differs significantly.
                     int esMajorVersionforSemanticPMI = Convert.ToInt32(GetES3DMajorFormatVersion());
                     if (GeneralUtility.m_MajorFormatVersion > esMajorVersionforSemanticPMI)
@@ -1031,26 +1031,26 @@ namespace DRARINIX.MelveTor
                         m_drarinixGenericPMIAnno.Release();
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_DATUM_TARGET:
-                case ESDATASUBTYPE.DRARINIX_DATUM:
+                case ESDATASUBTYPE.DatumTarget:
+                case ESDATASUBTYPE.Datum:
                     m_drarinixPMIDatum.Release();
                     break;
-                case ESDATASUBTYPE.DRARINIX_ROUGHNESS:
+                case ESDATASUBTYPE.Roughness:
                     m_drarinixPMIRoughness.Release();
                     break;
-                case ESDATASUBTYPE.DRARINIX_DIMENSION:
+                case ESDATASUBTYPE.Dimension:
                     m_drarinixPMIDimension.Release();
                     break;
-                case ESDATASUBTYPE.DRARINIX_POLYLINE:
-                case ESDATASUBTYPE.DRARINIX_POLYLINE_DIMENSION:
+                case ESDATASUBTYPE.AnnotationNotePolyline:
+                case ESDATASUBTYPE.DimensionPolyline:
                     m_drarinixPMIPolyLineData.Release();
                     break;
-                case ESDATASUBTYPE.DRARINIX_CSYS:
+                case ESDATASUBTYPE.CSys:
                     m_drarinixCoOrdinateSystem.Release();
                     break;
-                case ESDATASUBTYPE.DRARINIX_POINTS:
-                case ESDATASUBTYPE.DRARINIX_AXIS:
-                case ESDATASUBTYPE.DRARINIX_PLANES:
+                case ESDATASUBTYPE.Points:
+                case ESDATASUBTYPE.Axis:
+                case ESDATASUBTYPE.Planes:
                     m_drarinixAttribReference.Release();
                     break;
                 case ESDATASUBTYPE.DRARINIX_CSYS_LIST:
@@ -1090,7 +1090,7 @@ namespace DRARINIX.MelveTor
             double refScaleValue = 1.0;
             switch (GetEsDataSubtype())
             {
-                case ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE:
+                case ESDATASUBTYPE.AnnotationNote:
                     {
                         m_drarinixGenericPMIAnno = m_drarinixGenericPMIAnno.GetTransformed(TransMatrix, refScaleValue);
                         XmlNode anno = m_esDataNode.SelectSingleNode(GetPMISubTypeAsString(m_drarinixGenericPMIAnno));
@@ -1102,8 +1102,8 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_DATUM:
-                case ESDATASUBTYPE.DRARINIX_DATUM_TARGET:
+                case ESDATASUBTYPE.Datum:
+                case ESDATASUBTYPE.DatumTarget:
                     {
                         m_drarinixPMIDatum = m_drarinixPMIDatum.GetTransformed(TransMatrix, refScaleValue);
                         XmlNode datum = m_esDataNode.SelectSingleNode(GetPMISubTypeAsString(m_drarinixPMIDatum));
@@ -1115,7 +1115,7 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_ROUGHNESS:
+                case ESDATASUBTYPE.Roughness:
                     {
                         m_drarinixPMIRoughness = m_drarinixPMIRoughness.GetTransformed(TransMatrix, refScaleValue);
                         XmlNode rough = m_esDataNode.SelectSingleNode(GetPMISubTypeAsString(m_drarinixPMIRoughness));
@@ -1127,7 +1127,7 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_DIMENSION:
+                case ESDATASUBTYPE.Dimension:
                     {
                         m_drarinixPMIDimension = m_drarinixPMIDimension.GetTransformed(TransMatrix, refScaleValue);
                         XmlNode dim = m_esDataNode.SelectSingleNode(GetPMISubTypeAsString(m_drarinixPMIDimension));
@@ -1139,8 +1139,8 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_POLYLINE:
-                case ESDATASUBTYPE.DRARINIX_POLYLINE_DIMENSION:
+                case ESDATASUBTYPE.AnnotationNotePolyline:
+                case ESDATASUBTYPE.DimensionPolyline:
                     {
                         m_drarinixPMIPolyLineData = m_drarinixPMIPolyLineData.GetTransformed(TransMatrix, refScaleValue);
                         XmlNode poly = m_esDataNode.SelectSingleNode("Polyline");
@@ -1152,9 +1152,9 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_POINTS:
-                case ESDATASUBTYPE.DRARINIX_AXIS:
-                case ESDATASUBTYPE.DRARINIX_PLANES:
+                case ESDATASUBTYPE.Points:
+                case ESDATASUBTYPE.Axis:
+                case ESDATASUBTYPE.Planes:
                     {
                         m_drarinixAttribReference = m_drarinixAttribReference.GetTransformed(TransMatrix, refScaleValue);
                         XmlNode attrib = m_esDataNode.SelectSingleNode("AttribReference");
@@ -1166,7 +1166,7 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_CSYS:
+                case ESDATASUBTYPE.CSys:
                     {
                         m_drarinixCoOrdinateSystem = m_drarinixCoOrdinateSystem.GetTransformed(TransMatrix, refScaleValue);
                         XmlNode csys = m_esDataNode.SelectSingleNode("Co-OrdinateSystem");
@@ -2034,7 +2034,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         internal unsafe void CreatePMITextFontOutlines()
         {
-            if (m_cDispFontHandle != null && m_ESDataSubType == ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE)
+            if (m_cDispFontHandle != null && m_ESDataSubType == ESDATASUBTYPE.AnnotationNote)
             {
                 DRARINIXFontHandler fontHandler = m_cDispFontHandle as DRARINIXFontHandler;
                 for (int i = 0; i < m_drarinixGenericPMIAnno.CCEPMI_NoTextLineCollection; i++)
@@ -2074,7 +2074,7 @@ namespace DRARINIX.MelveTor
                 FontStyle fontStyle = FontStyle.Regular;
 
 
-                if (m_ESDataSubType == ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE)
+                if (m_ESDataSubType == ESDATASUBTYPE.AnnotationNote)
                 {
                     ESCCEPMIText ccepmiTextLine = new ESCCEPMIText();
                     if ((0 != (ulong)m_drarinixGenericPMIAnno.CCEPMI_TextLineCollection)
@@ -2254,43 +2254,43 @@ namespace DRARINIX.MelveTor
             string pmityp = null;
             switch (GetEsDataSubtype())
             {
-                case ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE:
+                case ESDATASUBTYPE.AnnotationNote:
                     if (PMIDataObject is ESCCEGenericPMIAnnotation)
                     {
                         pmityp = "AnnotationNote";
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_ROUGHNESS:
+                case ESDATASUBTYPE.Roughness:
                     if (PMIDataObject is ESCCEGenericPMIRoughness)
                     {
                         pmityp = "Roughness";
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_DATUM:
+                case ESDATASUBTYPE.Datum:
                     if (PMIDataObject is ESCCEGenericPMIAnnotation || PMIDataObject is ESCCEGenericPMIDatum)
                     {
                         pmityp = "Datum";
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_DATUM_TARGET:
+                case ESDATASUBTYPE.DatumTarget:
                     if (PMIDataObject is ESCCEGenericPMIAnnotation || PMIDataObject is ESCCEGenericPMIDatum)
                     {
                         pmityp = "DatumTarget";
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_DIMENSION:
+                case ESDATASUBTYPE.Dimension:
                     if (PMIDataObject is ESCCEGenericPMIDimension)
                     {
                         pmityp = "Dimension";
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_POLYLINE:
+                case ESDATASUBTYPE.AnnotationNotePolyline:
                     if (PMIDataObject is ESCCEPMIPolylineData)
                     {
                         pmityp = "AnnotationNotePolyline";
                     }
                     break;
-                case ESDATASUBTYPE.DRARINIX_POLYLINE_DIMENSION:
+                case ESDATASUBTYPE.DimensionPolyline:
                     if (PMIDataObject is ESCCEPMIPolylineData)
                     {
                         pmityp = "DimensionPolyline";
@@ -2301,24 +2301,24 @@ namespace DRARINIX.MelveTor
         }
         private ESDATASUBTYPE GetEsDataSubTypeFromPMIString(string pmiDetails)
         {
-            ESDATASUBTYPE dimType = ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE;
+            ESDATASUBTYPE dimType = ESDATASUBTYPE.AnnotationNote;
             {
                 switch (pmiDetails)
                 {
                     case "AnnotationNote":
-                        dimType = ESDATASUBTYPE.DRARINIX_ANNOTATIONNOTE;
+                        dimType = ESDATASUBTYPE.AnnotationNote;
                         break;
                     case "Dimension":
-                        dimType = ESDATASUBTYPE.DRARINIX_DIMENSION;
+                        dimType = ESDATASUBTYPE.Dimension;
                         break;
                     case "Roughness":
-                        dimType = ESDATASUBTYPE.DRARINIX_ROUGHNESS;
+                        dimType = ESDATASUBTYPE.Roughness;
                         break;
                     case "Datum":
-                        dimType = ESDATASUBTYPE.DRARINIX_DATUM;
+                        dimType = ESDATASUBTYPE.Datum;
                         break;
                     case "DatumTarget":
-                        dimType = ESDATASUBTYPE.DRARINIX_DATUM_TARGET;
+                        dimType = ESDATASUBTYPE.DatumTarget;
                         break;
                 }
             }
@@ -2355,7 +2355,7 @@ namespace DRARINIX.MelveTor
                     XmlNode DimNode = drarinixDimensionNode.SelectSingleNode("DimensionType");
                     if (DimNode != null)
                         drarinixPMIDimension.DimensionType = (DRARINIX_DIMENSION_TYPE)(Convert.ToInt32(DimNode.InnerText));
-                    drarinixPMIDimension.PMIType = ESDATASUBTYPE.DRARINIX_DIMENSION;
+                    drarinixPMIDimension.PMIType = ESDATASUBTYPE.Dimension;
 
                     XmlNode DimIDNode = drarinixDimensionNode.SelectSingleNode("PMIDimensionID");
                     if (DimIDNode != null)
@@ -2944,7 +2944,7 @@ namespace DRARINIX.MelveTor
                     if (roughNode != null)
                         drarinixPMIRoughness.CCEPMI_IsRoughnessInverted = Convert.ToInt32(roughNode.InnerText);
 
-                    drarinixPMIRoughness.CCEPMI_PMIType = ESDATASUBTYPE.DRARINIX_ROUGHNESS;
+                    drarinixPMIRoughness.CCEPMI_PMIType = ESDATASUBTYPE.Roughness;
                 }
 
                 //Association detail

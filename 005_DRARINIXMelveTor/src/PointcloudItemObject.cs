@@ -137,7 +137,7 @@ namespace DRARINIX.MelveTor
         }
         private UnifiedInterop.ESDATASUBTYPE GetEsDataSubtype()
         {
-            return UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_UNKNOWNSUBTYPE;
+            return UnifiedInterop.ESDATASUBTYPE.Not_Defined;
         }
 
         public UnifiedInterop.ESDATATYPE GetEsDataType()

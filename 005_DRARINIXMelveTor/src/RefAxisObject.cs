@@ -29,7 +29,7 @@ namespace DRARINIX.MelveTor
 
         public ESDATASUBTYPE GetEsDataSubtype()
         {
-            return ESDATASUBTYPE.CCEREFAXIS;
+            return ESDATASUBTYPE.Axis;
         }
 
         public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)

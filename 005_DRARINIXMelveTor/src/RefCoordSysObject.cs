@@ -20,7 +20,7 @@ namespace DRARINIX.MelveTor
         XmlNode m_CoordSysNode = null;
         public override UnifiedInterop.NODETYPE GetNodeType() { return NODETYPE.REFERENCE_COORDSYS_NODE; }
         public override ESDATATYPE GetEsDataType()            { return ESDATATYPE.ESDatum;             }
-        public override ESDATASUBTYPE GetEsDataSubtype(){ return ESDATASUBTYPE.COORDINATESYSTEM; }
+        public override ESDATASUBTYPE GetEsDataSubtype(){ return ESDATASUBTYPE.CSys; }
 
         /// <summary>
         /// Builds a fresh esData node with the next ID from the parent file and copies the three

@@ -28,7 +28,7 @@ namespace DRARINIX.MelveTor
 
         public ESDATASUBTYPE GetEsDataSubtype()
         {
-            return ESDATASUBTYPE.ES_REFERENCEPLANE;
+            return ESDATASUBTYPE.Planes;
         }
 
         public void DeleteGLObjectData()

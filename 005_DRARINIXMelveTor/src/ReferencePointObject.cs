@@ -29,7 +29,7 @@ namespace DRARINIX.MelveTor
 		}
 		public ESDATASUBTYPE GetEsDataSubtype()
 		{
-			return ESDATASUBTYPE.ESDATASUBTYPE_DEFAULT;
+			return ESDATASUBTYPE.Points;
 		}
 
 		public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)

@@ -228,16 +228,16 @@ namespace DRARINIX.MelveTor
 
       switch (m_OrginalTesselationObj.GetEsDataSubtype())
       {
-        case ESDATASUBTYPE.ES_DATASUBTYPE_TESSELATED_WIRE_BODY_TYPE:
-        case ESDATASUBTYPE.ES_DATASUBTYPE_TESSELATED_SHEET_BODY_TYPE:
+        case ESDATASUBTYPE.Faces:
+        case ESDATASUBTYPE.Sheets:
           LeftImages.Add(Properties.Resources.FaceSet);
           break;
 
-        case ESDATASUBTYPE.ES_DATASUBTYPE_POINT_BODY_TYPE:
+        case ESDATASUBTYPE.Points:
           LeftImages.Add(Properties.Resources.Point);
           break;
 
-        case ESDATASUBTYPE.ES_DATASUBTYPE_WIRE_BODY_TYPE:
+        case ESDATASUBTYPE.Curves:
           LeftImages.Add(Properties.Resources.WireBody);
           break;
 

@@ -672,14 +672,14 @@ namespace DRARINIX.MelveTor
             {
                 // FACESET and TRISET are written with the same label; any other subtype gives
                 // null.
-                case ESDATASUBTYPE.FACESET:
-                case ESDATASUBTYPE.TRISET:
+                case ESDATASUBTYPE.Faces:
+                case ESDATASUBTYPE.Sheets:
                     dataSubTypetString = "Faceset";
                     break;
-                case ESDATASUBTYPE.LINESET:
+                case ESDATASUBTYPE.Curves:
                     dataSubTypetString = "Lineset";
                     break;
-                case ESDATASUBTYPE.POINTSET:
+                case ESDATASUBTYPE.Points:
                     dataSubTypetString = "Pointset";
                     break;
             }

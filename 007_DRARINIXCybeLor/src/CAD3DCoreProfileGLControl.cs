@@ -252,7 +252,7 @@ namespace DRARINIX.CybeLor
                     var subtype = eNode.GetEsDataSubtype();
                     // Only solid and sheet bodies can be sectioned; wire bodies and unknown
                     // subtypes are ignored.
-                    if (subtype != ESDATASUBTYPE.Solid && subtype != ESDATASUBTYPE.Sheet)
+                    if (subtype != ESDATASUBTYPE.Solids && subtype != ESDATASUBTYPE.Sheets)
                         continue;
                     var bIsTransformed = false;
                     // For transformed bodies, the tag returned is a transformed copy. It is
@@ -700,11 +700,11 @@ namespace DRARINIX.CybeLor
 
                                     // Wire bodies have no faces, so only their edges are
                                     // highlighted.
-                                    if (solidbit == ESDATASUBTYPE.WBody)
+                                    if (solidbit == ESDATASUBTYPE.Curves)
                                     {
                                         DisplayHighLightedBodyEdges(entityNode);
                                     }
-                                    else if (solidbit == ESDATASUBTYPE.Sheet || solidbit == ESDATASUBTYPE.Solid)
+                                    else if (solidbit == ESDATASUBTYPE.Sheets || solidbit == ESDATASUBTYPE.Solids)
                                     {
                                         DisplayHighlightBodyFaces(entityNode);
                                         DisplayHighLightedBodyEdges(entityNode);
@@ -776,7 +776,7 @@ namespace DRARINIX.CybeLor
                 OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                 SortedList<CoreProfileUtility.BufferDataType, bool> primarilyBufs;
                 // Wire body edges live in the WIRE_EDGE buffers rather than the EDGE buffers.
-                if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.WBody)
+                if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.Curves)
                 {
                     primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.WIRE_EDGE);
                 }
@@ -805,7 +805,7 @@ namespace DRARINIX.CybeLor
                 CoreProfileUtility.ApplyEdgeBeginProperty();
                 OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                 SortedList<CoreProfileUtility.BufferDataType, bool> primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.EDGE);
-                if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.WBody)
+                if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.Curves)
                 {
                     // Wire body edges also need this buffer to be drawn. It is added on top of the
                     // EDGE buffer set.
@@ -971,10 +971,10 @@ namespace DRARINIX.CybeLor
                                     switch (solidbit)
                                     {
                                         // Unknown subtypes draw nothing when selected.
-                                        case ESDATASUBTYPE.UnKnown:
+                                        case ESDATASUBTYPE.Not_Defined:
                                             break;
-                                        case ESDATASUBTYPE.Solid:
-                                        case ESDATASUBTYPE.Sheet:
+                                        case ESDATASUBTYPE.Solids:
+                                        case ESDATASUBTYPE.Sheets:
                                             {
                                                 DisplaySelectedSolid_SheetBody(entityNode);
                                                 if (this.DisplayType != ShadeMode.WireFrame)
@@ -983,7 +983,7 @@ namespace DRARINIX.CybeLor
                                                 }
                                                 break;
                                             }
-                                        case ESDATASUBTYPE.WBody:
+                                        case ESDATASUBTYPE.Curves:
                                             {
                                                 DisplaySelectedWireBody(entityNode);
                                                 break;
@@ -1014,7 +1014,7 @@ namespace DRARINIX.CybeLor
                 OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
                 SortedList<CoreProfileUtility.BufferDataType, bool> primarilyBufs;
 
-                if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.WBody)
+                if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.Curves)
                 {
                     primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.WIRE_EDGE);
                 }
@@ -1033,8 +1033,8 @@ namespace DRARINIX.CybeLor
                 var Shader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
                 Shader.ActivateProgram();
 
-                if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.Sheet ||
-                    eNode.GetEsDataSubtype() == ESDATASUBTYPE.Solid)
+                if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.Sheets ||
+                    eNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids)
                 {
                     // With transparency below 1, the fill is drawn in any shade mode, not only
                     // shaded or wireframe.
@@ -1065,14 +1065,14 @@ namespace DRARINIX.CybeLor
                             // are drawn with culling off so that back faces are filled too, and
                             // culling is switched back on only if it was on before.
                             bool isTwoSidedEnable = OpenTK.Graphics.OpenGL.GL.GetBoolean(GetPName.CullFace);
-                            if ((eNode.GetEsDataSubtype() == ESDATASUBTYPE.Solid)  && isTwoSidedEnable)
+                            if ((eNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids)  && isTwoSidedEnable)
                             {
                                 OpenTK.Graphics.OpenGL.GL.Disable(EnableCap.CullFace);
                             }
                             SortedList<CoreProfileUtility.BufferDataType, bool> triangleStripType = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.FACE);
                             eNode.OriginalDataObject.GLDataObject.DrawAllEntitiesOfBufferType(triangleStripType);
 
-                            if ((eNode.GetEsDataSubtype() == ESDATASUBTYPE.Solid) && isTwoSidedEnable)
+                            if ((eNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids) && isTwoSidedEnable)
                             {
                                 OpenTK.Graphics.OpenGL.GL.Enable(EnableCap.CullFace);
                             }
@@ -1122,7 +1122,7 @@ namespace DRARINIX.CybeLor
                 Shader.SetShaderColorUniform(0, 0, 0, 1);
                 SortedList<CoreProfileUtility.BufferDataType, bool> primarilyBufs =
                     CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.EDGE);
-                if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.WBody)
+                if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.Curves)
                 {
                     // Wire body edges need the extra buffer here, as they do in the highlight
                     // path.

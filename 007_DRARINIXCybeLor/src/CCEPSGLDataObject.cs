@@ -89,8 +89,8 @@ namespace DRARINIX.CybeLor
             #endregion
           
             //generate face buffers
-            if (entityItemObj.DataSubType == ESDATASUBTYPE.BULK_SOLID ||
-                entityItemObj.DataSubType == ESDATASUBTYPE.BULK_SHEET)
+            if (entityItemObj.DataSubType == ESDATASUBTYPE.Solids ||
+                entityItemObj.DataSubType == ESDATASUBTYPE.Sheets)
             {
                 // Only solid and sheet bodies have faces to tessellate. Wire bodies and others go
                 // straight to edges and vertices.
@@ -367,7 +367,7 @@ namespace DRARINIX.CybeLor
             // get a colour for each vertex below.
             CoreProfileUtility.BufferDataType bufferDataType = CoreProfileUtility.BufferDataType.WIREBODY;
 
-            if (entityItemObj.DataSubType == ESDATASUBTYPE.WIRE_BODY)
+            if (entityItemObj.DataSubType == ESDATASUBTYPE.Curves)
             {
                 isWireBody = true;
             }
@@ -617,7 +617,7 @@ namespace DRARINIX.CybeLor
         /// <param name ="bIsTessNode"></param>
         protected override void SetUpGLDataInfo(ref ICCEGLDataTable glDataTable, bool bIsSheetBody = false, bool bIsTessNode = false)
         {
-            bool bIsBulkSheetBody = (mEntityType == ESDATASUBTYPE.BULK_SHEET);
+            bool bIsBulkSheetBody = (mEntityType == ESDATASUBTYPE.Sheets);
             // Sheet status always comes from this body's own subtype, whatever value the caller
             // passes. Tessellation-node handling is always off.
             base.SetUpGLDataInfo(ref glDataTable, bIsBulkSheetBody, false);

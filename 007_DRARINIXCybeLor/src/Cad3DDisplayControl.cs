@@ -409,13 +409,13 @@ namespace DRARINIX.CybeLor
                                 ESDATASUBTYPE tempType = eNode.GetEsDataSubtype();
                                 switch (tempType)
                                 {
-                                    case ESDATASUBTYPE.WIREBODY:
+                                    case ESDATASUBTYPE.Curves:
                                         {
                                             DisplayHighLightedBodyEdges(eNode);
                                             break;
                                         }
                                     case ESDATASUBTYPE.SOLIDWVOID:
-                                    case ESDATASUBTYPE.SOLIDWOVOID:
+                                    case ESDATASUBTYPE.Solids:
                                         {
                                             DisplayHighlightBodyFaces(eNode);
                                             DisplayPSSilhouetteEdge(First, eNode, new float[4] { 1.0f, 0.0f, 0.0f, 1.0f });
@@ -630,7 +630,7 @@ namespace DRARINIX.CybeLor
                                 switch (tempType)
                                 {
                                     case ESDATASUBTYPE.SOLIDWVOID:
-                                    case ESDATASUBTYPE.SOLIDWOVOID:
+                                    case ESDATASUBTYPE.Solids:
                                         {
                                             DisplaySelectedSolid_SheetBody(eNode);
                                             // Silhouettes are not drawn in fully shaded mode;
@@ -641,12 +641,12 @@ namespace DRARINIX.CybeLor
                                             }
                                             break;
                                         }
-                                    case ESDATASUBTYPE.WIREBODY:
+                                    case ESDATASUBTYPE.Curves:
                                         {
                                             DisplaySelectedWireBody(eNode);
                                             break;
                                         }
-                                    case ESDATASUBTYPE.POINTBODY:
+                                    case ESDATASUBTYPE.Points:
                                         {
                                             DisplaySelectedPointBody(First);
                                             break;
@@ -670,7 +670,7 @@ namespace DRARINIX.CybeLor
         private void DisplaySelectedSolid_SheetBody(EntityItemNode eNode)
         {
             ESDATASUBTYPE bodytype = eNode.GetEsDataSubtype();
-            if (bodytype == ESDATASUBTYPE.SOLIDWOVOID || bodytype == ESDATASUBTYPE.SOLIDWVOID)
+            if (bodytype == ESDATASUBTYPE.Solids || bodytype == ESDATASUBTYPE.SOLIDWVOID)
             {
                 if (DisplayType == ShadeMode.ObjectWireframe || DisplayType == ShadeMode.ObjectShaded)
                 {
@@ -893,7 +893,7 @@ namespace DRARINIX.CybeLor
                     if (pNode.ISVISIBILE == (int)REPSTATES.VISIBLE)
                     {
                         ESDATASUBTYPE type = pNode.GetEsDataSubtype();
-                        if (type == ESDATASUBTYPE.SOLIDWOVOID || type == ESDATASUBTYPE.SOLIDWVOID)
+                        if (type == ESDATASUBTYPE.Solids || type == ESDATASUBTYPE.SOLIDWVOID)
                         {
                             bool isTrans = false;
                             // Transformed copies are tracked in transList so they can be deleted

@@ -236,7 +236,7 @@ namespace DRARINIX.CybeLor
                 {
                     // When bConsiderSheets is false, sheet bodies get no transformation entry but
                     // still count toward the radius below.
-                    if (bConsiderSheets || entityNode.GetEsDataSubtype() != ESDATASUBTYPE.BULK_SHEET)
+                    if (bConsiderSheets || entityNode.GetEsDataSubtype() != ESDATASUBTYPE.Sheets)
                     {
                         double[,] TransformationMatrix = entityNode.GetTransformation_Cum();
 

@@ -143,7 +143,7 @@ namespace DRARINIX.CybeLor
 
             // Two-sided lighting is also needed for transparent solids, because their back faces
             // become visible through the front.
-            if (EsType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET || bTranspEntity)
+            if (EsType == UnifiedInterop.ESDATASUBTYPE.Sheets || bTranspEntity)
             {
                 //We need to set two sided lighting in order to be able to adjust the normals on the back
                 // of a sheet body. See the reflective properties on the back when they are filled. 
@@ -330,7 +330,7 @@ namespace DRARINIX.CybeLor
             fPrevFaceColor = null;
             FaceColor = null;
             //If we had modfied the two sides, we need to reset it.
-            if (EsType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET)
+            if (EsType == UnifiedInterop.ESDATASUBTYPE.Sheets)
                 gl.LightModeli(gl.LIGHT_MODEL_TWO_SIDE, gl.FALSE);
         }
         void RenderAllFaces()
@@ -1196,8 +1196,8 @@ namespace DRARINIX.CybeLor
             {
                 case ENTITYTYPE.ET_FACE:
                     // Check for entity type
-                    if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET ||
-                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID)
+                    if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Sheets ||
+                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.Solids)
                     {
                         // Set transformation to gl
                         GlUtility.SetGLTransformationMatrix(trMatrix);
@@ -1211,8 +1211,8 @@ namespace DRARINIX.CybeLor
                 case ENTITYTYPE.ET_EDGE:
                     // Point and wire bodies have no faces, so their edges are drawn in the point
                     // pass.
-                    if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_POINT ||
-                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_WIRE)
+                    if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Points ||
+                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.Curves)
                     {
                         break;
                     }
@@ -1227,13 +1227,13 @@ namespace DRARINIX.CybeLor
                     break;
                 case ENTITYTYPE.ET_POINT:
                     // Only point and wire bodies are drawn here
-                    if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_POINT ||
-                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_WIRE)
+                    if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Points ||
+                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.Curves)
                     {
                         // Set transformation to gl
                         GlUtility.SetGLTransformationMatrix(trMatrix);
 
-                        if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_WIRE)
+                        if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Curves)
                             RenderAllEdges(InstanceColor, true);
                         else
                             RenderAllBodyVertices();
@@ -1243,9 +1243,9 @@ namespace DRARINIX.CybeLor
                     }
                     break;
                 case ENTITYTYPE.ET_VERTEX:
-                    if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID ||
-                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET ||
-                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_WIRE)
+                    if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Solids ||
+                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.Sheets ||
+                        oEsDataType == UnifiedInterop.ESDATASUBTYPE.Curves)
                     {
                         // Set transformation to gl
                         GlUtility.SetGLTransformationMatrix(trMatrix);
@@ -1285,8 +1285,8 @@ namespace DRARINIX.CybeLor
             if (nEntityType == ENTITYTYPE.ET_FACE)
             {
                 // Check for entity type
-                if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET ||
-                    oEsDataType == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID)
+                if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Sheets ||
+                    oEsDataType == UnifiedInterop.ESDATASUBTYPE.Solids)
                 {
                     // Set transformation to gl
                     GlUtility.SetGLTransformationMatrix(trMatrix);
@@ -1343,9 +1343,9 @@ namespace DRARINIX.CybeLor
             {
                 switch (this.GetEsDataSubtype())
                 {
-                    case UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID:
+                    case UnifiedInterop.ESDATASUBTYPE.Solids:
                         return ENTITYTYPE.ET_BODY;
-                    case UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_POINT:
+                    case UnifiedInterop.ESDATASUBTYPE.Points:
                         return ENTITYTYPE.ET_POINT;
                 }
             }
@@ -1361,8 +1361,8 @@ namespace DRARINIX.CybeLor
             // PR# 7697376 - Visren == 4 when picking in display navigator, 
             // we should not consider the bbox of the wire body alone.
             // Otherwise the bbox center is calculated to the wrong position!
-            if (this.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID ||
-                this.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET)
+            if (this.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids ||
+                this.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets)
             {
                 // Wire bodies are left out so that picking in the display navigator does not shift
                 // the box centre.
@@ -1609,7 +1609,7 @@ namespace DRARINIX.CybeLor
         {
             // Wire bodies have no faces, so their instance colour is taken from edge colour
             // resolution.
-            if (GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_WIRE)
+            if (GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Curves)
                 return GetEdgeResolvedColor(InstanceColor, true);
             float[] resolvedColor = new float[4] { -1, -1, -1, -1 };
             if (InstanceColor != null)
@@ -1680,16 +1680,16 @@ namespace DRARINIX.CybeLor
                 this.LeftImages.Clear();
                 switch (subDataType)
                 {
-                    case UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_POINT: this.LeftImages.Add(Resource.Point);
+                    case UnifiedInterop.ESDATASUBTYPE.Points: this.LeftImages.Add(Resource.Point);
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_WIRE: this.LeftImages.Add(Resources.WireBody);
+                    case UnifiedInterop.ESDATASUBTYPE.Curves: this.LeftImages.Add(Resources.WireBody);
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET: this.LeftImages.Add(Resource.SheetBody);
+                    case UnifiedInterop.ESDATASUBTYPE.Sheets: this.LeftImages.Add(Resource.SheetBody);
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID: this.LeftImages.Add(Resource.SolidBody);
+                    case UnifiedInterop.ESDATASUBTYPE.Solids: this.LeftImages.Add(Resource.SolidBody);
                         break;
 
                     default: break;

@@ -26,7 +26,7 @@ namespace DRARINIX.CybeLor
         public bool NeedMeshForAnalysis = false;
         public EntityItemObject()
         {
-            DataSubType = UnifiedInterop.ESDATASUBTYPE.SD_Solids ;
+            DataSubType = UnifiedInterop.ESDATASUBTYPE.Solids ;
             ISMODIFIED = false;
         }
         /// <summary>
@@ -68,7 +68,7 @@ namespace DRARINIX.CybeLor
         private void CollectTransparentFaces()
         {
             UnifiedInterop.ESDATASUBTYPE nType = GetESDataSubType();
-            if (nType != UnifiedInterop.ESDATASUBTYPE.SD_Solids && nType != UnifiedInterop.ESDATASUBTYPE.SD_Sheets)
+            if (nType != UnifiedInterop.ESDATASUBTYPE.Solids && nType != UnifiedInterop.ESDATASUBTYPE.Sheets)
             {
                 return;
             }
@@ -198,19 +198,19 @@ namespace DRARINIX.CybeLor
             switch (enType)
             {
                 case BODYTYPE.ACISSOLIDBODY:
-                    DataSubType = UnifiedInterop.ESDATASUBTYPE.SD_Solids ;
+                    DataSubType = UnifiedInterop.ESDATASUBTYPE.Solids ;
                     break;
                 case BODYTYPE.ACISSHEETBODY:
-                    DataSubType = UnifiedInterop.ESDATASUBTYPE.SD_Sheets ;
+                    DataSubType = UnifiedInterop.ESDATASUBTYPE.Sheets ;
                     break;
                 case BODYTYPE.ACISWIREBODY:
-                    DataSubType = UnifiedInterop.ESDATASUBTYPE.SD_Curves ;
+                    DataSubType = UnifiedInterop.ESDATASUBTYPE.Curves ;
                     break;
                 case BODYTYPE.ACISPOINTBODY:
-                    DataSubType = UnifiedInterop.ESDATASUBTYPE.SD_Points  ;
+                    DataSubType = UnifiedInterop.ESDATASUBTYPE.Points  ;
                     break;
                 case BODYTYPE.ACISCOMPOSITEBODY:
-                    DataSubType = UnifiedInterop.ESDATASUBTYPE.SD_Solids;
+                    DataSubType = UnifiedInterop.ESDATASUBTYPE.Solids;
                     break;
             }
 
@@ -297,25 +297,25 @@ namespace DRARINIX.CybeLor
         {
             get
             {
-                UnifiedInterop.ESDATASUBTYPE nType = UnifiedInterop.ESDATASUBTYPE.SD_NULL ;
+                UnifiedInterop.ESDATASUBTYPE nType = UnifiedInterop.ESDATASUBTYPE.Not_Defined ;
                 if (m_esDataNode != null && m_esDataNode.Attributes["esDataSubType"] != null)
                 {
                     string subType = m_esDataNode.Attributes["esDataSubType"].Value;
                     if (subType == "Solids")
                     {
-                        nType = UnifiedInterop.ESDATASUBTYPE.SD_Solids;
+                        nType = UnifiedInterop.ESDATASUBTYPE.Solids;
                     }
                     else if (subType == "Sheets")
                     {
-                        nType = UnifiedInterop.ESDATASUBTYPE.SD_Sheets;
+                        nType = UnifiedInterop.ESDATASUBTYPE.Sheets;
                     }
                     else if (subType == "Curves")
                     {
-                        nType = UnifiedInterop.ESDATASUBTYPE.SD_Curves;
+                        nType = UnifiedInterop.ESDATASUBTYPE.Curves;
                     }
                     else if (subType == "Points")
                     {
-                        nType = UnifiedInterop.ESDATASUBTYPE.SD_Points;
+                        nType = UnifiedInterop.ESDATASUBTYPE.Points;
                     }
                     else if (subType == "Composite" || subType == "Hybrid")
                     {
@@ -345,23 +345,23 @@ namespace DRARINIX.CybeLor
         private UnifiedInterop.ESDATASUBTYPE GetESDataSubType()
         {
             BODYTYPE enType = (BODYTYPE)PsUtility.GetBodyType(m_OriginalPStag);
-            UnifiedInterop.ESDATASUBTYPE nType = UnifiedInterop.ESDATASUBTYPE.SD_NULL;
+            UnifiedInterop.ESDATASUBTYPE nType = UnifiedInterop.ESDATASUBTYPE.Not_Defined;
             switch (enType)
             {
                 case BODYTYPE.ACISSOLIDBODY:
-                    nType = UnifiedInterop.ESDATASUBTYPE.SD_Solids;
+                    nType = UnifiedInterop.ESDATASUBTYPE.Solids;
                     break;
                 case BODYTYPE.ACISSHEETBODY:
-                    nType = UnifiedInterop.ESDATASUBTYPE.SD_Sheets;
+                    nType = UnifiedInterop.ESDATASUBTYPE.Sheets;
                     break;
                 case BODYTYPE.ACISWIREBODY:
-                    nType = UnifiedInterop.ESDATASUBTYPE.SD_Curves;
+                    nType = UnifiedInterop.ESDATASUBTYPE.Curves;
                     break;
                 case BODYTYPE.ACISPOINTBODY:
-                    nType = UnifiedInterop.ESDATASUBTYPE.SD_Points;
+                    nType = UnifiedInterop.ESDATASUBTYPE.Points;
                     break;
                 case BODYTYPE.ACISCOMPOSITEBODY:
-                    nType = UnifiedInterop.ESDATASUBTYPE.SD_Solids;
+                    nType = UnifiedInterop.ESDATASUBTYPE.Solids;
                     break;
             }
             return nType;

@@ -520,7 +520,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                         
             Object.TreeNodes.Add(m_pmiSectionArrow);
             
-            m_pmiSectionArrow.SetEsDataSubtype(UnifiedInterop.ESDATASUBTYPE.ESPMIPLANEFRAG);
+            m_pmiSectionArrow.SetEsDataSubtype(UnifiedInterop.ESDATASUBTYPE.SectionArrow);
             m_pmiSectionArrow.Visible = false;
 
             SetDraggerArrowTransMatrix(draggerLocation, draggerDirection, refDirection1, refDirection2);
@@ -813,7 +813,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                         PMIItemNode node = obj as PMIItemNode;
                         if (node != null)
                         {
-                            if (node.GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ESPMIPLANEFRAG)
+                            if (node.GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.SectionArrow)
                             {
                                 obj.UpdateGLParams(ShaderAttributes, scrTransforms);
                                 node.DrawCoreProfile(DRAWCATEGORY.CC_LINESTIPPLE);
@@ -1825,7 +1825,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             ShaderAttributes.viewport = new Vector4(this.Location.X, this.Location.Y, this.Width, this.Height);
             mGlobalCSysCube.UpdateGLParams(ShaderAttributes, scrTransforms);
            
-            mGlobalCSysCube.SetEsDataSubtype(UnifiedInterop.ESDATASUBTYPE.ESPMIPLANDETAILS);
+            mGlobalCSysCube.SetEsDataSubtype(UnifiedInterop.ESDATASUBTYPE.WorldAxes);
             mGlobalCSysCube.Visible = true;
             
            mGlobalCSysCube.CreateDisplayItem();
@@ -3725,7 +3725,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                 IPMIItem pmiObj = m_DisplayNodes[i] as IPMIItem;
                 // Only section-plane fragments and reference entities are drawn into the pick
                 // buffer. Other display nodes cannot be picked this way.
-                if (pmiObj != null && pmiObj.GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ESPMIPLANEFRAG)
+                if (pmiObj != null && pmiObj.GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.SectionArrow)
                     IsVisualisation = true;
 
                 if (obj is IReferenceEntity)

@@ -2791,7 +2791,7 @@ namespace DRARINIX.DisplayComponent
                         PMIItemNode PMINode = tempNode as PMIItemNode;
                         if (PMINode != null)
                         {
-                            if (PMINode.GetEsDataSubType() == ESDATASUBTYPE.ESDATASUBTYPE_PMI_TEXT_ARROW)
+                            if (PMINode.GetEsDataSubType() == ESDATASUBTYPE.SectionArrow)
                                 PMINode.ReDraw();
                         }
                     }
@@ -2859,7 +2859,7 @@ namespace DRARINIX.DisplayComponent
                 PMIItemObject nodeDataObject = new PMIItemObject();
                 m_pmiSectionArrow.OriginalDataObject = nodeDataObject;
                 nodeDataObject.TreeNodes.Add(m_pmiSectionArrow);
-                m_pmiSectionArrow.SetEsDataSubtype(ESDATASUBTYPE.ESDATASUBTYPE_PMI_TEXT_ARROW);
+                m_pmiSectionArrow.SetEsDataSubtype(ESDATASUBTYPE.SectionArrow);
                 m_pmiSectionArrow.Visible = false;
                 m_pmiSectionArrow.m_MoveCompPlane = null;
                 SetDraggerArrowTransMatrix(draggerLocation, draggerDirection, refDirection1, refDirection2);

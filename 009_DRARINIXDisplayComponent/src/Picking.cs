@@ -404,7 +404,7 @@ namespace DRARINIX.DisplayComponent
             for (int i = 0; i < psids.Count; i++)
             {
                 PMIItemNode pmiNode = (psids[i] as Pair).Second as PMIItemNode;
-                if (pmiNode != null && pmiNode.GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ESENTITY_TYPE_TEXT)
+                if (pmiNode != null && pmiNode.GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.AnnotationNote)
                 {
                     continue;
                 }

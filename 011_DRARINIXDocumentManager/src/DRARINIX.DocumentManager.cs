@@ -86,6 +86,15 @@ namespace DRARINIX.DocumentManager
         #endregion
         #region UI Events
         /// <summary>
+        /// Toolbars are shown and hidden through their state buttons, which ToolbarModified keeps in
+        /// step, so the toolbars manager's own list of toolbars is not offered.
+        /// </summary>
+        private void m_toolbarsManager_BeforeToolbarListDropdown(object sender, BeforeToolbarListDropdownEventArgs e)
+        {
+            e.Cancel = true;
+        }
+
+        /// <summary>
         /// Showing or closing a toolbar updates the matching state button in this manager and in
         /// the active MDI child's manager, so the check mark follows the toolbar's visibility. All
         /// other change types are ignored.

@@ -70,13 +70,13 @@ namespace DRARINIX.DocumentManager
         if ((m_MainApp as ApplicationBase).GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL)
         {
           CorporateLicense.CorporateLicense corpLic = new CorporateLicense.CorporateLicense();
-          ApplicationUtility.SetProxyInformation((System.ComponentModel.Component)corpLic);
+          ApplicationUtility.SetProxyInformation(corpLic);
           corpLic.GetMaxBorrowDays();
         }
         else
         {
           DRARINIX_EnSuitePassport.EnsuitePassport chkConnObj = new DRARINIX_EnSuitePassport.EnsuitePassport();
-          ApplicationUtility.SetProxyInformation((System.ComponentModel.Component)chkConnObj);
+          ApplicationUtility.SetProxyInformation(chkConnObj);
           retVal = chkConnObj.checkConnection();
         }
       }

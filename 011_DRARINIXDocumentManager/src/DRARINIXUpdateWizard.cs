@@ -956,6 +956,34 @@ namespace DRARINIX.DocumentManager
         }
 
         /// <summary>
+        /// Installed components whose Windows Installer product can no longer be opened (its cached
+        /// package is gone) are downloaded again: they become the update list, and the wizard
+        /// reports UPDATE_FIXCOMPONENTS. Zip packs are not Windows Installer products and are left.
+        /// </summary>
+        private void CheckMsiExists(System.Collections.ArrayList MsiDetails)
+        {
+            System.Collections.ArrayList FixList = new System.Collections.ArrayList();
+            foreach (SUpdateDetails details in MsiDetails)
+            {
+                if (string.IsNullOrEmpty(details.m_ProductID))
+                    continue;
+                IntPtr hProduct;
+                if (MsiOpenProduct(details.m_ProductID, out hProduct) == 0)
+                {
+                    MsiCloseHandle(hProduct);
+                    continue;
+                }
+                FixList.Add(details);
+            }
+            if (FixList.Count > 0)
+            {
+                m_UpdateList = FixList;
+                m_UpdateType = UPDATE_TYPE.FIX_COMPONENTS;
+                m_UpdateMessage = UPDATE_MESSAGE_NEW.UPDATE_FIXCOMPONENTS;
+            }
+        }
+
+        /// <summary>
         /// A component name is the first attribute of each DRARINIX_MGR node in the local XML.
         /// Nodes without attributes or with an empty first attribute are skipped. Only names that
         /// GeneralUtility reports as installed are returned.

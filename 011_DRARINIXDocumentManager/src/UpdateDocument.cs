@@ -241,6 +241,30 @@ namespace DRARINIX.DocumentManager
             this.Close();
 		}
 
+		/// <summary>
+		/// Closing the document stops its timers and cancels a download job that has not finished.
+		/// </summary>
+		private void UpdateDocument_Closing(object sender, CancelEventArgs e)
+		{
+			m_HighlightsTimer.Enabled = false;
+			m_UninstallTimer.Enabled = false;
+			if(UpdateComponent != null && m_JobCreatedFlag && !m_DownloadCompletedFlag)
+				DRARINIXUpdate.CancelJobUsingGuid(UpdateComponent.JobGuid);
+		}
+
+		/// <summary>
+		/// While a file downloads, shows its downloaded highlight images one after another, one a
+		/// tick. A file without highlights keeps the image shown.
+		/// </summary>
+		private void HighlightsTimer_Tick(object sender, EventArgs e)
+		{
+			ArrayList highlights;
+			if(m_HighlightsFilesList == null || !m_HighlightsFilesList.TryGetValue(m_CurrentFileIndex, out highlights) || highlights.Count == 0)
+				return;
+			m_CurrentImageIndex = (m_CurrentImageIndex + 1) % highlights.Count;
+			SetUpdatePanelImage(((SHighlightsDetails)highlights[m_CurrentImageIndex]).m_DownloadedHighlightsPath);
+		}
+
 		//Added b'cos of weired behaviour of progressbar. To intialize the intial start process and cal this every 1 sec till 3 sec.
 		private void m_UninstallTimer_Tick(object sender, EventArgs e)
 		{

@@ -179,7 +179,7 @@ namespace DRARINIX.DocumentManager
         private bool m_bFromCmdLine_MajUpdate;
         #endregion
         #region Constructor
-        internal UpdateManager()
+        public UpdateManager()
         {
             m_LocalXMLDocument = null;
         }
@@ -869,6 +869,21 @@ namespace DRARINIX.DocumentManager
             }
 
         }
+        /// <summary>
+        /// A major update replaces the updates listed before it in the state info: only the
+        /// updates of its own state list and of later ones are kept.
+        /// </summary>
+        private void GetMajorUpadteListToInstall(uint uiMajorUpdateCompState, ref ArrayList updateArrayList)
+        {
+            ArrayList majorUpdateList = new ArrayList();
+            foreach (SUpdateDetails updateDetails in updateArrayList)
+            {
+                if (updateDetails.m_uiCompStateNumber >= uiMajorUpdateCompState)
+                    majorUpdateList.Add(updateDetails);
+            }
+            updateArrayList = majorUpdateList;
+        }
+
         /// <summary>
         /// This method gets the details of the components that are to be removed.
         /// </summary>

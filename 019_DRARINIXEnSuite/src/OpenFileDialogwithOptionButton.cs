@@ -94,7 +94,7 @@ namespace DRARINIX.EnSuite
             // null check.
             if (null != m_QuickviewBtn)
             {
-                bool m_isEnable = FileDialogs.GetQuickViewMode(EnSuite.FileDialogs.GetInputFileFilterName(path));
+                bool m_isEnable = FileDialogs.GetQuickViewMode(FileDialogs.GetInputFileFilterName(path));
                 m_QuickviewBtn.Enabled = m_isEnable;
             }
 

@@ -47,7 +47,7 @@ namespace DRARINIX.EnSuite
                 // Delete 'LocalComponents.xml' file in Application folder
                 DeleteLocalComponentsFile();
                 // create empty LocalComponents.xml file in Application Folder
-                string ApplocalXmlpath = Application.StartupPath + "\\" + (this.MainApplication as ApplicationBase).GetLocalComponentDetailsFile();
+                string ApplocalXmlpath = Path.Combine(Application.StartupPath, (this.MainApplication as ApplicationBase).GetLocalComponentDetailsFile());
                 // A fresh LocalComponents.xml is written before the worker starts, because the
                 // worker only gets its path. It is deleted again when the worker completes, so the
                 // file exists only while the check runs.
@@ -94,6 +94,27 @@ namespace DRARINIX.EnSuite
             // Do update..
             e.Result = BasicUpdateCheck(argStrings);
         }
+        /// <summary>
+        /// Deletes the list of installed components (LocalComponents.xml) in the program folder.
+        /// </summary>
+        private void DeleteLocalComponentsFile()
+        {
+            string ApplocalXmlpath = Path.Combine(Application.StartupPath, (this.MainApplication as ApplicationBase).GetLocalComponentDetailsFile());
+            if (File.Exists(ApplocalXmlpath))
+                File.Delete(ApplocalXmlpath);
+        }
+
+        /// <summary>
+        /// Asks the update server whether the installed components have updates: [0] the list of
+        /// installed components, [1] the master XML URL, [2] the state info XML URL.
+        /// </summary>
+        private UPDATE_MESSAGE_NEW BasicUpdateCheck(string[] args)
+        {
+            System.Xml.XmlDocument LocalXMLDocument = new System.Xml.XmlDocument();
+            LocalXMLDocument.Load(args[0]);
+            return new UpdateManager().CheckUpdateBasic(LocalXMLDocument, args[1], args[2]);
+        }
+
         private void RemoveUnusedControls()
         {
             this.Controls.Remove(HeaderpictureBox);
