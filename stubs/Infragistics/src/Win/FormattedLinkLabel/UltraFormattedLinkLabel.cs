@@ -60,6 +60,13 @@ namespace Infragistics.Win.FormattedLinkLabel
 
         public bool WrapText { get; set; } = true;
 
+        /// <summary>The space between the border and the text: width at each side, height at top and bottom.</summary>
+        public new Size Padding
+        {
+            get { return new Size(base.Padding.Left, base.Padding.Top); }
+            set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
+        }
+
         protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)
         {
             base.OnLinkClicked(e);

@@ -51,6 +51,13 @@ namespace Infragistics.Win.Misc
 
         public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
 
+        /// <summary>The space between the border and the text: width at each side, height at top and bottom.</summary>
+        public new Size Padding
+        {
+            get { return new Size(base.Padding.Left, base.Padding.Top); }
+            set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
+        }
+
         public Size ImageSize { get { return imageSize; } set { imageSize = value; ApplyAppearance(); } }
 
         public ImageList ImageList { get; set; }

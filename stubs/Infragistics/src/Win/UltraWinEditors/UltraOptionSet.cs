@@ -102,6 +102,10 @@ namespace Infragistics.Win.UltraWinEditors
 
         public int MaxColumnWidth { get; set; }
 
+        public bool UseAppStyling { get; set; } = true;
+
+        public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
+
         public void BeginInit() { }
 
         public void EndInit() { BuildButtons(); }

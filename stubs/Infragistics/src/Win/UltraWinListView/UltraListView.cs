@@ -82,6 +82,12 @@ namespace Infragistics.Win.UltraWinListView
 
         public ScrollBarLook ScrollBarLook { get { return scrollBarLook; } }
 
+        public DefaultableBoolean UseOsThemes { get; set; }
+
+        public DefaultableBoolean UseFlatMode { get; set; }
+
+        public bool UseAppStyling { get; set; } = true;
+
         public UIElement UIElement
         {
             get
@@ -294,8 +300,8 @@ namespace Infragistics.Win.UltraWinListView
             CheckBoxes = viewSettingsList.CheckBoxStyle == CheckBoxStyle.CheckBox || viewSettingsDetails.CheckBoxStyle == CheckBoxStyle.CheckBox;
             MultiSelect = itemSettings.SelectionType != SelectionType.Single;
             FullRowSelect = viewSettingsDetails.FullRowSelect;
-            if (itemSettings.HideSelection != DefaultableBoolean.Default)
-                HideSelection = itemSettings.HideSelection == DefaultableBoolean.True;
+            if (itemSettings.HideSelectionSetting != DefaultableBoolean.Default)
+                HideSelection = itemSettings.HideSelection;
         }
 
         private string ImageKeyOf(object image)

@@ -100,6 +100,19 @@ namespace Infragistics.Win.UltraWinListView
             get { return View != null && View.Selected; }
         }
 
+        /// <summary>Whether this is its list view's active (focused) item.</summary>
+        public bool IsActive
+        {
+            get { return Control != null && Control.ActiveItem == this; }
+        }
+
+        /// <summary>Makes this the list view's active item.</summary>
+        public void Activate()
+        {
+            if (Control != null)
+                Control.ActiveItem = this;
+        }
+
         public void Dispose()
         {
             if (Collection != null)

@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinListView
 
         public Appearance HotTrackingAppearance { get; set; }
 
-        public DefaultableBoolean HotTracking { get; set; }
+        public bool HotTracking { get; set; }
 
         public DefaultableBoolean AllowEdit { get; set; }
 
@@ -37,11 +37,13 @@ namespace Infragistics.Win.UltraWinListView
             set { selectionType = value; OnChanged(); }
         }
 
-        public DefaultableBoolean HideSelection
+        public bool HideSelection
         {
-            get { return hideSelection; }
-            set { hideSelection = value; OnChanged(); }
+            get { return hideSelection == DefaultableBoolean.True; }
+            set { hideSelection = value ? DefaultableBoolean.True : DefaultableBoolean.False; OnChanged(); }
         }
+
+        internal DefaultableBoolean HideSelectionSetting { get { return hideSelection; } }
 
         private void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
     }

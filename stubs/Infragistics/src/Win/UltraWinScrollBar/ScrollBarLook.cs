@@ -10,5 +10,7 @@ namespace Infragistics.Win.UltraWinScrollBar
         public Appearance ThumbAppearance { get; set; }
 
         public Appearance TrackAppearance { get; set; }
+
+        public Appearance ButtonAppearance { get; set; }
     }
 }

@@ -117,7 +117,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public Size TabSize { get; set; }
 
-        public Padding TabPageMargins { get; set; }
+        public Margins TabPageMargins { get; } = new Margins();
 
         public bool UseAppStyling { get; set; }
 
