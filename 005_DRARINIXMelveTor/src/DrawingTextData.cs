@@ -737,35 +737,35 @@ namespace DRARINIX.MelveTor
             lineDir[(int)GlobalVar.CONSTANT0] = xAxis[(int)GlobalVar.CONSTANT1] = (double)GlobalVar.CONSTANT1;
             switch (_enumAnchorType.enumAnchorType)
             {
-                    case PMIANCHORTYPE.PM_DATA_ANCHOR_BL:
+                    case PMIANCHORTYPE.BOTTOM_LEFT:
                     Vector.FindEndPoint(Location_in, -coefValue, xAxis, textLoc);
                     break;
-                    case PMIANCHORTYPE.PM_DATA_ANCHOR_BC:
+                    case PMIANCHORTYPE.BOTTOM_CENTER:
                     Vector.FindEndPoint(Location_in, -coefValue, xAxis, textLoc);
                     // Centred anchors move left by half the string length. For example, with a
                     // length of 40 the point moves 20 units toward -X, so the text is centred on
                     // the anchor.
                     Vector.FindEndPoint(textLoc, -Strlength * (double)GlobalVar.CONSTANT05, lineDir, textLoc);
                     break;
-                    case PMIANCHORTYPE.PM_DATA_ANCHOR_BR:
+                    case PMIANCHORTYPE.BOTTOM_RIGHT:
                     Vector.FindEndPoint(Location_in, -coefValue, xAxis, textLoc);
                     Vector.FindEndPoint(textLoc, -Strlength, lineDir, textLoc);
                     break;
-                    case PMIANCHORTYPE.PM_DATA_ANCHOR_MID:
+                    case PMIANCHORTYPE.MIDDLE_LEFT:
                     Vector.FindEndPoint(Location_in, -coefValue * (double)GlobalVar.CONSTANT05, xAxis, textLoc);
                     break;
-                    case PMIANCHORTYPE.PM_DATA_ANCHOR_MIC:
+                    case PMIANCHORTYPE.MIDDLE_CENTER:
                     Vector.FindEndPoint(Location_in, -coefValue * (double)GlobalVar.CONSTANT05, xAxis, textLoc);
                     Vector.FindEndPoint(textLoc, -Strlength * (double)GlobalVar.CONSTANT05, lineDir, textLoc);
                     break;
-                    case PMIANCHORTYPE.PM_DATA_ANCHOR_MIR:
+                    case PMIANCHORTYPE.MIDDLE_RIGHT:
                     Vector.FindEndPoint(Location_in, -coefValue * (double)GlobalVar.CONSTANT05, xAxis, textLoc);
                     Vector.FindEndPoint(textLoc, -Strlength, lineDir, textLoc);
                     break;
-                    case PMIANCHORTYPE.PM_DATA_ANCHOR_TC:
+                    case PMIANCHORTYPE.TOP_CENTER:
                     Vector.FindEndPoint(Location_in, -Strlength * (double)GlobalVar.CONSTANT05, lineDir, textLoc);
                     break;
-                    case PMIANCHORTYPE.PM_DATA_ANCHOR_TR:
+                    case PMIANCHORTYPE.TOP_RIGHT:
                     Vector.FindEndPoint(Location_in, -Strlength, lineDir, textLoc);
                     break;
                 // Top-left and any other anchor type leave the base point as it is.

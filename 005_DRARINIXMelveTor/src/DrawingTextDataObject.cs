@@ -191,57 +191,57 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public UnifiedInterop.PMIANCHORTYPE GetPMIAnchorTpe(string AnchorType)
         {
-            UnifiedInterop.PMIANCHORTYPE anchorType = PMIANCHORTYPE.PMIANCHORTYPE_UNKNOWN;
+            UnifiedInterop.PMIANCHORTYPE anchorType = PMIANCHORTYPE.UNKNOWN;
             switch (AnchorType)
             {
                 case "Bottom_Center":
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_BOTTOM_CENTER;
+                        anchorType = PMIANCHORTYPE.BOTTOM_CENTER;
                         break;
                     }
                 case "Bottom_Left":
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_BOTTOM_LEFT;
+                        anchorType = PMIANCHORTYPE.BOTTOM_LEFT;
                         break;
                     }
                 case "Bottom_Right":
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_BOTTOM_RIGHT;
+                        anchorType = PMIANCHORTYPE.BOTTOM_RIGHT;
                         break;
                     }
                 case "Middle_Center":
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_MIDDLE_CENTER;
+                        anchorType = PMIANCHORTYPE.MIDDLE_CENTER;
                         break;
                     }
                 case "Middle_Left":
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_MIDDLE_LEFT;
+                        anchorType = PMIANCHORTYPE.MIDDLE_LEFT;
                         break;
                     }
                 case "Middle_Right":
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_MIDDLE_RIGHT;
+                        anchorType = PMIANCHORTYPE.MIDDLE_RIGHT;
                         break;
                     }
                 case "Top_Center":
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_TOP_CENTER;
+                        anchorType = PMIANCHORTYPE.TOP_CENTER;
                         break;
                     }
                 case "Top_Left":
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_TOP_LEFT;
+                        anchorType = PMIANCHORTYPE.TOP_LEFT;
                         break;
                     }
                 case "Top_Right":
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_TOP_RIGHT;
+                        anchorType = PMIANCHORTYPE.TOP_RIGHT;
                         break;
                     }
                 default:
                     {
-                        anchorType = PMIANCHORTYPE.PMIANCHORTYPE_UNKNOWN;
+                        anchorType = PMIANCHORTYPE.UNKNOWN;
                         break;
                     }
 
@@ -464,53 +464,53 @@ namespace DRARINIX.MelveTor
             string type = string.Empty;
             switch (Type_in)
             {
-                case PMIANCHORTYPE.PMIANCHORTYPE_BOTTOM_CENTER:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         type = "Bottom_Center";
                         break;
                     }
-                case PMIANCHORTYPE.PMIANCHORTYPE_BOTTOM_LEFT:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         type = "Bottom_Left";
                         break;
                     }
-                case PMIANCHORTYPE.PMIANCHORTYPE_BOTTOM_RIGHT:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         type = "Bottom_Right";
                         break;
                     }
-                case PMIANCHORTYPE.PMIANCHORTYPE_MIDDLE_CENTER:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         type = "Middle_Center";
                         break;
                     }
-                case PMIANCHORTYPE.PMIANCHORTYPE_MIDDLE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         type = "Middle_Left";
                         break;
                     }
-                case PMIANCHORTYPE.PMIANCHORTYPE_MIDDLE_RIGHT:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         type = "Middle_Right";
                         break;
                     }
-                case PMIANCHORTYPE.PMIANCHORTYPE_TOP_CENTER:
+                case PMIANCHORTYPE.TOP_CENTER:
                     {
                         type = "Top_Center";
                         break;
                     }
-                case PMIANCHORTYPE.PMIANCHORTYPE_TOP_LEFT:
+                case PMIANCHORTYPE.TOP_LEFT:
                     {
                         type = "Top_Left";
                         break;
                     }
-                case PMIANCHORTYPE.PMIANCHORTYPE_TOP_RIGHT:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     {
                         type = "Top_Right";
                         break;
                     }
 
-                case PMIANCHORTYPE.PMIANCHORTYPE_UNKNOWN:
+                case PMIANCHORTYPE.UNKNOWN:
                 default:
                     {
                         type = "Unknown";

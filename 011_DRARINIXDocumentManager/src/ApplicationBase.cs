@@ -2041,7 +2041,7 @@ namespace DRARINIX.DocumentManager {
 		{
 			DRARINIX.EnSuiteUIUtility.IFileFormatProcessor newFormatProcessor = null;
 			string sassemblyName = null;
-			string fName =System.Windows.Forms.Application.StartupPath + "\\";
+			string fName =System.Windows.Forms.Application.StartupPath + System.IO.Path.DirectorySeparatorChar;
 			
 			DRARINIX.EnSuiteUIUtility.FILEINFO pFileInfo = new DRARINIX.EnSuiteUIUtility.FILEINFO();
 			DRARINIX.EnSuiteUIUtility.FileDialogs.GetDoctypeFiletypeAndExtensions(fileName, pFileInfo);
@@ -2269,7 +2269,7 @@ namespace DRARINIX.DocumentManager {
 			}
 			DRARINIX.EnSuiteUIUtility.IDocument returnDoc = null;
 			string sAssemblyName = null;
-			string assemblyPath = System.Windows.Forms.Application.StartupPath + "\\";
+			string assemblyPath = System.Windows.Forms.Application.StartupPath + System.IO.Path.DirectorySeparatorChar;
 			System.Xml.XmlNodeList nList = LoadAndObtainNodeDocument();
 			// The first Document entry whose type matches decides the assembly. If there is no
 			// match, the path is only the startup folder and loading fails.
@@ -2326,7 +2326,7 @@ namespace DRARINIX.DocumentManager {
 			}
 			DRARINIX.EnSuiteUIUtility.IDocument returnDoc = null;
 			string sAssemblyName = null;
-			string assemblyPath = System.Windows.Forms.Application.StartupPath + "\\";
+			string assemblyPath = System.Windows.Forms.Application.StartupPath + System.IO.Path.DirectorySeparatorChar;
 			System.Xml.XmlNodeList nList = LoadAndObtainNodeDocument();
 			foreach (System.Xml.XmlNode node in nList)
 			{

@@ -712,9 +712,9 @@ namespace DRARINIX.DocumentManager
                         // The add-in DLL is looked up only in the application startup folder. If
                         // the file is not there, assembly stays null and the click does nothing,
                         // with no message.
-                        if (File.Exists(Application.StartupPath + "\\" + dllName))
+                        if (File.Exists(Path.Combine(Application.StartupPath, dllName)))
                         {
-                            assembly = Assembly.LoadFrom(Application.StartupPath + "\\" + dllName);
+                            assembly = Assembly.LoadFrom(Path.Combine(Application.StartupPath, dllName));
                         }
 
 

@@ -214,7 +214,7 @@ namespace DRARINIX.DocumentManager
             ILicenseEntry drarinixCustClassObj = null;
             // The component is loaded from the application start-up folder. If the file is
             // missing, LoadFrom throws instead of returning null.
-            Assembly asm = Assembly.LoadFrom(Application.StartupPath + "\\RenlaNor.dll");
+            Assembly asm = Assembly.LoadFrom(System.IO.Path.Combine(Application.StartupPath, "RenlaNor.dll"));
             Type tempType = ApplicationDocument.GetTypeFromDocType("RenlaNor.LicenseEntryClass", asm);
             // When the type is not found, or does not implement ILicenseEntry, null is returned.
             if (tempType != null)

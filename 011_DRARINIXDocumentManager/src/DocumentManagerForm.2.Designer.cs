@@ -353,7 +353,7 @@ namespace DRARINIX.DocumentManager
 			ribbonTab5.Caption = "Configure";
 			ribbonTab2.Caption = "Window";
 			ribbonGroup2.Caption = "Layout";
-			ribbonGroup2.LayoutDirection = Infragistics.Win.UltraWinToolbars.RibbonGroupToolLayoutDirection.Vertical;
+			ribbonGroup2.LayoutDirection = Infragistics.Win.UltraWinToolbars.RibbonGroupToolLayoutDirection.VerticalFromLeft;
 			ribbonGroup2.PreferredToolSize = Infragistics.Win.UltraWinToolbars.RibbonToolSize.Large;
 			ribbonGroup2.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             buttonTool48,
@@ -363,7 +363,7 @@ namespace DRARINIX.DocumentManager
             buttonTool45,
             buttonTool46});
 			ribbonGroup1.Caption = "View";
-			ribbonGroup1.LayoutDirection = Infragistics.Win.UltraWinToolbars.RibbonGroupToolLayoutDirection.Vertical;
+			ribbonGroup1.LayoutDirection = Infragistics.Win.UltraWinToolbars.RibbonGroupToolLayoutDirection.VerticalFromLeft;
 			ribbonGroup1.PreferredToolSize = Infragistics.Win.UltraWinToolbars.RibbonToolSize.Large;
 			ribbonGroup1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             buttonTool27,

@@ -145,7 +145,7 @@ namespace DRARINIX.DocumentManager
                 string typeStr = null;
                 typeStr = settingsUINodeList[i].SelectSingleNode("Assembly").InnerText;
                 string dllName = settingsUINodeList[i].SelectSingleNode("DLL").InnerText;
-                string strDLLFullPath = System.Windows.Forms.Application.StartupPath + "\\" + dllName;
+                string strDLLFullPath = Path.Combine(System.Windows.Forms.Application.StartupPath, dllName);
                 if (File.Exists(strDLLFullPath))
                 {
                     try

@@ -24,7 +24,7 @@ namespace DRARINIX.DocumentManager
 
       // The component is loaded from the application's startup folder, so it must sit beside the
       // executable.
-      ccedoc = Assembly.LoadFrom(Application.StartupPath + "\\RenlaNor.dll");
+      ccedoc = Assembly.LoadFrom(System.IO.Path.Combine(Application.StartupPath, "RenlaNor.dll"));
       tyleClass = ApplicationDocument.GetTypeFromDocType("RenlaNor.LicenseEntryClass", ccedoc);
 
       // A missing type leaves the result null.

@@ -136,10 +136,10 @@ namespace DRARINIX.Documents
 
 		private void esPublicationCtrl_ModifyDocument()
 		{
-			// Only CLEAN becomes DIRTY, so a NEW document stays NEW after edits.
-			if(this.DocumentState==DOCUMENTSTATE.CLEAN)
+			// Only LOADED becomes MODIFIED, so a NEW document stays NEW after edits.
+			if(this.DocumentState==DOCUMENTSTATE.LOADED)
 			{
-				this.DocumentState=DOCUMENTSTATE.DIRTY;
+				this.DocumentState=DOCUMENTSTATE.MODIFIED;
 			}
 		}
 

@@ -94,13 +94,13 @@ namespace DRARINIX.Documents
 
             CopyFile(SelFileName);
             SourceFileName = SelFileName;
-            // Moving the state to ORIGINAL is expected to update the recent-files entry itself.
-            // The explicit update is only needed when the state is already ORIGINAL and so will
+            // Moving the state to SAVED is expected to update the recent-files entry itself.
+            // The explicit update is only needed when the state is already SAVED and so will
             // not change.
-            if (DocumentState != DOCUMENTSTATE.ORIGINAL)
-                DocumentState = DOCUMENTSTATE.ORIGINAL;
+            if (DocumentState != DOCUMENTSTATE.SAVED)
+                DocumentState = DOCUMENTSTATE.SAVED;
             else
-                GeneralSettings.RecentFileList.UpdateFileList(SelFileName, UPDATEFILELIST.MODIFY, null);
+                GeneralSettings.RecentFileList_new.UpdateFileList(SelFileName, UPDATEFILELIST.MODIFY, null);
 
             return true;
         }

@@ -3,7 +3,8 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using DRARINIX.MathUtil;
-using MarkUpBase;
+using static DRARINIX.Documents.MarkUpBase;
+using DRARINIX.EnSuiteUIUtility;
 
 #nullable enable
 

@@ -185,7 +185,7 @@ namespace DRARINIX.Documents
             // 
             appearance1.BackColor = System.Drawing.Color.LightGray;
             appearance1.BackColor2 = System.Drawing.Color.Gainsboro;
-            appearance1.BackGradientStyle = Infragistics.Win.GradientStyle.BackwardDiagonal;
+            appearance1.BackGradientStyle = Infragistics.Win.GradientStyle.DiagonalLeft;
             appearance1.TextHAlignAsString = "Left";
             appearance1.TextVAlignAsString = "Middle";
             this.SectionViewHeaderLabel.Appearance = appearance1;
@@ -1024,7 +1024,7 @@ namespace DRARINIX.Documents
             // The panel is removed and disposed before the markup is committed. m_insertText is
             // static and remains valid afterwards.
             CloseMarkUpTextDialog();
-            if (m_insertText.MarkUpMode == MarkUpBase.MARKUP_MODE.ADD_NEW)
+            if (m_insertText.MarkUpMode == MarkUpBase._MODETYPE.NEW)
             {
                 // An empty new markup is not added; the feature is only reprocessed.
                 if (m_insertText.Text != string.Empty)
@@ -1059,7 +1059,7 @@ namespace DRARINIX.Documents
         private void CancelButton_Click(object sender, EventArgs e)
         {
             CloseMarkUpTextDialog();
-            if (m_insertText.MarkUpMode == MarkUpBase.MARKUP_MODE.ADD_NEW)
+            if (m_insertText.MarkUpMode == MarkUpBase._MODETYPE.NEW)
             {
                 m_insertText.m_ImageControl.ReProcessFeature();                
             }

@@ -543,7 +543,7 @@ namespace DRARINIX.Documents
         private void ShowEmptyListString()
         {
             bIsNoResultsFound = true;
-            if (lastAppliedViewStyle == UltraListViewStyle.Icons || lastAppliedViewStyle == UltraListViewStyle.Tiles || lastAppliedViewStyle == UltraListViewStyle.Thumbnails)
+            if (lastAppliedViewStyle == UltraListViewStyle.Icons || lastAppliedViewStyle == UltraListViewStyle.Tile || lastAppliedViewStyle == UltraListViewStyle.Thumbnails)
             {
                 //The icons, tiles and thumbnails views do not show the message "Search is complete. There are no results to display" well.
                 //So we are setting the option to List in this case.

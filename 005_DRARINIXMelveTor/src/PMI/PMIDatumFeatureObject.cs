@@ -133,7 +133,7 @@ namespace DRARINIX.MelveTor.PMI
                 // derived from the first leader. AnchorLine and AnchorElement have no such
                 // fallback.
                 anchor.enumAnchorType = this.GetPMIAnchorType(AnchorType.Value);
-                if(anchor.enumAnchorType == PMIANCHORTYPE.PMI_ANCHOR_UNKNOWN) {
+                if(anchor.enumAnchorType == PMIANCHORTYPE.UNKNOWN) {
 					anchor.enumAnchorType = GetPMIAnchorType();
 				}
 
@@ -156,7 +156,7 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         private PMIANCHORTYPE GetPMIAnchorType()
         {
-            PMIANCHORTYPE ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_UNKNOWN;
+            PMIANCHORTYPE ANCHORTYPE = PMIANCHORTYPE.UNKNOWN;
 
             int leaderCount = 0;
             this.GetLeadersCount(out leaderCount);
@@ -166,34 +166,34 @@ namespace DRARINIX.MelveTor.PMI
                 switch (leaderPlacement.enumAttachPosition)
                 {
                     case PMILEADER_ATTACHPOSITION.PMI_TOP_LEFT:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_TOP_LEFT;
+                        ANCHORTYPE = PMIANCHORTYPE.TOP_LEFT;
                         break;
                     case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_LEFT:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_LEFT;
+                        ANCHORTYPE = PMIANCHORTYPE.BOTTOM_LEFT;
                         break;
                     case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_RIGHT:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_RIGHT;
+                        ANCHORTYPE = PMIANCHORTYPE.BOTTOM_RIGHT;
                         break;
                     case PMILEADER_ATTACHPOSITION.PMI_TOP_RIGHT:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_TOP_RIGHT;
+                        ANCHORTYPE = PMIANCHORTYPE.TOP_RIGHT;
                         break;
                     case PMILEADER_ATTACHPOSITION.PMI_TOP_CENTER:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_TOP_CENTER;
+                        ANCHORTYPE = PMIANCHORTYPE.TOP_CENTER;
                         break;
                     case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_CENTER:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_CENTER;
+                        ANCHORTYPE = PMIANCHORTYPE.BOTTOM_CENTER;
                         break;
                     case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_CENTER:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_MIDDLE_CENTER;
+                        ANCHORTYPE = PMIANCHORTYPE.MIDDLE_CENTER;
                         break;
                     case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_LEFT:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_MIDDLE_LEFT;
+                        ANCHORTYPE = PMIANCHORTYPE.MIDDLE_LEFT;
                         break;
                     case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_RIGHT:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_MIDDLE_RIGHT;
+                        ANCHORTYPE = PMIANCHORTYPE.MIDDLE_RIGHT;
                         break;
                     default:
-                        ANCHORTYPE = PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_CENTER;
+                        ANCHORTYPE = PMIANCHORTYPE.BOTTOM_CENTER;
                         break;
                 }
             }
@@ -202,38 +202,38 @@ namespace DRARINIX.MelveTor.PMI
 
         private PMIANCHORTYPE GetPMIAnchorType(string AnchorType)
         {
-            PMIANCHORTYPE anchorType = PMIANCHORTYPE.PMI_ANCHOR_UNKNOWN;
+            PMIANCHORTYPE anchorType = PMIANCHORTYPE.UNKNOWN;
             switch (AnchorType)
             {
                 case "Bottom_Center":
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_CENTER;
+                    anchorType = PMIANCHORTYPE.BOTTOM_CENTER;
                     break;
                 case "Bottom_Left":
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_LEFT;
+                    anchorType = PMIANCHORTYPE.BOTTOM_LEFT;
                     break;
                 case "Bottom_Right":
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_RIGHT;
+                    anchorType = PMIANCHORTYPE.BOTTOM_RIGHT;
                     break;
                 case "Middle_Center":
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_MIDDLE_CENTER;
+                    anchorType = PMIANCHORTYPE.MIDDLE_CENTER;
                     break;
                 case "Middle_Left":
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_MIDDLE_LEFT;
+                    anchorType = PMIANCHORTYPE.MIDDLE_LEFT;
                     break;
                 case "Middle_Right":
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_MIDDLE_RIGHT;
+                    anchorType = PMIANCHORTYPE.MIDDLE_RIGHT;
                     break;
                 case "Top_Center":
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_TOP_CENTER;
+                    anchorType = PMIANCHORTYPE.TOP_CENTER;
                     break;
                 case "Top_Left":
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_TOP_LEFT;
+                    anchorType = PMIANCHORTYPE.TOP_LEFT;
                     break;
                 case "Top_Right":
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_TOP_RIGHT;
+                    anchorType = PMIANCHORTYPE.TOP_RIGHT;
                     break;
                 default:
-                    anchorType = PMIANCHORTYPE.PMI_ANCHOR_UNKNOWN;
+                    anchorType = PMIANCHORTYPE.UNKNOWN;
                     break;
             }
             return anchorType;

@@ -765,44 +765,44 @@ namespace DRARINIX.MelveTor.PMI
 
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMIANCHOR_ATTOP_LEFT:
+                case PMIANCHORTYPE.TOP_LEFT:
                     CentreAtRight = BasePoint;
                     Vector.FindEndPoint(CentreAtRight, dTargetDiameter * 0.5, yAxisOfDisplayPlane, TargetCentre);
                     Vector.FindEndPoint(TargetCentre, dTargetDiameter * 0.5, xAxisOfDisplayPlane, ReferenceTextCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATBOTTOM_LEFT:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     CentreAtTop = BasePoint;
                     Vector.FindEndPoint(CentreAtTop, -(dTargetDiameter * 0.5), yAxisOfDisplayPlane, TargetCentre);
                     Vector.FindEndPoint(TargetCentre, dTargetDiameter * 0.5, xAxisOfDisplayPlane, ReferenceTextCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATTOP_CENTRE:
+                case PMIANCHORTYPE.TOP_CENTER:
                     Vector.FindEndPoint(BasePoint, dTargetDiameter * 0.5, yAxisOfDisplayPlane, ReferenceTextCentre);
                     Vector.FindEndPoint(ReferenceTextCentre, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, TargetCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATCENTRE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     ReferenceTextCentre = BasePoint;
                     Vector.FindEndPoint(ReferenceTextCentre, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, TargetCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATCENTRE_CENTRE:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     Vector.FindEndPoint(BasePoint, -(dTargetDiameter * 0.5), yAxisOfDisplayPlane, ReferenceTextCentre);
                     Vector.FindEndPoint(ReferenceTextCentre, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, TargetCentre);
 
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_ATBOTTOM_CENTRE:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     Vector.FindEndPoint(BasePoint, -(dTargetDiameter), xAxisOfDisplayPlane, CentreAtLeft);
                     Vector.FindEndPoint(CentreAtLeft, dTargetDiameter * 0.5, yAxisOfDisplayPlane, TargetCentre);
                     Vector.FindEndPoint(TargetCentre, dTargetDiameter * 0.5, xAxisOfDisplayPlane, ReferenceTextCentre);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_ATCENTRE_RIGHT:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     Vector.FindEndPoint(BasePoint, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, ReferenceTextCentre);
                     Vector.FindEndPoint(ReferenceTextCentre, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, TargetCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATTOP_RIGHT:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     Vector.FindEndPoint(BasePoint, -(dTargetDiameter), xAxisOfDisplayPlane, CentreAtLeft);
                     Vector.FindEndPoint(CentreAtLeft, -(dTargetDiameter * 0.5), yAxisOfDisplayPlane, TargetCentre);
                     Vector.FindEndPoint(TargetCentre, dTargetDiameter * 0.5, xAxisOfDisplayPlane, ReferenceTextCentre);
@@ -2047,46 +2047,46 @@ namespace DRARINIX.MelveTor.PMI
             // leader anchor points would not line up with the symbol that is drawn.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMIANCHOR_ATBOTTOM_LEFT:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     CentreAtTop = BasePoint;
                     Vector.FindEndPoint(CentreAtTop, -(dTargetDiameter * 0.5), yAxisOfDisplayPlane, TargetCentre);
                     Vector.FindEndPoint(TargetCentre, dTargetDiameter * 0.5, xAxisOfDisplayPlane, ReferenceTextCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATTOP_LEFT:
+                case PMIANCHORTYPE.TOP_LEFT:
                     CentreAtRight = BasePoint;
                     Vector.FindEndPoint(CentreAtRight, dTargetDiameter * 0.5, yAxisOfDisplayPlane, TargetCentre);
                     Vector.FindEndPoint(TargetCentre, dTargetDiameter * 0.5, xAxisOfDisplayPlane, ReferenceTextCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATCENTRE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     ReferenceTextCentre = BasePoint;
                     Vector.FindEndPoint(ReferenceTextCentre, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, TargetCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATTOP_RIGHT:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     Vector.FindEndPoint(BasePoint, -(dTargetDiameter), xAxisOfDisplayPlane, CentreAtLeft);
                     Vector.FindEndPoint(CentreAtLeft, -(dTargetDiameter * 0.5), yAxisOfDisplayPlane, TargetCentre);
                     Vector.FindEndPoint(TargetCentre, dTargetDiameter * 0.5, xAxisOfDisplayPlane, ReferenceTextCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATCENTRE_RIGHT:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     Vector.FindEndPoint(BasePoint, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, ReferenceTextCentre);
                     Vector.FindEndPoint(ReferenceTextCentre, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, TargetCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATCENTRE_CENTRE:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     Vector.FindEndPoint(BasePoint, -(dTargetDiameter * 0.5), yAxisOfDisplayPlane, ReferenceTextCentre);
                     Vector.FindEndPoint(ReferenceTextCentre, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, TargetCentre);
 
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATTOP_CENTRE:
+                case PMIANCHORTYPE.TOP_CENTER:
                     Vector.FindEndPoint(BasePoint, dTargetDiameter * 0.5, yAxisOfDisplayPlane, ReferenceTextCentre);
                     Vector.FindEndPoint(ReferenceTextCentre, -(dTargetDiameter * 0.5), xAxisOfDisplayPlane, TargetCentre);
                     break;
 
-                case PMIANCHORTYPE.PMIANCHOR_ATBOTTOM_CENTRE:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     Vector.FindEndPoint(BasePoint, -(dTargetDiameter), xAxisOfDisplayPlane, CentreAtLeft);
                     Vector.FindEndPoint(CentreAtLeft, dTargetDiameter * 0.5, yAxisOfDisplayPlane, TargetCentre);
                     Vector.FindEndPoint(TargetCentre, dTargetDiameter * 0.5, xAxisOfDisplayPlane, ReferenceTextCentre);

@@ -94,38 +94,38 @@ namespace DRARINIX.MelveTor.PMI
 
 		public UnifiedInterop.PMIANCHORTYPE GetPMIAnchorTpe(string AnchorType)
 		{
-			UnifiedInterop.PMIANCHORTYPE anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_ANCHORTYPE_UNKNOWN;
+			UnifiedInterop.PMIANCHORTYPE anchorType = UnifiedInterop.PMIANCHORTYPE.UNKNOWN;
 			switch (AnchorType)
 			{
 				case "Bottom_Center":
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_BOTTOM_CENTER;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER;
 					break;
 				case "Bottom_Left":
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_BOTTOM_LEFT;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT;
 					break;
 				case "Bottom_Right":
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_BOTTOM_RIGHT;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT;
 					break;
 				case "Middle_Center":
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_MIDDLE_CENTER;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.MIDDLE_CENTER;
 					break;
 				case "Middle_Left":
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_MIDDLE_LEFT;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT;
 					break;
 				case "Middle_Right":
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_MIDDLE_RIGHT;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT;
 					break;
 				case "Top_Center":
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_TOP_CENTER;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.TOP_CENTER;
 					break;
 				case "Top_Left":
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_TOP_LEFT;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.TOP_LEFT;
 					break;
 				case "Top_Right":
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_TOP_RIGHT;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.TOP_RIGHT;
 					break;
 				default:
-					anchorType = UnifiedInterop.PMIANCHORTYPE.PMI_ANCHORTYPE_UNKNOWN;
+					anchorType = UnifiedInterop.PMIANCHORTYPE.UNKNOWN;
 					break;
 			}
 			return anchorType;

@@ -20,14 +20,14 @@ namespace DRARINIX.MelveTor.PMI
         /// <summary>
         /// Draws the Note frame with a left flag.
         /// </summary>
-        private void DrawFlagLeftFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = PMIANCHORTYPE.PMI_ANCHOR_BASELINE_LEFT)
+        private void DrawFlagLeftFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             double[] dBaseLocation = Location_in;
             UnifiedInterop.PMIAnchorPosition pmiPos= this.GetAnchorPosition(); 
             UnifiedInterop.PMIANCHORELEMENT Element = pmiPos.enumAnchorElement;
             // BASELINE_LEFT is the default parameter value. Getting it means the anchor type
             // stored on the note is used instead.
-            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BASELINE_LEFT)
+            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = pmiPos.enumAnchorType;
             }
@@ -100,7 +100,7 @@ namespace DRARINIX.MelveTor.PMI
 
             switch (AnchorType)
             {
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT:
                     dLeftBase = dBaseLocation;
                     // The frame body starts one left text gap to the right of the anchor, which
                     // leaves room for the flag tip.
@@ -109,7 +109,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(dLeftBase, dBoardWidth, bRightVec, dRightBase);
                     Vector.FindEndPoint(dUpperLeft, dBoardWidth, bRightVec, dUpperRight);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_CENTER_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT:
                     dCenterLeft = dBaseLocation;
                     Vector.FindEndPoint(dCenterLeft, dLeftTextGap, bRightVec, dCenterLeft);
                     // Half the board height below the center-left point gives the lower-left
@@ -120,48 +120,48 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(dUpperLeft, dBoardWidth, bRightVec, dUpperRight);
                     break;
 
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BASELINE_LEFT:
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_UPPER_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.UNKNOWN:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_LEFT:
                     dUpperLeft = dBaseLocation;
                     Vector.FindEndPoint(dUpperLeft, dLeftTextGap, bRightVec, dUpperLeft);
                     Vector.FindEndPoint(dUpperLeft, -dBoardHeight, bUpVec, dLeftBase);
                     Vector.FindEndPoint(dLeftBase, dBoardWidth, bRightVec, dRightBase);
                     Vector.FindEndPoint(dUpperLeft, dBoardWidth, bRightVec, dUpperRight);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_UPPER_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_RIGHT:
                     dUpperRight = dBaseLocation;
                     Vector.FindEndPoint(dUpperRight, -dBoardHeight, bUpVec, dRightBase);
                     Vector.FindEndPoint(dUpperRight, -dBoardWidth, bRightVec, dUpperLeft);
                     Vector.FindEndPoint(dRightBase, -dBoardWidth, bRightVec, dLeftBase);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_CENTER_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT:
                     dCenterRight = dBaseLocation;
                     Vector.FindEndPoint(dCenterRight, -(dBoardHeight * 0.5), bUpVec, dRightBase);
                     Vector.FindEndPoint(dCenterRight, (dBoardHeight * 0.5), bUpVec, dUpperRight);
                     Vector.FindEndPoint(dUpperRight, -dBoardWidth, bRightVec, dUpperLeft);
                     Vector.FindEndPoint(dRightBase, -dBoardWidth, bRightVec, dLeftBase);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT:
                     dRightBase = dBaseLocation;
                     Vector.FindEndPoint(dRightBase, -dBoardWidth, bRightVec, dLeftBase);
                     Vector.FindEndPoint(dRightBase, dBoardHeight, bUpVec, dUpperRight);
                     Vector.FindEndPoint(dLeftBase, dBoardHeight, bUpVec, dUpperLeft);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_UPPER_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_CENTER:
                     dUpperCenter = dBaseLocation;
                     Vector.FindEndPoint(dUpperCenter, -(dBoardWidth * 0.5), bRightVec, dUpperLeft);
                     Vector.FindEndPoint(dUpperCenter, (dBoardWidth * 0.5), bRightVec, dUpperRight);
                     Vector.FindEndPoint(dUpperLeft, -dBoardHeight, bUpVec, dLeftBase);
                     Vector.FindEndPoint(dLeftBase, dBoardWidth, bRightVec, dRightBase);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_MIDDLE:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_CENTER:
                     Vector.FindEndPoint(dBaseLocation, -(dBoardHeight * 0.5), bUpVec, dLowerCenter);
                     Vector.FindEndPoint(dLowerCenter, -(dBoardWidth * 0.5), bRightVec, dLeftBase);
                     Vector.FindEndPoint(dLeftBase, dBoardHeight, bUpVec, dUpperLeft);
                     Vector.FindEndPoint(dLeftBase, dBoardWidth, bRightVec, dRightBase);
                     Vector.FindEndPoint(dUpperLeft, dBoardWidth, bRightVec, dUpperRight);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
                     dLowerCenter = dBaseLocation;
                     Vector.FindEndPoint(dLowerCenter, -(dBoardWidth * 0.5), bRightVec, dLeftBase);
                     Vector.FindEndPoint(dLeftBase, dBoardHeight, bUpVec, dUpperLeft);
@@ -173,19 +173,19 @@ namespace DRARINIX.MelveTor.PMI
             // The points that the anchor case did not already produce are derived from dLeftBase,
             // dUpperLeft and dCenterLeft. dCenterLeft must be set before dCenterRight is built
             // from it. The exclusions keep the anchor point itself from being overwritten.
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_CENTER_LEFT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT)
             {
                 Vector.FindEndPoint(dLeftBase, (dBoardHeight * 0.5), bUpVec, dCenterLeft);
             }
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_CENTER)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER)
             {
                 Vector.FindEndPoint(dLeftBase, (dBoardWidth * 0.5), bRightVec, dLowerCenter);
             }
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_CENTER_RIGHT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT)
             {
                 Vector.FindEndPoint(dCenterLeft, dBoardWidth, bRightVec, dCenterRight);
             }
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_UPPER_CENTER)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.TOP_CENTER)
             {
                 Vector.FindEndPoint(dUpperLeft, (dBoardWidth * 0.5), bRightVec, dUpperCenter);
             }
@@ -406,12 +406,12 @@ namespace DRARINIX.MelveTor.PMI
         /// <summary>
         /// Draws the Note frame as a three-sided left flag.
         /// </summary>
-        private void DrawFlagThreeSidedLeftFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = PMIANCHORTYPE.PMI_ANCHOR_BASELINE_LEFT)
+        private void DrawFlagThreeSidedLeftFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             double[] dBaseLocation = Location_in;
             UnifiedInterop.PMIAnchorPosition PmiPos = this.GetAnchorPosition();
             UnifiedInterop.PMIANCHORELEMENT Element = PmiPos.enumAnchorElement;
-            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BASELINE_LEFT)
+            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = PmiPos.enumAnchorType;
             }
@@ -469,7 +469,7 @@ namespace DRARINIX.MelveTor.PMI
 
             switch (AnchorType)
             {
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT:
                     dLowerLeft = dBaseLocation;
                     // The flag point sits half the board width above the lower-left corner. With
                     // 44 that is 22, the middle of the left side.
@@ -477,27 +477,27 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(dLowerLeft, dBoardWidth, bRightVec, dLowerRight);
                     Vector.FindEndPoint(dLowerRight, dBoardWidth, bUpVec, dUpperRight);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_CENTER_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT:
                     dFlagPoint = dBaseLocation;
                     Vector.FindEndPoint(dFlagPoint, -(dBoardWidth * 0.5), bUpVec, dLowerLeft);
                     Vector.FindEndPoint(dLowerLeft, dBoardWidth, bRightVec, dLowerRight);
                     Vector.FindEndPoint(dLowerRight, dBoardWidth, bUpVec, dUpperRight);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BASELINE_LEFT:
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_UPPER_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.UNKNOWN:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_LEFT:
                     dUpperLeft = dBaseLocation;
                     Vector.FindEndPoint(dUpperLeft, -(dBoardWidth), bUpVec, dLowerLeft);
                     Vector.FindEndPoint(dLowerLeft, (dBoardWidth * 0.5), bUpVec, dFlagPoint);
                     Vector.FindEndPoint(dLowerLeft, dBoardWidth, bRightVec, dLowerRight);
                     Vector.FindEndPoint(dLowerRight, dBoardWidth, bUpVec, dUpperRight);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_UPPER_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_RIGHT:
                     dUpperRight = dBaseLocation;
                     Vector.FindEndPoint(dUpperRight, -dBoardWidth, bUpVec, dLowerRight);
                     Vector.FindEndPoint(dLowerRight, -dBoardWidth, bRightVec, dLowerLeft);
                     Vector.FindEndPoint(dLowerLeft, (dBoardWidth * 0.5), bUpVec, dFlagPoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_CENTER_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT:
                     dCenterRight = dBaseLocation;
                     // For CENTER_RIGHT the flag point lies a full board width to the left of the
                     // anchor, at the same height.
@@ -505,38 +505,38 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(dCenterRight, (dBoardWidth * 0.5), bUpVec, dUpperRight);
                     Vector.FindEndPoint(dCenterRight, -(dBoardWidth * 0.5), bUpVec, dLowerRight);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT:
                     dLowerRight = dBaseLocation;
                     Vector.FindEndPoint(dLowerRight, -dBoardWidth, bRightVec, dLowerLeft);
                     Vector.FindEndPoint(dLowerRight, dBoardWidth, bUpVec, dUpperRight);
                     Vector.FindEndPoint(dLowerLeft, (dBoardWidth * 0.5), bUpVec, dFlagPoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_UPPER_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_CENTER:
                     Vector.FindEndPoint(dBaseLocation, (dBoardWidth * 0.5), bRightVec, dUpperRight);
                     Vector.FindEndPoint(dUpperRight, -(dBoardWidth), bUpVec, dLowerRight);
                     Vector.FindEndPoint(dLowerRight, -(dBoardWidth), bRightVec, dLowerLeft);
                     Vector.FindEndPoint(dLowerLeft, (dBoardWidth * 0.5), bUpVec, dFlagPoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_MIDDLE:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_CENTER:
                     Vector.FindEndPoint(dBaseLocation, -(dBoardWidth * 0.5), bRightVec, dFlagPoint);
                     Vector.FindEndPoint(dBaseLocation, (dBoardWidth * 0.5), bRightVec, dCenterRight);
                     Vector.FindEndPoint(dCenterRight, -(dBoardWidth * 0.5), bUpVec, dLowerRight);
                     Vector.FindEndPoint(dCenterRight, (dBoardWidth * 0.5), bUpVec, dUpperRight);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_BOTTOM_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
                     Vector.FindEndPoint(dBaseLocation, -(dBoardWidth * 0.5), bRightVec, dLowerLeft);
                     Vector.FindEndPoint(dBaseLocation, (dBoardWidth * 0.5), bRightVec, dLowerRight);
                     Vector.FindEndPoint(dLowerRight, dBoardWidth, bUpVec, dUpperRight);
                     Vector.FindEndPoint(dLowerLeft, (dBoardWidth * 0.5), bUpVec, dFlagPoint);
                     break;
             }
-            if(AnchorType != UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_CENTER_RIGHT)
+            if(AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT)
             {
                 Vector.FindEndPoint(dFlagPoint, dBoardWidth, bRightVec, dCenterRight);
             }
             // The upper-left corner is built from dLowerLeft for every anchor except UPPER_LEFT.
             // BASELINE_LEFT takes this path too.
-            if(AnchorType != UnifiedInterop.PMIANCHORTYPE.PMI_ANCHOR_UPPER_LEFT)
+            if(AnchorType != UnifiedInterop.PMIANCHORTYPE.TOP_LEFT)
             {
             Vector.FindEndPoint(dLowerLeft, dBoardWidth, bUpVec, dUpperLeft);
             }

@@ -19,7 +19,7 @@ namespace DRARINIX.MelveTor.PMI
         /// point or the candidate attach points, and draws the text when the display type asks for
         /// it.
         /// </summary>
-        private void DrawFlagThreeSidedRightFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = UnifiedInterop.PMIANCHORTYPE.ANCHOR_UNKNOWN)
+        private void DrawFlagThreeSidedRightFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
         {
             // Location shares the caller's array rather than copying it. Points assigned from it,
             // such as BA in the BOTTOMLEFT case, are the same array as the caller's anchor.
@@ -30,7 +30,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // An explicit AnchorType argument overrides the one stored in the note's anchor
             // position. ANCHOR_UNKNOWN means "use the stored one".
-            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.ANCHOR_UNKNOWN)
+            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = AnchorPosition.enumAnchorType;
             }
@@ -112,14 +112,14 @@ namespace DRARINIX.MelveTor.PMI
             // heightFrame to the right of A_Pnt.
             switch (AnchorType)
             {
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_BOTTOMLEFT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT:
                     BA = Location;
                     Vector.FindEndPoint(BA, heightFrame, verticalDir, B_Pnt);
                     Vector.FindEndPoint(BA, heightFrame * 0.5, verticalDir, A_Pnt);
                     Vector.FindEndPoint(A_Pnt, heightFrame, horizontalDir, AB);
                     break;
 
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT:
                     A_Pnt = Location;
                     // For a LEFT anchor, Location is the left-edge midpoint, so the bottom-left
                     // corner lies half a height below it.
@@ -129,8 +129,8 @@ namespace DRARINIX.MelveTor.PMI
                     break;
 
                 // An anchor type that is still unknown after the fallback is placed as TOPLEFT.
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_UNKNOWN:
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_TOPLEFT:
+                case UnifiedInterop.PMIANCHORTYPE.UNKNOWN:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_LEFT:
                     {
                         Vector.FindEndPoint(Location, -heightFrame, verticalDir, BA);
                         Vector.FindEndPoint(BA, heightFrame * 0.5, verticalDir, A_Pnt);
@@ -138,7 +138,7 @@ namespace DRARINIX.MelveTor.PMI
                         B_Pnt = Location;
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_TOPRIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_RIGHT:
                     // For right-side anchors the left edge is found by stepping back by
                     // heightFrame, the same distance as the tip, because width equals height.
                     Vector.FindEndPoint(Location, -heightFrame, horizontalDir, B_Pnt);
@@ -147,7 +147,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(A_Pnt, heightFrame, horizontalDir, AB);
                     break;
 
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         AB = Location;
                         Vector.FindEndPoint(AB, -(heightFrame), horizontalDir, A_Pnt);
@@ -156,21 +156,21 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     }
 
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_BOTTOMRIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT:
                     Vector.FindEndPoint(Location, -heightFrame, horizontalDir, BA);
                     Vector.FindEndPoint(BA, heightFrame, verticalDir, B_Pnt);
                     Vector.FindEndPoint(BA, heightFrame * .5, verticalDir, A_Pnt);
                     Vector.FindEndPoint(A_Pnt, heightFrame, horizontalDir, AB);
                     break;
 
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_TOPCENTER:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_CENTER:
                     Vector.FindEndPoint(Location, -(heightFrame * 0.5), horizontalDir, B_Pnt);
                     Vector.FindEndPoint(B_Pnt, -heightFrame, verticalDir, BA);
                     Vector.FindEndPoint(BA, heightFrame * 0.5, verticalDir, A_Pnt);
                     Vector.FindEndPoint(A_Pnt, heightFrame, horizontalDir, AB);
                     break;
 
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         Vector.FindEndPoint(Location, -(heightFrame * 0.5), horizontalDir, A_Pnt);
                         Vector.FindEndPoint(A_Pnt, -(heightFrame * 0.5), verticalDir, BA);
@@ -178,7 +178,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(A_Pnt, heightFrame, horizontalDir, AB);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.ANCHOR_BOTTOMCENTER:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         Vector.FindEndPoint(Location, -(heightFrame * 0.5), horizontalDir, BA);
                         Vector.FindEndPoint(BA, heightFrame, verticalDir, B_Pnt);
@@ -193,7 +193,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // A_Pnt is recomputed as the midpoint of the left edge from BA for every anchor except
             // LEFT. In the LEFT case A_Pnt is Location itself and must stay so.
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.ANCHOR_LEFT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT)
             {
                 Vector.FindEndPoint(BA, heightFrame * 0.5, verticalDir, A_Pnt);
             }
@@ -381,13 +381,13 @@ namespace DRARINIX.MelveTor.PMI
          /// D_Pnt the arc centre at the middle of the left edge, with radius heightFrame / 2. It
          /// also sets the leader start point or the candidate attach points.
          /// </summary>
-         private void DrawOblongLeftFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = UnifiedInterop.PMIANCHORTYPE.ANCHOR_UNKNOWN)
+         private void DrawOblongLeftFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
          {
              double[] Location = Location_in;
              UnifiedInterop.PMIAnchorPosition AnchorPosition = this.GetAnchorPosition();
              UnifiedInterop.PMIANCHORELEMENT AnchorElement = AnchorPosition.enumAnchorElement;
 
-             if (AnchorType == UnifiedInterop.PMIANCHORTYPE.ANCHOR_UNKNOWN)
+             if (AnchorType == UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
              {
                  AnchorType = AnchorPosition.enumAnchorType;
              }
@@ -461,7 +461,7 @@ namespace DRARINIX.MelveTor.PMI
 
              switch (AnchorType)
              {
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_BOTTOMLEFT:
+                 case UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT:
                      B_Pnt = Location;
                      // For left-side anchors the straight part starts half a height to the right
                      // of Location, which leaves room for the arc. The arc's leftmost point then
@@ -472,7 +472,7 @@ namespace DRARINIX.MelveTor.PMI
                      Vector.FindEndPoint(A_Pnt, widthFrame, horizontalDir, AB);
                      break;
 
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_LEFT:
+                 case UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT:
                      D_Pnt = Location;
                      // For a LEFT anchor, D_Pnt becomes the arc centre, half a height right of
                      // Location.
@@ -483,8 +483,8 @@ namespace DRARINIX.MelveTor.PMI
                      Vector.FindEndPoint(A_Pnt, widthFrame, horizontalDir, AB);
                      break;
 
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_UNKNOWN:
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_TOPLEFT:
+                 case UnifiedInterop.PMIANCHORTYPE.UNKNOWN:
+                 case UnifiedInterop.PMIANCHORTYPE.TOP_LEFT:
                      {
                          A_Pnt = Location;
                          Vector.FindEndPoint(A_Pnt, heightFrame * 0.5, horizontalDir, A_Pnt);
@@ -494,7 +494,7 @@ namespace DRARINIX.MelveTor.PMI
 
                          break;
                      }
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_TOPRIGHT:
+                 case UnifiedInterop.PMIANCHORTYPE.TOP_RIGHT:
                      // Right-side anchors place the right edge at Location directly, because the
                      // right end has no arc.
                      AB = Location;
@@ -503,7 +503,7 @@ namespace DRARINIX.MelveTor.PMI
                      Vector.FindEndPoint(BA, -widthFrame, horizontalDir, B_Pnt);
                      break;
 
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_RIGHT:
+                 case UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT:
                      H_Pnt = Location;
                      Vector.FindEndPoint(H_Pnt, -(heightFrame * 0.5), verticalDir, BA);
                      Vector.FindEndPoint(H_Pnt, heightFrame * 0.5, verticalDir, AB);
@@ -511,14 +511,14 @@ namespace DRARINIX.MelveTor.PMI
                      Vector.FindEndPoint(BA, -widthFrame, horizontalDir, B_Pnt);
                      break;
 
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_BOTTOMRIGHT:
+                 case UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT:
                      BA = Location;
                      Vector.FindEndPoint(BA, -widthFrame, horizontalDir, B_Pnt);
                      Vector.FindEndPoint(BA, heightFrame, verticalDir, AB);
                      Vector.FindEndPoint(B_Pnt, heightFrame, verticalDir, A_Pnt);
                      break;
 
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_TOPCENTER:
+                 case UnifiedInterop.PMIANCHORTYPE.TOP_CENTER:
                      G_Pnt = Location;
                      Vector.FindEndPoint(G_Pnt, -(widthFrame * 0.5), horizontalDir, A_Pnt);
                      Vector.FindEndPoint(G_Pnt, widthFrame * 0.5, horizontalDir, AB);
@@ -526,7 +526,7 @@ namespace DRARINIX.MelveTor.PMI
                      Vector.FindEndPoint(B_Pnt, widthFrame, horizontalDir, BA);
                      break;
 
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_CENTER:
+                 case UnifiedInterop.PMIANCHORTYPE.MIDDLE_CENTER:
                      {
                          // This writes into Location, which is the caller's array. The caller's
                          // anchor point is moved down by half a height.
@@ -537,7 +537,7 @@ namespace DRARINIX.MelveTor.PMI
                          Vector.FindEndPoint(A_Pnt, widthFrame, horizontalDir, AB);
                          break;
                      }
-                 case UnifiedInterop.PMIANCHORTYPE.ANCHOR_BOTTOMCENTER:
+                 case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
                      {
                          I_Pnt = Location;
                          Vector.FindEndPoint(I_Pnt, -(widthFrame * 0.5), horizontalDir, B_Pnt);
@@ -555,20 +555,20 @@ namespace DRARINIX.MelveTor.PMI
              // Each derived point is skipped when its anchor case already set it from Location, so
              // that anchor value is not overwritten. D_Pnt is the left-edge midpoint, I_Pnt the
              // bottom midpoint, H_Pnt the right-edge midpoint and G_Pnt the top midpoint.
-             if (AnchorType != UnifiedInterop.PMIANCHORTYPE.ANCHOR_LEFT)
+             if (AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT)
              {
                  Vector.FindEndPoint(B_Pnt, heightFrame * 0.5, verticalDir, D_Pnt);
              }
-             if (AnchorType != UnifiedInterop.PMIANCHORTYPE.ANCHOR_BOTTOMCENTER)
+             if (AnchorType != UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER)
              {
                  Vector.FindEndPoint(B_Pnt, widthFrame * 0.5, horizontalDir, I_Pnt);
              }
-             if (AnchorType != UnifiedInterop.PMIANCHORTYPE.ANCHOR_RIGHT)
+             if (AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT)
              {
                  // H_Pnt relies on D_Pnt, so D_Pnt must be set first.
                  Vector.FindEndPoint(D_Pnt, widthFrame, horizontalDir, H_Pnt);
              }
-             if (AnchorType != UnifiedInterop.PMIANCHORTYPE.ANCHOR_TOPCENTER)
+             if (AnchorType != UnifiedInterop.PMIANCHORTYPE.TOP_CENTER)
              {
                  Vector.FindEndPoint(A_Pnt, widthFrame * 0.5, horizontalDir, G_Pnt);
              }

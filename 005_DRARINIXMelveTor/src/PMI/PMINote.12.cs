@@ -8,14 +8,14 @@ using UnifiedInterop;
 namespace DRARINIX.MelveTor.PMI {
     public partial class PMINote : PMIEntityItemNode, IPMINote, ITreeNodeInterface, ITreeNodeGLInterface, IDisplayTreeNode {
 
-        private void DrawOblongFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.PMI_ANCHORTYPE_UNKNOWN) {
+        private void DrawOblongFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN) {
 
             double[] Location = Location_in;
 
             PMIAnchorPosition tmpAnchorPosition = GetAnchorPosition();
             PMIANCHORELEMENT AnchorElement = tmpAnchorPosition.enumAnchorElement;
 
-            if (AnchorType == PMIANCHORTYPE.PMI_ANCHORTYPE_UNKNOWN)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
                 AnchorType = tmpAnchorPosition.enumAnchorType;
 
             PMIPlane tmpPlane = this.GetPMIPlane();
@@ -89,7 +89,7 @@ namespace DRARINIX.MelveTor.PMI {
 
             switch (AnchorType) {
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOMLEFT:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     Bottom_Left = Location;
                     // Left-edge anchors move the straight part of the frame in by half the height
                     // along XDir. This leaves room for the left end arc, whose radius is height /
@@ -100,7 +100,7 @@ namespace DRARINIX.MelveTor.PMI {
                     Vector.FindEndPoint(Top_Left, width, XDir, Top_Right);
                     break;
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDLEFT:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     Mid_Left = Location;
 
                     Vector.FindEndPoint(Mid_Left, height * 0.5, XDir, Mid_Left);
@@ -112,8 +112,8 @@ namespace DRARINIX.MelveTor.PMI {
                     break;
 
                 // An unknown anchor type is placed the same way as top-left.
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_UNKNOWN:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_TOPLEFT:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     Top_Left = Location;
 
                     Vector.FindEndPoint(Top_Left, height * 0.5, XDir, Top_Left);
@@ -123,7 +123,7 @@ namespace DRARINIX.MelveTor.PMI {
 
                     break;
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_TOPRIGHT:
+                case PMIANCHORTYPE.TOP_RIGHT:
 
                     Top_Right = Location;
                     // Right-edge anchors move the straight part back by half the height, so the
@@ -135,7 +135,7 @@ namespace DRARINIX.MelveTor.PMI {
 
                     break;
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDRIGHT:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
 
                     Mid_Right = Location;
 
@@ -147,7 +147,7 @@ namespace DRARINIX.MelveTor.PMI {
 
                     break;
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOMRIGHT:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
 
                     Bottom_Right = Location;
 
@@ -158,7 +158,7 @@ namespace DRARINIX.MelveTor.PMI {
 
                     break;
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_TOPMID:
+                case PMIANCHORTYPE.TOP_CENTER:
                     Mid_Top = Location;
 
                     Vector.FindEndPoint(Mid_Top, -(width * 0.5), XDir, Top_Left);
@@ -168,7 +168,7 @@ namespace DRARINIX.MelveTor.PMI {
 
                     break;
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDCENTER:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
 
                     Vector.FindEndPoint(Location, -(height * 0.5), YDir, Mid_Bottom);
                     Vector.FindEndPoint(Mid_Bottom, -(width * 0.5), XDir, Bottom_Left);
@@ -178,7 +178,7 @@ namespace DRARINIX.MelveTor.PMI {
 
                     break;
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOMMID:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     Mid_Bottom = Location;
 
                     Vector.FindEndPoint(Mid_Bottom, -(width * 0.5), XDir, Bottom_Left);
@@ -192,17 +192,17 @@ namespace DRARINIX.MelveTor.PMI {
 
             // The switch already set the point named by the anchor, so it is not recomputed. Every
             // other mid point is derived from the corners found above.
-            if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_MIDLEFT)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_LEFT)
                 Vector.FindEndPoint(Bottom_Left, (height * 0.5), YDir, Mid_Left);
 
-            if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOMMID)
+            if (AnchorType != PMIANCHORTYPE.BOTTOM_CENTER)
                 Vector.FindEndPoint(Bottom_Left, (width * 0.5), XDir, Mid_Bottom);
 
             // Mid_Right depends on Mid_Left, so it must come after the Mid_Left step.
-            if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_MIDRIGHT)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_RIGHT)
                 Vector.FindEndPoint(Mid_Left, width, XDir, Mid_Right);
 
-            if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_TOPMID)
+            if (AnchorType != PMIANCHORTYPE.TOP_CENTER)
                 Vector.FindEndPoint(Top_Left, (width * 0.5), XDir, Mid_Top);
 
             // Far_Right and Far_Left are the outer tips of the two end arcs. Each lies half the

@@ -19,7 +19,7 @@ namespace DRARINIX.MelveTor.PMI
         private void
             DrawFlagBothSidedFrame(double[] Location_in, double MaximumStringlength, double textsize,
                 double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle,
-                PMIANCHORTYPE AnchorType = PMIANCHORTYPE.PMI_ANCHORTYPE_UNUSED)
+                PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             // Location aliases the caller's array, and several anchor cases pass it to
             // FindEndPoint as both input and output, so Location_in is shifted in place by the
@@ -27,7 +27,7 @@ namespace DRARINIX.MelveTor.PMI
             var Location = Location_in;
             var anchorPos = GetAnchorPosition();
             var AnchorElement = anchorPos.enumAnchorElement;
-            if (AnchorType == PMIANCHORTYPE.PMI_ANCHORTYPE_UNUSED)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = anchorPos.enumAnchorType;
             }
@@ -109,7 +109,7 @@ namespace DRARINIX.MelveTor.PMI
             // rest from it.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_LEFTBOTTOM:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     array = Location;
                     // Left anchors move the frame along the horizontal direction by the horizontal
                     // gap, so the frame clears the anchor point.
@@ -118,7 +118,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(array, num5, direction, array3);
                     Vector.FindEndPoint(array2, num5, direction, array7);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_LEFTCENTER:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     array5 = Location;
                     Vector.FindEndPoint(array5, num2, direction, array5);
                     Vector.FindEndPoint(array5, (0.0 - num4) * 0.5, direction2, array);
@@ -128,15 +128,15 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // UNUSED is handled as LEFTTOP, which only happens when the note's own anchor type
                 // is also UNUSED.
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_UNUSED:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_LEFTTOP:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     array2 = Location;
                     Vector.FindEndPoint(array2, num2, direction, array2);
                     Vector.FindEndPoint(array2, 0.0 - num4, direction2, array);
                     Vector.FindEndPoint(array, num5, direction, array3);
                     Vector.FindEndPoint(array2, num5, direction, array7);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_RIGHTTOP:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     array7 = Location;
                     // Right anchors move back against the horizontal direction so the frame ends
                     // the gap before the anchor.
@@ -145,7 +145,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(array7, 0.0 - num5, direction, array2);
                     Vector.FindEndPoint(array3, 0.0 - num5, direction, array);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_RIGHTCENTER:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     array6 = Location;
                     Vector.FindEndPoint(array6, 0.0 - num2, direction, array6);
                     Vector.FindEndPoint(array6, (0.0 - num4) * 0.5, direction2, array3);
@@ -153,21 +153,21 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(array7, 0.0 - num5, direction, array2);
                     Vector.FindEndPoint(array3, 0.0 - num5, direction, array);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_RIGHTBOTTOM:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     array3 = Location;
                     Vector.FindEndPoint(array3, 0.0 - num2, direction, array3);
                     Vector.FindEndPoint(array3, 0.0 - num5, direction, array);
                     Vector.FindEndPoint(array3, num4, direction2, array7);
                     Vector.FindEndPoint(array, num4, direction2, array2);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERTOP:
+                case PMIANCHORTYPE.TOP_CENTER:
                     array4 = Location;
                     Vector.FindEndPoint(array4, (0.0 - num5) * 0.5, direction, array2);
                     Vector.FindEndPoint(array4, num5 * 0.5, direction, array7);
                     Vector.FindEndPoint(array2, 0.0 - num4, direction2, array);
                     Vector.FindEndPoint(array, num5, direction, array3);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERCENTER:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     // array11 aliases Location, so this shift also moves the caller's point.
                     var array11 = Location;
                     Vector.FindEndPoint(array11, (0.0 - num4) * 0.5, direction2, array11);
@@ -176,7 +176,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(array, num5, direction, array3);
                     Vector.FindEndPoint(array2, num5, direction, array7);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERBOTTOM:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     array8 = Location;
                     Vector.FindEndPoint(array8, (0.0 - num5) * 0.5, direction, array);
                     Vector.FindEndPoint(array, num4, direction2, array2);
@@ -187,22 +187,22 @@ namespace DRARINIX.MelveTor.PMI
 
             // Each midpoint is recomputed only when its anchor case did not already set it, so the
             // anchor point stays exactly where the case placed it.
-            if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_LEFTCENTER)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_LEFT)
             {
                 Vector.FindEndPoint(array, num4 * 0.5, direction2, array5);
             }
 
-            if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERBOTTOM)
+            if (AnchorType != PMIANCHORTYPE.BOTTOM_CENTER)
             {
                 Vector.FindEndPoint(array, num5 * 0.5, direction, array8);
             }
 
-            if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_RIGHTCENTER)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_RIGHT)
             {
                 Vector.FindEndPoint(array5, num5, direction, array6);
             }
 
-            if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERTOP)
+            if (AnchorType != PMIANCHORTYPE.TOP_CENTER)
             {
                 Vector.FindEndPoint(array2, num5 * 0.5, direction, array4);
             }

@@ -15,7 +15,7 @@ namespace DRARINIX.MelveTor.PMI
         /// of the diamond.
         /// </summary>
         private void DrawNOTAFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps,
-           float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.NONE)
+           float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             // This is the same array as Location_in, so any FindEndPoint that writes into Location
             // (the POINT shift and the CENTER case) also moves the caller's point.
@@ -24,7 +24,7 @@ namespace DRARINIX.MelveTor.PMI
             PMIANCHORELEMENT enumAnchorElem = cAnchorPos.enumAnchorElement;
             // An explicit anchor type from the caller wins; only NONE falls back to the note's
             // stored anchor.
-            if (AnchorType == PMIANCHORTYPE.NONE)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = cAnchorPos.enumAnchorType;
             }
@@ -146,7 +146,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(pt5, ltempStringlength * 0.5, HorizantalDirection, pt2);
                     }
                     break;
-                case PMIANCHORTYPE.LEFT:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         // Location is the left tip; the rectangle is centred vertically on it.
                         pt1 = Location;
@@ -165,7 +165,7 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // NONE can still arrive here when the stored anchor is also NONE, and is handled
                 // as top-left.
-                case PMIANCHORTYPE.NONE:
+                case PMIANCHORTYPE.UNKNOWN:
                 case PMIANCHORTYPE.TOP_LEFT:
                     {
                         pt5 = Location;
@@ -197,7 +197,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(pt5, ltempStringlength * 0.5, HorizantalDirection, pt2);
                     }
                     break;
-                case PMIANCHORTYPE.RIGHT:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         // Location is the right tip, so pt3 needs no computation here.
                         pt3 = Location;
@@ -242,7 +242,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(pt1, ltempStringlength, HorizantalDirection, pt3);
                     }
                     break;
-                case PMIANCHORTYPE.CENTER:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         // CenterPt aliases Location, so moving it down by half the height also
                         // moves the caller's point.

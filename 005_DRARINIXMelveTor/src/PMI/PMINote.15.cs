@@ -24,7 +24,7 @@ namespace DRARINIX.MelveTor.PMI
         /// <param name="ColorData">color data</param>
         /// <param name="FrameStyle">frame style interface</param>
         /// <param name="AnchorType">anchor type; when unset the anchor type of the note is used</param>
-        private void DrawParallelogramFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_UNSET)
+        private void DrawParallelogramFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, UnifiedInterop.IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
         {
 
             #region DeclareLocalVariables
@@ -34,7 +34,7 @@ namespace DRARINIX.MelveTor.PMI
             double[] Position = Location_in;
             PMIAnchorPosition anchorposition = GetAnchorPosition();
             UnifiedInterop.PMIANCHORELEMENT enumAnchorElement = anchorposition.enumAnchorElement;
-            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_UNSET)
+            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = anchorposition.enumAnchorType;
             }
@@ -119,7 +119,7 @@ namespace DRARINIX.MelveTor.PMI
             // these points Position stands for.
             switch (AnchorType)
             {
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_AT_BOTTOM_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT:
                     empty = Position;
                     Vector.FindEndPoint(empty, frameHeight, VerticalDirection, thirdframePoint);
                     // Source and target are the same array here, so the top-left corner is moved
@@ -133,7 +133,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(leaderpoint, frameWidth, HorizontalDirection, fifthframePoint);
                     Vector.FindEndPoint(thirdframePoint, frameWidth * 0.5, HorizontalDirection, sixthframePoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_AT_MIDDLE_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT:
                     leaderpoint = Position;
                     // The bottom-left corner must be derived from leaderpoint before leaderpoint
                     // is shifted by gapX/2 on the next line.
@@ -148,8 +148,8 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(thirdframePoint, frameWidth * 0.5, HorizontalDirection, sixthframePoint);
                     break;
                 // An anchor type that is still unset falls back to top-left placement.
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_UNSET:
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOP_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.UNKNOWN:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_LEFT:
                     thirdframePoint = Position;
                     Vector.FindEndPoint(thirdframePoint, -frameHeight, VerticalDirection, empty);
                     Vector.FindEndPoint(empty, frameWidth, HorizontalDirection, fourthframePoint);
@@ -161,7 +161,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(leaderpoint, frameWidth, HorizontalDirection, fifthframePoint);
                     Vector.FindEndPoint(thirdframePoint, frameWidth * 0.5, HorizontalDirection, sixthframePoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_AT_TOP_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_RIGHT:
                     secondframePoint = Position;
                     // For right anchors, the bottom edge sits gapX to the left of the top edge,
                     // mirroring the slant of the left-anchored cases.
@@ -175,7 +175,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(leaderpoint, frameWidth, HorizontalDirection, fifthframePoint);
                     Vector.FindEndPoint(thirdframePoint, frameWidth * 0.5, HorizontalDirection, sixthframePoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_AT_MIDDLE_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT:
                     fifthframePoint = Position;
                     Vector.FindEndPoint(fifthframePoint, -frameHeight * 0.5, VerticalDirection, fourthframePoint);
                     Vector.FindEndPoint(fourthframePoint, -gapX, HorizontalDirection, fourthframePoint);
@@ -189,7 +189,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(empty, frameWidth * 0.5, HorizontalDirection, stublinePoint);
                     Vector.FindEndPoint(thirdframePoint, frameWidth * 0.5, HorizontalDirection, sixthframePoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_AT_BOTTOM_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT:
                     fourthframePoint = Position;
                     Vector.FindEndPoint(fourthframePoint, frameHeight, VerticalDirection, secondframePoint);
                     Vector.FindEndPoint(secondframePoint, -frameWidth, HorizontalDirection, thirdframePoint);
@@ -201,7 +201,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(leaderpoint, frameWidth, HorizontalDirection, fifthframePoint);
                     Vector.FindEndPoint(thirdframePoint, frameWidth * 0.5, HorizontalDirection, sixthframePoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_AT_TOP_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_CENTER:
                     sixthframePoint = Position;
                     // The top-center point is moved by gapX before the top corners are spread half
                     // a width either way. The bottom-left corner then steps back gapX to undo the
@@ -217,7 +217,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(empty, frameWidth * 0.5, HorizontalDirection, stublinePoint);
                     Vector.FindEndPoint(leaderpoint, frameWidth, HorizontalDirection, fifthframePoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_AT_MIDDLE_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_CENTER:
                     // centerpoint is walked from the middle-center anchor to the bottom-center of
                     // the bottom edge. After this, the steps are the same as in the bottom-left
                     // case.
@@ -235,7 +235,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(leaderpoint, frameWidth, HorizontalDirection, fifthframePoint);
                     Vector.FindEndPoint(thirdframePoint, frameWidth * 0.5, HorizontalDirection, sixthframePoint);
                     break;
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_AT_BOTTOM_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
                     stublinePoint = Position;
                     Vector.FindEndPoint(stublinePoint, -frameWidth * 0.5, HorizontalDirection, empty);
                     Vector.FindEndPoint(empty, frameHeight, VerticalDirection, thirdframePoint);

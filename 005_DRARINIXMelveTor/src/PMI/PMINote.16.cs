@@ -104,7 +104,7 @@ namespace DRARINIX.MelveTor.PMI
             // points at the origin.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMIANCHORTYPE_TOP:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     // Point4 and Location share one array, so later writes into Location also
                     // change this corner.
                     Point4 = Location;
@@ -118,7 +118,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(Point6, width, XDir, Point9);
                     Vector.FindEndPoint(Point5, width * 0.5, XDir, Point2);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_VERTICALLYCENTERONLY:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     Point6 = Location;
                     Vector.FindEndPoint(Point6, -(width * 0.5), YDir, Point4);
                     Vector.FindEndPoint(Point4, width, YDir, Point5);
@@ -129,8 +129,8 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(Point6, width, XDir, Point9);
                     Vector.FindEndPoint(Point5, width * 0.5, XDir, Point2);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_LEFT:
-                case PMIANCHORTYPE.PMIANCHORTYPE_BOTTOM:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     Point5 = Location;
                     Vector.FindEndPoint(Point5, -width, YDir, Point4);
                     Vector.FindEndPoint(Point4, width, XDir, Point3);
@@ -141,7 +141,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(Point6, width, XDir, Point9);
                     Vector.FindEndPoint(Point5, width * 0.5, XDir, Point2);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_BOTTOMLEFT:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     Point7 = Location;
                     Vector.FindEndPoint(Point7, -width, YDir, Point3);
                     Vector.FindEndPoint(Point7, -width, XDir, Point5);
@@ -153,7 +153,7 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // Here Location is the middle of the +X edge. The +X corners are found first, and
                 // the far corners are reached by stepping back along X.
-                case PMIANCHORTYPE.PMIANCHORTYPE_CENTER:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     Point9 = Location;
                     Vector.FindEndPoint(Point9, -(width * 0.5), YDir, Point3);
                     Vector.FindEndPoint(Point9, width * 0.5, YDir, Point7);
@@ -163,7 +163,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(Point4, width * 0.5, XDir, Point8);
                     Vector.FindEndPoint(Point5, width * 0.5, XDir, Point2);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_RIGHT:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     Point3 = Location;
                     Vector.FindEndPoint(Point3, -width, XDir, Point4);
                     Vector.FindEndPoint(Point3, width, YDir, Point7);
@@ -175,7 +175,7 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // Here Location is the middle of the +Y edge, so the left corner sits half a width
                 // back along X.
-                case PMIANCHORTYPE.PMIANCHORTYPE_TOPRIGHT:
+                case PMIANCHORTYPE.TOP_CENTER:
                     Point2 = Location;
                     Vector.FindEndPoint(Point2, -(width * 0.5), XDir, Point5);
                     Vector.FindEndPoint(Point2, width * 0.5, XDir, Point7);
@@ -185,7 +185,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(Point4, width * 0.5, XDir, Point8);
                     Vector.FindEndPoint(Point6, width, XDir, Point9);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_RIGHTONLY:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     // NewLocation is the same array as Location. Shifting it half a width down
                     // moves the caller's point to the frame centre before Point4 is found.
                     double[] NewLocation = Location;
@@ -199,7 +199,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(Point6, width, XDir, Point9);
                     Vector.FindEndPoint(Point5, width * 0.5, XDir, Point2);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_LEFTONLY:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     Point8 = Location;
                     Vector.FindEndPoint(Point8, -(width * 0.5), XDir, Point4);
                     Vector.FindEndPoint(Point4, width, YDir, Point5);

@@ -9,7 +9,7 @@ namespace DRARINIX.MelveTor.PMI
     public partial class PMINote : PMIEntityItemNode, IPMINote, ITreeNodeInterface, ITreeNodeGLInterface, IDisplayTreeNode
     {
         private void DrawSetFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData,
-            IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.enumANCHORTYPE_None)
+            IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             // Location aliases the caller's array rather than copying it. The shift at line 53
             // writes back into Location_in, and the anchor cases that assign Location to a corner
@@ -18,7 +18,7 @@ namespace DRARINIX.MelveTor.PMI
             double[] newPoint = new double[3];
             PMIAnchorPosition AnchorPosition = GetAnchorPosition();
             PMIANCHORELEMENT AnchorEls = AnchorPosition.enumAnchorElement;
-            if (AnchorType == PMIANCHORTYPE.enumANCHORTYPE_None)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = AnchorPosition.enumAnchorType;
             }
@@ -103,56 +103,56 @@ namespace DRARINIX.MelveTor.PMI
             // built around. In the default case all four points stay at the origin.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.enumANCHORTYPE_MiddleCenter:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     H_right_top_Pnt = Location;
                     Vector.FindEndPoint(H_right_top_Pnt, distance * 0.5, yAxis, H_left_top_Pnt);
                     Vector.FindEndPoint(H_left_top_Pnt, distance * 0.5, xAxis, newPoint);
                     Vector.FindEndPoint(H_right_top_Pnt, distance, yAxis, H_right_bottom_Pnt);
                     break;
-                case PMIANCHORTYPE.enumANCHORTYPE_MiddleLeft:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     H_left_top_Pnt = Location;
                     Vector.FindEndPoint(H_left_top_Pnt, -(distance * 0.5), yAxis, H_right_top_Pnt);
                     Vector.FindEndPoint(H_left_top_Pnt, distance * 0.5, xAxis, newPoint);
                     Vector.FindEndPoint(H_right_top_Pnt, distance, yAxis, H_right_bottom_Pnt);
                     break;
-                case PMIANCHORTYPE.enumANCHORTYPE_None:
-                case PMIANCHORTYPE.enumANCHORTYPE_TopLeft:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     H_right_bottom_Pnt = Location;
                     Vector.FindEndPoint(H_right_bottom_Pnt, -(distance * 0.5), yAxis, H_left_top_Pnt);
                     Vector.FindEndPoint(H_left_top_Pnt, distance * 0.5, xAxis, newPoint);
                     Vector.FindEndPoint(H_right_bottom_Pnt, -distance, yAxis, H_right_top_Pnt);
                     break;
-                case PMIANCHORTYPE.enumANCHORTYPE_BottomCenter:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     Vector.FindEndPoint(Location, distance * 0.5, yAxis, newPoint);
                     Vector.FindEndPoint(Location, -(distance * 0.5), xAxis, H_right_top_Pnt);
                     Vector.FindEndPoint(H_right_top_Pnt, distance, yAxis, H_right_bottom_Pnt);
                     Vector.FindEndPoint(H_right_top_Pnt, distance * 0.5, yAxis, H_left_top_Pnt);
                     break;
-                case PMIANCHORTYPE.enumANCHORTYPE_MiddleRight:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     newPoint = Location;
                     Vector.FindEndPoint(newPoint, -(distance * 0.5), xAxis, H_left_top_Pnt);
                     Vector.FindEndPoint(H_left_top_Pnt, distance * 0.5, yAxis, H_right_bottom_Pnt);
                     Vector.FindEndPoint(H_left_top_Pnt, -(distance * 0.5), yAxis, H_right_top_Pnt);
                     break;
-                case PMIANCHORTYPE.enumANCHORTYPE_BottomLeft:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     Vector.FindEndPoint(Location, -(distance * 0.5), yAxis, newPoint);
                     Vector.FindEndPoint(Location, -(distance * 0.5), xAxis, H_right_bottom_Pnt);
                     Vector.FindEndPoint(H_right_bottom_Pnt, -(distance * 0.5), yAxis, H_left_top_Pnt);
                     Vector.FindEndPoint(H_right_bottom_Pnt, -distance, yAxis, H_right_top_Pnt);
                     break;
-                case PMIANCHORTYPE.enumANCHORTYPE_TopRight:
+                case PMIANCHORTYPE.TOP_CENTER:
                     Vector.FindEndPoint(Location, -distance, xAxis, H_right_top_Pnt);
                     Vector.FindEndPoint(H_right_top_Pnt, distance * 0.5, yAxis, H_left_top_Pnt);
                     Vector.FindEndPoint(H_left_top_Pnt, distance * 0.5, xAxis, newPoint);
                     Vector.FindEndPoint(H_right_top_Pnt, distance, yAxis, H_right_bottom_Pnt);
                     break;
-                case PMIANCHORTYPE.enumANCHORTYPE_BottomRight:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     Vector.FindEndPoint(Location, -(distance * 0.5), xAxis, newPoint);
                     Vector.FindEndPoint(newPoint, -(distance * 0.5), xAxis, H_left_top_Pnt);
                     Vector.FindEndPoint(H_left_top_Pnt, distance * 0.5, yAxis, H_right_bottom_Pnt);
                     Vector.FindEndPoint(H_left_top_Pnt, -(distance * 0.5), yAxis, H_right_top_Pnt);
                     break;
-                case PMIANCHORTYPE.enumANCHORTYPE_TopCenter:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     Vector.FindEndPoint(Location, -distance, xAxis, H_right_bottom_Pnt);
                     Vector.FindEndPoint(H_right_bottom_Pnt, -(distance * 0.5), yAxis, H_left_top_Pnt);
                     Vector.FindEndPoint(H_left_top_Pnt, distance * 0.5, xAxis, newPoint);

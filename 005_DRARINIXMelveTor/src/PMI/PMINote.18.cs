@@ -10,7 +10,7 @@ namespace DRARINIX.MelveTor.PMI
 {
     public partial class PMINote : PMIEntityItemNode, IPMINote, ITreeNodeInterface,ITreeNodeGLInterface, IDisplayTreeNode
     {
-        private void DrawHexagonFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.NONE)
+        private void DrawHexagonFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             // The anchor type comes from the stored anchor position unless the caller passes one.
             // Passing a type lets the frame be laid out with a different anchor than the stored
@@ -18,7 +18,7 @@ namespace DRARINIX.MelveTor.PMI
             var vertex = Location_in;
             PMIAnchorPosition anchorposition = GetAnchorPosition();
             PMIANCHORELEMENT anchorelement = anchorposition.enumAnchorElement;
-            if (AnchorType==PMIANCHORTYPE.NONE)
+            if (AnchorType==PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = anchorposition.enumAnchorType;
             }
@@ -117,7 +117,7 @@ namespace DRARINIX.MelveTor.PMI
                     break;
 
 
-                case PMIANCHORTYPE.LEFT:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     #region hexagon coordinates
 
                     fp5 = vertex;
@@ -133,7 +133,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 // An anchor type that is still NONE after the fallback to the anchor position is
                 // drawn as TOP_LEFT.
-                case PMIANCHORTYPE.NONE:
+                case PMIANCHORTYPE.UNKNOWN:
                 case PMIANCHORTYPE.TOP_LEFT:
                     #region hexagon coordinates
 
@@ -162,7 +162,7 @@ namespace DRARINIX.MelveTor.PMI
                     #endregion
                     break;
 
-                case PMIANCHORTYPE.RIGHT:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     #region hexagon coordinates
 
                     fp7 = vertex;
@@ -190,7 +190,7 @@ namespace DRARINIX.MelveTor.PMI
                     #endregion
                     break;
 
-                case PMIANCHORTYPE.TOP:
+                case PMIANCHORTYPE.TOP_CENTER:
                     #region hexagon coordinates
 
                     fp8 = vertex;
@@ -204,7 +204,7 @@ namespace DRARINIX.MelveTor.PMI
                     #endregion
                     break;
 
-                case PMIANCHORTYPE.CENTER:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
 
                     #region hexagon coordinates
 
@@ -219,7 +219,7 @@ namespace DRARINIX.MelveTor.PMI
                     #endregion
                     break;
 
-                case PMIANCHORTYPE.BOTTOM:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     #region hexagon coordinates
 
                     fp6 = vertex;

@@ -115,7 +115,7 @@ namespace DRARINIX.MelveTor.PMI
             // that point shares the caller's array rather than holding a copy.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMIANCHOR_LEFT_TOP:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     p3MidTopText = p3Location;
                     Vector.FindEndPoint(p3MidTopText, verframeLength * 0.5, yAxis, p3Center);
                     Vector.FindEndPoint(p3MidTopText, verframeLength, yAxis, p3TopMiddle);
@@ -123,7 +123,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(p3TopMiddle, horzframeLength, xAxis, p3BottomMiddle);
                     Vector.FindEndPoint(p3Center, horzframeLength, xAxis, p3BottomLeft);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_LEFT_CENTER:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     p3Center = p3Location;
                     Vector.FindEndPoint(p3Center, -(verframeLength * 0.5), yAxis, p3MidTopText);
                     Vector.FindEndPoint(p3Center, horzframeLength, xAxis, p3BottomLeft);
@@ -131,8 +131,8 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(p3MidTopText, horzframeLength, xAxis, p3BottomRight);
                     Vector.FindEndPoint(p3TopMiddle, horzframeLength, xAxis, p3BottomMiddle);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_LEFT_BOTTOM:
-                case PMIANCHORTYPE.PMIANCHOR_LEFT_BASELINE:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     p3TopMiddle = p3Location;
                     Vector.FindEndPoint(p3TopMiddle, -(verframeLength * 0.5), yAxis, p3Center);
                     Vector.FindEndPoint(p3Center, horzframeLength, xAxis, p3BottomLeft);
@@ -140,7 +140,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(p3MidTopText, horzframeLength, xAxis, p3BottomRight);
                     Vector.FindEndPoint(p3TopMiddle, horzframeLength, xAxis, p3BottomMiddle);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_CENTER_TOP:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     Vector.FindEndPoint(p3Location, -(horzframeLength * 0.5), xAxis, p3MidTopText);
                     Vector.FindEndPoint(p3MidTopText, verframeLength * 0.5, yAxis, p3Center);
                     Vector.FindEndPoint(p3MidTopText, verframeLength, yAxis, p3TopMiddle);
@@ -148,7 +148,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(p3TopMiddle, horzframeLength, xAxis, p3BottomMiddle);
                     Vector.FindEndPoint(p3Center, horzframeLength, xAxis, p3BottomLeft);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_CENTER_CENTER:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     Vector.FindEndPoint(p3Location, -(horzframeLength * 0.5), xAxis, p3Center);
                     Vector.FindEndPoint(p3Center, verframeLength * 0.5, yAxis, p3TopMiddle);
                     Vector.FindEndPoint(p3Center, -(verframeLength * 0.5), yAxis, p3MidTopText);
@@ -156,7 +156,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(p3TopMiddle, horzframeLength, xAxis, p3BottomMiddle);
                     Vector.FindEndPoint(p3Center, horzframeLength, xAxis, p3BottomLeft);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_CENTER_BOTTOM:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     Vector.FindEndPoint(p3Location, -(horzframeLength * 0.5), xAxis, p3TopMiddle);
                     Vector.FindEndPoint(p3TopMiddle, -(verframeLength * 0.5), yAxis, p3Center);
                     Vector.FindEndPoint(p3TopMiddle, -verframeLength, yAxis, p3MidTopText);
@@ -164,7 +164,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(p3TopMiddle, horzframeLength, xAxis, p3BottomMiddle);
                     Vector.FindEndPoint(p3Center, horzframeLength, xAxis, p3BottomLeft);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_RIGHT_TOP:
+                case PMIANCHORTYPE.TOP_CENTER:
                     p3BottomRight = p3Location;
                     Vector.FindEndPoint(p3BottomRight, -horzframeLength, xAxis, p3MidTopText);
                     Vector.FindEndPoint(p3MidTopText, verframeLength * 0.5, yAxis, p3Center);
@@ -172,7 +172,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(p3TopMiddle, horzframeLength, xAxis, p3BottomMiddle);
                     Vector.FindEndPoint(p3Center, horzframeLength, xAxis, p3BottomLeft);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_RIGHT_CENTER:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     p3BottomLeft = p3Location;
                     Vector.FindEndPoint(p3BottomLeft, -horzframeLength, xAxis, p3Center);
                     Vector.FindEndPoint(p3Center, verframeLength * 0.5, yAxis, p3TopMiddle);
@@ -180,7 +180,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(p3MidTopText, horzframeLength, xAxis, p3BottomRight);
                     Vector.FindEndPoint(p3TopMiddle, horzframeLength, xAxis, p3BottomMiddle);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_RIGHT_BOTTOM:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     p3BottomMiddle = p3Location;
                     Vector.FindEndPoint(p3BottomMiddle, -horzframeLength, xAxis, p3TopMiddle);
                     Vector.FindEndPoint(p3TopMiddle, -(verframeLength * 0.5), yAxis, p3Center);

@@ -96,7 +96,7 @@ namespace DRARINIX.MelveTor.PMI
                     {
                         var testyaxis = new double[3];
                         var texthorizontaldirection = new double[3];
-                        ComputeTextHorizantalAndVerticalDirection(PMIANCHORTYPE.PMIANCH_TEXTCENTERCENTER, FrameCentrePoint, MaxLength, TextDirectionAngle, ref texthorizontaldirection, ref testyaxis);
+                        ComputeTextHorizantalAndVerticalDirection(PMIANCHORTYPE.MIDDLE_CENTER, FrameCentrePoint, MaxLength, TextDirectionAngle, ref texthorizontaldirection, ref testyaxis);
                         HorizontalDirLocal = texthorizontaldirection;
                         VerticalDirLocal = testyaxis;
                     }
@@ -132,14 +132,14 @@ namespace DRARINIX.MelveTor.PMI
                         case PMIFRAMETYPE.RECTANGLE:
                         case PMIFRAMETYPE.RECTANGLE_SCORED://Top Left Corner
                             {
-                                DrawRectangularFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawRectangularFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.CIRCLE:
                         case PMIFRAMETYPE.CIRCLE_SCORED:
                         case PMIFRAMETYPE.SYM_PART:
                             {
-                                DrawCircularFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawCircularFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.DIAMOND:
@@ -147,18 +147,18 @@ namespace DRARINIX.MelveTor.PMI
                                 //Updating VerticalTopPointAligned[0], VerticalTopPointAligned[1], VerticalTopPointAligned[2]
                                 Vector.FindEndPoint(VerticalTopPointAligned, -TextGapsValues[0], HorizontalDirLocal, VerticalTopPointAligned);
 
-                                DrawDiamondFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawDiamondFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.SQUARE:
                             {
-                                DrawSquareFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
+                                DrawSquareFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
                             }
                             break;
                         case PMIFRAMETYPE.SQUARE_CIRCLE:
                             {
-                                DrawSquareFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
-                                DrawCircularFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
+                                DrawSquareFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
+                                DrawCircularFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
                             }
                             break;
                         case PMIFRAMETYPE.TRIANGLE://Center Point
@@ -167,12 +167,12 @@ namespace DRARINIX.MelveTor.PMI
                                 // start moved two more gaps left.
                                 Vector.FindEndPoint(textfirstlinestartpoint, (-TextGapsValues[0] * 2), HorizontalDirLocal, textfirstlinestartpoint);
 
-                                DrawTriangularFrame(textfirstlinestartpoint, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTCENTERCENTER);
+                                DrawTriangularFrame(textfirstlinestartpoint, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.MIDDLE_CENTER);
                             }
                             break;
                         case PMIFRAMETYPE.ELLIPSE:
                             {
-                                DrawEllipticalFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
+                                DrawEllipticalFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
                             }
                             break;
                         case PMIFRAMETYPE.OBLONG:
@@ -185,22 +185,22 @@ namespace DRARINIX.MelveTor.PMI
                                 // ends.
                                 Vector.FindEndPoint(VerticalTopPointAligned, -NoteHeight * 0.5, HorizontalDirLocal, VerticalTopPointAligned);
 
-                                DrawOblongFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
+                                DrawOblongFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
                             }
                             break;
                         case PMIFRAMETYPE.FLAG_BOTH_SIDED:
                             {
-                                DrawFlagBothSidedFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
+                                DrawFlagBothSidedFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
                             }
                             break;
                         case PMIFRAMETYPE.FLAG_THREE_SIDED_LEFT:
                             {
-                                DrawFlagThreeSidedLeftFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
+                                DrawFlagThreeSidedLeftFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
                             }
                             break;
                         case PMIFRAMETYPE.FLAG_FIVE_SIDED_LEFT:
                             {
-                                DrawFlagLeftFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
+                                DrawFlagLeftFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
                             }
                             break;
                         case PMIFRAMETYPE.OBLONG_LEFT:
@@ -209,61 +209,61 @@ namespace DRARINIX.MelveTor.PMI
                                 Vector.FindEndPoint(VerticalTopPointAligned, TextGapsValues[0], HorizontalDirLocal, VerticalTopPointAligned);
                                 Vector.FindEndPoint(VerticalTopPointAligned, -NoteHeight * 0.5, HorizontalDirLocal, VerticalTopPointAligned);
 
-                                DrawOblongLeftFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawOblongLeftFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.FLAG_FIVE_SIDED_RIGHT:
                             {
-                                DrawFlagRightFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
+                                DrawFlagRightFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
                             }
                             break;
                         case PMIFRAMETYPE.FLAG_THREE_SIDED_RIGHT:
                             {
-                                DrawFlagThreeSidedRightFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);//Top Left Corner
+                                DrawFlagThreeSidedRightFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);//Top Left Corner
                             }
                             break;
                         case PMIFRAMETYPE.OBLONG_RIGHT:
                             {
-                                DrawOblongRightFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawOblongRightFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.NOTA:
                             {
                                 // The table note frame starts three gaps further left.
                                 Vector.FindEndPoint(VerticalTopPointAligned, -TextGapsValues[0] * 3, HorizontalDirLocal, VerticalTopPointAligned);
-                                DrawNOTAFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawNOTAFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             } break;
                         case PMIFRAMETYPE.PARALLELOGRAM:
                             {
-                                DrawParallelogramFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawParallelogramFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.FIXED_SUPPORT:
                             {
-                                DrawFixedSupportFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawFixedSupportFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.SET:
                         case PMIFRAMETYPE.SYM_SET:
                             {
-                                DrawSetFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawSetFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.PENTAGON:
                             {
-                                DrawPentagonFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawPentagonFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.HEXAGON_VERTEX:
                         case PMIFRAMETYPE.HEXAGON_SIDE:
                             {
-                                DrawHexagonFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTTOPLEFT);
+                                DrawHexagonFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         case PMIFRAMETYPE.STICKING:
                             {
                                 // This frame alone uses the TEXTLEFTTOP anchor, not TEXTTOPLEFT.
-                                DrawStickingFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.PMIANCH_TEXTLEFTTOP);
+                                DrawStickingFrame(VerticalTopPointAligned, MaxLength, textsize, TextGapsValues, ColorData, FrameStyleAt, PMIANCHORTYPE.TOP_LEFT);
                             }
                             break;
                         default:

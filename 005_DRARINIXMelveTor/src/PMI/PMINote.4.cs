@@ -26,12 +26,12 @@ namespace DRARINIX.MelveTor.PMI
     public partial class PMINote : PMIEntityItemNode, IPMINote
     {
         #region 绘制小框
-        private void DrawRectangularFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.NoAttachment)
+        private void DrawRectangularFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             double[] location = Location_in;
             var anchoPosition = GetAnchorPosition();
             var anchorElement = anchoPosition.enumAnchorElement;
-            if (AnchorType == PMIANCHORTYPE.NoAttachment)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = anchoPosition.enumAnchorType;
             }
@@ -105,7 +105,7 @@ namespace DRARINIX.MelveTor.PMI
             // decides which point is `location` and the order the rest are derived in.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.Bottom_Left:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     // These cases assign `location` directly rather than copying it, so the named
                     // point shares the caller's array, and any later in-place write to it also
                     // changes Location_in.
@@ -118,7 +118,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(stubTAB, width_W, _EX, temp);
                     Vector.FindEndPoint(cornerTAB, width_W * 0.5, _EX, stubTAB_t);
                     break;
-                case PMIANCHORTYPE.Mid_Left:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     stubTAB = location;
                     Vector.FindEndPoint(stubTAB, -(height_H * 0.5), _EY, leftEDF);
                     Vector.FindEndPoint(leftEDF, height_H, _EY, cornerTAB);
@@ -130,8 +130,8 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // NoAttachment can still reach the switch when the anchor stored on the note is
                 // also NoAttachment; it is laid out like Top_Left.
-                case PMIANCHORTYPE.NoAttachment:
-                case PMIANCHORTYPE.Top_Left:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     cornerTAB = location;
                     Vector.FindEndPoint(cornerTAB, -height_H, _EY, leftEDF);
                     Vector.FindEndPoint(leftEDF, width_W, _EX, cornerHAB);
@@ -144,7 +144,7 @@ namespace DRARINIX.MelveTor.PMI
                 // Left_Tip and Right_Tip anchor on the first text line's mid-height, controlHeight
                 // + textsize/2 below the top edge; the same offset rebuilds leftStubPnt and
                 // rightStubPnt after the switch for every other anchor.
-                case PMIANCHORTYPE.Left_Tip:
+                case PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT:
                     leftStubPnt = location;
                     Vector.FindEndPoint(leftStubPnt, controlHeight + textsize * 0.5, _EY, cornerTAB);
                     Vector.FindEndPoint(cornerTAB, -height_H, _EY, leftEDF);
@@ -155,7 +155,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(stubTAB, width_W, _EX, temp);
                     Vector.FindEndPoint(cornerTAB, width_W * 0.5, _EX, stubTAB_t);
                     break;
-                case PMIANCHORTYPE.Top_Right:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     cornerHAB_t = location;
                     Vector.FindEndPoint(cornerHAB_t, -height_H, _EY, cornerHAB);
                     Vector.FindEndPoint(cornerHAB_t, -width_W, _EX, cornerTAB);
@@ -165,7 +165,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(stubTAB, width_W, _EX, temp);
                     Vector.FindEndPoint(cornerTAB, width_W * 0.5, _EX, stubTAB_t);
                     break;
-                case PMIANCHORTYPE.Right_Tip:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT:
                     rightStubPnt = location;
                     Vector.FindEndPoint(rightStubPnt, controlHeight + textsize * 0.5, _EY, cornerHAB_t);
                     Vector.FindEndPoint(cornerHAB_t, -height_H, _EY, cornerHAB);
@@ -176,7 +176,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(stubTAB, width_W, _EX, temp);
                     Vector.FindEndPoint(cornerTAB, width_W * 0.5, _EX, stubTAB_t);
                     break;
-                case PMIANCHORTYPE.Mid_Right:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     temp = location;
                     Vector.FindEndPoint(temp, -(height_H * 0.5), _EY, cornerHAB);
                     Vector.FindEndPoint(temp, height_H * 0.5, _EY, cornerHAB_t);
@@ -186,7 +186,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(leftEDF, width_W * 0.5, _EX, rightEDF);
                     Vector.FindEndPoint(cornerTAB, width_W * 0.5, _EX, stubTAB_t);
                     break;
-                case PMIANCHORTYPE.Bottom_Right:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     cornerHAB = location;
                     Vector.FindEndPoint(cornerHAB, -width_W, _EX, leftEDF);
                     Vector.FindEndPoint(cornerHAB, height_H, _EY, cornerHAB_t);
@@ -196,7 +196,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(stubTAB, width_W, _EX, temp);
                     Vector.FindEndPoint(cornerTAB, width_W * 0.5, _EX, stubTAB_t);
                     break;
-                case PMIANCHORTYPE.Top_Center:
+                case PMIANCHORTYPE.TOP_CENTER:
                     stubTAB_t = location;
                     Vector.FindEndPoint(stubTAB_t, -(width_W * 0.5), _EX, cornerTAB);
                     Vector.FindEndPoint(stubTAB_t, width_W * 0.5, _EX, cornerHAB_t);
@@ -206,7 +206,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(leftEDF, width_W * 0.5, _EX, rightEDF);
                     Vector.FindEndPoint(stubTAB, width_W, _EX, temp);
                     break;
-                case PMIANCHORTYPE.Mid_Center:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     // center aliases location, and FindEndPoint writes back into it, so
                     // Location_in itself is shifted down by half the height to the bottom-center
                     // before the corners are built from it.
@@ -221,7 +221,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(stubTAB, width_W, _EX, temp);
                     Vector.FindEndPoint(cornerTAB, width_W * 0.5, _EX, stubTAB_t);
                     break;
-                case PMIANCHORTYPE.Bottom_Center:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     rightEDF = location;
                     Vector.FindEndPoint(rightEDF, -(width_W * 0.5), _EX, leftEDF);
                     Vector.FindEndPoint(leftEDF, height_H, _EY, cornerTAB);
@@ -237,11 +237,11 @@ namespace DRARINIX.MelveTor.PMI
             }
             // Left_Tip and Right_Tip already set their own stub point from location, so only the
             // other anchors derive it from the top corners.
-            if (AnchorType != PMIANCHORTYPE.Left_Tip)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT)
             {
                 Vector.FindEndPoint(cornerTAB, -(controlHeight + textsize * 0.5), _EY, leftStubPnt);
             }
-            if (AnchorType != PMIANCHORTYPE.Right_Tip)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT)
             {
                 Vector.FindEndPoint(cornerHAB_t, -(controlHeight + textsize * 0.5), _EY, rightStubPnt);
             }

@@ -18,7 +18,7 @@ namespace DRARINIX.MelveTor.PMI
         /// and frame-fixed display types, and grows the note bounding box. AnchorType defaults to
         /// the note's own anchor type when the caller leaves it unset.
         /// </summary>
-        void DrawTriangularFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.PMI_ANCHOR_TYPE_UNSET)
+        void DrawTriangularFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             // Location aliases the caller's array, so any case that assigns a frame point from it
             // shares storage with Location_in.
@@ -26,7 +26,7 @@ namespace DRARINIX.MelveTor.PMI
 
             PMIAnchorPosition noteAnchorPoint = GetAnchorPosition();
             PMIANCHORELEMENT enumAnchorElement = noteAnchorPoint.enumAnchorElement;
-            if (AnchorType == PMIANCHORTYPE.PMI_ANCHOR_TYPE_UNSET)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = noteAnchorPoint.enumAnchorType;
             }
@@ -115,7 +115,7 @@ namespace DRARINIX.MelveTor.PMI
             // derives the rest.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMIBOTTOMLEFT:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         // Point3 shares storage with Location here, so any write into Point3 would
                         // also move Location.
@@ -126,7 +126,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(LinePoint1, VariableFrameWidth * 0.5, PlaneXDir, Point1);
                     }
                     break;
-                case PMIANCHORTYPE.PMIMIDDLELEFT:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         Vector.FindEndPoint(Location, -(VariableFrameHeight * 0.5), PlaneYDirection, Point3);
                         Vector.FindEndPoint(Point3, VariableFrameHeight, PlaneYDirection, LinePoint1);
@@ -137,8 +137,8 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // An unset anchor is handled the same way as top-left, with Location becoming the
                 // top-left corner of the rectangle.
-                case PMIANCHORTYPE.PMI_ANCHOR_TYPE_UNSET:
-                case PMIANCHORTYPE.PMITOPLEFT:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     {
                         LinePoint1 = Location;
                         Vector.FindEndPoint(LinePoint1, -VariableFrameHeight, PlaneYDirection, Point3);
@@ -147,7 +147,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(LinePoint1, VariableFrameWidth * 0.5, PlaneXDir, Point1);
                     }
                     break;
-                case PMIANCHORTYPE.PMITOPRIGHT:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     {
                         LinePoint2 = Location;
                         Vector.FindEndPoint(LinePoint2, -VariableFrameHeight, PlaneYDirection, Point2);
@@ -156,7 +156,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(LinePoint1, VariableFrameWidth * 0.5, PlaneXDir, Point1);
                     }
                     break;
-                case PMIANCHORTYPE.PMIMIDDLERIGHT:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         Vector.FindEndPoint(Location, -(VariableFrameHeight * 0.5), PlaneYDirection, Point2);
                         Vector.FindEndPoint(Location, VariableFrameHeight * 0.5, PlaneYDirection, LinePoint2);
@@ -165,7 +165,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(LinePoint1, VariableFrameWidth * 0.5, PlaneXDir, Point1);
                     }
                     break;
-                case PMIANCHORTYPE.PMIBOTTOMRIGHT:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         Point2 = Location;
                         Vector.FindEndPoint(Point2, -VariableFrameWidth, PlaneXDir, Point3);
@@ -174,7 +174,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(LinePoint1, VariableFrameWidth * 0.5, PlaneXDir, Point1);
                     }
                     break;
-                case PMIANCHORTYPE.PMITOP:
+                case PMIANCHORTYPE.TOP_CENTER:
                     {
                         Vector.FindEndPoint(Location, -(VariableFrameWidth * 0.5), PlaneXDir, LinePoint1);
                         Vector.FindEndPoint(Location, VariableFrameWidth * 0.5, PlaneXDir, LinePoint2);
@@ -186,7 +186,7 @@ namespace DRARINIX.MelveTor.PMI
                         Point1 = ApexPoint;
                     }
                     break;
-                case PMIANCHORTYPE.PMIMIDDLE:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         // CenterPoint is the same array as Location, so the in-place move shifts
                         // the caller's Location down by half the height. This also moves Point3 in
@@ -200,7 +200,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(LinePoint1, VariableFrameWidth * 0.5, PlaneXDir, Point1);
                     }
                     break;
-                case PMIANCHORTYPE.PMIBOTTOM:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         // For PMIBOTTOM, Location is the midpoint of the base and becomes the
                         // attach point directly. This is why the recomputation below skips this
@@ -215,7 +215,7 @@ namespace DRARINIX.MelveTor.PMI
                     break;
             }
             /* StubLine Changes*/
-            if (AnchorType != PMIANCHORTYPE.PMIBOTTOM)
+            if (AnchorType != PMIANCHORTYPE.BOTTOM_CENTER)
             {
                 // AttachPoint is the midpoint of the base, half the width from the bottom-left
                 // corner.
@@ -471,7 +471,7 @@ namespace DRARINIX.MelveTor.PMI
         /// Builds a square frame for the note in the same way as the triangular frame. The side
         /// length is VariableFrameHeight in both directions.
         /// </summary>
-        void DrawSquareFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.PMI_ANCHOR_TYPE_UNSET)
+        void DrawSquareFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             // Location aliases the caller's array, so cases that assign a corner from it share
             // storage with Location_in.
@@ -479,7 +479,7 @@ namespace DRARINIX.MelveTor.PMI
 
             PMIAnchorPosition noteAnchorPoint = GetAnchorPosition();
             PMIANCHORELEMENT enumAnchorElement = noteAnchorPoint.enumAnchorElement;
-            if (AnchorType == PMIANCHORTYPE.PMI_ANCHOR_TYPE_UNSET)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = noteAnchorPoint.enumAnchorType;
             }
@@ -565,7 +565,7 @@ namespace DRARINIX.MelveTor.PMI
             // midpoints, LinePoint2 is the top midpoint and aB is the bottom midpoint.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMIBOTTOMLEFT:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         // Point1 shares storage with Location here.
                         Point1 = Location;
@@ -578,7 +578,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(Point4, VariableFrameHeight * 0.5, PlaneXDir, LinePoint2);
                     }
                     break;
-                case PMIANCHORTYPE.PMIMIDDLELEFT:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         LinePoint1 = Location;
                         Vector.FindEndPoint(LinePoint1, -(VariableFrameHeight * 0.5), PlaneYDirection, Point1);
@@ -592,8 +592,8 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // An unset anchor is handled the same way as top-left, with Location becoming the
                 // top-left corner.
-                case PMIANCHORTYPE.PMI_ANCHOR_TYPE_UNSET:
-                case PMIANCHORTYPE.PMITOPLEFT:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     {
                         Point4 = Location;
                         Vector.FindEndPoint(Point4, -VariableFrameHeight, PlaneYDirection, Point1);
@@ -606,7 +606,7 @@ namespace DRARINIX.MelveTor.PMI
 
                     }
                     break;
-                case PMIANCHORTYPE.PMITOPRIGHT:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     {
                         Point2 = Location;
                         Vector.FindEndPoint(Point2, -VariableFrameHeight, PlaneYDirection, Point3);
@@ -620,7 +620,7 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // This case leaves LinePoint3 equal to Location and never computes it from
                 // LinePoint1. It should match the right midpoint because Location is placed there.
-                case PMIANCHORTYPE.PMIMIDDLERIGHT:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         LinePoint3 = Location;
                         Vector.FindEndPoint(LinePoint3, -(VariableFrameHeight * 0.5), PlaneYDirection, Point3);
@@ -632,7 +632,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(Point4, VariableFrameHeight * 0.5, PlaneXDir, LinePoint2);
                     }
                     break;
-                case PMIANCHORTYPE.PMIBOTTOMRIGHT:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         Point3 = Location;
                         Vector.FindEndPoint(Point3, -VariableFrameHeight, PlaneXDir, Point1);
@@ -646,7 +646,7 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // This case never sets LinePoint2 beyond Location, which is the top midpoint by
                 // construction.
-                case PMIANCHORTYPE.PMITOP:
+                case PMIANCHORTYPE.TOP_CENTER:
                     {
                         LinePoint2 = Location;
                         Vector.FindEndPoint(LinePoint2, -(VariableFrameHeight * 0.5), PlaneXDir, Point4);
@@ -658,7 +658,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(LinePoint1, VariableFrameHeight, PlaneXDir, LinePoint3);
                     }
                     break;
-                case PMIANCHORTYPE.PMIMIDDLE:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         // For PMIMIDDLE, aB is derived from Location, so aB is the bottom midpoint
                         // and the square is centred on Location.
@@ -672,7 +672,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(Point4, VariableFrameHeight * 0.5, PlaneXDir, LinePoint2);
                     }
                     break;
-                case PMIANCHORTYPE.PMIBOTTOM:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         // For PMIBOTTOM, aB shares storage with Location, which is the bottom
                         // midpoint.

@@ -32,7 +32,7 @@ namespace DRARINIX.MelveTor.PMI
 
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_HORIZONTAL:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
 
                     {
                         double[] center = Location_in;
@@ -48,7 +48,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     }
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_POINTACROSS:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
 
 
                     {
@@ -63,7 +63,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     }
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BASELINE:
+                case PMIANCHORTYPE.TOP_LEFT:
                     {
                         leftPnt = Location_in;
                         rightPnt = PMIUtilities.GetPointOnArc(leftPnt, (Angle), Framelength, PlaneInfo);
@@ -75,7 +75,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     }
 
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_RIGHTLINE:
+                case PMIANCHORTYPE.TOP_CENTER:
                     {
                         topPnt = Location_in;
                         rightPnt = PMIUtilities.GetPointOnArc(topPnt, (Angle + (0.5 * Math.PI)), Framelength, PlaneInfo);
@@ -87,8 +87,8 @@ namespace DRARINIX.MelveTor.PMI
                     }
                 // Both line anchors place Location_in at the left middle, so they share
                 // half-length offsets.
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_LINE:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_STUBLINE:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT:
                     {
                         double[] leftMiddlePnt = Location_in;
                         double[] bottomMiddlePnt = PMIUtilities.GetPointOnArc(leftMiddlePnt, Angle, Framelength * 0.5, PlaneInfo);
@@ -98,7 +98,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindUnitVector(leftMiddlePnt, topMiddlePnt, TextVertDir);
                         break;
                     }
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_RIGHTCORNER:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         double[] bottomMiddlePnt = Location_in;
                         leftPnt = PMIUtilities.GetPointOnArc(bottomMiddlePnt, Angle, Framelength * 0.5, PlaneInfo);
@@ -109,7 +109,7 @@ namespace DRARINIX.MelveTor.PMI
 
                         break;
                     }
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOMLINE:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     {
                         double[] topMiddlePnt = Location_in;
                         bottomPnt = PMIUtilities.GetPointOnArc(topMiddlePnt, Angle, Framelength * 0.5, PlaneInfo);
@@ -121,9 +121,9 @@ namespace DRARINIX.MelveTor.PMI
                     }
                 // These three anchor types share one derivation; adding a new corner type means
                 // choosing which of these groups it joins.
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_LEFTCORNER:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_RIGHTCORNERJOG:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_LEFTCORNERJOG:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_LEFT:
                     {
                         double[] rightCornerPnt = Location_in;
                         double[] bottomMiddlePnt = PMIUtilities.GetPointOnArc(rightCornerPnt, Angle, Framelength, PlaneInfo);
@@ -133,8 +133,8 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindUnitVector(rightCornerPnt, leftMiddlePnt, TextVertDir);
                         break;
                     }
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERCORNERJOG:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERCORNER:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_CENTER:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         double[] centerPnt = Location_in;
                         topPnt = PMIUtilities.GetPointOnArc(centerPnt, Angle + (Math.PI * 0.5), Framelength * 0.5, PlaneInfo);
@@ -164,7 +164,7 @@ namespace DRARINIX.MelveTor.PMI
                                         double[] TextGaps,
                                         float[] ColorData,
                                         IPMIFrameStyle FrameStyle,
-                                        PMIANCHORTYPE AnchorType = PMIANCHORTYPE.PMI_ANCHORTYPE_NONE)
+                                        PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             double[] center = Location_in;
             double[] radiusPoint = new double[3];
@@ -172,7 +172,7 @@ namespace DRARINIX.MelveTor.PMI
             PMIANCHORELEMENT AnchorElement = TextAnchorPosition.enumAnchorElement;
             // A caller-supplied anchor type overrides the stored anchor position; NONE means use
             // the stored one.
-            if (AnchorType == PMIANCHORTYPE.PMI_ANCHORTYPE_NONE)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
                 AnchorType = TextAnchorPosition.enumAnchorType;
 
             PMIPlane frameplane = GetPMIPlane();
@@ -246,7 +246,7 @@ namespace DRARINIX.MelveTor.PMI
             // case here leaves every point at the origin.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_HORIZONTAL:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         TopRightPoint = center;
                         Vector.FindEndPoint(TopRightPoint, (framelength * 0.5), verticalVector, BottomRightPoint);
@@ -254,7 +254,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopRightPoint, (framelength), verticalVector, TopLeftPoint);
                         break;
                     }
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_LEFTCORNER:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         BottomRightPoint = center;
                         Vector.FindEndPoint(BottomRightPoint, -(framelength * 0.5), verticalVector, TopRightPoint);
@@ -264,8 +264,8 @@ namespace DRARINIX.MelveTor.PMI
                     }
                 // NONE can still reach this switch when the stored anchor type is itself NONE, so
                 // it is laid out like BASELINE.
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_NONE:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BASELINE:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     {
                         TopLeftPoint = center;
                         Vector.FindEndPoint(TopLeftPoint, -(framelength * 0.5), verticalVector, BottomRightPoint);
@@ -273,7 +273,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopLeftPoint, -(framelength), verticalVector, TopRightPoint);
                         break;
                     }
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOMLINE:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     {
                         Vector.FindEndPoint(center, framelength * 0.5, verticalVector, radiusPoint);
                         Vector.FindEndPoint(center, -(framelength * 0.5), horizontalVector, TopRightPoint);
@@ -283,7 +283,7 @@ namespace DRARINIX.MelveTor.PMI
                     }
                 // For LINE the anchor is the circle center itself, and the other points are laid
                 // out from it.
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_LINE:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         radiusPoint = center;
                         Vector.FindEndPoint(radiusPoint, -(framelength * 0.5), horizontalVector, BottomRightPoint);
@@ -291,7 +291,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(BottomRightPoint, -(framelength * 0.5), verticalVector, TopRightPoint);
                         break;
                     }
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_RIGHTCORNER:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         Vector.FindEndPoint(center, -(framelength * 0.5), verticalVector, radiusPoint);
                         Vector.FindEndPoint(center, -(framelength * 0.5), horizontalVector, TopLeftPoint);
@@ -299,7 +299,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopLeftPoint, -(framelength), verticalVector, TopRightPoint);
                         break;
                     }
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_RIGHTLINE:
+                case PMIANCHORTYPE.TOP_CENTER:
                     {
                         Vector.FindEndPoint(center, -(framelength), horizontalVector, TopRightPoint);
                         Vector.FindEndPoint(TopRightPoint, (framelength * 0.5), verticalVector, BottomRightPoint);
@@ -309,7 +309,7 @@ namespace DRARINIX.MelveTor.PMI
                     }
                 // BottomLeftPoint is set only here, and it is the anchor. The crossbar code below
                 // relies on that.
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERCORNER:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         BottomLeftPoint = center;
                         Vector.FindEndPoint(BottomLeftPoint, -(framelength * 0.5), horizontalVector, radiusPoint);
@@ -318,7 +318,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(BottomRightPoint, -(framelength * 0.5), verticalVector, TopRightPoint);
                         break;
                     }
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_POINTACROSS:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         Vector.FindEndPoint(center, -(framelength), horizontalVector, TopLeftPoint);
                         Vector.FindEndPoint(TopLeftPoint, -(framelength * 0.5), verticalVector, BottomRightPoint);
@@ -587,7 +587,7 @@ namespace DRARINIX.MelveTor.PMI
                 // horizontalVector as it stands after any text rotation.
                 if (m_FrameType == PMIFRAMETYPE.CIRCLE_SCORED)
                 {
-                    if (AnchorType != PMIANCHORTYPE.PMI_ANCHORTYPE_CENTERCORNER)
+                    if (AnchorType != PMIANCHORTYPE.MIDDLE_CENTER)
                         Vector.FindEndPoint(BottomRightPoint, framelength, horizontalVector, BottomLeftPoint);
 
                     GlUtility.DrawLine(BottomRightPoint, BottomLeftPoint);

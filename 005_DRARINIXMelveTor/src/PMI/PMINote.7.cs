@@ -15,7 +15,7 @@ namespace DRARINIX.MelveTor.PMI
         /// </summary>
         private void DrawEllipticalFrame(double[] Location_in, double MaximumStringlength
             , double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle
-            , PMIANCHORTYPE AnchorType = PMIANCHORTYPE.PMIANCHORTYPE_LEFT)
+            , PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
 
             double[] Location = Location_in;
@@ -24,7 +24,7 @@ namespace DRARINIX.MelveTor.PMI
             PMIANCHORELEMENT AnchorPart = AnchorPosition.enumAnchorElement;
             // LEFT is also the parameter default, so passing it means "use the note's stored
             // anchor type". An explicit LEFT cannot be told apart from an omitted argument.
-            if (AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_LEFT)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = AnchorPosition.enumAnchorType;
             }
@@ -94,7 +94,7 @@ namespace DRARINIX.MelveTor.PMI
             // no case leaves all four points at the origin.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMIANCHORTYPE_LEFTMIDDLE:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     // These cases assign Location's array itself rather than a copy, so the point
                     // shares storage with the caller's location.
                     EndPoint2 = Location;
@@ -102,50 +102,50 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(CentreOfFrame, FrameWidth * 0.5, XDir, EndPoint);
                     Vector.FindEndPoint(EndPoint2, FrameHeight, YDir, FrameStartPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_LEFTTOP:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     CentreOfFrame = Location;
                     Vector.FindEndPoint(CentreOfFrame, -(FrameHeight * 0.5), YDir, EndPoint2);
                     Vector.FindEndPoint(CentreOfFrame, FrameWidth * 0.5, XDir, EndPoint);
                     Vector.FindEndPoint(EndPoint2, FrameHeight, YDir, FrameStartPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_LEFT:
-                case PMIANCHORTYPE.PMIANCHORTYPE_LEFTBOTTOM:
+                case PMIANCHORTYPE.UNKNOWN:
+                case PMIANCHORTYPE.TOP_LEFT:
                     FrameStartPoint = Location;
                     Vector.FindEndPoint(FrameStartPoint, -(FrameHeight * 0.5), YDir, CentreOfFrame);
                     Vector.FindEndPoint(CentreOfFrame, FrameWidth * 0.5, XDir, EndPoint);
                     Vector.FindEndPoint(FrameStartPoint, -(FrameHeight), YDir, EndPoint2);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_TOPMIDDLE:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     Vector.FindEndPoint(Location, FrameHeight * 0.5, YDir, EndPoint);
                     Vector.FindEndPoint(Location, -(FrameWidth * 0.5), XDir, EndPoint2);
                     Vector.FindEndPoint(EndPoint2, FrameHeight, YDir, FrameStartPoint);
                     Vector.FindEndPoint(EndPoint2, FrameHeight * 0.5, YDir, CentreOfFrame);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_BOTTOMMIDDLE:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     EndPoint = Location;
                     Vector.FindEndPoint(EndPoint, -(FrameWidth * 0.5), XDir, CentreOfFrame);
                     Vector.FindEndPoint(CentreOfFrame, FrameHeight * 0.5, YDir, FrameStartPoint);
                     Vector.FindEndPoint(CentreOfFrame, -(FrameHeight * 0.5), YDir, EndPoint2);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_BOTTOM:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     Vector.FindEndPoint(Location, -(FrameHeight * 0.5), YDir, EndPoint);
                     Vector.FindEndPoint(Location, -(FrameWidth * 0.5), XDir, FrameStartPoint);
                     Vector.FindEndPoint(FrameStartPoint, -(FrameHeight * 0.5), YDir, CentreOfFrame);
                     Vector.FindEndPoint(FrameStartPoint, -FrameHeight, YDir, EndPoint2);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_RIGHTBOTTOM:
+                case PMIANCHORTYPE.TOP_CENTER:
                     Vector.FindEndPoint(Location, -FrameWidth, XDir, EndPoint2);
                     Vector.FindEndPoint(EndPoint2, FrameHeight * 0.5, YDir, CentreOfFrame);
                     Vector.FindEndPoint(CentreOfFrame, FrameWidth * 0.5, XDir, EndPoint);
                     Vector.FindEndPoint(EndPoint2, FrameHeight, YDir, FrameStartPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_RIGHT:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     Vector.FindEndPoint(Location, -(FrameWidth * 0.5), XDir, EndPoint);
                     Vector.FindEndPoint(EndPoint, -(FrameWidth * 0.5), XDir, CentreOfFrame);
                     Vector.FindEndPoint(CentreOfFrame, FrameHeight * 0.5, YDir, FrameStartPoint);
                     Vector.FindEndPoint(CentreOfFrame, -(FrameHeight * 0.5), YDir, EndPoint2);
                     break;
-                case PMIANCHORTYPE.PMIANCHORTYPE_RIGHTTOP:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     Vector.FindEndPoint(Location, -FrameWidth, XDir, FrameStartPoint);
                     Vector.FindEndPoint(FrameStartPoint, -(FrameHeight * 0.5), YDir, CentreOfFrame);
                     Vector.FindEndPoint(CentreOfFrame, FrameWidth * 0.5, XDir, EndPoint);

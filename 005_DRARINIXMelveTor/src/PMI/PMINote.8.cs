@@ -7,13 +7,13 @@ namespace DRARINIX.MelveTor.PMI
 {
     public partial class PMINote : PMIEntityItemNode, IPMINote
     {
-        void DrawDiamondFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = UnifiedInterop.PMIANCHORTYPE.UNSPECIFIED)
+        void DrawDiamondFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, UnifiedInterop.PMIANCHORTYPE AnchorType = UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
         {
             double[] loc = Location_in;
             PMIAnchorPosition Position = GetAnchorPosition();
             UnifiedInterop.PMIANCHORELEMENT element = Position.enumAnchorElement;
 
-            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.UNSPECIFIED)
+            if (AnchorType == UnifiedInterop.PMIANCHORTYPE.UNKNOWN)
             {
                 AnchorType = Position.enumAnchorType;
             }
@@ -100,7 +100,7 @@ namespace DRARINIX.MelveTor.PMI
             // are the diamond's vertices.
             switch (AnchorType)
             {
-                case UnifiedInterop.PMIANCHORTYPE.LEFT_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         //base point:loc
                         TempFramePnt7 = loc;
@@ -124,8 +124,8 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TempFramePnt4, FrameHeight, Unitxaxis, TempFramePnt2);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.LEFT_BOT:
-                case UnifiedInterop.PMIANCHORTYPE.LEFTBOTTOM:
+                case UnifiedInterop.PMIANCHORTYPE.UNKNOWN:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_LEFT:
                     {
                         // Here loc is the top-left corner.
                         TempFramePnt4 = loc;
@@ -136,7 +136,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TempFramePnt7, FrameHeight * 0.5, Unitxaxis, TempFramePnt6);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.RIGHT_BOT:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_RIGHT:
                     {
                         // Here loc is the top-right corner.
                         TempFramePnt2 = loc;
@@ -162,7 +162,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TempFramePnt7, FrameHeight * 0.5, Unitxaxis, TempFramePnt6);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.RIGHT_TOP:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         // Here loc is the bottom-right corner.
                         TempFramePnt8 = loc;
@@ -175,7 +175,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TempFramePnt7, FrameHeight * 0.5, Unitxaxis, TempFramePnt6);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.BOT_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_CENTER:
                     {
                         // Here loc is the midpoint of the top edge, between Pnt4 and Pnt2.
                         Vector.FindEndPoint(loc, -(FrameHeight * 0.5), Unitxaxis, TempFramePnt4);
@@ -189,7 +189,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     }
 
-                case UnifiedInterop.PMIANCHORTYPE.RIGHT_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         // Here loc is the centre of the square. It is moved down half a side, then
                         // left half a side, to reach the bottom-left corner.
@@ -205,7 +205,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TempFramePnt7, FrameHeight * 0.5, Unitxaxis, TempFramePnt6);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.RIGHTCENTER:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         // Here loc is the midpoint of the bottom edge, half a side right of Pnt7.
                         Vector.FindEndPoint(loc, -(FrameHeight * 0.5), Unitxaxis, TempFramePnt7);

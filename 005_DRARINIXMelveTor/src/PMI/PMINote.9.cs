@@ -29,7 +29,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
         /// <param name="ColorData">Frame color.</param>   
         /// <param name="FrameStyle">Frame style of the Note.</param>   
         /// <param name="AnchorType">Anchor of the frame; taken from the anchor position when not given.</param>   
-        private void DrawFlagRightFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.FRAME_ANY_ANCHOR)
+        private void DrawFlagRightFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             // Location refers to the same array as Location_in. Any anchor corner assigned from it
             // below shares that array with the caller.
@@ -40,7 +40,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             PMIANCHORELEMENT AnchorElement = AnchorPosition.enumAnchorElement;
             // FRAME_ANY_ANCHOR stands for "not given", so the stored anchor type is used instead.
             // If that is also FRAME_ANY_ANCHOR, the switch below treats it as top-left.
-            if (AnchorType == PMIANCHORTYPE.FRAME_ANY_ANCHOR)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
                 AnchorType = AnchorPosition.enumAnchorType;
             //00613891.0    End Added
 
@@ -128,7 +128,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
 
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.FRAME_BOTTOMLEFT_ANCHOR:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         pt1 = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(pt1, PMIHEIGHT, VerticalDirection, pt2);
@@ -137,7 +137,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_LEFTMIDDLE_ANCHOR:
+                    case PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         LeftFrameEdge = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(LeftFrameEdge, -PMIHEIGHT * 0.5, VerticalDirection, pt1);
@@ -148,8 +148,8 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_ANY_ANCHOR:
-                    case PMIANCHORTYPE.FRAME_TOPLEFT_ANCHOR:
+                    case PMIANCHORTYPE.UNKNOWN:
+                    case PMIANCHORTYPE.TOP_LEFT:
                     {
                         pt2 = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(pt2 , -PMIHEIGHT, VerticalDirection, pt1);
@@ -159,7 +159,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_TOPRIGHT_ANCHOR:
+                    case PMIANCHORTYPE.TOP_RIGHT:
                     {
                         pt4 = Location;
                         // The frame is shifted left by topgap so that the flag tip, not the
@@ -171,7 +171,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_RIGHTMIDDLE_ANCHOR:
+                    case PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         RightFrameEdge = Location;
                         // The same topgap shift as the top-right anchor: the anchor marks the tip
@@ -184,7 +184,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_BOTTOMRIGHT_ANCHOR:
+                    case PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         pt3 = Location;
                         // The same topgap shift, so the flag tip lines up with the bottom-right
@@ -197,7 +197,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_TOPMIDDLE_ANCHOR:
+                    case PMIANCHORTYPE.TOP_CENTER:
                     {
                         TopFrameEdge = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(TopFrameEdge , -PMIWIDTH * 0.5, HorizontalDirection, pt2);
@@ -207,7 +207,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_CENTER_ANCHOR:
+                    case PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         DRARINIX.MathUtil.Vector.FindEndPoint(Location , -PMIHEIGHT * 0.5, VerticalDirection, BottomFrameEdge);
                         DRARINIX.MathUtil.Vector.FindEndPoint(BottomFrameEdge , -PMIWIDTH * 0.5, HorizontalDirection, pt1);
@@ -217,7 +217,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_BOTTOMMIDDLE_ANCHOR:
+                    case PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         BottomFrameEdge = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(BottomFrameEdge , -PMIWIDTH * 0.5, HorizontalDirection, pt1);
@@ -230,14 +230,14 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
 
             // Each mid-edge point is derived only when the anchor did not already set it, so the
             // anchor value is not overwritten.
-            if (AnchorType != PMIANCHORTYPE.FRAME_LEFTMIDDLE_ANCHOR)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_LEFT)
                 DRARINIX.MathUtil.Vector.FindEndPoint(pt1, PMIHEIGHT * 0.5, VerticalDirection, LeftFrameEdge);
-            if (AnchorType != PMIANCHORTYPE.FRAME_BOTTOMMIDDLE_ANCHOR)
+            if (AnchorType != PMIANCHORTYPE.BOTTOM_CENTER)
                 DRARINIX.MathUtil.Vector.FindEndPoint(pt1, PMIWIDTH * 0.5, HorizontalDirection, BottomFrameEdge);
             // RightFrameEdge is built from LeftFrameEdge, so LeftFrameEdge must be settled first.
-            if (AnchorType != PMIANCHORTYPE.FRAME_RIGHTMIDDLE_ANCHOR)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_RIGHT)
                 DRARINIX.MathUtil.Vector.FindEndPoint(LeftFrameEdge, PMIWIDTH, HorizontalDirection, RightFrameEdge);
-            if (AnchorType != PMIANCHORTYPE.FRAME_TOPMIDDLE_ANCHOR)
+            if (AnchorType != PMIANCHORTYPE.TOP_CENTER)
                 DRARINIX.MathUtil.Vector.FindEndPoint(pt2, PMIWIDTH * 0.5, HorizontalDirection, TopFrameEdge);
 
             // The tip sits on the horizontal through the frame's vertical middle, topgap beyond
@@ -542,7 +542,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
         /// <param name="ColorData">Frame color.</param>
         /// <param name="FrameStyle">Frame style of the Note.</param>
         /// <param name="AnchorType">Anchor of the frame; taken from the anchor position when not given.</param>
-        private void DrawOblongRightFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.FRAME_ANY_ANCHOR)
+        private void DrawOblongRightFrame(double[] Location_in, double MaximumStringlength, double textsize, double[] TextGaps, float[] ColorData, IPMIFrameStyle FrameStyle, PMIANCHORTYPE AnchorType = PMIANCHORTYPE.UNKNOWN)
         {
             // Location refers to the same array as Location_in. Any anchor corner assigned from it
             // below shares that array with the caller.
@@ -553,7 +553,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             PMIANCHORELEMENT AnchorElement = AnchorPosition.enumAnchorElement;
             // FRAME_ANY_ANCHOR stands for "not given", so the stored anchor type is used instead.
             // If that is also FRAME_ANY_ANCHOR, the switch below treats it as top-left.
-            if (AnchorType == PMIANCHORTYPE.FRAME_ANY_ANCHOR)
+            if (AnchorType == PMIANCHORTYPE.UNKNOWN)
                 AnchorType = AnchorPosition.enumAnchorType;
             //00613891.0    End Added
 
@@ -640,7 +640,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
 
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.FRAME_BOTTOMLEFT_ANCHOR:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         pt1 = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(pt1, PMIHEIGHT, VerticalDirection, pt2);
@@ -649,7 +649,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_LEFTMIDDLE_ANCHOR:
+                    case PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         LeftFrameEdge = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(LeftFrameEdge, -PMIHEIGHT * 0.5, VerticalDirection, pt1);
@@ -660,8 +660,8 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_ANY_ANCHOR:
-                    case PMIANCHORTYPE.FRAME_TOPLEFT_ANCHOR:
+                    case PMIANCHORTYPE.UNKNOWN:
+                    case PMIANCHORTYPE.TOP_LEFT:
                     {
                         pt2 = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(pt2, -PMIHEIGHT, VerticalDirection, pt1);
@@ -671,7 +671,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_TOPRIGHT_ANCHOR:
+                    case PMIANCHORTYPE.TOP_RIGHT:
                     {
                         pt4 = Location;
                         // The shift is half the height, which is the arc radius, so the rounded
@@ -684,7 +684,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_RIGHTMIDDLE_ANCHOR:
+                    case PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         RightFrameEdge = Location;
                         // The radius shift makes the arc apex land at the right-middle anchor.
@@ -697,7 +697,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_BOTTOMRIGHT_ANCHOR:
+                    case PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         pt3 = Location;
                         // The same radius shift for the bottom-right anchor.
@@ -708,7 +708,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_TOPMIDDLE_ANCHOR:
+                    case PMIANCHORTYPE.TOP_CENTER:
                     {
                         TopFrameEdge = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(TopFrameEdge, -PMIWIDTH * 0.5, HorizontalDirection, pt2);
@@ -718,7 +718,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_CENTER_ANCHOR:
+                    case PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         DRARINIX.MathUtil.Vector.FindEndPoint(Location, -PMIHEIGHT * 0.5, VerticalDirection, BottomFrameEdge);
                         DRARINIX.MathUtil.Vector.FindEndPoint(BottomFrameEdge, -PMIWIDTH * 0.5, HorizontalDirection, pt1);
@@ -728,7 +728,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         break;
                     }
 
-                    case PMIANCHORTYPE.FRAME_BOTTOMMIDDLE_ANCHOR:
+                    case PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         BottomFrameEdge = Location;
                         DRARINIX.MathUtil.Vector.FindEndPoint(BottomFrameEdge, -PMIWIDTH * 0.5, HorizontalDirection, pt1);
@@ -741,13 +741,13 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
 
             // Each mid-edge point is derived only when the anchor did not already set it.
             // LeftFrameEdge comes before RightFrameEdge because RightFrameEdge is built from it.
-            if (AnchorType != PMIANCHORTYPE.FRAME_LEFTMIDDLE_ANCHOR)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_LEFT)
                 DRARINIX.MathUtil.Vector.FindEndPoint(pt1, PMIHEIGHT * 0.5, VerticalDirection, LeftFrameEdge);
-            if (AnchorType != PMIANCHORTYPE.FRAME_BOTTOMMIDDLE_ANCHOR)
+            if (AnchorType != PMIANCHORTYPE.BOTTOM_CENTER)
                 DRARINIX.MathUtil.Vector.FindEndPoint(pt1, PMIWIDTH * 0.5, HorizontalDirection, BottomFrameEdge);
-            if (AnchorType != PMIANCHORTYPE.FRAME_RIGHTMIDDLE_ANCHOR)
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_RIGHT)
                 DRARINIX.MathUtil.Vector.FindEndPoint(LeftFrameEdge, PMIWIDTH, HorizontalDirection, RightFrameEdge);
-            if (AnchorType != PMIANCHORTYPE.FRAME_TOPMIDDLE_ANCHOR)
+            if (AnchorType != PMIANCHORTYPE.TOP_CENTER)
                 DRARINIX.MathUtil.Vector.FindEndPoint(pt2, PMIWIDTH * 0.5, HorizontalDirection, TopFrameEdge);
 
             // The arc centre is RightFrameEdge with radius PMIHEIGHT/2, so the apex lies one

@@ -852,33 +852,33 @@ namespace DRARINIX.MelveTor.PMI
             // spacing 0.001 gives 0.015 + 0.002 = 0.017.
             double textBoxHeight = (this.numberofTexts * textSize) + ((this.numberofTexts - 1) * LineSpacing);
 
-            if (AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_RIGHTBOTTOM
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_RIGHTCENTRE
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_RIGHTTOP
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_RIGHTMIDDLE)
+            if (AnchorType == PMIANCHORTYPE.BOTTOM_RIGHT
+               || AnchorType == PMIANCHORTYPE.MIDDLE_RIGHT
+               || AnchorType == PMIANCHORTYPE.TOP_RIGHT
+               || AnchorType == PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT)
             {
                 // Right anchors move the start back by the full widest-line length, so the text
                 // ends at the anchor.
                 Vector.FindEndPoint(Location, -maxstringlength, XAxis, Location);
             }
-            if (AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_CENTREBOTTOM
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_CENTRECENTRE
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_CENTRETOP)
+            if (AnchorType == PMIANCHORTYPE.BOTTOM_CENTER
+               || AnchorType == PMIANCHORTYPE.MIDDLE_CENTER
+               || AnchorType == PMIANCHORTYPE.TOP_CENTER)
             {
                 // Centre anchors move back by half the widest line. Example: width 0.04 moves the
                 // start 0.02 along XAxis.
                 Vector.FindEndPoint(Location, -maxstringlength * 0.5, XAxis, Location);
             }
-            if (AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_LEFTTOP
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_CENTRETOP
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_RIGHTTOP)
+            if (AnchorType == PMIANCHORTYPE.TOP_LEFT
+               || AnchorType == PMIANCHORTYPE.TOP_CENTER
+               || AnchorType == PMIANCHORTYPE.TOP_RIGHT)
             {
                 // Top anchors move the first line down by one text size.
                 Vector.FindEndPoint(Location, -textSize, YAxis, Location);
             }
-            if (AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_LEFTCENTRE
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_CENTRECENTRE
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_RIGHTCENTRE)
+            if (AnchorType == PMIANCHORTYPE.MIDDLE_LEFT
+               || AnchorType == PMIANCHORTYPE.MIDDLE_CENTER
+               || AnchorType == PMIANCHORTYPE.MIDDLE_RIGHT)
             {
                 // Centre anchors move up by half the box height, then down one text size, to reach
                 // the first line. Example: height 0.017, size 0.005 gives +0.0085 - 0.005 =
@@ -886,16 +886,16 @@ namespace DRARINIX.MelveTor.PMI
                 Vector.FindEndPoint(Location, textBoxHeight * 0.5, YAxis, Location);
                 Vector.FindEndPoint(Location, -textSize, YAxis, Location);
             }
-            if (AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_RIGHTBOTTOM
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_CENTREBOTTOM
-               || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_LEFTBOTTOM)
+            if (AnchorType == PMIANCHORTYPE.BOTTOM_RIGHT
+               || AnchorType == PMIANCHORTYPE.BOTTOM_CENTER
+               || AnchorType == PMIANCHORTYPE.BOTTOM_LEFT)
             {
                 // Bottom anchors move up by (lines - 1) × (size + spacing), so the last line lands
                 // on the anchor. Example: 3 lines, 0.005 + 0.001 gives 0.012.
                 Vector.FindEndPoint(Location, (this.numberofTexts - 1) * (textSize + LineSpacing), YAxis, Location);
             }
-            if (AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_LEFTMIDDLE
-                || AnchorType == PMIANCHORTYPE.PMIANCHORTYPE_PMIANCHOR_RIGHTMIDDLE)
+            if (AnchorType == PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_LEFT
+                || AnchorType == PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT)
             {
                 // Middle anchors move down by half a text size.
                 Vector.FindEndPoint(Location, -textSize * 0.5, YAxis, Location);

@@ -230,27 +230,27 @@ namespace DRARINIX.MelveTor.PMI
 					{
 						switch (LeaderPlacementAnchorPosition.FrameAnchorPointNumber)
 						{
-							case 1: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_UPPER_LEFT;
+							case 1: anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT;
 								break;
-							case 2: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_TOP_LEFT;
+							case 2: anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_LEFT;
 								break;
-							case 3: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_TOP_CENTER;
+							case 3: anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_CENTER;
 								break;
-							case 4: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_TOP_RIGHT;
+							case 4: anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_RIGHT;
 								break;
-							case 5: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_UPPER_RIGHT;
+							case 5: anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT;
 								break;
-							case 6: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_MIDDLE_RIGHT;
+							case 6: anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_RIGHT;
 								break;
-							case 7: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_BOTTOM_RIGHT;
+							case 7: anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_RIGHT;
 								break;
-							case 8: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_BOTTOM_CENTER;
+							case 8: anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_CENTER;
 								break;
-							case 9: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_BOTTOM_LEFT;
+							case 9: anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_LEFT;
 								break;
-							case 10: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_MIDDLE_LEFT;
+							case 10: anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_LEFT;
 								break;
-							default: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_MIDDLE_LEFT;
+							default: anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_LEFT;
 								break;
 						}
 					}
@@ -260,25 +260,25 @@ namespace DRARINIX.MelveTor.PMI
 						// is used only for the "solid edge" case.
 						switch(LeaderPlacementAnchorPosition.enumAttachPosition)
 						{
-							case PMILEADER_ATTACHPOSITION.AP_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_UPPER_LEFT;
+							case PMILEADER_ATTACHPOSITION.AP_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_TOP : anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_TOP_LEFT;
+							case PMILEADER_ATTACHPOSITION.AP_TOP : anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_LEFT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_TOP_LEFT : anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_TOP_CENTER;
+							case PMILEADER_ATTACHPOSITION.AP_TOP_LEFT : anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_CENTER;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_TOP_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_TOP_RIGHT;
+							case PMILEADER_ATTACHPOSITION.AP_TOP_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_RIGHT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOM : anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_UPPER_RIGHT;
+							case PMILEADER_ATTACHPOSITION.AP_BOTTOM : anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOM_LEFT : anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_MIDDLE_RIGHT;
+							case PMILEADER_ATTACHPOSITION.AP_BOTTOM_LEFT : anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_RIGHT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOM_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_BOTTOM_RIGHT;
+							case PMILEADER_ATTACHPOSITION.AP_BOTTOM_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_RIGHT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOMRIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_BOTTOM_CENTER;
+							case PMILEADER_ATTACHPOSITION.AP_BOTTOMRIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_CENTER;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_UPPERRIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_BOTTOM_LEFT;
+							case PMILEADER_ATTACHPOSITION.AP_UPPERRIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_LEFT;
 								break;
-							default: anchorPosition.enumAnchorType = PMIANCHORTYPE.AT_MIDDLE_LEFT;
+							default: anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_LEFT;
 								break;
 						}
 					}
@@ -295,28 +295,28 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns></returns>
 		public PMIANCHORTYPE	GetPMIAnchorType (string AnchorType)
 		{
-			PMIANCHORTYPE anchorType	= PMIANCHORTYPE.AT_NONE;
+			PMIANCHORTYPE anchorType	= PMIANCHORTYPE.UNKNOWN;
 			switch(AnchorType)
 			{
-				case "Bottom_Center" : anchorType	= PMIANCHORTYPE.AT_BOTTOM_CENTER;
+				case "Bottom_Center" : anchorType	= PMIANCHORTYPE.BOTTOM_CENTER;
 					break;
-				case "Bottom_Left" : anchorType	= PMIANCHORTYPE.AT_BOTTOM_LEFT;
+				case "Bottom_Left" : anchorType	= PMIANCHORTYPE.BOTTOM_LEFT;
 					break;
-				case "Bottom_Right" : anchorType	= PMIANCHORTYPE.AT_BOTTOM_RIGHT;
+				case "Bottom_Right" : anchorType	= PMIANCHORTYPE.BOTTOM_RIGHT;
 					break;
-				case "Middle_Center" : anchorType	= PMIANCHORTYPE.AT_MIDDLE_CENTER;
+				case "Middle_Center" : anchorType	= PMIANCHORTYPE.MIDDLE_CENTER;
 					break;
-				case "Middle_Left" : anchorType	= PMIANCHORTYPE.AT_MIDDLE_LEFT;
+				case "Middle_Left" : anchorType	= PMIANCHORTYPE.MIDDLE_LEFT;
 					break;
-				case "Middle_Right" : anchorType	= PMIANCHORTYPE.AT_MIDDLE_RIGHT;
+				case "Middle_Right" : anchorType	= PMIANCHORTYPE.MIDDLE_RIGHT;
 					break;
-				case "Top_Center" : anchorType	= PMIANCHORTYPE.AT_TOP_CENTER;
+				case "Top_Center" : anchorType	= PMIANCHORTYPE.TOP_CENTER;
 					break;
-				case "Top_Left" : anchorType	= PMIANCHORTYPE.AT_TOP_LEFT;
+				case "Top_Left" : anchorType	= PMIANCHORTYPE.TOP_LEFT;
 					break;
-				case "Top_Right" : anchorType	= PMIANCHORTYPE.AT_TOP_RIGHT;
+				case "Top_Right" : anchorType	= PMIANCHORTYPE.TOP_RIGHT;
 					break;
-				default : anchorType	= PMIANCHORTYPE.AT_NONE;
+				default : anchorType	= PMIANCHORTYPE.UNKNOWN;
 					break;
 			}
 			return anchorType;

@@ -118,7 +118,7 @@ namespace DRARINIX.MelveTor.PMI
             // RulerPnt and TopPnt sit 0.01 along it.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMIAnchorType_BotLeft:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         BottomLeftPnt = ptA;
                         Vector.FindEndPoint(BottomLeftPnt, FinalLength, VerticalDirection, TopLeftPnt);
@@ -131,7 +131,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopLeftPnt, FinalLength * 0.5, HorizontalDirection, TopPnt);
                         break;
                     }
-                case PMIANCHORTYPE.PMIAnchorType_MidLeft:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         // In mid-left placement the anchor is the left jog point, so the bottom
                         // edge lies 0.6 × FinalLength below it.
@@ -148,7 +148,7 @@ namespace DRARINIX.MelveTor.PMI
                     }
                 // An unset anchor type is drawn the same way as top-left.
                 case default(PMIANCHORTYPE):
-                case PMIANCHORTYPE.PMIAnchorType_TopLeft:
+                case PMIANCHORTYPE.TOP_LEFT:
                     {
                         TopLeftPnt = ptA;
                         Vector.FindEndPoint(TopLeftPnt, -FinalLength, VerticalDirection, BottomLeftPnt);
@@ -161,7 +161,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopLeftPnt, FinalLength * 0.5, HorizontalDirection, TopPnt);
                         break;
                     }
-                case PMIANCHORTYPE.PMIAnchorType_TopRight:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     {
                         TopRightPnt = ptA;
                         Vector.FindEndPoint(TopRightPnt, -FinalLength, VerticalDirection, BottomRightPnt);
@@ -174,7 +174,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopLeftPnt, FinalLength * 0.5, HorizontalDirection, TopPnt);
                         break;
                     }
-                case PMIANCHORTYPE.PMIAnchorType_MidRight:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         // In mid-right placement the anchor is the right jog point. It sits 0.6 ×
                         // FinalLength above the bottom and 0.4 × FinalLength below the top, so the
@@ -192,7 +192,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopLeftPnt, FinalLength * 0.5, HorizontalDirection, TopPnt);
                         break;
                     }
-                case PMIANCHORTYPE.PMIAnchorType_BotRight:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         BottomRightPnt = ptA;
                         Vector.FindEndPoint(BottomRightPnt, -FinalLength, HorizontalDirection, BottomLeftPnt);
@@ -205,7 +205,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopLeftPnt, FinalLength * 0.5, HorizontalDirection, TopPnt);
                         break;
                     }
-                case PMIANCHORTYPE.PMIAnchorType_TopCenter:
+                case PMIANCHORTYPE.TOP_CENTER:
                     {
                         // In top-center placement the anchor is the peak of the frame. This case
                         // does not recompute TopPnt.
@@ -220,7 +220,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopLeftjogpnt, FinalLength, HorizontalDirection, TopRightjogpnt);
                         break;
                     }
-                case PMIANCHORTYPE.PMIAnchorType_MidCenter:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     {
                         // In mid-center placement the anchor sits on the vertical centre line at
                         // jog height. Dropping 0.6 × FinalLength from it reaches the bottom-centre
@@ -236,7 +236,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TopLeftPnt, FinalLength * 0.5, HorizontalDirection, TopPnt);
                         break;
                     }
-                case PMIANCHORTYPE.PMIAnchorType_BotCenter:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         // In bottom-center placement the anchor is the middle of the bottom edge.
                         RulerPnt = ptA;

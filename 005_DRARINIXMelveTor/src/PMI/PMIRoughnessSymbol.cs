@@ -730,7 +730,7 @@ namespace DRARINIX.MelveTor.PMI
             // point sits on Location_in, and the bottom row is built from it.
             switch (AnchorType)
             {
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BECORNER:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         // The corner anchor is the top-left point, so the bottom-left point lies
                         // one symbol height below it.
@@ -741,14 +741,14 @@ namespace DRARINIX.MelveTor.PMI
                         break;
 
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BASE:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         locationoftextatupside = Location_in;
                         Vector.FindEndPoint(locationoftextatupside, LeftstringForSymbolHeight, xaxis_, locationoftextatdownside);
                         Vector.FindEndPoint(locationoftextatupside, OffsetFromSymbol, xaxis_, locationoftextfromleftsideat4filed);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         loc_colotherside = Location_in;
                         Vector.FindEndPoint(loc_colotherside, -RoughnessSymbolHeight * 0.5, yaxis_, locationoftextatupside);
@@ -756,7 +756,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(locationoftextatupside, OffsetFromSymbol, xaxis_, locationoftextfromleftsideat4filed);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         locationoftextatbottomside = Location_in;
                         Vector.FindEndPoint(locationoftextatbottomside, -RoughnessSymbolHeight, yaxis_, locationoftextfromleftsideat4filed);
@@ -764,14 +764,14 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(locationoftextfromleftsideat4filed, -OffsetFromSymbol, xaxis_, locationoftextatupside);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOPRIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_RIGHT:
                     {
                         locationoftextfromleftsideat4filed = Location_in;
                         Vector.FindEndPoint(locationoftextfromleftsideat4filed, -rightstring, xaxis_, locationoftextatdownside);
                         Vector.FindEndPoint(locationoftextfromleftsideat4filed, -OffsetFromSymbol, xaxis_, locationoftextatupside);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BOTTOMRIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         loc_colentireside = Location_in;
                         Vector.FindEndPoint(loc_colentireside, -RoughnessSymbolHeight * 0.5, yaxis_, locationoftextfromleftsideat4filed);
@@ -779,7 +779,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(locationoftextfromleftsideat4filed, -OffsetFromSymbol, xaxis_, locationoftextatupside);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOPLEFT:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_LEFT:
                     {
                         loc_colentiresideleft = Location_in;
                         Vector.FindEndPoint(loc_colentiresideleft, -RoughnessSymbolHeight, yaxis_, locationoftextatdownside);
@@ -787,7 +787,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(locationoftextatupside, OffsetFromSymbol, xaxis_, locationoftextfromleftsideat4filed);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOP:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_CENTER:
                     {
                         loc_coldownleft = Location_in;
                         Vector.FindEndPoint(loc_coldownleft, -RoughnessSymbolHeight * 0.5, yaxis_, locationoftextatdownside);
@@ -807,31 +807,31 @@ namespace DRARINIX.MelveTor.PMI
             }
             // Each remaining grid point is derived from the bottom row. The point that was set
             // straight from Location_in is skipped, because it is already exact.
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BECORNER)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT)
             {
                 Vector.FindEndPoint(locationoftextatupside, RoughnessSymbolHeight, yaxis_, locationoftextfromcontour);
             }
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_RIGHT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT)
             {
                 Vector.FindEndPoint(locationoftextfromleftsideat4filed, RoughnessSymbolHeight, yaxis_, locationoftextatbottomside);
             }
 
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOPLEFT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.TOP_LEFT)
             {
                 Vector.FindEndPoint(locationoftextatdownside, RoughnessSymbolHeight, yaxis_, loc_colentiresideleft);
             }
 
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_LEFT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT)
             {
                 Vector.FindEndPoint(locationoftextatupside, RoughnessSymbolHeight * 0.5, yaxis_, loc_colotherside);
             }
 
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BOTTOMRIGHT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT)
             {
                 Vector.FindEndPoint(locationoftextfromleftsideat4filed, RoughnessSymbolHeight * 0.5, yaxis_, loc_colentireside);
             }
 
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOP)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.TOP_CENTER)
             {
                 Vector.FindEndPoint(locationoftextatdownside, RoughnessSymbolHeight * 0.5, yaxis_, loc_coldownleft);
             }
@@ -1044,7 +1044,7 @@ namespace DRARINIX.MelveTor.PMI
 
             switch (AnchorType)
             {
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BECORNER:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT:
                     {
                         locationoftextfromcontour = Location_in;
                         Vector.FindEndPoint(locationoftextfromcontour, -RoughnessSymbolHeight, yaxis_, locationoftextatupside);
@@ -1056,7 +1056,7 @@ namespace DRARINIX.MelveTor.PMI
 
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BASE:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
                     {
                         locationoftextatupside = Location_in;
 
@@ -1065,7 +1065,7 @@ namespace DRARINIX.MelveTor.PMI
 
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_LEFT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         loc_colotherside = Location_in;
                         Vector.FindEndPoint(loc_colotherside, -RoughnessSymbolHeight * 0.5, yaxis_, locationoftextatupside);
@@ -1074,7 +1074,7 @@ namespace DRARINIX.MelveTor.PMI
 
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_RIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         locationoftextatbottomside = Location_in;
                         Vector.FindEndPoint(locationoftextatbottomside, -RoughnessSymbolHeight, yaxis_, locationoftextfromleftsideat4filed);
@@ -1084,7 +1084,7 @@ namespace DRARINIX.MelveTor.PMI
 
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOPRIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_RIGHT:
                     {
                         locationoftextfromleftsideat4filed = Location_in;
                         Vector.FindEndPoint(locationoftextfromleftsideat4filed, -OffsetFromSymbol * 0.5, xaxis_, locationoftextatdownside);
@@ -1093,7 +1093,7 @@ namespace DRARINIX.MelveTor.PMI
 
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BOTTOMRIGHT:
+                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT:
                     {
                         loc_colentireside = Location_in;
                         Vector.FindEndPoint(loc_colentireside, -RoughnessSymbolHeight * 0.5, yaxis_, locationoftextfromleftsideat4filed);
@@ -1102,7 +1102,7 @@ namespace DRARINIX.MelveTor.PMI
 
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOPLEFT:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_LEFT:
                     {
                         loc_colentiresideleft = Location_in;
                         Vector.FindEndPoint(loc_colentiresideleft, -RoughnessSymbolHeight, yaxis_, locationoftextatdownside);
@@ -1111,7 +1111,7 @@ namespace DRARINIX.MelveTor.PMI
 
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOP:
+                case UnifiedInterop.PMIANCHORTYPE.TOP_CENTER:
                     {
                         loc_coldownleft = Location_in;
                         Vector.FindEndPoint(loc_coldownleft, -RoughnessSymbolHeight * 0.5, yaxis_, locationoftextatdownside);
@@ -1129,31 +1129,31 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     }
             }
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BECORNER)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.BOTTOM_LEFT)
             {
                 Vector.FindEndPoint(locationoftextatupside, RoughnessSymbolHeight, yaxis_, locationoftextfromcontour);
             }
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_RIGHT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT)
             {
                 Vector.FindEndPoint(locationoftextfromleftsideat4filed, RoughnessSymbolHeight, yaxis_, locationoftextatbottomside);
             }
 
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOPLEFT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.TOP_LEFT)
             {
                 Vector.FindEndPoint(locationoftextatdownside, RoughnessSymbolHeight, yaxis_, loc_colentiresideleft);
             }
 
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_LEFT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT)
             {
                 Vector.FindEndPoint(locationoftextatupside, RoughnessSymbolHeight * 0.5, yaxis_, loc_colotherside);
             }
 
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_BOTTOMRIGHT)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT)
             {
                 Vector.FindEndPoint(locationoftextfromleftsideat4filed, RoughnessSymbolHeight * 0.5, yaxis_, loc_colentireside);
             }
 
-            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.PMIANCHORTYPE_TOP)
+            if (AnchorType != UnifiedInterop.PMIANCHORTYPE.TOP_CENTER)
             {
                 Vector.FindEndPoint(locationoftextatdownside, RoughnessSymbolHeight * 0.5, yaxis_, loc_coldownleft);
             }

@@ -824,7 +824,7 @@ namespace DRARINIX.MelveTor.PMI
             // TopRightPoint. CENTERED and any other type pin MidLeftPoint.
             switch (AnchorType)
             {
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_SW:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     TopLeftPoint = TextLocation;
                     Vector.FindEndPoint(TopLeftPoint, SquareGridLength, YDirection, EndPoint);
                     Vector.FindEndPoint(TopLeftPoint, SquareGridLength, XDirection, BottomLeftPoint);
@@ -835,7 +835,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(MidRightPoint, SquareGridLength, XDirection, MidMiddlePoint);
                     Vector.FindEndPoint(EndPoint, SquareGridLength * 0.5, XDirection, MidEndPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_W:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     MidRightPoint = TextLocation;
                     Vector.FindEndPoint(MidRightPoint, -SquareGridLength * 0.5, YDirection, TopLeftPoint);
                     Vector.FindEndPoint(TopLeftPoint, SquareGridLength, YDirection, EndPoint);
@@ -846,7 +846,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(MidRightPoint, SquareGridLength, XDirection, MidMiddlePoint);
                     Vector.FindEndPoint(EndPoint, SquareGridLength * 0.5, XDirection, MidEndPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_NW:
+                case PMIANCHORTYPE.TOP_LEFT:
                     EndPoint = TextLocation;
                     Vector.FindEndPoint(EndPoint, -SquareGridLength, YDirection, TopLeftPoint);
                     Vector.FindEndPoint(TopLeftPoint, SquareGridLength, XDirection, BottomLeftPoint);
@@ -857,7 +857,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(MidRightPoint, SquareGridLength, XDirection, MidMiddlePoint);
                     Vector.FindEndPoint(EndPoint, SquareGridLength * 0.5, XDirection, MidEndPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_NE:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     BottomRightPoint = TextLocation;
                     Vector.FindEndPoint(BottomRightPoint, -SquareGridLength, YDirection, BottomLeftPoint);
                     Vector.FindEndPoint(BottomRightPoint, -SquareGridLength, XDirection, EndPoint);
@@ -868,7 +868,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(MidRightPoint, SquareGridLength, XDirection, MidMiddlePoint);
                     Vector.FindEndPoint(EndPoint, SquareGridLength * 0.5, XDirection, MidEndPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_E:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
                     MidMiddlePoint = TextLocation;
                     Vector.FindEndPoint(MidMiddlePoint, -SquareGridLength * 0.5, YDirection, BottomLeftPoint);
                     Vector.FindEndPoint(MidMiddlePoint, SquareGridLength * 0.5, YDirection, BottomRightPoint);
@@ -879,7 +879,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(TopLeftPoint, SquareGridLength * 0.5, XDirection, MidLeftPoint);
                     Vector.FindEndPoint(EndPoint, SquareGridLength * 0.5, XDirection, MidEndPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_SE:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     BottomLeftPoint = TextLocation;
                     Vector.FindEndPoint(BottomLeftPoint, -SquareGridLength, XDirection, TopLeftPoint);
                     Vector.FindEndPoint(BottomLeftPoint, SquareGridLength, YDirection, BottomRightPoint);
@@ -890,7 +890,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(MidRightPoint, SquareGridLength, XDirection, MidMiddlePoint);
                     Vector.FindEndPoint(EndPoint, SquareGridLength * 0.5, XDirection, MidEndPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_N:
+                case PMIANCHORTYPE.TOP_CENTER:
                     MidEndPoint = TextLocation;
                     Vector.FindEndPoint(MidEndPoint, -SquareGridLength * 0.5, XDirection, EndPoint);
                     Vector.FindEndPoint(MidEndPoint, SquareGridLength * 0.5, XDirection, BottomRightPoint);
@@ -901,7 +901,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(TopLeftPoint, SquareGridLength * 0.5, XDirection, MidLeftPoint);
                     Vector.FindEndPoint(MidRightPoint, SquareGridLength, XDirection, MidMiddlePoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_C:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     TopRightPoint = TextLocation;
                     Vector.FindEndPoint(TopRightPoint, -SquareGridLength * 0.5, YDirection, MidLeftPoint);
                     Vector.FindEndPoint(MidLeftPoint, -SquareGridLength * 0.5, XDirection, TopLeftPoint);
@@ -913,7 +913,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(MidRightPoint, SquareGridLength, XDirection, MidMiddlePoint);
                     Vector.FindEndPoint(EndPoint, SquareGridLength * 0.5, XDirection, MidEndPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_CENTERED:
+                case PMIANCHORTYPE.BOTTOM_CENTER:
                 default:
                     MidLeftPoint = TextLocation;
                     Vector.FindEndPoint(MidLeftPoint, -SquareGridLength * 0.5, XDirection, TopLeftPoint);
@@ -929,7 +929,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // Only the C case sets TopRightPoint inside the switch. Every other anchor type
             // derives it here, half a side along XDirection from MidRightPoint.
-            if (AnchorType != PMIANCHORTYPE.PMIANCHOR_TYPE_C) 
+            if (AnchorType != PMIANCHORTYPE.MIDDLE_CENTER) 
                 Vector.FindEndPoint(MidRightPoint, SquareGridLength * 0.5, XDirection, TopRightPoint);
 
             // The order added here fixes the 1-based frame anchor numbers: number n reads entry n
@@ -1047,49 +1047,49 @@ namespace DRARINIX.MelveTor.PMI
             // MidPoint for C. The other anchor types derive all four points by offsets from it.
             switch(AnchorType)
             {
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_SW:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     TopPoint = TextLocation;
                     Vector.FindEndPoint(TopPoint, SquareGridLength * 0.5, YDirection, MidLeftPoint);
                     Vector.FindEndPoint(MidLeftPoint, SquareGridLength*0.5, XDirection, MidPoint);
                     Vector.FindEndPoint(TopPoint, SquareGridLength, YDirection, BottomPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_W:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
                     MidLeftPoint= TextLocation;
 	                Vector.FindEndPoint(MidLeftPoint,-SquareGridLength*0.5,YDirection,TopPoint);
 	                Vector.FindEndPoint(MidLeftPoint,SquareGridLength*0.5,XDirection,MidPoint);
                     Vector.FindEndPoint(TopPoint, SquareGridLength, YDirection, BottomPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_NW:
+                case PMIANCHORTYPE.TOP_LEFT:
 	                BottomPoint = TextLocation;
 	                Vector.FindEndPoint(BottomPoint, -SquareGridLength * 0.5, YDirection, MidLeftPoint);
 	                Vector.FindEndPoint(MidLeftPoint, SquareGridLength*0.5, XDirection, MidPoint);
                     Vector.FindEndPoint(BottomPoint, -SquareGridLength, YDirection, TopPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_C:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
                     MidPoint = TextLocation;
 	                Vector.FindEndPoint(MidPoint, -SquareGridLength*0.5, XDirection, MidLeftPoint);
                     Vector.FindEndPoint(MidLeftPoint, SquareGridLength * 0.5, YDirection, BottomPoint);
                     Vector.FindEndPoint(MidLeftPoint, -SquareGridLength * 0.5, YDirection, TopPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_N:
+                case PMIANCHORTYPE.TOP_CENTER:
 	                Vector.FindEndPoint(TextLocation,-SquareGridLength*0.5,YDirection,MidPoint);
 	                Vector.FindEndPoint(TextLocation,-SquareGridLength*0.5,XDirection,BottomPoint);
 	                Vector.FindEndPoint(BottomPoint,-SquareGridLength*0.5,YDirection,MidLeftPoint);
 	                Vector.FindEndPoint(BottomPoint,-SquareGridLength,YDirection,TopPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_SE:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
 	                Vector.FindEndPoint(TextLocation,-SquareGridLength,XDirection,TopPoint);
 	                Vector.FindEndPoint(TopPoint,SquareGridLength*0.5,YDirection,MidLeftPoint);
 	                Vector.FindEndPoint(MidLeftPoint,SquareGridLength*0.5,XDirection,MidPoint);
 	                Vector.FindEndPoint(TopPoint,SquareGridLength,YDirection,BottomPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_E:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
 	                Vector.FindEndPoint(TextLocation,-SquareGridLength*0.5,XDirection,MidPoint);
 	                Vector.FindEndPoint(MidPoint,-SquareGridLength*0.5,XDirection,MidLeftPoint);
 	                Vector.FindEndPoint(MidLeftPoint,SquareGridLength*0.5,YDirection,BottomPoint);
 	                Vector.FindEndPoint(MidLeftPoint,-SquareGridLength*0.5,YDirection,TopPoint);
                     break;
-                case PMIANCHORTYPE.PMIANCHOR_TYPE_NE:
+                case PMIANCHORTYPE.TOP_RIGHT:
 	                Vector.FindEndPoint(TextLocation,-SquareGridLength,XDirection,BottomPoint);
 	                Vector.FindEndPoint(BottomPoint,-SquareGridLength*0.5,YDirection,MidLeftPoint);
 	                Vector.FindEndPoint(MidLeftPoint,SquareGridLength*0.5,XDirection,MidPoint);
@@ -1350,22 +1350,22 @@ namespace DRARINIX.MelveTor.PMI
             // the full width and S, C and N by half. North-row anchors move down a full text
             // height and the middle row by half. Example: width 6 and size 2 at C shift 3 back and
             // 1 down.
-            if (AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_SE || AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_E || AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_NE)
+            if (AnchorType == PMIANCHORTYPE.BOTTOM_RIGHT || AnchorType == PMIANCHORTYPE.MIDDLE_RIGHT || AnchorType == PMIANCHORTYPE.TOP_RIGHT)
             {
                 Vector.FindEndPoint(TextPosition, -MaximumStringlength, XDirection, TextPosition);
             }
 
-            if (AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_S || AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_C || AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_N)
+            if (AnchorType == PMIANCHORTYPE.BOTTOM_CENTER || AnchorType == PMIANCHORTYPE.MIDDLE_CENTER || AnchorType == PMIANCHORTYPE.TOP_CENTER)
             {
                 Vector.FindEndPoint(TextPosition, -(MaximumStringlength * 0.5), XDirection, TextPosition);
             }
 
-            if (AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_NW || AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_N || AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_NE)
+            if (AnchorType == PMIANCHORTYPE.TOP_LEFT || AnchorType == PMIANCHORTYPE.TOP_CENTER || AnchorType == PMIANCHORTYPE.TOP_RIGHT)
             {
                 Vector.FindEndPoint(TextPosition, -textsize, YDirection, TextPosition);
             }
 
-            if (AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_W || AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_C || AnchorType == PMIANCHORTYPE.PMIANCHOR_TYPE_E)
+            if (AnchorType == PMIANCHORTYPE.MIDDLE_LEFT || AnchorType == PMIANCHORTYPE.MIDDLE_CENTER || AnchorType == PMIANCHORTYPE.MIDDLE_RIGHT)
             {
                 Vector.FindEndPoint(TextPosition, -textsize * 0.5, YDirection, TextPosition);
             }
@@ -1807,7 +1807,7 @@ namespace DRARINIX.MelveTor.PMI
                 ColorData[3]=1;
                 TextGaps[0]=TextGaps[1]=0.001;
                 m_FrameType = PMIFRAMETYPE.SQUARE;
-                this.DrawSquareFrame(TextLocation,length,Size,TextGaps,ColorData,PMIANCHORTYPE.PMIANCHOR_TYPE_W);
+                this.DrawSquareFrame(TextLocation,length,Size,TextGaps,ColorData,PMIANCHORTYPE.MIDDLE_LEFT);
                 return;
             }
 
@@ -1829,11 +1829,11 @@ namespace DRARINIX.MelveTor.PMI
             switch (m_FrameType)
             {
                 case PMIFRAMETYPE.CIRCLE:
-                    this.DrawCircularFrame(TextLocation, length, Size, TextGaps, ColorData, PMIANCHORTYPE.PMIANCHOR_TYPE_W);
+                    this.DrawCircularFrame(TextLocation, length, Size, TextGaps, ColorData, PMIANCHORTYPE.MIDDLE_LEFT);
                     break;
                 case PMIFRAMETYPE.SQUARE:
                 default:
-                    this.DrawSquareFrame(TextLocation, length, Size, TextGaps, ColorData, PMIANCHORTYPE.PMIANCHOR_TYPE_W);
+                    this.DrawSquareFrame(TextLocation, length, Size, TextGaps, ColorData, PMIANCHORTYPE.MIDDLE_LEFT);
                     break;
             }
         }

@@ -1101,59 +1101,59 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns>This returns the enumeration corresponding to the string</returns>
         private static PMIANCHORTYPE GetPMIAnchorType(string AnchorType)
         {
-            PMIANCHORTYPE Type=PMIANCHORTYPE.PMI_ANCHORTYPE_NONE;
+            PMIANCHORTYPE Type=PMIANCHORTYPE.UNKNOWN;
             switch(AnchorType)
             {
                 case "Bottom_Center":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOM_CENTER;
+                    Type=PMIANCHORTYPE.BOTTOM_CENTER;
                     break;
                 case "Bottom_Left":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOM_LEFT;
+                    Type=PMIANCHORTYPE.BOTTOM_LEFT;
                     break;
                 case "Bottom_Right":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOM_RIGHT;
+                    Type=PMIANCHORTYPE.BOTTOM_RIGHT;
                     break;
                 case "Middle_Center":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_CENTER;
+                    Type=PMIANCHORTYPE.MIDDLE_CENTER;
                     break;
                 case "Middle_Left":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_LEFT;
+                    Type=PMIANCHORTYPE.MIDDLE_LEFT;
                     break;
                 case "Middle_Right":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_RIGHT;
+                    Type=PMIANCHORTYPE.MIDDLE_RIGHT;
                     break;
                 case "Top_Center":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_TOP_CENTER;
+                    Type=PMIANCHORTYPE.TOP_CENTER;
                     break;
                 case "Top_Left":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_TOP_LEFT;
+                    Type=PMIANCHORTYPE.TOP_LEFT;
                     break;
                 case "Top_Right":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_TOP_RIGHT;
+                    Type=PMIANCHORTYPE.TOP_RIGHT;
                     break;
                 case "Middle_Of_First_Line_Left":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_OF_FIRST_LINE_LEFT;
+                    Type=PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT;
                     break;
                 case "Middle_Of_Specified_Line_Left":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_OF_SPECIFIED_LINE_LEFT;
+                    Type=PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_LEFT;
                     break;
                 case "Middle_Of_Specified_Line_Center":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_OF_SPECIFIED_LINE_CENTER;
+                    Type=PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_CENTER;
                     break;
                 case "Middle_Of_Specified_Line_Right":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_OF_SPECIFIED_LINE_RIGHT;
+                    Type=PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT;
                     break;
                 case "Base_Of_Specified_Line_Left":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_BASE_OF_SPECIFIED_LINE_LEFT;
+                    Type=PMIANCHORTYPE.BASE_OF_SPECIFIED_LINE_LEFT;
                     break;
                 case "Base_Of_Specified_Line_Center":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_BASE_OF_SPECIFIED_LINE_CENTER;
+                    Type=PMIANCHORTYPE.BASE_OF_SPECIFIED_LINE_CENTER;
                     break;
                 case "Base_Of_Specified_Line_Right":
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_BASE_OF_SPECIFIED_LINE_RIGHT;
+                    Type=PMIANCHORTYPE.BASE_OF_SPECIFIED_LINE_RIGHT;
                     break;
                 default:
-                    Type=PMIANCHORTYPE.PMI_ANCHORTYPE_NONE;
+                    Type=PMIANCHORTYPE.UNKNOWN;
                     break;
             }
             return Type;
@@ -1240,14 +1240,14 @@ namespace DRARINIX.MelveTor.PMI
             {
                 // Horizontal runs along Angle and vertical along Angle+90°, both measured from the
                 // anchor.
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOM_LEFT:
+                case PMIANCHORTYPE.BOTTOM_LEFT:
                     double[] point11= Location_in;
                     Point1=GetPointOnArc(point11,Angle,Framelength,Plane);
                     Point3=GetPointOnArc(point11,Angle+Math.Atan(1.0)*2.0,Framelength,Plane);
                     MathUtil.Vector.FindUnitVector(point11,Point3,TextVertDir);
                     MathUtil.Vector.FindUnitVector(point11,Point1,TextHorzDir);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_TOP_LEFT:
+                case PMIANCHORTYPE.TOP_LEFT:
                     Point2=Location_in;
                     Point3=GetPointOnArc(Point2,Angle,Framelength,Plane);
                     // Vertical goes from the point at Angle+270° back toward the anchor, which is
@@ -1255,7 +1255,7 @@ namespace DRARINIX.MelveTor.PMI
                     MathUtil.Vector.FindUnitVector(GetPointOnArc(Point2,Angle+Math.Atan(1.0)*6.0,Framelength,Plane),Point2,TextVertDir);
                     MathUtil.Vector.FindUnitVector(Point2,Point3,TextHorzDir);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BOTTOM_RIGHT:
+                case PMIANCHORTYPE.BOTTOM_RIGHT:
                     Point1=Location_in;
                     Point3=GetPointOnArc(Point1,Angle+Math.Atan(1.0)*2.0,Framelength,Plane);
                     // Horizontal goes from the point at Angle+180° toward the anchor, so it still
@@ -1263,47 +1263,47 @@ namespace DRARINIX.MelveTor.PMI
                     MathUtil.Vector.FindUnitVector(GetPointOnArc(Point1,Angle+Math.Atan(1.0)*4.0,Framelength,Plane),Point1,TextHorzDir);
                     MathUtil.Vector.FindUnitVector(Point1,Point3,TextVertDir);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_TOP_RIGHT:
+                case PMIANCHORTYPE.TOP_RIGHT:
                     Point2=Location_in;
                      Point3=GetPointOnArc(Point2,Angle+Math.Atan(1.0)*4.0,Framelength,Plane);
                      Point1=GetPointOnArc(Point2,Angle+Math.Atan(1.0)*6.0,Framelength,Plane);
                         MathUtil.Vector.FindUnitVector(Point1,Point2,TextVertDir);
                         MathUtil.Vector.FindUnitVector(Point3,Point2,TextHorzDir);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_CENTER:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_OF_SPECIFIED_LINE_CENTER:
+                case PMIANCHORTYPE.MIDDLE_CENTER:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_CENTER:
                         double[] point33=Location_in;
                         double[] Point11=GetPointOnArc(point33,Angle,Framelength/2.0,Plane);
                         double[] Point21=GetPointOnArc(point33,Angle+Math.Atan(1.0)*2.0,Framelength/2.0,Plane);
                         MathUtil.Vector.FindUnitVector(point33,Point11,TextHorzDir);
                         MathUtil.Vector.FindUnitVector(point33,Point21,TextVertDir);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_TOP_CENTER:
+                case PMIANCHORTYPE.TOP_CENTER:
                         double[] point22=Location_in;
                         Point2=GetPointOnArc(point22,Angle,Framelength/2.0,Plane);
                         double[] Point32 =GetPointOnArc(point22,Angle+Math.Atan(1.0)*6.0,Framelength,Plane);
                         MathUtil.Vector.FindUnitVector(point22,Point2,TextHorzDir);
                         MathUtil.Vector.FindUnitVector(Point32,point22,TextVertDir);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_LEFT:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_OF_FIRST_LINE_LEFT:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_OF_SPECIFIED_LINE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_LEFT:
                     double[] point30=Location_in;
                     double[] Point10=GetPointOnArc(point30,Angle,Framelength,Plane);
                     double[] Point20=GetPointOnArc(point30,Angle+Math.Atan(1.0)*2.0,Framelength/2.0,Plane);
                     MathUtil.Vector.FindUnitVector(point30,Point10,TextHorzDir);
                     MathUtil.Vector.FindUnitVector(point30,Point20,TextVertDir);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_RIGHT:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_MIDDLE_OF_SPECIFIED_LINE_RIGHT:
+                case PMIANCHORTYPE.MIDDLE_RIGHT:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT:
                     double[] point32=Location_in;
                     double[] Point13=GetPointOnArc(point32,Angle+Math.Atan(1.0)*2.0,Framelength/2.0,Plane);
                     MathUtil.Vector.FindUnitVector(GetPointOnArc(point32,Angle+Math.Atan(1.0)*4.0,Framelength,Plane),point32,TextHorzDir);
                     MathUtil.Vector.FindUnitVector(point32,Point13,TextVertDir);
                     break;
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BASE_OF_SPECIFIED_LINE_CENTER:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BASE_OF_SPECIFIED_LINE_LEFT:
-                case PMIANCHORTYPE.PMI_ANCHORTYPE_BASE_OF_SPECIFIED_LINE_RIGHT:
+                case PMIANCHORTYPE.BASE_OF_SPECIFIED_LINE_CENTER:
+                case PMIANCHORTYPE.BASE_OF_SPECIFIED_LINE_LEFT:
+                case PMIANCHORTYPE.BASE_OF_SPECIFIED_LINE_RIGHT:
                 // The base-of-line anchors and any unlisted value share this branch, giving
                 // horizontal along Angle and vertical along Angle+90°.
                 default:
