@@ -210,5 +210,39 @@ namespace EnSuite.Tests
                 Directory.Delete(target, true);
             }
         }
+    
+
+        // Files sent by mail are packed into one zip in the temporary folder, named after the first file, without
+        // overwriting an earlier one.
+        [Fact]
+        public void SentFilesArePackedIntoAFreshZip()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "euu-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string first = Path.Combine(folder, "Bracket.stl");
+            string second = Path.Combine(folder, "Plate.stl");
+            File.WriteAllText(first, "solid bracket");
+            File.WriteAllText(second, "solid plate");
+            string zip1 = null, zip2 = null;
+            try
+            {
+                zip1 = (string)new ZipApi().ZipFiles(new System.Collections.ArrayList { first, second });
+                zip2 = (string)new ZipApi().ZipFiles(new System.Collections.ArrayList { first });
+                Assert.Equal(Path.GetTempPath(), Path.GetDirectoryName(zip1) + Path.DirectorySeparatorChar);
+                Assert.StartsWith("Bracket", Path.GetFileName(zip1));
+                Assert.NotEqual(zip1, zip2);
+                using (var zip = new ZipFile(zip1))
+                {
+                    Assert.Equal(2, (int)zip.Count);
+                    Assert.NotNull(zip.GetEntry("Plate.stl"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                if (zip1 != null) File.Delete(zip1);
+                if (zip2 != null) File.Delete(zip2);
+            }
+        }
     }
 }
