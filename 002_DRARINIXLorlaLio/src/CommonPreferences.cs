@@ -563,7 +563,8 @@ namespace DRARINIX.LorlaLio
                 if (System.IO.File.Exists(ErrorLogFileName) == true)
                 {
                     // The path is quoted because the startup folder may contain spaces.
-                    System.Diagnostics.Process.Start("wordpad", "\"" + ErrorLogFileName + "\"");
+                    // Where there is no WordPad, the desktop's text viewer opens the log.
+                    System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "wordpad", "\"" + ErrorLogFileName + "\"");
                     lblNetworkStatusMsg.Text = "";
                     btnCheckConnection1.Text = "Check Connection";
                 }

@@ -819,6 +819,12 @@ namespace DRARINIX.LorlaLio
 								// "/select," opens Explorer with the file highlighted. The path is
 								// quoted so names with spaces stay one argument.
 								startInfo.Arguments = "/select,\"" + fi.FullName + "\"";
+								// Where there is no Explorer, the desktop's file manager opens the folder.
+								if (Environment.OSVersion.Platform == PlatformID.Unix)
+								{
+									startInfo.FileName = "xdg-open";
+									startInfo.Arguments = "\"" + fi.DirectoryName + "\"";
+								}
 								Process process = new Process();
 								process.StartInfo = startInfo;
 								process.Start(); 
@@ -1139,7 +1145,8 @@ namespace DRARINIX.LorlaLio
 			}
 			catch
 			{
-				return null;
+				// Where there is no shell32 (Mono on Linux), the icon comes from the file's associated icon.
+				return DRARINIX.EnSuiteUIUtility.DRARINIXUtilities.IconFromFileExtension(fileExtension);
 			}
 		
 		}

@@ -388,6 +388,12 @@ namespace DRARINIX.LorlaLio
                                 // The quotes keep paths with spaces as one argument. Failures to
                                 // start Explorer are ignored.
                                 psi.Arguments = "/select,\"" + newfile.FullName + "\"";
+                                // Where there is no Explorer, the desktop's file manager opens the folder.
+                                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                                {
+                                    psi.FileName = "xdg-open";
+                                    psi.Arguments = "\"" + newfile.DirectoryName + "\"";
+                                }
                                 System.Diagnostics.Process PROC = new System.Diagnostics.Process();
                                 PROC.StartInfo = psi;
                                 PROC.Start();
