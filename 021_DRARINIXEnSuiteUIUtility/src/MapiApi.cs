@@ -7,8 +7,8 @@ namespace DRARINIX.EnSuiteUIUtility
 {
     /// <summary>
     /// Mails files through the system mail client (Simple MAPI, mapi32.dll). With no MailToList the client's
-    /// compose window opens so the user picks the recipients. Where there is no MAPI client (or no Windows)
-    /// nothing is sent and uploadFailureEvent says so.
+    /// compose window opens so the user picks the recipients. Without MAPI (not Windows) the desktop mail client
+    /// gets the mail through xdg-email; with neither, nothing is sent and uploadFailureEvent says so.
     /// </summary>
     public class MapiApi
     {
@@ -194,7 +194,8 @@ namespace DRARINIX.EnSuiteUIUtility
                 }
                 catch (Exception ex)
                 {
-                    Report("No mail client is available to send the files: " + ex.Message);
+                    if (!SendWithDesktopClient(showDialog ? null : recipientList, subject, attachments))
+                        Report("No mail client is available to send the files: " + ex.Message);
                     return;
                 }
                 if (result != SUCCESS_SUCCESS && result != MAPI_USER_ABORT)
@@ -215,6 +216,48 @@ namespace DRARINIX.EnSuiteUIUtility
                     Marshal.FreeHGlobal(filePtr);
                 }
             }
+        }
+
+        /// <summary>
+        /// Hands the mail to the desktop mail client (xdg-email) where there is no MAPI; false when that is missing.
+        /// </summary>
+        private bool SendWithDesktopClient(ArrayList recipients, string subject, ArrayList attachments)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix && Environment.OSVersion.Platform != PlatformID.MacOSX)
+                return false;
+            System.Text.StringBuilder args = new System.Text.StringBuilder();
+            if (!string.IsNullOrEmpty(subject))
+                args.Append(" --subject ").Append(Quote(subject));
+            if (!string.IsNullOrEmpty(Body))
+                args.Append(" --body ").Append(Quote(Body));
+            foreach (string file in attachments)
+                args.Append(" --attach ").Append(Quote(file));
+            if (recipients != null)
+                foreach (object address in recipients)
+                    args.Append(' ').Append(Quote(address.ToString()));
+            try
+            {
+                System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("xdg-email", args.ToString().Trim());
+                start.UseShellExecute = false;
+                using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
+                {
+                    if (process == null)
+                        return false;
+                    process.WaitForExit(30000);
+                    if (process.HasExited && process.ExitCode != 0)
+                        Report("The mail client could not take the mail (xdg-email exit code " + process.ExitCode + ").");
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        private static string Quote(string value)
+        {
+            return "\"" + value.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
         }
 
         private void Report(string message)
