@@ -107,7 +107,10 @@ namespace DRARINIX.LorlaLio
         {
             if (index >= 0 && index < modelListView.Items.Count)
             {
-                modelListView.SelectedItems.Clear();
+                foreach (UltraListViewItem item in modelListView.Items)
+                {
+                    modelListView.SelectedItems.Remove(item);
+                }
                 modelListView.SelectedItems.Add(modelListView.Items[index]);
                 modelListView.ActiveItem = modelListView.Items[index];
             }
