@@ -165,31 +165,31 @@ namespace DRARINIX.MelveTor.PMI
                 PMILeaderPlacement leaderPlacement = GetLeaderAt(0).GetPlacement();
                 switch (leaderPlacement.enumAttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.PMI_TOP_LEFT:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         ANCHORTYPE = PMIANCHORTYPE.TOP_LEFT;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_LEFT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         ANCHORTYPE = PMIANCHORTYPE.BOTTOM_LEFT;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         ANCHORTYPE = PMIANCHORTYPE.BOTTOM_RIGHT;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_TOP_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         ANCHORTYPE = PMIANCHORTYPE.TOP_RIGHT;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_TOP_CENTER:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         ANCHORTYPE = PMIANCHORTYPE.TOP_CENTER;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_CENTER:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         ANCHORTYPE = PMIANCHORTYPE.BOTTOM_CENTER;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_CENTER:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CENTER:
                         ANCHORTYPE = PMIANCHORTYPE.MIDDLE_CENTER;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_LEFT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         ANCHORTYPE = PMIANCHORTYPE.MIDDLE_LEFT;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         ANCHORTYPE = PMIANCHORTYPE.MIDDLE_RIGHT;
                         break;
                     default:
@@ -383,7 +383,7 @@ namespace DRARINIX.MelveTor.PMI
 
 					// A frame anchor point is chosen by its number. Otherwise the attach position
 					// picks the axis and the sign of the stub length.
-					if (leaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.PMI_FRAME_ANCHORPOINT)
+					if (leaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
 					{
 						// Numbers 1, 2 and 5 take +x, 3, 4, 7 and 9 take -x, 6 takes +y and 8
 						// takes -y. Any other number takes +x, the same as 1.
@@ -418,18 +418,18 @@ namespace DRARINIX.MelveTor.PMI
 						// +y.
 						switch (leaderPlacement.enumAttachPosition)
 						{
-							case PMILEADER_ATTACHPOSITION.PMI_TOP_LEFT:
-							case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_LEFT:
-							case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_LEFT:
+							case PMILEADER_ATTACHPOSITION.TOP_LEFT:
+							case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
+							case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
 								DRARINIX.MathUtil.Vector.FindEndPoint(Coord, StubLine, xAxis, EndPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.PMI_TOP_CENTER:
+							case PMILEADER_ATTACHPOSITION.TOP_CENTER:
 								DRARINIX.MathUtil.Vector.FindEndPoint(Coord, -StubLine, yAxis, EndPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.PMI_TOP_RIGHT:
-							case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_CENTER:
-							case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_RIGHT:
-							case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_RIGHT:
+							case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
+							case PMILEADER_ATTACHPOSITION.MIDDLE_CENTER:
+							case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
+							case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
 								DRARINIX.MathUtil.Vector.FindEndPoint(Coord, -StubLine, xAxis, EndPoint);
 								break;
 							default:

@@ -869,7 +869,7 @@ namespace DRARINIX.MelveTor.PMI
                 if (theta * 180 / Math.PI < 90)
                 {
                     // when leader line have single segment then do not write text there.
-                    if (LeaderPlacement.enumAttachPosition != PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_BLANK)
+                    if (LeaderPlacement.enumAttachPosition != PMILEADER_ATTACHPOSITION.UNKNOWN)
                     {
                         Vector.FindEndPoint(textStart, -radius * 2 * (ReferenceTextCount - 1), m_XAxis, textStart);
                     }
@@ -884,7 +884,7 @@ namespace DRARINIX.MelveTor.PMI
                     // leader line will be perpendicular/symmetric to stub line.So, we need to test it with stub line.
                     if (StubLineDirection[2] != m_XAxis[0])
                     {
-                        if (LeaderPlacement.enumAttachPosition != PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_BLANK)
+                        if (LeaderPlacement.enumAttachPosition != PMILEADER_ATTACHPOSITION.UNKNOWN)
                         {
                             Vector.FindEndPoint(textStart, -radius * 2 * (ReferenceTextCount - 1), m_XAxis, textStart);
 
@@ -1385,7 +1385,7 @@ namespace DRARINIX.MelveTor.PMI
             // The stub start is prepended only for a top-level leader with a stub. The top-centre
             // anchor and blank attach both have no stub.
             if (!bIssubLeader && FrameAnchorPoinIndex != (int)PMIDATUM_TARGET_FRAME_ANCHORPOINT.PMIANCHOR_ATTOP_CENTRE
-                && LeaderAttachPosition != PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_BLANK)
+                && LeaderAttachPosition != PMILEADER_ATTACHPOSITION.UNKNOWN)
             {
                 // Leader Start point.
                 pointCollection.Add(LeaderStubStartPnt);
@@ -1393,7 +1393,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // Leader start -> end.
             double[] StubLinePoint1 = null;
-            if (StubLineLength != 0 && StubLineLength != double.MinValue && LeaderAttachPosition != PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_BLANK)
+            if (StubLineLength != 0 && StubLineLength != double.MinValue && LeaderAttachPosition != PMILEADER_ATTACHPOSITION.UNKNOWN)
             {
                 StubLinePoint1 = new double[3];
                 StubLinePoint1 = LeaderStubStartPnt;
@@ -1687,7 +1687,7 @@ namespace DRARINIX.MelveTor.PMI
             int FrameAnchorPoinIndex = LeaderPlacement.FrameAnchorPointNumber;
             PMILEADER_ATTACHPOSITION LeaderAttachPosition = LeaderPlacement.enumAttachPosition;
 
-            if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_NEAR)
+            if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 if (FrameAnchorPoinIndex == (int)PMIDATUM_TARGET_FRAME_ANCHORPOINT.PMIANCHOR_NOT_DEFINED)
                 {
@@ -1712,21 +1712,21 @@ namespace DRARINIX.MelveTor.PMI
                 UpdatePMIBoundingBox(LeaderStubStartPnt[0], LeaderStubStartPnt[1], LeaderStubStartPnt[2]);
                 UpdatePMIBoundingBox(StartPoint[0], StartPoint[1], StartPoint[2]);
             }
-            else if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_END_CENTER
-                || LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_END_RIGHT
-                || LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_END_LEFT)
+            else if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.MIDDLE_CENTER
+                || LeaderAttachPosition == PMILEADER_ATTACHPOSITION.TOP_CENTER
+                || LeaderAttachPosition == PMILEADER_ATTACHPOSITION.BOTTOM_CENTER)
             {
                 // END_LEFT and END_RIGHT are mapped to the bottom-centre and top-centre anchors.
                 // This mutates the placement struct that the caller passed in.
-                if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_END_CENTER)
+                if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.MIDDLE_CENTER)
                 {
                     LeaderPlacement.FrameAnchorPointNumber = (int)PMIDATUM_TARGET_FRAME_ANCHORPOINT.PMIANCHOR_ATCENTRE_CENTRE;
                 }
-                else if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_END_LEFT)
+                else if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.BOTTOM_CENTER)
                 {
                     LeaderPlacement.FrameAnchorPointNumber = (int)PMIDATUM_TARGET_FRAME_ANCHORPOINT.PMIANCHOR_ATBOTTOM_CENTRE;
                 }
-                else if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_END_RIGHT)
+                else if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.TOP_CENTER)
                 {
                     LeaderPlacement.FrameAnchorPointNumber = (int)PMIDATUM_TARGET_FRAME_ANCHORPOINT.PMIANCHOR_ATTOP_CENTRE;
                 }
@@ -1743,7 +1743,7 @@ namespace DRARINIX.MelveTor.PMI
                 UpdatePMIBoundingBox(StartPoint[0], StartPoint[1], StartPoint[2]);
 
             }
-            else if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_CENTER)
+            else if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE)
             {
                 // Indices 0 and 2 assume GetFrameAnchorPoints has already filled the list. An
                 // empty list would throw here.

@@ -250,7 +250,7 @@ namespace DRARINIX.MelveTor.PMI
 				double[] yAxis = pmiPlane.yAxis;
 				Vector.Normalize(ref yAxis);
 
-				if (leaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_POINT)
+				if (leaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
 				{
 					switch (leaderPlacement.FrameAnchorPointNumber)
 					{
@@ -280,25 +280,25 @@ namespace DRARINIX.MelveTor.PMI
 				{
 					switch (leaderPlacement.enumAttachPosition)
 					{
-						case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_CENTER_LEFT:
-						case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_UPPER_LEFT:
-						case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_LOWER_LEFT:
+						case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
+						case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
+						case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
 							Vector.FindEndPoint(basePointCoordinates, stubLine, xAxis, endPoint);
 							break;
-						case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_CENTER_TOP:
+						case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
 							Vector.FindEndPoint(basePointCoordinates, -stubLine, yAxis, endPoint);
 							break;
 						default:
 							Vector.FindEndPoint(basePointCoordinates, stubLine, xAxis, endPoint);
 							break;
 
-						case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_LOWER_RIGHT:
-						case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_UPPER_RIGHT:
-						case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_UPPER_CENTER:
-						case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_CENTER_RIGHT:
+						case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
+						case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
+						case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CENTER:
+						case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
 							Vector.FindEndPoint(basePointCoordinates, -stubLine, xAxis, endPoint);
 							break;
-						case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_ATTACHPOSITION_CENTER_BOTTOM:
+						case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
 							Vector.FindEndPoint(basePointCoordinates, stubLine, yAxis, endPoint);
 							break;
 					}

@@ -224,139 +224,139 @@ namespace DRARINIX.MelveTor.PMI
         public PMILEADER_ATTACHPOSITION GetLeaderAttachPosition(XmlNode LeaderPlacementNode)
         {
             XmlAttribute AttachPositionAttrib = LeaderPlacementNode.Attributes["AttachPosition"];
-            PMILEADER_ATTACHPOSITION type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_NONE;
+            PMILEADER_ATTACHPOSITION type = PMILEADER_ATTACHPOSITION.UNKNOWN;
             // Matching is case-sensitive and exact. For example, "Middle_Of_First_Frame_left" uses
             // a lowercase "l" in the data as shown.
             switch (AttachPositionAttrib.Value)
             {
 
                 case "Closest":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Closest;
+                    type = PMILEADER_ATTACHPOSITION.CLOSEST;
                     break;
 
                 case "Left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Left;
+                    type = PMILEADER_ATTACHPOSITION.LEFT;
                     break;
 
                 case "Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Right;
+                    type = PMILEADER_ATTACHPOSITION.RIGHT;
                     break;
 
                 case "Top_Left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Top_Left;
+                    type = PMILEADER_ATTACHPOSITION.TOP_LEFT;
                     break;
 
                 case "Top_Center":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Top_Center;
+                    type = PMILEADER_ATTACHPOSITION.TOP_CENTER;
                     break;
 
                 case "Top_Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Top_Right;
+                    type = PMILEADER_ATTACHPOSITION.TOP_RIGHT;
                     break;
 
                 case "Middle_Left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Left;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_LEFT;
                     break;
 
                 case "Middle_Center":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Center;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_CENTER;
                     break;
 
                 case "Middle_Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Right;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT;
                     break;
 
                 case "Bottom_Left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Bottom_Left;
+                    type = PMILEADER_ATTACHPOSITION.BOTTOM_LEFT;
                     break;
 
                 case "Bottom_Center":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Bottom_Center;
+                    type = PMILEADER_ATTACHPOSITION.BOTTOM_CENTER;
                     break;
 
                 case "Bottom_Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Bottom_Right;
+                    type = PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT;
                     break;
 
                 case "Middle_Of_Top_Line_Left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_Top_Line_Left;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_TOP_LINE_LEFT;
                     break;
 
                 case "Middle_Of_Top_Line_Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_Top_Line_Right;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_TOP_LINE_RIGHT;
                     break;
 
                 case "Middle_Of_Bottom_Line_Left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_Bottom_Line_Left;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_BOTTOM_LINE_LEFT;
                     break;
 
                 case "Middle_Of_Bottom_Line_Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_Bottom_Line_Right;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_BOTTOM_LINE_RIGHT;
                     break;
 
                 case "Middle_Of_Specified_Line_Left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_Specified_Line_Left;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_SPECIFIED_LINE_LEFT;
                     break;
 
                 case "Middle_Of_Specified_Line_Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_Specified_Line_Right;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_SPECIFIED_LINE_RIGHT;
                     break;
 
                 case "Below_Top_Line_Left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Below_Top_Line_Left;
+                    type = PMILEADER_ATTACHPOSITION.BELOW_TOP_LINE_LEFT;
                     break;
 
                 case "Below_Top_Line_Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Below_Top_Line_Right;
+                    type = PMILEADER_ATTACHPOSITION.BELOW_TOP_LINE_RIGHT;
                     break;
 
                 case "Below_Bottom_Line_Left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Below_Bottom_Line_Left;
+                    type = PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_LEFT;
                     break;
 
                 case "Below_Bottom_Line_Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Below_Bottom_Line_Right;
+                    type = PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_RIGHT;
                     break;
 
                 case "Below_Bottom_Line_Closest_Side":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Below_Bottom_Line_Closest_Side;
+                    type = PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE;
                     break;
 
                 case "Top_Closest_Side":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Top_Closest_Side;
+                    type = PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE;
                     break;
 
                 case "Middle_Closest_Side":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Closest_Side;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE;
                     break;
 
                 case "Bottom_Closest_Side":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Bottom_Closest_Side;
+                    type = PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE;
                     break;
 
                 case "Middle_Of_First_Frame_left":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_First_Frame_left;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_FIRST_FRAME_LEFT;
                     break;
 
                 case "Middle_Of_First_Frame_Right":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_First_Frame_Right;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_FIRST_FRAME_RIGHT;
                     break;
 
                 case "Middle_Of_First_Cell_Left_Of_Frame":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_First_Cell_Left_Of_Frame;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_FIRST_CELL_LEFT_OF_FRAME;
                     break;
 
                 case "Middle_Of_First_Cell_Right_Of_Frame":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Middle_Of_First_Cell_Right_Of_Frame;
+                    type = PMILEADER_ATTACHPOSITION.MIDDLE_OF_FIRST_CELL_RIGHT_OF_FRAME;
                     break;
 
                 case "Specified_Anchor_Point":
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Specified_Anchor_Point;
+                    type = PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT;
                     break;
 
                 // Any value not listed falls back to NONE instead of throwing.
                 default:
-                    type = PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_NONE;
+                    type = PMILEADER_ATTACHPOSITION.UNKNOWN;
                     break;
 
                     

@@ -196,7 +196,7 @@ namespace DRARINIX.MelveTor.PMI
             UnifiedInterop.PMIBOOLTYPE bStandardBehaviourApply = LeaderPlacement.StandardBehaviourStatus;
 
 
-            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_AUTO)
+            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -279,56 +279,56 @@ namespace DRARINIX.MelveTor.PMI
                 // A later pass in auto mode then resolves to the same point.
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_UPPER_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = dUpperLeft;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_UPPER_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = dUpperCenter;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_UPPER_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = dUpperRight;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_CENTER_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = bStubEnd;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_CENTER_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = dCenterRight;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_LOWER_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = dLeftBase;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_LOWER_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = dLowerCenter;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_LOWER_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = dRightBase;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
                     // These three split positions only add candidates to the list. They neither
                     // set m_bStublineStartPnt nor change FrameAnchorPointNumber.
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_CENTER_LEFT_TOP:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_CENTER_LEFT_BOTTOM:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(dLeftBase);
                         FrameAnchorPointsList.Add(dLowerCenter);
                         FrameAnchorPointsList.Add(dRightBase);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_CENTER_RIGHT_BOTTOM:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(bStubEnd);
                         FrameAnchorPointsList.Add(dCenterRight);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_CENTER_RIGHT_TOP:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(dUpperLeft);
                         FrameAnchorPointsList.Add(dUpperCenter);
                         FrameAnchorPointsList.Add(dUpperRight);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_MULTIPLE:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.PMITRUE || bStandardBehaviourApply == UnifiedInterop.PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(bStubEnd);
@@ -553,7 +553,7 @@ namespace DRARINIX.MelveTor.PMI
             double len2 = Vector.Distance(dFlagPoint,dLowerRight);
             Vector.FindEndPoint(dFlagPoint, len2 * 0.5, dup, dLowerMidPnt);
 
-            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_AUTO)
+            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -596,27 +596,27 @@ namespace DRARINIX.MelveTor.PMI
                 // cases fall back to the flag point with number 1.
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_CENTER_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = dFlagPoint;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_UPPER_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = dUpperMidPnt;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_UPPER_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = dUpperRight;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_CENTER_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = dCenterRight;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_LOWER_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = dLowerRight;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACH_LOWER_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = dLowerMidPnt;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;

@@ -215,7 +215,7 @@ namespace DRARINIX.MelveTor.PMI
             Vector.FindEndPoint(BA, midDis6 * 0.5, BC, frame_anchor_point6);
             // In query mode the stored FrameAnchorPointNumber picks the leader start. The
             // numbering is 1 A_Pnt, 2 B_Pnt, 3 upper mid, 4 tip, 5 lower mid, 6 BA.
-            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_QUERY)
+            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -262,33 +262,33 @@ namespace DRARINIX.MelveTor.PMI
                 // FrameAnchorPointNumber, so a later query resolves to the same point.
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_TOPLEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = B_Pnt;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_TOP:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
                     // TOP and TOPRIGHT share the upper-edge midpoint, because the flag has no
                     // separate top-right corner.
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_TOPRIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = frame_anchor_point4;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = AB;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_BOTTOM:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_BOTTOMRIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = frame_anchor_point6;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_BOTTOMLEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = BA;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
                     // AUTOMATIC appends the six candidates in the same order as query number 0,
                     // and sets no start point.
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_AUTOMATIC:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.CLOSEST:
                         this.FrameAnchorPointsList.Add(A_Pnt);
                         this.FrameAnchorPointsList.Add(B_Pnt);
                         this.FrameAnchorPointsList.Add(frame_anchor_point4);
@@ -296,19 +296,19 @@ namespace DRARINIX.MelveTor.PMI
                         this.FrameAnchorPointsList.Add(frame_anchor_point6);
                         this.FrameAnchorPointsList.Add(BA);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_DOG_LEG_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         this.FrameAnchorPointsList.Add(A_Pnt);
                         this.FrameAnchorPointsList.Add(AB);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_DOG_LEG_RIGHT_BOTTOM_END:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_DOG_LEG_RIGHT_TOP_END:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         // These dog-leg cases append three entries, and the last two are the same
                         // point.
                         this.FrameAnchorPointsList.Add(BA);
                         this.FrameAnchorPointsList.Add(frame_anchor_point6);
                         this.FrameAnchorPointsList.Add(frame_anchor_point6);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_DOG_LEG_TOP_BOTTOM_END:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         this.FrameAnchorPointsList.Add(B_Pnt);
                         this.FrameAnchorPointsList.Add(frame_anchor_point4);
                         this.FrameAnchorPointsList.Add(frame_anchor_point4);
@@ -581,7 +581,7 @@ namespace DRARINIX.MelveTor.PMI
              UnifiedInterop.PMIBOOLTYPE standardbehaviour = LeaderPlacement.StandardBehaviourStatus;
 
 
-             if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_QUERY)
+             if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
              {
                  // Query numbering is 1 A_Pnt, 2 G_Pnt, 3 AB, 4 arc tip, 5 H_Pnt, 6 B_Pnt, 7
                  // I_Pnt, 8 BA. Under standard behaviour, numbers 1 and 2 map to the arc tip and
@@ -651,39 +651,39 @@ namespace DRARINIX.MelveTor.PMI
                  // resolves to the same point.
                  switch (LeaderPlacement.enumAttachPosition)
                  {
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_TOPLEFT:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
                          m_bStublineStartPnt = A_Pnt;
                          LeaderPlacement.FrameAnchorPointNumber = 1;
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_TOP:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
                          m_bStublineStartPnt = G_Pnt;
                          LeaderPlacement.FrameAnchorPointNumber = 2;
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_TOPRIGHT:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                          m_bStublineStartPnt = AB;
                          LeaderPlacement.FrameAnchorPointNumber = 3;
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_LEFT:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                          m_bStublineStartPnt = frame_anchor_point8;
                          LeaderPlacement.FrameAnchorPointNumber = 4;
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_RIGHT:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                          m_bStublineStartPnt = H_Pnt;
                          LeaderPlacement.FrameAnchorPointNumber = 5;
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_BOTTOMLEFT:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                          m_bStublineStartPnt = B_Pnt;
                          LeaderPlacement.FrameAnchorPointNumber = 6;
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_BOTTOM:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                          m_bStublineStartPnt = I_Pnt;
                          LeaderPlacement.FrameAnchorPointNumber = 7;
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_BOTTOMRIGHT:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                          m_bStublineStartPnt = BA;
                          LeaderPlacement.FrameAnchorPointNumber = 8;
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_AUTOMATIC:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.CLOSEST:
                          if (standardbehaviour == UnifiedInterop.PMIBOOLTYPE.YES || standardbehaviour == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                          {
                              this.FrameAnchorPointsList.Add(frame_anchor_point8);
@@ -701,17 +701,17 @@ namespace DRARINIX.MelveTor.PMI
                              this.FrameAnchorPointsList.Add(BA);
                          }
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_DOG_LEG_RIGHT_BOTTOM_END:
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_DOG_LEG_RIGHT_TOP_END:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                          this.FrameAnchorPointsList.Add(B_Pnt);
                          this.FrameAnchorPointsList.Add(I_Pnt);
                          this.FrameAnchorPointsList.Add(BA);
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_DOG_LEG_RIGHT:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                          this.FrameAnchorPointsList.Add(frame_anchor_point8);
                          this.FrameAnchorPointsList.Add(H_Pnt);
                          break;
-                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.ATTACH_DOG_LEG_TOP_BOTTOM_END:
+                     case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                          this.FrameAnchorPointsList.Add(A_Pnt);
                          this.FrameAnchorPointsList.Add(G_Pnt);
                          this.FrameAnchorPointsList.Add(AB);

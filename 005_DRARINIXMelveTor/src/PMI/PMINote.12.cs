@@ -215,7 +215,7 @@ namespace DRARINIX.MelveTor.PMI {
 
             // Explicit anchor numbers 1 to 8 pick a single attach point. Number 0 instead fills
             // the candidate list, and any other number falls back to the bottom left corner.
-            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.PMI_FRAME_ANCHOR_POINT) {
+            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT) {
 
                 // For numbers 1 and 2, a screen-parallel standard behaviour uses the arc tips
                 // instead of the top points.
@@ -292,67 +292,67 @@ namespace DRARINIX.MelveTor.PMI {
                 // same point.
                 switch (LeaderPlacement.enumAttachPosition) {
 
-                    case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_LEFT:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = Top_Left;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_LEFT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = Mid_Top;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_TOP_LEFT:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = Top_Right;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = Far_Left;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_TOP_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = Far_Right;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_MIDDLE_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = Bottom_Left;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_TOP_MIDDLE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = Mid_Bottom;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_BOTTOM_MIDDLE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = Bottom_Right;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
 
                     // Side positions give no single start point; they add candidate points and
                     // leave the anchor number unchanged.
-                    case PMILEADER_ATTACHPOSITION.PMI_RIGHT_SIDE:
-                    case PMILEADER_ATTACHPOSITION.PMI_BOTH_SIDES_FACING_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(Bottom_Left);
                         FrameAnchorPointsList.Add(Mid_Bottom);
                         FrameAnchorPointsList.Add(Bottom_Right);
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_LEFT_SIDE:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(Top_Left);
                         FrameAnchorPointsList.Add(Mid_Top);
                         FrameAnchorPointsList.Add(Top_Right);
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_BOTH_SIDES_FACING_LEFT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(Far_Left);
                         FrameAnchorPointsList.Add(Far_Right);
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMI_ALL_SIDES_OF_FRAME:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
 
                         if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE) {
                             FrameAnchorPointsList.Add(Far_Left);

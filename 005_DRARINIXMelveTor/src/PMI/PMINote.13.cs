@@ -215,7 +215,7 @@ namespace DRARINIX.MelveTor.PMI
             // When the leader attaches to the frame, the stored point number 1 to 8 picks the stub
             // start. For 0 every allowed candidate is added instead, and any other number falls
             // back to the bottom start corner.
-            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_FRAME)
+            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -296,56 +296,56 @@ namespace DRARINIX.MelveTor.PMI
                 // LeaderPlacement so later passes take the frame branch.
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_LEFT:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = array2;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = array4;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_BOTTOM:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = array7;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_TOP_LEFT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = array10;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_TOP_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = array9;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_CENTER:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = array;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_CENTER_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = array8;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_BOTTOM_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = array3;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
                     // These multi-choice positions add candidates to FrameAnchorPointsList and
                     // leave m_bStublineStartPnt unchanged.
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_LEFTORRIGHT:
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_VISUALAID_2:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(array);
                         FrameAnchorPointsList.Add(array8);
                         FrameAnchorPointsList.Add(array3);
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_BOTTOMORTOP:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(array2);
                         FrameAnchorPointsList.Add(array4);
                         FrameAnchorPointsList.Add(array7);
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_TOPLEFTORBOTTOMRIGHT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(array10);
                         FrameAnchorPointsList.Add(array9);
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADERATTACHPOSITION_ALL:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (pMIBOOLTYPE3 == PMIBOOLTYPE.YES ||
                             pMIBOOLTYPE3 == PMIBOOLTYPE.PMITRUE)
                         {

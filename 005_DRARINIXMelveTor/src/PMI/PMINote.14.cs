@@ -313,7 +313,7 @@ namespace DRARINIX.MelveTor.PMI
             // Under standard behaviour the stored point number picks the stub start: odd numbers
             // 1, 3, 5, 7 are the tips pt1 to pt4 and even numbers 2, 4, 6, 8 are the edge
             // midpoints between them.
-            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.StandardAttachmentBehaviour)
+            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -379,39 +379,39 @@ namespace DRARINIX.MelveTor.PMI
                 // LeaderPlacement, so later standard-behaviour passes resolve to the same point.
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.NOTE_TOP_LEFT_CORNER:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = pt1;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_LEFT_MIDDLE:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = NewPt1;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_BOTTOM_LEFT_CORNER:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = pt2;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_BOTTOM_MIDDLE:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = NewPt2;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_BOTTOM_RIGHT_CORNER:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = pt3;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_RIGHT_MIDDLE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = NewPt3;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_TOP_RIGHT_CORNER:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = pt4;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_TOP_MIDDLE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = NewPt4;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_ALL:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         {
                             if ((enumStubLeaderStatus == PMIBOOLTYPE.YES) || (enumStubLeaderStatus == PMIBOOLTYPE.PMITRUE))
                             {
@@ -433,22 +433,22 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     // Both 4_5_6 and 4_5_6_7 give the same three points: the right-bottom
                     // midpoint, the bottom tip and the bottom-left midpoint.
-                    case PMILEADER_ATTACHPOSITION.NOTE_MULTIPLE_POINTS_4_5_6:
-                    case PMILEADER_ATTACHPOSITION.NOTE_MULTIPLE_POINTS_4_5_6_7:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(NewPt3);
                             FrameAnchorPointsList.Add(pt4);
                             FrameAnchorPointsList.Add(NewPt4);
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_MULTIPLE_POINTS_2_3_4:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(NewPt1);
                             FrameAnchorPointsList.Add(pt2);
                             FrameAnchorPointsList.Add(NewPt2);
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.NOTE_MULTIPLE_POINTS_1_2:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(pt1);
                             FrameAnchorPointsList.Add(pt3);

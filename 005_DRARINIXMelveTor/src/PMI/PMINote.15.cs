@@ -257,7 +257,7 @@ namespace DRARINIX.MelveTor.PMI
             // Frame anchor point numbers run 1 to 8 in this order: bottom-left, middle-left,
             // top-left, top-center, top-right, middle-right, bottom-right, bottom-center. The else
             // branch writes the same numbering back.
-            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_FRAME_ANCHOR_POINT)
+            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -318,43 +318,43 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOM_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = empty;
                         // The number is stored so that later frame-anchor-point lookups resolve to
                         // the same point.
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_MIDDLE_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = leaderpoint;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOP_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = thirdframePoint;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOP_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = sixthframePoint;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOP_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = secondframePoint;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_MIDDLE_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = fifthframePoint;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOM_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = fourthframePoint;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOM_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = stublinePoint;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
                     // The "any" positions only collect candidate points and leave
                     // m_bStublineStartPnt unchanged.
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANY:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (IsStandardBehaviour)
                         {
                             FrameAnchorPointsList.Add(leaderpoint);
@@ -374,18 +374,18 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     // Baseline is treated the same as bottom: the three points along the bottom
                     // edge.
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOM_ANY:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASELINE_ANY:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(empty);
                         FrameAnchorPointsList.Add(stublinePoint);
                         FrameAnchorPointsList.Add(fourthframePoint);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOP_ANY:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(thirdframePoint);
                         FrameAnchorPointsList.Add(sixthframePoint);
                         FrameAnchorPointsList.Add(secondframePoint);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_MIDDLE_ANY:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(leaderpoint);
                         FrameAnchorPointsList.Add(fifthframePoint);
                         break;

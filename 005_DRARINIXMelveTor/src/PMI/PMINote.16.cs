@@ -266,7 +266,7 @@ namespace DRARINIX.MelveTor.PMI
             // Anchor numbers 1..8 walk around the octagon: left middle, upper-left diagonal, top
             // middle, upper-right diagonal, right middle, lower-right diagonal, bottom middle,
             // lower-left diagonal.
-            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANCHORPOINTS)
+            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -334,39 +334,39 @@ namespace DRARINIX.MelveTor.PMI
                 // mode then resolves to the same point.
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANCHORELEMENT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = Point6;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFTCENTER:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = MidPoint31;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPRIGHT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = Point2;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPCENTER:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = MidPoint32;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOMRIGHT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = Point9;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOMCENTER:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = MidPoint33;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOMLEFT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = Point8;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHTCENTER:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = MidPoint34;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ALLANCHORPOINTS:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (behaviourStatus == PMIBOOLTYPE.PMITRUE || behaviourStatus == PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(Point6);
@@ -387,20 +387,20 @@ namespace DRARINIX.MelveTor.PMI
 
                     // The opposite positions only add candidates. They leave m_bStublineStartPnt
                     // and FrameAnchorPointNumber as they were.
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_OPPOSITELEFTANCHORPOINTS:
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_OPPOSITETOPANCHORPOINTS:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(MidPoint34);
                         FrameAnchorPointsList.Add(Point8);
                         FrameAnchorPointsList.Add(MidPoint33);
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_OPPOSITECENTERANCHORPOINTS:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(MidPoint31);
                         FrameAnchorPointsList.Add(Point2);
                         FrameAnchorPointsList.Add(MidPoint32);
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_OPPOSITERIGHTANCHORPOINTS:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(Point6);
                         FrameAnchorPointsList.Add(Point9);
                         break;

@@ -182,7 +182,7 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE LeaderStanderedBehavoiurStatas = this.LeaderPlacement.StandardBehaviourStatus;
             // For a user-defined attach position, the stored FrameAnchorPointNumber chooses the
             // point. Numbers outside 0–8 fall back to point 1.
-            if (this.LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_UserDefined)
+            if (this.LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (this.LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -252,41 +252,41 @@ namespace DRARINIX.MelveTor.PMI
                 // point.
                 switch (this.LeaderPlacement.enumAttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_TopLeft:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = pnt1;
                         this.LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_BottomCenter:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = pnt2;
                         this.LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_BottomLeft:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = pnt3;
                         this.LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_MiddleRight:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = pnt4;
                         this.LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_TopRight:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = pnt5;
                         this.LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_TopCenter:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = pnt6;
                         this.LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_BottomRight:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = pnt7;
                         this.LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_MiddleLeft:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = pnt8;
                         this.LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
                     // MiddleCenter and the combined positions set no start point; they only add
                     // candidate points to the list.
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_MiddleCenter:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.YES || LeaderStanderedBehavoiurStatas == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(pnt1);
@@ -304,17 +304,17 @@ namespace DRARINIX.MelveTor.PMI
                             FrameAnchorPointsList.Add(pnt8);
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_BottomCenterLeft:
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_MiddleCenterRight:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(pnt8);
                         FrameAnchorPointsList.Add(pnt7);
                         FrameAnchorPointsList.Add(pnt6);
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_MiddleCenterLeft:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(pnt1);
                         FrameAnchorPointsList.Add(pnt5);
                         break;
-                    case PMILEADER_ATTACHPOSITION.enumLEADER_ATTACHPOSITION_BottomCenterRight:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(pnt2);
                         FrameAnchorPointsList.Add(pnt3);
                         FrameAnchorPointsList.Add(pnt4);

@@ -277,7 +277,7 @@ namespace DRARINIX.MelveTor.PMI
             // directly. Numbers 1 to 8 go round the hexagon: fp5, fpSL1, fp8, fpSL2, fp7, fpSL3,
             // fp6, fpSL4. Number 2 is an exception when the standard is followed; it then uses
             // fp7.
-            if (attachposition == PMILEADER_ATTACHPOSITION.FRAME_ANCHORPOINT)
+            if (attachposition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -352,7 +352,7 @@ namespace DRARINIX.MelveTor.PMI
                 switch (attachposition)
                 {
                     #region hexagon frame
-                    case PMILEADER_ATTACHPOSITION.TOP:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = fp5;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
@@ -362,32 +362,32 @@ namespace DRARINIX.MelveTor.PMI
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = fp8;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.LEFT:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = fpSL2;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.BOTTOM:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = fp7;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = fpSL4;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.RIGHT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = fp6;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
 
-                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = fpSL3;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
@@ -396,21 +396,21 @@ namespace DRARINIX.MelveTor.PMI
                     #region from the smart toolbar to pick more than 1 anchor point
                     // The multi-point options only append to FrameAnchorPointsList and leave both
                     // m_bStublineStartPnt and FrameAnchorPointNumber unchanged.
-                    case PMILEADER_ATTACHPOSITION.TOP_AND_VERTICALSIDES:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(fpSL4);
                         FrameAnchorPointsList.Add(fp6);
                         FrameAnchorPointsList.Add(fpSL3);
                         break;
-                    case PMILEADER_ATTACHPOSITION.TOP_AND_BOTTOM:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(fp5);
                         FrameAnchorPointsList.Add(fp7);
                         break;
-                    case PMILEADER_ATTACHPOSITION.TOP_LEFT_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(fpSL1);
                         FrameAnchorPointsList.Add(fp8);
                         FrameAnchorPointsList.Add(fpSL2);
                         break;
-                    case PMILEADER_ATTACHPOSITION.ALL_CORNERS:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (FollowTheStandard == PMIBOOLTYPE.PMITRUE || FollowTheStandard == PMIBOOLTYPE.YES)
                         {
                             FrameAnchorPointsList.Add(fp5);

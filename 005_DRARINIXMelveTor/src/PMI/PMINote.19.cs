@@ -322,7 +322,7 @@ namespace DRARINIX.MelveTor.PMI
             // With no leader attach position, a stored FrameAnchorPointNumber from 1 to 8 selects
             // a fixed stub start. Zero instead offers candidate points, and any other number does
             // nothing.
-            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_NO_LEADER)
+            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch ((LeaderPlacement.FrameAnchorPointNumber))
                 {
@@ -381,56 +381,56 @@ namespace DRARINIX.MelveTor.PMI
             // cases above.
             switch (LeaderPlacement.enumAttachPosition)
             {
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_RIGHT:
+                case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                     m_bStublineStartPnt = p3NumberBase1;
                     LeaderPlacement.FrameAnchorPointNumber = 1;
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_RIGHT_TOP:
+                case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                     m_bStublineStartPnt = p3TopRightArrow;
                     LeaderPlacement.FrameAnchorPointNumber = 2;
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_TOP:
+                case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                     m_bStublineStartPnt = p3TopMiddle;
                     LeaderPlacement.FrameAnchorPointNumber = 3;
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_TOP_LEFT:
+                case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                     m_bStublineStartPnt = p3MidTopArrow;
                     LeaderPlacement.FrameAnchorPointNumber = 4;
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_LEFT:
+                case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                     m_bStublineStartPnt = p3BottomMiddle;
                     LeaderPlacement.FrameAnchorPointNumber = 5;
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_BOTTOM_LEFT:
+                case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                     m_bStublineStartPnt = p3MidTopText;
                     LeaderPlacement.FrameAnchorPointNumber = 6;
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_LEFT_TOP_ARROW:
+                case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                     m_bStublineStartPnt = p3LeftTopArrow;
                     LeaderPlacement.FrameAnchorPointNumber = 7;
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_BOTTOM_RIGHT:
+                case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                     m_bStublineStartPnt = p3BottomRight;
                     LeaderPlacement.FrameAnchorPointNumber = 8;
                     break;
                 // Auto positions only append candidates and leave the stub start unchanged.
                 // Nothing here clears FrameAnchorPointsList, so repeated calls keep adding to it.
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_AUTO_BOTTOM_SETBACK:
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_AUTO_BOTTOM_NO_SETBACK:
+                case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                     FrameAnchorPointsList.Add(p3MidTopText);
                     FrameAnchorPointsList.Add(p3LeftTopArrow);
                     FrameAnchorPointsList.Add(p3BottomRight);
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_AUTO_TOP_SETBACK:
+                case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                     FrameAnchorPointsList.Add(p3TopMiddle);
                     FrameAnchorPointsList.Add(p3MidTopArrow);
                     FrameAnchorPointsList.Add(p3BottomMiddle);
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_AUTO_LEFT_RIGHT_SETBACK:
+                case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                     FrameAnchorPointsList.Add(p3NumberBase1);
                     FrameAnchorPointsList.Add(p3TopRightArrow);
                     break;
-                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACH_LEFT_DIAGONAL:
+                case PMILEADER_ATTACHPOSITION.CLOSEST:
                     if (attachStoodState == PMIBOOLTYPE.YES ||
                         attachStoodState == PMIBOOLTYPE.PMITRUE)
                     {

@@ -314,52 +314,52 @@ namespace DRARINIX.MelveTor.PMI
                     //Now update the stub and Anchor points
                     switch (StubLeaderPosition)
                     {
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPLEFTCORNER:
+                        case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                             {
                                 m_bStublineStartPnt = TopLeftPoint;
                                 LeaderPlacement.FrameAnchorPointNumber = 1; break;
                             }
 
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPCENTER:
+                        case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                             {
                                 m_bStublineStartPnt = TopCenterPoint;
                                 LeaderPlacement.FrameAnchorPointNumber = 2;
                                 break;
                             }
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPRIGHTCORNER:
+                        case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                             {
                                 m_bStublineStartPnt = TopRightPoint;
                                 LeaderPlacement.FrameAnchorPointNumber = 3;
                                 break;
                             }
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_CENTERRIGHT:
+                        case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                             {
                                 m_bStublineStartPnt = RightCenterPoint;
                                 LeaderPlacement.FrameAnchorPointNumber = 4;
                                 break;
                             }
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOMRIGHTCORNER:
+                        case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                             {
                                 m_bStublineStartPnt = BottomRightPoint;
                                 LeaderPlacement.FrameAnchorPointNumber = 5;
                                 break;
                             }
                         // Both centre-edge positions share the left centre, anchor 6.
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_CENTERRIGHTEDGE:
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_CENTERLEFTEDGE:
+                        case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
+                        case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_LEFT:
                             {
                                 m_bStublineStartPnt = LeftCenterPoint;
                                 LeaderPlacement.FrameAnchorPointNumber = 6;
                                 break;
                             }
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOMCENTER:
+                        case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                             {
                                 m_bStublineStartPnt = BottomCenterPoint;
                                 LeaderPlacement.FrameAnchorPointNumber = 7;
                                 break;
                             }
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOMLEFTCORNER:
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOMLEFTEDGE:
+                        case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
+                        case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_RIGHT:
                             {
                                 m_bStublineStartPnt = BottonLeftPoint;
                                 LeaderPlacement.FrameAnchorPointNumber = 8;
@@ -368,28 +368,28 @@ namespace DRARINIX.MelveTor.PMI
                         // Multi-point positions add to FrameAnchorPointsList and leave the stub
                         // start unchanged. The list is never cleared here, so repeated calls
                         // append further points.
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TWOSIDESRIGHT:
+                        case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                             {
                                 FrameAnchorPointsList.Add(RightCenterPoint);
                                 FrameAnchorPointsList.Add(BottomRightPoint);
                                 break;
                             }
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TWOSIDESLEFT:
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_THREESIDESLEFT:
+                        case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                        case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                             {
                                 FrameAnchorPointsList.Add(LeftCenterPoint);
                                 FrameAnchorPointsList.Add(BottomCenterPoint);
                                 FrameAnchorPointsList.Add(BottonLeftPoint);
                                 break;
                             }
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_THREESIDESRIGHT:
+                        case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                             {
                                 FrameAnchorPointsList.Add(TopLeftPoint);
                                 FrameAnchorPointsList.Add(TopCenterPoint);
                                 FrameAnchorPointsList.Add(TopRightPoint);
                                 break;
                             }
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOMSIDE:
+                        case PMILEADER_ATTACHPOSITION.CLOSEST:
                             {
                                 switch (StandardBehaviourStatus)
                                 {
@@ -417,7 +417,7 @@ namespace DRARINIX.MelveTor.PMI
 
                             }
                             break;
-                        case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ALLBUTBOTTOMSIDE:
+                        case PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT:
                             // The anchor index saved earlier picks the stub point. An index of 0
                             // fills the candidate list instead, and any other unknown value falls
                             // back to the left centre with index 6.

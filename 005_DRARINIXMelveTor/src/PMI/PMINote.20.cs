@@ -120,7 +120,7 @@ namespace DRARINIX.MelveTor.PMI
             // This stays at the origin if no branch finds an anchor.
             double[] bLeaderStubStartPnt = new double[] { 0, 0, 0 };
             
-            if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Automatic)
+            if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 if (LeaderAnchorPointNumber == 0)
                 {
@@ -173,7 +173,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (LeaderAttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Closest:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                     {
                         double dist = 0;
 
@@ -206,10 +206,10 @@ namespace DRARINIX.MelveTor.PMI
                         UpdatePMIBoundingBox(bLeaderStartPnt[0], bLeaderStartPnt[1], bLeaderStartPnt[2]);
                         break;
                     }
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_MiddleLeft:
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_MiddleRight:
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Bottom:
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_Top:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                     {
                         double dist = 0;
 
@@ -240,7 +240,7 @@ namespace DRARINIX.MelveTor.PMI
                                 {
                                     // MiddleLeft flips the stub length before it is used along the
                                     // y axis.
-                                    if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_MiddleLeft)
+                                    if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE)
                                     {
                                         LeaderStublineLength = -LeaderStublineLength;
                                     }

@@ -295,7 +295,7 @@ namespace DRARINIX.MelveTor.PMI
                             // are.
                             switch (leaderposition)
                             {
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFT_TOP_CORNER:
+                                case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                                     {
                                         // The stub start holds a reference to the point array.
                                         // These arrays are created fresh on each call.
@@ -303,43 +303,43 @@ namespace DRARINIX.MelveTor.PMI
                                         this.LeaderPlacement.FrameAnchorPointNumber = 1;
                                     }
                                     break;
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFT_MIDDLE:
+                                case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                                     {
                                         this.m_bStublineStartPnt = LeftTop;
                                         this.LeaderPlacement.FrameAnchorPointNumber = 2;
                                     }
                                     break;
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHT_TOP_CORNER:
+                                case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                                     {
                                         this.m_bStublineStartPnt = RightTop;
                                         this.LeaderPlacement.FrameAnchorPointNumber = 3;
                                     }
                                     break;
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHT_MIDDLE:
+                                case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                                     {
                                         this.m_bStublineStartPnt = Right;
                                         this.LeaderPlacement.FrameAnchorPointNumber = 4;
                                     }
                                     break;
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHT_BOTTOM_CORNER:
+                                case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                                     {
                                         this.m_bStublineStartPnt = RightBottom;
                                         this.LeaderPlacement.FrameAnchorPointNumber = 5;
                                     }
                                     break;
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFT_BOTTOM_CORNER:
+                                case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                                     {
                                         this.m_bStublineStartPnt = Corner1Copy;
                                         this.LeaderPlacement.FrameAnchorPointNumber = 6;
                                     }
                                     break;
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOM_MIDDLE:
+                                case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                                     {
                                         this.m_bStublineStartPnt = Bottom;
                                         this.LeaderPlacement.FrameAnchorPointNumber = 7;
                                     }
                                     break;
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHT:
+                                case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                                     {
                                         this.m_bStublineStartPnt = LeftBottom;
                                         this.LeaderPlacement.FrameAnchorPointNumber = 8;
@@ -347,7 +347,7 @@ namespace DRARINIX.MelveTor.PMI
                                     break;
                                 // Left-right parallel offers the left-middle and right-middle
                                 // points.
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFT_RIGHT_PARALLEL:
+                                case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                                     {
                                         this.FrameAnchorPointsList.Add(Right);
                                         this.FrameAnchorPointsList.Add(RightBottom);
@@ -355,8 +355,8 @@ namespace DRARINIX.MelveTor.PMI
                                     break;
                                 // Middle-all-sides and vertical share the bottom edge: origin,
                                 // bottom-middle and bottom-right.
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_MIDDLE_ALL_SIDES:
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_VERTICAL:
+                                case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                                case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                                     {
                                         this.FrameAnchorPointsList.Add(Corner1Copy);
                                         this.FrameAnchorPointsList.Add(Bottom);
@@ -365,14 +365,14 @@ namespace DRARINIX.MelveTor.PMI
                                     break;
                                 // Horizontal offers the top edge: top-left, top-middle and
                                 // top-right.
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_HORIZONTAL:
+                                case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                                     {
                                         this.FrameAnchorPointsList.Add(Top);
                                         this.FrameAnchorPointsList.Add(LeftTop);
                                         this.FrameAnchorPointsList.Add(RightTop);
                                     }
                                     break;
-                                case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_AUTO:
+                                case PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT:
                                     {
                                         // Auto reuses a previously stored anchor number, so a
                                         // choice made earlier keeps the same point on redraw.

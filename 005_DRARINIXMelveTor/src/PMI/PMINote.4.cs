@@ -255,7 +255,7 @@ namespace DRARINIX.MelveTor.PMI
             // from that product number the frame anchor points differently, so each numbered case
             // maps to a different point for them.
             var SourceProgramName = (Parent.RootNode as FileItemNode).GetValue(PROPERTY.PLATFORM);
-            if (attachPosition == PMILEADER_ATTACHPOSITION.Border)
+            if (attachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 // FrameAnchorPointNumber picks one of the points computed above as the leader
                 // start; numbers 9 and 10 have no per-product split, and any number outside 0..10
@@ -397,7 +397,7 @@ namespace DRARINIX.MelveTor.PMI
                 // Border switch.
                 switch (attachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.Outer_TopLeft:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = cornerTAB;
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
@@ -408,7 +408,7 @@ namespace DRARINIX.MelveTor.PMI
                             LeaderPlacement.FrameAnchorPointNumber = 2;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.Outer_TopRight:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = stubTAB_t;
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
@@ -419,7 +419,7 @@ namespace DRARINIX.MelveTor.PMI
                             LeaderPlacement.FrameAnchorPointNumber = 3;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.Outer_BottomRight:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = cornerHAB_t;
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
@@ -433,11 +433,11 @@ namespace DRARINIX.MelveTor.PMI
                     // Outer_MidTop and Outer_MidBottom store 1 and 5 for every source, but those
                     // numbers resolve to leftStubPnt and rightStubPnt only under the "solid edge"
                     // numbering.
-                    case PMILEADER_ATTACHPOSITION.Outer_MidTop:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_OF_TOP_LINE_LEFT:
                         m_bStublineStartPnt = leftStubPnt;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case PMILEADER_ATTACHPOSITION.Outer_BottomLeft:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = stubTAB;
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
@@ -448,11 +448,11 @@ namespace DRARINIX.MelveTor.PMI
                             LeaderPlacement.FrameAnchorPointNumber = 10;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.Outer_MidBottom:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_OF_TOP_LINE_RIGHT:
                         m_bStublineStartPnt = rightStubPnt;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case PMILEADER_ATTACHPOSITION.Outer_LeftBottom:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = temp;
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
@@ -463,7 +463,7 @@ namespace DRARINIX.MelveTor.PMI
                             LeaderPlacement.FrameAnchorPointNumber = 6;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.Outer_LeftTop:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = leftEDF;
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
@@ -474,7 +474,7 @@ namespace DRARINIX.MelveTor.PMI
                             LeaderPlacement.FrameAnchorPointNumber = 9;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.Outer_MidLeft:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = rightEDF;
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
@@ -485,7 +485,7 @@ namespace DRARINIX.MelveTor.PMI
                             LeaderPlacement.FrameAnchorPointNumber = 8;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.Outer_MidRight:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = cornerHAB;
                         if (SourceProgramName.ToLower() != "solid edge")
                         {
@@ -496,7 +496,7 @@ namespace DRARINIX.MelveTor.PMI
                             LeaderPlacement.FrameAnchorPointNumber = 7;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.TopEdgeCenter:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (standardBehaviourFlag == PMIBOOLTYPE.YES || standardBehaviourFlag == PMIBOOLTYPE.PMITRUE)
                         {
                             FrameAnchorPointsList.Add(leftEDF);
@@ -517,17 +517,17 @@ namespace DRARINIX.MelveTor.PMI
                     // The edge-center and NoAttach positions only append candidates and do not set
                     // m_bStublineStartPnt; FrameAnchorPointsList is appended to, never cleared
                     // here.
-                    case PMILEADER_ATTACHPOSITION.RightEdgeCenter:
-                    case PMILEADER_ATTACHPOSITION.BottomEdgeCenter:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(leftEDF);
                         FrameAnchorPointsList.Add(rightEDF);
                         FrameAnchorPointsList.Add(cornerHAB);
                         break;
-                    case PMILEADER_ATTACHPOSITION.LeftEdgeCenter:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(stubTAB);
                         FrameAnchorPointsList.Add(temp);
                         break;
-                    case PMILEADER_ATTACHPOSITION.NoAttach:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(cornerTAB);
                         FrameAnchorPointsList.Add(stubTAB_t);
                         FrameAnchorPointsList.Add(cornerHAB_t);

@@ -243,7 +243,7 @@ namespace DRARINIX.MelveTor.PMI
                 // In auto mode, the stored anchor number 1 to 6 selects the stub start point.
                 // Number 0 instead fills the candidate list, and anything else falls back to the
                 // bottom-left corner.
-                if (AttachPosition == PMILEADER_ATTACHPOSITION.PMIAUTO)
+                if (AttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
                 {
                     switch (LeaderPlacement.FrameAnchorPointNumber)
                     {
@@ -306,7 +306,7 @@ namespace DRARINIX.MelveTor.PMI
                     // numbers follow the triangle's points, not the literal position names.
                     switch (AttachPosition)
                     {
-                        case PMILEADER_ATTACHPOSITION.PMIBOTTOMLEFT:
+                        case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                             {
                                 m_bStublineStartPnt = Point3;
                                 {
@@ -314,8 +314,8 @@ namespace DRARINIX.MelveTor.PMI
                                 }
                             }
                             break;
-                        case PMILEADER_ATTACHPOSITION.PMIBOTTOMRIGHT:
-                        case PMILEADER_ATTACHPOSITION.PMITOP:
+                        case PMILEADER_ATTACHPOSITION.TOP_LEFT:
+                        case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                             {
                                 m_bStublineStartPnt = aAB;
                                 {
@@ -323,7 +323,7 @@ namespace DRARINIX.MelveTor.PMI
                                 }
                             }
                             break;
-                        case PMILEADER_ATTACHPOSITION.PMIMIDDLERIGHT:
+                        case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                             {
                                 m_bStublineStartPnt = Point1;
                                 {
@@ -331,8 +331,8 @@ namespace DRARINIX.MelveTor.PMI
                                 }
                             }
                             break;
-                        case PMILEADER_ATTACHPOSITION.PMITOPRIGHT:
-                        case PMILEADER_ATTACHPOSITION.PMITOPLEFT:
+                        case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
+                        case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                             {
                                 m_bStublineStartPnt = bBC;
                                 {
@@ -340,7 +340,7 @@ namespace DRARINIX.MelveTor.PMI
                                 }
                             }
                             break;
-                        case PMILEADER_ATTACHPOSITION.PMIBOTTOM:
+                        case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                             {
                                 m_bStublineStartPnt = Point2;
                                 {
@@ -348,7 +348,7 @@ namespace DRARINIX.MelveTor.PMI
                                 }
                             }
                             break;
-                        case PMILEADER_ATTACHPOSITION.PMIMIDDLELEFT:
+                        case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                             {
                                 m_bStublineStartPnt = AttachPoint;
                                 {
@@ -358,28 +358,28 @@ namespace DRARINIX.MelveTor.PMI
                             break;
                         // The multi-point positions add candidates to the list without changing
                         // the stub point or the stored number.
-                        case PMILEADER_ATTACHPOSITION.PMIFIRST_MIDDLE:
-                        case PMILEADER_ATTACHPOSITION.PMILAST_MIDDLE:
+                        case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                        case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                             {
                                 FrameAnchorPointsList.Add(Point3);
                                 FrameAnchorPointsList.Add(AttachPoint);
                                 FrameAnchorPointsList.Add(Point2);
                             }
                             break;
-                        case PMILEADER_ATTACHPOSITION.PMIALL_MIDDLE_LEFT:
+                        case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                             {
                                 FrameAnchorPointsList.Add(aAB);
                                 FrameAnchorPointsList.Add(bBC);
                             }
                             break;
-                        case PMILEADER_ATTACHPOSITION.PMIALL_MIDDLE_RIGHT:
+                        case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                             {
                                 FrameAnchorPointsList.Add(aAB);
                                 FrameAnchorPointsList.Add(Point1);
                                 FrameAnchorPointsList.Add(bBC);
                             }
                             break;
-                        case PMILEADER_ATTACHPOSITION.PMIALL:
+                        case PMILEADER_ATTACHPOSITION.CLOSEST:
                             {
                                 if (bStandardLeader == PMIBOOLTYPE.YES || bStandardLeader == PMIBOOLTYPE.PMITRUE)
                                 {
@@ -692,7 +692,7 @@ namespace DRARINIX.MelveTor.PMI
 
             // In auto mode, the stored anchor number 1 to 8 selects the stub start point. Number 0
             // fills the candidate list, and anything else falls back to the bottom-left corner.
-            if (AttachPosition == PMILEADER_ATTACHPOSITION.PMIAUTO)
+            if (AttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -778,49 +778,49 @@ namespace DRARINIX.MelveTor.PMI
                 // number 1 to 8, so a later auto pass reproduces the same point.
                 switch (AttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.PMIBOTTOMRIGHT:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         {
                             m_bStublineStartPnt = Point4;
                             LeaderPlacement.FrameAnchorPointNumber = 1;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMIMIDDLERIGHT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         {
                             m_bStublineStartPnt = LinePoint2;
                             LeaderPlacement.FrameAnchorPointNumber = 2;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMITOPRIGHT:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         {
                             m_bStublineStartPnt = Point2;
                             LeaderPlacement.FrameAnchorPointNumber = 3;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMITOP:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         {
                             m_bStublineStartPnt = LinePoint1;
                             LeaderPlacement.FrameAnchorPointNumber = 4;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMITOPLEFT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         {
                             m_bStublineStartPnt = LinePoint3;
                             LeaderPlacement.FrameAnchorPointNumber = 5;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMIBOTTOMLEFT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         {
                             m_bStublineStartPnt = Point1;
                             LeaderPlacement.FrameAnchorPointNumber = 6;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMIMIDDLELEFT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         {
                             m_bStublineStartPnt = aB;
                             LeaderPlacement.FrameAnchorPointNumber = 7;
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMIBOTTOM:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         {
                             m_bStublineStartPnt = Point3;
                             LeaderPlacement.FrameAnchorPointNumber = 8;
@@ -828,28 +828,28 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     // The multi-point positions add candidates to the list without changing the
                     // stub point or the stored number.
-                    case PMILEADER_ATTACHPOSITION.PMIFIRST_MIDDLE:
-                    case PMILEADER_ATTACHPOSITION.PMILAST_MIDDLE:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(Point1);
                             FrameAnchorPointsList.Add(aB);
                             FrameAnchorPointsList.Add(Point3);
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMIALL_MIDDLE_LEFT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(LinePoint1);
                             FrameAnchorPointsList.Add(LinePoint3);
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMIALL_MIDDLE_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(Point4);
                             FrameAnchorPointsList.Add(LinePoint2);
                             FrameAnchorPointsList.Add(Point2);
                         }
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMIALL:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         {
                             if (bStandardLeader == PMIBOOLTYPE.YES || bStandardLeader == PMIBOOLTYPE.PMITRUE)
                             {

@@ -386,7 +386,7 @@ namespace DRARINIX.MelveTor.PMI
             // Anchor point numbers run 1 = left, 2 = top-left, 3 = top, 4 = top-right, 5 = right,
             // 6 = bottom-right, 7 = bottom, 8 = bottom-left. The attach-position branch below
             // writes back the same numbers, so the two tables must stay in step.
-            if (attachpos == PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_FRAMEANCHORPOINT)
+            if (attachpos == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -473,49 +473,49 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     // Each named position sets the start point and records its number, so a later
                     // call through the anchor-point branch picks the same point.
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_LEFTMIDPOINT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         {
                             m_bStublineStartPnt = leftPnt;
                             LeaderPlacement.FrameAnchorPointNumber = 1;
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_LEFTTOPPOINT:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         {
                             m_bStublineStartPnt = topLeft;
                             LeaderPlacement.FrameAnchorPointNumber = 2;
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_TOPMIDPOINT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         {
                             m_bStublineStartPnt = topPnt;
                             LeaderPlacement.FrameAnchorPointNumber = 3;
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_RIGHTTOPPOINT:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         {
                             m_bStublineStartPnt = topRight;
                             LeaderPlacement.FrameAnchorPointNumber = 4;
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_RIGHTMIDPOINT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         {
                             m_bStublineStartPnt = rightPnt;
                             LeaderPlacement.FrameAnchorPointNumber = 5;
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_BOTTOMRIGHTPOINT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         {
                             m_bStublineStartPnt = bottomRight;
                             LeaderPlacement.FrameAnchorPointNumber = 6;
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_BOTTOMMIDPOINT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         {
                             m_bStublineStartPnt = bottomPnt;
                             LeaderPlacement.FrameAnchorPointNumber = 7;
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_BOTTOMLEFTPOINT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         {
                             m_bStublineStartPnt = bottomLeft;
                             LeaderPlacement.FrameAnchorPointNumber = 8;
@@ -523,7 +523,7 @@ namespace DRARINIX.MelveTor.PMI
                         }
                     // The arrowhead list cases leave m_bStublineStartPnt and
                     // FrameAnchorPointNumber unchanged.
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_FRAMEALLARROWHEAD:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         {
                             if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                             {
@@ -547,28 +547,28 @@ namespace DRARINIX.MelveTor.PMI
 
                     // The bottom cases append bottom-left, bottom and bottom-right in that order,
                     // and the top case mirrors it.
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_FRAMEBOTTOMARROWHEAD:
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_FRAMEBOTTOMALLARROWHEAD:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(bottomLeft);
                             FrameAnchorPointsList.Add(bottomPnt);
                             FrameAnchorPointsList.Add(bottomRight);
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_FRAMETOPARROWHEAD:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(topLeft);
                             FrameAnchorPointsList.Add(topPnt);
                             FrameAnchorPointsList.Add(topRight);
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_FRAMELEFTRIGHTARROWHEAD:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(leftPnt);
                             FrameAnchorPointsList.Add(rightPnt);
                             break;
                         }
-                    case PMILEADER_ATTACHPOSITION.PMI_LEADER_ATTACHPOSITION_USER_DEFINED:
+                    case PMILEADER_ATTACHPOSITION.UNKNOWN:
                     // User-defined and unknown positions fall back to the left point, number 1.
                     default:
                         {

@@ -180,7 +180,7 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE StandardBehaviourStatus = LeaderPlacement.StandardBehaviourStatus;
             // In free attachment the stored point number chooses the stub start. Number 0 does not
             // pick a point; it offers every candidate through FrameAnchorPointsList instead.
-            if (AttachPosition == PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_FREE)
+            if (AttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -251,41 +251,41 @@ namespace DRARINIX.MelveTor.PMI
                 // LeaderPlacement. That keeps the stored number matching the point actually used.
                 switch (AttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFTMIDDLE:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = DP1;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFTTOP:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = DP2;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPMIDDLE:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = DP3;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHTTOP:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = DP4;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHTMIDDLE:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = DP5;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHTBOTTOM:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = DP6;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOMMIDDLE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = DP7;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFTBOTTOM:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = DP8;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
                     // ALLAROUND leaves the stub start unchanged and only fills the candidate list,
                     // with the same flat-to-screen restriction as free mode.
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ALLAROUND:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (StandardBehaviourStatus == PMIBOOLTYPE.YES ||
                             StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                         {
@@ -306,17 +306,17 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     // BOTTOM and CENTRE offer the three lower points, from lower-left through
                     // bottom to lower-right.
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BOTTOM:
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_CENTRE:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(DP8);
                         FrameAnchorPointsList.Add(DP7);
                         FrameAnchorPointsList.Add(DP6);
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(DP1);
                         FrameAnchorPointsList.Add(DP5);
                         break;
-                    case PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(DP2);
                         FrameAnchorPointsList.Add(DP3);
                         FrameAnchorPointsList.Add(DP4);

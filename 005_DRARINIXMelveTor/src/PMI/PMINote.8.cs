@@ -111,7 +111,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TempFramePnt7, FrameHeight * 0.5, Unitxaxis, TempFramePnt6);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_LEFT:
                     {
                         //base point:TempFramePnt1
                         TempFramePnt1 = loc;
@@ -149,7 +149,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(TempFramePnt7, FrameHeight * 0.5, Unitxaxis, TempFramePnt6);
                         break;
                     }
-                case UnifiedInterop.PMIANCHORTYPE.TOP_CENTER:
+                case UnifiedInterop.PMIANCHORTYPE.MIDDLE_RIGHT:
                     {
                         // Here loc is the midpoint of the right edge, between Pnt8 and Pnt2.
                         Vector.FindEndPoint(loc, -FrameHeight * 0.5, Unityaxis, TempFramePnt8);
@@ -259,7 +259,7 @@ namespace DRARINIX.MelveTor.PMI
 
             UnifiedInterop.PMIBOOLTYPE TempStatus = this.LeaderPlacement.StandardBehaviourStatus;
 
-            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.PMI_CENTER)
+            if (LeaderPlacement.enumAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 // Anchor numbers 1 to 8 run around the diamond: left, A, top, B, right, C, bottom,
                 // D. This is the same numbering the attach-position switch below writes back.
@@ -332,60 +332,60 @@ namespace DRARINIX.MelveTor.PMI
             {
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.LEFT_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = TempFramePnt1;
                         // Each fixed attach position also writes its anchor number back to
                         // LeaderPlacement, so the next pass takes the numbered branch above.
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOT_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = FramePointA;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.RIGHT_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = TempFramePnt5;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = FramePointB;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.LEFTBOTTOM:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = TempFramePnt3;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.RIGHT_BOT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = FramePointC;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.RIGHTTOP:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = TempFramePnt6;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.LEFT_TOP:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = FramePointD;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
                     // The corner and side choices add candidates only and leave
                     // m_bStublineStartPnt unchanged. The lower-left edge midpoint, bottom vertex
                     // and lower-right edge midpoint are added here.
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ANY_CORNER:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BEST_CORNER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(FramePointD);
                         FrameAnchorPointsList.Add(TempFramePnt6);
                         FrameAnchorPointsList.Add(FramePointC);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ANY_TOP:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(FramePointA);
                         FrameAnchorPointsList.Add(TempFramePnt5);
                         FrameAnchorPointsList.Add(FramePointB);
                         break;
                     // Only the left and right vertices are added as the bottom candidates.
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.ANY_BOT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(TempFramePnt1);
                         FrameAnchorPointsList.Add(TempFramePnt3);
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.EXPLICIT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.CLOSEST:
                         // This gives the same candidate sets as anchor number 0 above.
                         if (TempStatus == UnifiedInterop.PMIBOOLTYPE.YES || TempStatus == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                         {

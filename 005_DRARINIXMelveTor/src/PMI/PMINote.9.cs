@@ -251,7 +251,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // FRAME_ANCHORPOINT_END means the leader start is chosen by number. Numbering: 1
             // top-left, 2 top-middle, 3 top-right, 4 left-middle, 5 flag tip, 6 bottom-left, 7
             // bottom-middle, 8 bottom-right.
-            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.FRAME_ANCHORPOINT_END)
+            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -356,42 +356,42 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                 // use FRAME_ANCHORPOINT_END pick the same point.
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.FRAME_LEFTBOTTOMLEFT_ANCHOR://start point enumAttachPosition = 4
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT://start point enumAttachPosition = 4
                         {
                             m_bStublineStartPnt = pt2;
                             LeaderPlacement.FrameAnchorPointNumber = 1;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_LEFTMIDDLELEFT_ANCHOR://start point enumAttachPosition = 5
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER://start point enumAttachPosition = 5
                         {
                             m_bStublineStartPnt = TopFrameEdge;
                             LeaderPlacement.FrameAnchorPointNumber = 2;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_TOPLEFT_ANCHOR://start point enumAttachPosition = 6
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT://start point enumAttachPosition = 6
                         {
                             m_bStublineStartPnt = pt4;
                             LeaderPlacement.FrameAnchorPointNumber = 3;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_TOPMIDDLE_ANCHOR://start point  enumAttachPosition = 7
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT://start point  enumAttachPosition = 7
                         {
                             m_bStublineStartPnt = LeftFrameEdge;
                             LeaderPlacement.FrameAnchorPointNumber = 4;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_TOPRIGHT_ANCHOR://start point enumAttachPosition = 9
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT://start point enumAttachPosition = 9
                         {
                             m_bStublineStartPnt = FlagTipPoint;
                             LeaderPlacement.FrameAnchorPointNumber = 5;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_RIGHTMIDDLERIGHT_ANCHOR://start point enumAttachPosition = 10
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT://start point enumAttachPosition = 10
                         {
 
                             m_bStublineStartPnt = pt1;
@@ -399,14 +399,14 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_BOTTOMRIGHT_ANCHOR://start point enumAttachPosition = 11
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER://start point enumAttachPosition = 11
                         {
                             m_bStublineStartPnt = BottomFrameEdge;
                             LeaderPlacement.FrameAnchorPointNumber = 7;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_BOTTOMMIDDLE_ANCHOR://start point enumAttachPosition = 12
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT://start point enumAttachPosition = 12
                         {
 
                             m_bStublineStartPnt = pt3;
@@ -416,8 +416,8 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
 
                     // These cases only fill the candidate list and leave the stub-line start as it
                     // was.
-                    case PMILEADER_ATTACHPOSITION.BELOW_PMIFRAME:
-                    case PMILEADER_ATTACHPOSITION.UNDER_PMIFRAME:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(pt1);
                             FrameAnchorPointsList.Add(BottomFrameEdge);
@@ -425,14 +425,14 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.BESIDE_PMIFRAME:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(LeftFrameEdge);
                             FrameAnchorPointsList.Add(FlagTipPoint);
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.ABOVE_PMIFRAME:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(pt2);
                             FrameAnchorPointsList.Add(TopFrameEdge);
@@ -442,7 +442,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
 
                     // The parallel branch offers only the two side points, the same as the
                     // numbered case 0.
-                    case PMILEADER_ATTACHPOSITION.WITHIN_PMIFRAME:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                         {
                             //Add all the frame anchor points except the start point
@@ -757,7 +757,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // 00669148 Begin Added for variable stubline length
 
             PMIBOOLTYPE StandardStatus = LeaderPlacement.StandardBehaviourStatus;
-            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.FRAME_ANCHORPOINT_END)
+            if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 // Point numbers match the flag frame, except that 5 is the arc apex instead of a
                 // tip.
@@ -863,42 +863,42 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                 // reuse the same point.
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.FRAME_LEFTBOTTOMLEFT_ANCHOR://start point enumAttachPosition = 4
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT://start point enumAttachPosition = 4
                         {
                             m_bStublineStartPnt = pt2;
                             LeaderPlacement.FrameAnchorPointNumber = 1;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_LEFTMIDDLELEFT_ANCHOR://start point enumAttachPosition = 5
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER://start point enumAttachPosition = 5
                         {
                             m_bStublineStartPnt = TopFrameEdge;
                             LeaderPlacement.FrameAnchorPointNumber = 2;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_TOPLEFT_ANCHOR://start point enumAttachPosition = 6
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT://start point enumAttachPosition = 6
                         {
                             m_bStublineStartPnt = pt4;
                             LeaderPlacement.FrameAnchorPointNumber = 3;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_TOPMIDDLE_ANCHOR://start point enumAttachPosition = 7
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT://start point enumAttachPosition = 7
                         {
                             m_bStublineStartPnt = LeftFrameEdge;
                             LeaderPlacement.FrameAnchorPointNumber = 4;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_TOPRIGHT_ANCHOR://start point enumAttachPosition = 9
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT://start point enumAttachPosition = 9
                         {
                             m_bStublineStartPnt = RightArcEdge;
                             LeaderPlacement.FrameAnchorPointNumber = 5;
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_RIGHTMIDDLERIGHT_ANCHOR://start point enumAttachPosition = 10
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT://start point enumAttachPosition = 10
                         {
                             m_bStublineStartPnt = pt1;
                             LeaderPlacement.FrameAnchorPointNumber = 6;
@@ -906,7 +906,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_BOTTOMRIGHT_ANCHOR://start point enumAttachPosition = 11
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER://start point enumAttachPosition = 11
                         {
                             m_bStublineStartPnt = BottomFrameEdge;
                             LeaderPlacement.FrameAnchorPointNumber = 7;
@@ -914,7 +914,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.FRAME_BOTTOMMIDDLE_ANCHOR://start point enumAttachPosition = 12
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT://start point enumAttachPosition = 12
                         {
                             m_bStublineStartPnt = pt3;
                             LeaderPlacement.FrameAnchorPointNumber = 8;
@@ -922,8 +922,8 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.BELOW_PMIFRAME:
-                    case PMILEADER_ATTACHPOSITION.UNDER_PMIFRAME:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(pt1);
                             FrameAnchorPointsList.Add(BottomFrameEdge);
@@ -931,14 +931,14 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.BESIDE_PMIFRAME:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(LeftFrameEdge);
                             FrameAnchorPointsList.Add(RightArcEdge);
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.ABOVE_PMIFRAME:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         {
                             FrameAnchorPointsList.Add(pt2);
                             FrameAnchorPointsList.Add(TopFrameEdge);
@@ -946,7 +946,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                             break;
                         }
 
-                    case PMILEADER_ATTACHPOSITION.WITHIN_PMIFRAME:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (StandardStatus == PMIBOOLTYPE.YES || StandardStatus == PMIBOOLTYPE.PMITRUE)
                         {
                             //Add all the frame anchor points except the start point

@@ -226,7 +226,7 @@ namespace DRARINIX.MelveTor.PMI
 
 					// For left attachment, frame anchor point numbers 1 to 10 go round the frame.
 					// Any other number falls back to middle-left.
-					if(LeaderPlacementAnchorPosition.enumAttachPosition == PMILEADER_ATTACHPOSITION.AP_LEFT)
+					if(LeaderPlacementAnchorPosition.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
 					{
 						switch (LeaderPlacementAnchorPosition.FrameAnchorPointNumber)
 						{
@@ -260,23 +260,23 @@ namespace DRARINIX.MelveTor.PMI
 						// is used only for the "solid edge" case.
 						switch(LeaderPlacementAnchorPosition.enumAttachPosition)
 						{
-							case PMILEADER_ATTACHPOSITION.AP_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT;
+							case PMILEADER_ATTACHPOSITION.MIDDLE_OF_TOP_LINE_LEFT : anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_TOP : anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_LEFT;
+							case PMILEADER_ATTACHPOSITION.TOP_LEFT : anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_LEFT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_TOP_LEFT : anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_CENTER;
+							case PMILEADER_ATTACHPOSITION.TOP_CENTER : anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_CENTER;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_TOP_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_RIGHT;
+							case PMILEADER_ATTACHPOSITION.TOP_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.TOP_RIGHT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOM : anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT;
+							case PMILEADER_ATTACHPOSITION.MIDDLE_OF_TOP_LINE_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOM_LEFT : anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_RIGHT;
+							case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_RIGHT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOM_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_RIGHT;
+							case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_RIGHT;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOMRIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_CENTER;
+							case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER : anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_CENTER;
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_UPPERRIGHT : anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_LEFT;
+							case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT : anchorPosition.enumAnchorType = PMIANCHORTYPE.BOTTOM_LEFT;
 								break;
 							default: anchorPosition.enumAnchorType = PMIANCHORTYPE.MIDDLE_LEFT;
 								break;
@@ -483,7 +483,7 @@ namespace DRARINIX.MelveTor.PMI
 					// The axis and sign choices follow the same frame-point and attach-position
 					// tables as GetAnchorPosition. For example, frame point 2 (top-left) steps by
 					// -StubLength along y, so a point at (0, 0, 0) with stub 5 becomes (0, -5, 0).
-					if(LeaderPlacementBasePoint.enumAttachPosition == PMILEADER_ATTACHPOSITION.AP_LEFT)
+					if(LeaderPlacementBasePoint.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
 					{
 						switch (LeaderPlacementBasePoint.FrameAnchorPointNumber)
 						{
@@ -515,25 +515,25 @@ namespace DRARINIX.MelveTor.PMI
 					{
 						switch(LeaderPlacementBasePoint.enumAttachPosition)
 						{
-							case PMILEADER_ATTACHPOSITION.AP_RIGHT	: Vector.FindEndPoint (ComputedPoint, StubLength, xAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.MIDDLE_OF_TOP_LINE_LEFT	: Vector.FindEndPoint (ComputedPoint, StubLength, xAxis, GrossComputedPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_TOP	: Vector.FindEndPoint (ComputedPoint, -StubLength, yAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.TOP_LEFT	: Vector.FindEndPoint (ComputedPoint, -StubLength, yAxis, GrossComputedPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_TOP_LEFT	:Vector.FindEndPoint (ComputedPoint, -StubLength, yAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.TOP_CENTER	:Vector.FindEndPoint (ComputedPoint, -StubLength, yAxis, GrossComputedPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_TOP_RIGHT	:Vector.FindEndPoint (ComputedPoint, -StubLength, yAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.TOP_RIGHT	:Vector.FindEndPoint (ComputedPoint, -StubLength, yAxis, GrossComputedPoint);
 								break;	
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOM	:Vector.FindEndPoint (ComputedPoint, -StubLength, xAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.MIDDLE_OF_TOP_LINE_RIGHT	:Vector.FindEndPoint (ComputedPoint, -StubLength, xAxis, GrossComputedPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOM_LEFT:Vector.FindEndPoint (ComputedPoint, -StubLength, xAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:Vector.FindEndPoint (ComputedPoint, -StubLength, xAxis, GrossComputedPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOM_RIGHT:Vector.FindEndPoint (ComputedPoint, -StubLength, xAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:Vector.FindEndPoint (ComputedPoint, -StubLength, xAxis, GrossComputedPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_BOTTOMRIGHT:Vector.FindEndPoint (ComputedPoint, StubLength, yAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:Vector.FindEndPoint (ComputedPoint, StubLength, yAxis, GrossComputedPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_UPPERRIGHT: Vector.FindEndPoint (ComputedPoint, StubLength, yAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT: Vector.FindEndPoint (ComputedPoint, StubLength, yAxis, GrossComputedPoint);
 								break;
-							case PMILEADER_ATTACHPOSITION.AP_UPPERLEFT: Vector.FindEndPoint (ComputedPoint, StubLength, xAxis, GrossComputedPoint);
+							case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT: Vector.FindEndPoint (ComputedPoint, StubLength, xAxis, GrossComputedPoint);
 								break;
 							default : Vector.FindEndPoint (ComputedPoint, StubLength, xAxis, GrossComputedPoint);
 								break;

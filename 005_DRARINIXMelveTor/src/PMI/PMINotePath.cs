@@ -295,7 +295,7 @@ namespace DRARINIX.MelveTor.PMI
             // order listed in case 0. Number 0 offers every candidate rather than a single start
             // point. Standard behaviour limits the choice to the two jog points, which is why case
             // 2 then maps to the right jog point.
-            if (PMILeaderPoint2Jpoint == PMILEADER_ATTACHPOSITION.ATTACH_MANUALFRAMEPOINT)
+            if (PMILeaderPoint2Jpoint == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (LeaderPlacement.FrameAnchorPointNumber)
                 {
@@ -359,53 +359,53 @@ namespace DRARINIX.MelveTor.PMI
                 // placement. This lets a later manual-frame-point pass resolve to the same point.
                 switch (PMILeaderPoint2Jpoint)
                 {
-                    case PMILEADER_ATTACHPOSITION.ATTACH_TL:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                         m_bStublineStartPnt = TopLeftjogpnt;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_TR:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
                         m_bStublineStartPnt = Pnt3;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_BL:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         m_bStublineStartPnt = TopPnt;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_BR:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                         m_bStublineStartPnt = P5;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_LC:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                         m_bStublineStartPnt = TopRightjogpnt;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_RC:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         m_bStublineStartPnt = P6;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_BC:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         m_bStublineStartPnt = RulerPnt;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_TC:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         m_bStublineStartPnt = P7;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_HORIZONTALPOINT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(P7);
                         FrameAnchorPointsList.Add(RulerPnt);
                         FrameAnchorPointsList.Add(P6);
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_VERTICALPOINT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(TopLeftjogpnt);
                         FrameAnchorPointsList.Add(TopRightjogpnt);
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_NORMALPOINT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                         FrameAnchorPointsList.Add(Pnt3);
                         FrameAnchorPointsList.Add(TopPnt);
                         FrameAnchorPointsList.Add(P5);
                         break;
-                    case PMILEADER_ATTACHPOSITION.ATTACH_ALLPOINT:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE ||
                             StandardBehaviourStatus == PMIBOOLTYPE.YES)
                         {

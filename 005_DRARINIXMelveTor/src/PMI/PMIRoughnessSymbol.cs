@@ -841,64 +841,64 @@ namespace DRARINIX.MelveTor.PMI
             // picks among them by distance or index.
             switch (LeaderPlacement.enumAttachPosition)
             {
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASELEFT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                     {
                         m_bStublineStartPnt = locationoftextatupside;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASECENTER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                     {
                         m_bStublineStartPnt = locationoftextatdownside;
 
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASERIGHT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                     {
                         m_bStublineStartPnt = locationoftextfromleftsideat4filed;
 
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
                     {
                         m_bStublineStartPnt = locationoftextfromcontour;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_CENTER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
                     {
                         m_bStublineStartPnt = loc_colentiresideleft;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                     {
                         m_bStublineStartPnt = locationoftextatbottomside;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPLEFT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                     {
                         m_bStublineStartPnt = loc_colotherside;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPCENTER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CENTER:
                     {
                         m_bStublineStartPnt = loc_coldownleft;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPRIGHT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                     {
                         m_bStublineStartPnt = loc_colentireside;
                         LeaderPlacement.FrameAnchorPointNumber = 9;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASETOP:
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYPROPER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -909,7 +909,7 @@ namespace DRARINIX.MelveTor.PMI
                         AnchorPointsList.Add(locationoftextfromleftsideat4filed);
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYBETTER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -920,7 +920,7 @@ namespace DRARINIX.MelveTor.PMI
                         AnchorPointsList.Add(loc_colentireside);
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYLESS:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -933,7 +933,7 @@ namespace DRARINIX.MelveTor.PMI
                     break;
                 // The order of these nine points is what the leader code relies on: index mod 3
                 // gives the column, left, centre or right.
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANY:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.CLOSEST:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -950,7 +950,7 @@ namespace DRARINIX.MelveTor.PMI
                         AnchorPointsList.Add(loc_colentireside);
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_SHOULDER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -1160,64 +1160,64 @@ namespace DRARINIX.MelveTor.PMI
 
             switch (LeaderPlacement.enumAttachPosition)
             {
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASELEFT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                     {
                         m_bStublineStartPnt = locationoftextatupside;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASECENTER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                     {
                         m_bStublineStartPnt = locationoftextatdownside;
 
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASERIGHT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                     {
                         m_bStublineStartPnt = locationoftextfromleftsideat4filed;
 
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
                     {
                         m_bStublineStartPnt = locationoftextfromcontour;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_CENTER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
                     {
                         m_bStublineStartPnt = loc_colentiresideleft;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
                     {
                         m_bStublineStartPnt = locationoftextatbottomside;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPLEFT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
                     {
                         m_bStublineStartPnt = loc_colotherside;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPCENTER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CENTER:
                     {
                         m_bStublineStartPnt = loc_coldownleft;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPRIGHT:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
                     {
                         m_bStublineStartPnt = loc_colentireside;
                         LeaderPlacement.FrameAnchorPointNumber = 9;
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASETOP:
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYPROPER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -1228,7 +1228,7 @@ namespace DRARINIX.MelveTor.PMI
                         AnchorPointsList.Add(locationoftextfromleftsideat4filed);
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYBETTER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -1239,7 +1239,7 @@ namespace DRARINIX.MelveTor.PMI
                         AnchorPointsList.Add(loc_colentireside);
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYLESS:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -1250,7 +1250,7 @@ namespace DRARINIX.MelveTor.PMI
                         AnchorPointsList.Add(locationoftextatbottomside);
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANY:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.CLOSEST:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -1267,7 +1267,7 @@ namespace DRARINIX.MelveTor.PMI
                         AnchorPointsList.Add(loc_colentireside);
                     }
                     break;
-                case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_SHOULDER:
+                case UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT:
                     {
                         if (AnchorPointsList.Count > 0)
                         {
@@ -1762,26 +1762,26 @@ namespace DRARINIX.MelveTor.PMI
 
                 switch (LeaderPlacement.enumAttachPosition)
                 {
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_SHOULDER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT:
                         {
                             AnchorPointsList.Add(uppointatleader);
                             AnchorPointsList.Add(locationoftextatupside);
                             AnchorPointsList.Add(uppointatleaderposition);
                         }
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASECENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         {
                             m_bStublineStartPnt = locationoftextatupside;
                             LeaderPlacement.FrameAnchorPointNumber = 2;
                         }
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASERIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         {
                             m_bStublineStartPnt = uppointatleaderposition;
                             LeaderPlacement.FrameAnchorPointNumber = 3;
                         }
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASELEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                     default:
                         {
                             m_bStublineStartPnt = uppointatleader;
@@ -2929,7 +2929,7 @@ namespace DRARINIX.MelveTor.PMI
             string applicationname = (Parent.RootNode as FileItemNode).GetValue(UnifiedInterop.PROPERTY.PLATFORM);
             // Shoulder leaders draw the shoulder line through the stored anchor points before the
             // leader itself.
-            if (LeaderAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_SHOULDER)
+            if (LeaderAttachPosition == UnifiedInterop.PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 switch (FrameAnchorPointNumber)//jogpoint count
                 {
@@ -3014,34 +3014,34 @@ namespace DRARINIX.MelveTor.PMI
 
                 switch (LeaderAttachPosition)
                 {
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_LEFT:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPLEFT:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASELEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
                         {
                             Vector.FindEndPoint(tempstubendpoint, -length1, xaxis_, basePoint);
                         }
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_RIGHT:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_TOPRIGHT:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASERIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                         {
                             Vector.FindEndPoint(tempstubendpoint, length1, xaxis_, basePoint);
                         }
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_CENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CENTER:
                         {
                             Vector.FindEndPoint(tempstubendpoint, length1, yaxis_, basePoint);
                         }
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_BASECENTER:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
                         {
                             Vector.FindEndPoint(tempstubendpoint, -length1, yaxis_, basePoint);
                         }
                         break;
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYPROPER:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYBETTER:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYLESS:
-                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANY:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
+                    case UnifiedInterop.PMILEADER_ATTACHPOSITION.CLOSEST:
                         {
                             // Only the anchor points stored by the last symbol draw are searched.
                             // An empty list leaves the stub at m_bStublineStartPnt.
@@ -3088,7 +3088,7 @@ namespace DRARINIX.MelveTor.PMI
                                         default:
                                             {
                                                 if (LeaderAttachPosition ==
-                                                    UnifiedInterop.PMILEADER_ATTACHPOSITION.PMILEADER_ATTACHPOSITION_ANYPROPER)
+                                                    UnifiedInterop.PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE)
                                                 {
                                                     // The negated length stays in effect for any later,
                                                     // closer point in this loop.

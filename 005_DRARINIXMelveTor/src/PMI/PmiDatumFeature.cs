@@ -2233,7 +2233,7 @@ namespace DRARINIX.MelveTor.PMI
             int FrameAnchorpoint = LeaderPlacement.FrameAnchorPointNumber;
             PMILEADER_ATTACHPOSITION enumAttachPosition = LeaderPlacement.enumAttachPosition;
            
-            if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_AUTOMATIC)
+            if (enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
                 // Anchor number 0 means no fixed anchor. The stub lines stored on the segments
                 // then decide, and only when there are any.
@@ -2265,10 +2265,10 @@ namespace DRARINIX.MelveTor.PMI
             { 
                 switch (enumAttachPosition)
                 {
-                    case PMILEADER_ATTACHPOSITION.PMILP_E:
-                    case PMILEADER_ATTACHPOSITION.PMILP_S:
-                    case PMILEADER_ATTACHPOSITION.PMILP_W:
-                    case PMILEADER_ATTACHPOSITION.PMILP_N:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
+                    case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
                     {
                         double distance = 0;
                         // Picks the frame anchor nearest to the terminator. The first candidate
@@ -2298,7 +2298,7 @@ namespace DRARINIX.MelveTor.PMI
                                 }
                                 else
                                 {
-                                    if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_N)
+                                    if (enumAttachPosition == PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE)
                                     {
                                         StubLineLength = -StubLineLength;
                                     }
@@ -2308,54 +2308,54 @@ namespace DRARINIX.MelveTor.PMI
                         }
                     }
                     break;
-                    case PMILEADER_ATTACHPOSITION.PMILP_ES:
-                    case PMILEADER_ATTACHPOSITION.PMILP_EN:
-                    case PMILEADER_ATTACHPOSITION.PMILP_WS:
-                    case PMILEADER_ATTACHPOSITION.PMILP_WN:
-                    case PMILEADER_ATTACHPOSITION.PMILP_CENTER:
-                    case PMILEADER_ATTACHPOSITION.PMILP_NE:
-                    case PMILEADER_ATTACHPOSITION.PMILP_SE:
-                    case PMILEADER_ATTACHPOSITION.PMILP_NW:
-                    case PMILEADER_ATTACHPOSITION.PMILP_SW:
+                    case PMILEADER_ATTACHPOSITION.TOP_LEFT:
+                    case PMILEADER_ATTACHPOSITION.TOP_CENTER:
+                    case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_CENTER:
+                    case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
+                    case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
                     {
                         // The same attach position maps to different anchor numbers for circle and
                         // square frames, because FrameAnchorPointsList is filled in a different
                         // order for each.
                         if (m_FrameType == PMIFRAMETYPE.CIRCLE)
                         {
-                            if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_ES)
+                            if (enumAttachPosition == PMILEADER_ATTACHPOSITION.TOP_LEFT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 2;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_SE)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.BOTTOM_LEFT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 8;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_SW)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 6;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_WS)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.TOP_RIGHT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 4;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_WN)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.MIDDLE_LEFT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 1;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_NW)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.BOTTOM_CENTER)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 7;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_NE)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 5;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_EN)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.TOP_CENTER)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 3;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_CENTER)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.MIDDLE_CENTER)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 9;
                             }
@@ -2366,39 +2366,39 @@ namespace DRARINIX.MelveTor.PMI
                         }
                         else
                         {
-                            if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_ES)
+                            if (enumAttachPosition == PMILEADER_ATTACHPOSITION.TOP_LEFT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 1;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_SE)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.BOTTOM_LEFT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 2;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_SW)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 3;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_WS)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.TOP_RIGHT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 4;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_WN)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.MIDDLE_LEFT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 5;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_NW)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.BOTTOM_CENTER)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 6;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_NE)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 7;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_EN)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.TOP_CENTER)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 8;
                             }
-                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.PMILP_CENTER)
+                            else if (enumAttachPosition == PMILEADER_ATTACHPOSITION.MIDDLE_CENTER)
                             {
                                 LeaderPlacement.FrameAnchorPointNumber = 9;
                             }
@@ -2414,7 +2414,7 @@ namespace DRARINIX.MelveTor.PMI
                         LeaderStubStartPnt = m_bStublineStartPnt;
                     }
                     break;
-                    case PMILEADER_ATTACHPOSITION.PMILP_MINPOINT:
+                    case PMILEADER_ATTACHPOSITION.CLOSEST:
                     default:
                        {
                         double distance = 0;
