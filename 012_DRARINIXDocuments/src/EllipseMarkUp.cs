@@ -178,7 +178,7 @@ namespace DRARINIX.Documents
             GraphicsPath localArrowPath = null;
             Rectangle[] localEditRect = null;
             GraphicsPath = ImageUtility.GetEllipseGraphicsPath(localStartPoint, localEndPoint,
-                out localCalloutPoint, out localEditRect, Callout, out localArrowPath, m_ImageControl.AspectRatio);
+                ref localCalloutPoint, ref localEditRect, Callout, ref localArrowPath, m_ImageControl.AspectRatio);
 
             // The callout point comes back in screen coordinates and is divided by the ratios so
             // the stored value stays zoom-independent.

@@ -272,24 +272,24 @@ namespace DRARINIX.Documents
             {
                 case "TEXT_RECTANGLE":
                     GraphicsPath = ImageUtility.GetRectangleGraphicsPath(localStartPoint, localEndPoint,
-                        out localCalloutPoint, out localEditRect, Callout, out localArrowPath, m_ImageControl.AspectRatio, false);
+                        ref localCalloutPoint, ref localEditRect, Callout, ref localArrowPath, m_ImageControl.AspectRatio, false);
                     // The text region is derived from MarkUpRegion, not from the local points
                     // passed to the path builder.
                     TextRegion = ImageUtility.GetRectangleInnerRectangle(MarkUpRegion);
                     break;
                 case "TEXT_ROUNDED_RECTANGLE":
                     GraphicsPath = ImageUtility.GetRectangleGraphicsPath(localStartPoint, localEndPoint,
-                        out localCalloutPoint, out localEditRect, Callout, out localArrowPath, m_ImageControl.AspectRatio, true);
+                        ref localCalloutPoint, ref localEditRect, Callout, ref localArrowPath, m_ImageControl.AspectRatio, true);
                     TextRegion = ImageUtility.GetRoundedRectangleInnerRectangle(MarkUpRegion);
                     break;
                 case "TEXT_ELLIPSE":
                     GraphicsPath = ImageUtility.GetEllipseGraphicsPath(localStartPoint, localEndPoint,
-                        out localCalloutPoint, out localEditRect, Callout, out localArrowPath, m_ImageControl.AspectRatio);
+                        ref localCalloutPoint, ref localEditRect, Callout, ref localArrowPath, m_ImageControl.AspectRatio);
                     TextRegion = ImageUtility.GetEllipseInnerRectangle(MarkUpRegion);
                     break;
                 case "TEXT_CLOUD":
                     GraphicsPath = ImageUtility.GetCloudGraphicsPath(localStartPoint, localEndPoint,
-                        out localCalloutPoint, out localEditRect, Callout, out localArrowPath, m_ImageControl.AspectRatio);
+                        ref localCalloutPoint, ref localEditRect, Callout, ref localArrowPath, m_ImageControl.AspectRatio);
                     TextRegion = ImageUtility.GetCloudInnerRectangle(MarkUpRegion);
                     break;
             }

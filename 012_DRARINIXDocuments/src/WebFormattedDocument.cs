@@ -307,6 +307,24 @@ namespace DRARINIX.Documents
 		}
 
 		/// <summary>
+		/// Shows a read-only copy in the temp folder (TempFilename) in place of the file, so that the
+		/// viewer cannot change the original. False when the copy cannot be made.
+		/// </summary>
+		private bool MakeDocumentReadonly(string extn)
+		{
+			try
+			{
+				CopyFiletoTempFolder(extn);
+				File.SetAttributes(TempFilename, File.GetAttributes(TempFilename) | FileAttributes.ReadOnly);
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
 		/// True means the file type opens outside the browser. A missing ProgID also gives true. A
 		/// ProgID with no BrowserFlags value gives false.
 		/// </summary>

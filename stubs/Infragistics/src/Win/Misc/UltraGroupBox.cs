@@ -1,16 +1,21 @@
 // Stand-in for the Infragistics control library, built on WinForms: a group box that draws its caption with HeaderAppearance and its inside with ContentAreaAppearance.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
 {
-    public class UltraGroupBox : GroupBox
+    public class UltraGroupBox : GroupBox, ISupportInitialize
     {
         private Appearance appearance, headerAppearance, contentAreaAppearance;
         private GroupBoxBorderStyle borderStyle;
 
         public UltraGroupBox() { }
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         public Appearance Appearance { get { return Watch(ref appearance); } set { Set(ref appearance, value); } }
 

@@ -24,6 +24,7 @@ namespace Infragistics.Win.UltraWinListView
         private readonly ImageList largeImages = new ImageList();
         private readonly ControlUIElementBase controlElement;
         private readonly ScrollBarLook scrollBarLook = new ScrollBarLook();
+        private readonly AppearancesCollection appearances = new AppearancesCollection();
         private UltraListViewStyle view;
         private UIElementBorderStyle borderStyle;
         private Appearance appearance;
@@ -81,6 +82,8 @@ namespace Infragistics.Win.UltraWinListView
         public UltraListViewItemSettings ItemSettings { get { return itemSettings; } }
 
         public ScrollBarLook ScrollBarLook { get { return scrollBarLook; } }
+
+        public AppearancesCollection Appearances { get { return appearances; } }
 
         public DefaultableBoolean UseOsThemes { get; set; }
 
@@ -295,7 +298,8 @@ namespace Infragistics.Win.UltraWinListView
                     base.View = System.Windows.Forms.View.List;
                     break;
             }
-            if (!viewSettingsList.ImageSize.IsEmpty && viewSettingsList.ImageSize != smallImages.ImageSize && smallImages.Images.Count == 0)
+            // An ImageSize of 0 or -1 means no images or the default size.
+            if (viewSettingsList.ImageSize.Width > 0 && viewSettingsList.ImageSize.Height > 0 && viewSettingsList.ImageSize != smallImages.ImageSize && smallImages.Images.Count == 0)
                 smallImages.ImageSize = viewSettingsList.ImageSize;
             CheckBoxes = viewSettingsList.CheckBoxStyle == CheckBoxStyle.CheckBox || viewSettingsDetails.CheckBoxStyle == CheckBoxStyle.CheckBox;
             MultiSelect = itemSettings.SelectionType != SelectionType.Single;

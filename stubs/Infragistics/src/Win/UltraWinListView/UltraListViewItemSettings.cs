@@ -29,7 +29,7 @@ namespace Infragistics.Win.UltraWinListView
 
         public DefaultableBoolean AllowEdit { get; set; }
 
-        public DefaultableBoolean SubItemsVisibleInToolTipByDefault { get; set; }
+        public bool SubItemsVisibleInToolTipByDefault { get; set; }
 
         public SelectionType SelectionType
         {

@@ -1,4 +1,4 @@
-// Stand-in for the Infragistics control library, built on WinForms: the selected items of a list view, read from the ListView.
+// Stand-in for the Infragistics control library, built on WinForms: the selected items of a list view, read from the ListView's items.
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -33,11 +33,12 @@ namespace Infragistics.Win.UltraWinListView
 
         private List<UltraListViewItem> Items()
         {
+            // Read from the items: Mono's ListView counts no selection before its window exists.
             List<UltraListViewItem> list = new List<UltraListViewItem>();
-            foreach (ListViewItem view in ((ListView)control).SelectedItems)
+            foreach (ListViewItem view in ((ListView)control).Items)
             {
                 UltraListViewItem item = view.Tag as UltraListViewItem;
-                if (item != null)
+                if (item != null && view.Selected)
                     list.Add(item);
             }
             return list;
