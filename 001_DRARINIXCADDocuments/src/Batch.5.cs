@@ -583,7 +583,7 @@ namespace DRARINIX.CADDocuments
 
                     if (treeNode != null)
                     {
-                        if (treeNode.GetNodeType() == UnifiedInterop.NODETYPE.ASSEMBLY_COMPONENT_NODE)
+                        if (treeNode.GetNodeType() == UnifiedInterop.NODETYPE.FILENODE)
                         {
                             for (int i = 0; i < treeNode.Nodes.Count; i++)
                             {

@@ -303,7 +303,7 @@ namespace DRARINIX.CADDocuments
         {
             // Container nodes are emptied depth-first, so each child's data is deleted before its
             // parent's.
-            if (node != null && node.GetNodeType() == NODETYPE.NODETYPE_CONTAINER)
+            if (node != null && node.GetNodeType() == NODETYPE.FILENODE)
             {
                 for (int iIndex = 0; iIndex < node.Nodes.Count; iIndex++)
                 {

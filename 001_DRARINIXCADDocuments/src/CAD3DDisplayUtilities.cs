@@ -28,19 +28,19 @@ namespace DRARINIX.CADDocuments
 
             switch ((pair.Second as DRARINIXTreeNode).GetNodeType())
             {
-                case UnifiedInterop.NODETYPE.OT_REFERENCE_AXIS_NODE:
+                case UnifiedInterop.NODETYPE.REFERENCEENTITY_AXIS:
                     //Get the Axis
                     axisNodeObj = pair.Second as RefAxisNode;
                     Normal = axisNodeObj.GetTransformedNormalDirection().coord;
                     retVal = true;
                     break;
-                case UnifiedInterop.NODETYPE.OT_REFERENCE_PLANE_NODE:
+                case UnifiedInterop.NODETYPE.REFERENCEENTITY_PLANE:
                     //Get the Plane
                     planeNodeObj = pair.Second as RefPlaneNode;
                     Normal = planeNodeObj.GetTransformedNormalDirection().coord;
                     retVal = true;
                     break;
-                case UnifiedInterop.NODETYPE.OT_ENTITY_NODE:
+                case UnifiedInterop.NODETYPE.ENTITYNODE:
                     entityItemNodeObj = pair.Second as EntityItemNode;
                     // pair.First holds the entity ID and pair.Second the tree node.
                     entityID = System.Convert.ToInt32(pair.First);

@@ -483,7 +483,7 @@ namespace DRARINIX.CADDocuments
             m_DataExchange.xmlmanager.LoadBasicXmls();
 
             bool isrevised = false;
-            FileItemNode topNode = m_DataExchange.CreateNewNode(null, NODETYPE.FILE, InputFile, ref isrevised) as FileItemNode;
+            FileItemNode topNode = m_DataExchange.CreateNewNode(null, NODETYPE.FILENODE, InputFile, ref isrevised) as FileItemNode;
             topNode.SetUnit(storedUnit);
 
 

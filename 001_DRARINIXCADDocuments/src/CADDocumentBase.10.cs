@@ -48,16 +48,16 @@ namespace DRARINIX.CADDocuments
             DRARINIXTreeNode rootNode = _ccEETree.Nodes[0] as DRARINIXTreeNode;
 
             List<NODETYPE> typeList = new List<NODETYPE>(5);
-            typeList.Add(NODETYPE.PMI_ITEM);
-            typeList.Add(NODETYPE.GENERIC_NONSEMANTIC);
-            typeList.Add(NODETYPE.NOTE);
-            typeList.Add(NODETYPE.PMIDatumTarget);
-            typeList.Add(NODETYPE.PMIDatumFeature);
-            typeList.Add(NODETYPE.PMIRoughnessSymbol);
-            typeList.Add(NODETYPE.REFCOORDSYS);
-            typeList.Add(NODETYPE.REFAXIS);
-            typeList.Add(NODETYPE.REFPOINT);
-            typeList.Add(NODETYPE.REFPLANE);
+            typeList.Add(NODETYPE.PMI);
+            typeList.Add(NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY);
+            typeList.Add(NODETYPE.PMI_NOTE);
+            typeList.Add(NODETYPE.PMI_DATUM_TARGET);
+            typeList.Add(NODETYPE.PMI_DATUM_FEATURE);
+            typeList.Add(NODETYPE.PMI_ROUGHNESS_SYMBOL);
+            typeList.Add(NODETYPE.REFERENCEENTITY_COORDSYS);
+            typeList.Add(NODETYPE.REFERENCEENTITY_AXIS);
+            typeList.Add(NODETYPE.REFERENCEENTITY_POINT);
+            typeList.Add(NODETYPE.REFERENCEENTITY_PLANE);
 
             Dictionary<DRARINIXTreeNode, NODETYPE> nodeCollection = new Dictionary<DRARINIXTreeNode, NODETYPE>();
             // The dictionary is filled by reference. The true flag is passed through to the tree
@@ -72,7 +72,7 @@ namespace DRARINIX.CADDocuments
                 NODETYPE type = pair.Value;
                 switch (type)
                 {
-                    case NODETYPE.PMI_ITEM:
+                    case NODETYPE.PMI:
                         PMIItemNode pmiNode = pair.Key as PMIItemNode;
                         // A node is shown only when its parent FileItemNode is not excluded, and
                         // only once. The Contains check keeps repeated calls from adding
@@ -82,54 +82,54 @@ namespace DRARINIX.CADDocuments
                             DisplayControl.m_DisplayNodes.Add(pmiNode);
 
                         break;
-                    case NODETYPE.GENERIC_NONSEMANTIC:
+                    case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
                         PMI.PMIGenericNonSemanticEntity nonSemanticNode = pair.Key as PMI.PMIGenericNonSemanticEntity;
                         if (!(nonSemanticNode.Parent as FileItemNode).ExcludedState && !DisplayControl.m_DisplayNodes.Contains(nonSemanticNode))
                             DisplayControl.m_DisplayNodes.Add(nonSemanticNode);
 
                         break;
-                    case NODETYPE.NOTE:
+                    case NODETYPE.PMI_NOTE:
                         PMI.PMINote noteNode = pair.Key as PMI.PMINote;
                         if (!(noteNode.Parent as FileItemNode).ExcludedState && !DisplayControl.m_DisplayNodes.Contains(noteNode))
                             DisplayControl.m_DisplayNodes.Add(noteNode);
                         break;
 
-                    case NODETYPE.PMIDatumTarget:
+                    case NODETYPE.PMI_DATUM_TARGET:
                         PMI.PMIDatumTarget dTarget = pair.Key as PMI.PMIDatumTarget;
                         if (!(dTarget.Parent as FileItemNode).ExcludedState && !DisplayControl.m_DisplayNodes.Contains(dTarget))
                             DisplayControl.m_DisplayNodes.Add(dTarget);
                         break;
 
-                    case NODETYPE.PMIDatumFeature:
+                    case NODETYPE.PMI_DATUM_FEATURE:
                         PMI.PMIDatumFeature dFeature = pair.Key as PMI.PMIDatumFeature;
                         if (!(dFeature.Parent as FileItemNode).ExcludedState && !DisplayControl.m_DisplayNodes.Contains(dFeature))
                             DisplayControl.m_DisplayNodes.Add(dFeature);
                         break;
-                    case NODETYPE.PMIRoughnessSymbol:
+                    case NODETYPE.PMI_ROUGHNESS_SYMBOL:
                         PMI.PMIRoughnessSymbol rSymbol = pair.Key as PMI.PMIRoughnessSymbol;
                         if (!(rSymbol.Parent as FileItemNode).ExcludedState && !DisplayControl.m_DisplayNodes.Contains(rSymbol))
                             DisplayControl.m_DisplayNodes.Add(rSymbol);
                         break;
 
-                    case NODETYPE.REFCOORDSYS:
+                    case NODETYPE.REFERENCEENTITY_COORDSYS:
                         RefCoordSysNode refCoordSysNode = pair.Key as RefCoordSysNode;
                         if (!(refCoordSysNode.Parent as FileItemNode).ExcludedState && !DisplayControl.m_DisplayNodes.Contains(refCoordSysNode))
                             DisplayControl.m_DisplayNodes.Add(refCoordSysNode);
                         break;
 
-                    case NODETYPE.REFAXIS:
+                    case NODETYPE.REFERENCEENTITY_AXIS:
                         RefAxisNode refAxisNode = pair.Key as RefAxisNode;
                         if (!(refAxisNode.Parent as FileItemNode).ExcludedState && !DisplayControl.m_DisplayNodes.Contains(refAxisNode))
                             DisplayControl.m_DisplayNodes.Add(refAxisNode);
                         break;
 
-                    case NODETYPE.REFPOINT:
+                    case NODETYPE.REFERENCEENTITY_POINT:
                         ReferencePointNode refPointNode = pair.Key as ReferencePointNode;
                         if (!(refPointNode.Parent as FileItemNode).ExcludedState && !DisplayControl.m_DisplayNodes.Contains(refPointNode))
                             DisplayControl.m_DisplayNodes.Add(refPointNode);
                         break;
 
-                    case NODETYPE.REFPLANE:
+                    case NODETYPE.REFERENCEENTITY_PLANE:
                         RefPlaneNode refPlaneNode = pair.Key as RefPlaneNode;
                         if (!(refPlaneNode.Parent as FileItemNode).ExcludedState && !DisplayControl.m_DisplayNodes.Contains(refPlaneNode))
                             DisplayControl.m_DisplayNodes.Add(refPlaneNode);
@@ -836,7 +836,7 @@ namespace DRARINIX.CADDocuments
                     IEsFont pFont = null;
                     switch (type)
                     {
-                        case NODETYPE.PMI_ITEM:
+                        case NODETYPE.PMI:
                             PMIItemNode pmiItemNode = pmiNode as PMIItemNode;
                             // Items without a font handle are skipped. The font must be bound to
                             // the current device context before outlines are built and the item is
@@ -851,18 +851,18 @@ namespace DRARINIX.CADDocuments
 
                             pmiItemNode.ReDraw();
                             break;
-                        case NODETYPE.GENERIC_NONSEMANTIC:
+                        case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
                             PMI.PMIGenericNonSemanticEntity nonSemanticEntiryNode = pmiNode as PMI.PMIGenericNonSemanticEntity;
                             nonSemanticEntiryNode.CreateFontCollections(displayControl.DOCUMENTCURRENTDC);
                             nonSemanticEntiryNode.ReDraw();
                             break;
-                        case NODETYPE.NOTE:
+                        case NODETYPE.PMI_NOTE:
                             PMI.PMINote pmiNote = pmiNode as PMI.PMINote;
                             pmiNote.CreateFontCollections(displayControl.DOCUMENTCURRENTDC);
                             pmiNote.ReDraw();
                             break;
 
-                        case NODETYPE.PMIDatumTarget:
+                        case NODETYPE.PMI_DATUM_TARGET:
                             PMI.PMIDatumTarget dTarget = pmiNode as PMI.PMIDatumTarget;
                             pFont = dTarget.GetDisplayFontHandle();  //For the handles we can just use that as we dont need pointers
                             if (null == pFont)
@@ -871,7 +871,7 @@ namespace DRARINIX.CADDocuments
                             dTarget.ReDraw();
                             break;
 
-                        case NODETYPE.PMIDatumFeature:
+                        case NODETYPE.PMI_DATUM_FEATURE:
                             PMI.PMIDatumFeature dFeature = pmiNode as PMI.PMIDatumFeature;
                             pFont = dFeature.GetDisplayFontHandle();
                             if (null == pFont)
@@ -882,13 +882,13 @@ namespace DRARINIX.CADDocuments
                             dFeature.ReDraw();
                             break;
 
-                        case NODETYPE.PMIRoughnessSymbol:
+                        case NODETYPE.PMI_ROUGHNESS_SYMBOL:
                             PMI.PMIRoughnessSymbol rSymbol = pmiNode as PMI.PMIRoughnessSymbol;
                             rSymbol.CreateFontCollections(displayControl.DOCUMENTCURRENTDC);
                             rSymbol.ReDraw();
                             break;
 
-                        case NODETYPE.DRAWINGTEXTDATA:
+                        case NODETYPE.DRAWING_TEXT_DATA:
                             DrawingTextData drawingView = pmiNode as DrawingTextData;
                             pFont = drawingView.GetDisplayFontHandle();
                             // Drawing text without a font handle is skipped silently, in the same

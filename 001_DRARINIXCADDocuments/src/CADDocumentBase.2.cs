@@ -562,7 +562,7 @@ namespace DRARINIX.CADDocuments
             // Only solid item nodes are tessellated here. PMI is handled separately afterwards,
             // and all entities are regenerated last.
             List<NODETYPE> filterList = new List<NODETYPE>(1);
-            filterList.Add(NODETYPE.SOLIDITEM);
+            filterList.Add(NODETYPE.ENTITYNODE);
             Dictionary<DRARINIXTreeNode, NODETYPE> pdmNodeDictionary = GetNodesOfTypes(filterList);
             filterList.Clear();
 

@@ -160,7 +160,7 @@ namespace DRARINIX.CADDocuments
                 // bottom up; the loop runs backwards because removing shifts later indices down.
                 node.Nodes.Remove(l_currentnode);
                 DeleteTreeNodes(l_currentnode);
-                if (currentNodeType == NODETYPE.OBJECTINFO)
+                if (currentNodeType == NODETYPE.FILENODE)
                 {
                     l_currentnode.OriginalDataObject.TreeNodes.Remove(l_currentnode);
                     // The data object is cleared only when no tree node refers to it any more,
@@ -180,7 +180,7 @@ namespace DRARINIX.CADDocuments
             RemoveNodeFromDisplayList(node);
             // OBJECTINFO nodes keep their own data here; their data object is released above only
             // when the last referencing node goes away.
-            if (node.GetNodeType() != NODETYPE.OBJECTINFO)
+            if (node.GetNodeType() != NODETYPE.FILENODE)
             {
                 ITreeNodeInterface l_INode = node as ITreeNodeInterface;
                 if (l_INode != null)
@@ -391,16 +391,16 @@ namespace DRARINIX.CADDocuments
                 switch ((NODETYPE)nodeptr.GetNodeType())
                 {
                     case UnifiedInterop.NODETYPE.PARTENTITY:
-                    case UnifiedInterop.NODETYPE.REFERENCE_POINT:
-                    case UnifiedInterop.NODETYPE.REFERENCE_AXIS:
-                    case UnifiedInterop.NODETYPE.REFERENCE_COORDINATE_SYSTEM:
-                    case UnifiedInterop.NODETYPE.REFERENCE_GEOMETRY:
+                    case UnifiedInterop.NODETYPE.REFERENCEENTITY_POINT:
+                    case UnifiedInterop.NODETYPE.REFERENCEENTITY_AXIS:
+                    case UnifiedInterop.NODETYPE.REFERENCEENTITY_COORDSYS:
+                    case UnifiedInterop.NODETYPE.REFERENCEENTITY_PLANE:
                     case UnifiedInterop.NODETYPE.DRAWING_SHEET:
                     case UnifiedInterop.NODETYPE.DRAWING_VIEW:
                     case UnifiedInterop.NODETYPE.DRAWING_ENTITY:
                     case UnifiedInterop.NODETYPE.GDT:
                     case UnifiedInterop.NODETYPE.LINE_OF_SIGHT:
-                    case UnifiedInterop.NODETYPE.TESSELLATED_LINE:
+                    case UnifiedInterop.NODETYPE.TESSELATION_LINESET:
                         // Contains keeps a node from being listed twice when the same subtree is
                         // mapped more than once, as happens when nodes are rebuilt after a
                         // replace.
@@ -412,8 +412,8 @@ namespace DRARINIX.CADDocuments
                         continue;
                     // Container nodes are walked recursively; any other node type is ignored along
                     // with its children.
-                    case UnifiedInterop.NODETYPE.OBJECTINFO:
-                    case UnifiedInterop.NODETYPE.HIDDEN:
+                    case UnifiedInterop.NODETYPE.FILENODE:
+                    case UnifiedInterop.NODETYPE.FOLDERNODE:
                     case UnifiedInterop.NODETYPE.PARTFID:
                         MapTagWithNodes(nodeptr);
                         break;
@@ -635,7 +635,7 @@ namespace DRARINIX.CADDocuments
                                 }
                             }
                             continue;
-                        case NODETYPE.ENTITY:
+                        case NODETYPE.ENTITYNODE:
                             {
                                 EntityItemNode entityData = l_treenode as EntityItemNode;
                                 // Only part and assembly entities contribute tessellated points at
@@ -647,7 +647,7 @@ namespace DRARINIX.CADDocuments
                                 PsUtility.GetTopologyTessiliatedPoint(new int[1] { entityData.GetOriginalBody() }, cloudDensity, ref l_aCollectionPoints);
                             }
                             continue;
-                        case NODETYPE.REFERENCE_POINT:
+                        case NODETYPE.REFERENCEENTITY_POINT:
                             {
                                 // Reference points are written in their transformed location, as
                                 // one point each.
@@ -655,7 +655,7 @@ namespace DRARINIX.CADDocuments
                                 l_aCollectionPoints.Add(l_point.coord);
                             }
                             continue;
-                        case NODETYPE.HIDDEN:
+                        case NODETYPE.FOLDERNODE:
                             GetTesselattedPoints(l_treenode, cloudDensity, ref l_aCollectionPoints);
                             break;
                         default:

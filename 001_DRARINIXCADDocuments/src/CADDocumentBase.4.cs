@@ -251,7 +251,7 @@ namespace DRARINIX.CADDocuments
                 if (inputfileinfo.eFileType.ToLower() == "catiav5" && outputfileinfo.eFileType.ToLower() == "unigraphics")
                 {
                     List<UnifiedInterop.NODETYPE> typeArray = new List<UnifiedInterop.NODETYPE>(1);
-                    typeArray.Add(UnifiedInterop.NODETYPE.OBJECTNODE);
+                    typeArray.Add(UnifiedInterop.NODETYPE.PMI_DATUM_TARGET);
                     Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE> foundPMINodes = new Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
                     rootnode.GetNodesOfTypes(typeArray, true, ref foundPMINodes);
                     typeArray.Clear();
@@ -474,7 +474,7 @@ namespace DRARINIX.CADDocuments
             (displayControl as DisplayComponent.OpenGlDisplayControl).MakeRenderingContextCurrent();
             // Only root and file nodes are recursed into. Children are cleared before the node
             // itself so parent data outlives its children's cleanup.
-            if (node.GetNodeType() == UnifiedInterop.NODETYPE.ROOTNODE || node.GetNodeType() == UnifiedInterop.NODETYPE.FILENODE)
+            if (node.GetNodeType() == UnifiedInterop.NODETYPE.FOLDERNODE || node.GetNodeType() == UnifiedInterop.NODETYPE.FILENODE)
             {
                 for (int ii = 0; ii < node.Nodes.Count; ii++)
                 {
@@ -607,7 +607,7 @@ namespace DRARINIX.CADDocuments
                 DRARINIXTreeNode node = rootfilenode.Nodes[indx] as DRARINIXTreeNode;
                 // Nested root nodes are searched recursively. Every other child is hidden,
                 // including file nodes at this level.
-                if (node.GetNodeType() == UnifiedInterop.NODETYPE.ROOTNODE)
+                if (node.GetNodeType() == UnifiedInterop.NODETYPE.FOLDERNODE)
                 {
                     ShowOnlyFileItemsInModelTree(node);
                 }

@@ -238,7 +238,7 @@ namespace DRARINIX.CADDocuments
                 UltraListViewItem item = new UltraListViewItem();
                 //15867: In "Search Entities" plugin, all items symbols with #.
                 //the difference from the regular, is that you dont want the image to greytone, or change according to its level of ancestors.
-                if (Roottype == UnifiedInterop.NODETYPE.NODETYPE_FOLDER)
+                if (Roottype == UnifiedInterop.NODETYPE.FOLDERNODE)
                 {
                     item.Appearance.Image = l_CRootNode.Override.NodeAppearance.Image;
                 }
@@ -254,8 +254,8 @@ namespace DRARINIX.CADDocuments
                 drarinixEntityListView.Items.Add(item);
                 switch (Roottype)
                 {
-                    case UnifiedInterop.NODETYPE.NODETYPE_BASETYPE_ASS:
-                    case UnifiedInterop.NODETYPE.NODETYPE_FOLDER:
+                    case UnifiedInterop.NODETYPE.FILENODE:
+                    case UnifiedInterop.NODETYPE.FOLDERNODE:
                     case UnifiedInterop.NODETYPE.NODETYPE_BASETYPE_FEATREF:
                     case UnifiedInterop.NODETYPE.NODETYPE_BASETYPE_SOLID:
                     case UnifiedInterop.NODETYPE.NODETYPE_BASETYPE_CURVE:
@@ -282,7 +282,7 @@ namespace DRARINIX.CADDocuments
             }
 
 
-            if (Roottype == UnifiedInterop.NODETYPE.NODETYPE_FOLDER)
+            if (Roottype == UnifiedInterop.NODETYPE.FOLDERNODE)
             {
                 FolderItemNode pCFolderItemNode = RootTreeNode as FolderItemNode;
                 for (int i = 0; i < pCFolderItemNode.Nodes.Count; i++)
@@ -291,7 +291,7 @@ namespace DRARINIX.CADDocuments
                 }
             }
 
-            if (Roottype == UnifiedInterop.NODETYPE.NODETYPE_BASETYPE_ASS)
+            if (Roottype == UnifiedInterop.NODETYPE.FILENODE)
             {
                 // For an assembly, every child goes through the full recursive check. The return
                 // then skips the flat, one-level scan below, which is used only for a non-assembly
@@ -315,7 +315,7 @@ namespace DRARINIX.CADDocuments
                     if (l_CRootNode.Nodes[iAssyIndex].Text.ToString().ToLower().Contains(l_sEntityToSearch))
                     {
                         UltraListViewItem item = new UltraListViewItem();
-                        if ((UnifiedInterop.NODETYPE)(l_CRootNode.Nodes[iAssyIndex] as DRARINIXTreeNode).GetNodeType() == UnifiedInterop.NODETYPE.NODETYPE_FOLDER)
+                        if ((UnifiedInterop.NODETYPE)(l_CRootNode.Nodes[iAssyIndex] as DRARINIXTreeNode).GetNodeType() == UnifiedInterop.NODETYPE.FOLDERNODE)
                         {
                             item.Appearance.Image = (l_CRootNode.Nodes[iAssyIndex] as DRARINIXTreeNode).Override.NodeAppearance.Image;
                         }
@@ -355,7 +355,7 @@ namespace DRARINIX.CADDocuments
                                     m_dSearchEntityCollection.Add(l_CRootNode.Nodes[iAssyIndex].Key);
                                     break;
                                 }
-                            case UnifiedInterop.NODETYPE.NODETYPE_FOLDER:
+                            case UnifiedInterop.NODETYPE.FOLDERNODE:
                                 {
                                     // A matching folder child is recorded, then its children are
                                     // searched recursively.
@@ -378,7 +378,7 @@ namespace DRARINIX.CADDocuments
                     {
                         // A non-matching folder child is still descended into, so matches below an
                         // unmatched folder are found.
-                        if ((UnifiedInterop.NODETYPE)(l_CRootNode.Nodes[iAssyIndex] as DRARINIXTreeNode).GetNodeType() == UnifiedInterop.NODETYPE.NODETYPE_FOLDER)
+                        if ((UnifiedInterop.NODETYPE)(l_CRootNode.Nodes[iAssyIndex] as DRARINIXTreeNode).GetNodeType() == UnifiedInterop.NODETYPE.FOLDERNODE)
                         {
                             FolderItemNode pCFolderItemNode = l_CRootNode.Nodes[iAssyIndex] as FolderItemNode;
                             //15883: In PluginSearchEntities, should not search\include inside EXCLUDED_ITEM 
@@ -637,8 +637,8 @@ namespace DRARINIX.CADDocuments
                     {
                         // Assemblies and folders are not keyed themselves; only their descendants
                         // are.
-                        case UnifiedInterop.NODETYPE.NODETYPE_BASETYPE_ASS:
-                        case UnifiedInterop.NODETYPE.NODETYPE_FOLDER:
+                        case UnifiedInterop.NODETYPE.FILENODE:
+                        case UnifiedInterop.NODETYPE.FOLDERNODE:
                             {
                                 Populate_LayerEntityListMap(pTreeNode);
                                 break;

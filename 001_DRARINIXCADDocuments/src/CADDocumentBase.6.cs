@@ -196,14 +196,14 @@ namespace DRARINIX.CADDocuments
                         strMessage.Append(treenode.Text.ToString());
                         strMessage.Append(" \" will be removed.<br><br>Do you want to proceed?</br></br>");
                         break;
-                    case NODETYPE.NT_FILE:
+                    case NODETYPE.FILENODE:
                     case NODETYPE.NT_HEADER:
                     case NODETYPE.NT_LAYERS:
                     case NODETYPE.NT_REFERENCES:
                     case NODETYPE.NT_REFERENCE:
                     case NODETYPE.NT_NOTES:
                     case NODETYPE.NT_GEOMETRY:
-                    case NODETYPE.NT_FOLDER:
+                    case NODETYPE.FOLDERNODE:
                     case NODETYPE.NT_TEXT:
                     case NODETYPE.NT_POINT:
                     case NODETYPE.NT_MESH_PATCHGROUP:
@@ -220,7 +220,7 @@ namespace DRARINIX.CADDocuments
                         // When the underlying data object has two or more tree nodes, it is shared
                         // by several instances. The message then warns that removal affects all of
                         // them. Folders always get the single-parent wording.
-                        if (treenode.GetNodeType() != NODETYPE.NT_FOLDER &&  pNode.OriginalDataObject.TreeNodes.Count >= 2)
+                        if (treenode.GetNodeType() != NODETYPE.FOLDERNODE &&  pNode.OriginalDataObject.TreeNodes.Count >= 2)
                         {
                             strMessage.Append(treenode.Text.ToString() + " \" will be removed permanently (from all instances of ");
                             strMessage.Append("\" " + pParentNode.OriginalDataObject.NODENAME + " \" )");
@@ -591,7 +591,7 @@ namespace DRARINIX.CADDocuments
             DRARINIXTreeNode pCurNode = GetTree().Nodes[0] as DRARINIXTreeNode;
 
             List<NODETYPE> nts = new List<NODETYPE>(1);
-            nts.Add(NODETYPE.NT_FOLDER);
+            nts.Add(NODETYPE.FOLDERNODE);
             Dictionary<DRARINIXTreeNode, NODETYPE> nodes = new Dictionary<DRARINIXTreeNode, NODETYPE>();
             // The final "true" argument makes the search collect folder nodes at every depth, not
             // just direct children.
@@ -620,7 +620,7 @@ namespace DRARINIX.CADDocuments
                 DRARINIXTreeNode pnode = selFolderNode.Nodes[i] as DRARINIXTreeNode;
                 // Only the first child is examined. If it is not a folder, the folder counts as
                 // having data. If it is a folder, the result depends only on that subfolder.
-                if (pnode.GetNodeType() != NODETYPE.NT_FOLDER)
+                if (pnode.GetNodeType() != NODETYPE.FOLDERNODE)
                     break;
                 else
                 {

@@ -64,9 +64,9 @@ namespace DRARINIX.CADDocuments
                 {
                     bool tvShowStructure = CADSettings.m_CADSettings.TreeViewOnOff.ShowOnlyAsmStructure;
                     NODETYPE asmNodeType = node.GetNodeType();
-                    if (asmNodeType == NODETYPE.ENTITY)
+                    if (asmNodeType == NODETYPE.ENTITYNODE)
                         state = true;
-                    if (tvShowStructure && asmNodeType == NODETYPE.FILE && node.ISBLANK != -1 && fiNode != null && fiNode.IsFileMissing() != -1)
+                    if (tvShowStructure && asmNodeType == NODETYPE.FILENODE && node.ISBLANK != -1 && fiNode != null && fiNode.IsFileMissing() != -1)
                         state = true;
                 }
                 else if (node != m_pTree.Nodes[0])
@@ -133,7 +133,7 @@ namespace DRARINIX.CADDocuments
             }
 
             // Feature nodes never offer show or hide, whatever the branches above decided.
-            if (node.GetNodeType() == NODETYPE.FEATURE)
+            if (node.GetNodeType() == NODETYPE.FEATURENODE)
                 showState = hideState = false;
 
             ToolbarUtility.SetToolVisibleState(documentToolbarsManager, "Show", showState);
@@ -207,7 +207,7 @@ namespace DRARINIX.CADDocuments
                 bExcludeState = false;
                 bIncludeState = false;
             }
-            if (node.GetNodeType() == NODETYPE.FEATURE)
+            if (node.GetNodeType() == NODETYPE.FEATURENODE)
             {
                 bExcludeState = false;
                 bIncludeState = false;
@@ -408,7 +408,7 @@ namespace DRARINIX.CADDocuments
                     if (!(node.Parent as FileItemNode).ExcludedState)
                         state = true;
                 }
-                else if (node.GetNodeType() == NODETYPE.FEATURE)
+                else if (node.GetNodeType() == NODETYPE.FEATURENODE)
                     state = true;
 
             }
@@ -463,28 +463,28 @@ namespace DRARINIX.CADDocuments
 
             switch (SelectedNode.GetNodeType())
             {
-                case NODETYPE.FILE:
+                case NODETYPE.FILENODE:
                 case NODETYPE.EXCLUDED:
                     {
                         // File and excluded nodes are paired with -1 in place of an entity id.
                         selectedEntityPair = new Pair(-1, SelectedNode);
                         break;
                     }
-                case NODETYPE.ENTITY:
+                case NODETYPE.ENTITYNODE:
                     {
                         EntityItemNode entityNode = SelectedNode as EntityItemNode;
                         selectedEntityPair = new Pair(entityNode.GetOriginalBody(), entityNode);
                         break;
                     }
-                case NODETYPE.KEYPOINT:
-                case NODETYPE.MESH:
-                case NODETYPE.NODE:
+                case NODETYPE.TESSELATION_FACESET:
+                case NODETYPE.TESSELATION_LINESET:
+                case NODETYPE.TESSELATION_POINTSET:
                     {
                         TesselationItemNode tessItemNode = SelectedNode as TesselationItemNode;
                         selectedEntityPair = new Pair(tessItemNode.NodeID, tessItemNode);
                         break;
                     }
-                case NODETYPE.DIMENSION:
+                case NODETYPE.PMI:
                     PMIItemNode pmiItemNode = SelectedNode as PMIItemNode;
                     bool pmiHighlight = false;
                     ESDATASUBTYPE pmiSubType = pmiItemNode.GetEsDataSubType();
@@ -513,7 +513,7 @@ namespace DRARINIX.CADDocuments
                     }
 
                     break;
-                case NODETYPE.ANNOTATIONELEMENTS:
+                case NODETYPE.DISPLAYNODE:
                 case NODETYPE.OCCURRENCE:
                 case NODETYPE.FEATUREDTMS:
                 case NODETYPE.CUTLISTFEATURES:
@@ -529,7 +529,7 @@ namespace DRARINIX.CADDocuments
                         SelectedNode);
 
                     break;
-                case NODETYPE.FEATURE:
+                case NODETYPE.FEATURENODE:
                     // fetch bodyid ,faceids from Featurenode
                     FeatureItemNode featNode = SelectedNode as FeatureItemNode;
                     List<int> faceIdsList = new List<int>();
@@ -698,9 +698,9 @@ namespace DRARINIX.CADDocuments
         {
             List<NODETYPE> types = new List<NODETYPE>(3)
                 {
-                    NODETYPE.FILE,
+                    NODETYPE.FILENODE,
                     NODETYPE.EXCLUDED,
-                    NODETYPE.ASSEMBLY
+                    NODETYPE.NODETYPE_ASSEMBLY
                 };
             Dictionary<DRARINIXTreeNode, NODETYPE> ChildNodes = new Dictionary<DRARINIXTreeNode, NODETYPE>();
             rootNode.GetAllNodesOfTypes(types, false, ref ChildNodes);

@@ -270,7 +270,7 @@ namespace DRARINIX.CADDocuments
             // unchanged.
             List<UnifiedInterop.NODETYPE> nodeTypeList = new List<UnifiedInterop.NODETYPE>(1)
                     {
-                        UnifiedInterop.NODETYPE.ASSEMBLYNODE
+                        UnifiedInterop.NODETYPE.FILENODE
                     };
 
             Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE> dictFileItemNodes = new Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
@@ -538,7 +538,7 @@ namespace DRARINIX.CADDocuments
 
             switch (nodeType)
             {
-                case UnifiedInterop.NODETYPE.ASSEMBLYNODE:
+                case UnifiedInterop.NODETYPE.FILENODE:
                     {
                         FileItemNode pnode = SelectedNode as FileItemNode;
                         DoExcludeinFileNode(pnode);
@@ -562,20 +562,20 @@ namespace DRARINIX.CADDocuments
                     }
                     break;
                 case UnifiedInterop.NODETYPE.XMLNODE:
-                case UnifiedInterop.NODETYPE.PMINODE:                            // EntityNode
+                case UnifiedInterop.NODETYPE.PMI:                            // EntityNode
                 case UnifiedInterop.NODETYPE.MEASUREMENTNODE:
                 case UnifiedInterop.NODETYPE.MARKUPNODE:
-                case UnifiedInterop.NODETYPE.VIEWNODE:
-                case UnifiedInterop.NODETYPE.GENERICNONSEMANTICENTITY:           // EntityNode
-                case UnifiedInterop.NODETYPE.PMINOTE:                            // EntityNode
-                case UnifiedInterop.NODETYPE.PMIDATUMTARGET:                     // EntityNode
-                case UnifiedInterop.NODETYPE.PMIDATUMFEATURE:                    // EntityNode
-                case UnifiedInterop.NODETYPE.PMIROUGHNESSSYMBOL:                 // EntityNode
-                case UnifiedInterop.NODETYPE.REFCOORDSYSNODE:                    // EntityNode
-                case UnifiedInterop.NODETYPE.REFERENCEAXIS:                      // EntityNode
-                case UnifiedInterop.NODETYPE.REFERENCEPOINT:                     // EntityNode
-                case UnifiedInterop.NODETYPE.REFPLANENODE:                       // EntityNode
-                case UnifiedInterop.NODETYPE.ATTRIBUTENODE:
+                case UnifiedInterop.NODETYPE.VIEW:
+                case UnifiedInterop.NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:           // EntityNode
+                case UnifiedInterop.NODETYPE.PMI_NOTE:                            // EntityNode
+                case UnifiedInterop.NODETYPE.PMI_DATUM_TARGET:                     // EntityNode
+                case UnifiedInterop.NODETYPE.PMI_DATUM_FEATURE:                    // EntityNode
+                case UnifiedInterop.NODETYPE.PMI_ROUGHNESS_SYMBOL:                 // EntityNode
+                case UnifiedInterop.NODETYPE.REFERENCEENTITY_COORDSYS:                    // EntityNode
+                case UnifiedInterop.NODETYPE.REFERENCEENTITY_AXIS:                      // EntityNode
+                case UnifiedInterop.NODETYPE.REFERENCEENTITY_POINT:                     // EntityNode
+                case UnifiedInterop.NODETYPE.REFERENCEENTITY_PLANE:                       // EntityNode
+                case UnifiedInterop.NODETYPE.ATTRIBUTE:
                     {
                         DRARINIXItemObjects nodeObject = SelectedNode.OriginalDataObject as DRARINIXItemObjects;
                         esDataObject.RemoveESDataNodeInList(nodeObject as DRARINIXDataObjects, nodeType);
@@ -632,16 +632,16 @@ namespace DRARINIX.CADDocuments
         private void RemoveExcldChildNodesFromMap()
         {
             List<UnifiedInterop.NODETYPE> nodeTypeList = new List<UnifiedInterop.NODETYPE>(5) 
-            {   UnifiedInterop.NODETYPE.PMINODE,
-                UnifiedInterop.NODETYPE.GENERICNONSEMANTICENTITY,
-                UnifiedInterop.NODETYPE.PMINOTE,
-                UnifiedInterop.NODETYPE.PMIDATUMTARGET,
-                UnifiedInterop.NODETYPE.PMIDATUMFEATURE,
-                UnifiedInterop.NODETYPE.PMIROUGHNESSSYMBOL,
-                UnifiedInterop.NODETYPE.REFCOORDSYSNODE,
-                UnifiedInterop.NODETYPE.REFERENCEAXIS, 
-                UnifiedInterop.NODETYPE.REFERENCEPOINT,
-                UnifiedInterop.NODETYPE.REFPLANENODE,   
+            {   UnifiedInterop.NODETYPE.PMI,
+                UnifiedInterop.NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY,
+                UnifiedInterop.NODETYPE.PMI_NOTE,
+                UnifiedInterop.NODETYPE.PMI_DATUM_TARGET,
+                UnifiedInterop.NODETYPE.PMI_DATUM_FEATURE,
+                UnifiedInterop.NODETYPE.PMI_ROUGHNESS_SYMBOL,
+                UnifiedInterop.NODETYPE.REFERENCEENTITY_COORDSYS,
+                UnifiedInterop.NODETYPE.REFERENCEENTITY_AXIS, 
+                UnifiedInterop.NODETYPE.REFERENCEENTITY_POINT,
+                UnifiedInterop.NODETYPE.REFERENCEENTITY_PLANE,   
             };
 
             Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE> retnodes = new Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
@@ -656,7 +656,7 @@ namespace DRARINIX.CADDocuments
 
                 switch (nodeType)
                 {
-                    case UnifiedInterop.NODETYPE.PMINODE:
+                    case UnifiedInterop.NODETYPE.PMI:
                         PMIItemNode pminNode = kvp.Key as PMIItemNode;
                         // This assumes the parent is a FileItemNode; any other parent causes a
                         // null reference here.
@@ -669,7 +669,7 @@ namespace DRARINIX.CADDocuments
                             }                            
                         }
                         break;
-                    case UnifiedInterop.NODETYPE.GENERICNONSEMANTICENTITY:
+                    case UnifiedInterop.NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
                         PMIGenericNonSemanticEntity nsemanticEntityNode = kvp.Key as PMIGenericNonSemanticEntity;
                         {
                             if ((nsemanticEntityNode.Parent as FileItemNode).ExcludedState)
@@ -682,7 +682,7 @@ namespace DRARINIX.CADDocuments
                             }
                         }
                         break;
-                    case UnifiedInterop.NODETYPE.PMINOTE:
+                    case UnifiedInterop.NODETYPE.PMI_NOTE:
                         PMINote pmiNoteNode = kvp.Key as PMINote;
                         {
                             if ((pmiNoteNode.Parent as FileItemNode).ExcludedState)
@@ -696,7 +696,7 @@ namespace DRARINIX.CADDocuments
                         }
                         break;
 
-                    case UnifiedInterop.NODETYPE.PMIDATUMTARGET:
+                    case UnifiedInterop.NODETYPE.PMI_DATUM_TARGET:
                         PMIDatumTarget pmiDatumTargetNode = kvp.Key as PMIDatumTarget;
                         {
                             if ((pmiDatumTargetNode.Parent as FileItemNode).ExcludedState)
@@ -710,7 +710,7 @@ namespace DRARINIX.CADDocuments
                         }
                         break;
 
-                    case UnifiedInterop.NODETYPE.PMIDATUMFEATURE:
+                    case UnifiedInterop.NODETYPE.PMI_DATUM_FEATURE:
                         PMIDatumFeature pmiDatumFeatureNode = kvp.Key as PMIDatumFeature;
                         {
                             if ((pmiDatumFeatureNode.Parent as FileItemNode).ExcludedState)
@@ -724,7 +724,7 @@ namespace DRARINIX.CADDocuments
                         }
                         break;
 
-                    case UnifiedInterop.NODETYPE.PMIROUGHNESSSYMBOL:
+                    case UnifiedInterop.NODETYPE.PMI_ROUGHNESS_SYMBOL:
                         PMIRoughnessSymbol pmiRSNode = kvp.Key as PMIRoughnessSymbol;
                         {
                             if ((pmiRSNode.Parent as FileItemNode).ExcludedState)
@@ -738,7 +738,7 @@ namespace DRARINIX.CADDocuments
                         }
                         break;
 
-                    case UnifiedInterop.NODETYPE.REFCOORDSYSNODE:
+                    case UnifiedInterop.NODETYPE.REFERENCEENTITY_COORDSYS:
                         RefCoordSysNode CoordSysNode = kvp.Key as RefCoordSysNode;
                         {
                             if ((CoordSysNode.Parent as FileItemNode).ExcludedState)
@@ -751,7 +751,7 @@ namespace DRARINIX.CADDocuments
                             }
                         }
                         break;
-                    case UnifiedInterop.NODETYPE.REFERENCEAXIS:
+                    case UnifiedInterop.NODETYPE.REFERENCEENTITY_AXIS:
                         RefAxisNode AxisNode = kvp.Key as RefAxisNode;
                         {
                             if ((AxisNode.Parent as FileItemNode).ExcludedState)
@@ -764,7 +764,7 @@ namespace DRARINIX.CADDocuments
                             }
                         }
                         break;
-                    case UnifiedInterop.NODETYPE.REFERENCEPOINT:
+                    case UnifiedInterop.NODETYPE.REFERENCEENTITY_POINT:
                         ReferencePointNode PointNode = kvp.Key as ReferencePointNode;
                         {
                             if ((PointNode.Parent as FileItemNode).ExcludedState)
@@ -777,7 +777,7 @@ namespace DRARINIX.CADDocuments
                             }
                         }
                         break;
-                    case UnifiedInterop.NODETYPE.REFPLANENODE:
+                    case UnifiedInterop.NODETYPE.REFERENCEENTITY_PLANE:
                         RefPlaneNode PlaneNode = kvp.Key as RefPlaneNode;
                         {
                             if ((PlaneNode.Parent as FileItemNode).ExcludedState)

@@ -457,7 +457,7 @@ namespace DRARINIX.CADDocuments
 
                     // Only feature items whose visibility value is -1 get the details popup; the
                     // cast assumes every tree node is a DRARINIXTreeNode.
-                    if ((node as DRARINIX.MelveTor.DRARINIXTreeNode).GetNodeType() == UnifiedInterop.NODETYPE.FEATUREITEM && (node as DRARINIX.MelveTor.DRARINIXTreeNode).ISVISIBILE == -1)
+                    if ((node as DRARINIX.MelveTor.DRARINIXTreeNode).GetNodeType() == UnifiedInterop.NODETYPE.FEATURENODE && (node as DRARINIX.MelveTor.DRARINIXTreeNode).ISVISIBILE == -1)
                     {
                         HoveredFeatureNode = node as FeatureItemNode;
                         popupMenuForFeature.Tools.Clear();

@@ -1045,7 +1045,7 @@ namespace DRARINIX.CADDocuments
 
 			PMIParentnode.SetUnit(docNode.GetFileUnit());
 		
-			NODETYPE TREACUTONODETYPE = NODETYPE.NODEPMI;
+			NODETYPE TREACUTONODETYPE = NODETYPE.PMI;
 		
 			ESCCEGenericPMIDimension DRARINIXGenericPMINode = new ESCCEGenericPMIDimension();
 			double m_UnitConvFact = 1.0;

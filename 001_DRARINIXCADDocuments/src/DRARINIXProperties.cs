@@ -507,35 +507,35 @@ namespace DRARINIX.CADDocuments
 
             switch (node.GetNodeType())
             {
-                case NodeType.TYPE_FILE:
+                case NodeType.FILENODE:
                     _properties = GetFileItemProperty(node as FileItemNode);
                     break;
 
-                case NodeType.TYPE_FOLDER:
+                case NodeType.FOLDERNODE:
                     _properties = new SortedList();
                     // A folder shows only its tree text, and metadata is not read.
                     _properties.Add("Name", (node as FolderItemNode).Text);
                     break;
 
-                case NodeType.TYPE_ENTITY:
+                case NodeType.ENTITYNODE:
                     _properties = GetEntityItemProperty(node as EntityItemNode);
                     break;
 
                 case NodeType.TYPE_FILE_REFERENCE_TO_PART:
                 case NodeType.TYPE_FILE_REFERENCE_TO_ASSEMBLY:
-                case NodeType.TYPE_PART:
+                case NodeType.PARTNODE:
                 case NodeType.TYPE_PART_BODY:
                 case NodeType.TYPE_PART_BODY_INSTANCE:
                 case NodeType.TYPE_PART_UNDERIVED_BODY:
-                case NodeType.TYPE_ASSEMBLY:
+                case NodeType.NODETYPE_ASSEMBLY:
                 case NodeType.TYPE_ASSEMBLY_REFERENCE_TO_PART:
                 case NodeType.TYPE_ASSEMBLY_REFERENCE_TO_ASSEMBLY:
                 case NodeType.TYPE_REFFERENCE:
                 case NodeType.TYPE_FEATURE:
-                case NodeType.TYPE_INSTANCE:
+                case NodeType.INSTANCE:
                 case NodeType.TYPE_MESH_CONTAINER:
                 case NodeType.TYPE_MESH:
-                case NodeType.TYPE_ANNOTATION:
+                case NodeType.ANNOTATIONNODE:
                 case NodeType.TYPE_ASSOCIATIVE_TEXT:
                 case NodeType.TYPE_COMMON_NODE:
                     _properties = GetNodeProperties(node);

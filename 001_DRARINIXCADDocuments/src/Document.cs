@@ -260,7 +260,7 @@ namespace DRARINIX.CADDocuments
             solidCount = 0;
             sheetCount = 0;
             List<NODETYPE> nodeList = new List<NODETYPE>(1);
-            nodeList.Add(NODETYPE.ESPARTNODE);
+            nodeList.Add(NODETYPE.ENTITYNODE);
             Dictionary<DRARINIXTreeNode, NODETYPE> nodeDictionary = GetNodesOfTypes(nodeList);
             nodeList.Clear();
             foreach (KeyValuePair<DRARINIXTreeNode, NODETYPE> kePair in nodeDictionary)

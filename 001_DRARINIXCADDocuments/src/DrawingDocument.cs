@@ -103,7 +103,7 @@ namespace DRARINIX.CADDocuments
 			{
 				DRARINIXTreeNode drawingItemNode = (DRARINIXTreeNode)rootNode.GetChild(inodeIndex);
 
-				if(drawingItemNode.GetNodeType() != NODETYPE.DRAWINGSHEET)
+				if(drawingItemNode.GetNodeType() != NODETYPE.DRAWING_SHEET)
 					continue;
 
 				string strColumnHeading = drawingItemNode.OriginalDataObject.NODENAME;
@@ -374,7 +374,7 @@ namespace DRARINIX.CADDocuments
 			for(int nLoop = 0; nLoop < drawingNode.Nodes.Count; nLoop++)
 			{
 				DRARINIXTreeNode drawingSheetNode = (DRARINIXTreeNode)drawingNode.GetChild(nLoop);
-				if(drawingSheetNode.GetNodeType() != NODETYPE.DRAWINGSHEET)
+				if(drawingSheetNode.GetNodeType() != NODETYPE.DRAWING_SHEET)
 					continue;
 
 				nResult = ((DrawingSheetNode)drawingSheetNode).GetDrawingDataSource();

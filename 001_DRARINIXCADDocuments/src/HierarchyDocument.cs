@@ -364,7 +364,7 @@ namespace DRARINIX.CADDocuments
             for (int i = 0; i < rootfilenode.Nodes.Count; i++)
             {
                 FileItemNode node = rootfilenode.Nodes[i] as FileItemNode;
-                if (node != null && node.GetNodeType() == UnifiedInterop.NODETYPE.e_FILE)
+                if (node != null && node.GetNodeType() == UnifiedInterop.NODETYPE.FILENODE)
                 {
                     if (node.IsAssembly)
                     {
@@ -511,7 +511,7 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         protected void DeleteTreeData(DRARINIXTreeNode node)
         {
-            if (UnifiedInterop.NODETYPE.e_FILE == node.GetNodeType() || UnifiedInterop.NODETYPE.e_SUBASSEMBLY == node.GetNodeType())
+            if (UnifiedInterop.NODETYPE.FILENODE == node.GetNodeType() || UnifiedInterop.NODETYPE.FOLDERNODE == node.GetNodeType())
             {
                 for (int iNodeCount = 0; iNodeCount < node.Nodes.Count; iNodeCount++)
                 {

@@ -275,7 +275,7 @@ namespace DRARINIX.CADDocuments
         public int GetLevelOfAssembly()
         {
             List<NODETYPE> types = new List<NODETYPE>();
-            types.Add(NODETYPE.ASSEMBLY);
+            types.Add(NODETYPE.FILENODE);
             Dictionary<DRARINIXTreeNode, NODETYPE> nodeComponents = new Dictionary<DRARINIXTreeNode, NODETYPE>();
             (GetTree().Nodes[0] as DRARINIXTreeNode).GetAllNodesOfTypes(types, true, ref nodeComponents);
             int level = 0;
@@ -866,7 +866,7 @@ namespace DRARINIX.CADDocuments
         private Dictionary<string, FileItemObject> CollectFileItemObjects (FileItemNode fileItemNode)
         {
             List<NODETYPE> nodeTypes = new List<NODETYPE>(1);
-            nodeTypes.Add(NODETYPE.ASSEMBLY);
+            nodeTypes.Add(NODETYPE.FILENODE);
             Dictionary<DRARINIXTreeNode, NODETYPE> nodeComponents = new Dictionary<DRARINIXTreeNode, NODETYPE>();
             fileItemNode.GetAllNodesOfTypes(nodeTypes, true, ref nodeComponents);
             

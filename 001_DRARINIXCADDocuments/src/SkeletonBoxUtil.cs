@@ -110,7 +110,7 @@ namespace DRARINIX.CADDocuments
                 DRARINIX.MelveTor.DRARINIXTreeNode fileNode = node.Nodes[i] as DRARINIX.MelveTor.DRARINIXTreeNode;
                 // Container nodes are never hidden themselves; only their non-container
                 // descendants are, at any depth.
-                if (fileNode.GetNodeType() == UnifiedInterop.NODETYPE.CONTAINER)
+                if (fileNode.GetNodeType() == UnifiedInterop.NODETYPE.FILENODE)
                 {
                     //Handle the Container node
                     HideChildNodesInModelTree(fileNode);

@@ -430,18 +430,18 @@ namespace DRARINIX.CADDocuments
             UnifiedInterop.NODETYPE ntype = node.GetNodeType();
             switch (ntype)
             {
-                case UnifiedInterop.NODETYPE.DT_ES_FILE:
+                case UnifiedInterop.NODETYPE.FILENODE:
 
                     nodeProperties.propertiesList = GetFileItemProperty(node as FileItemNode);
                     break;
-                case UnifiedInterop.NODETYPE.DT_ES_FOLDER:
+                case UnifiedInterop.NODETYPE.FOLDERNODE:
                     nodeProperties.propertiesList = new SortedList();
                     nodeProperties.propertiesList.Add("Name", (node as FolderItemNode).Text);
                     break;
-                case UnifiedInterop.NODETYPE.DT_ES_ENTITY:
+                case UnifiedInterop.NODETYPE.ENTITYNODE:
                     nodeProperties.propertiesList = GetEntityItemProperty(node as EntityItemNode);
                     break;
-                case UnifiedInterop.NODETYPE.DT_GENERIC_FEATURE_TYPE:
+                case UnifiedInterop.NODETYPE.FEATURENODE:
                     {
                         nodeProperties.bIsFeatureNode = true;
                         FeatureItemNode featNode = node as FeatureItemNode;
@@ -453,15 +453,15 @@ namespace DRARINIX.CADDocuments
                 case UnifiedInterop.NODETYPE.DT_ES_PART_FOLDER:
                 case UnifiedInterop.NODETYPE.DT_ASM_INSTANCE_FOLDER:
                 case UnifiedInterop.NODETYPE.DT_ASM_ROOT_INSTANCE_FOLDER:
-                case UnifiedInterop.NODETYPE.DT_ASM_DISPLAY_POINT:
+                case UnifiedInterop.NODETYPE.DISPLAYNODE:
                 case UnifiedInterop.NODETYPE.DT_ASM_DISPLAY_LINE:
                 case UnifiedInterop.NODETYPE.DT_ASM_DISPLAY_LOOP:
                 case UnifiedInterop.NODETYPE.DT_ASM_DISPLAY_FACE:
                 case UnifiedInterop.NODETYPE.DT_ASM_DISPLAY_SOLID:
                 case UnifiedInterop.NODETYPE.DT_ASM_INSTANCE_NODE:
-                case UnifiedInterop.NODETYPE.DT_ES_ASSEMBLY:
+                case UnifiedInterop.NODETYPE.NODETYPE_ASSEMBLY:
                 case UnifiedInterop.NODETYPE.DT_ES_FAMILYOFPARTS:
-                case UnifiedInterop.NODETYPE.DT_ES_PART:
+                case UnifiedInterop.NODETYPE.PARTNODE:
                 case UnifiedInterop.NODETYPE.DT_ES_SELECTION_GROUP:
                 case UnifiedInterop.NODETYPE.DT_ES_3DANNOTATION:
                     nodeProperties.propertiesList = GetNodeProperties(node);
@@ -488,7 +488,7 @@ namespace DRARINIX.CADDocuments
             // Only feature nodes react. Reference rows are found by lowercase substring of the row
             // name for each feature type. Other feature types get an empty array, so nothing is
             // cleared or highlighted.
-            if (selectedNode.GetNodeType() == UnifiedInterop.NODETYPE.DT_GENERIC_FEATURE_TYPE)
+            if (selectedNode.GetNodeType() == UnifiedInterop.NODETYPE.FEATURENODE)
             {
                 FeatureItemNode featNode = selectedNode as FeatureItemNode;
                 string featType = featNode.GetFeatureType();
@@ -628,14 +628,14 @@ namespace DRARINIX.CADDocuments
                 {
                     switch (curKey.GetNodeType())
                     {
-                        case UnifiedInterop.NODETYPE.DT_ES_ENTITY:
+                        case UnifiedInterop.NODETYPE.ENTITYNODE:
                             {
                                 EntityItemNode entIem = curKey as EntityItemNode;
                                 List<int> faceIds = E.Current.Value;
                                 CollectRefEntFacesToHighlight(entIem, faceIds, ref highLightEntity);
                             }
                             break;
-                        case UnifiedInterop.NODETYPE.DT_ASM_DISPLAY_POINT:
+                        case UnifiedInterop.NODETYPE.DISPLAYNODE:
                         case UnifiedInterop.NODETYPE.DT_ASM_DISPLAY_LINE:
                         case UnifiedInterop.NODETYPE.DT_ASM_DISPLAY_LOOP:
                         case UnifiedInterop.NODETYPE.DT_ASM_DISPLAY_FACE:

@@ -160,14 +160,14 @@ namespace DRARINIX.MelveTor
 				case UnifiedInterop.TESSELATIONSTRIPTYPE.LINESTRIP:
 					switch (nodeType)
 					{
-						case UnifiedInterop.NODETYPE.EDGES:
+						case UnifiedInterop.NODETYPE.TESSELATION_FACESET:
 							geomtype = geomtype = BufferDataType.LINE_STRIP;
 							break;
-						case UnifiedInterop.NODETYPE.HIDDENEDGES:
+						case UnifiedInterop.NODETYPE.TESSELATION_LINESET:
 							geomtype = BufferDataType.WIRE_LINE_STRIP;
 							break;
 
-						case UnifiedInterop.NODETYPE.SILHOUETTEEDGES:
+						case UnifiedInterop.NODETYPE.TESSELATION_POINTSET:
 							geomtype = BufferDataType.LINE_STRIP;
 							break;
 						default:

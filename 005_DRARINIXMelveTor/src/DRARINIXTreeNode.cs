@@ -133,7 +133,7 @@ namespace DRARINIX.MelveTor {
 		public string TAG {
 			get {
 				string returnValue = "";
-				if(GetNodeType() == NODETYPE.FILE) {
+				if(GetNodeType() == NODETYPE.FILENODE) {
 					returnValue = (this as FileItemNode).TAG;
 				} else if(OriginalDataObject != null && OriginalDataObject is DRARINIXDataObjects) {
 					returnValue = (OriginalDataObject as DRARINIXDataObjects).GetEsId();
@@ -233,7 +233,7 @@ namespace DRARINIX.MelveTor {
 					nodeList.Add((DRARINIXTreeNode)currentNode, currentNode.GetNodeType());
 				}
 				NODETYPE nodeType = currentNode.GetNodeType();
-				if(nodeType == NODETYPE.FILE || nodeType == NODETYPE.FOLDER) {
+				if(nodeType == NODETYPE.FILENODE || nodeType == NODETYPE.FOLDERNODE) {
 					if(recursive == true) {
 						currentNode.GetNodesOfTypes(typeList, recursive, ref nodeList);
 					}
@@ -253,7 +253,7 @@ namespace DRARINIX.MelveTor {
 					nodeList.Add((DRARINIXTreeNode)currentNode, currentNode.GetNodeType());
 				}
 				NODETYPE nodeType = currentNode.GetNodeType();
-				if(nodeType == NODETYPE.FILE || nodeType == NODETYPE.FOLDER) {
+				if(nodeType == NODETYPE.FILENODE || nodeType == NODETYPE.FOLDERNODE) {
 					if(recursive == true) {
 						currentNode.GetAllNodesOfTypes(typeList, recursive, ref nodeList);
 					}
@@ -274,7 +274,7 @@ namespace DRARINIX.MelveTor {
 					break;
 				}
 				NODETYPE currentNodeType = currentNode.GetNodeType();
-				if(currentNodeType == NODETYPE.FILE || currentNodeType == NODETYPE.FOLDER) {
+				if(currentNodeType == NODETYPE.FILENODE || currentNodeType == NODETYPE.FOLDERNODE) {
 					if(bRecursive && currentNode.IsAnyNodeOfTypeAvailable(nodeType, bRecursive)) {
 						isAvailable = true;
 						break;
@@ -297,7 +297,7 @@ namespace DRARINIX.MelveTor {
 					break;
 				}
 				NODETYPE currentNodeType = currentNode.GetNodeType();
-				if(currentNodeType == NODETYPE.FILE || currentNodeType == NODETYPE.FOLDER) {
+				if(currentNodeType == NODETYPE.FILENODE || currentNodeType == NODETYPE.FOLDERNODE) {
 					if(bRecursive && currentNode.IsAnyNodeOfTypeAvailable(nodeTypeList, bRecursive)) {
 						isAvailable = true;
 						break;
@@ -579,8 +579,8 @@ namespace DRARINIX.MelveTor {
 				DRARINIXTreeNode currentNode = l_FileItemNode.Nodes[i] as DRARINIXTreeNode;
 				switch(currentNode.GetNodeType())
 				{
-					case NODETYPE.FILE:
-					case NODETYPE.FOLDER:
+					case NODETYPE.FILENODE:
+					case NODETYPE.FOLDERNODE:
 						{
 							tesselationDoc = IsTesselationDocument(currentNode);
 							// A file or folder without tessellation does not end the search,
@@ -616,8 +616,8 @@ namespace DRARINIX.MelveTor {
 					currentNode.GetTransformationCum(ref mtxTrans);
 				}
 				switch(currentNode.GetNodeType()) {
-					case NODETYPE.FILE:
-					case NODETYPE.FOLDER:
+					case NODETYPE.FILENODE:
+					case NODETYPE.FOLDERNODE:
 						{
 							GetTessNodeFaceGlList(l_FileItemNode.Nodes[i] as DRARINIXTreeNode);
 						}
@@ -662,7 +662,7 @@ namespace DRARINIX.MelveTor {
 			UnifiedInterop.VALUE_TYPE vt = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
 			NODETYPE nodeType = treeNode.GetNodeType();
 			switch(nodeType) {
-				case NODETYPE.FILE:
+				case NODETYPE.FILENODE:
 					FileItemNode fileNode = treeNode as FileItemNode;
 					// The name is read only when this node, not treeNode, has a logical parent. A
 					// top-level call therefore returns null.
@@ -677,7 +677,7 @@ namespace DRARINIX.MelveTor {
 				case NODETYPE.USERPROPERTY:
 				case NODETYPE.VIEW:
 				case NODETYPE.LAYER:
-				case NODETYPE.FEATURE:
+				case NODETYPE.FEATURENODE:
 				case NODETYPE.SKETCH:
 				case NODETYPE.PMI:
 				case NODETYPE.PMIREF:
@@ -709,8 +709,8 @@ namespace DRARINIX.MelveTor {
 				case NODETYPE.APPEARANCE:
 				case NODETYPE.BODY:
 				case NODETYPE.DOCPROPERTY:
-				case NODETYPE.FEATURE:
-				case NODETYPE.FOLDER:
+				case NODETYPE.FEATURENODE:
+				case NODETYPE.FOLDERNODE:
 				case NODETYPE.FXVPROPERTY:
 				case NODETYPE.INJECTIONPROPERTY:
 				case NODETYPE.INSTANCE:
@@ -728,7 +728,7 @@ namespace DRARINIX.MelveTor {
 					break;
 				// A null value on a file is stored as "Not Set". A Location key additionally
 				// creates a location node on the file's data object.
-				case NODETYPE.FILE:
+				case NODETYPE.FILENODE:
 					if(value == null) {
 						value = "Not Set";
 					}
@@ -760,7 +760,7 @@ namespace DRARINIX.MelveTor {
 				case NODETYPE.APPEARANCE:
 				case NODETYPE.BODY:
 				case NODETYPE.DOCPROPERTY:
-				case NODETYPE.FEATURE:
+				case NODETYPE.FEATURENODE:
 				case NODETYPE.FXVPROPERTY:
 				case NODETYPE.INJECTIONPROPERTY:
 				case NODETYPE.INSTANCE:
@@ -777,9 +777,9 @@ namespace DRARINIX.MelveTor {
 					OriginalDataObject.AddProperty(m_bIsMetaProperty: true, sKey: key, value: value, valueType: ValueType);
 					break;
 				// Folders accept no meta properties.
-				case NODETYPE.FOLDER:
+				case NODETYPE.FOLDERNODE:
 					break;
-				case NODETYPE.FILE:
+				case NODETYPE.FILENODE:
 					// "created_by" in any letter case is stored under the standard key
 					// "CreatedBy", so it matches the defined property name.
 					if(key.ToLower().Equals("created_by"))
@@ -816,14 +816,14 @@ namespace DRARINIX.MelveTor {
 		public void put_ChildItem(ref UnifiedInterop.ITreeNode pVal) {
 			NODETYPE nodeType = pVal.GetNodeType();
 			switch(nodeType) {
-				case NODETYPE.FILE:
-				case NODETYPE.FOLDER:
+				case NODETYPE.FILENODE:
+				case NODETYPE.FOLDERNODE:
 				case NODETYPE.INSTANCE:
 				case NODETYPE.BODY:
 				case NODETYPE.SURFACE:
 				case NODETYPE.VIEW:
 				case NODETYPE.LAYER:
-				case NODETYPE.FEATURE:
+				case NODETYPE.FEATURENODE:
 				case NODETYPE.SKETCH:
 				case NODETYPE.PMI:
 				case NODETYPE.PMIREF:
@@ -1228,22 +1228,22 @@ namespace DRARINIX.MelveTor {
 		private void ShowOrHideEntity(DRARINIXTreeNode node, bool isVisible, bool writeOverridesToXML) {
 			DRARINIXTreeNode treeNode = node;
 			switch(treeNode.GetNodeType()) {
-				case NODETYPE.FILE:
+				case NODETYPE.FILENODE:
 				case NODETYPE.INSTANCE:
 				case NODETYPE.BODY:
 				case NODETYPE.SURFACE:
 				case NODETYPE.VIEW:
 				case NODETYPE.LAYER:
-				case NODETYPE.FEATURE:
+				case NODETYPE.FEATURENODE:
 				case NODETYPE.SKETCH:
 				case NODETYPE.PMI:
 				case NODETYPE.PMIREF:
 				case NODETYPE.DOCPROPERTY:
 				case NODETYPE.USERPROPERTY:
 				case NODETYPE.INJECTIONPROPERTY:
-				case NODETYPE.FOLDER:
+				case NODETYPE.FOLDERNODE:
 				case NODETYPE.WORKSHEET:
-				case NODETYPE.DRAWINGSHEET:
+				case NODETYPE.DRAWING_SHEET:
 				case NODETYPE.TESSELATIONEXT:
 				case NODETYPE.OTHERPROPERTY:
 				case NODETYPE.REFSET:
@@ -1257,7 +1257,7 @@ namespace DRARINIX.MelveTor {
 				FileItemNode childFileItemNode = childNode as FileItemNode;
 				string sOverridenValue = string.Empty;
 				bool isOverridden = false;
-				if(childNode.GetNodeType() != NODETYPE.FOLDER) {
+				if(childNode.GetNodeType() != NODETYPE.FOLDERNODE) {
 					isOverridden = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.VISIBILITY, ref sOverridenValue);
 				}
 				// An existing visibility override on a child is cleared only when writing. The
@@ -1343,7 +1343,7 @@ namespace DRARINIX.MelveTor {
 				FileItemNode rootFileNode = RootNode as FileItemNode;
 				List<NODETYPE> nodeTypeList = new List<NODETYPE>(1);
 				if(parentTreeNode is FileItemNode && (parentTreeNode as FileItemNode).IsAssembly) {
-					nodeTypeList.Add(NODETYPE.FILE);
+					nodeTypeList.Add(NODETYPE.FILENODE);
 				} else {
 					nodeTypeList.Add(NODETYPE.SURFACE);
 					nodeTypeList.Add(NODETYPE.BODY);
@@ -1351,7 +1351,7 @@ namespace DRARINIX.MelveTor {
 					nodeTypeList.Add(NODETYPE.REFSET);
 					nodeTypeList.Add(NODETYPE.INSTANCE);
 					nodeTypeList.Add(NODETYPE.LAYER);
-					nodeTypeList.Add(NODETYPE.FEATURE);
+					nodeTypeList.Add(NODETYPE.FEATURENODE);
 					nodeTypeList.Add(NODETYPE.VIEW);
 				}
 				Dictionary<DRARINIXTreeNode, NODETYPE> childNodesList = new Dictionary<DRARINIXTreeNode, NODETYPE>();
@@ -1373,7 +1373,7 @@ namespace DRARINIX.MelveTor {
 		/// </summary>
 		public void SetParentFolderNodeVisibleState(DRARINIXTreeNode ParentTreeNode) {
 			DRARINIXTreeNode parentTreeNode = ParentTreeNode.OriginalParent as DRARINIXTreeNode;
-			if(parentTreeNode != null && parentTreeNode.Enabled && parentTreeNode.GetNodeType() == NODETYPE.FOLDER && parentTreeNode.ISVISIBILE == 0) {
+			if(parentTreeNode != null && parentTreeNode.Enabled && parentTreeNode.GetNodeType() == NODETYPE.FOLDERNODE && parentTreeNode.ISVISIBILE == 0) {
 				parentTreeNode.ISVISIBILE = -1;
 				SetParentFolderNodeVisibleState(parentTreeNode);
 			}
@@ -1438,10 +1438,10 @@ namespace DRARINIX.MelveTor {
 					SetParentNodeVisibleState(this);
 				}
 			} else if(isVisible && (!isAssembly || isRootFileNode)) {
-				if((OriginalParent as DRARINIXTreeNode).GetNodeType() == NODETYPE.FOLDER) {
+				if((OriginalParent as DRARINIXTreeNode).GetNodeType() == NODETYPE.FOLDERNODE) {
 					SetParentFolderNodeVisibleState(this);
 				}
-				if(GetNodeType() == NODETYPE.FOLDER) {
+				if(GetNodeType() == NODETYPE.FOLDERNODE) {
 					SetVisibleStateForChildnodes(this, true);
 				}
 			}
@@ -1458,13 +1458,13 @@ namespace DRARINIX.MelveTor {
 				DRARINIXTreeNode currentNode = treeNode.Nodes[i] as DRARINIXTreeNode;
 				NODETYPE nodeType = currentNode.GetNodeType();
 				switch(nodeType) {
-					case NODETYPE.FILE:
+					case NODETYPE.FILENODE:
 						break;
 					case NODETYPE.VIEW:
-					case NODETYPE.FOLDER:
+					case NODETYPE.FOLDERNODE:
 					case NODETYPE.WORKSHEET:
 					case NODETYPE.SOLID:
-					case NODETYPE.DRAWINGSHEET:
+					case NODETYPE.DRAWING_SHEET:
 						{
 							currentNode.ISVISIBILE = (short)(isVisible ? -1 : 0);
 							SetVisibleStateForChildnodes(currentNode, isVisible);

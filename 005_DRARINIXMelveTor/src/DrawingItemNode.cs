@@ -163,7 +163,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public new UnifiedInterop.NODETYPE GetNodeType()
         {
-            return UnifiedInterop.NODETYPE.NT_DRAWING;
+            return UnifiedInterop.NODETYPE.DRAWINGNODE;
         }
         #endregion
     }

@@ -127,7 +127,7 @@ namespace DRARINIX.MelveTor
         {
             for (int i = 0; i < Nodes.Count; i++)
             {
-                if ((this.Nodes[i] as DRARINIXTreeNode).GetNodeType() == NODETYPE.NT_DRAWING_ANNOTATION)
+                if ((this.Nodes[i] as DRARINIXTreeNode).GetNodeType() == NODETYPE.DRAWING_TEXT_DATA)
                 {
                     DrawingTextData node = this.Nodes[i] as DrawingTextData;
                     if (node != null)
@@ -205,42 +205,42 @@ namespace DRARINIX.MelveTor
                 NODETYPE type = node.GetNodeType();
                 switch (type)
                 {
-                    case NODETYPE.NT_DRAWING_ANNOTATION:
+                    case NODETYPE.DRAWING_TEXT_DATA:
                         DrawingTextData drAnTeNode = node as DrawingTextData;
                         if (drAnTeNode != null)
                             drAnTeNode.Draw();
                         break;
-                    case NODETYPE.NT_GDT:
+                    case NODETYPE.PMI_NOTE:
                         PMINote pminoteNode = node as PMINote;
                         if (pminoteNode != null)
                             pminoteNode.ReDraw();
                         break;
-                    case NODETYPE.NT_GENERIC_NONSEMANTIC_ENTITY:
+                    case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
                         PMIGenericNonSemanticEntity pmimetagNode = node as PMIGenericNonSemanticEntity;
                         if (pmimetagNode != null)
                             pmimetagNode.ReDraw();
                         break;
-                    case NODETYPE.NT_DATUM_FEATURE:
+                    case NODETYPE.PMI_DATUM_FEATURE:
                         PMIDatumFeature pmiDatumFeature = node as PMIDatumFeature;
                         if (pmiDatumFeature != null)
                             pmiDatumFeature.ReDraw();
                         break;
-                    case NODETYPE.NT_DATUM_TARGET:
+                    case NODETYPE.PMI_DATUM_TARGET:
                         PMIDatumTarget pmiDatumTarget = node as PMIDatumTarget;
                         if (pmiDatumTarget != null)
                             pmiDatumTarget.ReDraw();
                         break;
-                    case NODETYPE.NT_ROUGHNESS_SYMBOL:
+                    case NODETYPE.PMI_ROUGHNESS_SYMBOL:
                         PMIRoughnessSymbol pmiRoughnessSymbol = node as PMIRoughnessSymbol;
                         if (pmiRoughnessSymbol != null)
                             pmiRoughnessSymbol.ReDraw();
                         break;
-                    case NODETYPE.NT_REFERENCEPOINT:
+                    case NODETYPE.REFERENCEENTITY_POINT:
                         ReferencePointNode referencePointNode = node as ReferencePointNode;
                         if (referencePointNode != null)
                             referencePointNode.Draw();
                         break;
-                    case NODETYPE.NT_MATERIAL:
+                    case NODETYPE.PMI:
                         PMIItemNode pmiItemNode = node as PMIItemNode;
                         if (pmiItemNode != null)
                             pmiItemNode.ReDraw();
@@ -259,8 +259,8 @@ namespace DRARINIX.MelveTor
             {
                 DRARINIXTreeNode node = this.Nodes[j] as DRARINIXTreeNode;
                 NODETYPE type = node.GetNodeType();
-                if (type == NODETYPE.NT_TESSELLATION_ITEM || type == NODETYPE.NT_REPRESENTATION_CONTEXT || type == NODETYPE.NT_REPRESENTATION_ITEM
-                    || type == NODETYPE.NT_DRAWING_ANNOTATION)
+                if (type == NODETYPE.TESSELATION_FACESET || type == NODETYPE.TESSELATION_LINESET || type == NODETYPE.TESSELATION_POINTSET
+                    || type == NODETYPE.DRAWING_TEXT_DATA)
                     node.DeleteGLData();
             }
 
@@ -315,7 +315,7 @@ namespace DRARINIX.MelveTor
                 if (pTreeNode != null)
                 {
                     NODETYPE type = pTreeNode.GetNodeType();
-                    if (type == NODETYPE.NT_TESSELLATION_ITEM || type == NODETYPE.NT_REPRESENTATION_CONTEXT || type == NODETYPE.NT_REPRESENTATION_ITEM)
+                    if (type == NODETYPE.TESSELATION_FACESET || type == NODETYPE.TESSELATION_LINESET || type == NODETYPE.TESSELATION_POINTSET)
                     {
                         double[,] transformMatrix = new double[4, 4] {
                         {  transMatrix[0],transMatrix[1], transMatrix[2], transMatrix[3]   },
@@ -342,7 +342,7 @@ namespace DRARINIX.MelveTor
 
         public NODETYPE GetNodeType()
         {
-            return NODETYPE.NT_2D_VIEW;
+            return NODETYPE.DRAWING_SHEET;
         }
 
         /// <summary>
@@ -378,15 +378,15 @@ namespace DRARINIX.MelveTor
                 switch (type)
                 {
 
-                    case NODETYPE.NT_TESSELLATION_ITEM:
-                    case NODETYPE.NT_REPRESENTATION_CONTEXT:
-                    case NODETYPE.NT_REPRESENTATION_ITEM:
+                    case NODETYPE.TESSELATION_FACESET:
+                    case NODETYPE.TESSELATION_LINESET:
+                    case NODETYPE.TESSELATION_POINTSET:
                         BChildInst = (this.Nodes[i] as ITreeNodeInterface).GetNodeBoundingBox();
                         break;
-                    case NODETYPE.NT_2D_VIEW:
+                    case NODETYPE.DRAWING_SHEET:
                         BChildInst = (this.Nodes[i] as DrawingSheetNode).ComputeBoundingBox();
                         break;
-                    case NODETYPE.NT_DRAWING_ANNOTATION:
+                    case NODETYPE.DRAWING_TEXT_DATA:
                         BChildInst = (this.Nodes[i] as ITreeNodeInterface).GetNodeBoundingBox();
                         break;
                     default:
@@ -472,7 +472,7 @@ namespace DRARINIX.MelveTor
             for (int p = 0; p < this.Nodes.Count; p++)
             {
                 NODETYPE type = (this.Nodes[p] as DRARINIXTreeNode).GetNodeType();
-                if(type == NODETYPE.NT_TESSELLATION_ITEM ||  type == NODETYPE.NT_REPRESENTATION_CONTEXT || type == NODETYPE.NT_REPRESENTATION_ITEM )
+                if(type == NODETYPE.TESSELATION_FACESET ||  type == NODETYPE.TESSELATION_LINESET || type == NODETYPE.TESSELATION_POINTSET )
                 {
                     bool bRenderedSubEntity = false;
 
@@ -491,7 +491,7 @@ namespace DRARINIX.MelveTor
                         if (pTreeNode != null)
                         {
                             NODETYPE type2 = pTreeNode.GetNodeType();
-                            if (type2 == NODETYPE.NT_TESSELLATION_ITEM || type2 == NODETYPE.NT_REPRESENTATION_CONTEXT || type2 == NODETYPE.NT_REPRESENTATION_ITEM)
+                            if (type2 == NODETYPE.TESSELATION_FACESET || type2 == NODETYPE.TESSELATION_LINESET || type2 == NODETYPE.TESSELATION_POINTSET)
                             {
                                 string nodeToRenderEsId = ((pTreeNode as TesselationItemNode).OriginalDataObject as TesselationItemObject).GetEsId();
 
@@ -655,7 +655,7 @@ namespace DRARINIX.MelveTor
             for (int p = 0; p < this.Nodes.Count; p++)
             {
                 NODETYPE type = (this.Nodes[p] as DRARINIXTreeNode).GetNodeType();
-                if (type == NODETYPE.NT_TESSELLATION_ITEM || type == NODETYPE.NT_REPRESENTATION_CONTEXT || type == NODETYPE.NT_REPRESENTATION_ITEM)
+                if (type == NODETYPE.TESSELATION_FACESET || type == NODETYPE.TESSELATION_LINESET || type == NODETYPE.TESSELATION_POINTSET)
                 {
                     if ((this.Nodes[p] as ITreeNodeInterface).CreateGLData(progress, shaderList, activeShader, ref glDataTable, InstanceColor) == true)
                         bRetVal = false;
@@ -681,7 +681,7 @@ namespace DRARINIX.MelveTor
             {
                 NODETYPE type = (this.Nodes[p] as DRARINIXTreeNode).GetNodeType();
                 int nTransformCount = GetTransformedEntitiesCount();
-                if (type == NODETYPE.NT_TESSELLATION_ITEM || type == NODETYPE.NT_REPRESENTATION_CONTEXT || type == NODETYPE.NT_REPRESENTATION_ITEM)
+                if (type == NODETYPE.TESSELATION_FACESET || type == NODETYPE.TESSELATION_LINESET || type == NODETYPE.TESSELATION_POINTSET)
                 {
                     if ((this.Nodes[p] as ITreeNodeInterface).SetInstanceGLData(progress, shaderList, activeShader, ref glDataTable, InstanceColor) == true)
                         bRetVal = false;

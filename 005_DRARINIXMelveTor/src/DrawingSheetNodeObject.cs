@@ -118,12 +118,12 @@ namespace DRARINIX.MelveTor
                         case UnifiedInterop.NODETYPE.PMI:
                             nodeDataID = (((childNode as PMIItemNode).OriginalDataObject as PMIItemObject).GetEsId());
                             break;
-                        case UnifiedInterop.NODETYPE.LINEAR_DIMENSION:
-                        case UnifiedInterop.NODETYPE.ANGULAR_DIMENSION:
-                        case UnifiedInterop.NODETYPE.RADIAL_ORDINATE_DIMENSION:
+                        case UnifiedInterop.NODETYPE.TESSELATION_FACESET:
+                        case UnifiedInterop.NODETYPE.TESSELATION_LINESET:
+                        case UnifiedInterop.NODETYPE.TESSELATION_POINTSET:
                             nodeDataID = ((childNode as TesselationItemNode).OriginalDataObject as TesselationItemObject).GetEsId();
                             break;
-                        case UnifiedInterop.NODETYPE.DRAWING_TEXT:
+                        case UnifiedInterop.NODETYPE.DRAWING_TEXT_DATA:
                             nodeDataID = ((childNode as DrawingTextData).OriginalDataObject as DrawingTextDataObject).GetEsId();
                             break;
                     }
@@ -176,12 +176,12 @@ namespace DRARINIX.MelveTor
                         case UnifiedInterop.NODETYPE.PMI:
                             nodeDataID = (((childNode as PMIItemNode).OriginalDataObject as PMIItemObject).GetEsId());
                             break;
-                        case UnifiedInterop.NODETYPE.LINEAR_DIMENSION:
-                        case UnifiedInterop.NODETYPE.ANGULAR_DIMENSION:
-                        case UnifiedInterop.NODETYPE.RADIAL_ORDINATE_DIMENSION:
+                        case UnifiedInterop.NODETYPE.TESSELATION_FACESET:
+                        case UnifiedInterop.NODETYPE.TESSELATION_LINESET:
+                        case UnifiedInterop.NODETYPE.TESSELATION_POINTSET:
                             nodeDataID = ((childNode as TesselationItemNode).OriginalDataObject as TesselationItemObject).GetEsId();
                             break;
-                        case UnifiedInterop.NODETYPE.DRAWING_TEXT:
+                        case UnifiedInterop.NODETYPE.DRAWING_TEXT_DATA:
                             nodeDataID = ((childNode as DrawingTextData).OriginalDataObject as DrawingTextDataObject).GetEsId();
                             break;
                     }

@@ -309,7 +309,7 @@ namespace DRARINIX.MelveTor
         /// <returns>Enum of NODETYPE.</returns>
         public NODETYPE GetDisplayNodeType()
         {
-            return NODETYPE.TEXTDATA;
+            return NODETYPE.DRAWING_TEXT_DATA;
         }
         /// <summary>
         /// Getter for Text.
@@ -466,7 +466,7 @@ namespace DRARINIX.MelveTor
                     {
                         // A TEXTDATA entry is assumed to be a DrawingTextData, and matching is
                         // done by Es id with an ordinal comparison.
-                        if (trEntity.GetNodeType() == NODETYPE.TEXTDATA)
+                        if (trEntity.GetNodeType() == NODETYPE.DRAWING_TEXT_DATA)
                         {
                             var trDrawingText = (trEntity as DrawingTextData).OriginalDataObject as DrawingTextDataObject;
                             string trId = trDrawingText.GetEsId();

@@ -153,7 +153,7 @@ namespace DRARINIX.MelveTor
         //     The node type.
         public UnifiedInterop.NODETYPE GetNodeType()
         {
-            return UnifiedInterop.NODETYPE.NODETYPE_DRAWING_TEXT;
+            return UnifiedInterop.NODETYPE.DRAWING_TEXT_DATA;
         }
         #endregion
 

@@ -125,8 +125,8 @@ namespace DRARINIX.MelveTor
             for (int i = 0; i < base.Nodes.Count; i++)
             {
                 NODETYPE nodeType = (base.Nodes[i] as DRARINIXTreeNode).GetNodeType();
-                if (nodeType == NODETYPE.DRAWING_CHILD_NODE_TESSELLATION ||
-                    nodeType == NODETYPE.TEXT_TESSELLATION || nodeType == NODETYPE.CABLETRAY_TESSELLATION)
+                if (nodeType == NODETYPE.TESSELATION_FACESET ||
+                    nodeType == NODETYPE.TESSELATION_LINESET || nodeType == NODETYPE.TESSELATION_POINTSET)
                 {
                     int entId = 0;
                     string assId = ((base.Nodes[i] as TesselationItemNode).OriginalDataObject as TesselationItemObject).GetEsId();

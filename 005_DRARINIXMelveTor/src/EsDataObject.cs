@@ -805,11 +805,11 @@ namespace DRARINIX.MelveTor
                 switch (commonDataObj.GetNodeType())
                 {
                     #region IDataObject's Derived classes
-                    case UnifiedInterop.NODETYPE.dt_parasolid:
-                    case UnifiedInterop.NODETYPE.dt_pointcloud:
-                    case UnifiedInterop.NODETYPE.dt_tessellation:
-                    case UnifiedInterop.NODETYPE.dt_mesh:
-                    case UnifiedInterop.NODETYPE.dt_psurface:
+                    case UnifiedInterop.NODETYPE.ENTITYNODE:
+                    case UnifiedInterop.NODETYPE.POINTCLOUD:
+                    case UnifiedInterop.NODETYPE.TESSELATION_FACESET:
+                    case UnifiedInterop.NODETYPE.TESSELATION_LINESET:
+                    case UnifiedInterop.NODETYPE.TESSELATION_POINTSET:
                         isFileSaved = (commonDataObj as IDataObject).Save(m_ObjectPath, ref oldpsId);
                         break;
                     #endregion
@@ -820,7 +820,7 @@ namespace DRARINIX.MelveTor
 
                 switch (commonDataObj.GetNodeType())
                 {
-                    case UnifiedInterop.NODETYPE.dt_parasolid:
+                    case UnifiedInterop.NODETYPE.ENTITYNODE:
                         if (isFileSaved)
                             psIDs.Add(oldpsId);
                         break;
@@ -1304,15 +1304,15 @@ namespace DRARINIX.MelveTor
 
 		    switch (NodeType)
             {
-                case UnifiedInterop.NODETYPE.dt_pointcloud:
+                case UnifiedInterop.NODETYPE.POINTCLOUD:
                     {
                         RemovePointIdEsDatalist(esDataNode);
                     }
                     break;
 
-                case UnifiedInterop.NODETYPE.dt_tessellation:
-                case UnifiedInterop.NODETYPE.dt_mesh:
-                case UnifiedInterop.NODETYPE.dt_psurface:
+                case UnifiedInterop.NODETYPE.TESSELATION_FACESET:
+                case UnifiedInterop.NODETYPE.TESSELATION_LINESET:
+                case UnifiedInterop.NODETYPE.TESSELATION_POINTSET:
                     {
                         RemoveTessIdEsDatalist(esDataNode);
                     }

@@ -39,7 +39,7 @@ namespace DRARINIX.MelveTor
         }
         public UnifiedInterop.NODETYPE GetDisplayNodeType()
         {
-            return UnifiedInterop.NODETYPE.DISPLAY_NODE;
+            return UnifiedInterop.NODETYPE.DISPLAYNODE;
         }
         public UnifiedInterop.NODETYPE GetNodeType()
         {
@@ -47,7 +47,7 @@ namespace DRARINIX.MelveTor
             p = this as IDisplayTreeNode;
             if (p != null)
                 return p.GetDisplayNodeType();
-            return UnifiedInterop.NODETYPE.DISPLAY_NODE;
+            return UnifiedInterop.NODETYPE.DISPLAYNODE;
         }
 
         public ScreenTransforms ScrTransform

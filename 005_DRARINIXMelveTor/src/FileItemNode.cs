@@ -211,28 +211,28 @@ namespace DRARINIX.MelveTor
 
                 switch (nodeType)
                 {
-                    case NODETYPE.NODETYPE_FILEITEM:
+                    case NODETYPE.FILENODE:
                         newNode = ExchangeNodeTypeXML.GetNodeXMLObj().GetExchangeNodeItem(nodeType, obObj);
                         FileItemNode RefFineItem = child as FileItemNode;
                         (newNode as FileItemNode).CreateInstance(RefFineItem, exchangeObj);
                         (newNode as FileItemNode).SetComponentNode(RefFineItem.GetComponentNode());
                         break;
-                    case NODETYPE.NODETYPE_PROE_NODE:
-                    case NODETYPE.NODETYPE_INSTANCE:
-                    case NODETYPE.NODETYPE_FOLDER:
-                    case NODETYPE.NODETYPE_PMI:
-                    case NODETYPE.NODETYPE_PMI_DATUM_FEATURE:
-                    case NODETYPE.NODETYPE_PMI_DATUM_TARGET:
-                    case NODETYPE.NODETYPE_PMI_NON_SEMANTIC_ENTITY:
-                    case NODETYPE.NODETYPE_PMI_NOTE:
-                    case NODETYPE.NODETYPE_PMI_ROUGHNESS_SYMBOL:
-                    case NODETYPE.NODETYPE_REFERENCE_COORDSYS:
-                    case NODETYPE.NODETYPE_REFERENCE_AXIS:
-                    case NODETYPE.NODETYPE_REFERENCE_POINT:
-                    case NODETYPE.NODETYPE_REFERENCE_PLANE:
+                    case NODETYPE.ENTITYNODE:
+                    case NODETYPE.INSTANCE:
+                    case NODETYPE.FOLDERNODE:
+                    case NODETYPE.PMI:
+                    case NODETYPE.PMI_DATUM_FEATURE:
+                    case NODETYPE.PMI_DATUM_TARGET:
+                    case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
+                    case NODETYPE.PMI_NOTE:
+                    case NODETYPE.PMI_ROUGHNESS_SYMBOL:
+                    case NODETYPE.REFERENCEENTITY_COORDSYS:
+                    case NODETYPE.REFERENCEENTITY_AXIS:
+                    case NODETYPE.REFERENCEENTITY_POINT:
+                    case NODETYPE.REFERENCEENTITY_PLANE:
                     case NODETYPE.NODETYPE_NURBS:
-                    case NODETYPE.NODETYPE_TESSELLATION:
-                    case NODETYPE.NODETYPE_EDGE_TESSELLATION:
+                    case NODETYPE.TESSELATION_FACESET:
+                    case NODETYPE.TESSELATION_LINESET:
                     case NODETYPE.NODETYPE_IGES:
                     case NODETYPE.NODETYPE_PDB:
                         newNode = ExchangeNodeTypeXML.GetNodeXMLObj().GetExchangeNodeItem(nodeType, obObj);
@@ -247,7 +247,7 @@ namespace DRARINIX.MelveTor
                     this.Nodes.Add(newNode);
                 }
                 bool excludeNode = false;
-                if (newNode.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
+                if (newNode.GetNodeType() == NODETYPE.FILENODE)
                 {
                     if ((newNode as FileItemNode).ExcludedState)
                         excludeNode = true;
@@ -282,7 +282,7 @@ namespace DRARINIX.MelveTor
                 {
                     if (nodeInstance != null)
                         nodeInstance.CreateGroupDisplayItem();
-                    else if ((this.Nodes[i] as DRARINIXTreeNode).GetNodeType() == NODETYPE.NODETYPE_INSTANCE)
+                    else if ((this.Nodes[i] as DRARINIXTreeNode).GetNodeType() == NODETYPE.INSTANCE)
                     {
                         child.CreateDisplayItem();
                     }
@@ -334,7 +334,7 @@ namespace DRARINIX.MelveTor
                 {
                     if (nodeInstance != null)
                         nodeInstance.CreateFileNodeDisplayItem();
-                    else if ((this.Nodes[i] as DRARINIXTreeNode).GetNodeType() != NODETYPE.NODETYPE_INSTANCE)
+                    else if ((this.Nodes[i] as DRARINIXTreeNode).GetNodeType() != NODETYPE.INSTANCE)
                     {
                         child.CreateDisplayItem();
                     }
@@ -378,7 +378,7 @@ namespace DRARINIX.MelveTor
                 for (int i = 0; i < fileItemNode.Nodes.Count; i++)
                 {
                     DRARINIXTreeNode node = fileItemNode.Nodes[i] as DRARINIXTreeNode;
-                    if (node.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
+                    if (node.GetNodeType() == NODETYPE.FILENODE)
                         ClearChildNodesFromParentandList(node as FileItemNode);
                     ITreeNodeInterface child = node as ITreeNodeInterface;
                     if (child != null)
@@ -465,16 +465,16 @@ namespace DRARINIX.MelveTor
                 NODETYPE nodeType = node.GetNodeType();
                 switch (nodeType)
                 {
-                    case NODETYPE.NODETYPE_FILEITEM:
+                    case NODETYPE.FILENODE:
                         currentChildBBox = (this.Nodes[i] as FileItemNode).ComputeBoundingBox();
                         break;
-                    case NODETYPE.NODETYPE_FOLDER:
+                    case NODETYPE.FOLDERNODE:
                         currentChildBBox = (this.Nodes[i] as FolderItemNode).ComputeBoundingBox();
                         break;
-                    case NODETYPE.NODETYPE_DRAWINGSHEET:
+                    case NODETYPE.DRAWING_SHEET:
                         currentChildBBox = (this.Nodes[i] as DrawingSheetNode).ComputeBoundingBox();
                         break;
-                    case NODETYPE.NODETYPE_PROE_NODE:
+                    case NODETYPE.ENTITYNODE:
                         ESDATASUBTYPE subType = ESDATASUBTYPE.Not_Defined;
                         subType = (this.Nodes[i] as IEntityItem).GetEsDataSubtype();
                         if ((subType == ESDATASUBTYPE.Curves) ||
@@ -482,19 +482,19 @@ namespace DRARINIX.MelveTor
                             (subType == ESDATASUBTYPE.Solids))
                             currentChildBBox = (this.Nodes[i] as ITreeNodeInterface).GetNodeBoundingBox();
                         break;
-                    case NODETYPE.NODETYPE_PMI:
-                    case NODETYPE.NODETYPE_PMI_DATUM_FEATURE:
-                    case NODETYPE.NODETYPE_PMI_DATUM_TARGET:
-                    case NODETYPE.NODETYPE_PMI_NON_SEMANTIC_ENTITY:
-                    case NODETYPE.NODETYPE_PMI_NOTE:
-                    case NODETYPE.NODETYPE_PMI_ROUGHNESS_SYMBOL:
-                    case NODETYPE.NODETYPE_REFERENCE_COORDSYS:
-                    case NODETYPE.NODETYPE_REFERENCE_AXIS:
-                    case NODETYPE.NODETYPE_REFERENCE_POINT:
-                    case NODETYPE.NODETYPE_REFERENCE_PLANE:
+                    case NODETYPE.PMI:
+                    case NODETYPE.PMI_DATUM_FEATURE:
+                    case NODETYPE.PMI_DATUM_TARGET:
+                    case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
+                    case NODETYPE.PMI_NOTE:
+                    case NODETYPE.PMI_ROUGHNESS_SYMBOL:
+                    case NODETYPE.REFERENCEENTITY_COORDSYS:
+                    case NODETYPE.REFERENCEENTITY_AXIS:
+                    case NODETYPE.REFERENCEENTITY_POINT:
+                    case NODETYPE.REFERENCEENTITY_PLANE:
                     case NODETYPE.NODETYPE_NURBS:
-                    case NODETYPE.NODETYPE_TESSELLATION:
-                    case NODETYPE.NODETYPE_EDGE_TESSELLATION:
+                    case NODETYPE.TESSELATION_FACESET:
+                    case NODETYPE.TESSELATION_LINESET:
                     case NODETYPE.NODETYPE_IGES:
 				        currentChildBBox = (this.Nodes[i] as ITreeNodeInterface).GetNodeBoundingBox();
                         break;
@@ -518,7 +518,7 @@ namespace DRARINIX.MelveTor
 
         private void UpDateComputedBoundingBox(Box3D FileItemBoundingBox, NODETYPE nodeType, ref Box3D ComputedBoundingBox)
         {
-            if ((FileItemBoundingBox.IsEmpty) && (nodeType != NODETYPE.NODETYPE_PMI))
+            if ((FileItemBoundingBox.IsEmpty) && (nodeType != NODETYPE.PMI))
                 return;
             if (FileItemBoundingBox.xmin < ComputedBoundingBox.xmin)
             {
@@ -564,46 +564,46 @@ namespace DRARINIX.MelveTor
                     Box3D currentChildBox = currentChild.GetNodeBoundingBox();
                     switch (nodeType)
                     {
-                        case NODETYPE.NODETYPE_INSTANCE:
-			            case NODETYPE.NODETYPE_TESSELLATION:
+                        case NODETYPE.INSTANCE:
+			            case NODETYPE.TESSELATION_FACESET:
                         // No bbox support from pro-e and catia and 3dx for below nodes
-                        case NODETYPE.NODETYPE_FEATURE:
+                        case NODETYPE.FEATURENODE:
                         case NODETYPE.NODETYPE_FEATURE_ROOT:
-                        case NODETYPE.NODETYPE_SKETCH:
-                        case NODETYPE.NODETYPE_BODY:
+                        case NODETYPE.SKETCH:
+                        case NODETYPE.BODY:
 			            case NODETYPE.NODETYPE_NURBS:
                             break;
-                        case NODETYPE.NODETYPE_FILEITEM:
+                        case NODETYPE.FILENODE:
                             (this.Parent as FileItemNode).UpdateBoundingBox(currentChildBox);
                             break;
-                        case NODETYPE.NODETYPE_PMI:
+                        case NODETYPE.PMI:
                             (this.Parent.Nodes[i] as PMIItemNode).UpdateBoundingBox(currentChildBox);
                             break;
-				        case NODETYPE.NODETYPE_PMI_NON_SEMANTIC_ENTITY:
+				        case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
                             (this.Parent.Nodes[i] as PMIGenericNonSemanticEntity).UpdateBoundingBox(currentChildBox);
                             break;
-                        case NODETYPE.NODETYPE_PMI_NOTE:
+                        case NODETYPE.PMI_NOTE:
                             (this.Parent.Nodes[i] as PMINote).UpdateBoundingBox(currentChildBox);
                             break;
-                        case NODETYPE.NODETYPE_REFERENCE_COORDSYS:
+                        case NODETYPE.REFERENCEENTITY_COORDSYS:
                             (this.Parent.Nodes[i] as RefCoordSysNode).UpdateBoundingBox(currentChildBox);
                             break;
-                        case NODETYPE.NODETYPE_REFERENCE_AXIS:
+                        case NODETYPE.REFERENCEENTITY_AXIS:
                             (this.Parent.Nodes[i] as RefAxisNode).UpdateBoundingBox(currentChildBox);
                             break;
-                        case NODETYPE.NODETYPE_REFERENCE_POINT:
+                        case NODETYPE.REFERENCEENTITY_POINT:
                             (this.Parent.Nodes[i] as ReferencePointNode).UpdateBoundingBox(currentChildBox);
                             break;
-                        case NODETYPE.NODETYPE_REFERENCE_PLANE:
+                        case NODETYPE.REFERENCEENTITY_PLANE:
                             (this.Parent.Nodes[i] as RefPlaneNode).UpdateBoundingBox(currentChildBox);
                             break;
-                        case NODETYPE.NODETYPE_PMI_DATUM_TARGET:
+                        case NODETYPE.PMI_DATUM_TARGET:
                             (this.Parent.Nodes[i] as PMIDatumTarget).UpdateBoundingBox(currentChildBox);
                             break;
-                        case NODETYPE.NODETYPE_PMI_DATUM_FEATURE:
+                        case NODETYPE.PMI_DATUM_FEATURE:
                             (this.Parent.Nodes[i] as PMIDatumFeature).UpdateBoundingBox(currentChildBox);                            
                             break;
-                        case NODETYPE.NODETYPE_PMI_ROUGHNESS_SYMBOL:
+                        case NODETYPE.PMI_ROUGHNESS_SYMBOL:
                             (this.Parent.Nodes[i] as PMIRoughnessSymbol).UpdateBoundingBox(currentChildBox);
                             break;
                         default:
@@ -737,7 +737,7 @@ namespace DRARINIX.MelveTor
             {
                 bool bIsSuccessfull = false;
                 DRARINIXTreeNode childNode = this.Nodes[i] as DRARINIXTreeNode;
-                if (childNode.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
+                if (childNode.GetNodeType() == NODETYPE.FILENODE)
                 {
                     string pOverridenValue = string.Empty;
                     // A colour override on a child file item wins over any inherited instance
@@ -785,7 +785,7 @@ namespace DRARINIX.MelveTor
                     else
                         bIsSuccessfull = (childNode as ITreeNodeInterface).RenderNode(nEntityType, InstanceColor, false, bRenderTranspEnt);
                 }
-                else if (childNode.GetNodeType() == NODETYPE.NODETYPE_DRAWINGSHEET)
+                else if (childNode.GetNodeType() == NODETYPE.DRAWING_SHEET)
                 {
                     // Only the currently selected drawing sheet is drawn; this cast assumes such
                     // children appear only under a drawing item.
@@ -834,7 +834,7 @@ namespace DRARINIX.MelveTor
             {
                 bool bIsSuccessfull = false;
                 DRARINIXTreeNode childNode = this.Nodes[i] as DRARINIXTreeNode;
-                if (childNode.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
+                if (childNode.GetNodeType() == NODETYPE.FILENODE)
                 {
                     string pOverridenValue = string.Empty;
                     bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref pOverridenValue);
@@ -1267,7 +1267,7 @@ namespace DRARINIX.MelveTor
                 // as well.
                 if (childNode.OriginalDataObject == null)
                     break;
-                if (childNode.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
+                if (childNode.GetNodeType() == NODETYPE.FILENODE)
                 {
                     if (InstanceColor == null)
                     {
@@ -1364,7 +1364,7 @@ namespace DRARINIX.MelveTor
                 // child index against its child count.
                 if (iFileNodesCount == 0 && progress != null)
                     progress.CustomizeStatusMessage("Preparing for display", i,this.Nodes.Count);
-                if (childNode.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
+                if (childNode.GetNodeType() == NODETYPE.FILENODE)
                 {
                     string pOverridenValue = string.Empty;
                     bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref pOverridenValue);
@@ -1439,7 +1439,7 @@ namespace DRARINIX.MelveTor
                 DRARINIXTreeNode childNode = this.Nodes[i] as DRARINIXTreeNode;
                 if (childNode.OriginalDataObject == null)
                     break;
-                if (childNode.GetNodeType() == NODETYPE.NODETYPE_FILEITEM)
+                if (childNode.GetNodeType() == NODETYPE.FILENODE)
                 {
                     string pOverridenValue = string.Empty;
                     bool hasOverriddenValues = childNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.COLOR, ref pOverridenValue);
@@ -1483,7 +1483,7 @@ namespace DRARINIX.MelveTor
                         bIsSuccessfull = (childNode as ITreeNodeInterface).SetInstanceGLData(progress, shaderList, 
                             activeShader, ref glDataTable, InstanceColor);
                 }
-                else if (childNode.GetNodeType() == NODETYPE.NODETYPE_DRAWINGSHEET)
+                else if (childNode.GetNodeType() == NODETYPE.DRAWING_SHEET)
                 {
                     if ((this as DrawingItemNode).GetCurrentSheetIndex() == i)
                     {
@@ -1759,7 +1759,7 @@ namespace DRARINIX.MelveTor
         public int GetTotalFileNodesCount()
         {
             List<NODETYPE> nodeType = new List<NODETYPE>(1);
-            nodeType.Add(NODETYPE.NODETYPE_FILEITEM); 
+            nodeType.Add(NODETYPE.FILENODE); 
 
             Dictionary<DRARINIXTreeNode, NODETYPE> fileNodes = new Dictionary<DRARINIXTreeNode, NODETYPE>();
 
@@ -2603,13 +2603,13 @@ namespace DRARINIX.MelveTor
                     Box3D currBBox = DRARINIXTreeNodePSTag.GetNodeBoundingBox();
                     // Blanked children and children with an empty box are left out, except
                     // folders, which are kept so their contents can be visited.
-                    if (!currBBox.IsEmpty || DRARINIXTreeNodePSTag.GetNodeType () == NODETYPE.NODETYPE_FOLDER)
+                    if (!currBBox.IsEmpty || DRARINIXTreeNodePSTag.GetNodeType () == NODETYPE.FOLDERNODE)
                     {
                         // ADD ChildNode based on the Node TYPE.
                         switch (currentNodeType)
                         {
                             // For a sub assembly / part
-                            case NODETYPE.NODETYPE_FILEITEM:
+                            case NODETYPE.FILENODE:
 
                                 string ArtworkExpVariant = (DRARINIXTreeNodePSTag.OriginalDataObject as FileItemObject).OBJECTNAME;
                                 double[] TransMatPSTag = null;
@@ -2690,7 +2690,7 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // For an entity node
-                            case NODETYPE.NODETYPE_PROE_NODE:
+                            case NODETYPE.ENTITYNODE:
 
                                 IEntityItem pEntity = DRARINIXTreeNodePSTag as IEntityItem;
                                 XmlNode esData = null;
@@ -2707,15 +2707,15 @@ namespace DRARINIX.MelveTor
 
                                 if (pTempESDataSubtype == ESDATASUBTYPE.Solids)
                                 {
-			                        pTempPdbNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_TESSELLATION, "Body", ref bIsNodeCreated) as TesselationItemNode;
+			                        pTempPdbNode = ExchangeObj.CreateNewNode(NODETYPE.TESSELATION_FACESET, "Body", ref bIsNodeCreated) as TesselationItemNode;
                                 }
                                 else if (pTempESDataSubtype == ESDATASUBTYPE.Sheets)
                                 {
-                                    pTempPdbNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_TESSELLATION, "Sheet", ref bIsNodeCreated) as TesselationItemNode;
+                                    pTempPdbNode = ExchangeObj.CreateNewNode(NODETYPE.TESSELATION_FACESET, "Sheet", ref bIsNodeCreated) as TesselationItemNode;
                                 }
                                 else if (pTempESDataSubtype == ESDATASUBTYPE.Curves)
                                 {
-			                        pTempPdbNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_EDGE_TESSELLATION, 
+			                        pTempPdbNode = ExchangeObj.CreateNewNode(NODETYPE.TESSELATION_LINESET, 
                                         "Curve", ref bIsNodeCreated) as TesselationItemNode;
                                     // Once a curve is met, edge tessellation stays requested for
                                     // the rest of this level.
@@ -2741,12 +2741,12 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // For a tessellation node
-                            case NODETYPE.NODETYPE_TESSELLATION:
+                            case NODETYPE.TESSELATION_FACESET:
 
                                 bool bIsTessNodeCreated = false;
                                 XmlNode tessData = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref tessData);
-                                TesselationItemNode tessNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_TESSELLATION, "Body",
+                                TesselationItemNode tessNode = ExchangeObj.CreateNewNode(NODETYPE.TESSELATION_FACESET, "Body",
                                     ref bIsTessNodeCreated) as TesselationItemNode;
                                 TessTreeNode.Nodes.Add(tessNode);
                                 EsDataObject tessEsDataObj = (tessNode.Parent as FileItemNode).GetEsDataObject();
@@ -2766,11 +2766,11 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // For a Simple folder
-                            case NODETYPE.NODETYPE_FOLDER:
+                            case NODETYPE.FOLDERNODE:
 
                                 FolderItemNode fldrNodeTag = null;
                                 bool bIsFldrNodeCreated = false;
-                                fldrNodeTag = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_FOLDER,
+                                fldrNodeTag = ExchangeObj.CreateNewNode(NODETYPE.FOLDERNODE,
                                     DRARINIXTreeNodePSTag.Text, ref bIsFldrNodeCreated) as FolderItemNode;
                                 TessTreeNode.Nodes.Add(fldrNodeTag);
                                 XmlNode folderDataNode = (DRARINIXTreeNodePSTag.OriginalDataObject as FolderItemObject).
@@ -2782,14 +2782,14 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // For PMIGENERICNONSEMANTIC ENTITIES
-                            case NODETYPE.NODETYPE_PMI_NON_SEMANTIC_ENTITY:
+                            case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
 
                                 bool bIsGenericNodeCreated = false;
                                 XmlNode pmiData = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref pmiData);
                                 PMIGenericNonSemanticEntity pmiGenericNode = null;
                                 pmiGenericNode = ExchangeObj.CreateNewNode(
-                                    NODETYPE.NODETYPE_PMI_NON_SEMANTIC_ENTITY, "PMIGenericNonSemanticEntity",
+                                    NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY, "PMIGenericNonSemanticEntity",
                                     ref bIsGenericNodeCreated) as PMIGenericNonSemanticEntity;
                                 TessTreeNode.Nodes.Add(pmiGenericNode);
                                 EsDataObject pmiGenericEsDataObj = (pmiGenericNode.Parent as FileItemNode).GetEsDataObject();
@@ -2805,13 +2805,13 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // For a PMINOTE
-                            case NODETYPE.NODETYPE_PMI_NOTE:
+                            case NODETYPE.PMI_NOTE:
 
                                 bool bIsPMINoteCreated = false;
                                 XmlNode pmiDataNote = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref pmiDataNote);
                                 PMINote pmiNoteGeneric = null;
-                                pmiNoteGeneric = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI_NOTE, "PMINote", 
+                                pmiNoteGeneric = ExchangeObj.CreateNewNode(NODETYPE.PMI_NOTE, "PMINote", 
                                     ref bIsPMINoteCreated) as PMINote;
                                 TessTreeNode.Nodes.Add(pmiNoteGeneric);
                                 EsDataObject pmiEsDataObj = (pmiNoteGeneric.Parent as FileItemNode).GetEsDataObject();
@@ -2827,12 +2827,12 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // For PMIROUGHNESSSYMBOL 
-                            case NODETYPE.NODETYPE_PMI_ROUGHNESS_SYMBOL:
+                            case NODETYPE.PMI_ROUGHNESS_SYMBOL:
                                 bool bIsPMIRoughNodeCreated = false;
                                 XmlNode pmiDatarough = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref pmiDatarough);
                                 PMIRoughnessSymbol pmiRoughnessNode = null;
-                                pmiRoughnessNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI_ROUGHNESS_SYMBOL, "PMIRoughnessSymbol", 
+                                pmiRoughnessNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_ROUGHNESS_SYMBOL, "PMIRoughnessSymbol", 
                                     ref bIsPMIRoughNodeCreated) as PMIRoughnessSymbol;
                                 TessTreeNode.Nodes.Add(pmiRoughnessNode);
                                 EsDataObject pmiRoughEsDataObj = (pmiRoughnessNode.Parent as FileItemNode).GetEsDataObject();
@@ -2848,12 +2848,12 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // PMIDATUMFEATURE
-                            case NODETYPE.NODETYPE_PMI_DATUM_FEATURE:
+                            case NODETYPE.PMI_DATUM_FEATURE:
                                 bool bIsDatumNodeCreated = false;
                                 XmlNode pmiDataDatum = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref pmiDataDatum);
                                 PMIDatumFeature pmiDatumFeatureNode = null;
-                                pmiDatumFeatureNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI_DATUM_FEATURE, 
+                                pmiDatumFeatureNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_DATUM_FEATURE, 
                                     "PMIDatumFeature", ref bIsDatumNodeCreated) as PMIDatumFeature;
                                 TessTreeNode.Nodes.Add(pmiDatumFeatureNode);
                                 EsDataObject pmiDatumFeatureEsDataObj = (pmiDatumFeatureNode.Parent as FileItemNode).GetEsDataObject();
@@ -2869,12 +2869,12 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // For PMIDATUMTARGET
-                            case NODETYPE.NODETYPE_PMI_DATUM_TARGET:
+                            case NODETYPE.PMI_DATUM_TARGET:
                                 bool bIsDatumTargetNodeCreated = false;
                                 XmlNode pmiDataDatumTarget = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref pmiDataDatumTarget);
                                 PMIDatumTarget pmiDatumNode = null;
-                                pmiDatumNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI_DATUM_TARGET, "PMIDatumTarget", 
+                                pmiDatumNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_DATUM_TARGET, "PMIDatumTarget", 
                                     ref bIsDatumTargetNodeCreated) as PMIDatumTarget;
                                 TessTreeNode.Nodes.Add(pmiDatumNode);
                                 EsDataObject pmiDatumTargetEsDataObj = (pmiDatumNode.Parent as FileItemNode).GetEsDataObject();
@@ -2890,12 +2890,12 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // FOR PMI
-                            case NODETYPE.NODETYPE_PMI:
+                            case NODETYPE.PMI:
                                 bool bIsPMINodeCreated = false;
                                 XmlNode pmiDataa = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref pmiDataa);
                                 PMIItemNode pmi = null;
-                                pmi = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI, "PMI", ref bIsPMINodeCreated) as PMIItemNode;
+                                pmi = ExchangeObj.CreateNewNode(NODETYPE.PMI, "PMI", ref bIsPMINodeCreated) as PMIItemNode;
                                 TessTreeNode.Nodes.Add(pmi);
                                 EsDataObject pmiItemEsDataObj = (pmi.Parent as FileItemNode).GetEsDataObject();
                                 if (pmiItemEsDataObj != null)
@@ -2910,12 +2910,12 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // Reference PLANE
-                            case NODETYPE.NODETYPE_REFERENCE_PLANE:
+                            case NODETYPE.REFERENCEENTITY_PLANE:
                                 bool bIsRefPlaneCreated = false;
                                 XmlNode RefPlaneData = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref RefPlaneData);
                                 RefPlaneNode refPlaneNode = null;
-                                refPlaneNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_REFERENCE_PLANE, "Plane", 
+                                refPlaneNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_PLANE, "Plane", 
                                     ref bIsRefPlaneCreated) as RefPlaneNode;
                                 TessTreeNode.Nodes.Add(refPlaneNode);
                                 EsDataObject refPlaneEsDataObj = (refPlaneNode.Parent as FileItemNode).GetEsDataObject();
@@ -2932,13 +2932,13 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // REFERENCE AXIS
-                            case NODETYPE.NODETYPE_REFERENCE_AXIS:
+                            case NODETYPE.REFERENCEENTITY_AXIS:
 
                                 bool bIsRefAxisNodeCreated = false;
                                 XmlNode RefAxisData = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref RefAxisData);
                                 RefAxisNode refAxisNode = null;
-                                refAxisNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_REFERENCE_AXIS, "Axis", 
+                                refAxisNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_AXIS, "Axis", 
                                     ref bIsRefAxisNodeCreated) as RefAxisNode;
                                 TessTreeNode.Nodes.Add(refAxisNode);
                                 EsDataObject refAxisEsDataObj = (refAxisNode.Parent as FileItemNode).GetEsDataObject();
@@ -2955,12 +2955,12 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             //REFCOORDSYS REferenceCoordSysNode
-                            case NODETYPE.NODETYPE_REFERENCE_COORDSYS:
+                            case NODETYPE.REFERENCEENTITY_COORDSYS:
                                 bool bIsRefCSysCreated = false;
                                 XmlNode RefCSysData = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref RefCSysData);
                                 RefCoordSysNode refCoordSysNode = null;
-                                refCoordSysNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_REFERENCE_COORDSYS, "CSys", 
+                                refCoordSysNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_COORDSYS, "CSys", 
                                     ref bIsRefCSysCreated) as RefCoordSysNode;
                                 TessTreeNode.Nodes.Add(refCoordSysNode);
                                 EsDataObject refCoordSysEsDataObj = (refCoordSysNode.Parent as FileItemNode).GetEsDataObject();
@@ -2977,13 +2977,13 @@ namespace DRARINIX.MelveTor
                                 break;
 
                             // ReferencePointNode
-                            case NODETYPE.NODETYPE_REFERENCE_POINT:
+                            case NODETYPE.REFERENCEENTITY_POINT:
 
                                 bool bIsRefPointCreated = false;
                                 XmlNode RefPointData = null;
                                 (DRARINIXTreeNodePSTag.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref RefPointData);
                                 ReferencePointNode refPointNode = null;
-                                refPointNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_REFERENCE_POINT, "Point", 
+                                refPointNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_POINT, "Point", 
                                     ref bIsRefPointCreated) as ReferencePointNode;
                                 TessTreeNode.Nodes.Add(refPointNode);
                                 EsDataObject pEsDataObj2 = (refPointNode.Parent as FileItemNode).GetEsDataObject();
@@ -3093,13 +3093,13 @@ namespace DRARINIX.MelveTor
 
                 NODETYPE childType = childNode.GetNodeType();
                 Box3D childBBox = childNode.GetNodeBoundingBox();
-                if (childBBox.IsEmpty && childNode.GetNodeType() != NODETYPE.NODETYPE_FOLDER)
+                if (childBBox.IsEmpty && childNode.GetNodeType() != NODETYPE.FOLDERNODE)
                     continue;
 
                 string nodeName = childNode.OriginalDataObject.NODENAME;
                 switch (childType)
                 {
-                    case NODETYPE.NODETYPE_FILEITEM:
+                    case NODETYPE.FILENODE:
                     {
                         FileItemNode childFileNode = childNode as FileItemNode;
                         double[] transMatrix = null;
@@ -3158,7 +3158,7 @@ namespace DRARINIX.MelveTor
                         transMatrix = null;
                         break;
                     }
-                    case NODETYPE.NODETYPE_PROE_NODE:
+                    case NODETYPE.ENTITYNODE:
                     {
                         IEntityItem entityItem = childNode as IEntityItem;
                         XmlNode entityData = null;
@@ -3168,7 +3168,7 @@ namespace DRARINIX.MelveTor
                             entitySubType = entityItem.GetEsDataSubtype();
 
                         bool bIsEntityNodeCreated = false;
-                        DRARINIXTreeNode entityNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PROE_NODE, nodeName, ref bIsEntityNodeCreated) as DRARINIXTreeNode;
+                        DRARINIXTreeNode entityNode = ExchangeObj.CreateNewNode(NODETYPE.ENTITYNODE, nodeName, ref bIsEntityNodeCreated) as DRARINIXTreeNode;
                         if (entityNode == null)
                             break;
                         GeomTreeNode.Nodes.Add(entityNode);
@@ -3186,12 +3186,12 @@ namespace DRARINIX.MelveTor
                             (entityNode.OriginalDataObject as DRARINIXDataObjects).SetEsDataXMLNode(entityData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_TESSELLATION:
+                    case NODETYPE.TESSELATION_FACESET:
                     {
                         bool bIsTessNodeCreated = false;
                         XmlNode tessData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref tessData);
-                        TesselationItemNode tessNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_TESSELLATION, nodeName, ref bIsTessNodeCreated) as TesselationItemNode;
+                        TesselationItemNode tessNode = ExchangeObj.CreateNewNode(NODETYPE.TESSELATION_FACESET, nodeName, ref bIsTessNodeCreated) as TesselationItemNode;
                         GeomTreeNode.Nodes.Add(tessNode);
                         EsDataObject tessEsDataObj = (tessNode.Parent as FileItemNode).GetEsDataObject();
                         if (tessEsDataObj != null)
@@ -3207,17 +3207,17 @@ namespace DRARINIX.MelveTor
                         sourceTessObj.CloneCommonCode(tessNode.OriginalDataObject as TesselationItemObject);
                         break;
                     }
-                    case NODETYPE.NODETYPE_FOLDER:
+                    case NODETYPE.FOLDERNODE:
                     {
                         bool bIsFolderCreated = false;
-                        FolderItemNode folderNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_FOLDER, childNode.Text, ref bIsFolderCreated) as FolderItemNode;
+                        FolderItemNode folderNode = ExchangeObj.CreateNewNode(NODETYPE.FOLDERNODE, childNode.Text, ref bIsFolderCreated) as FolderItemNode;
                         GeomTreeNode.Nodes.Add(folderNode);
                         XmlNode folderData = (childNode.OriginalDataObject as FolderItemObject).GetFolderDataNode().Clone();
                         (folderNode.OriginalDataObject as FolderItemObject).SetFolderDataNode(folderData);
                         FormGeomTree(childNode, folderNode, ExchangeObj);
                         break;
                     }
-                    case NODETYPE.NODETYPE_PMI_NON_SEMANTIC_ENTITY:
+                    case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
                     {
                         bool bIsGenericNodeCreated = false;
                         XmlNode genericData = null;
@@ -3238,7 +3238,7 @@ namespace DRARINIX.MelveTor
                         }
                         if (bSemanticNodeAdded)
                             break;
-                        PMIGenericNonSemanticEntity genericNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI_NON_SEMANTIC_ENTITY,
+                        PMIGenericNonSemanticEntity genericNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY,
                             nodeName, ref bIsGenericNodeCreated) as PMIGenericNonSemanticEntity;
                         GeomTreeNode.Nodes.Add(genericNode);
                         EsDataObject genericEsDataObj = (genericNode.Parent as FileItemNode).GetEsDataObject();
@@ -3251,12 +3251,12 @@ namespace DRARINIX.MelveTor
                             (genericNode.OriginalDataObject as PMIGenericNonSemanticEntityObject).SetEsDataXMLNode(genericData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_PMI_NOTE:
+                    case NODETYPE.PMI_NOTE:
                     {
                         bool bIsNoteCreated = false;
                         XmlNode noteData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref noteData);
-                        PMINote noteNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI_NOTE, nodeName, ref bIsNoteCreated) as PMINote;
+                        PMINote noteNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_NOTE, nodeName, ref bIsNoteCreated) as PMINote;
                         GeomTreeNode.Nodes.Add(noteNode);
                         EsDataObject noteEsDataObj = (noteNode.Parent as FileItemNode).GetEsDataObject();
                         if (noteEsDataObj != null)
@@ -3268,12 +3268,12 @@ namespace DRARINIX.MelveTor
                             (noteNode.OriginalDataObject as PMINoteObject).SetEsDataXMLNode(noteData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_PMI_ROUGHNESS_SYMBOL:
+                    case NODETYPE.PMI_ROUGHNESS_SYMBOL:
                     {
                         bool bIsRoughnessCreated = false;
                         XmlNode roughnessData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref roughnessData);
-                        PMIRoughnessSymbol roughnessNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI_ROUGHNESS_SYMBOL, nodeName, ref bIsRoughnessCreated) as PMIRoughnessSymbol;
+                        PMIRoughnessSymbol roughnessNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_ROUGHNESS_SYMBOL, nodeName, ref bIsRoughnessCreated) as PMIRoughnessSymbol;
                         GeomTreeNode.Nodes.Add(roughnessNode);
                         EsDataObject roughnessEsDataObj = (roughnessNode.Parent as FileItemNode).GetEsDataObject();
                         if (roughnessEsDataObj != null)
@@ -3285,12 +3285,12 @@ namespace DRARINIX.MelveTor
                             (roughnessNode.OriginalDataObject as PMIRoughnessSymbolObject).SetEsDataXMLNode(roughnessData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_PMI_DATUM_FEATURE:
+                    case NODETYPE.PMI_DATUM_FEATURE:
                     {
                         bool bIsDatumFeatureCreated = false;
                         XmlNode datumFeatureData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref datumFeatureData);
-                        PMIDatumFeature datumFeatureNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI_DATUM_FEATURE, nodeName, ref bIsDatumFeatureCreated) as PMIDatumFeature;
+                        PMIDatumFeature datumFeatureNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_DATUM_FEATURE, nodeName, ref bIsDatumFeatureCreated) as PMIDatumFeature;
                         GeomTreeNode.Nodes.Add(datumFeatureNode);
                         EsDataObject datumFeatureEsDataObj = (datumFeatureNode.Parent as FileItemNode).GetEsDataObject();
                         if (datumFeatureEsDataObj != null)
@@ -3302,12 +3302,12 @@ namespace DRARINIX.MelveTor
                             (datumFeatureNode.OriginalDataObject as PMIDatumFeatureObject).SetEsDataXMLNode(datumFeatureData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_PMI_DATUM_TARGET:
+                    case NODETYPE.PMI_DATUM_TARGET:
                     {
                         bool bIsDatumTargetCreated = false;
                         XmlNode datumTargetData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref datumTargetData);
-                        PMIDatumTarget datumTargetNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI_DATUM_TARGET, nodeName, ref bIsDatumTargetCreated) as PMIDatumTarget;
+                        PMIDatumTarget datumTargetNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_DATUM_TARGET, nodeName, ref bIsDatumTargetCreated) as PMIDatumTarget;
                         GeomTreeNode.Nodes.Add(datumTargetNode);
                         EsDataObject datumTargetEsDataObj = (datumTargetNode.Parent as FileItemNode).GetEsDataObject();
                         if (datumTargetEsDataObj != null)
@@ -3319,12 +3319,12 @@ namespace DRARINIX.MelveTor
                             (datumTargetNode.OriginalDataObject as PMIDatumTargetObject).SetEsDataXMLNode(datumTargetData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_PMI:
+                    case NODETYPE.PMI:
                     {
                         bool bIsPmiCreated = false;
                         XmlNode pmiData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref pmiData);
-                        PMIItemNode pmiNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_PMI, nodeName, ref bIsPmiCreated) as PMIItemNode;
+                        PMIItemNode pmiNode = ExchangeObj.CreateNewNode(NODETYPE.PMI, nodeName, ref bIsPmiCreated) as PMIItemNode;
                         GeomTreeNode.Nodes.Add(pmiNode);
                         EsDataObject pmiEsDataObj = (pmiNode.Parent as FileItemNode).GetEsDataObject();
                         if (pmiEsDataObj != null)
@@ -3336,12 +3336,12 @@ namespace DRARINIX.MelveTor
                             (pmiNode.OriginalDataObject as PMIItemObject).SetEsDataXMLNode(pmiData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_REFERENCE_PLANE:
+                    case NODETYPE.REFERENCEENTITY_PLANE:
                     {
                         bool bIsPlaneCreated = false;
                         XmlNode planeData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref planeData);
-                        RefPlaneNode planeNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_REFERENCE_PLANE, nodeName, ref bIsPlaneCreated) as RefPlaneNode;
+                        RefPlaneNode planeNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_PLANE, nodeName, ref bIsPlaneCreated) as RefPlaneNode;
                         GeomTreeNode.Nodes.Add(planeNode);
                         EsDataObject planeEsDataObj = (planeNode.Parent as FileItemNode).GetEsDataObject();
                         if (planeEsDataObj != null)
@@ -3353,12 +3353,12 @@ namespace DRARINIX.MelveTor
                             (planeNode.OriginalDataObject as RefPlaneObject).SetEsDataXMLNode(planeData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_REFERENCE_AXIS:
+                    case NODETYPE.REFERENCEENTITY_AXIS:
                     {
                         bool bIsAxisCreated = false;
                         XmlNode axisData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref axisData);
-                        RefAxisNode axisNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_REFERENCE_AXIS, nodeName, ref bIsAxisCreated) as RefAxisNode;
+                        RefAxisNode axisNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_AXIS, nodeName, ref bIsAxisCreated) as RefAxisNode;
                         GeomTreeNode.Nodes.Add(axisNode);
                         EsDataObject axisEsDataObj = (axisNode.Parent as FileItemNode).GetEsDataObject();
                         if (axisEsDataObj != null)
@@ -3370,12 +3370,12 @@ namespace DRARINIX.MelveTor
                             (axisNode.OriginalDataObject as RefAxisObject).SetEsDataXMLNode(axisData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_REFERENCE_COORDSYS:
+                    case NODETYPE.REFERENCEENTITY_COORDSYS:
                     {
                         bool bIsCoordSysCreated = false;
                         XmlNode coordSysData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref coordSysData);
-                        RefCoordSysNode coordSysNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_REFERENCE_COORDSYS, nodeName, ref bIsCoordSysCreated) as RefCoordSysNode;
+                        RefCoordSysNode coordSysNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_COORDSYS, nodeName, ref bIsCoordSysCreated) as RefCoordSysNode;
                         GeomTreeNode.Nodes.Add(coordSysNode);
                         EsDataObject coordSysEsDataObj = (coordSysNode.Parent as FileItemNode).GetEsDataObject();
                         if (coordSysEsDataObj != null)
@@ -3387,12 +3387,12 @@ namespace DRARINIX.MelveTor
                             (coordSysNode.OriginalDataObject as RefCoordSysObject).SetEsDataXMLNode(coordSysData);
                         break;
                     }
-                    case NODETYPE.NODETYPE_REFERENCE_POINT:
+                    case NODETYPE.REFERENCEENTITY_POINT:
                     {
                         bool bIsPointCreated = false;
                         XmlNode pointData = null;
                         (childNode.OriginalDataObject as DRARINIXDataObjects).GetEsDataXMLNode(ref pointData);
-                        ReferencePointNode pointNode = ExchangeObj.CreateNewNode(NODETYPE.NODETYPE_REFERENCE_POINT, nodeName, ref bIsPointCreated) as ReferencePointNode;
+                        ReferencePointNode pointNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_POINT, nodeName, ref bIsPointCreated) as ReferencePointNode;
                         GeomTreeNode.Nodes.Add(pointNode);
                         EsDataObject pointEsDataObj = (pointNode.Parent as FileItemNode).GetEsDataObject();
                         if (pointEsDataObj != null)
@@ -3726,7 +3726,7 @@ namespace DRARINIX.MelveTor
         public bool CollectEntityNodes(ref List<IEntityItemNode> EntityNodes)
         {
             List<NODETYPE> nodetypes_in = new List<NODETYPE>(1);
-            nodetypes_in.Add(NODETYPE.NODETYPE_PROE_NODE);
+            nodetypes_in.Add(NODETYPE.ENTITYNODE);
 
             Dictionary<DRARINIXTreeNode, NODETYPE> entityNodes;
             entityNodes = new Dictionary<DRARINIXTreeNode, NODETYPE>();
@@ -3772,9 +3772,9 @@ namespace DRARINIX.MelveTor
                 NODETYPE nodeType = node.GetNodeType();
                 switch (nodeType)
                 {
-                    case NODETYPE.NODETYPE_PROE_NODE:
-                    case NODETYPE.NODETYPE_FOLDER:
-                    case NODETYPE.NODETYPE_DRAWINGSHEET:
+                    case NODETYPE.ENTITYNODE:
+                    case NODETYPE.FOLDERNODE:
+                    case NODETYPE.DRAWING_SHEET:
                         (node).DeleteGLData();
                         break;
                 }

@@ -101,7 +101,7 @@ namespace DRARINIX.MelveTor
         /// <returns>NODETYPE.NODETYPE_UNKNOWN</returns>
         public NODETYPE GetNodeType()
         {
-            return NODETYPE.NODETYPE_UNKNOWN;
+            return NODETYPE.FILENODE;
         }
 
         /// <summary>

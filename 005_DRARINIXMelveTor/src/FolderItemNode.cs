@@ -51,14 +51,14 @@ namespace DRARINIX.MelveTor
 
                     switch (NodeType)
                     {
-                        case NODETYPE.FILEITEMNODE:
+                        case NODETYPE.FILENODE:
                             // File item children are never cloned into the copy.
                             continue;
                         case NODETYPE.ENTITYNODE:
                         case NODETYPE.PROPERTYSETMAPNODE:      // It is for PARTLISTNODE
                         case NODETYPE.SINGLEWIRENODE:
                         case NODETYPE.WIRENODE:
-                        case NODETYPE.LAYERNODE:
+                        case NODETYPE.LAYER:
                         case NODETYPE.NAMEDLAYERNODE:
                         case NODETYPE.LAYERGROUPNODE:
                         case NODETYPE.SEGMENTNODE:
@@ -71,7 +71,7 @@ namespace DRARINIX.MelveTor
                         case NODETYPE.PARTNODE:
                         case NODETYPE.SHAPENAMEDLAYERNODE:
                         case NODETYPE.PARTCHILDNODE:
-                        case NODETYPE.INSTANCENODE:
+                        case NODETYPE.INSTANCE:
                         case NODETYPE.FOLDERNODE:
                             ExchangeNodeTypeXML XmlObj = ExchangeNodeTypeXML.GetNodeXMLObj();
                             object[] parameters = new object[] { treeNode };
@@ -261,7 +261,7 @@ namespace DRARINIX.MelveTor
                         break;
                     case NODETYPE.SINGLEWIRENODE:
                     case NODETYPE.WIRENODE:
-                    case NODETYPE.LAYERNODE:
+                    case NODETYPE.LAYER:
                     case NODETYPE.NAMEDLAYERNODE:
                     case NODETYPE.LAYERGROUPNODE:
                     case NODETYPE.SEGMENTNODE:
@@ -272,7 +272,7 @@ namespace DRARINIX.MelveTor
                     case NODETYPE.PARTNODE:
                     case NODETYPE.SHAPENAMEDLAYERNODE:
                     case NODETYPE.PARTCHILDNODE:
-                    case NODETYPE.INSTANCENODE:
+                    case NODETYPE.INSTANCE:
                         FileItemBBox = (this.Nodes[childIndex] as ITreeNodeInterface).GetNodeBoundingBox();
                         break;
                 }
@@ -354,12 +354,12 @@ namespace DRARINIX.MelveTor
 
                 switch (nNodeType)
                 {
-                    case NODETYPE.FILEITEMNODE:
+                    case NODETYPE.FILENODE:
                     case NODETYPE.FOLDERNODE:
                     case NODETYPE.ENTITYNODE:
                     case NODETYPE.PARTNODE:
                     case NODETYPE.PARTCHILDNODE:
-                    case NODETYPE.INSTANCENODE:                    
+                    case NODETYPE.INSTANCE:                    
                         // Children always get true for bPushNodeID, whatever value this call was
                         // given.
                         bNodeRenderingOk = (Nodes[nIndex] as ITreeNodeInterface).RenderNode(nEntityType, InstanceColor, true, bRenderTranspEnt);
@@ -396,7 +396,7 @@ namespace DRARINIX.MelveTor
                 currNode = (Nodes[nIndex] as DRARINIXTreeNode);
                 ENTITYTYPE currEntityType = nEntityType;
 
-                if (currNode.GetNodeType() == NODETYPE.FILEITEMNODE)
+                if (currNode.GetNodeType() == NODETYPE.FILENODE)
                 {
                     // With no colour passed in, a file item with a resolved colour (every channel
                     // above -1) gets an opaque colour for its own pass.
@@ -580,12 +580,12 @@ namespace DRARINIX.MelveTor
 
                 switch (nNodeType)
                 {
-                    case NODETYPE.FILEITEMNODE:
+                    case NODETYPE.FILENODE:
                     case NODETYPE.FOLDERNODE:
                     case NODETYPE.ENTITYNODE:
                     case NODETYPE.PARTNODE:
                     case NODETYPE.PARTCHILDNODE:
-                    case NODETYPE.INSTANCENODE:                   
+                    case NODETYPE.INSTANCE:                   
                         bNodeRenderingOk = (Nodes[nIndex] as ITreeNodeInterface).DrawTransparentElements(nEntityType, ShaderProgColl, InstanceColor);
                         break;
                 }
@@ -663,15 +663,15 @@ namespace DRARINIX.MelveTor
 
 				switch (nNodeType)
 				{
-					case NODETYPE.FILEITEMNODE:
+					case NODETYPE.FILENODE:
 					case NODETYPE.FOLDERNODE:
 					case NODETYPE.ENTITYNODE:
 					case NODETYPE.PARTNODE:
 					case NODETYPE.PARTCHILDNODE:
-					case NODETYPE.INSTANCENODE:
+					case NODETYPE.INSTANCE:
 					case NODETYPE.BREPNODE:
 					case NODETYPE.WIRENODE:
-					case NODETYPE.LAYERNODE:
+					case NODETYPE.LAYER:
 					case NODETYPE.NAMEDLAYERNODE:
 						bNodeRenderingOk = (Nodes[nIndex] as ITreeNodeInterface).CreateDataBuffers(progress);
 						break;
@@ -712,15 +712,15 @@ namespace DRARINIX.MelveTor
 
                 switch (nNodeType)
                 {
-                    case NODETYPE.FILEITEMNODE:
+                    case NODETYPE.FILENODE:
                     case NODETYPE.FOLDERNODE:
                     case NODETYPE.ENTITYNODE:
                     case NODETYPE.PARTNODE:
                     case NODETYPE.PARTCHILDNODE:
-                    case NODETYPE.INSTANCENODE:
+                    case NODETYPE.INSTANCE:
                     case NODETYPE.BREPNODE:
                     case NODETYPE.WIRENODE:
-                    case NODETYPE.LAYERNODE:
+                    case NODETYPE.LAYER:
                     case NODETYPE.NAMEDLAYERNODE:
                         bNodeRenderingOk = (Nodes[nIndex] as ITreeNodeInterface).CreateGLData(progress, shaderList, activeShader, ref glDataTable, InstanceColor);
                         break;
@@ -760,15 +760,15 @@ namespace DRARINIX.MelveTor
 
                 switch (nNodeType)
                 {
-                    case NODETYPE.FILEITEMNODE:
+                    case NODETYPE.FILENODE:
                     case NODETYPE.FOLDERNODE:
                     case NODETYPE.ENTITYNODE:
                     case NODETYPE.PARTNODE:
                     case NODETYPE.PARTCHILDNODE:
-                    case NODETYPE.INSTANCENODE:
+                    case NODETYPE.INSTANCE:
                     case NODETYPE.BREPNODE:
                     case NODETYPE.WIRENODE:
-                    case NODETYPE.LAYERNODE:
+                    case NODETYPE.LAYER:
                     case NODETYPE.NAMEDLAYERNODE:
                         bNodeRenderingOk = (Nodes[nIndex] as ITreeNodeInterface).SetInstanceGLData(progress, shaderList, activeShader, ref glDataTable, InstanceColor);                        
                         break;

@@ -55,7 +55,7 @@ namespace DRARINIX.MelveTor
         /// <returns>returns the node type</returns>
         public UnifiedInterop.NODETYPE GetNodeType()
         {
-            return UnifiedInterop.NODETYPE.NODETYPE_GROUP;
+            return UnifiedInterop.NODETYPE.GROUP;
         }
 
         internal UnifiedInterop.ESDATATYPE GetEsDataType()

@@ -115,39 +115,39 @@ namespace DRARINIX.MelveTor
 			switch (NodeType)
 			{
 				// A file node with a parent is added as a component with an empty variant name.
-				case NODETYPE.FILE_NODE:
+				case NODETYPE.FILENODE:
 				(newNode as FileItemNode).AddCompToParentNode(string.Empty);
 				break;
 
-				case NODETYPE.GEOM_NODE:
-				case NODETYPE.PMI_NODE:
-				case NODETYPE.FACE_NODE:
-				case NODETYPE.EDGE_NODE:
-				case NODETYPE.AXIS_NODE:
-				case NODETYPE.PNT_NODE:
-				case NODETYPE.CSYS_NODE:
-				case NODETYPE.PLN_NODE:
-				case NODETYPE.ESGROUP_NODE:
-				case NODETYPE.ESFOLDER_NODE:
-				case NODETYPE.POINTCLOUD_NODE:
-				case NODETYPE.PointSetNode:
-				case NODETYPE.PMI_NON_SEMANTIC_NODE:
-				case NODETYPE.PMI_NOTE_NODE:
-				case NODETYPE.PMI_DATUM_TARGET_NODE:
-				case NODETYPE.PMI_DATUM_FEATURE_NODE:
-				case NODETYPE.PMI_ROUGHNESS_SYMBOL_NODE:
-				case NODETYPE.ESDRAWING_TEXT_NODE:
-				case NODETYPE.ESDRAWINGSHEET_NODE:
-				case NODETYPE.ESDRAWINGVIEW_NODE:
+				case NODETYPE.ENTITYNODE:
+				case NODETYPE.PMI:
+				case NODETYPE.TESSELATION_FACESET:
+				case NODETYPE.TESSELATION_LINESET:
+				case NODETYPE.REFERENCEENTITY_AXIS:
+				case NODETYPE.REFERENCEENTITY_POINT:
+				case NODETYPE.REFERENCEENTITY_COORDSYS:
+				case NODETYPE.REFERENCEENTITY_PLANE:
+				case NODETYPE.GROUP:
+				case NODETYPE.FOLDERNODE:
+				case NODETYPE.POINTCLOUD:
+				case NODETYPE.TESSELATION_POINTSET:
+				case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
+				case NODETYPE.PMI_NOTE:
+				case NODETYPE.PMI_DATUM_TARGET:
+				case NODETYPE.PMI_DATUM_FEATURE:
+				case NODETYPE.PMI_ROUGHNESS_SYMBOL:
+				case NODETYPE.DRAWING_TEXT_DATA:
+				case NODETYPE.DRAWING_SHEET:
+				case NODETYPE.DRAWING_VIEW:
 				DRARINIXTreeNode pESData = newNode as DRARINIXTreeNode;
-				if (NodeType == NODETYPE.ESFOLDER_NODE)
+				if (NodeType == NODETYPE.FOLDERNODE)
 				{
 					// A folder node's data is registered on its parent, which is expected to be a
 					// file node. Sheet data is registered on a drawing node.
 					FileItemNode parentFileNode = pESData.Parent as FileItemNode;
 					parentFileNode.CreateAndAddFolderDataNode(pESData, NodeName, ParentNode);
 				}
-				else if (NodeType == NODETYPE.ESDRAWINGSHEET_NODE)
+				else if (NodeType == NODETYPE.DRAWING_SHEET)
 				{
 					DrawingItemNode parentFileNode = pESData.Parent as DrawingItemNode;
 					parentFileNode.CreateAndAddSheetDataNode(pESData, NodeName, ParentNode);
@@ -200,34 +200,34 @@ namespace DRARINIX.MelveTor
 			bool bIsProcessed = false;
 			switch (NodeType)
 			{
-				case NODETYPE.FILE_NODE:
+				case NODETYPE.FILENODE:
 				newNode = CreateNewFileNode(strNodeName, string.Empty, ref IsProcessed, ref bIsProcessed) as DRARINIXTreeNode;
 				break;
 
-				case NODETYPE.GEOM_NODE:
-				case NODETYPE.PMI_NODE:
-				case NODETYPE.FACE_NODE:
-				case NODETYPE.EDGE_NODE:
-				case NODETYPE.AXIS_NODE:
-				case NODETYPE.PNT_NODE:
-				case NODETYPE.CSYS_NODE:
-				case NODETYPE.PLN_NODE:
-				case NODETYPE.ESGROUP_NODE:
-				case NODETYPE.ESFOLDER_NODE:
-				case NODETYPE.POINTCLOUD_NODE:
-				case NODETYPE.PointSetNode:
-				case NODETYPE.SKETCHTFOLDER_NODE:
-				case NODETYPE.PMIFOLDER_NODE:
-				case NODETYPE.PMI_NON_SEMANTIC_NODE:
-				case NODETYPE.PMI_NOTE_NODE:
-				case NODETYPE.PMI_DATUM_TARGET_NODE:
-				case NODETYPE.PMI_DATUM_FEATURE_NODE:
-				case NODETYPE.PMI_ROUGHNESS_SYMBOL_NODE:
-				case NODETYPE.FEATURE_NODE:
-				case NODETYPE.VIEWFOLDER_NODE:
-				case NODETYPE.ESDRAWINGSHEET_NODE:
-				case NODETYPE.ESDRAWINGVIEW_NODE:
-				case NODETYPE.ESDRAWING_TEXT_NODE:
+				case NODETYPE.ENTITYNODE:
+				case NODETYPE.PMI:
+				case NODETYPE.TESSELATION_FACESET:
+				case NODETYPE.TESSELATION_LINESET:
+				case NODETYPE.REFERENCEENTITY_AXIS:
+				case NODETYPE.REFERENCEENTITY_POINT:
+				case NODETYPE.REFERENCEENTITY_COORDSYS:
+				case NODETYPE.REFERENCEENTITY_PLANE:
+				case NODETYPE.GROUP:
+				case NODETYPE.FOLDERNODE:
+				case NODETYPE.POINTCLOUD:
+				case NODETYPE.TESSELATION_POINTSET:
+				case NODETYPE.FOLDERNODE_SKETCH:
+				case NODETYPE.FOLDERNODE_PMI:
+				case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
+				case NODETYPE.PMI_NOTE:
+				case NODETYPE.PMI_DATUM_TARGET:
+				case NODETYPE.PMI_DATUM_FEATURE:
+				case NODETYPE.PMI_ROUGHNESS_SYMBOL:
+				case NODETYPE.FEATURENODE:
+				case NODETYPE.FOLDERNODE_VIEW:
+				case NODETYPE.DRAWING_SHEET:
+				case NODETYPE.DRAWING_VIEW:
+				case NODETYPE.DRAWING_TEXT_DATA:
 				newNode = CreateOtherNodes(NodeType);
 				break;
 			}
@@ -326,13 +326,13 @@ namespace DRARINIX.MelveTor
 				if (IsProcessed)
 				{
 					pExchangeNodeParam[0] = visitElt;
-					pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILE_NODE, pExchangeNodeParam);
+					pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILENODE, pExchangeNodeParam);
 					(pNewTreeNode as FileItemNode).CreateInstance(visitElt, this);
 				}
 				else
 				{
 					pExchangeNodeParam[0] = strNodeName;
-					pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILE_NODE, pExchangeNodeParam);
+					pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILENODE, pExchangeNodeParam);
 					pNewTreeNode.OriginalDataObject = pDRARINIXItemObjects;
 					pDRARINIXItemObjects.TreeNodes.Add(pNewTreeNode);
 					FileItemNode newFileItemnode = pNewTreeNode as FileItemNode;
@@ -364,7 +364,7 @@ namespace DRARINIX.MelveTor
 
 				//creating new fileitemnode
 				pExchangeNodeParam[0] = strNodeName;
-				pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILE_NODE, pExchangeNodeParam);
+				pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILENODE, pExchangeNodeParam);
 
 				pExchangeNodeParam = null;
 				pExchangeNodeParam = new object[3];
@@ -376,7 +376,7 @@ namespace DRARINIX.MelveTor
 					pExchangeNodeParam[2] = xmlmanager.GetDocumentFolderPath();
 				}
 
-				pDRARINIXItemObjects = pExchangeNodeTypeXML.GetExchangeNodeObject(NODETYPE.FILE_NODE, pExchangeNodeParam);
+				pDRARINIXItemObjects = pExchangeNodeTypeXML.GetExchangeNodeObject(NODETYPE.FILENODE, pExchangeNodeParam);
 				AddDataObject(strNodeName, pDRARINIXItemObjects);
 				pNewTreeNode.OriginalDataObject = pDRARINIXItemObjects;
 				pDRARINIXItemObjects.TreeNodes.Add(pNewTreeNode);
@@ -420,13 +420,13 @@ namespace DRARINIX.MelveTor
 				if (IsProcessed)
 				{
 					pExchangeNodeParam[0] = visitElt;
-					pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILE_NODE, pExchangeNodeParam);
+					pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILENODE, pExchangeNodeParam);
 					(pNewTreeNode as FileItemNode).CreateInstance(visitElt, this);
 				}
 				else
 				{
 					pExchangeNodeParam[0] = strNodeName;
-					pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILE_NODE, pExchangeNodeParam);
+					pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.FILENODE, pExchangeNodeParam);
 					pNewTreeNode.OriginalDataObject = pDRARINIXItemObjects;
 					pDRARINIXItemObjects.TreeNodes.Add(pNewTreeNode);
 					(pNewTreeNode as FileItemNode).SetEsDataObject(esDataObj);
@@ -449,7 +449,7 @@ namespace DRARINIX.MelveTor
 			{
 				DrawingItemObject pDRARINIXItemObjects = GetDataObject(strNodeName) as DrawingItemObject;
 				pExchangeNodeParam[0] = strNodeName;
-				pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.ESDRAWING_DOC_NODE, pExchangeNodeParam);
+				pNewTreeNode = pExchangeNodeTypeXML.GetExchangeNodeItem(NODETYPE.DRAWINGNODE, pExchangeNodeParam);
 				pNewTreeNode.OriginalDataObject = pDRARINIXItemObjects;
 				pDRARINIXItemObjects.TreeNodes.Add(pNewTreeNode);
 				(pNewTreeNode as DrawingItemNode).SetEsDataObject(esDataObj);
@@ -990,7 +990,7 @@ namespace DRARINIX.MelveTor
 			bool isParentExcluded = false;
 			// For non-file nodes, the excluded state comes from the parent file node.
 			NODETYPE childNodeType = selNode.GetNodeType();
-			if (childNodeType == NODETYPE.FILE_NODE)
+			if (childNodeType == NODETYPE.FILENODE)
 			{
 				// parent exclude status
 				isParentExcluded = (selNode as FileItemNode).ExcludedState;
@@ -1008,13 +1008,13 @@ namespace DRARINIX.MelveTor
 				Box3D bBox = null;
 				switch (childNodeType)
 				{
-					case NODETYPE.FILE_NODE:
+					case NODETYPE.FILENODE:
 					bBox = (selNode as FileItemNode).ComputeBoundingBox();
 					break;
-					case NODETYPE.ESFOLDER_NODE:
+					case NODETYPE.FOLDERNODE:
 					bBox = (selNode as FolderItemNode).ComputeBoundingBox();
 					break;
-					case NODETYPE.ESDRAWINGSHEET_NODE:
+					case NODETYPE.DRAWING_SHEET:
 					bBox = (selNode as DrawingSheetNode).ComputeBoundingBox();
 					break;
 					// Node types without their own bounding box get an empty, initialized box.
@@ -1050,11 +1050,11 @@ namespace DRARINIX.MelveTor
 					NODETYPE sNodeType = (rootFileItemNode.Nodes[i] as DRARINIXTreeNode).GetNodeType();
 					switch (sNodeType)
 					{
-						case NODETYPE.FILE_NODE:
-						case NODETYPE.ESFOLDER_NODE:
+						case NODETYPE.FILENODE:
+						case NODETYPE.FOLDERNODE:
 						ProcessGroupNodeES3D(rootFileItemNode.Nodes[i] as DRARINIXTreeNode);
 						break;
-						case NODETYPE.ESGROUP_NODE:
+						case NODETYPE.GROUP:
 						(rootFileItemNode.Nodes[i] as GroupItemNode).AddGroupNodeChildItem();
 						break;
 					}
@@ -1084,7 +1084,7 @@ namespace DRARINIX.MelveTor
 					int uniqueTag = UniqueIDGenerator.GetUniqueTag();
 					bool isProcessed = false;
 
-					FeatureItemNode newFeatureItemNode = CreateNewNode(NODETYPE.FEATURE_NODE, uniqueTag.ToString(), ref isProcessed) as FeatureItemNode;
+					FeatureItemNode newFeatureItemNode = CreateNewNode(NODETYPE.FEATURENODE, uniqueTag.ToString(), ref isProcessed) as FeatureItemNode;
 					if (newFeatureItemNode != null)
 					{
 						(newFeatureItemNode.OriginalDataObject as FeatureItemObject).SetFeatureDataNode(eachFeatureNode);
@@ -1124,20 +1124,20 @@ namespace DRARINIX.MelveTor
 				// an ID share the empty key.
 				if (!folderItemNodeTable.ContainsKey(fldrID))
 				{
-					NODETYPE nodeType = NODETYPE.ESFOLDER_NODE;
+					NODETYPE nodeType = NODETYPE.FOLDERNODE;
 
 					// Typed folders become view, PMI or sketch folder nodes. Any other type stays
 					// a general folder.
 					switch(fldrType)
 					{
 						case "View":
-						nodeType = NODETYPE.VIEWFOLDER_NODE;
+						nodeType = NODETYPE.FOLDERNODE_VIEW;
 						break;
 						case "PMI":
-						nodeType = NODETYPE.PMIFOLDER_NODE;
+						nodeType = NODETYPE.FOLDERNODE_PMI;
 						break;
 						case "Sketch":
-						nodeType = NODETYPE.SKETCHTFOLDER_NODE;
+						nodeType = NODETYPE.FOLDERNODE_SKETCH;
 						break;
 						default:
 						break;
@@ -1173,7 +1173,7 @@ namespace DRARINIX.MelveTor
 
 				if (!sheetCollectionTable.ContainsKey(sheetID))
 				{
-					NODETYPE nodeType = NODETYPE.ESDRAWINGSHEET_NODE;
+					NODETYPE nodeType = NODETYPE.DRAWING_SHEET;
 					bool isProcessed = false;
 					DrawingSheetNode newdrawingsheetnode = CreateNewNode(nodeType, sheetID, ref isProcessed) as DrawingSheetNode;
 					(newdrawingsheetnode.OriginalDataObject as DrawingSheetNodeObject).SetSheetDataNode(eachDrawingSheetNode);
@@ -1203,7 +1203,7 @@ namespace DRARINIX.MelveTor
 
 				if (!viewNodeTable.ContainsKey(viewID))
 				{
-					NODETYPE nodeType = NODETYPE.ESDRAWINGVIEW_NODE;
+					NODETYPE nodeType = NODETYPE.DRAWING_VIEW;
 					bool isProcessed = false;
 					DrawingViewNode newdrawingviewnode = CreateNewNode(nodeType, viewID, ref isProcessed) as DrawingViewNode;
 					(newdrawingviewnode.OriginalDataObject as DrawingViewNodeObject).SetDrawingViewNode(eachDrawingViewNode);
@@ -1339,7 +1339,7 @@ namespace DRARINIX.MelveTor
 			{
 				string strName = null;
 				bool isTesselation = false;
-				NODETYPE ntype = NODETYPE.GEOM_NODE;
+				NODETYPE ntype = NODETYPE.ENTITYNODE;
 				DRARINIX_PMI_STANDARD esDataStandardType_ = DRARINIX_PMI_STANDARD.DRARINIX_PMI_STANDARD_NOTSET;
 				int esID_ = 0;
 
@@ -1366,20 +1366,20 @@ namespace DRARINIX.MelveTor
 						switch (propValue)
 						{
 							case "Geometry":
-							ntype = NODETYPE.GEOM_NODE;
+							ntype = NODETYPE.ENTITYNODE;
 							break;
 							case "Datum":
 							ntype = NODETYPE.DATUM_NODE;
 							break;
 							case "Pmi":
-							ntype = NODETYPE.PMI_NODE;
+							ntype = NODETYPE.PMI;
 							esDataType = ESDATATYPE.Pmi;
 							break;
 							case "PointCloud":
-							ntype = NODETYPE.POINTCLOUD_NODE;
+							ntype = NODETYPE.POINTCLOUD;
 							break;
 							case "ESGroup":
-							ntype = NODETYPE.ESGROUP_NODE;
+							ntype = NODETYPE.GROUP;
 							break;
 							case "Tesselation":
 							isTesselation = true;
@@ -1389,7 +1389,7 @@ namespace DRARINIX.MelveTor
 							break;
 							case "DrawingTextData":
 							esDataType = ESDATATYPE.DrawingTextData;
-							ntype = NODETYPE.ESDRAWING_TEXT_NODE;
+							ntype = NODETYPE.DRAWING_TEXT_DATA;
 							break;
 						}
 						break;
@@ -1412,7 +1412,7 @@ namespace DRARINIX.MelveTor
 								// result depends on the order of the attributes.
 								if (isTesselation)
 								{
-									ntype = NODETYPE.FACE_NODE;
+									ntype = NODETYPE.TESSELATION_FACESET;
 								}
 								break;
 							}
@@ -1420,38 +1420,38 @@ namespace DRARINIX.MelveTor
 							{
 								if (isTesselation)
 								{
-									ntype = NODETYPE.EDGE_NODE;
+									ntype = NODETYPE.TESSELATION_LINESET;
 								}
 								break;
 							}
 							case "Faceset":
-							ntype = NODETYPE.FACE_NODE;
+							ntype = NODETYPE.TESSELATION_FACESET;
 							break;
 							case "Lineset":
-							ntype = NODETYPE.EDGE_NODE;
+							ntype = NODETYPE.TESSELATION_LINESET;
 							break;
 							case "Pointset":
-							ntype = NODETYPE.PointSetNode;
+							ntype = NODETYPE.TESSELATION_POINTSET;
 							break;
 
 							//CSYS cases
 							case "CSys":
-							ntype = NODETYPE.CSYS_NODE;
+							ntype = NODETYPE.REFERENCEENTITY_COORDSYS;
 							break;
 							case "Axis":
-							ntype = NODETYPE.AXIS_NODE;
+							ntype = NODETYPE.REFERENCEENTITY_AXIS;
 							break;
 							// A "Points" subtype keeps a PointCloud node type and turns into
 							// PNT_NODE only for other entries.
 							case "Points":
-							if (ntype == NODETYPE.POINTCLOUD_NODE)
+							if (ntype == NODETYPE.POINTCLOUD)
 							{
 								break;
 							}
-							ntype = NODETYPE.PNT_NODE;
+							ntype = NODETYPE.REFERENCEENTITY_POINT;
 							break;
 							case "Planes":
-							ntype = NODETYPE.PLN_NODE;
+							ntype = NODETYPE.REFERENCEENTITY_PLANE;
 							break;
 
 
@@ -1464,26 +1464,26 @@ namespace DRARINIX.MelveTor
 								// Entries that are already PMI keep PMI_NODE. Other entries become
 								// non-semantic PMI, or the specific PMI kind when no non-semantic
 								// data is present.
-								if (ntype == NODETYPE.PMI_NODE || esDataType == ESDATATYPE.Pmi)
+								if (ntype == NODETYPE.PMI || esDataType == ESDATATYPE.Pmi)
 								{
 									break;
 								}
-								ntype = NODETYPE.PMI_NON_SEMANTIC_NODE;
+								ntype = NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY;
 								if (!esdataobj.IsNonSemanticDataAvailable(esDataXMLNode_))
 								{
 									switch (currAttribute.Value)
 									{
 										case "Note":
-										ntype = NODETYPE.PMI_NOTE_NODE;
+										ntype = NODETYPE.PMI_NOTE;
 										break;
 										case "Datum_Target":
-										ntype = NODETYPE.PMI_DATUM_TARGET_NODE;
+										ntype = NODETYPE.PMI_DATUM_TARGET;
 										break;
 										case "Datum_Feature":
-										ntype = NODETYPE.PMI_DATUM_FEATURE_NODE;
+										ntype = NODETYPE.PMI_DATUM_FEATURE;
 										break;
 										case "Roughness_Symbol":
-										ntype = NODETYPE.PMI_ROUGHNESS_SYMBOL_NODE;
+										ntype = NODETYPE.PMI_ROUGHNESS_SYMBOL;
 										break;
 									}
 								}
@@ -1539,11 +1539,11 @@ namespace DRARINIX.MelveTor
 							case "Surface_Profile_Gtol":
 							case "Centerline":
 							{
-								if (ntype == NODETYPE.PMI_NODE || esDataType == ESDATATYPE.Pmi)
+								if (ntype == NODETYPE.PMI || esDataType == ESDATATYPE.Pmi)
 								{
 									break;
 								}
-								ntype = NODETYPE.PMI_NON_SEMANTIC_NODE;
+								ntype = NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY;
 								break;
 							}
 						}
@@ -1578,7 +1578,7 @@ namespace DRARINIX.MelveTor
 								if (!folderItemNodeTable.ContainsKey(strTempRawData))
 								{
 									bool isProcessed = false;
-									currAssignedFolderItemNode_ = CreateNewNode(NODETYPE.ESFOLDER_NODE, strTempRawData, ref isProcessed) as FolderItemNode;
+									currAssignedFolderItemNode_ = CreateNewNode(NODETYPE.FOLDERNODE, strTempRawData, ref isProcessed) as FolderItemNode;
 									//Set the Folder nodes.
 									currAssignedFolderItemNode_.Text = strTempRawData;
 									folderItemNodeTable.Add(strTempRawData, currAssignedFolderItemNode_);
@@ -1609,7 +1609,7 @@ namespace DRARINIX.MelveTor
 							if (!sheetCollectionTable.ContainsKey(strTempRawData))
 							{
 								bool isProcessed = false;
-								currAssignedDrawingSheetNode = CreateNewNode(NODETYPE.ESDRAWINGSHEET_NODE, strTempRawData, ref isProcessed) as DrawingSheetNode;
+								currAssignedDrawingSheetNode = CreateNewNode(NODETYPE.DRAWING_SHEET, strTempRawData, ref isProcessed) as DrawingSheetNode;
 								currAssignedDrawingSheetNode.Text = strTempRawData;
 								sheetCollectionTable.Add(strTempRawData, currAssignedDrawingSheetNode);
 
@@ -1632,19 +1632,19 @@ namespace DRARINIX.MelveTor
 							switch (propValue)
 							{
 								case "Generic_Non_Semantic":
-								ntype = NODETYPE.PMI_NON_SEMANTIC_NODE;
+								ntype = NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY;
 								break;
 								case "Note":
-								ntype = NODETYPE.PMI_NOTE_NODE;
+								ntype = NODETYPE.PMI_NOTE;
 								break;
 								case "Datum_Target":
-								ntype = NODETYPE.PMI_DATUM_TARGET_NODE;
+								ntype = NODETYPE.PMI_DATUM_TARGET;
 								break;
 								case "Datum_Feature":
-								ntype = NODETYPE.PMI_DATUM_FEATURE_NODE;
+								ntype = NODETYPE.PMI_DATUM_FEATURE;
 								break;
 								case "Roughness_Symbol":
-								ntype = NODETYPE.PMI_ROUGHNESS_SYMBOL_NODE;
+								ntype = NODETYPE.PMI_ROUGHNESS_SYMBOL;
 								break;
 							}
 						}
@@ -1675,20 +1675,20 @@ namespace DRARINIX.MelveTor
 				List<UltraTreeNode> utreeNodeList = null;
 				switch (ntype)
 				{
-					case NODETYPE.GEOM_NODE:
+					case NODETYPE.ENTITYNODE:
 					tNode = CreateNewNode(ntype, strName, ref isProcessed_);
 					int puniqueTag_ = esdataobj.GetPSTag(esDataXMLNode_);
 					(tNode as IEntityItemNode).AddEntity((uint)puniqueTag_);
 
 					break;
-					case NODETYPE.PMI_NODE:
+					case NODETYPE.PMI:
 					tNode = CreateNewNode(ntype, strName, ref isProcessed_);
 					(tNode as PMIItemNode).SetEsStandardtype(esDataStandardType_);
 					break;
-					case NODETYPE.AXIS_NODE:
-					case NODETYPE.PNT_NODE:
-					case NODETYPE.CSYS_NODE:
-					case NODETYPE.PLN_NODE:
+					case NODETYPE.REFERENCEENTITY_AXIS:
+					case NODETYPE.REFERENCEENTITY_POINT:
+					case NODETYPE.REFERENCEENTITY_COORDSYS:
+					case NODETYPE.REFERENCEENTITY_PLANE:
 					// Reference entities that are stored as PMI are converted to the newer
 					// reference layout. The XML is then retagged as ESDATUM, so the next load does
 					// not convert them again.
@@ -1701,18 +1701,18 @@ namespace DRARINIX.MelveTor
 
 					tNode = CreateNewNode(ntype, strName, ref isProcessed_);
 					break;
-					case NODETYPE.POINTCLOUD_NODE:
+					case NODETYPE.POINTCLOUD:
 					{
 						tNode = CreateNewNode(ntype, strName, ref isProcessed_);
 						string CachePath = esdataobj.GetPointCloudFilePath(esDataXMLNode_);
 						(tNode as PointcloudItemNode).ReadPointCloudFile(CachePath, 1d, null);
 					}
 					break;
-					case NODETYPE.ESGROUP_NODE:
-					tNode = CreateNewNode(NODETYPE.ESGROUP_NODE, strName, ref isProcessed_);
+					case NODETYPE.GROUP:
+					tNode = CreateNewNode(NODETYPE.GROUP, strName, ref isProcessed_);
 					break;
-					case NODETYPE.FACE_NODE:
-					case NODETYPE.EDGE_NODE:
+					case NODETYPE.TESSELATION_FACESET:
+					case NODETYPE.TESSELATION_LINESET:
 					{
 						string tessellationFilePath = esdataobj.GetTessellationFile(esDataXMLNode_);
 						//code introduced to set the the object type and decide to show the progress bar or not 
@@ -1764,12 +1764,12 @@ namespace DRARINIX.MelveTor
 					}
 					break;
 
-					case NODETYPE.PMI_NON_SEMANTIC_NODE:
-					case NODETYPE.PMI_NOTE_NODE:
-					case NODETYPE.PMI_DATUM_TARGET_NODE:
-					case NODETYPE.PMI_DATUM_FEATURE_NODE:
-					case NODETYPE.PMI_ROUGHNESS_SYMBOL_NODE:
-					case NODETYPE.ESDRAWING_TEXT_NODE:
+					case NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY:
+					case NODETYPE.PMI_NOTE:
+					case NODETYPE.PMI_DATUM_TARGET:
+					case NODETYPE.PMI_DATUM_FEATURE:
+					case NODETYPE.PMI_ROUGHNESS_SYMBOL:
+					case NODETYPE.DRAWING_TEXT_DATA:
 					tNode = CreateNewNode(ntype, strName, ref isProcessed_);
 					break;
 				}
@@ -1793,7 +1793,7 @@ namespace DRARINIX.MelveTor
 					// Feature nodes are hung under the geometry node whose esId appears in their
 					// face IDs. Thread features with no face IDs fall back to their thread
 					// body/face IDs and then to the reference entity.
-					if (((tNode as DRARINIXTreeNode).GetNodeType() == NODETYPE.GEOM_NODE) && (featureCollection != null) && (featureCollection.Count > 0))
+					if (((tNode as DRARINIXTreeNode).GetNodeType() == NODETYPE.ENTITYNODE) && (featureCollection != null) && (featureCollection.Count > 0))
 					{
 						foreach (FeatureItemNode featureNode in featureCollection)
 						{
@@ -1899,7 +1899,7 @@ namespace DRARINIX.MelveTor
 			XmlNode oldReferenceNode = null;
 			switch (nodetype)
 			{
-				case NODETYPE.CSYS_NODE:
+				case NODETYPE.REFERENCEENTITY_COORDSYS:
 				//CSYS Conversion
 				oldReferenceNode = EsDataNode.SelectSingleNode("Co-OrdinateSystem");
 				XmlNode coordSysNode = oldReferenceNode.SelectSingleNode("CoordSys"); //THis is missing in some files.
@@ -1922,7 +1922,7 @@ namespace DRARINIX.MelveTor
 				refY.InnerText = coordSysNode.Attributes[6].Value + " " + coordSysNode.Attributes[7].Value + " " + coordSysNode.Attributes[8].Value;
 				newReferenceNode.AppendChild(refY);
 				break;
-				case NODETYPE.AXIS_NODE:
+				case NODETYPE.REFERENCEENTITY_AXIS:
 				{
 				//Axis Conversion
 				oldReferenceNode = EsDataNode.SelectSingleNode("AttribReference");
@@ -1948,7 +1948,7 @@ namespace DRARINIX.MelveTor
 				xAxisDir = null;
 				break;
 				}
-				case NODETYPE.PNT_NODE:
+				case NODETYPE.REFERENCEENTITY_POINT:
 				{
 					//Point Conversion				
 					oldReferenceNode = EsDataNode.SelectSingleNode("AttribReference");
@@ -1959,7 +1959,7 @@ namespace DRARINIX.MelveTor
 					newReferenceNode.AppendChild(locPointNode_);
 					break;
 				}
-				case NODETYPE.PLN_NODE:
+				case NODETYPE.REFERENCEENTITY_PLANE:
 				{
 					//Plane Conversion
 					oldReferenceNode = EsDataNode.SelectSingleNode("AttribReference");

@@ -43,7 +43,7 @@ namespace DRARINIX.MelveTor
         }
         public UnifiedInterop.NODETYPE GetNodeType()
         {
-            return UnifiedInterop.NODETYPE.NODE_FEATUREITEM;
+            return UnifiedInterop.NODETYPE.FEATURENODE;
         }
 
         public void SetFeatureDataNode(XmlNode featNode_in)

@@ -287,7 +287,7 @@ namespace DRARINIX.MelveTor
                     transMatrixCum = (double*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(double) * size).ToPointer();
                     parentSheetNode.GetTransformedEntitiesAtInternal(i, ref entitiResult, ref transMatrixCum);
 
-                    if (entitiResult.GetNodeType() == UnifiedInterop.NODETYPE.NODE_MODEL_SHEET_VIEW_PMI)
+                    if (entitiResult.GetNodeType() == UnifiedInterop.NODETYPE.PMI)
                     {
                         string id = (((entitiResult as PMIItemNode).OriginalDataObject as PMIItemObject).GetEsId());
                         if (size >= 16 && transMatrixCum != null && string.Compare(Pmiid, id) == 0)
@@ -2328,7 +2328,7 @@ namespace DRARINIX.MelveTor
         /// </summary> 
         public UnifiedInterop.NODETYPE GetDisplayNodeType()
         {
-            return UnifiedInterop.NODETYPE.NODE_MODEL_SHEET_VIEW_PMI;
+            return UnifiedInterop.NODETYPE.PMI;
         }
 
         /// <summary>

@@ -973,7 +973,7 @@ namespace DRARINIX.MelveTor
 
         public NODETYPE GetNodeType()
         {
-            return NODETYPE.DRARINIX_NODE_CHILD;
+            return NODETYPE.PMI;
         }
 
         public void SetColor(DRARINIXColor color)

@@ -57,7 +57,7 @@ namespace DRARINIX.MelveTor
         /// <returns></returns>
         public UnifiedInterop.NODETYPE GetNodeType()
         {
-            return UnifiedInterop.NODETYPE.NODETYPE_POINTCLOUDITEM;
+            return UnifiedInterop.NODETYPE.POINTCLOUD;
         }
 
         /// <summary>

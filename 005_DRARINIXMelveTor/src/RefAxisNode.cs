@@ -278,7 +278,7 @@ namespace DRARINIX.MelveTor
     /// <returns>Display node</returns>
     public UnifiedInterop.NODETYPE GetDisplayNodeType()
     {
-        return UnifiedInterop.NODETYPE.REF_AXIS;
+        return UnifiedInterop.NODETYPE.REFERENCEENTITY_AXIS;
     }
 
     /// <summary>

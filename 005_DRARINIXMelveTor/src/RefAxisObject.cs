@@ -19,7 +19,7 @@ namespace DRARINIX.MelveTor
 
         public NODETYPE GetNodeType()
         {
-            return NODETYPE.CCEREFAXISNODE;
+            return NODETYPE.REFERENCEENTITY_AXIS;
         }
 
         public ESDATATYPE GetEsDataType()

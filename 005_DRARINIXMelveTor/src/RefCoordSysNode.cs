@@ -807,7 +807,7 @@ namespace DRARINIX.MelveTor
         /// <returns></returns>
         public NODETYPE GetDisplayNodeType()
         {
-            return NODETYPE.COORD_SYSTEM;
+            return NODETYPE.REFERENCEENTITY_COORDSYS;
         }
         #endregion
 

@@ -18,7 +18,7 @@ namespace DRARINIX.MelveTor
     public class RefCoordSysObject : DRARINIXDataObjects
     {
         XmlNode m_CoordSysNode = null;
-        public override UnifiedInterop.NODETYPE GetNodeType() { return NODETYPE.REFERENCE_COORDSYS_NODE; }
+        public override UnifiedInterop.NODETYPE GetNodeType() { return NODETYPE.REFERENCEENTITY_COORDSYS; }
         public override ESDATATYPE GetEsDataType()            { return ESDATATYPE.ESDatum;             }
         public override ESDATASUBTYPE GetEsDataSubtype(){ return ESDATASUBTYPE.CSys; }
 

@@ -276,7 +276,7 @@ namespace DRARINIX.MelveTor {
         }
 
         public NODETYPE GetDisplayNodeType() {
-            return NODETYPE.DISPLAY_DATA;
+            return NODETYPE.REFERENCEENTITY_PLANE;
         }
 
         ///<summary>

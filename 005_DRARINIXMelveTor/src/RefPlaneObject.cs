@@ -18,7 +18,7 @@ namespace DRARINIX.MelveTor
 
         public NODETYPE GetNodeType()
         {
-            return NODETYPE.PLANE;
+            return NODETYPE.REFERENCEENTITY_PLANE;
         }
 
         public ESDATATYPE GetEsDataType()

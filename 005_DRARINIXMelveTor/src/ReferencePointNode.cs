@@ -205,7 +205,7 @@ namespace DRARINIX.MelveTor
             UpdateBBox();
         }
         #region Rendring
-        public NODETYPE GetDisplayNodeType() { return NODETYPE.REFERENCE_POINT_NODE; }
+        public NODETYPE GetDisplayNodeType() { return NODETYPE.REFERENCEENTITY_POINT; }
 
         /// <summary>
         /// The list is compiled lazily. Draw runs only when no list exists, and the list is then

@@ -21,7 +21,7 @@ namespace DRARINIX.MelveTor
         #region Interface Methods
         public NODETYPE GetNodeType()
 		{
-			return NODETYPE.NODETYPE_REFERENCEPOINT;
+			return NODETYPE.REFERENCEENTITY_POINT;
 		}
 		public ESDATATYPE GetEsDataType()
 		{

@@ -19,7 +19,7 @@ namespace DRARINIX.MelveTor
         {
             // Only the parameterless constructor sets the node type; the copy constructor relies
             // on the base class to copy it.
-            TessNodeType = NODETYPE.TESSELLATION_FACELIST_NODE;
+            TessNodeType = NODETYPE.TESSELATION_FACESET;
         }
         public TesselationFaceSetNode(TesselationFaceSetNode tesselationFaceNode) : base(tesselationFaceNode)
         {

@@ -936,7 +936,7 @@ namespace DRARINIX.MelveTor
       ENTITYTYPE entityType = ENTITYTYPE.UNKNOWN;
       switch (this.GetNodeType())
       {
-        case NODETYPE.TESSELATEDBODYNODE:
+        case NODETYPE.TESSELATION_FACESET:
           if (NodeID == nEntityID)
           {
             entityType = ENTITYTYPE.BODY;
@@ -953,7 +953,7 @@ namespace DRARINIX.MelveTor
           }
           break;
 
-        case NODETYPE.TESSELATEDWIREBODYNODE:
+        case NODETYPE.TESSELATION_LINESET:
           if (NodeID == nEntityID)
           {
             entityType = ENTITYTYPE.BODY;
@@ -964,7 +964,7 @@ namespace DRARINIX.MelveTor
           }
           break;
 
-        case NODETYPE.TESSELATEDPOINTBODYNODE:
+        case NODETYPE.TESSELATION_POINTSET:
           entityType = ENTITYTYPE.POINT;
           break;
       }
@@ -974,7 +974,7 @@ namespace DRARINIX.MelveTor
 
     public void GetNodeBoundingBoxWithoutWire(ref Box3D BBoxWithoutWire)
     {
-      if (GetNodeType() == NODETYPE.TESSELATEDBODYNODE)
+      if (GetNodeType() == NODETYPE.TESSELATION_FACESET)
         BBoxWithoutWire = Box3D.Add(GetNodeBoundingBox(), BBoxWithoutWire);
     }
     public void ProcessExclude()
@@ -1115,7 +1115,7 @@ namespace DRARINIX.MelveTor
       double[,] fullTransformation = (this.Parent as FileItemNode).GetTransformation_Cum();
       // Nodes whose original parent is a drawing view use the matrix stored on the drawing sheet
       // instead of the parent's cumulative one.
-      if ((this.OriginalParent as DRARINIXTreeNode).GetNodeType() == UnifiedInterop.NODETYPE.DRAWINGVIEWNODE)
+      if ((this.OriginalParent as DRARINIXTreeNode).GetNodeType() == UnifiedInterop.NODETYPE.DRAWING_VIEW)
       {
         fullTransformation = GetTransformedEntitiesTransformationMatrix();
       }
@@ -1181,8 +1181,8 @@ namespace DRARINIX.MelveTor
           if (transfEnt != null)
           {
             NODETYPE nodeType = transfEnt.GetNodeType();
-            if (nodeType == NODETYPE.TESSELATEDBODYNODE || nodeType == NODETYPE.TESSELATEDWIREBODYNODE ||
-                nodeType == NODETYPE.TESSELATEDPOINTBODYNODE)
+            if (nodeType == NODETYPE.TESSELATION_FACESET || nodeType == NODETYPE.TESSELATION_LINESET ||
+                nodeType == NODETYPE.TESSELATION_POINTSET)
             {
               string transfMeshIndex =
               ((transfEnt as TesselationItemNode).OriginalDataObject as TesselationItemObject).GetEsId();
@@ -1225,7 +1225,7 @@ namespace DRARINIX.MelveTor
 
     private float[] ResolveOverrideInstanceColor(float[] InstanceColor)
     {
-      if (this.GetNodeType() == NODETYPE.TESSELATEDWIREBODYNODE)
+      if (this.GetNodeType() == NODETYPE.TESSELATION_LINESET)
       {
 
         return GetEdgeResolvedColor(InstanceColor, true);

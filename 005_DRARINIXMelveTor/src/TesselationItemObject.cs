@@ -83,7 +83,7 @@ namespace DRARINIX.MelveTor
 
         public NODETYPE GetNodeType()
         {
-            return NODETYPE.TESSELATION_NODE;
+            return NODETYPE.TESSELATION_FACESET;
         }
 
         public List<uint> NODE_EDGELIST

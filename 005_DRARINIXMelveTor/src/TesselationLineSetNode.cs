@@ -13,7 +13,7 @@ namespace DRARINIX.MelveTor
         public TesselationLineSetNode()
             : base()
         {
-            this.TessNodeType = NODETYPE.TESSELATION_LINE_NODE;
+            this.TessNodeType = NODETYPE.TESSELATION_LINESET;
         }
 
         public TesselationLineSetNode(TesselationLineSetNode tesselationLineNode)

@@ -9,7 +9,7 @@ namespace DRARINIX.MelveTor
     {
         public TesselationPointSetNode() 
         {
-            TessNodeType = NODETYPE.TESPOINTSET;
+            TessNodeType = NODETYPE.TESSELATION_POINTSET;
         }
 
         public TesselationPointSetNode(TesselationPointSetNode tesselationPointNode):base (tesselationPointNode) 

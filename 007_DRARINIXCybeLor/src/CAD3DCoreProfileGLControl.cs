@@ -232,7 +232,7 @@ namespace DRARINIX.CybeLor
             if (rootItemNode != null)
             {
                 List<NODETYPE> searchNodes = new List<NODETYPE>(1);
-                searchNodes.Add(NODETYPE.Entity);
+                searchNodes.Add(NODETYPE.ENTITYNODE);
 
                 Dictionary<DRARINIXTreeNode, NODETYPE> sectionNodes = new Dictionary<DRARINIXTreeNode, NODETYPE>();
 
@@ -363,7 +363,7 @@ namespace DRARINIX.CybeLor
                 // transformed copies in TransBodyList. It returns false only when there is no
                 // document tree; it assumes the tree has at least one root node.
                 List<NODETYPE> searchNodes = new List<NODETYPE>(1);
-                searchNodes.Add(NODETYPE.Entity);
+                searchNodes.Add(NODETYPE.ENTITYNODE);
                 DRARINIXTree CADTree = (DRARINIXTree)CADDOCUMENT.GetDocumentTree();
                 if (CADTree == null)
                 {
@@ -379,7 +379,7 @@ namespace DRARINIX.CybeLor
                 while (itr.MoveNext())
                 {
                     DRARINIXTreeNode eNode = itr.Current.Key;
-                    if (eNode.GetNodeType() != NODETYPE.Entity)
+                    if (eNode.GetNodeType() != NODETYPE.ENTITYNODE)
                         continue;
 
                     var bIsTransformed = false;
@@ -491,7 +491,7 @@ namespace DRARINIX.CybeLor
                 NODETYPE nodeType = node.GetNodeType();
                 switch (nodeType)
                 {
-                    case NODETYPE.Entity:
+                    case NODETYPE.ENTITYNODE:
                         {
                             // FIRST_HIT_SINGLE_ENTITY mode uses the base projection even for
                             // entity nodes.
@@ -542,10 +542,10 @@ namespace DRARINIX.CybeLor
                             }
                         }
                         break;
-                    case NODETYPE.ESTree:
+                    case NODETYPE.FILENODE:
                     case NODETYPE.PartModel:
                     case NODETYPE.SubassemblyModel:
-                    case NODETYPE.AssemblyModel:
+                    case NODETYPE.FOLDERNODE:
                     default:
                         base.PickPositionOnEntity(PickRay, Entity, node, depth, ref ProjectedPoint);
                         break;
@@ -575,7 +575,7 @@ namespace DRARINIX.CybeLor
                         Pair SelEntityPair = this.SelectedList[0];
                         switch ((SelEntityPair.Second as DRARINIXTreeNode).GetNodeType())
                         {
-                            case NODETYPE.Entity:
+                            case NODETYPE.ENTITYNODE:
                                 int Entity = Convert.ToInt32(SelEntityPair.First);
                                 ENTITYTYPE PickEntityType = ENTITYTYPE.BREP;
                                 // For an entity node, only edges and faces that the driver
@@ -601,8 +601,8 @@ namespace DRARINIX.CybeLor
                                 break;
                             // Datum planes and coordinate systems always define a direction, so
                             // they always enable the tool.
-                            case NODETYPE.DatumPlane:
-                            case NODETYPE.CoordinateSystem:
+                            case NODETYPE.REFERENCEENTITY_PLANE:
+                            case NODETYPE.REFERENCEENTITY_COORDSYS:
                                 NormalToVisibility = true;
                                 break;
                         }
@@ -629,7 +629,7 @@ namespace DRARINIX.CybeLor
 
                     switch (nodeType)
                     {
-                        case NODETYPE.ESTree:
+                        case NODETYPE.FILENODE:
                             {
                                 FileItemNode RootNode = SelectedNode as FileItemNode;
                                 // Excluded files are not highlighted.
@@ -648,7 +648,7 @@ namespace DRARINIX.CybeLor
                                 }
                                 break;
                             }
-                        case NODETYPE.AssemblyModel:
+                        case NODETYPE.FOLDERNODE:
                             {
                                 DRARINIXTreeNode ModelNode = SelectedNode as DRARINIXTreeNode;
                                 Entity = -1;
@@ -660,7 +660,7 @@ namespace DRARINIX.CybeLor
                                 }
                                 break;
                             }
-                        case NODETYPE.Entity:
+                        case NODETYPE.ENTITYNODE:
                             {
                                 Entity = Convert.ToInt32(selectedEntityPair.First);
                                 EntityItemNode entityNode = SelectedNode as EntityItemNode;
@@ -716,7 +716,7 @@ namespace DRARINIX.CybeLor
                         case NODETYPE.PartModel:
                         case NODETYPE.SubassemblyModel:
                         case NODETYPE.Level:
-                        case NODETYPE.Layer:
+                        case NODETYPE.LAYER:
                             {
                                 //Highlight all its child enities
                                 base.DisplayHighlightEntity(selectedEntityPair);
@@ -892,7 +892,7 @@ namespace DRARINIX.CybeLor
                     NODETYPE nodeType = selectedNode.GetNodeType();
                     switch (nodeType)
                     {
-                        case NODETYPE.ESTree:
+                        case NODETYPE.FILENODE:
                             {
                                 FileItemNode RootNode = selectedNode as FileItemNode;
                                 if (RootNode.ExcludedState == false)
@@ -911,7 +911,7 @@ namespace DRARINIX.CybeLor
                                 break;
                             }
 
-                        case NODETYPE.AssemblyModel:
+                        case NODETYPE.FOLDERNODE:
                             {
                                 FolderItemNode FolderModel = selectedNode as FolderItemNode;
                                 for (int child = 0; child < FolderModel.Nodes.Count; child++)
@@ -922,7 +922,7 @@ namespace DRARINIX.CybeLor
                                 }
                                 break;
                             }
-                        case NODETYPE.Entity:
+                        case NODETYPE.ENTITYNODE:
                             {
 
                                 int Entity = Convert.ToInt32(selectedEntityPair.First);
@@ -995,7 +995,7 @@ namespace DRARINIX.CybeLor
                         case NODETYPE.PartModel:
                         case NODETYPE.SubassemblyModel:
                         case NODETYPE.Level:
-                        case NODETYPE.Layer:
+                        case NODETYPE.LAYER:
                             base.DisplaySelectedEntity(selectedEntityPair);
                             break;
                     }

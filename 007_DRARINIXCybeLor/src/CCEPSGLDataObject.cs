@@ -591,7 +591,7 @@ namespace DRARINIX.CybeLor
                         // Polylines are WIREBODY or EDGES only for entity nodes. For any other
                         // node type the default TRIANGLES is kept, which is also used for strip
                         // types not listed.
-                        if (nodeType == NODETYPE.ENTITY)
+                        if (nodeType == NODETYPE.ENTITYNODE)
                         {
                             if (PsUtility.IsWireBody(EntityId))
                             {

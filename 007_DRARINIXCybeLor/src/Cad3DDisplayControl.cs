@@ -154,7 +154,7 @@ namespace DRARINIX.CybeLor
                 NODETYPE nType = (pair.Second as DRARINIXTreeNode).GetNodeType();
                 switch (nType)
                 {
-                    case NODETYPE.Entityh:
+                    case NODETYPE.ENTITYNODE:
                         {
 						    int entId = Convert.ToInt32(pair.First);
 							ENTITYTYPE eType = ENTITYTYPE.ENTITYEND;
@@ -220,7 +220,7 @@ namespace DRARINIX.CybeLor
                         base.PickPositionOnEntity(PickRay, Entity, node, depth, ref ProjectedPoint);
                         return;
                     }
-                case NODETYPE.Entityh:
+                case NODETYPE.ENTITYNODE:
                     {
                         // Plain location picking uses the base depth-based projection; only entity
                         // picking projects onto the entity geometry.
@@ -345,7 +345,7 @@ namespace DRARINIX.CybeLor
                 int First = 0;
                 switch (nType)
                 {
-                    case NODETYPE.Dataseth:
+                    case NODETYPE.FILENODE:
                         {
                             FileItemNode fileTree = treeNode as FileItemNode;
                             if (fileTree.ExcludedState == false)
@@ -360,7 +360,7 @@ namespace DRARINIX.CybeLor
                             }
                             break;
                         }
-                    case NODETYPE.FOLDER:
+                    case NODETYPE.FOLDERNODE:
                         {
                             FolderItemNode folderTree = treeNode as FolderItemNode;
                             First = -1;
@@ -372,7 +372,7 @@ namespace DRARINIX.CybeLor
                             }
                             break;
                         }
-                    case NODETYPE.Entityh:
+                    case NODETYPE.ENTITYNODE:
                         {
                             First = Convert.ToInt32(pair.First);
                             EntityItemNode eNode = treeNode as EntityItemNode;
@@ -563,7 +563,7 @@ namespace DRARINIX.CybeLor
                 NODETYPE nType = treeNode.GetNodeType();
                 switch (nType)
                 {
-                    case NODETYPE.Dataseth:
+                    case NODETYPE.FILENODE:
                         {
                             FileItemNode fileTree = treeNode as FileItemNode;
                             if (fileTree.ExcludedState == false)
@@ -579,7 +579,7 @@ namespace DRARINIX.CybeLor
                             }
                             break;
                         }
-                    case NODETYPE.FOLDER:
+                    case NODETYPE.FOLDERNODE:
                         {
                             FolderItemNode folderTree = treeNode as FolderItemNode;
                             for (int iIndex = 0; iIndex < folderTree.Nodes.Count; iIndex++)
@@ -590,7 +590,7 @@ namespace DRARINIX.CybeLor
                             }
                             break;
                         }
-                    case NODETYPE.Entityh:
+                    case NODETYPE.ENTITYNODE:
                         {
                             int First = Convert.ToInt32(pair.First);
                             EntityItemNode eNode = treeNode as EntityItemNode;
@@ -879,7 +879,7 @@ namespace DRARINIX.CybeLor
             if (fileTree != null)
             {
                 List<NODETYPE> Types = new List<NODETYPE>(1);
-                Types.Add(NODETYPE.Entityh);
+                Types.Add(NODETYPE.ENTITYNODE);
                 Dictionary<DRARINIXTreeNode, NODETYPE> nodesWithTypes = new Dictionary<DRARINIXTreeNode, NODETYPE>();
                 fileTree.GetNodesOfTypes(Types, true, ref nodesWithTypes);
                 Types.Clear();
@@ -1004,7 +1004,7 @@ namespace DRARINIX.CybeLor
         private bool CollectBodies(ref List<int> PSBodyList, ref DRARINIXTransBodyList TransBodyList)
         {
             List<NODETYPE> Types = new List<NODETYPE>(1);
-            Types.Add(NODETYPE.Entityh);
+            Types.Add(NODETYPE.ENTITYNODE);
             DRARINIXTree docTree = (DRARINIXTree)CADDOCUMENT.GetDocumentTree();
             if (docTree == null)
             {
@@ -1022,7 +1022,7 @@ namespace DRARINIX.CybeLor
                 DRARINIXTreeNode node = enumerator.Current.Key;
                 // Every node found is an entity node because only Entityh is requested, so this
                 // check always passes.
-                if (node.GetNodeType() == NODETYPE.Entityh)
+                if (node.GetNodeType() == NODETYPE.ENTITYNODE)
                 {
                     bool isTrans = false;
                     int transformedBody = (node as EntityItemNode).GetTransformedBodyTag(ref isTrans);

@@ -127,7 +127,7 @@ namespace DRARINIX.CybeLor
 
             switch ((pair.Second as DRARINIXTreeNode).GetNodeType())
             {
-                case NODETYPE.RFERENCEAXIS:
+                case NODETYPE.REFERENCEENTITY_AXIS:
                     RefAxisNode axisNode = pair.Second as RefAxisNode;
                     // Reference axes and planes give their normal already transformed, so the
                     // document transform is not applied again.
@@ -135,13 +135,13 @@ namespace DRARINIX.CybeLor
                     bSuccess = true;
                     break;
 
-                case NODETYPE.RFERENCEPLANE:
+                case NODETYPE.REFERENCEENTITY_PLANE:
                     RefPlaneNode planeNode = pair.Second as RefPlaneNode;
                     Normal = planeNode.GetTransformedNormalDirection().coord;
                     bSuccess = true;
                     break;
 
-                case NODETYPE.ENTITY:
+                case NODETYPE.ENTITYNODE:
                     EntityItemNode entityNode = pair.Second as EntityItemNode;
                     // For entities, pair.First holds the picked face or edge tag.
                     int iEntTag = Convert.ToInt32(pair.First);
@@ -206,7 +206,7 @@ namespace DRARINIX.CybeLor
                                                    out List<Pair> bodyTransList, out double dSphereRadius, bool bConsiderSheets = true)
         {
             List<NODETYPE> nodeTypeList = new List<NODETYPE>(1);
-            nodeTypeList.Add(NODETYPE.ENTITY);
+            nodeTypeList.Add(NODETYPE.ENTITYNODE);
 
             //get all bodies of the document and find out max radius
             Dictionary<DRARINIXTreeNode, NODETYPE> TreeNodeCollection = new Dictionary<DRARINIXTreeNode, NODETYPE>();

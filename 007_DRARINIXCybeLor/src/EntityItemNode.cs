@@ -46,7 +46,7 @@ namespace DRARINIX.CybeLor
                 {
                     DRARINIXTreeNode oNode = entityItemNode.Nodes[i] as DRARINIXTreeNode;
                     UnifiedInterop.NODETYPE enNodeType = oNode.GetNodeType();
-                    if (enNodeType == UnifiedInterop.NODETYPE.ESDATA_FEATUREITEM)
+                    if (enNodeType == UnifiedInterop.NODETYPE.FEATURENODE)
                     {
                         ExchangeNodeTypeXML oNodeXML = ExchangeNodeTypeXML.GetNodeXMLObj();
                         object[] pParam = new object[] { oNode };

@@ -186,7 +186,7 @@ namespace DRARINIX.CybeLor
         }
         public override UnifiedInterop.NODETYPE GetNodeType()
         {
-            return UnifiedInterop.NODETYPE.CAD_PS;
+            return UnifiedInterop.NODETYPE.ENTITYNODE;
         }
         /// <summary>
         /// Composite bodies are treated as solids; an unlisted body type leaves the subtype

@@ -2073,7 +2073,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             if (m_DisplayNodes[i] is IReferenceEntity)            
                 obj.UpdateGLParams(ShaderAttributes, scrTransforms);
 
-            if(obj.GetDisplayNodeType()== UnifiedInterop.NODETYPE.REFAXIS)
+            if(obj.GetDisplayNodeType()== UnifiedInterop.NODETYPE.REFERENCEENTITY_AXIS)
                 (obj as RefAxisNode).setLinepropUBO( m_UBOCollection.m_LinePropUBO);
 
             // The orientation cube is skipped here because DrawCSys draws it separately.
@@ -2745,7 +2745,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                     case UnifiedInterop.NODETYPE.BODY:
                         (targetPickNode as BodyNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
-                    case UnifiedInterop.NODETYPE.REFAXIS:
+                    case UnifiedInterop.NODETYPE.REFERENCEENTITY_AXIS:
                         (targetPickNode as RefAxisNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     case UnifiedInterop.NODETYPE.REFDISTLINEAR:
@@ -3788,12 +3788,12 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         switch (NodeType)
         {
             case NODETYPE.BODY:
-            case NODETYPE.TESSFACE:
-            case NODETYPE.TESSEDGE:
-            case NODETYPE.TESSWIREBODY:
+            case NODETYPE.TESSELATION_FACESET:
+            case NODETYPE.TESSELATION_LINESET:
+            case NODETYPE.TESSELATION_POINTSET:
                 AddToIsolateNodesList(iTreeNodeObj);
                 break;
-            case NODETYPE.DOCUMENT:
+            case NODETYPE.FILENODE:
             case NODETYPE.COMPONENT:
                 DRARINIXTreeNode aNode = iTreeNodeObj as DRARINIXTreeNode;
                 for (int i = 0; i < aNode.Nodes.Count; i++)
@@ -3870,7 +3870,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         NODETYPE NodeType = iTreeNodeObj.GetNodeType();
         switch (NodeType)
         {
-            case NODETYPE.DOCUMENT:
+            case NODETYPE.FILENODE:
                 // Excluded documents are skipped. Children are drawn whole, marked by the -1 id.
                 if ((iTreeNodeObj as FileItemNode).ExcludedState != true)
                 {
@@ -3921,9 +3921,9 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                     CoreProfileUtility.ApplyVertexEndProperty();
                 }
                 break;
-            case NODETYPE.TESSFACE:
-            case NODETYPE.TESSEDGE:
-            case NODETYPE.TESSWIREBODY:
+            case NODETYPE.TESSELATION_FACESET:
+            case NODETYPE.TESSELATION_LINESET:
+            case NODETYPE.TESSELATION_POINTSET:
 
                 Matrix4 transform = CoreProfileUtility.ToMatrix4(new EsTransfMatrix((iTreeNodeObj.GetTransformation_Cum())));
                 this.SetHighlightTransformationMatrix(transform);
@@ -3995,7 +3995,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
          NODETYPE NodeType = iTreeNodeObj.GetNodeType();
         switch (NodeType)
         {
-            case NODETYPE.DOCUMENT:
+            case NODETYPE.FILENODE:
                 FileItemNode aNode = (iTreeNodeObj as FileItemNode);
                 if (aNode.ExcludedState == true)
                     break;
@@ -4046,9 +4046,9 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                 CoreProfileUtility.ApplyVertexEndProperty();
                 break;
 
-            case NODETYPE.TESSFACE:
-            case NODETYPE.TESSEDGE:
-            case NODETYPE.TESSWIREBODY:
+            case NODETYPE.TESSELATION_FACESET:
+            case NODETYPE.TESSELATION_LINESET:
+            case NODETYPE.TESSELATION_POINTSET:
 
                 Matrix4 transform = CoreProfileUtility.ToMatrix4(new EsTransfMatrix((iTreeNodeObj.GetTransformation_Cum())));
                 this.SetHighlightTransformationMatrix(transform);
@@ -4093,7 +4093,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
             switch (tessNode.GetNodeType())
             {
-                case NODETYPE.TESSFACE:
+                case NODETYPE.TESSELATION_FACESET:
                     SortedList<BufferDataType, bool> triangularArrayTypes = new SortedList<BufferDataType,bool>(3);
                     triangularArrayTypes.Add(BufferDataType.BUFF_VERT_NORMAL,true);
                     triangularArrayTypes.Add(BufferDataType.BUFF_VERT_NORMAL_COL,true);
@@ -4102,11 +4102,11 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                     triangularArrayTypes.Clear();
                     break;
 
-                case NODETYPE.TESSEDGE:
+                case NODETYPE.TESSELATION_LINESET:
                     DisplaySelectedTessWireBody(tessNode);
                     break;
 
-                case NODETYPE.TESSWIREBODY:
+                case NODETYPE.TESSELATION_POINTSET:
                     break;
 
             }

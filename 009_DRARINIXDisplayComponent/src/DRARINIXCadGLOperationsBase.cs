@@ -387,10 +387,10 @@ namespace DRARINIX.DisplayComponent
                 case NODETYPE.NODETYPE_GENERICBROWSERFILEITEM:
                 case NODETYPE.NODETYPE_ASSEMBLY:
                 case NODETYPE.NODETYPE_TRACK:
-                case NODETYPE.NODETYPE_PART:
+                case NODETYPE.PARTNODE:
                 case NODETYPE.NODETYPE_CURVE:
                 case NODETYPE.NODETYPE_INFO:
-                case NODETYPE.NODETYPE_LAYER:
+                case NODETYPE.LAYER:
                     {
                         ITreeNodeInterface node_ti = node as ITreeNodeInterface;
                         if (node_ti != null)
@@ -426,7 +426,7 @@ namespace DRARINIX.DisplayComponent
                 case NODETYPE.NODETYPE_GENERICBROWSERFILEITEM:
                 case NODETYPE.NODETYPE_ASSEMBLY:
                 case NODETYPE.NODETYPE_TRACK:
-                case NODETYPE.NODETYPE_PART:
+                case NODETYPE.PARTNODE:
                 case NODETYPE.NODETYPE_CURVE:
                 case NODETYPE.NODETYPE_INFO:
                     {

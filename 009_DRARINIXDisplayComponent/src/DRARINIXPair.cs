@@ -47,10 +47,10 @@ namespace DRARINIX.DisplayComponent
                         switch (type1)
                         {
                             case NODETYPE.UG_SKETCH:
-                            case NODETYPE.UG_BODY:
+                            case NODETYPE.ENTITYNODE:
                             case NODETYPE.UG_BODIES:
-                            case NODETYPE.UG_BODYFACE:
-                            case NODETYPE.UG_BODYEDGE:
+                            case NODETYPE.TESSELATION_FACESET:
+                            case NODETYPE.TESSELATION_LINESET:
                                 if (node1.Key == node2.Key)
                                 { 
                                     // First must be convertible to an int, so these entries
@@ -64,9 +64,9 @@ namespace DRARINIX.DisplayComponent
                                 }
                                 break;
 
-                            case NODETYPE.UG_PART:
+                            case NODETYPE.FILENODE:
                             case NODETYPE.UG_COMPONENT:
-                            case NODETYPE.UG_FEATURE:
+                            case NODETYPE.FEATURENODE:
                             case NODETYPE.UG_WAVE_FEATUTRE:
                             case NODETYPE.UG_WAVE_CURVE_FEATUTRE:
                             case NODETYPE.UG_WAVE_REGION_FEATUTRE:

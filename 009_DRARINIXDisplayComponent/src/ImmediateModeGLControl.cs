@@ -2268,14 +2268,14 @@ namespace DRARINIX.DisplayComponent
                     switch (node.GetNodeType())
                     {
                         case NODETYPE.SOLIDSURFACEBODY:
-                        case NODETYPE.SOLID:
-                        case NODETYPE.SURFACE:
-                        case NODETYPE.WIREFRAMEBODY:
+                        case NODETYPE.TESSELATION_FACESET:
+                        case NODETYPE.TESSELATION_POINTSET:
+                        case NODETYPE.TESSELATION_LINESET:
                         case NODETYPE.FACE:
                         case NODETYPE.DATUMTAG:
-                        case NODETYPE.CSYSTEM:
-                        case NODETYPE.DATUMFEATURESYMBOL:
-                        case NODETYPE.DATUMTARGETSYMBOL:
+                        case NODETYPE.REFERENCEENTITY_COORDSYS:
+                        case NODETYPE.PMI_DATUM_FEATURE:
+                        case NODETYPE.PMI_DATUM_TARGET:
                         case NODETYPE.FACETESSELATION:
                         case NODETYPE.FACETESSELATIONSHARED:
                         case NODETYPE.FACETESSELATIONASSEMBLY:
@@ -2497,7 +2497,7 @@ namespace DRARINIX.DisplayComponent
             DRARINIXTreeNode node = tmpNode as DRARINIXTreeNode;
             switch (tmpNode.GetNodeType())
             {
-                case NODETYPE.PART:
+                case NODETYPE.FILENODE:
                     if (((FileItemNode)node).ExcludedState)   //excluded nodes are not displayed
                     {
                         return;
@@ -2510,7 +2510,7 @@ namespace DRARINIX.DisplayComponent
                         this.DisplaySelectedEntity(m_SelObjects);
                     }
                     break;
-                case NODETYPE.ASSEMBLY:
+                case NODETYPE.FOLDERNODE:
                     id = -1;
                     for (int i = 0; i < node.Nodes.Count; i++)
                     {
@@ -2531,9 +2531,9 @@ namespace DRARINIX.DisplayComponent
                     CreatePointLists(new EsPoint(_CLDPointData.Pnt.x, _CLDPointData.Pnt.y, _CLDPointData.Pnt.z));
                     GlUtility.ApplyVertexEndProperty();
                     break;
-                case NODETYPE.SOLID:
-                case NODETYPE.SURFACE:
-                case NODETYPE.WIREFRAMEBODY:
+                case NODETYPE.TESSELATION_FACESET:
+                case NODETYPE.TESSELATION_POINTSET:
+                case NODETYPE.TESSELATION_LINESET:
                     {
                         ENTITYTYPE enttype = ENTITYTYPE.MODELBODY;
                         // A whole-body request is treated as a model body, and datum tags are
@@ -2591,7 +2591,7 @@ namespace DRARINIX.DisplayComponent
             ITreeNodeInterface tmpNode = pair.Second as ITreeNodeInterface;
             switch (tmpNode.GetNodeType())
             {
-                case NODETYPE.PART:
+                case NODETYPE.FILENODE:
                     {
                         //excluded nodes are not displayed
                         FileItemNode node = tmpNode as FileItemNode;
@@ -2610,7 +2610,7 @@ namespace DRARINIX.DisplayComponent
                         }
                     }
                     break;
-                case NODETYPE.ASSEMBLY:
+                case NODETYPE.FOLDERNODE:
                     {
                         DRARINIXTreeNode node = tmpNode as DRARINIXTreeNode;
                         id = -1;
@@ -2631,9 +2631,9 @@ namespace DRARINIX.DisplayComponent
                     CreatePointLists(new EsPoint(_CLDPointData.Pnt.x, _CLDPointData.Pnt.y, _CLDPointData.Pnt.z));
                     GlUtility.ApplyVertexEndProperty();
                     break;
-                case NODETYPE.SOLID:
-                case NODETYPE.SURFACE:
-                case NODETYPE.WIREFRAMEBODY:
+                case NODETYPE.TESSELATION_FACESET:
+                case NODETYPE.TESSELATION_POINTSET:
+                case NODETYPE.TESSELATION_LINESET:
                     //switch highlighted edges, faces, model bodies.
                     //could be reduced by generalizing the call to  pass a different color and tesselation
                     switch (tmpNode.GetEntityType(id))
@@ -2680,13 +2680,13 @@ namespace DRARINIX.DisplayComponent
                 }
                 switch (tessitem.GetNodeType())
                 {
-                    case NODETYPE.SOLID:
+                    case NODETYPE.TESSELATION_FACESET:
                         tessitem.RenderAllTesselationFace();
                         break;
-                    case NODETYPE.WIREFRAMEBODY:
+                    case NODETYPE.TESSELATION_LINESET:
                         DisplaySelectedTessWireBody(tessitem);
                         break;
-                    case NODETYPE.SURFACE:
+                    case NODETYPE.TESSELATION_POINTSET:
                         break;
                     default:
                         break;

@@ -237,7 +237,7 @@ namespace DRARINIX.DisplayComponent
             // Node types not listed render nothing.
             switch (nodeType)
             {
-                case NODETYPE.NT_Instance:
+                case NODETYPE.INSTANCE:
                 case NODETYPE.NT_Joint:
                 case NODETYPE.NT_Weld:
                 case NODETYPE.NT_Fastener:
@@ -253,7 +253,7 @@ namespace DRARINIX.DisplayComponent
 
                     break;
 
-                case NODETYPE.NT_FileItem:
+                case NODETYPE.FILENODE:
                     var fltItem = treeNode as FileItemNode;
                     // Children are wrapped in a Pair with First set to -1 and handled recursively,
                     // so nested file items are covered.

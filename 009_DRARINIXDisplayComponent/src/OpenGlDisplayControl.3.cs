@@ -938,7 +938,7 @@ namespace DRARINIX.DisplayComponent
                 if (DRARINIXPair.Contains(m_SelectedList, selectObj) == false)
                 {
                     //the head node should not be added to the Selected object list.
-                    if ((selectObj.Second as ITreeNodeInterface).GetNodeType() != NODETYPE.HEAD)
+                    if ((selectObj.Second as ITreeNodeInterface).GetNodeType() != NODETYPE.FILENODE)
                     {
                         m_SelectedList.Add(selectObj);
                     }

@@ -47,7 +47,7 @@ namespace DRARINIX.DisplayComponent
                         // First holds the shape index within the tessellation node. A line strip
                         // qualifies unless its curve type is NORMAL. A face qualifies only when it
                         // is not 2D and its face data carries an axis.
-                        case NODETYPE.TESSELATIONITEMNODE:
+                        case NODETYPE.TESSELATION_FACESET:
                             TesselationItemNode tessNode = ClickedInfo.Second as TesselationItemNode;
                             int tessIndex = Convert.ToInt32(ClickedInfo.First);
                             ITessGeometry tessGeometry = tessNode.GetShapeData(tessIndex);
@@ -73,8 +73,8 @@ namespace DRARINIX.DisplayComponent
                             }
                             break;
                         // PMI nodes always qualify, without any geometry check.
-                        case NODETYPE.PMITREENODE:
-                        case NODETYPE.PMIANNOTATIONNODE:
+                        case NODETYPE.PMI:
+                        case NODETYPE.PMI_NOTE:
                             bresult = true;
                             break;
                     }

@@ -521,8 +521,8 @@ namespace DRARINIX.DisplayComponent
         bool CollectBodies(ref List<TesselationItemNode> tessNodeList)
         {
             List<UnifiedInterop.NODETYPE> nodeTypeList = new List<UnifiedInterop.NODETYPE>(3);
-            nodeTypeList.Add(NODETYPE.NT_BODY);
-            nodeTypeList.Add(NODETYPE.NT_SURFACE);
+            nodeTypeList.Add(NODETYPE.BODY);
+            nodeTypeList.Add(NODETYPE.SURFACE);
             nodeTypeList.Add(NODETYPE.NT_SHEETBODY);
 
             DRARINIXTree tree = (DRARINIXTree)CADDOCUMENT.GetDocumentTree();
@@ -545,8 +545,8 @@ namespace DRARINIX.DisplayComponent
 
                 switch (type)
                 {
-                    case NODETYPE.NT_BODY:
-                    case NODETYPE.NT_SURFACE:
+                    case NODETYPE.BODY:
+                    case NODETYPE.SURFACE:
                     case NODETYPE.NT_SHEETBODY:
                         {
                             tessNodeList.Add(node as TesselationItemNode);

@@ -537,7 +537,7 @@ namespace DRARINIX.DisplayComponent
                         NODETYPE type = itemTreeNodeInterface.GetNodeType();
                         // Entity-type labels are only read for part-like node types, including the
                         // range of drawing part types between IDWPROTODRAWINGPART and DWGPART.
-                        if (type == NODETYPE.PART || (type >= NODETYPE.IDWPROTODRAWINGPART && type <= NODETYPE.DWGPART))
+                        if (type == NODETYPE.FILENODE || (type >= NODETYPE.IDWPROTODRAWINGPART && type <= NODETYPE.DWGPART))
                         {
                             ENTITYTYPE pickentType = itemTreeNodeInterface.GetEntityType(entID);
                             switch (pickentType)

@@ -111,13 +111,13 @@ namespace DRARINIX.DisplayComponent
             // type.
             switch (pNode.GetNodeType())
             {
-                case UnifiedInterop.NODETYPE.REFPOINTNODE:
+                case UnifiedInterop.NODETYPE.REFERENCEENTITY_POINT:
                     double[] loc = (((pNode as ReferencePointNode)
                       .OriginalDataObject) as ReferencePointObject).GetLocation();
                     m_dispCtrl.SpinCenterPoint = new EsPoint(loc);
 
                     break;
-                case UnifiedInterop.NODETYPE.REFCOORDSYSNODE:
+                case UnifiedInterop.NODETYPE.REFERENCEENTITY_COORDSYS:
                     double[] coordLoc = (((pNode as RefCoordSysNode)
                       .OriginalDataObject) as RefCoordSysObject).GetLocation();
                     m_dispCtrl.SpinCenterPoint = new EsPoint(coordLoc);

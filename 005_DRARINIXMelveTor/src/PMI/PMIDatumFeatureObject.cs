@@ -34,7 +34,7 @@ namespace DRARINIX.MelveTor.PMI
         public NODETYPE GetNodeType()
         {
             // Identifies this object to UnifiedInterop as a datum feature node.
-            return NODETYPE.CU_PMIDATUM_FEATURE;
+            return NODETYPE.PMI_DATUM_FEATURE;
         }
 
         #endregion DataObject methods

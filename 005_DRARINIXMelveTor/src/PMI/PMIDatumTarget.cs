@@ -48,7 +48,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public NODETYPE GetDisplayNodeType()
         {
-            return NODETYPE.ESNT_PMIDatumTarget;
+            return NODETYPE.PMI_DATUM_TARGET;
         }
 
         public DRARINIXItemObjects OriginalDataObject

@@ -19,7 +19,7 @@ namespace DRARINIX.MelveTor.PMI
 		}
 		public UnifiedInterop.NODETYPE GetNodeType()
 		{
-			return UnifiedInterop.NODETYPE.PMI_DATUM_TARGET_NODE;
+			return UnifiedInterop.NODETYPE.PMI_DATUM_TARGET;
 		}
 
 		internal void DeleteNodeObjectData()

@@ -50,20 +50,20 @@ namespace DRARINIX.MelveTor.PMI
                 if (pmiEntityNode.Attributes["esDataSubType"] != null)
                 {
                     string esDataSubType = pmiEntityNode.Attributes["esDataSubType"].Value;
-                    NODETYPE nodeType = NODETYPE.PMI_ENTITY_NODE;
+                    NODETYPE nodeType = NODETYPE.PMI_NOTE;
                     switch (esDataSubType)
                     {
                         case "Datum_Target":
-                            nodeType = NODETYPE.PMI_DATUM_TARGET_NODE;// PMIDatumTargetObject
+                            nodeType = NODETYPE.PMI_DATUM_TARGET;// PMIDatumTargetObject
                             break;
                         case "Datum_Feature":
-                            nodeType = NODETYPE.PMI_DATUM_FEATURE_NODE;//PMIDatumFeatureObject
+                            nodeType = NODETYPE.PMI_DATUM_FEATURE;//PMIDatumFeatureObject
                             break;
                         case "Roughness_Symbol":
-                            nodeType = NODETYPE.PMI_ROUGHNESS_SYMBOL_NODE;//PMIRoughnessSymbolObject
+                            nodeType = NODETYPE.PMI_ROUGHNESS_SYMBOL;//PMIRoughnessSymbolObject
                             break;
                         case "Note":
-                            nodeType = NODETYPE.PMI_ENTITY_NODE;//PMIEntityObject
+                            nodeType = NODETYPE.PMI_NOTE;//PMIEntityObject
                             break;
                         default:
                             return null;

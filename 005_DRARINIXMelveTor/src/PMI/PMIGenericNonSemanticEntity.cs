@@ -167,7 +167,7 @@ namespace DRARINIX.MelveTor.PMI
         /// <returns></returns>
         public NODETYPE GetDisplayNodeType()
         {
-            return NODETYPE.NODETYPE_PMI;
+            return NODETYPE.PMI;
         }
 
         /// <summary>

@@ -584,7 +584,7 @@ namespace DRARINIX.MelveTor.PMI
         /// <returns>NT_PMIEntity</returns>
         public UnifiedInterop.NODETYPE GetNodeType()
         {
-            return UnifiedInterop.NODETYPE.NT_PMIEntity;
+            return UnifiedInterop.NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY;
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace DRARINIX.MelveTor.PMI
                     ColorData[1] = (float)FrameColor.Green;
                     ColorData[2] = (float)FrameColor.Blue;
                     ColorData[3] = 1.0f;
-                    PMIBOOLTYPE DisplayType = FrameStyleAt.GetDisplayType();
+                    PMIFRAME_DISPLAYTYPE DisplayType = FrameStyleAt.GetDisplayType();
                     PMIFRAMETYPE OrientationType = FrameStyleAt.GetFrameType();
                     m_FrameType = OrientationType;
                     PMIBOOLTYPE VariableFrameSize = FrameStyleAt.IsVariableFrameSize();

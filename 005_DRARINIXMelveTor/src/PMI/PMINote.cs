@@ -222,7 +222,7 @@ namespace DRARINIX.MelveTor.PMI
         #region overriden methods
         public NODETYPE GetDisplayNodeType()
         {
-            return NODETYPE.NODE_ANNOTATIONNOTE;
+            return NODETYPE.PMI_NOTE;
         }
         public uint NODE_DRAW_GLLIST
         {

@@ -29,7 +29,7 @@ namespace DRARINIX.MelveTor.PMI
 		/// <returns></returns>
 		public NODETYPE		GetNodeType ()
 		{
-			return NODETYPE.IPMINOTE;
+			return NODETYPE.PMI_NOTE;
 		}
 
 		/// <summary>

@@ -59,7 +59,7 @@ namespace DRARINIX.MelveTor.PMI
         #region --Interface Methods--
         public UnifiedInterop.NODETYPE GetDisplayNodeType()
         {
-            return UnifiedInterop.NODETYPE.NODETYPE_ANNOTATION_PMI_ROUGHNESS_SYMBOL;
+            return UnifiedInterop.NODETYPE.PMI_ROUGHNESS_SYMBOL;
         }
         /// <summary>
         /// Returns the Node GL drawlist number for rendering.

@@ -22,7 +22,7 @@ namespace DRARINIX.MelveTor.PMI
         public UnifiedInterop.NODETYPE GetNodeType()
         {
             // This value is fixed for the class, whatever the XML holds.
-            return UnifiedInterop.NODETYPE.NODETYPE_PMIROUGHNESSSYMBOL;
+            return UnifiedInterop.NODETYPE.PMI_ROUGHNESS_SYMBOL;
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.NODETYPE GetDisplayNodeType()
         {
-            return NODETYPE.NODETYPE_PMIDATUMFEATURE;
+            return NODETYPE.PMI_DATUM_FEATURE;
         }
 
         public DRARINIXItemObjects OriginalDataObject
@@ -707,7 +707,7 @@ namespace DRARINIX.MelveTor.PMI
                 ColorData[2] = (float)nColorData.Blue;
                 ColorData[3] = 1;
 
-                UnifiedInterop.PMILINETYPE enumLinetype = FrameStyle.GetDisplayType();
+                UnifiedInterop.PMIFRAME_DISPLAYTYPE enumLinetype = FrameStyle.GetDisplayType();
                 m_FrameType = FrameStyle.GetFrameType();
                 double[] TextGaps = new double[2];
 
@@ -1818,7 +1818,7 @@ namespace DRARINIX.MelveTor.PMI
             ColorData[3] = 1;
 
             m_FrameType = FrameStyle.GetFrameType();
-            UnifiedInterop.PMILINETYPE enumLinetype = FrameStyle.GetDisplayType();
+            UnifiedInterop.PMIFRAME_DISPLAYTYPE enumLinetype = FrameStyle.GetDisplayType();
             
             double* texgapdisps;
             texgapdisps = (double*)System.Runtime.InteropServices.Marshal.AllocHGlobal(16).ToPointer();
