@@ -167,12 +167,12 @@ namespace DRARINIX.DocumentManager
                 }
                 else
                 {
-                    m_imagePath = Application.StartupPath + @"\Images\EnSuite.gif";
+                    m_imagePath = Path.Combine(Application.StartupPath, "Images", "EnSuite.gif");
                 }
             }
             else
             {
-                m_imagePath = Application.StartupPath + @"\Images\EnSuite.gif";
+                m_imagePath = Path.Combine(Application.StartupPath, "Images", "EnSuite.gif");
             }
 
             if (appName != null)
