@@ -8,6 +8,7 @@ using Licensing;
 
 namespace DRARINIX.DocumentManager.CorporateLicense
 {
+    [System.Web.Services.WebServiceBinding(Name = "CorporateLicenseSoap", Namespace = "http://tempuri.org/")]
     public class CorporateLicense : SoapHttpClientProtocol
     {
         private const string Refusal = "Login name or password is incorrect";

@@ -5,6 +5,7 @@ using System.Web.Services.Protocols;
 
 namespace DRARINIX.DocumentManager.DRARINIXLicSrv
 {
+    [System.Web.Services.WebServiceBinding(Name = "DRARINIXLicSrvSoap", Namespace = "http://tempuri.org/")]
     public class DRARINIXLicSrv : SoapHttpClientProtocol
     {
         private const int LOGIN_REFUSED = -1;

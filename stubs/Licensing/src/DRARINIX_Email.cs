@@ -4,6 +4,7 @@ using System.Web.Services.Protocols;
 
 namespace DRARINIX.DocumentManager.DRARINIX_EmailWebReference
 {
+    [System.Web.Services.WebServiceBinding(Name = "DRARINIX_EmailSoap", Namespace = "http://tempuri.org/")]
     public class DRARINIX_Email : SoapHttpClientProtocol
     {
         public DRARINIX_Email()

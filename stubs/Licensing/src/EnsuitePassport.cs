@@ -7,6 +7,7 @@ using Licensing;
 
 namespace DRARINIX.DocumentManager.DRARINIX_EnSuitePassport
 {
+    [System.Web.Services.WebServiceBinding(Name = "EnsuitePassportSoap", Namespace = "http://tempuri.org/")]
     public class EnsuitePassport : SoapHttpClientProtocol
     {
         private const string Refusal = "Login name or password is incorrect";
