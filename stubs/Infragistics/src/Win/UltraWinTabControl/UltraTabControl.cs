@@ -276,6 +276,14 @@ namespace Infragistics.Win.UltraWinTabControl
                 if (value is TabPage)
                     base.Add(value);
             }
+
+            /// <summary>The shared page is not a child, so its place is left as it is.</summary>
+            public override void SetChildIndex(Control child, int newIndex)
+            {
+                if (child is UltraTabSharedControlsPage)
+                    return;
+                base.SetChildIndex(child, newIndex);
+            }
         }
 
         /// <summary>A view of the shared controls that callers add to.</summary>
