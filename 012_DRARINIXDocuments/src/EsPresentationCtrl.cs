@@ -1501,9 +1501,9 @@ namespace DRARINIX.Documents
             {
                 ToolBase tool = fontToolbarsManager.Tools[toolKey];
                 if (tool.Key.Equals(toolkey))
-                    ToolbarUtility.SetToolCheckState(fontToolbarsManager, (object)tool, true);
+                    ToolbarUtility.SetToolCheckState(fontToolbarsManager, tool, true);
                 else
-                    ToolbarUtility.SetToolCheckState(fontToolbarsManager, (object)tool, false);
+                    ToolbarUtility.SetToolCheckState(fontToolbarsManager, tool, false);
             }
         }
 

@@ -160,7 +160,9 @@ namespace Infragistics.Win.UltraWinToolbars
         internal virtual void ApplyState(ToolStripItem item, UltraToolbarsManager manager, bool inMenu, bool large)
         {
             SharedProps props = SharedProps;
-            item.Text = CaptionResolved;
+            // The text of a hosted box or list is its value, not the caption.
+            if (!(item is ToolStripControlHost))
+                item.Text = CaptionResolved;
             item.ToolTipText = props.ToolTipText;
             item.Enabled = props.Enabled;
             item.Visible = props.Visible && instanceProps.Visible != DefaultableBoolean.False;
