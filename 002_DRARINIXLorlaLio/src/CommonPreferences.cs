@@ -7,6 +7,8 @@ using Infragistics.Win.UltraWinTree;
 using DRARINIX.EnSuiteUIUtility;
 using System.Security.Cryptography;
 using System.IO;
+// The licence service's web-service proxy (003), its address from CydaLin's settings.
+using WKG_DBAccess = CydaLin.WKG_DBAccess;
 
 
 namespace DRARINIX.LorlaLio
@@ -351,7 +353,7 @@ namespace DRARINIX.LorlaLio
                 // Refresh repaints the status label at once, because the connection work below
                 // runs on the UI thread and would otherwise block the repaint until it finished.
                 lblNetworkStatusMsg.Refresh();
-                AlriVex.WKG_DBAccess PassportObj = new AlriVex.WKG_DBAccess();
+                WKG_DBAccess.WKG_DBAccess PassportObj = new WKG_DBAccess.WKG_DBAccess();
                 WriteDefault_CheckConectLogMsg();
                 
                 // Index 1 is the proxy item. The proxy details and credentials are logged and
@@ -470,7 +472,7 @@ namespace DRARINIX.LorlaLio
         /// The proxy is built from the current text in the controls rather than from saved
         /// settings, so a test reflects edits that have not been saved.
         /// </summary>
-        private void SetProxyInformation(ref AlriVex.WKG_DBAccess PassportObj)
+        private void SetProxyInformation(ref WKG_DBAccess.WKG_DBAccess PassportObj)
         {
             if (this.drarinixProxySettingRadioButton.CheckedIndex == 1)
             {
