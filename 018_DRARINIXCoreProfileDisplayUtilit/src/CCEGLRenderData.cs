@@ -55,9 +55,9 @@ namespace DRARINIX.CoreProfileDisplayUtility
 		}
 		private bool CheckForEdges(ItemObjectGLDataInfo glData)
     {
-      if (glData.NodeVao.ContainsKey(ENTITYTYPE.ENT_EDGE))
+      if (glData.NodeVao.ContainsKey(ENTITYTYPE.EDGE))
       {
-        foreach (VaoDetails vaoDetail in glData.NodeVao[ENTITYTYPE.ENT_EDGE])
+        foreach (VaoDetails vaoDetail in glData.NodeVao[ENTITYTYPE.EDGE])
         {
           if (vaoDetail.bufferElementType == BufferDataType.EdgeLineStrip)
             return true;
@@ -599,12 +599,12 @@ namespace DRARINIX.CoreProfileDisplayUtility
       {
         switch (entType)
         {
-          case ENTITYTYPE.ENT_SOLID:
+          case ENTITYTYPE.FACE:
             BufferDataType bufTypeST = vaoHandle.bufferElementType;
-            if (bufTypeST == BufferDataType.Triangle ||
-              bufTypeST == BufferDataType.Quad ||
-              bufTypeST == BufferDataType.TriangleStrip ||
-              bufTypeST == BufferDataType.TriangleFan)
+            if (bufTypeST == BufferDataType.Triangles ||
+              bufTypeST == BufferDataType.PolyStrip ||
+              bufTypeST == BufferDataType.TriStrip ||
+              bufTypeST == BufferDataType.FanStrip)
             {
               CoreProfileUtility.DrawElementsInstanced(vaoHandle,
                 glData.iInstanceCount);
@@ -612,7 +612,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
             }
             break;
 
-          case ENTITYTYPE.ENT_EDGE:
+          case ENTITYTYPE.EDGE:
             if (vaoHandle.bufferElementType == BufferDataType.EdgeLineStrip)
             {
               CoreProfileUtility.DrawElementsInstanced(vaoHandle,
@@ -630,7 +630,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
             }
             break;
 
-          case ENTITYTYPE.ENT_POINT:
+          case ENTITYTYPE.VERTEX:
             if (vaoHandle.bufferElementType == BufferDataType.Point)
             {
               CoreProfileUtility.DrawElementsInstanced(vaoHandle,
@@ -677,18 +677,18 @@ namespace DRARINIX.CoreProfileDisplayUtility
     {
       switch (entType)
       {
-        case ENTITYTYPE.ENT_SOLID:
+        case ENTITYTYPE.FACE:
           BufferDataType bufType = vaoHandle.bufferElementType;
-          if (bufType == BufferDataType.Triangle ||
-              bufType == BufferDataType.Quad ||
-              bufType == BufferDataType.TriangleStrip ||
-              bufType == BufferDataType.TriangleFan)
+          if (bufType == BufferDataType.Triangles ||
+              bufType == BufferDataType.PolyStrip ||
+              bufType == BufferDataType.TriStrip ||
+              bufType == BufferDataType.FanStrip)
           {
             CoreProfileUtility.DrawElements(vaoHandle);
           }
 
           break;
-        case ENTITYTYPE.ENT_EDGE:
+        case ENTITYTYPE.EDGE:
           if (vaoHandle.bufferElementType == BufferDataType.EdgeLineStrip)
           {
             CoreProfileUtility.DrawElements(vaoHandle);
@@ -702,7 +702,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
           }
 
           break;
-        case ENTITYTYPE.ENT_POINT:
+        case ENTITYTYPE.VERTEX:
           if (vaoHandle.bufferElementType == BufferDataType.Point)
           {
             CoreProfileUtility.DrawElements(vaoHandle);

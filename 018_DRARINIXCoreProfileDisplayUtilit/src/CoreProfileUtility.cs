@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.GeometryUtilMgr;
 using System.Runtime.InteropServices;
 using DRARINIX.DisplayUtility;
-using DRARINIX.IOUtility;
 using DRARINIX.OpenGL;
 using System.Drawing;
 using DrawElementsType = OpenTK.Graphics.OpenGL.DrawElementsType;
@@ -477,7 +475,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
             var sortedList = new SortedList<BufferDataType, bool>(5);
             switch (entityType)
             {
-                case ENTITYTYPE.HTABLE_TRIP:
+                case ENTITYTYPE.FACE:
                     sortedList.Add(BufferDataType.Triangles, true);
                     sortedList.Add(BufferDataType.TriStrip, true);
                     sortedList.Add(BufferDataType.FanStrip, true);
@@ -485,7 +483,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
                 case ENTITYTYPE.EDGE:
                     sortedList.Add(BufferDataType.EdgeLineStrip, true);
                     break;
-                case ENTITYTYPE.EDGE_WIRE:
+                case ENTITYTYPE.ENT_WIRE_EDGE:
                     sortedList.Add(BufferDataType.WireLineStrip, true);
                     break;
                 case ENTITYTYPE.VERTEX:
@@ -493,7 +491,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
                     sortedList.Add(BufferDataType.Vertex, true);
                     sortedList.Add(BufferDataType.Point, true);
                     break;
-                case ENTITYTYPE.POINTCLOUD:
+                case ENTITYTYPE.ENT_POINT_CLOUD:
                     sortedList.Add(BufferDataType.Point_Cloud, true);
                     break;
             }
@@ -2553,13 +2551,13 @@ namespace DRARINIX.CoreProfileDisplayUtility
             var Z_Glstart_dir =
                 VectorMath.VectorCross(lastvec, plane.m_PlaneNormal);
 
-            if (plane.m_ArrowDir == MoveCompPlane.ArrowDir.CLIPARROW)
+            if (plane.m_ArrowDir == MoveCompPlane.ArrowDir.RefDirection)
             {
                 Z_Glend_dir =
                     VectorMath.VectorCross(plane.m_ClipFaceRefDir, firstvec);
             }
 
-            if (plane.m_ArrowDir == MoveCompPlane.ArrowDir.PLANEARROW)
+            if (plane.m_ArrowDir == MoveCompPlane.ArrowDir.NormalDirection)
             {
                 Z_Glend_dir =
                     VectorMath.VectorCross(firstvec, Vector.Cross(plane.m_PlaneNormal, plane.m_ClipFaceRefDir));
@@ -2614,13 +2612,13 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
 
 
-            if (plane.m_ArrowDir == MoveCompPlane.ArrowDir.CLIPARROW)
+            if (plane.m_ArrowDir == MoveCompPlane.ArrowDir.RefDirection)
             {
                 Z_Glstart_dir =
                     VectorMath.VectorCross(lastvec, plane.m_ClipFaceRefDir);
             }
 
-            if (plane.m_ArrowDir == MoveCompPlane.ArrowDir.PLANEARROW)
+            if (plane.m_ArrowDir == MoveCompPlane.ArrowDir.NormalDirection)
             {
                 Z_Glstart_dir =
                     VectorMath.VectorCross(Vector.Cross(plane.m_PlaneNormal, plane.m_ClipFaceRefDir), lastvec);

@@ -4,7 +4,7 @@ using OpenTK;
 using DRARINIX.MathUtil;
 using System;
 using System.Reflection;
-using CoreProfileUtility;
+using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

@@ -4,7 +4,7 @@ using OpenTK.Graphics.OpenGL;
 using System;
 using System.Windows.Forms;
 using DRARINIX.MathUtil;
-using CoreProfileUtility;
+using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

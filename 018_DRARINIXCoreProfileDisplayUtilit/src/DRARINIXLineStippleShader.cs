@@ -5,7 +5,7 @@ using DRARINIX.MathUtil;
 
 using System;
 using System.Reflection;
-using CoreProfileUtility;
+using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

@@ -3,7 +3,7 @@ using DRARINIX.EnSuiteUIUtility;
 using OpenTK;
 using System;
 using System.Collections.Generic;
-using CoreProfileUtility;
+using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using CoreProfileUtility;
+using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {
@@ -92,7 +92,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
             // The texture path depends on the executable's folder. A missing file shows up only
             // when LoadTexture runs.
-            mTextureImagePath = Application.StartupPath + "\\Images\\Textures\\DiceTexture.png";
+            mTextureImagePath = System.IO.Path.Combine(Application.StartupPath, "Images", "Textures", "DiceTexture.png");
         }
 
         /// <summary>

@@ -138,7 +138,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         {
             if (this.instanceDetails.ContainsKey(nodeID))
             {
-                this.instanceDetails[nodeID].mTransformationMatrix.mMatrix = transfMat.ToMatrix4();
+                this.instanceDetails[nodeID].mTransformationMatrix.mMatrix = ToMatrix4(transfMat);
             }
         }
 

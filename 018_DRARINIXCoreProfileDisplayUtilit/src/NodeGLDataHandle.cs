@@ -2,7 +2,6 @@ using OpenTK;
 using DRARINIX.MathUtil;
 using System.Collections.Generic;
 using DRARINIX.EnSuiteUIUtility;
-using DisplayUtility;
 
 namespace DRARINIX.CoreProfileDisplayUtility
 {
