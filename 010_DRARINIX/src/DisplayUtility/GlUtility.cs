@@ -155,7 +155,7 @@ namespace DRARINIX.DisplayUtility
             GlUtility.ConvertScreenPntToGlPnt(WidthHeightWidthLoc, EndLocInGl3);
 
             gl.Color4f(1.0f, 0.8784f, 0.75294f, 0.75f);
-            gl.Begin(DRARINIX.OpenGL.gl._GL_POLYGON);
+            gl.Begin(DRARINIX.OpenGL.gl.POLYGON);
             gl.Vertex3d(EndLocInGl3[0], EndLocInGl3[1], EndLocInGl3[2]);
             gl.Vertex3d(EndLocInGl2[0], EndLocInGl2[1], EndLocInGl2[2]);
             gl.Vertex3d(EndLocInGl1[0], EndLocInGl1[1], EndLocInGl1[2]);
@@ -294,7 +294,7 @@ namespace DRARINIX.DisplayUtility
             GlUtility.ConvertScreenPntToGlPnt(WidthHeightWidthLoc, EndLocInGl3);
 
             gl.Color4f(1.0f, 0.8784f, 0.75294f, 0.75f);
-            gl.Begin(DRARINIX.OpenGL.gl._GL_POLYGON);
+            gl.Begin(DRARINIX.OpenGL.gl.POLYGON);
             gl.Vertex3d(EndLocInGl3[0], EndLocInGl3[1], EndLocInGl3[2]);
             gl.Vertex3d(EndLocInGl2[0], EndLocInGl2[1], EndLocInGl2[2]);
             gl.Vertex3d(EndLocInGl1[0], EndLocInGl1[1], EndLocInGl1[2]);
@@ -492,13 +492,13 @@ namespace DRARINIX.DisplayUtility
                 GlUtility.ConvertScreenPntToGlPnt(ArwEndPt, pt3);
                 GlUtility.GetArrowPoints(pt3, DirInScreen, EndDirInWorkcord, ArrSharpPoint, arrTopPoint, arrBotPoint, leaderWidth);
 
-                gl.Disable(gl._GL_CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
                 gl.Begin(gl._GL_TRIANGLES);
                 gl.Vertex3d(arrTopPoint[0], arrTopPoint[1], arrTopPoint[2]);
                 gl.Vertex3d(arrBotPoint[0], arrBotPoint[1], arrBotPoint[2]);
                 gl.Vertex3d(ArrSharpPoint[0], ArrSharpPoint[1], ArrSharpPoint[2]);
                 gl.End();
-                gl.Enable(gl._GL_CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
 
                 DirInScreen = null;
                 ArrSharpPoint = null;
@@ -591,13 +591,13 @@ namespace DRARINIX.DisplayUtility
                 GlUtility.ConvertScreenPntToGlPnt(ArwEndPt, pt3);
                 GlUtility.GetArrowPoints(pt3, DirInScreen, EndDirInWorkcord, ArrSharpPoint, arrTopPoint, arrBotPoint, leaderWidth);
 
-                gl.Disable(gl._GL_CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
                 gl.Begin(gl._GL_TRIANGLES);
                 gl.Vertex3d(arrTopPoint[0], arrTopPoint[1], arrTopPoint[2]);
                 gl.Vertex3d(arrBotPoint[0], arrBotPoint[1], arrBotPoint[2]);
                 gl.Vertex3d(ArrSharpPoint[0], ArrSharpPoint[1], ArrSharpPoint[2]);
                 gl.End();
-                gl.Enable(gl._GL_CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
 
                 DirInScreen = null;
                 ArrSharpPoint = null;
@@ -889,7 +889,7 @@ namespace DRARINIX.DisplayUtility
             }
 
             // This part also requied
-            gl.Disable(gl._GL_CULL_FACE);
+            gl.Disable(gl.GL_CULL_FACE);
             gl.Begin(gl._GL_TRIANGLES);
             gl.Color4f(1, 0, 0, 1);
             gl.Vertex3d(Arr1TopPoint[0], Arr1TopPoint[1], Arr1TopPoint[2]);
@@ -903,7 +903,7 @@ namespace DRARINIX.DisplayUtility
             gl.Vertex3d(Arr2BottomPoint[0], Arr2BottomPoint[1], Arr2BottomPoint[2]);
             gl.Vertex3d(Arr2SharpPoint[0], Arr2SharpPoint[1], Arr2SharpPoint[2]);
             gl.End();
-            gl.Enable(gl._GL_CULL_FACE);
+            gl.Enable(gl.GL_CULL_FACE);
 
             DrawDimensionTextBox(TxtLoc, TextFont, TextToDispaly);
             xDir = null;
@@ -1071,14 +1071,14 @@ namespace DRARINIX.DisplayUtility
             gl.Vertex3d(glScreenPoint3[0], glScreenPoint3[1], glScreenPoint3[2]);
             gl.End();
 
-            gl.Disable(gl._GL_CULL_FACE);
+            gl.Disable(gl.GL_CULL_FACE);
             gl.Begin(gl._GL_TRIANGLES);
             gl.Color4f(1, 0, 0, 1);
             gl.Vertex3d(arrTopPoint[0], arrTopPoint[1], arrTopPoint[2]);
             gl.Vertex3d(arrBotPoint[0], arrBotPoint[1], arrBotPoint[2]);
             gl.Vertex3d(ArrSharpPoint[0], ArrSharpPoint[1], ArrSharpPoint[2]);
             gl.End();
-            gl.Enable(gl._GL_CULL_FACE);
+            gl.Enable(gl.GL_CULL_FACE);
             return true;
         }
 
@@ -1484,13 +1484,13 @@ namespace DRARINIX.DisplayUtility
                     break;
 
                 case CCEARROWTYPE.DRARINIX_SOLID_ARROW:
-                    gl.Disable(gl._GL_CULL_FACE);
+                    gl.Disable(gl.GL_CULL_FACE);
                     gl.Begin(gl._GL_TRIANGLES);
                     gl.Vertex3d(TopPoint[0], TopPoint[1], TopPoint[2]);
                     gl.Vertex3d(BottomPoint[0], BottomPoint[1], BottomPoint[2]);
                     gl.Vertex3d(SharpPoint[0], SharpPoint[1], SharpPoint[2]);
                     gl.End();
-                    gl.Enable(gl._GL_CULL_FACE);
+                    gl.Enable(gl.GL_CULL_FACE);
                     break;
 
                 case CCEARROWTYPE.DRARINIX_HOLLOW_ARROW:
@@ -1551,14 +1551,14 @@ namespace DRARINIX.DisplayUtility
 
                         if (arrowType == (int)CCEARROWTYPE.DRARINIX_SOLID_TRIANGLE_ARROW)
                         {
-                            gl.Disable(gl._GL_CULL_FACE);
+                            gl.Disable(gl.GL_CULL_FACE);
                             gl.Begin(gl._GL_TRIANGLES);
                             gl.Vertex3d(TopPoint[0], TopPoint[1], TopPoint[2]);
                             gl.Vertex3d(BottomPoint[0], BottomPoint[1], BottomPoint[2]);
                             gl.Vertex3d(BaseCenter[0], BaseCenter[1], BaseCenter[2]);
                             gl.Vertex3d(TopPoint[0], TopPoint[1], TopPoint[2]);
                             gl.End();
-                            gl.Enable(gl._GL_CULL_FACE);
+                            gl.Enable(gl.GL_CULL_FACE);
                         }
                         else
                         {
@@ -1631,7 +1631,7 @@ namespace DRARINIX.DisplayUtility
             double[] modelview = new double[16];
             double[] projection = new double[16];
             int[] viewport = new int[4];
-            gl.GetDoublev(gl._GL_MODELVIEW_MATRIX, modelview);
+            gl.GetDoublev(gl.MODELVIEW_MATRIX, modelview);
             gl.GetDoublev(gl._GL_PROJECTION_MATRIX, projection);
             gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
             glu.Project(GlPoint[0], GlPoint[1], GlPoint[2], modelview, projection, viewport,
@@ -1646,7 +1646,7 @@ namespace DRARINIX.DisplayUtility
             double[] modelview = new double[16];
             double[] projection = new double[16];
             int[] viewport = new int[4];
-            gl.GetDoublev(gl._GL_MODELVIEW_MATRIX, modelview);
+            gl.GetDoublev(gl.MODELVIEW_MATRIX, modelview);
             gl.GetDoublev(gl._GL_PROJECTION_MATRIX, projection);
             gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
             glu.UnProject(ScreenPoint[0], ScreenPoint[1], ScreenPoint[2], modelview, projection, viewport,
@@ -1663,7 +1663,7 @@ namespace DRARINIX.DisplayUtility
 
         public static void GetGlCurrentMatrixViewPort(double[] ModelwMatrix, double[] ProjMatrix, int[] viewport)
         {
-            gl.GetDoublev(gl._GL_MODELVIEW_MATRIX, ModelwMatrix);
+            gl.GetDoublev(gl.MODELVIEW_MATRIX, ModelwMatrix);
             gl.GetDoublev(gl._GL_PROJECTION_MATRIX, ProjMatrix);
             gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
         }
@@ -1941,8 +1941,8 @@ namespace DRARINIX.DisplayUtility
 
         public static void BlendON()
         {
-            gl.Enable(gl._GL_BLEND);
-            gl.BlendFunc(gl._GL_SRC_ALPHA, gl._GL_ONE_MINUS_SRC_ALPHA);
+            gl.Enable(gl.BLEND);
+            gl.BlendFunc(gl.SRC_ALPHA, gl.ONE_MINUS_SRC_ALPHA);
             // With depth ALWAYS, overlay primitives drawn after this ignore the depth buffer until
             // BlendOFF restores GREATER.
             gl.DepthFunc(gl._GL_ALWAYS);
@@ -1950,8 +1950,8 @@ namespace DRARINIX.DisplayUtility
 
         public static void BlendON(int glDepthFun)
         {
-            gl.Enable(gl._GL_BLEND);
-            gl.BlendFunc(gl._GL_SRC_ALPHA, gl._GL_ONE_MINUS_SRC_ALPHA);
+            gl.Enable(gl.BLEND);
+            gl.BlendFunc(gl.SRC_ALPHA, gl.ONE_MINUS_SRC_ALPHA);
             gl.DepthFunc(glDepthFun);
         }
 
@@ -1960,24 +1960,24 @@ namespace DRARINIX.DisplayUtility
             // This restores GREATER as the normal depth test, so the scene is drawn with a
             // reversed depth comparison. BlendON switches to ALWAYS so overlays are drawn over
             // geometry whatever their depth.
-            gl.DepthFunc(gl._GL_GREATER);
-            gl.Disable(gl._GL_BLEND);
+            gl.DepthFunc(gl.GREATER);
+            gl.Disable(gl.BLEND);
         }
 
         public static void LightsON()
         {
-            gl.Enable(gl._GL_LIGHTING);
-            gl.Enable(gl._GL_LIGHT0);
-            gl.Enable(gl._GL_LIGHT1);
-            gl.Enable(gl._GL_LIGHT2);
+            gl.Enable(gl.LIGHTING);
+            gl.Enable(gl.LIGHT0);
+            gl.Enable(gl.LIGHT1);
+            gl.Enable(gl.LIGHT2);
         }
 
         public static void LightsOFF()
         {
-            gl.Disable(gl._GL_LIGHTING);
-            gl.Disable(gl._GL_LIGHT0);
-            gl.Disable(gl._GL_LIGHT1);
-            gl.Disable(gl._GL_LIGHT2);
+            gl.Disable(gl.LIGHTING);
+            gl.Disable(gl.LIGHT0);
+            gl.Disable(gl.LIGHT1);
+            gl.Disable(gl.LIGHT2);
         }
 
         public static void Smoothnes_ON()
@@ -2016,12 +2016,12 @@ namespace DRARINIX.DisplayUtility
 
         public static void ApplyFaceHighLightProperty()
         {
-            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, new float[] { 1, 1, 0, 1 });
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] { 1, 1, 0, 1 });
         }
 
         public static void ApplyFaceBeginProperty()
         {
-            BlendON(gl._GL_EQUAL);
+            BlendON(gl.EQUAL);
         }
 
         public static void ApplyFaceEndProperty()
@@ -2041,19 +2041,19 @@ namespace DRARINIX.DisplayUtility
         {
             gl.LineWidth(1);
             gl.Color4f(0, 0, 0, 1);
-            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, new float[] { 0, 0, 0, 1 });
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] { 0, 0, 0, 1 });
         }
 
         public static void ApplyEdgeHighlightColor()
         {
             gl.Color4f(1, 0, 0, 1);
-            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, new float[] { 1, 0, 0, 1 });
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] { 1, 0, 0, 1 });
         }
 
         public static void ApplyEdgeSelectedColor()
         {
             gl.Color4f(0, 0, 0, 1);
-            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, new float[] { 0, 0, 0, 1 });
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] { 0, 0, 0, 1 });
         }
 
         public static void ApplyEdgeEndProperty()
@@ -2269,7 +2269,7 @@ namespace DRARINIX.DisplayUtility
             double[] modelview = new double[16];
             double[] projection = new double[16];
             int[] viewport = new int[4];
-            gl.GetDoublev(gl._GL_MODELVIEW_MATRIX, modelview);
+            gl.GetDoublev(gl.MODELVIEW_MATRIX, modelview);
             gl.GetDoublev(gl._GL_PROJECTION_MATRIX, projection);
             gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
             double[] OriginPoint = new double[3];
@@ -2286,7 +2286,7 @@ namespace DRARINIX.DisplayUtility
             double[] modelview = new double[16];
             double[] projection = new double[16];
             int[] viewport = new int[4];
-            gl.GetDoublev(gl._GL_MODELVIEW_MATRIX, modelview);
+            gl.GetDoublev(gl.MODELVIEW_MATRIX, modelview);
             gl.GetDoublev(gl._GL_PROJECTION_MATRIX, projection);
             gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
             double[] FarPoint = new double[3];
@@ -2332,13 +2332,13 @@ namespace DRARINIX.DisplayUtility
         {
             // The colour is applied as ambient material only, so it shows only while lighting is
             // on.
-            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, color);
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, color);
             gl.CallList((uint)vertexID);
         }
 
         public static void DisplayEdge(int edgeID, float[] color)
         {
-            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, color);
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, color);
             gl.Color4f(color[0], color[1], color[2], 1);
             LightsOFF();
             gl.CallList((uint)edgeID);
@@ -2363,26 +2363,26 @@ namespace DRARINIX.DisplayUtility
         public static void StartEdgeTransparent()
         {
             LightsOFF();
-            gl.Enable(gl._GL_BLEND);
+            gl.Enable(gl.BLEND);
             gl.Enable(gl._GL_LINE_SMOOTH);
         }
 
         public static void EndEdgeTransparent()
         {
             LightsON();
-            gl.Disable(gl._GL_BLEND);
+            gl.Disable(gl.BLEND);
             gl.Disable(gl._GL_LINE_SMOOTH);
         }
 
         public static void ApplyEdgeSelectProperty()
         {
-            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, EdgeSelectClr());
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, EdgeSelectClr());
             gl.Color4f(1, 0.7f, 0, 1);
         }
 
         public static void ApplyEdgeHighlightProperty()
         {
-            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, EdgeHighLightClr());
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, EdgeHighLightClr());
             gl.Color4f(1, 0, 0, 1);
         }
 
@@ -2538,9 +2538,9 @@ namespace DRARINIX.DisplayUtility
                 // puts it at the last point.
                 GetArrowForArc(PointsList, 1, ArcAxis, ArrowTop, ArrowBottom, ArrowSharp);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], 1);
-                gl.Disable(gl._GL_CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
                 DrawArrowTypes(StArrowType, ArrowSharp, ArrowTop, ArrowBottom, ColorData, ref NewLeaderStart);
-                gl.Enable(gl._GL_CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
                 ArrowSharp = null;
                 ArrowTop = null;
                 ArrowBottom = null;
@@ -2553,8 +2553,8 @@ namespace DRARINIX.DisplayUtility
                 GetArrowForArc(PointsList, 0, ArcAxis, ArrowTop, ArrowBottom, ArrowSharp);
                 DrawArrowTypes(EndArrowType, ArrowSharp, ArrowTop, ArrowBottom, ColorData, ref NewLeaderStart);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], 1);
-                gl.Disable(gl._GL_CULL_FACE);
-                gl.Enable(gl._GL_CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
                 ArrowSharp = null;
                 ArrowTop = null;
                 ArrowBottom = null;
@@ -2587,9 +2587,9 @@ namespace DRARINIX.DisplayUtility
                 double[] ArrowBottom = new double[3];
                 GetArrowForArc(PointsList, 1, ArcAxis, ArrowTop, ArrowBottom, ArrowSharp);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], 1);
-                gl.Disable(gl._GL_CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
                 DrawArrowTypes(StArrowType, ArrowSharp, ArrowTop, ArrowBottom, ColorData, ref NewLeaderStart);
-                gl.Enable(gl._GL_CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
             }
             if (EndArrowType != 0)
             {
@@ -2599,8 +2599,8 @@ namespace DRARINIX.DisplayUtility
                 GetArrowForArc(PointsList, 0, ArcAxis, ArrowTop, ArrowBottom, ArrowSharp);
                 DrawArrowTypes(EndArrowType, ArrowSharp, ArrowTop, ArrowBottom, ColorData, ref NewLeaderStart);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], 1);
-                gl.Disable(gl._GL_CULL_FACE);
-                gl.Enable(gl._GL_CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
             }
             NewLeaderStart = null;
         }
@@ -2785,14 +2785,14 @@ namespace DRARINIX.DisplayUtility
                     gl.Color4f(1, 1, 0, 0.75f);
                 }
 
-                gl.Disable(gl._GL_CULL_FACE);
-                gl.Begin(gl._GL_QUADS);
+                gl.Disable(gl.GL_CULL_FACE);
+                gl.Begin(gl.QUADS);
                 gl.Vertex3d(p2s[0], p2s[1], p2s[2]);
                 gl.Vertex3d(p4[0], p4[1], p4[2]);
                 gl.Vertex3d(p3[0], p3[1], p3[2]);
                 gl.Vertex3d(p1s[0], p1s[1], p1s[2]);
                 gl.End();
-                gl.Enable(gl._GL_CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
             }//Face drawing
 
             gl.Color4f(RGBA[0], RGBA[1], RGBA[2], RGBA[3]);
@@ -3723,13 +3723,13 @@ namespace DRARINIX.DisplayUtility
 
         public static void DrawArrowHead(double[] SharpPoint, double[] ArrowTopPoint, double[] ArrowBottomPoint)
         {
-            gl.Disable(gl._GL_CULL_FACE);
+            gl.Disable(gl.GL_CULL_FACE);
             gl.Begin(gl._GL_TRIANGLES);
             gl.Vertex3d(ArrowTopPoint[0], ArrowTopPoint[1], ArrowTopPoint[2]);
             gl.Vertex3d(ArrowBottomPoint[0], ArrowBottomPoint[1], ArrowBottomPoint[2]);
             gl.Vertex3d(SharpPoint[0], SharpPoint[1], SharpPoint[2]);
             gl.End();
-            gl.Enable(gl._GL_CULL_FACE);
+            gl.Enable(gl.GL_CULL_FACE);
         }//DrawArrowHead End
 
         #endregion
@@ -3741,7 +3741,7 @@ namespace DRARINIX.DisplayUtility
         /// </summary>
         public static void CreateNewList(uint ListId)
         {
-            gl.NewList(ListId, gl._GL_COMPILE);
+            gl.NewList(ListId, gl.COMPILE);
         }
 
         /// <summary>
@@ -3816,9 +3816,9 @@ namespace DRARINIX.DisplayUtility
         public static bool SetTesselationColor(float[] Color)
         {
             if (Color == null)
-                gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, new float[] { 0, 1, 0, 1 });
+                gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] { 0, 1, 0, 1 });
             else
-                gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, new float[] { Color[0], Color[1], Color[2], 1 });
+                gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] { Color[0], Color[1], Color[2], 1 });
             return true;
         }
 
@@ -4124,7 +4124,7 @@ namespace DRARINIX.DisplayUtility
         /// </summary>
         public static bool SetStripColor(float Red, float Green, float Blue, float alpha = 1)
         {
-            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl._GL_AMBIENT, new float[] { Red, Green, Blue, alpha });
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] { Red, Green, Blue, alpha });
             return true;
         }
         /// <summary>
@@ -4150,14 +4150,14 @@ namespace DRARINIX.DisplayUtility
         public static void RenderWireFrameMode(uint GlFaceList, float[] WireFrameColor)
         {
             LightsOFF();
-            gl.Disable(gl._GL_CULL_FACE);
+            gl.Disable(gl.GL_CULL_FACE);
             gl.Color3f(WireFrameColor[0], WireFrameColor[1], WireFrameColor[2]);
             gl.PolygonMode(gl._GL_FRONT_AND_BACK, gl._GL_LINE);
             gl.LineWidth(1.40F);
             gl.CallList(GlFaceList);
             gl.PolygonMode(gl._GL_FRONT_AND_BACK, gl._GL_FILL);
-            gl.CullFace(gl._GL_BACK);
-            gl.Enable(gl._GL_CULL_FACE);
+            gl.CullFace(gl.BACK);
+            gl.Enable(gl.GL_CULL_FACE);
 
             gl.LineWidth(1);
             LightsON();
@@ -4180,13 +4180,13 @@ namespace DRARINIX.DisplayUtility
             gl.ColorMask(true, true, true, true);
 
             LightsOFF();
-            gl.CullFace(gl._GL_BACK);
+            gl.CullFace(gl.BACK);
             // Without an edge list, the face list is drawn in line mode instead.
             if (!bEdgeList)
             {
                 gl.PolygonMode(gl._GL_FRONT_AND_BACK, gl._GL_LINE);
             }
-            gl.DepthFunc(gl._GL_GREATER);
+            gl.DepthFunc(gl.GREATER);
 
             gl.Color3f(0, 0, 0);
             gl.LineWidth(1.40F);
@@ -4244,7 +4244,7 @@ namespace DRARINIX.DisplayUtility
 
             gl.PolygonOffset(-1, -1);
             // The depth buffer is cleared so the following pass tests visible edges afresh.
-            gl.Clear(DRARINIX.OpenGL.gl._GL_DEPTH_BUFFER_BIT);
+            gl.Clear(DRARINIX.OpenGL.gl.DEPTH_BUFFER_BIT);
             RenderHiddenLineRemoveMode(GlFaceList, GlEdgeList);
         }
 
@@ -4257,8 +4257,8 @@ namespace DRARINIX.DisplayUtility
             gl.ColorMask(true, true, true, true);
 
             LightsOFF();
-            gl.CullFace(gl._GL_BACK);
-            gl.DepthFunc(gl._GL_GREATER);
+            gl.CullFace(gl.BACK);
+            gl.DepthFunc(gl.GREATER);
 
             gl.Color3f(0, 0, 0);
             gl.LineWidth(1.40F);
@@ -4276,7 +4276,7 @@ namespace DRARINIX.DisplayUtility
             gl.ColorMask(true, true, true, true);
 
             LightsOFF();
-            gl.DepthFunc(gl._GL_GREATER);
+            gl.DepthFunc(gl.GREATER);
 
             gl.Color3f(0, 0, 0);
             gl.LineWidth(1.40F);
@@ -4343,10 +4343,10 @@ namespace DRARINIX.DisplayUtility
         public static double Display3DString(double[] StringLoc, string Text)
         {
             gl.ListBase(m_3DListBase);
-            gl.Disable(DRARINIX.OpenGL.gl._GL_CULL_FACE);
+            gl.Disable(DRARINIX.OpenGL.gl.GL_CULL_FACE);
             double stringLength = GlUtility.GlStringLength(Text);
             gl.CallLists(Text.Length, gl._GL_UNSIGNED_BYTE, Text);
-            gl.Enable(DRARINIX.OpenGL.gl._GL_CULL_FACE);
+            gl.Enable(DRARINIX.OpenGL.gl.GL_CULL_FACE);
             return stringLength;
         }
 
@@ -4390,8 +4390,8 @@ namespace DRARINIX.DisplayUtility
             // Counter-clockwise front faces with back-face culling assume closed solids with
             // consistent winding.
             gl.FrontFace(gl._GL_CCW);
-            gl.CullFace(gl._GL_BACK);
-            gl.Enable(gl._GL_CULL_FACE); // possible only for Solids
+            gl.CullFace(gl.BACK);
+            gl.Enable(gl.GL_CULL_FACE); // possible only for Solids
             gl.Disable(gl._GL_NORMALIZE);
         }
 
@@ -4442,18 +4442,18 @@ namespace DRARINIX.DisplayUtility
             int[] iState = new int[1];
             gl.GetIntegerv(gl._GL_DEPTH_FUNC, iState);
 
-            gl.Enable(DRARINIX.OpenGL.gl._GL_DEPTH_TEST);
-            gl.DepthFunc(gl._GL_GREATER);
+            gl.Enable(DRARINIX.OpenGL.gl.DEPTH_TEST);
+            gl.DepthFunc(gl.GREATER);
 
-            gl.MatrixMode(gl._GL_MODELVIEW);
+            gl.MatrixMode(gl.MODELVIEW);
             gl.PushMatrix();
             if (ViewPortTrans != null)
                 gl.Translated(-ViewPortTrans[0], -ViewPortTrans[1], -ViewPortTrans[2]);       //translate viewpoint to center of model
-            gl.GetDoublev(gl._GL_MODELVIEW_MATRIX, modelview);
+            gl.GetDoublev(gl.MODELVIEW_MATRIX, modelview);
             gl.GetDoublev(gl._GL_PROJECTION_MATRIX, projection);
             gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
 
-            gl.ReadBuffer(gl._GL_FRONT);
+            gl.ReadBuffer(gl.FRONT);
             gl.DepthRange(0.0, 1.0);
             float[] depth = new float[4];
             // GL reads rows from the bottom of the viewport, so the Windows-style ScreenY is
@@ -4461,7 +4461,7 @@ namespace DRARINIX.DisplayUtility
             int invertedy = (viewport[3] - ScreenY);
             // Only one pixel is requested, but the buffer holds four floats. The smaller of the
             // first two entries is kept as the candidate depth.
-            gl.ReadPixels_1(ScreenX, invertedy, 1, 1, gl._GL_DEPTH_COMPONENT, gl._GL_FLOAT, depth);
+            gl.ReadPixels(ScreenX, invertedy, 1, 1, gl._GL_DEPTH_COMPONENT, gl._GL_FLOAT, depth);
             float zval = depth[0];
             if (zval > depth[1])
                 zval = depth[1];
@@ -4469,8 +4469,8 @@ namespace DRARINIX.DisplayUtility
             // back buffer, this time a 2x2 block into the same buffer.
             if (zval == 0)
             {
-                gl.ReadBuffer(gl._GL_BACK);
-                gl.ReadPixels_1(ScreenX, invertedy, 2, 2, gl._GL_DEPTH_COMPONENT, gl._GL_FLOAT, depth);
+                gl.ReadBuffer(gl.BACK);
+                gl.ReadPixels(ScreenX, invertedy, 2, 2, gl._GL_DEPTH_COMPONENT, gl._GL_FLOAT, depth);
             }
             // The depth used for unprojecting is always depth[0] after the optional re-read. The
             // smaller value picked above is not used past this point.
@@ -4501,11 +4501,11 @@ namespace DRARINIX.DisplayUtility
             int[] iState = new int[1];
             gl.GetIntegerv(gl._GL_DEPTH_FUNC, iState);
 
-            gl.MatrixMode(gl._GL_MODELVIEW);
+            gl.MatrixMode(gl.MODELVIEW);
             gl.PushMatrix();
             if (ViewPortTrans != null)
                 gl.Translated(-ViewPortTrans[0], -ViewPortTrans[1], -ViewPortTrans[2]);       //translate viewpoint to center of model
-            gl.GetDoublev(gl._GL_MODELVIEW_MATRIX, modelview);
+            gl.GetDoublev(gl.MODELVIEW_MATRIX, modelview);
             gl.GetDoublev(gl._GL_PROJECTION_MATRIX, projection);
             gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
 

@@ -91,7 +91,7 @@ namespace DRARINIX.OpenGL
       int weight = 0;
       //    write possible pixel format to file
       FileInfo fi = new FileInfo(Assembly.GetExecutingAssembly().Location);   
-      String filnaam = fi.DirectoryName + "\\pixelFormat.txt";
+      String filnaam = Path.Combine(fi.DirectoryName, "pixelFormat.txt");
       StreamWriter stwr = null;
       // The table is written only when the file is absent, so it lists the formats once; later
       // runs pass a null writer and nothing is logged.
