@@ -34,7 +34,7 @@ namespace DRARINIX.Drivers    //CoreProfileDrivers
             PK.CLASS_t* t = stackalloc PK.CLASS_t[3];
             // The same three-class array serves create, delete and change, so all three event
             // kinds are logged for exactly bodies, faces and edges.
-            t[0] = PK.CLASS_t.BODY; t[1] = PK.CLASS_t.FACE; t[2] = PK.CLASS_t.EDGE;
+            t[0] = PK.CLASS_t.body; t[1] = PK.CLASS_t.FACE; t[2] = PK.CLASS_t.EDGE;
             bb.create.length = 3;
             bb.create.array = t;
             bb.deleet.length = 3;
@@ -126,7 +126,7 @@ namespace DRARINIX.Drivers    //CoreProfileDrivers
         /// </summary>
         unsafe private bool IsValidEntity(int entid)
         {
-            PK.CLASS_t classType = PK.CLASS_t.BODY; ;
+            PK.CLASS_t classType = PK.CLASS_t.body; ;
             {
                 PK.LOGICAL_t IsValid = PK.LOGICAL_t.@false;
                 PK.ENTITY.@is(entid, &IsValid);
@@ -134,7 +134,7 @@ namespace DRARINIX.Drivers    //CoreProfileDrivers
                     return false;
             }
             PK.ENTITY.ask_class((PK.ENTITY_t)entid, &classType);
-            if (classType == PK.CLASS_t.BODY || classType == PK.CLASS_t.FACE || classType == PK.CLASS_t.EDGE)
+            if (classType == PK.CLASS_t.body || classType == PK.CLASS_t.FACE || classType == PK.CLASS_t.EDGE)
                 return true;
             return false;
         }

@@ -3,8 +3,6 @@ using System;
 using System.Windows.Forms;
 
 using DRARINIX.EnSuiteUIUtility;
-using Exports.GlTk;
-using DRARINIX.PssControls;
 using System.Reflection;
 
 namespace DRARINIX.Drivers

@@ -997,9 +997,9 @@ namespace DRARINIX.Drivers
                 case ((int)Software._SG_face_c):
                     if (!IsDocumentCoreProfileMode)
                     {
-                        if (m_currentBodyType == ((int)BODY.type_t.solid_body) || m_currentBodyType == ((int)BODY.type_t.general_body))
+                        if (m_currentBodyType == ((int)BODY.type_t.solid) || m_currentBodyType == ((int)BODY.type_t.general_body))
                         {
-                            gl.Enable(gl.CULL_FACE);
+                            gl.Enable(gl.GL_CULL_FACE);
                         }
                         gl.EndList();
                     }
@@ -1052,11 +1052,11 @@ namespace DRARINIX.Drivers
                     if (!IsDocumentCoreProfileMode)
                     {
                         gl.NewList(gltag, gl.COMPILE);
-                        if (m_currentBodyType == ((int)BODY.type_t.solid_body) || m_currentBodyType == ((int)BODY.type_t.general_body))
+                        if (m_currentBodyType == ((int)BODY.type_t.solid) || m_currentBodyType == ((int)BODY.type_t.general_body))
                         {
                             // Culling is switched off while the face is compiled so both sides
                             // draw. It is switched back on in GOCloseSegment.
-                            gl.Disable(gl.CULL_FACE);
+                            gl.Disable(gl.GL_CULL_FACE);
                         }
                     }
                     break;
@@ -1164,7 +1164,7 @@ namespace DRARINIX.Drivers
 
 		private unsafe void AddTriangleStrip(int count, double* positions, double* normals, int* tags)
         {
-            gl.Begin(gl.TRIANGLE_STRIP);
+            gl.Begin(gl._GL_TRIANGLE_STRIP);
             for (int i = 0; i < count; i++)
             {
                 int index = i * 3;
@@ -1186,7 +1186,7 @@ namespace DRARINIX.Drivers
 
         private unsafe void AddTriangle(double* positions, double* normals, int* tags)
         {
-            gl.Begin(gl.TRIANGLES);
+            gl.Begin(gl._GL_TRIANGLES);
             for (int i = 0; i < 3; i++)
             {
                 int index = i * 3;
@@ -1246,13 +1246,13 @@ namespace DRARINIX.Drivers
                         // Thin lines on a CAD background are drawn dotted, 0.3 wide and dark grey.
                         // The stipple is turned off again after the line is drawn.
                         gl.LineStipple(1, 0x9249);
-                        gl.Enable(gl.LINE_STIPPLE);
+                        gl.Enable(gl._GL_LINE_STIPPLE);
                         w = 0.3f;
                         gl.Color3f((float)0.2, (float)0.2, (float)0.2);
                     }
                     else
                     {
-                        gl.Disable(gl.LINE_STIPPLE);
+                        gl.Disable(gl._GL_LINE_STIPPLE);
                         gl.Color3f(0.0f, 0.0f, 0.0f);
 
                     }
@@ -1266,7 +1266,7 @@ namespace DRARINIX.Drivers
             {
                 if (((segtyp == ((int)Software._SG_edge_c))))
                 {
-                    gl.Disable(gl.LINE_STIPPLE);
+                    gl.Disable(gl._GL_LINE_STIPPLE);
                     if (edgecolor != null)
                     {
                         gl.Color3f(edgecolor[0], edgecolor[1], edgecolor[2]);
@@ -1286,7 +1286,7 @@ namespace DRARINIX.Drivers
                 gl.NewList(gltag, gl.COMPILE);
             }
 
-            gl.Begin(gl.LINE_STRIP);
+            gl.Begin(gl._GL_LINE_STRIP);
             // conTyp is reused to hold the curve subclass. The layouts used are: line 6 doubles as
             // two points; circle 7 as centre, normal and radius; circle locus 13, adding start and
             // end; ellipse 11 as centre, two axes and two radii; ellipse locus 17, adding start
@@ -1358,7 +1358,7 @@ namespace DRARINIX.Drivers
             // Clears the stipple enabled above so later lines are not dotted.
             if ((CADSettings.m_CADSettings.NeedCADBackGroundColor) && (tess_type == ((int)Edge_Type_To_Show.Shaded_with_Edge)))
             {
-                gl.Disable(gl.LINE_STIPPLE);
+                gl.Disable(gl._GL_LINE_STIPPLE);
             }
             return 0;
         }
@@ -1457,7 +1457,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Z = (float)point[2];
 					(vertex).Normal= new Vector3();
 					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
-					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
+					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.EdgeLineStrip);
 					(vertex).bIsStripResetObj = false;
 					Frustrum.vertices.Add(vertex);
 				}
@@ -1480,7 +1480,7 @@ namespace DRARINIX.Drivers
 				(vertex).Position.Z = 0.0f;
 				(vertex).Normal= new Vector3();
 				(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
-				(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
+				(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.EdgeLineStrip);
 				(vertex).bIsStripResetObj = true;
 				Frustrum.vertices.Add(vertex);
 
@@ -1543,7 +1543,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Z = (float)(*(geoms + 2));
 					(vertex).Normal= new Vector3();
 					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
-					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
+					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.EdgeLineStrip);
 					(vertex).bIsStripResetObj = false;
 					Frustrum.vertices.Add(vertex);
 
@@ -1553,7 +1553,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Z = (float)(*(geoms + 5));
 					(vertex).Normal= new Vector3();
 					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
-					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
+					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.EdgeLineStrip);
 					(vertex).bIsStripResetObj = false;
 					// Two endpoints and then a reset vertex make the line a separate strip.
 					Frustrum.vertices.Add(vertex);
@@ -1565,7 +1565,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Z = 0.0f;
 					(vertex).Normal= new Vector3();
 					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
-					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
+					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.EdgeLineStrip);
 					(vertex).bIsStripResetObj = true;
 					Frustrum.vertices.Add(vertex);
 					break;
@@ -1579,7 +1579,7 @@ namespace DRARINIX.Drivers
 						(vertex).Position.Z = (float)(*(geoms + i + 2));
 						(vertex).Normal= new Vector3();
 						(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
-						(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
+						(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.EdgeLineStrip);
 						(vertex).bIsStripResetObj = false;
 						Frustrum.vertices.Add(vertex);
 					}
@@ -1591,7 +1591,7 @@ namespace DRARINIX.Drivers
 					(vertex).Position.Z = 0.0f;
 					(vertex).Normal= new Vector3();
 					(vertex).Color = new OpenTK.Vector4(0.0f, 0.0f, 0.0f, 1.0f);
-					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.BUFFER_LINE_ATTRIBUTE);
+					(vertex).bufferElementType = (CoreProfileUtility.BufferDataType)(CoreProfileUtility.BufferDataType.EdgeLineStrip);
 					(vertex).bIsStripResetObj = true;
 					Frustrum.vertices.Add(vertex);
 					break;

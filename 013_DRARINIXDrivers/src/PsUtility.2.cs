@@ -794,7 +794,7 @@ namespace DRARINIX.Drivers
                 {
                     PK.VERTEX.ask_faces((PK.VERTEX_t)Enty, &numFaces, &faces);
                 }
-                else if (entityclass == PK.CLASS_t.edge)
+                else if (entityclass == PK.CLASS_t.EDGE)
                 {
                     PK.EDGE.ask_faces((PK.EDGE_t)Enty, &numFaces, &faces);
                 }

@@ -212,10 +212,10 @@ namespace DRARINIX.Drivers
 
             switch (entityclass)
             {
-                case CLASS_t.face:
+                case CLASS_t.FACE:
                     FACE.ask_body(new FACE_t(entityID), &Body);
                     break;
-                case CLASS_t.edge:
+                case CLASS_t.EDGE:
                     EDGE.ask_body(new EDGE_t(entityID), &Body);
                     break;
                 case CLASS_t.vertex:

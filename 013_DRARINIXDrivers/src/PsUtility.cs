@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using PLMComponents.Parasolid;
 using PLMComponents.Parasolid.PK_.Unsafe;
-using DRARINIX.MsgTableUtility;
 using DRARINIX.MathUtil;
 using System.Windows.Forms;
 using DRARINIX.LorlaLio;
@@ -349,7 +348,7 @@ namespace DRARINIX.Drivers
 
                 ENTITY.ask_class(new ENTITY_t(BodyorFaceid), &cls);
 
-                if (cls == CLASS_t.BODY)
+                if (cls == CLASS_t.body)
                 {
                     err = BODY.ask_edges((BODY_t)BodyorFaceid, &nodes, &ent_list);
                     if (err == ERROR.code_t.no_errors)
@@ -490,7 +489,7 @@ namespace DRARINIX.Drivers
                 {
                     return CLASS_t.CURVE;
                 }
-                CLASS_t cls = CLASS_t.PLANE;
+                CLASS_t cls = CLASS_t.plane;
                 if (ENTITY.ask_class((ENTITY_t)Surface, &cls) != ERROR.code_t.no_errors)
                 {
                     return CLASS_t.CURVE;
@@ -512,7 +511,7 @@ namespace DRARINIX.Drivers
                 ENTITY.ask_class((ENTITY_t)Entity, &cls);
 
 
-                if (cls == CLASS_t.PLANE)
+                if (cls == CLASS_t.plane)
                 {
                     return true;
                 }
@@ -538,7 +537,7 @@ namespace DRARINIX.Drivers
                 FACE.ask_surf((FACE_t)tgtDatumFacet, &surface);
                 CLASS_t cls = CLASS_t.CURVE;
                 ENTITY.ask_class((ENTITY_t)surface, &cls);
-                if (cls == CLASS_t.PLANE)
+                if (cls == CLASS_t.plane)
                 {
                     return true;
                 }
@@ -577,7 +576,7 @@ namespace DRARINIX.Drivers
             {
                 return false;
             }
-            if (IsFace(entityid) && FaceGetSurfType((FACE_t)entityid) == CLASS_t.CYLINDER)
+            if (IsFace(entityid) && FaceGetSurfType((FACE_t)entityid) == CLASS_t.cylinder)
             {
                 return true;
             }
@@ -595,7 +594,7 @@ namespace DRARINIX.Drivers
             {
                 return false;
             }
-            if (IsFace(entityid) && FaceGetSurfType((FACE_t)entityid) == CLASS_t.CONE)
+            if (IsFace(entityid) && FaceGetSurfType((FACE_t)entityid) == CLASS_t.cone)
             {
                 return true;
             }

@@ -1,8 +1,7 @@
 using System;
 using System.Collections;
-using DRARINIX.PLMComponents.Parasolid.PK_;
-using DRARINIX.PLMComponents.Parasolid.PK_.Unsafe;
-using DRARINIX.PLMComponents.Parasolid.EntityFactory;
+using PLMComponents.Parasolid.PK_;
+using PLMComponents.Parasolid.PK_.Unsafe;
 
 
 namespace DRARINIX.Drivers
@@ -275,11 +274,11 @@ namespace DRARINIX.Drivers
 				CLASS_t partClass = 0;
 				// Parts of any class other than body or assembly are skipped.
 				ENTITY.ask_class(parts[idx], &partClass);
-				if (partClass == CLASS_t.BODY_c)
+				if (partClass == CLASS_t.body)
 				{
 					bodiesList.Add(parts[idx]);
 				}
-				else if (partClass == CLASS_t.ASSEMBLY_c)
+				else if (partClass == CLASS_t.assembly)
 				{
 					ASSEMBLY_t assembly = new ASSEMBLY_t();
 					// Assemblies are flattened to one level so their parts can be listed directly.

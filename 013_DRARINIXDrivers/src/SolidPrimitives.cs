@@ -1,7 +1,6 @@
-using DRARINIX.PLMComponents.Parasolid;
-using DRARINIX.PLMComponents.Parasolid.PK_;
-using DRARINIX.PLMComponents.Parasolid.PK_.Unsafe;
-using DRARINIX.PLMComponents.Parasolid.EntityFactory;
+using PLMComponents.Parasolid;
+using PLMComponents.Parasolid.PK_;
+using PLMComponents.Parasolid.PK_.Unsafe;
 
 namespace DRARINIX.Drivers
 {
