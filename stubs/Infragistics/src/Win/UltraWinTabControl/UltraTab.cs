@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public UltraTab(string key) : base(key) { }
 
-        internal UltraTabControl TabControl { get; set; }
+        public UltraTabControl TabControl { get; internal set; }
 
         public UltraTabPageControl TabPage
         {

@@ -80,6 +80,27 @@ namespace Infragistics.Win.UltraWinTree
             OnChanged();
         }
 
+        /// <summary>Takes over the settings of another override (the tree's Override set).</summary>
+        internal void CopyFrom(Override source)
+        {
+            if (source.nodeAppearance != null) nodeAppearance = Watch(source.nodeAppearance);
+            if (source.expandedNodeAppearance != null) expandedNodeAppearance = Watch(source.expandedNodeAppearance);
+            if (source.activeNodeAppearance != null) activeNodeAppearance = Watch(source.activeNodeAppearance);
+            if (source.selectedNodeAppearance != null) selectedNodeAppearance = Watch(source.selectedNodeAppearance);
+            if (source.hotTrackingNodeAppearance != null) hotTrackingNodeAppearance = source.hotTrackingNodeAppearance;
+            showExpansionIndicator = source.showExpansionIndicator;
+            nodeStyle = source.nodeStyle;
+            HotTracking = source.HotTracking;
+            SelectionType = source.SelectionType;
+            CellClickAction = source.CellClickAction;
+            NodeDoubleClickAction = source.NodeDoubleClickAction;
+            BorderStyleNode = source.BorderStyleNode;
+            ItemHeight = source.ItemHeight;
+            NodeSpacingBefore = source.NodeSpacingBefore;
+            NodeSpacingAfter = source.NodeSpacingAfter;
+            OnChanged();
+        }
+
         private Appearance Watch(Appearance appearance)
         {
             if (appearance != null)

@@ -67,7 +67,16 @@ namespace Infragistics.Win.UltraWinTree
 
         public new TreeNodesCollection Nodes { get { return nodes; } }
 
-        public UltraTreeOverride Override { get { return treeOverride; } }
+        /// <summary>The tree's settings; a set copies the given settings into them.</summary>
+        public Override Override
+        {
+            get { return treeOverride; }
+            set
+            {
+                if (value != null && value != treeOverride)
+                    treeOverride.CopyFrom(value);
+            }
+        }
 
         public SelectedNodesCollection SelectedNodes { get { return selectedNodes; } }
 
