@@ -2,7 +2,9 @@
 // stands for reads and writes many CAD formats; this stand-in reads and writes one plain mesh format, ASCII STL,
 // whatever translator DLL is named: Open builds the model tree from an STL file through the tree's own
 // IDataExchange, ITreeNode, IFileItemNode and ITesselation* calls, and ExportTo and ExportESTreeToFile write STL,
-// the latter by walking the tree (tessellation nodes, and the facets of kernel bodies under entity nodes).
+// the latter by walking the tree (tessellation nodes, and the facets of kernel bodies under entity nodes). A part
+// file of the kernel (the PARASOLID type, which the application opens through Open too) is read into the running
+// kernel session, one entity node per body.
 // Return codes: 0 done; -1 the input cannot be read as STL; -2 the output cannot be written; -1000 nothing to
 // translate.
 using System;
@@ -115,12 +117,13 @@ namespace DraveTia
             if (progress != null)
                 progress.CustomizeVerboseMessage("Reading " + Path.GetFileName(file));
             List<StlMesh> solids = StlMesh.Read(file);
-            if (solids == null)
+            List<int> bodies = solids == null ? ReceiveBodies(file) : null;
+            if (solids == null && bodies == null)
             {
-                m_LogFile.SetText("Cannot read '" + file + "' as ASCII STL", TEXT_ALIGNMENT.ALIGN_LEFT, true);
+                m_LogFile.SetText("Cannot read '" + file + "' as ASCII STL or as a part file", TEXT_ALIGNMENT.ALIGN_LEFT, true);
                 return TRANSLATION_BAD_INPUT;
             }
-            if (solids.All(s => s.Triangles.Count == 0))
+            if (solids != null ? solids.All(s => s.Triangles.Count == 0) : bodies.Count == 0)
                 return TRANSLATION_NO_ENTITIES;
 
             bool variantProcessed = false, documentProcessed = false, processed = false;
@@ -139,6 +142,9 @@ namespace DraveTia
                 fixed (byte* unit = Utf8(UnitName(m_FileUnit)))
                     rootNode.SetUnit((sbyte*)unit);
             }
+
+            if (bodies != null)
+                return AddBodies(bodies, dataExchange, rootNode, progress);
 
             int total = solids.Sum(s => s.Triangles.Count), done = 0;
             for (int s = 0; s < solids.Count; s++)
@@ -159,6 +165,53 @@ namespace DraveTia
                     progress.CustomizeStatusMessage("Reading " + name, done, total);
             }
             m_LogFile.SetText("Read " + total + " facets from '" + file + "'", TEXT_ALIGNMENT.ALIGN_LEFT, false);
+            return TRANSLATION_OK;
+        }
+
+        /// <summary>The bodies of a part file, read into the current partition of the kernel session; null when the
+        /// file is not one.</summary>
+        private static unsafe List<int> ReceiveBodies(string file)
+        {
+            PART.receive_o_t options = new PART.receive_o_t(true);
+            int n = 0;
+            PART_t* parts = null;
+            ERROR.code_t err;
+            fixed (byte* key = Utf8(file))
+                err = PART.receive(key, &options, &n, &parts);
+            if (err != ERROR.code_t.no_errors)
+                return null;
+            List<int> bodies = new List<int>();
+            for (int i = 0; i < n; i++)
+            {
+                CLASS_t cls;
+                if (ENTITY.ask_class(parts[i], &cls) == ERROR.code_t.no_errors && cls == CLASS_t.body)
+                    bodies.Add(parts[i].Value);
+            }
+            MEMORY.free(parts);
+            return bodies;
+        }
+
+        /// <summary>An entity node for each body, holding its tag, under the file node.</summary>
+        private unsafe int AddBodies(List<int> bodies, IDataExchange dataExchange, IFileItemNode rootNode, ICCEProgressDialog progress)
+        {
+            bool processed = false;
+            for (int i = 0; i < bodies.Count; i++)
+            {
+                BODY.type_t type;
+                BODY.ask_type(new BODY_t(bodies[i]), &type);
+                ITreeNode node;
+                fixed (byte* name = Utf8("Body" + (i + 1)))
+                    node = dataExchange.CreateNewNode((ITreeNode)rootNode, NODETYPE.ENTITYNODE, (sbyte*)name, ref processed);
+                IEntityItemNode entity = node as IEntityItemNode;
+                if (entity == null || processed)
+                    continue;
+                entity.SetEsDataSubtype(type == BODY.type_t.solid ? ESDATASUBTYPE.Solids : type == BODY.type_t.sheet ? ESDATASUBTYPE.Sheets
+                    : type == BODY.type_t.wire ? ESDATASUBTYPE.Curves : type == BODY.type_t.pointbody ? ESDATASUBTYPE.Points : ESDATASUBTYPE.Solids);
+                entity.AddEntity((uint)bodies[i]);
+                if (progress != null)
+                    progress.CustomizeStatusMessage("Reading bodies", i + 1, bodies.Count);
+            }
+            m_LogFile.SetText("Read " + bodies.Count + " bodies", TEXT_ALIGNMENT.ALIGN_LEFT, false);
             return TRANSLATION_OK;
         }
 
