@@ -62,33 +62,33 @@ namespace DRARINIX.MelveTor
 		protected void AddToIndexList (BufferDataType entType, int bufferIndex)
 		{
 			switch (entType) {
-			case BufferDataType.TRIANGLES:
+			case BufferDataType.Triangles:
 				m_TrianglesIndicesList.Add (bufferIndex);
 				return;
-			case BufferDataType.TRIANGLE_STRIP:
+			case BufferDataType.TriStrip:
 				m_TriStripIndicesList.Add (bufferIndex);
 				return;
 
-			case BufferDataType.FAN_STRIP:
+			case BufferDataType.FanStrip:
 				m_FanStripIndicesList.Add (bufferIndex);
 				return;
 
-			case BufferDataType.LINE_STRIP:
+			case BufferDataType.EdgeLineStrip:
 				m_LineStripIndicesList.Add (bufferIndex);
 				return;
 
-			case BufferDataType.WIRE_LINE_STRIP:
+			case BufferDataType.WireLineStrip:
 				m_WireLineStripIndicesList.Add (bufferIndex);
 				return;
 
 			// VERTEX and POINT share one list, and the buffer is always built under the VERTEX
 			// key.
-			case BufferDataType.VERTEX:
-			case BufferDataType.POINT:
+			case BufferDataType.Vertex:
+			case BufferDataType.Point:
 				m_VertexIndicesList.Add (bufferIndex);
 				return;
 				
-			case BufferDataType.POINT_CLOUD:
+			case BufferDataType.Point_Cloud:
 				m_PointCloudIndicesList.Add(bufferIndex);
 				return;
 
@@ -101,32 +101,32 @@ namespace DRARINIX.MelveTor
 		protected void AddToIndexList (BufferDataType entType, List<int> bufferIndex)
 		{
 			switch (entType) {
-			case BufferDataType.TRIANGLES:
+			case BufferDataType.Triangles:
 				m_TrianglesIndicesList.AddRange (bufferIndex);
 				return;
 
-			case BufferDataType.TRIANGLE_STRIP:
+			case BufferDataType.TriStrip:
 				m_TriStripIndicesList.AddRange (bufferIndex);
 				return;
 
-			case BufferDataType.FAN_STRIP:
+			case BufferDataType.FanStrip:
 				m_FanStripIndicesList.AddRange (bufferIndex);
 				return;
 
-			case BufferDataType.LINE_STRIP:
+			case BufferDataType.EdgeLineStrip:
 				m_LineStripIndicesList.AddRange (bufferIndex);
 				return;
 
-			case BufferDataType.WIRE_LINE_STRIP:
+			case BufferDataType.WireLineStrip:
 				m_WireLineStripIndicesList.AddRange (bufferIndex);
 				return;
 
-			case BufferDataType.VERTEX:
-			case BufferDataType.POINT:
+			case BufferDataType.Vertex:
+			case BufferDataType.Point:
 				m_VertexIndicesList.AddRange (bufferIndex);
 				return;
 				
-			case BufferDataType.POINT_CLOUD:
+			case BufferDataType.Point_Cloud:
 				m_PointCloudIndicesList.AddRange(bufferIndex);
 			   return;
 
@@ -142,33 +142,33 @@ namespace DRARINIX.MelveTor
 		/// </summary>
 		protected BufferDataType GetGeomType(UnifiedInterop.TESSELATIONSTRIPTYPE stripType, UnifiedInterop.NODETYPE nodeType)
 		{
-			BufferDataType geomtype = BufferDataType.TRIANGLE_STRIP;
+			BufferDataType geomtype = BufferDataType.TriStrip;
 			switch (stripType)
 			{
 				case UnifiedInterop.TESSELATIONSTRIPTYPE.TRISTRIP:
-					geomtype = BufferDataType.TRIANGLE_STRIP;
+					geomtype = BufferDataType.TriStrip;
 					break;
 
 				case UnifiedInterop.TESSELATIONSTRIPTYPE.FANSTRIP:
-					geomtype = BufferDataType.FAN_STRIP;
+					geomtype = BufferDataType.FanStrip;
 					break;
 
 				case UnifiedInterop.TESSELATIONSTRIPTYPE.POLYSTRIP:
-					geomtype = BufferDataType.POINT_LIST;
+					geomtype = BufferDataType.PolyStrip;
 					break;
 
 				case UnifiedInterop.TESSELATIONSTRIPTYPE.LINESTRIP:
 					switch (nodeType)
 					{
 						case UnifiedInterop.NODETYPE.TESSELATION_FACESET:
-							geomtype = geomtype = BufferDataType.LINE_STRIP;
+							geomtype = geomtype = BufferDataType.EdgeLineStrip;
 							break;
 						case UnifiedInterop.NODETYPE.TESSELATION_LINESET:
-							geomtype = BufferDataType.WIRE_LINE_STRIP;
+							geomtype = BufferDataType.WireLineStrip;
 							break;
 
 						case UnifiedInterop.NODETYPE.TESSELATION_POINTSET:
-							geomtype = BufferDataType.LINE_STRIP;
+							geomtype = BufferDataType.EdgeLineStrip;
 							break;
 						default:
 							break;
@@ -222,13 +222,13 @@ namespace DRARINIX.MelveTor
 		/// </summary>
 		protected void CreateIndexBuffers ()
 		{
-			FillIndexBuffers (m_TrianglesIndicesList, BufferDataType.TRIANGLES);
-			FillIndexBuffers (m_TriStripIndicesList, BufferDataType.TRIANGLE_STRIP);
-			FillIndexBuffers (m_FanStripIndicesList, BufferDataType.FAN_STRIP);
-			FillIndexBuffers (m_LineStripIndicesList, BufferDataType.LINE_STRIP);
-			FillIndexBuffers (m_WireLineStripIndicesList, BufferDataType.WIRE_LINE_STRIP);
-			FillIndexBuffers (m_VertexIndicesList, BufferDataType.VERTEX);
-			FillIndexBuffers(m_PointCloudIndicesList, BufferDataType.POINT_CLOUD);
+			FillIndexBuffers (m_TrianglesIndicesList, BufferDataType.Triangles);
+			FillIndexBuffers (m_TriStripIndicesList, BufferDataType.TriStrip);
+			FillIndexBuffers (m_FanStripIndicesList, BufferDataType.FanStrip);
+			FillIndexBuffers (m_LineStripIndicesList, BufferDataType.EdgeLineStrip);
+			FillIndexBuffers (m_WireLineStripIndicesList, BufferDataType.WireLineStrip);
+			FillIndexBuffers (m_VertexIndicesList, BufferDataType.Vertex);
+			FillIndexBuffers(m_PointCloudIndicesList, BufferDataType.Point_Cloud);
 		}
 
 		protected void CreateVAO ()
@@ -260,26 +260,26 @@ namespace DRARINIX.MelveTor
 		{
 			int iCount = 0;
 			switch (buffType) {
-			case BufferDataType.TRIANGLES :
+			case BufferDataType.Triangles :
 				iCount = m_TrianglesIndicesList.Count;
 				break;
-			case BufferDataType.TRIANGLE_STRIP:
+			case BufferDataType.TriStrip:
 				iCount = m_TriStripIndicesList.Count;
 				break;
-			case BufferDataType.FAN_STRIP:
+			case BufferDataType.FanStrip:
 				iCount = m_FanStripIndicesList.Count;
 				break;
-			case BufferDataType.LINE_STRIP:
+			case BufferDataType.EdgeLineStrip:
 				iCount = m_LineStripIndicesList.Count;
 				break;
-			case BufferDataType.WIRE_LINE_STRIP:
+			case BufferDataType.WireLineStrip:
 				iCount = m_WireLineStripIndicesList.Count;
 				break;
-			case BufferDataType.POINT:
-			case BufferDataType.VERTEX:
+			case BufferDataType.Point:
+			case BufferDataType.Vertex:
 				iCount = m_VertexIndicesList.Count;
 				break;
-			case BufferDataType.POINT_CLOUD:
+			case BufferDataType.Point_Cloud:
 				iCount = m_PointCloudIndicesList.Count;
 				break;
 			}
@@ -289,26 +289,26 @@ namespace DRARINIX.MelveTor
 		private void ClearIndexIndicesList(BufferDataType buffType)
 		{
 			switch (buffType) {
-			case BufferDataType.TRIANGLES :
+			case BufferDataType.Triangles :
 				m_TrianglesIndicesList.Clear();
 				break;
-			case BufferDataType.TRIANGLE_STRIP:
+			case BufferDataType.TriStrip:
 				m_TriStripIndicesList.Clear();
 				break; 
-			case BufferDataType.FAN_STRIP:
+			case BufferDataType.FanStrip:
 				m_FanStripIndicesList.Clear();
 				break; 
-			case BufferDataType.LINE_STRIP:
+			case BufferDataType.EdgeLineStrip:
 				m_LineStripIndicesList.Clear();
 				break; 
-			case BufferDataType.WIRE_LINE_STRIP:
+			case BufferDataType.WireLineStrip:
 				m_WireLineStripIndicesList.Clear();
 				break;
-			case BufferDataType.POINT:
-			case BufferDataType.VERTEX:
+			case BufferDataType.Point:
+			case BufferDataType.Vertex:
 				m_VertexIndicesList.Clear();
 				break;
-			case BufferDataType.POINT_CLOUD:
+			case BufferDataType.Point_Cloud:
 				m_PointCloudIndicesList.Clear();
 				break;
 			}
@@ -441,23 +441,23 @@ namespace DRARINIX.MelveTor
 					// out.
 					switch (vaoHandle.bufferElementType)
 					{
-						case BufferDataType.TRIANGLES:
-						case BufferDataType.TRIANGLE_STRIP:
-						case BufferDataType.FAN_STRIP:
-						case BufferDataType.POINT_LIST:
+						case BufferDataType.Triangles:
+						case BufferDataType.TriStrip:
+						case BufferDataType.FanStrip:
+						case BufferDataType.PolyStrip:
 							nodeGLDataInfo.AddVaoDetails (ENTITYTYPE.FACE, vaoHandle);
 							break;
-						case BufferDataType.LINE_STRIP:
+						case BufferDataType.EdgeLineStrip:
 							nodeGLDataInfo.AddVaoDetails (ENTITYTYPE.EDGE, vaoHandle);
 							break;
-						case BufferDataType.WIRE_LINE_STRIP:
+						case BufferDataType.WireLineStrip:
 							nodeGLDataInfo.AddVaoDetails (ENTITYTYPE.FACE_TRIM, vaoHandle);
 							break;
-						case BufferDataType.VERTEX:
+						case BufferDataType.Vertex:
 							nodeGLDataInfo.AddVaoDetails (ENTITYTYPE.VERTEX, vaoHandle);
 							break;
-						case BufferDataType.POINT_CLOUD:
-							nodeGLDataInfo.AddVaoDetails (ENTITYTYPE.GENERIC_POINT_ENTITY_DISPLAY, vaoHandle);
+						case BufferDataType.Point_Cloud:
+							nodeGLDataInfo.AddVaoDetails (ENTITYTYPE.POINT, vaoHandle);
 							break;
 						default:
 							break;

@@ -1,6 +1,7 @@
 namespace DRARINIX.MelveTor
 {
     using DRARINIX.CoreProfileDisplayUtility;
+    using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
     using DRARINIX.EnSuiteUIUtility;
     using OpenTK;
     using System;
@@ -28,7 +29,7 @@ namespace DRARINIX.MelveTor
             m_SortedVertices = new Dictionary<int, VertexData>();
 
             int i = 0;
-            BufferDataType bufferType = BufferDataType.BEDT_POINT_CLOUD;
+            BufferDataType bufferType = BufferDataType.Point_Cloud;
             foreach (Point_Coordinate PCoords in aPointCoords)
             {
                 VertexData tempVertexData = new VertexData();
@@ -53,7 +54,7 @@ namespace DRARINIX.MelveTor
                 m_SortedVertices.Add(m_SortedVertices.Count, tempVertexData);
                 AddToIndexList(bufferType, m_SortedVertices.Count);
 
-                GetIndicesCount(BufferDataType.BEDT_POINT_CLOUD);
+                GetIndicesCount(BufferDataType.Point_Cloud);
 
                 //map buffer index to vertexid
                 m_VertexOriginalIds.Add(tempVertexData.pickBufferIndex, UID);

@@ -3,7 +3,6 @@ using System.Collections;
 using DRARINIX;
 using DRARINIX.LorlaLio;
 using DRARINIX.DisplayUtility;
-using DRARINIX.ModelViews;
 using DRARINIX.MelveTor;
 using UnifiedInterop;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using DRARINIX.DisplayUtility;
 using UnifiedInterop;
-using DRARINIX.DataManager;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 

@@ -6,34 +6,8 @@ namespace DRARINIX.MelveTor
  /// <summary>
  /// Structure to store the call out 
  /// </summary>
- public struct CCEPMICallout
+ public partial struct CCEPMICallout
  {
-  #region Private variable
-  /// <summary>
-  /// leftbottom coordinate
-  /// </summary>
-  private double[] LeftBottom;
-  /// <summary>
-  /// lefttop coordinate
-  /// </summary>
-     private double[] LeftTop; 
-  /// <summary>
-  /// rightbottom coordinate
-  /// </summary>
-     private double[] RightBottom;
-  /// <summary>
-  /// righttop coordinate
-  /// </summary>
-     private double[] RightTop;
-  /// <summary>
-  /// plane details of callout i.e x-direction y-direction z-direction and origin
-  /// </summary>
-     private double[] PlaneDetails;
-  /// <summary>
-  /// Horizontal direction
-  /// </summary>
-     private double[] HorizontalDirection;
-  #endregion
   #region private method
   /// <summary>
   /// This method will call the appropriate drawing methods to draw the tolerances.

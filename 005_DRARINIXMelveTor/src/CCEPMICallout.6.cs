@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 
-using DRARINIX.InterOp;
-using DRARINIX.ModelInterface;
-using DRARINIX.EnsuiteInterface;
 using DRARINIX.DisplayUtility;
 
 using DRARINIX.OpenGL;
@@ -17,7 +14,7 @@ namespace DRARINIX.MelveTor
         /// Draws one roughness callout. It measures every text block first, then sizes the frame,
         /// draws the symbol, and places each text block relative to the symbol's anchor point.
         /// </summary>
-        internal void DrawRoughnessText(ESCCEGenericPMIRoughness drarinixGenericPMIRoughness)
+        internal unsafe void DrawRoughnessText(ESCCEGenericPMIRoughness drarinixGenericPMIRoughness)
         {
             // Drawing is skipped only when both the callout location and the plane details are
             // missing. If just one is present, drawing goes ahead.

@@ -3,7 +3,6 @@ using System.Collections;
 
 using System.Drawing.Drawing2D;
 using UnifiedInterop;
-using DRARINIX.Viewer;
 using DRARINIX.DisplayUtility;
 using DRARINIX.MathUtil;
 

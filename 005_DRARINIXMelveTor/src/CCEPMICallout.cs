@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using DRARINIX.DisplayUtility;
-using DRARINIX.DisplayUtility.RenderUtility;
 using DRARINIX.MathUtil;
-using ESPKG;
 using DRARINIX.EnSuiteUIUtility;
 
 

@@ -317,6 +317,22 @@ namespace DRARINIX.MelveTor
             DrawEntity((int)pickedFace);
         }
 
+        /// <summary>
+        /// Draws the cube faces for picking: each vertex carries its DiceEntity, which the picking
+        /// shader writes out as the colour that its GetPickedEntities reads back.
+        /// </summary>
+        public void DrawForPick(ICCEPickShader pickShader)
+        {
+            DRARINIXWorldAxesPickingShader pickingShader = pickShader as DRARINIXWorldAxesPickingShader;
+            if (pickingShader == null || pickingShader.ActivateProgram() == false)
+            {
+                return;
+            }
+            pickingShader.UpdateMatrixBuffer(m_RotationMatrix, m_NormalMatrix);
+            pickingShader.BindUniformBuffers();
+            CoreProfileUtility.DrawElements(m_CubeTriangleVao, PrimitiveType.Triangles);
+        }
+
         private void updateBuffers()
         {
             // Both position lists are cleared before being refilled, since getPositionVBOData only
@@ -408,14 +424,14 @@ namespace DRARINIX.MelveTor
             m_TriangleIndexHandle.m_iIndexHandle = CoreProfileUtility.GenerateIndexBuffer(indicesVboData);
             // Triangle indices go up as 16-bit values. The cube uses 26 pieces: 6*4 + 12*8 + 8*12
             // = 216 vertices, well inside that range.
-            m_TriangleIndexHandle.bufferElementType = CoreProfileUtility.BufferDataType.UShort;
+            m_TriangleIndexHandle.bufferElementType = CoreProfileUtility.BufferDataType.Triangles;
             m_TriangleIndexHandle.m_iIndicesCount = indicesVboData.Count;
             // CPU-side index list is cleared once uploaded, because only the GPU copy is needed
             // from then on.
             indicesVboData.Clear();
             CreateLineDataVBO();
             m_lineIndexHandle.m_iIndexHandle = CoreProfileUtility.GenerateIndexBuffer(m_LineStripIndicesList);
-            m_lineIndexHandle.bufferElementType = CoreProfileUtility.BufferDataType.UInt;
+            m_lineIndexHandle.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
             m_lineIndexHandle.m_iIndicesCount = m_LineStripIndicesList.Count;
             m_LineStripIndicesList.Clear();
             // Pick data comes from the same vertices, so each vertex's pickBufferIndex, the
@@ -699,14 +715,14 @@ namespace DRARINIX.MelveTor
                     tempVertex.TextureCoord = new Vector2((float)textureCoordinates[i * 2 + 0], (float)textureCoordinates[i * 2 + 1]);
                 }
                 tempVertex.pickBufferIndex = pickindex;
-                tempVertex.bufferElementType = CoreProfileUtility.BufferDataType.UShort;
+                tempVertex.bufferElementType = CoreProfileUtility.BufferDataType.Triangles;
                 int count = m_SortedVertices.Count;
                 m_SortedVertices.Add(count, tempVertex);
             }
             // IndexParams and AddToIndexDetailList use the piece's start offset in the index list
             // and its index count, 6 here, so the piece can be drawn on its own when highlighted.
             CoreProfileUtility.IndexParams varIndexParam = new CoreProfileUtility.IndexParams(m_TesselatedFace.StripStartIndex,m_TesselatedFace.StripStartIndex,indices.Count());
-            AddToIndexDetailList(ref IndDetails, CoreProfileUtility.BufferDataType.UShort, varIndexParam);
+            AddToIndexDetailList(ref IndDetails, CoreProfileUtility.BufferDataType.Triangles, varIndexParam);
             
             foreach (int index in indices)
             {
@@ -751,7 +767,7 @@ namespace DRARINIX.MelveTor
                 tempVertex.TextureCoord = new Vector2(-9999, -9999);
                 tempVertex.Color = tempPointColor;
                 tempVertex.pickBufferIndex = pickindex;
-                tempVertex.bufferElementType = CoreProfileUtility.BufferDataType.UShort;
+                tempVertex.bufferElementType = CoreProfileUtility.BufferDataType.Triangles;
                 // First half of the 24 values, that is vertices 0 to 3, takes faceNormal1; i
                 // counts floats, not vertices.
                 if (i < positions.Count() / 2)
@@ -767,7 +783,7 @@ namespace DRARINIX.MelveTor
             }
 
             CoreProfileUtility.IndexParams varIndexParam = new CoreProfileUtility.IndexParams(m_TesselatedFace.StripStartIndex,m_TesselatedFace.StripStartIndex,twoFaceIndices.Count());
-            AddToIndexDetailList(ref IndDetails, CoreProfileUtility.BufferDataType.UShort, varIndexParam);
+            AddToIndexDetailList(ref IndDetails, CoreProfileUtility.BufferDataType.Triangles, varIndexParam);
             foreach (int index in twoFaceIndices)
             {
                 indicesVboData.Add(index + indexCount);
@@ -808,7 +824,7 @@ namespace DRARINIX.MelveTor
                 tempVertex.TextureCoord = new Vector2(-9999, -9999);
                 tempVertex.Color = tempPointColor;
                 tempVertex.pickBufferIndex = pickindex;
-                tempVertex.bufferElementType = CoreProfileUtility.BufferDataType.UShort;
+                tempVertex.bufferElementType = CoreProfileUtility.BufferDataType.Triangles;
                 // i counts floats over 36 values: below 12 is vertices 0 to 3, below 24 is
                 // vertices 4 to 7, the rest is vertices 8 to 11.
                 if (i < positions.Count() / 3)
@@ -828,7 +844,7 @@ namespace DRARINIX.MelveTor
             }
 
             CoreProfileUtility.IndexParams varIndexParam = new CoreProfileUtility.IndexParams(m_TesselatedFace.StripStartIndex,m_TesselatedFace.StripStartIndex,threeFacesIndices.Count());
-            AddToIndexDetailList(ref IndDetails, CoreProfileUtility.BufferDataType.UShort, varIndexParam);
+            AddToIndexDetailList(ref IndDetails, CoreProfileUtility.BufferDataType.Triangles, varIndexParam);
             foreach (int index in threeFacesIndices)
             {
                 indicesVboData.Add(index + indexCount);

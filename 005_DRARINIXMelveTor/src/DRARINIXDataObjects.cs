@@ -30,7 +30,7 @@ namespace DRARINIX.MelveTor
          /// The metadata node and its empty external child are attached before the bounding box
          /// element, so the box follows them in document order.
          /// </summary>
-         public XmlNode CreateESDataNode(XmlDocument detailinfoDoc, int nextvalue)
+         public virtual XmlNode CreateESDataNode(XmlDocument detailinfoDoc, int nextvalue)
          {
              m_esDataNode = detailinfoDoc.CreateNode(XmlNodeType.Element, "esData", null);
              XmlAttribute attrEsId = detailinfoDoc.CreateAttribute("esId");
@@ -91,7 +91,7 @@ namespace DRARINIX.MelveTor
             return EsId;
         }
 
-        public void SetEsDataXMLNode(XmlNode esdatanode)
+        public virtual void SetEsDataXMLNode(XmlNode esdatanode)
         {
             m_esDataNode = esdatanode;
             // The metadata node becomes null if the given node has no esMetaData child, and later
@@ -121,7 +121,7 @@ namespace DRARINIX.MelveTor
         }
        #endregion//Private methods
         #region Public methods
-        public bool Save(string FolderPath, ref int Id)
+        public virtual bool Save(string FolderPath, ref int Id)
         {
             return false;
         }

@@ -1,5 +1,4 @@
 using DRARINIX.MelveTor.PMI;
-using DRARINIX.CCEGLTK;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.OpenGL;
 using static DRARINIX.OpenGL.wgl;
@@ -8,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using DRARINIX.Events;
 
 namespace DRARINIX.MelveTor
 {
@@ -222,7 +220,7 @@ namespace DRARINIX.MelveTor
                     lLength = GlStringLength(m_sDisplayString);
                     // GL_UNSIGNED_BYTE passes each character as one byte offset from ListBase, so
                     // only codes 0..255 map onto the 256-list range.
-                    gl.CallLists(m_sDisplayString.Length, gl.GL_UNSIGNED_BYTE, m_sDisplayString);
+                    gl.CallLists(m_sDisplayString.Length, gl._GL_UNSIGNED_BYTE, m_sDisplayString);
                     gl.Enable(gl.GL_CULL_FACE);
 
                     gl.Scalef((float)(lScale * 1000), (float)(lScale * 1000), (float)(lScale * 1000));

@@ -2,7 +2,6 @@ using UnifiedInterop;
 namespace DRARINIX.MelveTor
 {
     using DRARINIX.EnSuiteUIUtility;
-    using DRARINIX.Framework;
     using System.Collections;
     using System.Collections.Specialized;
     using System.Xml;    
@@ -147,7 +146,7 @@ namespace DRARINIX.MelveTor
         #endregion//Private methods
         #region Public methods
 
-        public IPickDataObject GetEntityData(int DataTag)
+        public virtual IPickDataObject GetEntityData(int DataTag)
         {
             return null;
         }
@@ -400,7 +399,7 @@ namespace DRARINIX.MelveTor
                     // Multi-value properties keep every earlier value, so the new node is added
                     // alongside them. Single-value ones are overwritten in place, keeping their
                     // position.
-                    if (Framework.DRARINIXTreeNode.PROPERTY_STR.IsMultiValueProperty(propertyName))
+                    if (DRARINIXTreeNode.PROPERTY_STR.IsMultiValueProperty(propertyName))
                     {
                         m_esMetadataNode.AppendChild(propertynode);
                     }

@@ -5,8 +5,7 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using OpenTK;
 using DRARINIX.CoreProfileDisplayUtility;
-using DisplayUtility;
-using DRARINIX.ControlsUtility;
+using DRARINIX.DisplayUtility;
 
 namespace DRARINIX.MelveTor
 {

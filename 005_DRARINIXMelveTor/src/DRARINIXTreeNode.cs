@@ -5,14 +5,10 @@ using System.Drawing;
 using System.Web.UI;
 using System.Windows.Forms;
 using System.Xml;
-using DRARINIX.AssociativityManager;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.GltkWrapper;
 using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
-using DRARINIX.PmGeomWrapper;
-using DRARINIX.VBEncryptDecrypt;
 using DRARINIX.CoreProfileDisplayUtility;
 using Infragistics.Win.UltraWinTree;
 using UnifiedInterop;
@@ -724,7 +720,7 @@ namespace DRARINIX.MelveTor {
 				case NODETYPE.TESSELATIONEXT:
 				case NODETYPE.USERPROPERTY:
 				case NODETYPE.VIEW:
-					OriginalDataObject.AddProperty(m_bIsMetaProperty: false, sKey: key, value: value, valueType: ValueType);
+					OriginalDataObject.AddProperty(isExternal: false, propertyName: key, propertyValue: value, Value_Type: ValueType);
 					break;
 				// A null value on a file is stored as "Not Set". A Location key additionally
 				// creates a location node on the file's data object.
@@ -735,7 +731,7 @@ namespace DRARINIX.MelveTor {
 					if(key == DRARINIXTreeNode.PROPERTY_STR.GetPropertyStr(PROPERTY.LOCATION)) {
 						(OriginalDataObject as FileItemObject).CreateLocationNode(value);
 					}
-					OriginalDataObject.AddProperty(m_bIsMetaProperty: false, sKey: key, value: value, valueType: ValueType);
+					OriginalDataObject.AddProperty(isExternal: false, propertyName: key, propertyValue: value, Value_Type: ValueType);
 					break;
 			}
 		}
@@ -774,7 +770,7 @@ namespace DRARINIX.MelveTor {
 				case NODETYPE.TESSELATIONEXT:
 				case NODETYPE.USERPROPERTY:
 				case NODETYPE.VIEW:
-					OriginalDataObject.AddProperty(m_bIsMetaProperty: true, sKey: key, value: value, valueType: ValueType);
+					OriginalDataObject.AddProperty(isExternal: true, propertyName: key, propertyValue: value, Value_Type: ValueType);
 					break;
 				// Folders accept no meta properties.
 				case NODETYPE.FOLDERNODE:
@@ -784,7 +780,7 @@ namespace DRARINIX.MelveTor {
 					// "CreatedBy", so it matches the defined property name.
 					if(key.ToLower().Equals("created_by"))
 						key = "CreatedBy";
-					OriginalDataObject.AddProperty(m_bIsMetaProperty: true, sKey: key, value: value, valueType: ValueType);
+					OriginalDataObject.AddProperty(isExternal: true, propertyName: key, propertyValue: value, Value_Type: ValueType);
 					break;
 			}
 		}
@@ -1052,7 +1048,7 @@ namespace DRARINIX.MelveTor {
 		/// a node under a part file gives SELECT, and a node with no file parent gives FULL.
 		/// </summary>
 		private CoreProfileUtility.InstanceNodeType GetInstanceNodeType() {
-			CoreProfileUtility.InstanceNodeType type = CoreProfileUtility.InstanceNodeType.eINSTTYPE_FULL;
+			CoreProfileUtility.InstanceNodeType type = CoreProfileUtility.InstanceNodeType.PART;
 			FileItemNode rootNode = RootNode as FileItemNode;
 			if(rootNode == null) {
 				return type;
@@ -1061,9 +1057,9 @@ namespace DRARINIX.MelveTor {
 				FileItemNode parentFileItemNode = this.Parent as FileItemNode;
 				if(parentFileItemNode != null) {
 					if(parentFileItemNode.IsAssembly) {
-						type = CoreProfileUtility.InstanceNodeType.eINSTTYPE_DISPLAY;
+						type = CoreProfileUtility.InstanceNodeType.ASSEMBLY_COMPONENT;
 					} else {
-						type = CoreProfileUtility.InstanceNodeType.eINSTTYPE_SELECT;
+						type = CoreProfileUtility.InstanceNodeType.ASSEMBLY_PART;
 					}
 				}
 			}
@@ -1074,13 +1070,13 @@ namespace DRARINIX.MelveTor {
 			// components stay at -1.
 			CoreProfileUtility.GLVector4 glInstanceType = new CoreProfileUtility.GLVector4(-1.0f);
 			switch(instType){
-				case CoreProfileUtility.InstanceNodeType.eINSTTYPE_FULL:
+				case CoreProfileUtility.InstanceNodeType.PART:
 			glInstanceType.mVector.X = 1.0f;
 					break;
-				case CoreProfileUtility.InstanceNodeType.eINSTTYPE_SELECT:
+				case CoreProfileUtility.InstanceNodeType.ASSEMBLY_PART:
 			glInstanceType.mVector.X = 2.0f;
 					break;
-				case CoreProfileUtility.InstanceNodeType.eINSTTYPE_DISPLAY:
+				case CoreProfileUtility.InstanceNodeType.ASSEMBLY_COMPONENT:
 			glInstanceType.mVector.X = 3.0f;
 					break;
 			}
@@ -1523,6 +1519,12 @@ namespace DRARINIX.MelveTor {
 			return isOverridden;
 		}//End of function
 		public static class PROPERTY_STR {
+			public const string S_PROPERTY = "Property";
+			public const string S_esMetaData = "esMetaData";
+			public const string S_esExternalMetaNode = "esExternalMetaNode";
+			public const string NAME = "Name";
+			public const string VALUE = "Value";
+			public const string VALUE_TYPE = "VALUE_TYPE";
 			public static bool IsDefinedProperty(string property) {
 				// Case-sensitive. Note "Isflexible" here differs from the override name
 				// "IsFlexible".

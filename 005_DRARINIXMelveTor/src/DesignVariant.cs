@@ -295,6 +295,25 @@ namespace DRARINIX.MelveTor
         }
 
         /// <summary>
+        /// Marks this variant as the one the translator made active (IsActive attribute).
+        /// </summary>
+        public void SetActive()
+        {
+            XmlAttribute activeAttrib = variantNode.OwnerDocument.CreateAttribute("IsActive");
+            activeAttrib.Value = "true";
+            variantNode.Attributes.SetNamedItem(activeAttrib);
+        }
+
+        /// <summary>
+        /// -1 for the active variant, 0 otherwise, as the drawing sheets report it.
+        /// </summary>
+        public short IsActive()
+        {
+            XmlAttribute activeAttrib = variantNode.Attributes["IsActive"];
+            return (short)(activeAttrib != null && activeAttrib.Value == "true" ? -1 : 0);
+        }
+
+        /// <summary>
         /// When the last file node leaves, the XML node is dropped, so every XML-backed member
         /// called afterwards throws.
         /// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using DRARINIX.EnSuiteUIUtility;
 
 namespace DRARINIX.MelveTor
 {
@@ -19,10 +20,29 @@ namespace DRARINIX.MelveTor
         /// against the known sheets.
         /// </summary>
         private int currentSheetIndex = -1;
+        /// <summary>
+        /// Paths of the documents the drawing refers to, as the translator reports them.
+        /// </summary>
+        private List<string> referencedDocuments = new List<string>();
 
         public DrawingItemNode(string Name)
             : base(Name)
         {
+        }
+
+        public unsafe void AddReferencedDocument(sbyte* ReferencedDocumentPath_in)
+        {
+            referencedDocuments.Add(GeneralUtility.GetStringFromUTF8EncodedBytes(ReferencedDocumentPath_in));
+        }
+
+        public int GetReferencedDocumentsCount()
+        {
+            return referencedDocuments.Count;
+        }
+
+        public void GetReferencedDocumentAt(int index_in, out string ReferencedDocumentPath_out)
+        {
+            ReferencedDocumentPath_out = referencedDocuments[index_in];
         }
 
         public int GetCurrentSheetIndex()

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using UnifiedInterop;
 using DRARINIX.CoreProfileDisplayUtility;
-using DRARINIX.SceneProperties;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor.PMI;
 
@@ -129,7 +128,7 @@ namespace DRARINIX.MelveTor
             {
                 if ((this.Nodes[i] as DRARINIXTreeNode).GetNodeType() == NODETYPE.DRAWING_TEXT_DATA)
                 {
-                    DrawingTextData node = this.Nodes[i] as DrawingTextData;
+                    DRARINIXTreeNode node = this.Nodes[i] as DRARINIXTreeNode;
                     if (node != null)
                         node.DeleteGLData();
                 }
@@ -206,7 +205,7 @@ namespace DRARINIX.MelveTor
                 switch (type)
                 {
                     case NODETYPE.DRAWING_TEXT_DATA:
-                        DrawingTextData drAnTeNode = node as DrawingTextData;
+                        IDisplayTreeNode drAnTeNode = node as IDisplayTreeNode;
                         if (drAnTeNode != null)
                             drAnTeNode.Draw();
                         break;
@@ -581,7 +580,7 @@ namespace DRARINIX.MelveTor
 
         public ENTITYTYPE GetEntityType(int nEntityID)
         {
-            return ENTITYTYPE.ET_2DSHEET;
+            return ENTITYTYPE.DRAWING_SHEET;
         }
 
         /// <summary>

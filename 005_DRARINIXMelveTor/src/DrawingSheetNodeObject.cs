@@ -124,7 +124,7 @@ namespace DRARINIX.MelveTor
                             nodeDataID = ((childNode as TesselationItemNode).OriginalDataObject as TesselationItemObject).GetEsId();
                             break;
                         case UnifiedInterop.NODETYPE.DRAWING_TEXT_DATA:
-                            nodeDataID = ((childNode as DrawingTextData).OriginalDataObject as DrawingTextDataObject).GetEsId();
+                            nodeDataID = (childNode.OriginalDataObject as DrawingTextDataObject).GetEsId();
                             break;
                     }
                     if (string.Compare(nodeDataID, dataID.ToString()) == 0)
@@ -182,7 +182,7 @@ namespace DRARINIX.MelveTor
                             nodeDataID = ((childNode as TesselationItemNode).OriginalDataObject as TesselationItemObject).GetEsId();
                             break;
                         case UnifiedInterop.NODETYPE.DRAWING_TEXT_DATA:
-                            nodeDataID = ((childNode as DrawingTextData).OriginalDataObject as DrawingTextDataObject).GetEsId();
+                            nodeDataID = (childNode.OriginalDataObject as DrawingTextDataObject).GetEsId();
                             break;
                     }
                     if (string.Compare(nodeDataID, dataID.ToString()) == 0)
@@ -197,6 +197,36 @@ namespace DRARINIX.MelveTor
                     *(TransMat_out + i) = doubleTransfMat[i];
                 }
             }
+        }
+        /// <summary>
+        /// Records the transformation of an entity on this sheet: a ChildNode under
+        /// TransformedEntities with the entity's esId as DataID and the matrix in esTransformation,
+        /// as GetTransformedEntitiesAtInternal reads them; a second call for one entity replaces
+        /// its matrix.
+        /// </summary>
+        public unsafe void TransformEntity(UnifiedInterop.ITreeNode TreeNode_in, int MatrixSize_in, ref double* TransMat_in)
+        {
+            string dataID = ((TreeNode_in as DRARINIXTreeNode).OriginalDataObject as DRARINIXDataObjects).GetEsId();
+            XmlDocument detailInfoDoc = m_DrawingSheetXMLNode.OwnerDocument;
+            XmlNode transformedEntities = m_DrawingSheetXMLNode.SelectSingleNode("TransformedEntities");
+            if (transformedEntities == null)
+            {
+                transformedEntities = m_DrawingSheetXMLNode.AppendChild(detailInfoDoc.CreateElement("TransformedEntities"));
+            }
+            XmlNode childNode = transformedEntities.SelectSingleNode(XMLUtil.ChildNode + "[@DataID='" + dataID + "']");
+            if (childNode == null)
+            {
+                XmlElement childElement = detailInfoDoc.CreateElement(XMLUtil.ChildNode);
+                childElement.SetAttribute("DataID", dataID);
+                childElement.AppendChild(detailInfoDoc.CreateElement("esTransformation"));
+                childNode = transformedEntities.AppendChild(childElement);
+            }
+            double[] transMatrix = new double[MatrixSize_in];
+            for (int i = 0; i < MatrixSize_in; i++)
+            {
+                transMatrix[i] = TransMat_in[i];
+            }
+            childNode.SelectSingleNode("esTransformation").InnerText = XMLUtil.ConvertDoubleArrayToString(transMatrix);
         }
         public int GetTransformedEntitiesCount()
         {

@@ -7,7 +7,7 @@ using System.Drawing;
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.UltraWinTree;
-using LorlaLio;
+using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor.PMI;
 
 namespace DRARINIX.MelveTor
@@ -83,11 +83,11 @@ namespace DRARINIX.MelveTor
                 IPMITextStyle textStyle = GetTextStyle();
                 string font = textStyle.GetFont();
                 DRARINIXColor color = textStyle.GetColor();
-                bool bBold = textStyle.IsBold();
-                bool bItalic = textStyle.IsItalic();
-                bool bOverLine = textStyle.IsOverLine();
-                bool bStikeThrough = textStyle.IsStrikeThrough();
-                bool bUnderLine = textStyle.IsUnderLine();
+                bool bBold = textStyle.IsBold() == PMIBOOLTYPE.PMITRUE || textStyle.IsBold() == PMIBOOLTYPE.YES;
+                bool bItalic = textStyle.IsItalic() == PMIBOOLTYPE.PMITRUE || textStyle.IsItalic() == PMIBOOLTYPE.YES;
+                bool bOverLine = textStyle.IsOverLine() == PMIBOOLTYPE.PMITRUE || textStyle.IsOverLine() == PMIBOOLTYPE.YES;
+                bool bStikeThrough = textStyle.IsStrikeThrough() == PMIBOOLTYPE.PMITRUE || textStyle.IsStrikeThrough() == PMIBOOLTYPE.YES;
+                bool bUnderLine = textStyle.IsUnderLine() == PMIBOOLTYPE.PMITRUE || textStyle.IsUnderLine() == PMIBOOLTYPE.YES;
                 PMITextSize textSize = textStyle.GetTextSize();
                 double fontSize = textSize.TextSize;
 

@@ -8,6 +8,10 @@ namespace DRARINIX.MelveTor
     internal partial class DrawingViewNode : DRARINIXTreeNode, UnifiedInterop.ITreeNode, ITreeNodeInterface, ITreeNodeGLInterface, UnifiedInterop.IDrawingView
     {
         DrawingViewNodeObject m_OriginalDrawingViewNodeObject;    
+        /// <summary>
+        /// Paths of the documents the view shows, as the translator reports them.
+        /// </summary>
+        private System.Collections.Generic.List<string> associatedDocuments = new System.Collections.Generic.List<string>();
         public DrawingViewNode()
             : base()
         {
@@ -49,6 +53,32 @@ namespace DRARINIX.MelveTor
         unsafe void UnifiedInterop.IDrawingView.AddAssociatedDocument(sbyte* AssociatedDocumentPath_in)
         {
             AddAssociatedDocument(AssociatedDocumentPath_in);
+        }
+        public unsafe void AddAssociatedDocument(sbyte* AssociatedDocumentPath_in)
+        {
+            associatedDocuments.Add(GeneralUtility.GetStringFromUTF8EncodedBytes(AssociatedDocumentPath_in));
+        }
+        public int GetAssociatedDocumentsCount()
+        {
+            return associatedDocuments.Count;
+        }
+        public void GetAssociatedDocumentAt(int index_in, out string AssociatedDocumentPath_out)
+        {
+            AssociatedDocumentPath_out = associatedDocuments[index_in];
+        }
+        public string GetName()
+        {
+            return m_OriginalDrawingViewNodeObject.NODENAME;
+        }
+        /// <summary>
+        /// The first value of the property, or null when the view has none.
+        /// </summary>
+        public string GetValue(PROPERTY PropertyName_in)
+        {
+            System.Collections.Specialized.StringCollection values = null;
+            VALUE_TYPE valueType = VALUE_TYPE.VALUE_TYPE_STRING;
+            m_OriginalDrawingViewNodeObject.GetPropertyData(PropertyName_in, ref values, ref valueType);
+            return values != null && values.Count > 0 ? values[0] : null;
         }
         internal string GetDrawingViewNodeID()
         {
@@ -102,6 +132,23 @@ namespace DRARINIX.MelveTor
         public ENTITYTYPE GetEntityType(int nEntityID)
         {
             return ENTITYTYPE.DRAWING_VIEW;
+        }
+
+        /// <summary>
+        /// A view has no geometry of its own: its box is that of its children.
+        /// </summary>
+        public void DisplayBBoxComputationAlone()
+        {
+            for (int i = 0; i < base.Nodes.Count; i++)
+            {
+                ITreeNodeInterface childNode = base.Nodes[i] as ITreeNodeInterface;
+                childNode.DisplayBBoxComputationAlone();
+                UpdateBoundingBox(childNode.GetNodeBoundingBox());
+            }
+        }
+
+        public void GetNodeBoundingBoxWithoutWire(ref Box3D BBoxWithoutWire)
+        {
         }
 
         public void ProcessExclude()

@@ -1,7 +1,5 @@
 using System;
 using DRARINIX;
-using DRARINIX.GraphLib;
-using DRARINIX.EsbcsUtilities;
 using UnifiedInterop;
 using System.Runtime.InteropServices;
 namespace DRARINIX.MelveTor

@@ -1,4 +1,4 @@
-using CYREDOR.DRARINIX.Desktop.TreeUIHandling;
+using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.DisplayUtility;
 using DRARINIX.MathUtil;
 using System;

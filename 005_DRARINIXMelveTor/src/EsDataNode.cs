@@ -1,4 +1,3 @@
-using DRARINIX.SystemPropertiesUtility;
 using DRARINIX.EnSuiteUIUtility;
 
 namespace DRARINIX.MelveTor

@@ -1483,7 +1483,7 @@ namespace DRARINIX.MelveTor
 
                 XmlNode sectionViewDataNode = m_DetailInfoXmlDocument.CreateNode(XmlNodeType.Element, "SectionViewData", null);
 
-                if (clipPlane.m_PlaneType == ClipPlane.PlaneType.ePlaneOnFace)
+                if (clipPlane.m_PlaneType == ClipPlane.PlaneType.FACE)
                 {
                     XmlNode faceCenterNode = m_DetailInfoXmlDocument.CreateNode(XmlNodeType.Element, "FaceCenter", null);
                     faceCenterNode.InnerText = XMLUtil.ConvertDoubleArrayToString(clipPlane.m_ClipFaceCenter);
@@ -1580,7 +1580,7 @@ namespace DRARINIX.MelveTor
                 }
                 catch
                 {
-                    shadeMode = ShadeMode.eHLR;
+                    shadeMode = ShadeMode.HiddenLine;
                 }
             }
 
@@ -1614,7 +1614,7 @@ namespace DRARINIX.MelveTor
 
                 // Face center, normal and reference direction are stored only for ePlaneOnFace
                 // planes, so they are read only for that type.
-                if (clipPlane.m_PlaneType == ClipPlane.PlaneType.ePlaneOnFace)
+                if (clipPlane.m_PlaneType == ClipPlane.PlaneType.FACE)
                 {
                     XmlNode faceCenterNode = viewNode.SelectSingleNode("SectionViewData/FaceCenter");
                     clipPlane.m_ClipFaceCenter = XMLUtil.GetDoublesFromString(faceCenterNode.InnerText);

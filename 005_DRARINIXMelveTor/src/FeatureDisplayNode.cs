@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DRARINIX.GLTK;
 using DRARINIX.OpenGL;
 using System.Collections;
 using OpenTK;
@@ -24,6 +23,10 @@ namespace DRARINIX.MelveTor
         protected ScreenTransforms m_scrTransform;
         protected CoreProfileUtility.ShaderInputs m_shaderinput;
         protected List<Vector4> mUniqueIdColorList = new List<Vector4>(); 
+        /// <summary>
+        /// The display list the reference entities compile and call (their NODE_DRAW_GLLIST).
+        /// </summary>
+        protected uint l;
         public DisplayItemNode()
         {
 
@@ -84,6 +87,24 @@ namespace DRARINIX.MelveTor
             Shaderinput = shaderInputs;
         }
       
+        /// <summary>
+        /// Draws a reference entity for picking: the colour picking shader, in its reference
+        /// entity mode, paints the VAO in the pick colour that CreatePickingDetails gave the node.
+        /// </summary>
+        protected void DrawForPick(CoreProfileUtility.VaoDetails vaoObject)
+        {
+            DRARINIXColorPickingShader pickShader = m_shaderinput.shaderList[ShaderProgramCategory.CC_PICK_SHADERPROGRAM] as DRARINIXColorPickingShader;
+            if (pickShader == null || mUniqueIdColorList.Count == 0)
+            {
+                return;
+            }
+            pickShader.SetPickCategory(CoreProfileUtility.SHADERPICKCATEGORY.REFENTITY);
+            pickShader.setReferenceUniqueID(mUniqueIdColorList[0]);
+            pickShader.BindUniformBuffers();
+            CoreProfileUtility.DrawElements(vaoObject);
+            pickShader.SetPickCategory(CoreProfileUtility.SHADERPICKCATEGORY.GEOMETRY);
+        }
+
         protected void CreatePickingDetails(ENTITYTYPE entityType, ref Dictionary<uint, PickEntityDetail> instanceUniqueIdDetail)
         {
 
@@ -189,7 +210,7 @@ namespace DRARINIX.MelveTor
         {
             // Saving every attribute bit keeps state changed by the feature's draw or display list
             // from leaking into later nodes.
-            gl.PushAttrib(AttribMask.AllAttribBits);
+            gl.PushAttrib(gl.ALL_ATTRIB_BITS);
 
             //  now call the draw and save it 
             if (!GlUtility.IsGLList(m_NodeID))

@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinTree;
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.GLTK;
 using System.Xml;
 
 namespace DRARINIX.MelveTor

@@ -943,7 +943,7 @@ namespace DRARINIX.MelveTor
 
         public ENTITYTYPE GetEntityType(int nEntityID)
         {
-            return ENTITYTYPE.ENTITYTYPE_UNKNOWN;
+            return ENTITYTYPE.ET_UNKNOWN;
         }
         public void GetNodeBoundingBoxWithoutWire(ref Box3D BBoxWithoutWire)
         {

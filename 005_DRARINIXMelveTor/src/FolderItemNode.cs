@@ -18,8 +18,8 @@ namespace DRARINIX.MelveTor
 
         public FolderItemNode()
         {
-            Override.NodeAppearance.Image = MelveTor.Properties.Resources.Folder;
-            Override.ExpandedNodeAppearance.Image = MelveTor.Properties.Resources.Folder_open;
+            Override.NodeAppearance.Image = Properties.Resources.Folder;
+            Override.ExpandedNodeAppearance.Image = Properties.Resources.Folder_open;
         }
         /// <summary>
         /// Copy constructor: shares the original's data object instead of copying it and clones
@@ -442,7 +442,7 @@ namespace DRARINIX.MelveTor
         /// <param name="nEntityID"> Not used</param>
         public ENTITYTYPE GetEntityType(int nEntityID)
         {
-            return ENTITYTYPE.ENTITY_UNKNOWN;
+            return ENTITYTYPE.ET_UNKNOWN;
         }
 
         /// <summary>

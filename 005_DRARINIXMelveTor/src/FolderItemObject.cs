@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
-using an2.Utilities;
 using DRARINIX.MelveTor;
 using UnifiedInterop;
 using System.Xml;
 using DRARINIX.DisplayUtility;
-using DRARINIX.MelveTor.Common;
 
 
 namespace DRARINIX.MelveTor

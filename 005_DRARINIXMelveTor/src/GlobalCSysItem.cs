@@ -53,7 +53,7 @@ namespace DRARINIX.MelveTor
             switch (drawType)
             {
                 // The highlight pass draws the gizmo first, then the highlighted face over it.
-                case DRAWCATEGORY.isHIGHLIGHT:
+                case DRAWCATEGORY.HIGHLIGHT:
                 {
                             m_GlobalCSys.DrawCSys();
                             HighlightPickedFace();
@@ -64,7 +64,7 @@ namespace DRARINIX.MelveTor
                             DrawForPick();
                             break;
                 }
-                case DRAWCATEGORY.isNORMAL:
+                case DRAWCATEGORY.CC_REGULARRENDER:
                 {
                             m_GlobalCSys.DrawCSys();
                             break;
@@ -134,8 +134,8 @@ namespace DRARINIX.MelveTor
             // Depth test set to Always so the gizmo is picked even when model geometry sits in
             // front of it.
             OpenTK.Graphics.OpenGL4.GL.DepthFunc(OpenTK.Graphics.OpenGL4.DepthFunction.Always);
-            DRARINIX.CoreProfileDisplayUtility.ICCEPickShader jIPShader = m_shaderinput.shaderList[ShaderProgramCategory.isCCETRANSFORM] as DRARINIX.CoreProfileDisplayUtility.ICCEPickShader;
-            jIPShader.SetPickCategory(DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility.SHADERPICKCATEGORY.kVERTEX);
+            DRARINIX.CoreProfileDisplayUtility.ICCEPickShader jIPShader = m_shaderinput.shaderList[ShaderProgramCategory.WORLD_AXES_PICK_SHADERPROGRAM] as DRARINIX.CoreProfileDisplayUtility.ICCEPickShader;
+            jIPShader.SetPickCategory(DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility.SHADERPICKCATEGORY.REFENTITY);
             
             m_GlobalCSys.DrawForPick(jIPShader);
             // Restores the shader state changed for picking so later normal draws are not
@@ -161,8 +161,8 @@ namespace DRARINIX.MelveTor
         }
         void CreateGlobalCSysDisplayItem()
         {
-            ICCEShader csyShader = Shaderinput.shaderList[ShaderProgramCategory.isCCECSYS] as ICCEShader;
-            ICCEShader csyGhostShader = Shaderinput.shaderList[ShaderProgramCategory.isGHOST] as ICCEShader;
+            ICCEShader csyShader = Shaderinput.shaderList[ShaderProgramCategory.CC_WORLD_AXES_SHADER] as ICCEShader;
+            ICCEShader csyGhostShader = Shaderinput.shaderList[ShaderProgramCategory.CC_DISPLAYLINE_SHADERPROGRAM] as ICCEShader;
             m_GlobalCSys = new CSysDice(csyShader, csyGhostShader, CoreProfileUtility.ToMatrix4(mfrontRotationMat));
         }
         public void SetupGLBuffer()
@@ -192,7 +192,7 @@ namespace DRARINIX.MelveTor
                 // or above Count throws.
                 uint uniqueId = m_TesselationFaceGLList[i_fIndex - 1];
 
-                AddIdToPickLists(dic.Key,  uniqueId, ParentId, ENTITYTYPE.kTESSELATEDFACE, ref instanceUniqueIdDetail, ref entity_Uid_List);
+                AddIdToPickLists(dic.Key,  uniqueId, ParentId, ENTITYTYPE.FACE, ref instanceUniqueIdDetail, ref entity_Uid_List);
             }
 
             foreach (KeyValuePair<Int32, uint> dic in entity_Uid_List)

@@ -169,7 +169,7 @@ namespace DRARINIX.MelveTor
         {
             // The type is worked out once and cached; a line is tried before a circle, and if both
             // fail it stays unknown and is tried again on the next call.
-            if( m_eTessCurveType == TESSCURVETYPE.TESSCURVE_UNKNOWN)
+            if( m_eTessCurveType == TESSCURVETYPE.TESSCURVE_NOTDEFINED)
             {
                 // check if it's a little circle
                 if( !IsLinear() )
@@ -209,7 +209,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public EdgeData GetCurveDetails(UnifiedInterop.ITreeNode tessItemNode)
         {
-            if( m_eTessCurveType == TESSCURVETYPE.TESSCURVE_UNKNOWN)
+            if( m_eTessCurveType == TESSCURVETYPE.TESSCURVE_NOTDEFINED)
                 GetCurveType(tessItemNode);
             return m_edgeData;
         }

@@ -7,12 +7,8 @@ using System.Runtime.CompilerServices;
 using System.Xml.Schema;
 using System.Runtime.InteropServices;
 using DRARINIX.MathUtil;
-using DRARINIX.UtilFn;
-using EnsuiteMessage;
 using DRARINIX.EnSuiteUIUtility;
 using System.Security.Cryptography;
-using DRARINIX.CCEPMIAttribute;
-using DRARINIX.DRARINIXMessage;
 using System.Net.NetworkInformation;
 
 namespace DRARINIX.MelveTor

@@ -607,7 +607,7 @@ namespace DRARINIX.MelveTor
 					string vName = rawDiArr[DocCount].Name + "\\" + variantDiArr[varIter].Name;
 
 					EsDataObject esdataobj = null;
-					xmlmanager.GetEsObject(vName, out esdataobj);
+					xmlmanager.GetEsObject(vName, ref esdataobj);
 					if (esdataobj == null)
 					{
 						esdataobj = new EsDataObject(prodInfoDoc, variantDiArr[varIter].Name, variantDiArr[varIter].FullName, true);
@@ -633,7 +633,7 @@ namespace DRARINIX.MelveTor
 			//startup-object FileName , the fileNameYear label is added to startupfilename
 			EsDataObject esObj = null;
 			string strStartUpObjFileName = null;
-			xmlmanager.GetStartUpObject(out esObj, out strStartUpObjFileName);
+			xmlmanager.GetStartUpObject(ref esObj, ref strStartUpObjFileName);
 
 			if (!ContainsDataObject(strStartUpObjFileName))
 			{
@@ -691,7 +691,7 @@ namespace DRARINIX.MelveTor
 			//startup-object FileName , the fileNameYear label is added to startupfilename
 			EsDataObject esObj = null;
 			string strStartUpObjFileName = null;
-			xmlmanager.GetStartUpObject(out esObj, out strStartUpObjFileName);
+			xmlmanager.GetStartUpObject(ref esObj, ref strStartUpObjFileName);
 
 			if (!ContainsDataObject(strStartUpObjFileName))
 			{
@@ -758,7 +758,7 @@ namespace DRARINIX.MelveTor
 					strComponentDirName_ = esdataobj.GetComponentObjectFolderName(i);
 					strComponentProductInfoFileName_ = esdataobj.GetComponentObjectFileName(i);
 
-					xmlmanager.GetEsObject(strComponentDirName_, out childesobj);
+					xmlmanager.GetEsObject(strComponentDirName_, ref childesobj);
 
 					bool isDocProcessed_ = false;
 					if (!ContainsDataObject(strComponentProductInfoFileName_))
@@ -780,7 +780,7 @@ namespace DRARINIX.MelveTor
 
 					//To see the LoadOrder.xml.
 					XmlNode esComponentData = null;
-					esdataobj.GetComponentNode(i, out esComponentData);
+					esdataobj.GetComponentNode(i, ref esComponentData);
 					newChildNode.SetComponentNode(esComponentData);
 
 					// The override flag is set before the local transform is applied from the
@@ -886,7 +886,7 @@ namespace DRARINIX.MelveTor
 			while (parent != null)
 			{
 				subPathID = childFileItemNode.GetFileItemPathID(parent);
-				parent.GetEsDataObject().IsTransformationOverriden(subPathID, out value);
+				parent.GetEsDataObject().IsTransformationOverriden(subPathID, ref value);
 				string curSubPathID = chillFileItemNode.GetFileItemPathID(parent);
 				bool? rigidValue = parent.GetEsDataObject().IsRigid(curSubPathID);
 				if (rigidValue != null)
@@ -951,7 +951,7 @@ namespace DRARINIX.MelveTor
 		private void SetDocTypeToNode(EsDataObject esdataobj, FileItemNode parentNode)
 		{
 			XmlNode esNode = null;
-			(parentNode.OriginalDataObject as FileItemObject).GetEsObjectData(out esNode);
+			(parentNode.OriginalDataObject as FileItemObject).GetEsObjectData(ref esNode);
 
 			if (esNode != null)
 			{
@@ -1349,7 +1349,7 @@ namespace DRARINIX.MelveTor
 				ESDATATYPE esDataType = ESDATATYPE.Geometry;
 				//Read es data node.
 				XmlNode esDataXMLNode_ = null;
-				esdataobj.GetEsData(i, out esDataXMLNode_);
+				esdataobj.GetEsData(i, ref esDataXMLNode_);
 
 				strName = esdataobj.GetEsDataName(esDataXMLNode_);
 				//Get GeometryType

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Xml;
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.GLTK;
 
 namespace DRARINIX.MelveTor
 {

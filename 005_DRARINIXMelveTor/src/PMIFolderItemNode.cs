@@ -11,7 +11,7 @@ namespace DRARINIX.MelveTor
     /// Tree node for a PMI folder; the explicit interface members pass native calls straight to the
     /// base folder node.
     /// </summary>
-    public class PMIFolderItemNode : FolderItemNode, UnifiedInterop.IPMIFolderItemNode
+    public class PMIFolderItemNode : FolderItemNode, UnifiedInterop.IPMIFolderItemNode, ITreeNode
     {
         #region Constructors
 

@@ -13,7 +13,7 @@ using System.Collections.Specialized;
 using System.Web.UI;
 namespace DRARINIX.MelveTor
 {
-    public partial class PMIItemNode : DisplayItemNode, UnifiedInterop.IPMIItem, DRARINIX.EnSuiteUIUtility.IDisplayTreeNode, DRARINIX.EnSuiteUIUtility.ITreeNodeInterface, DRARINIX.EnSuiteUIUtility.ITreeNodeGLInterface, UnifiedInterop.ITreeNode1
+    public partial class PMIItemNode : DisplayItemNode, UnifiedInterop.IPMIItem, IDisplayTreeNode, ITreeNodeInterface, ITreeNodeGLInterface, UnifiedInterop.ITreeNode1
     {
         public DRARINIX.EnSuiteUIUtility.MoveCompPlane.ArrowDir Direction { get; set; }
         private PMIItemObject m_OriginalPMIItemObj;
@@ -30,7 +30,7 @@ namespace DRARINIX.MelveTor
         private ESCCEGenericPMIDatum m_drarinixGenericPMIDatum;
         private ESCCEGenericPMIRoughness m_drarinixGenericPMIRoughness;
         private double[] m_dSecArrowTransMatrix;
-        private CoreProfileDisplayUtility.CoreProfileUtility.VaoDetails VaoObject = null;
+        private CoreProfileDisplayUtility.CoreProfileUtility.VaoDetails VaoObject = new CoreProfileDisplayUtility.CoreProfileUtility.VaoDetails();
         public DRARINIX.EnSuiteUIUtility.MoveCompPlane m_MoveCompPlane;
 
         public bool IsSupportedinCoreProfile()
@@ -601,11 +601,11 @@ namespace DRARINIX.MelveTor
             GlUtility.GlSettingsON();
             if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Points)
             {
-                GlUtility.BlendON(gl.GL_GREATER);
+                GlUtility.BlendON(gl.GREATER);
                 gl.PointSize(3.0f);
             }
             float[] linewidth = new float[1];
-            gl.GetFloatv(gl.GL_LINE_WIDTH, linewidth);
+            gl.GetFloatv(gl._GL_LINE_WIDTH, linewidth);
             uint commonId = Convert.ToUInt32(this.Key);
             GlUtility.CreateNewList(NODE_DRAW_GLLIST);
             float tickness = 1.5f;
@@ -790,10 +790,10 @@ namespace DRARINIX.MelveTor
                                 normal[0] = m_dSecArrowTransMatrix[8];
                                 normal[1] = m_dSecArrowTransMatrix[9];
                                 normal[2] = m_dSecArrowTransMatrix[10];
-                                gl.Disable(gl.GL_CLIP_PLANE0);
+                                gl.Disable(gl.CLIP_PLANE0);
                                 double arrowSize = 5;
                                 GlUtility.DrawArrow(Loacation, normal, true, 50, (float[])null, arrowSize + 1, arrowSize * 4);
-                                gl.Enable(gl.GL_CLIP_PLANE0);
+                                gl.Enable(gl.CLIP_PLANE0);
                             }
                             else
                             {
@@ -805,7 +805,7 @@ namespace DRARINIX.MelveTor
                                 normal[0] = m_dSecArrowTransMatrix[8];
                                 normal[1] = m_dSecArrowTransMatrix[9];
                                 normal[2] = m_dSecArrowTransMatrix[10];
-                                gl.Disable(gl.GL_CLIP_PLANE0);
+                                gl.Disable(gl.CLIP_PLANE0);
                                 double arrowSize = 5;
                                 float[] rgb = new float[4] { 0.38f, 0.22f, 0.64f, 1f };
                                 if (m_MoveCompPlane.m_bIsRotation)
@@ -817,11 +817,11 @@ namespace DRARINIX.MelveTor
                                         tempNormal = VectorMath.VectorNormalise(tempNormal);
                                     }
                                     double[] Normal2 = VectorMath.VectorCross(m_MoveCompPlane.m_PlaneNormal, tempNormal);
-                                    if (m_MoveCompPlane.m_ArrowDir == MoveCompPlane.ArrowDir.ROTATE_P1_P2)
+                                    if (m_MoveCompPlane.m_ArrowDir == MoveCompPlane.ArrowDir.RefDirection)
                                     {
                                         Normal2 = VectorMath.VectorCross(Vector.Cross(m_MoveCompPlane.m_ClipFaceRefDir, m_MoveCompPlane.m_PlaneNormal), tempNormal);
                                     }
-                                    if (m_MoveCompPlane.m_ArrowDir == MoveCompPlane.ArrowDir.ROTATE_S0_C1)
+                                    if (m_MoveCompPlane.m_ArrowDir == MoveCompPlane.ArrowDir.NormalDirection)
                                     {
                                         Normal2 = VectorMath.VectorCross(m_MoveCompPlane.m_ClipFaceRefDir, tempNormal);
                                     }
@@ -832,7 +832,7 @@ namespace DRARINIX.MelveTor
                                 {
                                     GlUtility.DrawArrow(Loacation, normal, true, 70, rgb, arrowSize + 1, arrowSize * 4);
                                 }
-                                gl.Enable(gl.GL_CLIP_PLANE0);
+                                gl.Enable(gl.CLIP_PLANE0);
                             }
                         }
 
@@ -2021,15 +2021,15 @@ namespace DRARINIX.MelveTor
                         if (m_drarinixPMIDimension.DimensionInfo.drarinixDimMainText.NoText > 0)
                         {
                             point[0] = (*((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimMainText.DimTextCollection))).DRARINIX_PMIText_Location);
-                            point[1] = ((*((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimMainText.DimTextCollection))).DRARINIX_PMIText_Location)[1]);
-                            point[2] = ((*((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimMainText.DimTextCollection))).DRARINIX_PMIText_Location)[2]);
+                            point[1] = ((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimMainText.DimTextCollection)).DRARINIX_PMIText_Location[1]);
+                            point[2] = ((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimMainText.DimTextCollection)).DRARINIX_PMIText_Location[2]);
                         }
                         else if (m_drarinixPMIDimension.DimensionInfo.drarinixDimLineDetail.DimEndPoints != null)
                         {
 
                             point[0] = (*((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimLineDetail.DimEndPoints))).DRARINIXPointData);
-                            point[1] = ((*((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimLineDetail.DimEndPoints))).DRARINIXPointData)[1]);
-                            point[2] = ((*((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimLineDetail.DimEndPoints))).DRARINIXPointData)[2]);
+                            point[1] = ((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimLineDetail.DimEndPoints)).DRARINIXPointData[1]);
+                            point[2] = ((*(m_drarinixPMIDimension.DimensionInfo.drarinixDimLineDetail.DimEndPoints)).DRARINIXPointData[2]);
                         }
                         else if (m_drarinixPMIDimension.DimensionInfo.drarinixDimExtensionLineDetail.drarinixDimFirstExtLine.NoExtLinePoint > 0)
                         {
@@ -2374,7 +2374,7 @@ namespace DRARINIX.MelveTor
 
                 if (m_OriginalPMIItemObj.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Points)
                 {
-                    GlUtility.BlendON(gl.GL_GREATER);
+                    GlUtility.BlendON(gl.GREATER);
                     gl.PointSize(3.0f);
                 }
                 GlUtility.CallList(NODE_DRAW_GLLIST);
@@ -2420,6 +2420,78 @@ namespace DRARINIX.MelveTor
             ReSetShaderSettings(drawType);
 
            
+        }
+
+        /// <summary>
+        /// The arrows are blended over the model and drawn whatever lies in front of them.
+        /// </summary>
+        protected void SetUpShaderSettings(DRARINIX.EnSuiteUIUtility.DRAWCATEGORY drawType)
+        {
+            CoreProfileDisplayUtility.CoreProfileUtility.BlendON();
+        }
+
+        /// <summary>
+        /// Back to the model's state: no blending, and the depth test that lets nearer faces win.
+        /// </summary>
+        protected void ReSetShaderSettings(DRARINIX.EnSuiteUIUtility.DRAWCATEGORY drawType)
+        {
+            CoreProfileDisplayUtility.CoreProfileUtility.BlendOFF(OpenTK.Graphics.OpenGL.DepthFunction.Lequal);
+        }
+
+        /// <summary>
+        /// The section arrow at the origin of the section transform, along its Z direction, as Draw
+        /// draws it in the compatibility profile.
+        /// </summary>
+        private void DrawSectionArrowPMI(DRARINIX.EnSuiteUIUtility.DRAWCATEGORY drawType)
+        {
+            if (this.m_dSecArrowTransMatrix == null)
+            {
+                return;
+            }
+            double[] Loacation = new double[] { m_dSecArrowTransMatrix[3], m_dSecArrowTransMatrix[7], m_dSecArrowTransMatrix[11] };
+            double[] normal = new double[] { m_dSecArrowTransMatrix[8], m_dSecArrowTransMatrix[9], m_dSecArrowTransMatrix[10] };
+            double arrowSize = 5;
+            CoreProfileDisplayUtility.CoreProfileUtility.DrawArrowCoreProfile(m_scrTransform, m_shaderinput, Loacation, normal, true, 50, null, arrowSize + 1, arrowSize * 4);
+        }
+
+        /// <summary>
+        /// The move-component handle: an arc with arrows for a rotation, else a straight arrow, as
+        /// Draw draws them in the compatibility profile.
+        /// </summary>
+        private void DrawMoveComponentArrowPMI(DRARINIX.EnSuiteUIUtility.DRAWCATEGORY drawType)
+        {
+            if (this.m_dSecArrowTransMatrix == null)
+            {
+                return;
+            }
+            double[] Loacation = new double[] { m_dSecArrowTransMatrix[3], m_dSecArrowTransMatrix[7], m_dSecArrowTransMatrix[11] };
+            double[] normal = new double[] { m_dSecArrowTransMatrix[8], m_dSecArrowTransMatrix[9], m_dSecArrowTransMatrix[10] };
+            double arrowSize = 5;
+            float[] rgb = new float[4] { 0.38f, 0.22f, 0.64f, 1f };
+            if (m_MoveCompPlane.m_bIsRotation)
+            {
+                double[] tempNormal = VectorMath.VectorCross(m_MoveCompPlane.m_ClipFaceRefDir, m_MoveCompPlane.m_PlaneNormal);
+                if (m_MoveCompPlane.PointOnPMIArc != null)
+                {
+                    tempNormal = VectorMath.VectorSubtract(m_MoveCompPlane.PointOnPMIArc, m_MoveCompPlane.m_CircleCenter);
+                    tempNormal = VectorMath.VectorNormalise(tempNormal);
+                }
+                double[] Normal2 = VectorMath.VectorCross(m_MoveCompPlane.m_PlaneNormal, tempNormal);
+                if (m_MoveCompPlane.m_ArrowDir == MoveCompPlane.ArrowDir.RefDirection)
+                {
+                    Normal2 = VectorMath.VectorCross(Vector.Cross(m_MoveCompPlane.m_ClipFaceRefDir, m_MoveCompPlane.m_PlaneNormal), tempNormal);
+                }
+                if (m_MoveCompPlane.m_ArrowDir == MoveCompPlane.ArrowDir.NormalDirection)
+                {
+                    Normal2 = VectorMath.VectorCross(m_MoveCompPlane.m_ClipFaceRefDir, tempNormal);
+                }
+                Normal2 = VectorMath.VectorNormalise(Normal2);
+                CoreProfileDisplayUtility.CoreProfileUtility.DrawRotateArcWithArrows(m_scrTransform, m_shaderinput, MathUtility.GetCirclePoints(m_MoveCompPlane.m_CircleCenter, tempNormal, Normal2, m_MoveCompPlane.m_CircleRadius, 90), m_MoveCompPlane);
+            }
+            else
+            {
+                CoreProfileDisplayUtility.CoreProfileUtility.DrawArrowCoreProfile(m_scrTransform, m_shaderinput, Loacation, normal, true, 70, rgb, arrowSize + 1, arrowSize * 4);
+            }
         }
         /// <summary>
         /// This API is used to draw  the pmi 

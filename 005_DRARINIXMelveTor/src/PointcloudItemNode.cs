@@ -4,9 +4,7 @@ using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.MenuUtility;
 using DRARINIX.OpenGL;
-using DRARINIX.prodDB;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -141,7 +139,7 @@ namespace DRARINIX.MelveTor
 
             if (OriginalDataObject.TreeNodes.Count == 0)
             {
-                ((OriginalDataObject as PointcloudItemObject) as INodeDataObject).DeleteNodeObjectData();
+                (OriginalDataObject as PointcloudItemObject).DeleteNodeObjectData();
             }
             // After this call the node has no data object. Most other members dereference it, so
             // they will fail if called later.
@@ -326,7 +324,7 @@ namespace DRARINIX.MelveTor
             }
 
             // Only model-space cloud points are drawn. Any other entity type returns false.
-            if (nEntityType == ENTITYTYPE.ENTITYTYPE_MODELSPACECLDPOINT)
+            if (nEntityType == ENTITYTYPE.ENT_POINT_CLOUD)
             {
                 List<int> point_uniqueIds = (OriginalDataObject as PointcloudItemObject).POINT_UNIQUE_IDS;
                 gl.PointSize(2.0f);
@@ -339,7 +337,7 @@ namespace DRARINIX.MelveTor
                     (OriginalDataObject as PointcloudItemObject).GetPointCloudData(iLoop, ref pnt);
                     gl.PushName((UInt32)(point_uniqueIds[iLoop]));
                     {
-                        gl.Begin(gl.POINTS);
+                        gl.Begin(gl._GL_POINTS);
                         gl.Vertex3d(pnt.x, pnt.y, pnt.z);
                         gl.End();
                     }
@@ -362,7 +360,7 @@ namespace DRARINIX.MelveTor
 
         public ENTITYTYPE GetEntityType(int nEntityID)
         {
-            return ENTITYTYPE.ENTITYTYPE_MODELSPACECLDPOINT;
+            return ENTITYTYPE.ENT_POINT_CLOUD;
         }
 
         public void GetNodeBoundingBoxWithoutWire(ref Box3D BBoxWithoutWire)
@@ -447,7 +445,7 @@ namespace DRARINIX.MelveTor
         {
             // The pick detail pairs the entity id with this node and the GL object, so a
             // color-buffer pick can be traced back to its point.
-            PickEntityDetail PickDetails = new PickEntityDetail(entityId, nodeId, m_OrginalPointcloudObj.GLDataObject.GLOBJECTID, ENTITYTYPE.ENTITYTYPE_POINTCLOUD);
+            PickEntityDetail PickDetails = new PickEntityDetail(entityId, nodeId, m_OrginalPointcloudObj.GLDataObject.GLOBJECTID, ENTITYTYPE.ENT_POINT_CLOUD);
 
             // Adding a unique id that is already present throws.
             instanceUniqueIdDetail.Add(uniqueId, PickDetails);

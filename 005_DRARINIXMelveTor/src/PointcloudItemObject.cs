@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Xml;
 using System.Windows.Forms;
-using DRARINIX.MenuUtility;
 using System.IO;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
@@ -31,7 +30,7 @@ namespace DRARINIX.MelveTor
     /*! \class PointcloudItemObject
      *  \brief This is Data object that holds data related to pointcloud node.
      */
-    public class PointcloudItemObject : DRARINIXDataObjects, INodeDataObject
+    public class PointcloudItemObject : DRARINIXDataObjects, INodeDataObject, IDataObject
     {
         /// <summary>
         /// The point list and PointIDs are parallel lists: the id at index i belongs to the point

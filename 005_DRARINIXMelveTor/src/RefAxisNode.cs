@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing;
-using DRARINIX.MelveTor.Common;
-using DRARINIX.MelveTor.Common.Collections;
 using DRARINIX.MelveTor.Properties;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
@@ -153,7 +151,7 @@ namespace DRARINIX.MelveTor
             LeftImages.Add(Resources.Axis);
             string name = string.Empty;
             if (CADSettings.m_CADSettings.TreeViewOnOff.ShowNativeCADName)
-                name = RefAxisNode.GetNativeCADName(this);
+                name = GetNativeCADName(this);
 
             // The native CAD name is used only when the setting is on and the name is non-empty.
             // Otherwise the node falls back to NODENAME.
@@ -241,7 +239,7 @@ namespace DRARINIX.MelveTor
     /// <returns>Entity type</returns>
     public ENTITYTYPE GetEntityType(int nEntityID)
     {
-        return ENTITYTYPE.REF_AXIS_ENTITY;
+        return ENTITYTYPE.AXIS1D;
     }
 
     /// <summary>
@@ -408,7 +406,7 @@ namespace DRARINIX.MelveTor
         EsPoint PickedPoint = GetTransformedLocation();
         // The axis reports its transformed location as the hit point, so it is added only when the
         // PICK bit is set in the filter.
-        if ((pickFilter & (int)DFSF.PICK) == (int)DFSF.PICK)
+        if ((pickFilter & (int)PICKFILTER.PICK_AXIS) == (int)PICKFILTER.PICK_AXIS)
         {
             // The table is keyed by (First, this), so adding the same pair twice throws from
             // HybridDictionary.Add.
@@ -494,9 +492,14 @@ namespace DRARINIX.MelveTor
             return true;
         }
 
+        private void DrawForPick()
+        {
+            DrawForPick(m_VaoObject);
+        }
+
         private void DrawForDisplay(DRARINIX.EnSuiteUIUtility.DRAWCATEGORY drawType, float fAlpha)
         {
-            DRARINIXDisplayEdgeShader shadr = (m_shaderinput.shaderList[EnSuiteUIUtility.ShaderProgramCategory.EdgeShader]
+            DRARINIXDisplayEdgeShader shadr = (m_shaderinput.shaderList[EnSuiteUIUtility.ShaderProgramCategory.EDGE]
                  as DRARINIXDisplayEdgeShader);
 
             shadr.ActivateProgram();
@@ -594,7 +597,7 @@ namespace DRARINIX.MelveTor
         private void DrawReferenceAxisGL4(DRARINIX.EnSuiteUIUtility.DRAWCATEGORY drawType, float fAlpha)
         {
             // The pick pass draws no colour and returns early.
-            if (drawType == DRARINIX.EnSuiteUIUtility.DRAWCATEGORY.DRAW_PICK)
+            if (drawType == DRARINIX.EnSuiteUIUtility.DRAWCATEGORY.isPICK)
             {
                 DrawForPick();
                 return;
@@ -605,7 +608,7 @@ namespace DRARINIX.MelveTor
 
         public void DrawNodePreview(EsTransfMatrix cumulativeMatrix, EnSuiteUIUtility.DISPLAYCONTROLPROFILE profileType, float[] previewColor)
         {
-            if (profileType == DRARINIX.EnSuiteUIUtility.DISPLAYCONTROLPROFILE.DISPLAYPROFILE)
+            if (profileType == DRARINIX.EnSuiteUIUtility.DISPLAYCONTROLPROFILE.COMPATIBILITYPROFILE)
             {
                 DrawNodePreview(cumulativeMatrix);
                 return;
@@ -634,7 +637,7 @@ namespace DRARINIX.MelveTor
                 UpdateAxisVBO(axisAlpha);
             }
 
-            DrawReferenceAxisGL4(DRARINIX.EnSuiteUIUtility.DRAWCATEGORY.DRAW_DEFAULT, axisAlpha);
+            DrawReferenceAxisGL4(DRARINIX.EnSuiteUIUtility.DRAWCATEGORY.CC_REGULARRENDER, axisAlpha);
             UpdateBoundingBox(this.GetNodeBoundingBox());
         }
 
@@ -662,7 +665,7 @@ namespace DRARINIX.MelveTor
                 CoreProfileUtility.VertexData vbo = new CoreProfileUtility.VertexData();
                 vbo.Position = pt;
                 vbo.Color = vect;
-                vbo.bufferElementType = CoreProfileUtility.BufferDataType.VBO;
+                vbo.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
                 vbo.bIsStripResetObj = false;
                 vboData.Add(vbo);
             }
@@ -738,7 +741,7 @@ namespace DRARINIX.MelveTor
                 CoreProfileUtility.VertexData vbo = new CoreProfileUtility.VertexData();
                 vbo.Position = pt;
                 vbo.Color = vect;
-                vbo.bufferElementType = CoreProfileUtility.BufferDataType.VBO;
+                vbo.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
                 vbo.bIsStripResetObj = false;
                 vboData.Add(vbo);
             }
@@ -774,7 +777,7 @@ namespace DRARINIX.MelveTor
 
         public bool SetInstanceGLData(DRARINIXProgress progress, Dictionary<DRARINIX.EnSuiteUIUtility.ShaderProgramCategory, DRARINIX.EnSuiteUIUtility.ICCEShader> shaderList, DRARINIX.EnSuiteUIUtility.ICCEShader activeShader, ref CCEGLRenderData glDataTable, float[] InstanceColor)
         {
-            CreatePickingDetails(EnSuiteUIUtility.ENTITYTYPE.REF_AXIS_PICK_ENTITY, ref glDataTable.mPickInstanceUniqueIdDetail);
+            CreatePickingDetails(EnSuiteUIUtility.ENTITYTYPE.AXIS1D, ref glDataTable.mPickInstanceUniqueIdDetail);
             return true;
         }
 

@@ -68,7 +68,7 @@ namespace DRARINIX.MelveTor
             double[] tempPoint = new double[3];
             // Requires at least one tree node, and it must sit under a FileItemNode, to find the
             // file unit.
-            string unit = ((TreeNodes[0] as RefAxisNode).Parent as FileItemNode).GetFileUnit();
+            CCEUNITS unit = ((TreeNodes[0] as RefAxisNode).Parent as FileItemNode).GetFileUnit();
             double conversion = UnitConvert.GetUnitConversionFactor(unit);
             for (int i = 0; i < 3; i++)
             {

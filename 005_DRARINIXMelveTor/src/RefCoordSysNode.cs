@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.OpenGL;
+using DRARINIX.DisplayUtility;
 using DRARINIX.MelveTor.Properties;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
@@ -99,7 +100,7 @@ namespace DRARINIX.MelveTor
 
         public void DrawNodePreview(DRARINIX.MathUtil.EsTransfMatrix cumulativeMatrix, DISPLAYCONTROLPROFILE profileType, float[] previewColor)
         {
-            if (profileType == DISPLAYCONTROLPROFILE.MESA)
+            if (profileType == DISPLAYCONTROLPROFILE.COMPATIBILITYPROFILE)
             {
                 DrawNodePreview(cumulativeMatrix);
                 return;
@@ -126,7 +127,7 @@ namespace DRARINIX.MelveTor
             {
                 UpdateCsysVBO(fAlpha);
             }
-            DrawRefCsysGL4(DRAWCATEGORY.BASIC3D);
+            DrawRefCsysGL4(DRAWCATEGORY.CC_REGULARRENDER);
             UpdateBoundingBox(GetNodeBoundingBox());
         }
 
@@ -143,6 +144,30 @@ namespace DRARINIX.MelveTor
                 DrawVao(m_ArrowVaoObject, drawType);
             }
             OpenTK.Graphics.OpenGL.GL.Enable(EnableCap.CullFace);
+        }
+
+        /// <summary>
+        /// One VAO of the coordinate system: in the node's pick colour for picking, else in the
+        /// colours of its vertices (red when selected or highlighted).
+        /// </summary>
+        private void DrawVao(CoreProfileUtility.VaoDetails vaoObject, DRAWCATEGORY drawType)
+        {
+            if (drawType == DRAWCATEGORY.isPICK)
+            {
+                DrawForPick(vaoObject);
+                return;
+            }
+            DRARINIXDisplayEdgeShader edgeShader = m_shaderinput.shaderList[ShaderProgramCategory.EDGE] as DRARINIXDisplayEdgeShader;
+            edgeShader.ActivateProgram();
+            if (drawType == DRAWCATEGORY.SELECTED || drawType == DRAWCATEGORY.HIGHLIGHT)
+            {
+                edgeShader.SetShaderColorUniform(1, 0, 0, 1);
+            }
+            CoordinateSystemSettingsOn();
+            CoreProfileUtility.DrawElements(vaoObject);
+            CoordinateSystemSettingsOff();
+            edgeShader.SetShaderColorUniform(0, 0, 0, 1);
+            OpenTK.Graphics.OpenGL.GL.UseProgram(0);
         }
 
         private void CoordinateSystemSettingsOn()
@@ -217,7 +242,7 @@ namespace DRARINIX.MelveTor
                 }
                 VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
-                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
+                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.FanStrip;
                 OpenTK.Vector4 color = new OpenTK.Vector4(0.0f, 0.0f, 1.0f, fAlpha);
                 VertexObject.Color = color;
                 FinalList.Add(VertexObject);
@@ -229,7 +254,7 @@ namespace DRARINIX.MelveTor
             VertexObject1.Position = new OpenTK.Vector3();
             VertexObject1.Normal = new OpenTK.Vector3();
             VertexObject1.bIsStripResetObj = true;
-            VertexObject1.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
+            VertexObject1.bufferElementType = CoreProfileUtility.BufferDataType.FanStrip;
             FinalList.Add(VertexObject1);
 
             for (int i = 0; i < 3; ++i)
@@ -245,7 +270,7 @@ namespace DRARINIX.MelveTor
                 }
                 VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
-                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
+                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.FanStrip;
                 OpenTK.Vector4 color = new OpenTK.Vector4(1.0f, 0.0f, 0.0f, fAlpha);
                 VertexObject.Color = color;
                 FinalList.Add(VertexObject);
@@ -254,7 +279,7 @@ namespace DRARINIX.MelveTor
             VertexObject2.Position = new OpenTK.Vector3();
             VertexObject2.Normal = new OpenTK.Vector3();
             VertexObject2.bIsStripResetObj = true;
-            VertexObject2.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
+            VertexObject2.bufferElementType = CoreProfileUtility.BufferDataType.FanStrip;
             FinalList.Add(VertexObject2);
 
             for (int i = 0; i < 3; ++i)
@@ -270,7 +295,7 @@ namespace DRARINIX.MelveTor
                 }
                 VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
-                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
+                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.FanStrip;
                 OpenTK.Vector4 color = new OpenTK.Vector4(0.0f, 1.0f, 0.0f, fAlpha);
                 VertexObject.Color = color;
 
@@ -280,7 +305,7 @@ namespace DRARINIX.MelveTor
             VertexObject3.Position = new OpenTK.Vector3();
             VertexObject3.Normal = new OpenTK.Vector3();
             VertexObject3.bIsStripResetObj = true;
-            VertexObject3.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_POLYGON;
+            VertexObject3.bufferElementType = CoreProfileUtility.BufferDataType.FanStrip;
             FinalList.Add(VertexObject3);
 
             // The first call creates the buffers and later calls refill them in place. UpdateVBOs
@@ -321,7 +346,7 @@ namespace DRARINIX.MelveTor
                 }
                 VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
-                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
+                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
                 OpenTK.Vector4 color = new OpenTK.Vector4(0.0f, 0.0f, 1.0f, fAlpha);
                 VertexObject.Color = color;
                 FinalList.Add(VertexObject);
@@ -331,7 +356,7 @@ namespace DRARINIX.MelveTor
             VertexObject1.Position = new OpenTK.Vector3();
             VertexObject1.Normal = new OpenTK.Vector3();
             VertexObject1.bIsStripResetObj = true;
-            VertexObject1.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
+            VertexObject1.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
             FinalList.Add(VertexObject1);
 
             for (int i = 0; i < 2; ++i)
@@ -347,7 +372,7 @@ namespace DRARINIX.MelveTor
                 }
                 VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
-                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
+                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
                 OpenTK.Vector4 color = new OpenTK.Vector4(1.0f, 0.0f, 0.0f, fAlpha);
                 VertexObject.Color = color;
                 FinalList.Add(VertexObject);
@@ -357,7 +382,7 @@ namespace DRARINIX.MelveTor
             VertexObject2.Position = new OpenTK.Vector3();
             VertexObject2.Normal = new OpenTK.Vector3();
             VertexObject2.bIsStripResetObj = true;
-            VertexObject2.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
+            VertexObject2.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
             FinalList.Add(VertexObject2);
 
             for (int i = 0; i < 2; ++i)
@@ -373,7 +398,7 @@ namespace DRARINIX.MelveTor
                 }
                 VertexObject.Normal = new OpenTK.Vector3();
                 VertexObject.bIsStripResetObj = false;
-                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
+                VertexObject.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
                 OpenTK.Vector4 color = new OpenTK.Vector4(0.0f, 1.0f, 0.0f, fAlpha);
                 VertexObject.Color = color;
 
@@ -384,7 +409,7 @@ namespace DRARINIX.MelveTor
             VertexObject3.Position = new OpenTK.Vector3();
             VertexObject3.Normal = new OpenTK.Vector3();
             VertexObject3.bIsStripResetObj = true;
-            VertexObject3.bufferElementType = CoreProfileUtility.BufferDataType.ARROW_LINE;
+            VertexObject3.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
             FinalList.Add(VertexObject3);
 
             // The same create-once, update-after rule applies as for the arrow buffer; the count
@@ -494,7 +519,7 @@ namespace DRARINIX.MelveTor
         public bool SetInstanceGLData(DRARINIXProgress progress, Dictionary<ShaderProgramCategory, ICCEShader> shaderList,
             ICCEShader activeShader, ref CCEGLRenderData glDataTable, float[] InstanceColor)
         {
-            CreatePickingDetails(ENTITYTYPE.ENT_REF_COORD_SYSTEM, ref glDataTable.mPickInstanceUniqueIdDetail);
+            CreatePickingDetails(ENTITYTYPE.ENT_COORD_SYSTEM, ref glDataTable.mPickInstanceUniqueIdDetail);
             return true;
         }
 
@@ -844,7 +869,7 @@ namespace DRARINIX.MelveTor
             float[] lineWidth = new float[1];
             // Line width is saved and restored in the same way as in Draw. Preview drawing does
             // not record a display list.
-            DRARINIX.OpenGL.gl.GetFloatv(DRARINIX.OpenGL.gl.GL_LINE_WIDTH, lineWidth);
+            DRARINIX.OpenGL.gl.GetFloatv(DRARINIX.OpenGL.gl._GL_LINE_WIDTH, lineWidth);
 
             DrawCoOrdinateSystem(0.5f);
 
@@ -864,7 +889,7 @@ namespace DRARINIX.MelveTor
             float[] lineWidth = new float[1];
             // Line width is read before drawing and restored afterwards, because DrawCoordinate
             // sets its own thickness.
-            DRARINIX.OpenGL.gl.GetFloatv(DRARINIX.OpenGL.gl.GL_LINE_WIDTH, lineWidth);
+            DRARINIX.OpenGL.gl.GetFloatv(DRARINIX.OpenGL.gl._GL_LINE_WIDTH, lineWidth);
 
             // Key must be convertible to an unsigned integer, otherwise Convert throws.
             uint TempKey = Convert.ToUInt32(Key);

@@ -5,7 +5,6 @@ using DRARINIX.DisplayUtility;
 using DRARINIX.MathUtil;
 using DRARINIX.CoreProfileDisplayUtility;
 
-using DRARINIX.ReadCADExchanges;
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 
@@ -15,19 +14,19 @@ namespace DRARINIX.MelveTor
     /// Reference coordinate system held as a "ReferenceCo-OrdinateSystem" element with Location,
     /// NormalDirection and ReferenceDirection children, each three space-separated doubles.
     /// </summary>
-    public class RefCoordSysObject : DRARINIXDataObjects
+    public class RefCoordSysObject : DRARINIXDataObjects, INodeDataObject, IDataObject
     {
         XmlNode m_CoordSysNode = null;
-        public override UnifiedInterop.NODETYPE GetNodeType() { return NODETYPE.REFERENCEENTITY_COORDSYS; }
-        public override ESDATATYPE GetEsDataType()            { return ESDATATYPE.ESDatum;             }
-        public override ESDATASUBTYPE GetEsDataSubtype(){ return ESDATASUBTYPE.CSys; }
+        public UnifiedInterop.NODETYPE GetNodeType() { return NODETYPE.REFERENCEENTITY_COORDSYS; }
+        public ESDATATYPE GetEsDataType()            { return ESDATATYPE.ESDatum;             }
+        public ESDATASUBTYPE GetEsDataSubtype(){ return ESDATASUBTYPE.CSys; }
 
         /// <summary>
         /// Builds a fresh esData node with the next ID from the parent file and copies the three
         /// texts verbatim, so no unit conversion or renormalising happens on copy. Throws if this
         /// object has no source node or a child element is missing.
         /// </summary>
-        public override DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
+        public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
         {
             EsDataObject esData = ParentFileNode.GetEsDataObject();
             XmlDocument InfoDoc = esData.GetDetailInfoXMLDocument();
@@ -282,7 +281,7 @@ namespace DRARINIX.MelveTor
         /// Replaces the whole element with a transformed copy rather than editing it in place.
         /// Always returns true, including when no element exists.
         /// </summary>
-        public override bool MoveCoordSysNode(double[,] TransMatrix)
+        public bool MoveCoordSysNode(double[,] TransMatrix)
         {
             XmlDocument detailinfoDoc = ((TreeNodes[0] as RefCoordSysNode).Parent as FileItemNode).GetEsDataObject().GetDetailInfoXMLDocument();
             XmlNode CurrentNode = m_esDataNode.SelectSingleNode("ReferenceCo-OrdinateSystem");

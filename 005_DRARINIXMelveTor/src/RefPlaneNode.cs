@@ -313,7 +313,7 @@ namespace DRARINIX.MelveTor {
             float[] lineWidth = new float[1];
             // The current line width is saved so the 1.5 used for the plane does not leak into
             // later drawing.
-            OpenGL.gl.GetFloatv(gl.LINE_WIDTH, lineWidth);
+            OpenGL.gl.GetFloatv(gl._GL_LINE_WIDTH, lineWidth);
 
             float fLinewidth = 1.5f;
             this.DrawRefPlane(0.5f, fLinewidth);
@@ -387,7 +387,7 @@ namespace DRARINIX.MelveTor {
 
             //Get original LineWidth
             float[] lineWidth = new float[1];
-            OpenGL.gl.GetFloatv(gl.LINE_WIDTH, lineWidth);
+            OpenGL.gl.GetFloatv(gl._GL_LINE_WIDTH, lineWidth);
 
             // Key must parse as an unsigned integer, otherwise Convert.ToUInt32 throws. It is
             // pushed first and m_NodeID second, so a pick hit reports the tree key and then the
@@ -431,7 +431,7 @@ namespace DRARINIX.MelveTor {
             // only when the filter has the Ref_Plane bit set.
             EsPoint refPlanePick = this.GetTransformedLocation();                           
 
-          if ((pickFilter & (int)RestrictPick.Ref_Plane) == (int)RestrictPick.Ref_Plane) {              
+          if ((pickFilter & (int)PICKFILTER.PICK_PLANE) == (int)PICKFILTER.PICK_PLANE) {              
               // HybridDictionary.Add throws if an equal key is already present.
               Entiy_PointTable.Add(new Pair(First, this), refPlanePick);
           }
@@ -490,8 +490,12 @@ namespace DRARINIX.MelveTor {
                 OpenTK.Graphics.OpenGL.GL.DeleteVertexArray(m_VaoObject.vaoHandle);
         }
 
+        private void DrawForPick() {
+            DrawForPick(m_VaoObject);
+        }
+
         private void DrawForHighlight() {
-            DRARINIXDisplayEdgeShader solidStipplePointShader = m_shaderinput.shaderList[ShaderProgramCategory.CCEDISPLAYEDGE] as DRARINIXDisplayEdgeShader;
+            DRARINIXDisplayEdgeShader solidStipplePointShader = m_shaderinput.shaderList[ShaderProgramCategory.EDGE] as DRARINIXDisplayEdgeShader;
             solidStipplePointShader.ActivateProgram();
             solidStipplePointShader.SetShaderColorUniform(1, 0, 0, 1);
             double[] lineWidth = new double[1];
@@ -521,7 +525,7 @@ namespace DRARINIX.MelveTor {
         /// the width at 1 when it finishes.
         /// </summary>
         private void DrawForSelect() {
-            DRARINIXDisplayEdgeShader selectionShader = m_shaderinput.shaderList[ShaderProgramCategory.CCEDISPLAYEDGE] as DRARINIXDisplayEdgeShader;
+            DRARINIXDisplayEdgeShader selectionShader = m_shaderinput.shaderList[ShaderProgramCategory.EDGE] as DRARINIXDisplayEdgeShader;
             selectionShader.ActivateProgram();
             selectionShader.SetShaderColorUniform(1, 0, 0, 1);
 
@@ -549,7 +553,7 @@ namespace DRARINIX.MelveTor {
             InstanceColor[2] = CADSettings.m_CADSettings.NeedCADBackGroundColor ? drarinixColor.Blue : 1.0f;
             InstanceColor[3] = falpha;
 
-            DRARINIXDisplayEdgeShader solidStipplePointShader = m_shaderinput.shaderList[ShaderProgramCategory.CCEDISPLAYEDGE] as DRARINIXDisplayEdgeShader;
+            DRARINIXDisplayEdgeShader solidStipplePointShader = m_shaderinput.shaderList[ShaderProgramCategory.EDGE] as DRARINIXDisplayEdgeShader;
             solidStipplePointShader.ActivateProgram();
             solidStipplePointShader.SetShaderColorUniform(InstanceColor[0], InstanceColor[1], InstanceColor[2], InstanceColor[3]);
             double[] lineWidth = new double[1];
@@ -605,7 +609,7 @@ namespace DRARINIX.MelveTor {
         }
 
         public void DrawNodePreview(EsTransfMatrix cumulativeMatrix, DISPLAYCONTROLPROFILE profileType, float[] previewColor) {
-            if (profileType == DISPLAYCONTROLPROFILE.GLOPENGL) {
+            if (profileType == DISPLAYCONTROLPROFILE.COMPATIBILITYPROFILE) {
                 DrawNodePreview(cumulativeMatrix);
             } else {
                 DrawNodePreviewCoreProfile(cumulativeMatrix);
@@ -645,7 +649,7 @@ namespace DRARINIX.MelveTor {
 
         private void DrawReferencePlaneGL4(DRAWCATEGORY drawType, float falpha) {
             switch (drawType) {
-                case DRAWCATEGORY.PICK:
+                case DRAWCATEGORY.isPICK:
                     DrawForPick();
                     break;
 
@@ -689,7 +693,7 @@ namespace DRARINIX.MelveTor {
                 CoreProfileUtility.VertexData buf = new CoreProfileUtility.VertexData();
                 buf.Position = point3d;
                 buf.Color = color;
-                buf.bufferElementType = CoreProfileUtility.BufferDataType.lineside;
+                buf.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
                 buf.bIsStripResetObj = false;
                 pPlaneData.Add(buf);
             }
@@ -719,7 +723,7 @@ namespace DRARINIX.MelveTor {
                 CoreProfileUtility.VertexData buf = new CoreProfileUtility.VertexData();
                 buf.Position = point3d;
                 buf.Color = color;
-                buf.bufferElementType = CoreProfileUtility.BufferDataType.lineside;
+                buf.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
                 buf.bIsStripResetObj = false;
                 pPlaneData.Add(buf);
             }
@@ -834,7 +838,7 @@ namespace DRARINIX.MelveTor {
         }
 
         public bool SetInstanceGLData(DRARINIXProgress progress, Dictionary<ShaderProgramCategory, ICCEShader> shaderList, ICCEShader activeShader, ref CCEGLRenderData glDataTable, float[] InstanceColor) {
-            CreatePickingDetails((ENTITYTYPE)(DRARINIXEntity.CCEPLANE), ref glDataTable.mPickInstanceUniqueIdDetail);
+            CreatePickingDetails(ENTITYTYPE.REFPLANE, ref glDataTable.mPickInstanceUniqueIdDetail);
             return true;
         }
 

@@ -12,7 +12,7 @@ namespace DRARINIX.MelveTor
     /// ReferenceDirection) under a ReferencePlane element of its esData node; m_RefPlaneNode points
     /// at that element.
     /// </summary>
-    public class RefPlaneObject : DRARINIXDataObjects, INodeDataObject
+    public class RefPlaneObject : DRARINIXDataObjects, INodeDataObject, IDataObject
     {
         private XmlNode m_RefPlaneNode;
 

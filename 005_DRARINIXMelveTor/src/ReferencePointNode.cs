@@ -19,7 +19,7 @@ using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
 
 namespace DRARINIX.MelveTor
 {
-    public unsafe partial class ReferencePointNode : DisplayItemNode, IReferenceEntity, IReferenceEntityPoint
+    public unsafe partial class ReferencePointNode : DisplayItemNode, IDisplayTreeNode, IReferenceEntity, IReferenceEntityPoint, ITreeNodeInterface, ITreeNodeGLInterface, ITreeNode1
     {
         #region Data Members
         /// <summary>
@@ -175,7 +175,7 @@ namespace DRARINIX.MelveTor
             UpdateBoundingBox(BBox);
         }
 
-        public override bool RenderNode(ENTITYTYPE nEntityType, float[] InstanceColor, bool bPushNodeID, bool bRenderTranspEnt)
+        public bool RenderNode(ENTITYTYPE nEntityType, float[] InstanceColor, bool bPushNodeID, bool bRenderTranspEnt)
         {
             return true;
         }
@@ -236,7 +236,7 @@ namespace DRARINIX.MelveTor
             }
             float[] OldLWith = new float[1];
 
-            gl.GetFloatv(gl.GL_LINE_WIDTH, OldLWith);
+            gl.GetFloatv(gl._GL_LINE_WIDTH, OldLWith);
             DrawRefPoint(0.5f);
             gl.LineWidth(OldLWith[0]);
         }
@@ -277,7 +277,7 @@ namespace DRARINIX.MelveTor
 
                 GlUtility.GlSettingsON();
                 float[] OldLWith = new float[1];
-                gl.GetFloatv(gl.GL_LINE_WIDTH, OldLWith);
+                gl.GetFloatv(gl._GL_LINE_WIDTH, OldLWith);
 
                 // The node key and node ID are pushed as two selection names around the point so
                 // picking can resolve both. The key must be numeric.
@@ -490,7 +490,7 @@ namespace DRARINIX.MelveTor
 
         public void DrawNodePreview(EsTransfMatrix cumulativeMatrix, DISPLAYCONTROLPROFILE profileType, float[] previewColor)
         {
-            if (profileType == DISPLAYCONTROLPROFILE.FIXED)
+            if (profileType == DISPLAYCONTROLPROFILE.COMPATIBILITYPROFILE)
             {
                 DrawNodePreview(cumulativeMatrix);
                 return;
@@ -524,14 +524,54 @@ namespace DRARINIX.MelveTor
             UpdateBoundingBox(GetNodeBoundingBox());
         }
 
+        private void DrawForPick()
+        {
+            DrawForPick(m_VaoObject);
+        }
+
+        /// <summary>
+        /// The point in red, over what lies in front of it.
+        /// </summary>
+        private void DrawForSelectHighlight()
+        {
+            DrawPoint(new float[] { 1, 0, 0, 1 });
+        }
+
+        /// <summary>
+        /// The point in the colours of its vertex, as UpdatePointVBO set them.
+        /// </summary>
+        private void DrawForDisplay()
+        {
+            DrawPoint(null);
+        }
+
+        private void DrawPoint(float[] color)
+        {
+            DRARINIXDisplayEdgeShader pointShader = m_shaderinput.shaderList[ShaderProgramCategory.EDGE] as DRARINIXDisplayEdgeShader;
+            pointShader.ActivateProgram();
+            if (color != null)
+            {
+                pointShader.SetShaderColorUniform(color[0], color[1], color[2], color[3]);
+            }
+            OpenTK.Graphics.OpenGL.GL.PointSize(3);
+            CoreProfileUtility.BlendON();
+            CoreProfileUtility.PointSmooth_ON();
+            CoreProfileUtility.DrawElements(m_VaoObject);
+            CoreProfileUtility.PointSmooth_OFF();
+            CoreProfileUtility.BlendOFF(OpenTK.Graphics.OpenGL.DepthFunction.Lequal);
+            OpenTK.Graphics.OpenGL.GL.PointSize(1);
+            pointShader.SetShaderColorUniform(0, 0, 0, 1);
+            OpenTK.Graphics.OpenGL.GL.UseProgram(0);
+        }
+
         private void DrawRefPointGL4(DRAWCATEGORY drawType)
         {
-            if (drawType == DRAWCATEGORY.PICKING)
+            if (drawType == DRAWCATEGORY.isPICK)
             {
                 DrawForPick();
                 return;
             }
-            if (drawType == DRAWCATEGORY.SELECT || drawType == DRAWCATEGORY.HIGHLIGHT)
+            if (drawType == DRAWCATEGORY.SELECTED || drawType == DRAWCATEGORY.HIGHLIGHT)
             {
                 DrawForSelectHighlight();
                 return;
@@ -566,7 +606,7 @@ namespace DRARINIX.MelveTor
                 VertexData vertPoint = new VertexData();
                 vertPoint.Position = point;
                 vertPoint.Color = vecColor;
-                vertPoint.bufferElementType = BufferDataType.ATTRIB_PROFILE_COLOUR_INDEX;
+                vertPoint.bufferElementType = BufferDataType.Point;
                 vertPoint.bIsStripResetObj = false;
                 vertexBuffer.Add(vertPoint);
             }
@@ -595,7 +635,7 @@ namespace DRARINIX.MelveTor
                 VertexData vertPoint = new VertexData();
                 vertPoint.Position = point;
                 vertPoint.Color = vecColor;
-                vertPoint.bufferElementType = BufferDataType.ATTRIB_PROFILE_WIREFRAME;
+                vertPoint.bufferElementType = BufferDataType.Point;
                 vertPoint.bIsStripResetObj = false;
                 vertexBuffer.Add(vertPoint);
             }

@@ -211,7 +211,7 @@ namespace DRARINIX.MelveTor
             Vdata.Position = new OpenTK.Vector3((float)position[0], (float)position[1], (float)position[2]);
             DRARINIXColor color = GetColor();
             Vdata.Color = new OpenTK.Vector4((float)color.Red, (float)color.Blue, (float)color.Green, 1);
-            Vdata.bufferElementType = BufferDataType.PointList;
+            Vdata.bufferElementType = BufferDataType.Point;
             Vdata.bIsStripResetObj = false;
             List<VertexData> VertexDataCollection = new List<VertexData>();
             VertexDataCollection.Add(Vdata);

@@ -11,7 +11,7 @@ namespace DRARINIX.MelveTor
     /// Sketch folder node; the ITreeNode members are implemented explicitly and forward to the
     /// inherited methods of the same name.
     /// </summary>
-    public class SketchFolderItemNode : FolderItemNode, ISketchFolderItemNode
+    public class SketchFolderItemNode : FolderItemNode, ISketchFolderItemNode, ITreeNode
     {
         public SketchFolderItemNode()
         {
@@ -28,6 +28,13 @@ namespace DRARINIX.MelveTor
         public unsafe void SetReferencePlaneData(double* Location_in, double* ReferenceDirection_in, double* NormalDirection_in)
         {
             ;
+        }
+
+        /// <summary>
+        /// SetReferencePlaneData stores nothing, so the caller's buffers are left as they are.
+        /// </summary>
+        public unsafe void GetReferencePlaneData(ref double* Location_out, ref double* ReferenceDirection_out, ref double* NormalDirection_out)
+        {
         }
 
         unsafe void ITreeNode.AddMetaProperty(sbyte* Property_in, sbyte* Value_in, UNITS ValueUnits_in, VALUE_TYPE ValueType)

@@ -19,7 +19,7 @@ using OpenTK;
 
 namespace DRARINIX.MelveTor
 {
-  public class TesselationItemNode : DRARINIXTreeNode, ITesselationItemNode
+  public class TesselationItemNode : DRARINIXTreeNode, ITesselationItemNode, ITreeNode, ITreeNodeInterface
   {
     #region Member Definitions
     private TesselationItemObject m_OrginalTesselationObj;
@@ -433,25 +433,25 @@ namespace DRARINIX.MelveTor
     {
       // When the wire filter matches an edge id the method returns at once, so the face, body and
       // product entries are not added for that pick.
-      if ((((pickFilter & (int)ResolvePickEnt.Wire) == (int)ResolvePickEnt.Wire)) && (this.isEdge(First)))
+      if ((((pickFilter & (int)PICKFILTER.PICK_EDGE) == (int)PICKFILTER.PICK_EDGE)) && (this.isEdge(First)))
       {
         // HybridDictionary.Add throws on a duplicate key, so the same id and node pair must not be
         // picked twice into one table.
         Entiy_PointTable.Add(new Pair(First, this), EntityInterSecPoint);
         return;
       }
-      if ((((pickFilter & (int)ResolvePickEnt.Face) == (int)ResolvePickEnt.Face)) && (this.isFace(First)))
+      if ((((pickFilter & (int)PICKFILTER.PICK_FACE) == (int)PICKFILTER.PICK_FACE)) && (this.isFace(First)))
       {
         Entiy_PointTable.Add(new Pair(First, this), EntityInterSecPoint);
       }
-      if (((pickFilter & (int)ResolvePickEnt.Body) == (int)ResolvePickEnt.Body))
+      if (((pickFilter & (int)PICKFILTER.PICK_BODY) == (int)PICKFILTER.PICK_BODY))
       {
         Entiy_PointTable.Add(new Pair(m_NodeID, this), EntityInterSecPoint);
       }
       // The second clause already needs the product bit, which the first clause checks alone, so
       // only the product bit decides this branch.
-      if (((pickFilter & (int)ResolvePickEnt.Product) == (int)ResolvePickEnt.Product) ||
-          (((pickFilter & (int)ResolvePickEnt.Product) == (int)ResolvePickEnt.Product) && (IsSelectOther != false)))
+      if (((pickFilter & (int)PICKFILTER.PICK_DOCUMENT) == (int)PICKFILTER.PICK_DOCUMENT) ||
+          (((pickFilter & (int)PICKFILTER.PICK_DOCUMENT) == (int)PICKFILTER.PICK_DOCUMENT) && (IsSelectOther != false)))
       {
         AddFileItemNodes(ref Entiy_PointTable, this, EntityInterSecPoint);
       }
@@ -850,8 +850,8 @@ namespace DRARINIX.MelveTor
     {
       // Culling is turned off and two-sided lighting is on for the preview, so back faces still
       // show. Both settings are restored at the end.
-      gl.Disable(EnableCap.CullFace);
-      gl.LightModeli(LightModelParameter.LightModelTwoSide, 1);
+      gl.Disable(gl.GL_CULL_FACE);
+      gl.LightModeli(gl.LIGHT_MODEL_TWO_SIDE, 1);
 
       GlUtility.SetGLTransformationMatrix(cumulativeMatrix.MATRIX1D);
 
@@ -860,8 +860,8 @@ namespace DRARINIX.MelveTor
 
       GlUtility.SetGLCurrentMatrix();
 
-      gl.Enable(EnableCap.CullFace);
-      gl.LightModeli(LightModelParameter.LightModelTwoSide, 0);
+      gl.Enable(gl.GL_CULL_FACE);
+      gl.LightModeli(gl.LIGHT_MODEL_TWO_SIDE, 0);
     }
 
     public int GetEquivalentGeomID(uint GlFaceID)
@@ -915,7 +915,7 @@ namespace DRARINIX.MelveTor
       {
         case ENTITYTYPE.FACE:
           RenderAllTesselationFace(nodeGLId, InstanceColor); break;
-        case ENTITYTYPE.WIRE:
+        case ENTITYTYPE.ENT_WIRE_EDGE:
           retVal = RenderAllTesselationEdge(nodeGLId); break;
         case ENTITYTYPE.POINT:
           retVal = false; break;
@@ -933,17 +933,17 @@ namespace DRARINIX.MelveTor
 
     public ENTITYTYPE GetEntityType(int nEntityID)
     {
-      ENTITYTYPE entityType = ENTITYTYPE.UNKNOWN;
+      ENTITYTYPE entityType = ENTITYTYPE.ET_UNKNOWN;
       switch (this.GetNodeType())
       {
         case NODETYPE.TESSELATION_FACESET:
           if (NodeID == nEntityID)
           {
-            entityType = ENTITYTYPE.BODY;
+            entityType = ENTITYTYPE.MODELBODY;
           }
           else if (isEdge(nEntityID))
           {
-            entityType = ENTITYTYPE.WIRE;
+            entityType = ENTITYTYPE.ENT_WIRE_EDGE;
           }
           else
           {
@@ -956,11 +956,11 @@ namespace DRARINIX.MelveTor
         case NODETYPE.TESSELATION_LINESET:
           if (NodeID == nEntityID)
           {
-            entityType = ENTITYTYPE.BODY;
+            entityType = ENTITYTYPE.MODELBODY;
           }
           else if (isEdge(nEntityID))
           {
-            entityType = ENTITYTYPE.WIRE;
+            entityType = ENTITYTYPE.ENT_WIRE_EDGE;
           }
           break;
 
@@ -1313,7 +1313,7 @@ namespace DRARINIX.MelveTor
         // dictionary enumerator gets the n-th entry of the edge id list; both must hold the same
         // count and order.
         uint uniqueId = m_TesselationedgegList[enumIndex];
-        AddIdToPickLists(id, uniqueId, nodeId, ENTITYTYPE.WIRE,
+        AddIdToPickLists(id, uniqueId, nodeId, ENTITYTYPE.ENT_WIRE_EDGE,
                           ref instanceUniqueIdDetail, ref positionSortedColorEntityIdList);
         enumIndex++;
       }

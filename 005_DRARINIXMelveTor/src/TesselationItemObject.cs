@@ -18,7 +18,7 @@ namespace DRARINIX.MelveTor
     /// edges built over them. Faces and edges are ranges of consecutive strips, so strips must be
     /// created in the order the faces and edges are later closed.
     /// </summary>
-    public class TesselationItemObject:DRARINIXDataObjects, INodeDataObject
+    public class TesselationItemObject:DRARINIXDataObjects, INodeDataObject, IDataObject
     {
         #region Member Variables
         //This class holds unique vertices and normals. The indices 
@@ -515,7 +515,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
         {
-            DRARINIXDataObjects orginalDataObject = ParentFileNode.OriginalDataObject;
+            DRARINIXItemObjects orginalDataObject = ParentFileNode.OriginalDataObject;
             EsDataObject esData = ParentFileNode.GetEsDataObject();
             XmlDocument detailDocument = esData.GetDetailInfoXMLDocument();
 

@@ -21,7 +21,7 @@ namespace DRARINIX.MelveTor
 			m_Color.Green = -1;
 			m_Color.Blue = -1;
 			// Meter is the default until SetFileUnit passes on the root file's unit.
-			m_eRootFileUnit = CCEUNITS.Meter;
+			m_eRootFileUnit = CCEUNITS.Meters;
 			m_ParentTessObject = null;
 		}
 		/// <summary>

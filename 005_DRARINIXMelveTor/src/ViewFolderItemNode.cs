@@ -7,7 +7,7 @@ namespace DRARINIX.MelveTor
     /// Tree node for a view folder that exposes the base node's property and source ID setters
     /// through the interop interface.
     /// </summary>
-    public class ViewFolderItemNode : FolderItemNode, UnifiedInterop.IViewFolderItemNode
+    public class ViewFolderItemNode : FolderItemNode, UnifiedInterop.IViewFolderItemNode, UnifiedInterop.ITreeNode
     {
         public ViewFolderItemNode()
         {

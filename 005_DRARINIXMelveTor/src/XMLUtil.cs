@@ -11,6 +11,12 @@ namespace DRARINIX.MelveTor
 	public class XMLUtil
 	{
 		/// <summary>
+		/// Element of one entity in a collection keyed by DataID (a sheet's TransformedEntities, the
+		/// Overrides of a detail document).
+		/// </summary>
+		public const string ChildNode = "ChildNode";
+
+		/// <summary>
 		/// Splits str at each seperator and converts every piece by typecode. Only Int32 and Double
 		/// are added, so any other type code gives an empty list. An empty string also gives an
 		/// empty list.
