@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using DRARINIX.LorlaLio;
+using Infragistics.Win.UltraWinTabControl;
 using Xunit;
 
 namespace EnSuite.Tests
@@ -42,6 +43,52 @@ namespace EnSuite.Tests
                 Assert.Equal("Output File Type", shownTitle);
                 Assert.Equal(DialogResult.No, answer);
                 Assert.True(isChecked);
+            }
+        }
+
+        // A wizard steps its pages with the tab control's wizard actions, as the licence and registration wizards do;
+        // the base shows Prev after the first page, hides Next on the last and names the close button Finish there.
+        class ThreePageWizard : DRARINIXWizard
+        {
+            public ThreePageWizard()
+            {
+                // As the wizards' designer code adds their pages.
+                drarinixTabControl1.BeginInit();
+                foreach (string page in new[] { "Welcome", "Details", "Done" })
+                    drarinixTabControl1.Tabs.Add(page, page);
+                drarinixTabControl1.EndInit();
+                drarinixButtonNext.Click += delegate { drarinixTabControl1.PerformAction(UltraTabControlAction.SelectNextWizardTab); };
+                drarinixButtonPrev.Click += delegate { drarinixTabControl1.PerformAction(UltraTabControlAction.SelectPreviousWizardTab); };
+            }
+
+            public Button Next { get { return drarinixButtonNext; } }
+
+            public Button Prev { get { return drarinixButtonPrev; } }
+        }
+
+        [Fact]
+        public void TheWizardStepsNextAndPrev()
+        {
+            using (ThreePageWizard wizard = new ThreePageWizard())
+            {
+                wizard.Show();
+                Assert.Equal(0, wizard.GetCurrentTabIndex());
+                Assert.False(wizard.Prev.Visible);
+
+                wizard.Next.PerformClick();
+                Assert.Equal(1, wizard.GetCurrentTabIndex());
+                Assert.True(wizard.Prev.Visible);
+                Assert.Equal("Close", wizard.FinishText);
+
+                wizard.Next.PerformClick();
+                Assert.Equal("Done", wizard.GetCurrentTabText());
+                Assert.False(wizard.Next.Visible);
+                Assert.Equal("Finish", wizard.FinishText);
+
+                wizard.Prev.PerformClick();
+                Assert.Equal(1, wizard.GetCurrentTabIndex());
+                Assert.True(wizard.Next.Visible);
+                Assert.Equal("Close", wizard.FinishText);
             }
         }
 
