@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using UnifiedInterop;
-using DRARINIX.DRARINIXDataObjects;
 
 namespace DRARINIX.MelveTor.PMI
 {
@@ -35,6 +34,11 @@ namespace DRARINIX.MelveTor.PMI
         {
             // Identifies this object to UnifiedInterop as a datum feature node.
             return NODETYPE.PMI_DATUM_FEATURE;
+        }
+
+        public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
+        {
+            return ClonePMIEntityObject(new PMIDatumFeatureObject(), ParentFileNode);
         }
 
         #endregion DataObject methods

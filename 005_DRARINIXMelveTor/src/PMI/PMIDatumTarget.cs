@@ -229,7 +229,7 @@ namespace DRARINIX.MelveTor.PMI
             GlUtility.GlSettingsON();
 
             float[] linewidth = new float[1];
-            gl.GetFloatv(gl.GL_LINE_WIDTH, linewidth);
+            gl.GetFloatv(gl._GL_LINE_WIDTH, linewidth);
 
             // Key must parse as an unsigned integer or this throws.
             uint listId = Convert.ToUInt32(Key);
@@ -347,6 +347,42 @@ namespace DRARINIX.MelveTor.PMI
         public IPMITextStyle CreateTextStyle()
         {
             return null;
+        }
+
+        public void SetPMIPlane(PMIPlane PMIPlane_in)
+        {
+        }
+
+        public void SetBasePoint(PMIPoint BasePoint_in)
+        {
+        }
+
+        public void SetAnchorPosition(PMIAnchorPosition AnchorPosition_in)
+        {
+        }
+
+        public void SetTargetSizeTextDisplayType(PMIDATUM_TARGETSIZE_TEXTDISPLAY TargetDisplayType_in)
+        {
+        }
+
+        public void SetOrientationAngle(double OrientationAngle_in)
+        {
+        }
+
+        public unsafe void SetSizeText(sbyte* SizeText_in)
+        {
+        }
+
+        public void SetTargetAreaDisplayed(PMIBOOLTYPE IsTargetAreaDisplayed_in)
+        {
+        }
+
+        public void SetTargetSymbolVisibility(PMIBOOLTYPE IsTargetSymbolDisplayed_in)
+        {
+        }
+
+        public void SetMovable(PMIBOOLTYPE IsMovable_in)
+        {
         }
 
         public PMIAnchorPosition GetAnchorPosition()
@@ -1621,7 +1657,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 // Without interruptions the whole leader, including the stub start, is drawn as
                 // one strip.
-                gl.Begin(gl.GL_LINE_STRIP);
+                gl.Begin(gl._GL_LINE_STRIP);
                 gl.Color4f(LeaderColor[0], LeaderColor[1], LeaderColor[2], LeaderColor[3]);
                 for (int i = 0; i < pointCollection.Count; i++)
                 {

@@ -22,6 +22,11 @@ namespace DRARINIX.MelveTor.PMI
 			return UnifiedInterop.NODETYPE.PMI_DATUM_TARGET;
 		}
 
+		public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
+		{
+			return ClonePMIEntityObject(new PMIDatumTargetObject(), ParentFileNode);
+		}
+
 		internal void DeleteNodeObjectData()
 		{
 			this.DatumTargetXMLNode = null;

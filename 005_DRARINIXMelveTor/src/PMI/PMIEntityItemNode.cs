@@ -8,7 +8,6 @@ using DRARINIX.MelveTor.PMI;
 using Infragistics.Win.UltraWinTree;
 using System.Windows.Forms;
 using Infragistics.Win;
-using DRARINIX.Entity;
 
 namespace DRARINIX.MelveTor.PMI
 {
@@ -162,6 +161,26 @@ namespace DRARINIX.MelveTor.PMI
             return thickness;
         }
 
+
+        /// <summary>
+        /// A PMI entity grows its bounding box while it is drawn, so there is nothing to compute
+        /// apart from the display.
+        /// </summary>
+        public void DisplayBBoxComputationAlone()
+        {
+        }
+
+        public DRARINIX.EnSuiteUIUtility.ENTITYTYPE GetEntityType(int nEntityID)
+        {
+            return DRARINIX.EnSuiteUIUtility.ENTITYTYPE.PMIITEM;
+        }
+
+        /// <summary>
+        /// PMI is annotation, not solid geometry, so it adds nothing to the box without wires.
+        /// </summary>
+        public void GetNodeBoundingBoxWithoutWire(ref DRARINIX.EnSuiteUIUtility.Box3D BBoxWithoutWire)
+        {
+        }
 
         unsafe void UnifiedInterop.IPMIEntityItemNode.SetPMIStandard(sbyte* PMIStandard_in)
         {

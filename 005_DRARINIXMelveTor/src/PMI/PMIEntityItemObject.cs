@@ -2,9 +2,6 @@ using System;
 using System.Xml;
 using DRARINIX.MelveTor;
 using UnifiedInterop;
-using DRARINIX.PersistentDataBase;
-using DRARINIX.PersistentDataBase.PersistentPMIData;
-using DRARINIX.Javascript.JavascriptObjects.Geometry;
 
 namespace DRARINIX.MelveTor.PMI
 {
@@ -18,6 +15,22 @@ namespace DRARINIX.MelveTor.PMI
         public void SetPMIEntityXmlNode(XmlNode pmiEntityNode)
         {
             this.pmiEntityNode = pmiEntityNode;
+        }
+
+        /// <summary>
+        /// Copies this entity's esData node, its metadata included, into the parent file's detail
+        /// document under the next id, and hands the copy to the clone object.
+        /// </summary>
+        protected DRARINIXDataObjects ClonePMIEntityObject(PMIEntityItemObject CloneObject, FileItemNode ParentFileNode)
+        {
+            EsDataObject parentFileOwnerObj = ParentFileNode.GetEsDataObject();
+            XmlDocument detailInfo = parentFileOwnerObj.GetDetailInfoXMLDocument();
+            XmlNode esDataNodeClone = detailInfo.ImportNode(m_esDataNode, true);
+            esDataNodeClone.Attributes["esId"].Value = parentFileOwnerObj.GetNextID().ToString();
+            parentFileOwnerObj.AddesData(esDataNodeClone);
+            (CloneObject as IDataObject).SetEsDataXMLNode(esDataNodeClone);
+            CloneObject.ISMODIFIED = ISMODIFIED;
+            return CloneObject;
         }
 
         public DRARINIXColor GetColor()

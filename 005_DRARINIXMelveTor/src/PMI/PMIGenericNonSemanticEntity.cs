@@ -8,7 +8,6 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor.Properties;
 using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
-using DisplayUtility;
 using UnifiedInterop;
 using DRARINIX;
 
@@ -159,6 +158,24 @@ namespace DRARINIX.MelveTor.PMI
         /// </param>
         public void SetPMIType(PMITYPE PMIType_in)
         {
+        }
+
+        public void SetPMIPlane(PMIPlane PMIPlane_in)
+        {
+        }
+
+        public void SetIsFlatToScreen(PMIBOOLTYPE Screen_in)
+        {
+        }
+
+        public unsafe IPMITextData AddTextData(sbyte* Text_in)
+        {
+            return null;
+        }
+
+        public IPMINonTextData AddNonTextData(PMINONTEXTDATATYPE NonTextDataType_in)
+        {
+            return null;
         }
 
         /// <summary>
@@ -498,7 +515,7 @@ namespace DRARINIX.MelveTor.PMI
             // The current line width is read before the list is opened and restored inside it.
             // Annotations always draw at width 1 without changing the width seen by whatever is
             // drawn after the list.
-            gl.GetFloatv(gl.GL_LINE_WIDTH, linewidth);
+            gl.GetFloatv(gl._GL_LINE_WIDTH, linewidth);
             uint Key = Convert.ToUInt32((this).Key);
             GlUtility.CreateNewList(l);
             // Two names are pushed, the tree key first and the node ID second, so a GL selection
@@ -743,7 +760,7 @@ namespace DRARINIX.MelveTor.PMI
                         DrawAngularGDT(Location, height, ColorData, xdir, ydir);
                         break;
                     case "⌯":
-                        DRARINIX.DisplayUtility.GlUtility.DrawPMISymbolSymmetry(Location, ColorData, gltransformation);
+                        DRARINIX.DisplayUtility.GlUtility.DrawPMISymbolSymmetry(Location, ColorData, gltransformation, 0);
                         break;
                     case "↗":
                         DrawCircularRunOut(Location, height, ColorData, gltransformation);
@@ -831,10 +848,10 @@ namespace DRARINIX.MelveTor.PMI
                             break;
                         }
                     case "≤":
-                        DRARINIX.DisplayUtility.GlUtility.DrawPMISymbolLessthanOrEqual(Location, ColorData, gltransformation);
+                        DRARINIX.DisplayUtility.GlUtility.DrawPMISymbolLessthanOrEqual(Location, ColorData, gltransformation, 0);
                         break;
                     case "≥":
-                        DRARINIX.DisplayUtility.GlUtility.DrawPMISymbolGreaterthanOrEqual(Location, ColorData, gltransformation);
+                        DRARINIX.DisplayUtility.GlUtility.DrawPMISymbolGreaterthanOrEqual(Location, ColorData, gltransformation, 0);
                         break;
                     case "µ":
                         char c1 = Convert.ToChar(0xB5);
@@ -910,7 +927,7 @@ namespace DRARINIX.MelveTor.PMI
                             break;
                         }
                     case "\uF000":
-                        DRARINIX.DisplayUtility.GlUtility.DrawPMISymbolFlatness(Location, ColorData, gltransformation);
+                        DRARINIX.DisplayUtility.GlUtility.DrawPMISymbolFlatness(Location, ColorData, gltransformation, 0);
                         break;
                     default:
                         DRARINIX.DisplayUtility.GlUtility.Draw3DAnnotationNotes(Location, ColorData, text, gltransformation, Direction);
@@ -1432,7 +1449,7 @@ namespace DRARINIX.MelveTor.PMI
                         polylineType == PMIPOLYLINETYPE.POLYGON)
                     {
                         gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
-                        gl.Begin(gl.GL_LINE_LOOP);
+                        gl.Begin(gl.LINE_LOOP);
                         for (int i = 0; i < Point3DList.Count; i++)
                         {
                             gl.Vertex3dv((double[])Point3DList[i]);
@@ -1445,12 +1462,12 @@ namespace DRARINIX.MelveTor.PMI
                     GlUtility.DrawPolyLineData(Point3DList, ColorData);
                     return;
             }
-            gl.Enable(gl.GL_LINE_STIPPLE);
+            gl.Enable(gl._GL_LINE_STIPPLE);
             if (polylineType == PMIPOLYLINETYPE.RECTANGLE || polylineType == PMIPOLYLINETYPE.LOOP ||
                         polylineType == PMIPOLYLINETYPE.POLYGON)
             {
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
-                gl.Begin(gl.GL_LINE_LOOP);
+                gl.Begin(gl.LINE_LOOP);
                 for (int i = 0; i < Point3DList.Count; i++)
                 {
                     gl.Vertex3dv((double[])Point3DList[i]);
@@ -1461,7 +1478,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 GlUtility.DrawPolyLineData(Point3DList, ColorData);
             }
-            gl.Disable(gl.GL_LINE_STIPPLE);
+            gl.Disable(gl._GL_LINE_STIPPLE);
         }
 
         unsafe private void Draw_PolygonGraphicData(IPMIPolygonGraphicData graphicsObj, float[] ColorData)
@@ -1552,7 +1569,7 @@ namespace DRARINIX.MelveTor.PMI
                             {
                                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                                 gl.Disable(gl.GL_CULL_FACE);
-                                gl.Begin(gl.GL_POLYGON);
+                                gl.Begin(gl.POLYGON);
                                 for (int j = 0; j < vertexIndices; j++)
                                 {
                                     gl.Vertex3dv((double[])Point3DList[vPoint[j]]);
@@ -1717,9 +1734,9 @@ namespace DRARINIX.MelveTor.PMI
             if (pmilineType != PMILINETYPE.LINE_SOLID)
             {
                 gl.LineStipple(4, 0xAAAA);
-                gl.Enable(gl.GL_LINE_STIPPLE);
+                gl.Enable(gl._GL_LINE_STIPPLE);
                 GlUtility.DrawDimensionArc(TransformedCentrePoint, StartPoint, EndPoint, TransformedPointList, ColorData, false);
-                gl.Disable(gl.GL_LINE_STIPPLE);
+                gl.Disable(gl._GL_LINE_STIPPLE);
             }
             else
             {
@@ -2015,7 +2032,7 @@ namespace DRARINIX.MelveTor.PMI
         private void DrawUnFilledSquare(ArrayList PointList, float[] ColorData)
         {
             gl.Color3f(ColorData[0], ColorData[1], ColorData[2]);
-            gl.Begin(gl.GL_LINE_LOOP);
+            gl.Begin(gl.LINE_LOOP);
             for (int i = 0; i < PointList.Count; i++)
             {
                 gl.Vertex3dv(PointList[i] as double[]);
@@ -2027,7 +2044,7 @@ namespace DRARINIX.MelveTor.PMI
 
             gl.Disable(gl.GL_CULL_FACE);
             gl.Color3f(ColorData[0], ColorData[1], ColorData[2]);
-            gl.Begin(gl.GL_POLYGON);
+            gl.Begin(gl.POLYGON);
             for (int i = 0; i < PointList.Count; i++)
             {
                 gl.Vertex3dv(PointList[i] as double[]);
@@ -2089,7 +2106,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             gl.Disable(gl.GL_CULL_FACE);
             gl.Color3f(ColorData[0], ColorData[1], ColorData[2]);
-            gl.Begin(gl.GL_POLYGON);
+            gl.Begin(gl.POLYGON);
             for (int i = 0; i < PointList.Count; i++)
             {
                 gl.Vertex3dv(PointList[i] as double[]);
@@ -2180,7 +2197,7 @@ namespace DRARINIX.MelveTor.PMI
                 // the skeletal triangle, so it may show from one side only.
                 case PMISYMBOLTYPE.TRIANGLE:
                     gl.Color3f(ColorData[0], ColorData[1], ColorData[2]);
-                    gl.Begin(gl.GL_POLYGON);
+                    gl.Begin(gl.POLYGON);
                     for (int i = 0; i < PointList.Count; i++)
                     {
                         gl.Vertex3dv(PointList[i] as double[]);
@@ -2190,7 +2207,7 @@ namespace DRARINIX.MelveTor.PMI
                 case PMISYMBOLTYPE.BLANKED_TRIANGLE:
                 case PMISYMBOLTYPE.MANIPULATOR_TRIANGLE:
                     gl.Color3f(ColorData[0], ColorData[1], ColorData[2]);
-                    gl.Begin(gl.GL_LINE_LOOP);
+                    gl.Begin(gl.LINE_LOOP);
                     for (int i = 0; i < PointList.Count; i++)
                     {
                         gl.Vertex3dv(PointList[i] as double[]);
@@ -2207,7 +2224,7 @@ namespace DRARINIX.MelveTor.PMI
 
             gl.Disable(gl.GL_CULL_FACE);
             gl.Color3f(ColorData[0], ColorData[1], ColorData[2]);
-            gl.Begin(gl.GL_POLYGON);
+            gl.Begin(gl.POLYGON);
             for (int i = 0; i < PointList.Count; i++)
             {
                 gl.Vertex3dv(PointList[i] as double[]);

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
-using DRARINIX.ExceptionManager;
-using DRARINIX.CADExchangerCore;
 using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.UltraWinTree;
-using DRARINIX.UndoRedoManager;
 using DRARINIX.MathUtil;
 
 namespace DRARINIX.MelveTor.PMI
@@ -15,7 +12,7 @@ namespace DRARINIX.MelveTor.PMI
     /// <summary>
     /// Contains methods to access and modify the imported PMIEntity data (PMIGenericNonSemanticEntity)  
     /// </summary>
-    public class PMIGenericNonSemanticEntityObject : PMIEntityItemObject, INodeDataObject
+    public class PMIGenericNonSemanticEntityObject : PMIEntityItemObject, INodeDataObject, IDataObject
     {
         XmlNode pmiGenericNonSemanticNode = null;
 
@@ -74,16 +71,12 @@ namespace DRARINIX.MelveTor.PMI
                 if (underline == UnifiedInterop.PMIBOOLTYPE.YES || underline == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                     fontStyle |= System.Drawing.FontStyle.Underline;
 
-                bool beginDisplay = true;
                 // The height is multiplied by 1000 before the handler is built, so a height of
-                // 0.0035 becomes 3.5. A missing font does not throw, because
-                // throwExceptionIfFontNotFound is false. Display is begun here, and the matching
+                // 0.0035 becomes 3.5. The underline is carried by the style. The matching
                 // EndFontDisplay call is made only in DeleteNodeObjectData.
                 fontHandler = new DRARINIXFontHandler(FontName,
                                              height * 1000.0,
-                                             fontStyle: fontStyle,
-                                             throwExceptionIfFontNotFound: false
-                                             , beginFontDisplay: beginDisplay);
+                                             fontStyle, false);
                 // The handler is stored only after a miss, so each name and height pair is created
                 // once for the life of this object.
                 m_FontHandlerList.Add(key, fontHandler);
@@ -137,7 +130,7 @@ namespace DRARINIX.MelveTor.PMI
         /// <param name="detailInfo">detail XmlDocument(constructed with PrgInfo.xml content)</param>
         /// <param name="esId">EsId</param>
         /// <returns>Created XmlNode</returns>
-        private XmlNode CreateESDataNode(XmlDocument detailInfo, int esId)
+        public XmlNode CreateESDataNode(XmlDocument detailInfo, int esId)
         {
             // Create esDataNode and append EsData structure.
             base.CreateESDataNode(detailInfo, esId);

@@ -58,6 +58,11 @@ namespace DRARINIX.MelveTor.PMI
             return retData;
         }
 
+        public IPMIGraphicData AddGraphicData(PMIGRAPHICDATATYPE Type_in)
+        {
+            return null;
+        }
+
         public int GetGraphicDataCount()
         {
             int retCount = 0;

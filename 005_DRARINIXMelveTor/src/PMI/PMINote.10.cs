@@ -4,14 +4,9 @@ using DRARINIX;
 using DRARINIX.OpenGL;
 using DRARINIX.MathUtil;
 using UnifiedInterop;
-using DRARINIX.DisplayMessages;
-using DRARINIX.UnitUtilities;
 using DRARINIX.DisplayUtility;
-using DRARINIX.GLTKController;
-using DRARINIX.DataAccess;
 using DRARINIX.EnSuiteUIUtility;
 
-using CneUtilities;
 
 namespace DRARINIX.MelveTor.PMI
 {
@@ -393,7 +388,7 @@ namespace DRARINIX.MelveTor.PMI
                 // The loop closes the outline back to dLeftBase: lower left, lower right, upper
                 // right, upper left, stub tip. Setting the color inside Begin/End is valid in
                 // OpenGL.
-                gl.Begin(gl.GL_LINE_LOOP);
+                gl.Begin(gl.LINE_LOOP);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                 gl.Vertex3dv(dLeftBase);
                 gl.Vertex3dv(dRightBase);
@@ -659,7 +654,7 @@ namespace DRARINIX.MelveTor.PMI
                 
                 // Only the triangle is drawn: flag point, upper right, lower right. dUpperLeft and
                 // dLowerLeft are used only for text placement and the bounding box.
-                gl.Begin(gl.GL_LINE_LOOP);
+                gl.Begin(gl.LINE_LOOP);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                 gl.Vertex3dv(dFlagPoint);
                 gl.Vertex3dv(dUpperRight);

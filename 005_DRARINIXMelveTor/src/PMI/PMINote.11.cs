@@ -363,7 +363,7 @@ namespace DRARINIX.MelveTor.PMI
                 || eDispType == UnifiedInterop.PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT)
             {
                 // A line loop closes the triangle back from AB to BA.
-                gl.Begin(gl.GL_LINE_LOOP);
+                gl.Begin(gl.LINE_LOOP);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                 gl.Vertex3dv(BA);
                 gl.Vertex3dv(B_Pnt);
@@ -765,7 +765,7 @@ namespace DRARINIX.MelveTor.PMI
              {
                  // An open strip B_Pnt, BA, AB, A_Pnt draws three sides. The arc from A_Pnt round
                  // to B_Pnt closes the left side.
-                 gl.Begin(gl.GL_LINE_STRIP);
+                 gl.Begin(gl._GL_LINE_STRIP);
                  gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                  gl.Vertex3dv(B_Pnt);
                  gl.Vertex3dv(BA);

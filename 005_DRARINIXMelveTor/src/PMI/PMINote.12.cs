@@ -418,7 +418,7 @@ namespace DRARINIX.MelveTor.PMI {
             // get just the text and bounding box.
             if (displayType == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT || displayType == PMIFRAME_DISPLAYTYPE.FRAME_ONLY) {
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
-                gl.Begin(gl.GL_LINE_STRIP);
+                gl.Begin(gl._GL_LINE_STRIP);
                 gl.Vertex3dv(Bottom_Left);
                 gl.Vertex3dv(Bottom_Right);
                 gl.End();
@@ -448,7 +448,7 @@ namespace DRARINIX.MelveTor.PMI {
                 DisplayUtility.GlUtility.DrawPMISymbolCircularity(Mid_Right, ColorData, ArcPointsList);
 
 
-                gl.Begin(gl.GL_LINE_STRIP);
+                gl.Begin(gl._GL_LINE_STRIP);
                 gl.Vertex3dv(Top_Right);
                 gl.Vertex3dv(Top_Left);
                 gl.End();

@@ -1,14 +1,6 @@
 using System;
-using DRARINIX.MelveTor.CADWrappers;
-using DRARINIX.Converter;
-using DRARINIX.Converter.Shells;
-using DRARINIX.DomainObjectManager;
-using DRARINIX.SupportUtilities;
-using DRARINIX.SupportUtilities.DataDefinitions;
 using DRARINIX.MathUtil;
-using DRARINIX.DisplayUtility.RenderingDataObjects;
 using UnifiedInterop;
-using CADToolkit;
 
 namespace DRARINIX.MelveTor.PMI
 {

@@ -1,5 +1,4 @@
 using System;
-using Ensuite.Microstation.PMIUtilityNET;
 using UnifiedInterop;
 using DRARINIX.MathUtil;
 

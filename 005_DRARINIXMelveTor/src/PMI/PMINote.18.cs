@@ -3,7 +3,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
-using DRARINIX.OpenGL.Textures;
 using UnifiedInterop;
 
 namespace DRARINIX.MelveTor.PMI

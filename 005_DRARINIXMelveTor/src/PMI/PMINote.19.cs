@@ -3,11 +3,8 @@ using DRARINIX.DisplayUtility;
 using System;
 using System.Collections;
 using UnifiedInterop;
-using ColorParser;
 using DRARINIX.OpenGL;
-using DRARINIX.LabelingTool;
 using DRARINIX.MathUtil;
-using DRARINIX.GLTransmittalParserDRARINIX.EXPORT;
 
 namespace DRARINIX.MelveTor.PMI
 {

@@ -28,7 +28,7 @@ namespace DRARINIX.MelveTor.PMI
                     PMIFRAMETYPE OrientationType = FrameStyleAt.GetFrameType();
                     m_FrameType = OrientationType;
                     PMIBOOLTYPE VariableFrameSize = FrameStyleAt.IsVariableFrameSize();
-                    PMIPOLYGONSEGTYPE LineTypeAt = FrameStyleAt.GetLineType();
+                    PMILINETYPE LineTypeAt = FrameStyleAt.GetLineType();
                     int PolygonSides = 0;
                     FrameStyleAt.GetPolygonSidesCount(&PolygonSides);
                     double* TextGagesRef = null;

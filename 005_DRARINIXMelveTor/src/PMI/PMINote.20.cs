@@ -273,7 +273,7 @@ namespace DRARINIX.MelveTor.PMI
                 }
             }
 
-            double LeaderExtlinelength = LeaderLineSegments.GetLeaderExtensionLine();
+            PMILeaderExtensionLine LeaderExtlinelength = LeaderLineSegments.GetLeaderExtensionLine();
 
             if (bIssubLeader)
             {
@@ -503,7 +503,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 // Without interruptions, the whole leader (stub, jogs and end) is one connected
                 // strip through newpoints.
-                gl.Begin(gl.LINE_STRIP);
+                gl.Begin(gl._GL_LINE_STRIP);
                 gl.Color4f(LeaderColor[0], LeaderColor[1], LeaderColor[2], LeaderColor[3]);
                 for (int i = 0; i < newpoints.Count; i++)
                 {

@@ -52,7 +52,7 @@ namespace DRARINIX.MelveTor.PMI
 					ArrayList pointArray = new ArrayList();
 					for (double theta=0;theta<=2.0*System.Math.PI;theta+=Delta)
 					{
-						double [] SinglePoint	= PMIUtilities.GetPointOnArc (CenterPoint, theta, DisplayUtility.PMISymbolHeight/2.0, Plane);
+						double [] SinglePoint	= PMIUtilities.GetPointOnArc (CenterPoint, theta, DisplayUtility.GlUtility.GL3DSymbolHeight/2.0, Plane);
 
 						pointArray.Add(SinglePoint);
 					}
@@ -62,7 +62,7 @@ namespace DRARINIX.MelveTor.PMI
 						ArrayList	PointArray	= new ArrayList();
 						for (double theta=0;theta<=2.0*System.Math.PI;theta+=Delta)
 						{
-							double [] SinglePoint	= PMIUtilities.GetPointOnArc (CenterPoint, theta, DisplayUtility.PMISymbolHeight, Plane);
+							double [] SinglePoint	= PMIUtilities.GetPointOnArc (CenterPoint, theta, DisplayUtility.GlUtility.GL3DSymbolHeight, Plane);
 
 							PointArray.Add(SinglePoint);
 						}
@@ -93,7 +93,7 @@ namespace DRARINIX.MelveTor.PMI
 					ArrayList	pointArray = new ArrayList();
 					for (double theta=StartAngle;theta<=EndAngle;theta+=Delta)
 					{
-						double [] SinglePoint	= PMIUtilities.GetPointOnArc (CenterPoint, theta, DisplayUtility.PMISymbolHeight/2.0, Plane);
+						double [] SinglePoint	= PMIUtilities.GetPointOnArc (CenterPoint, theta, DisplayUtility.GlUtility.GL3DSymbolHeight/2.0, Plane);
 
 						pointArray.Add(SinglePoint);
 					}
@@ -101,22 +101,22 @@ namespace DRARINIX.MelveTor.PMI
 					// The names are swapped against the angles: EndPoint sits at StartAngle and
 					// StartPoint at EndAngle. The chord drawn below only needs both ends, so the
 					// order does not matter to it.
-					EndPoint	= PMIUtilities.GetPointOnArc (CenterPoint, StartAngle, DisplayUtility.PMISymbolHeight/2.0, Plane);
-					StartPoint	= PMIUtilities.GetPointOnArc (CenterPoint, EndAngle, DisplayUtility.PMISymbolHeight/2.0, Plane);
+					EndPoint	= PMIUtilities.GetPointOnArc (CenterPoint, StartAngle, DisplayUtility.GlUtility.GL3DSymbolHeight/2.0, Plane);
+					StartPoint	= PMIUtilities.GetPointOnArc (CenterPoint, EndAngle, DisplayUtility.GlUtility.GL3DSymbolHeight/2.0, Plane);
 					if (ApplicationZoneType == PMIAPPLICATION_ZONE_SYMBOLTYPE.ALL_OVER_PARTIAL)
 					{
 						ArrayList	PointArray	= new ArrayList();
 						for (double theta=StartAngle;theta<=EndAngle;theta+=Delta)
 						{
-							double [] SinglePoint	= PMIUtilities.GetPointOnArc (CenterPoint, theta, DisplayUtility.PMISymbolHeight, Plane);
+							double [] SinglePoint	= PMIUtilities.GetPointOnArc (CenterPoint, theta, DisplayUtility.GlUtility.GL3DSymbolHeight, Plane);
 
 							PointArray.Add(SinglePoint);
 						}
 						GlUtility.DrawPMISymbolCircularity(CenterPoint,LeaderColor,PointArray);  
 						// For the end type the chord is recomputed on the outer arc, so it closes
 						// the larger half circle, not the inner one.
-						EndPoint	= PMIUtilities.GetPointOnArc (CenterPoint, StartAngle, DisplayUtility.PMISymbolHeight, Plane);
-						StartPoint	= PMIUtilities.GetPointOnArc (CenterPoint, EndAngle, DisplayUtility.PMISymbolHeight, Plane);
+						EndPoint	= PMIUtilities.GetPointOnArc (CenterPoint, StartAngle, DisplayUtility.GlUtility.GL3DSymbolHeight, Plane);
+						StartPoint	= PMIUtilities.GetPointOnArc (CenterPoint, EndAngle, DisplayUtility.GlUtility.GL3DSymbolHeight, Plane);
 					}
 					GlUtility.DrawLine(EndPoint, StartPoint);
 				}
@@ -135,7 +135,7 @@ namespace DRARINIX.MelveTor.PMI
 					double[] TipPoint1		= new double [3];
 					double[] TipPoint2		= new double[3];
 
-					// This local height of 0.003 hides DisplayUtility.PMISymbolHeight, so bracket
+					// This local height of 0.003 hides DisplayUtility.GlUtility.GL3DSymbolHeight, so bracket
 					// and arrow sizes stay fixed in model units. The circle and semi cases scale
 					// with the display setting instead.
 					double             PMISymbolHeight     = 0.003;

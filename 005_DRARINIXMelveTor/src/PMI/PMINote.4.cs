@@ -1,25 +1,9 @@
 using System;
-using DRARINIX.CETool;
-using DRARINIX.Controller.Service.Report;
-using DRARINIX.Controller.Services;
-using DRARINIX.Esmgr;
-using DRARINIX.GeomUtil;
-using DRARINIX.Geometry.Distance;
 using DRARINIX.MathUtil;
-using DRARINIX.Tolerance;
 using UnifiedInterop;
 using DRARINIX.DisplayUtility;
-using DRARINIX.BoundsUtility;
-using DRARINIX.CETool.MyTime;
-using DRARINIX.Exchange.PhysicalBody;
 using DRARINIX.OpenGL;
-using static DRARINIX.MGObject;
-using static DRARINIX.Exchange.Parasolid;
 using static DRARINIX.DisplayUtility.GlUtility;
-using DRARINIX.Error;
-using DRARINIX.Log;
-using UnifiedInterop.UIDesign;
-using DRARINIX.DisplayUtility.NumberFormatter;
 
 namespace DRARINIX.MelveTor.PMI
 {

@@ -2,12 +2,7 @@ using System;
 using UnifiedInterop;
 using DRARINIX.OpenGL;
 using DRARINIX.MathUtil;
-using DisplayUtility;
-using SelectionAndHighlight;
-using SysUtility;
-using PMI_Leaders;
-using PMI_DimensionParserUtility;
-using CCECOADSCompatibilityHandler;
+using DRARINIX.DisplayUtility;
 namespace DRARINIX.MelveTor.PMI
 {
     public partial class PMINote : PMIEntityItemNode, IPMINote
@@ -458,7 +453,7 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     // The color is set inside Begin/End, before the first vertex, so it applies to
                     // this loop.
-                    gl.Begin(GL.GL_LINE_LOOP);
+                    gl.Begin(gl.LINE_LOOP);
                     gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                     gl.Vertex3dv(Point3);
                     gl.Vertex3dv(Point2);
@@ -925,7 +920,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 // The vertices run bottom-left, bottom-right, top-right, top-left, so the loop
                 // traces the square without crossing itself.
-                gl.Begin(GL.GL_LINE_LOOP);
+                gl.Begin(gl.LINE_LOOP);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                 gl.Vertex3dv(Point1);
                 gl.Vertex3dv(Point3);

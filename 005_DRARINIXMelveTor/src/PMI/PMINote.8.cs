@@ -1,4 +1,3 @@
-using DRARINIX.EntityManager;
 using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
 using System;
@@ -17,7 +16,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 AnchorType = Position.enumAnchorType;
             }
-            PMIPlane placement = base.GetPMIPlane();
+            PMIPlane placement = GetPMIPlane();
             double[] Unitxaxis = placement.xAxis;
             Vector.Normalize(ref Unitxaxis);
             double[] Unityaxis = placement.yAxis;
@@ -452,7 +451,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 // The line loop closes the outline through bottom, left, top and right.
                 // UPPER_FRAME gets both the text and the outline; LOWER_FRAME gets only the text.
-                gl.Begin((int)Flat2DGeom.PRIMITIVE_TYPE.LINE_LOOP);
+                gl.Begin(gl.LINE_LOOP);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
                 gl.Vertex3dv(TempFramePnt6);
                 gl.Vertex3dv(TempFramePnt1);

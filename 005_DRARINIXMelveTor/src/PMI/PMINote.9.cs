@@ -2,17 +2,9 @@ using System;
 using System.Windows;
 using System.Collections;
 using DRARINIX.OpenGL;
-using DRARINIX.LicenseManager;
-using DRARINIX.DRARINIXTypes;
 using DRARINIX.MathUtil;
-using DRARINIX.DRARINIXSystemUtility;
-using DRARINIX.EntityView;
-using DRARINIX.SessionInfo;
-using DRARINIX.Data;
 using UnifiedInterop;
 using Infragistics.Win.UltraWinTree;
-using DRARINIX.Processors;
-using DRARINIX.Exchange1;
 
 
 namespace DRARINIX.MelveTor.PMI

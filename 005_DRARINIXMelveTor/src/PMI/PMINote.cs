@@ -4,12 +4,9 @@ using System.Drawing;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.Utility;
 using UnifiedInterop;
 using DRARINIX.OpenGL;
 using DRARINIX.MelveTor.Properties;
-using DRARINIX.MDCEntitiesInterface;
-using DRARINIX.MDCUtility;
 using System.Text;
 
 namespace DRARINIX.MelveTor.PMI
@@ -295,7 +292,7 @@ namespace DRARINIX.MelveTor.PMI
             // The current line width is read before it is forced to 1, and written back after the
             // note is drawn, so other geometry keeps its width.
             float[] landWidth = new float[1];
-            OpenGL.gl.GetFloatv((int)OpenGL.GetTarget.LINE_WIDTH, landWidth);
+            OpenGL.gl.GetFloatv(OpenGL.gl._GL_LINE_WIDTH, landWidth);
 
             // Key must convert to an unsigned integer, or Convert throws before the list is
             // opened. It is pushed first, with m_NodeID under it, so a pick reports both ids.

@@ -32,6 +32,11 @@ namespace DRARINIX.MelveTor.PMI
 			return NODETYPE.PMI_NOTE;
 		}
 
+		public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
+		{
+			return ClonePMIEntityObject(new PMINoteObject(), ParentFileNode);
+		}
+
 		/// <summary>
 		/// Drops only the reference. The node belongs to m_esDataNode, so it is not removed from
 		/// the document here.
@@ -472,7 +477,7 @@ namespace DRARINIX.MelveTor.PMI
 						double [] VertDir	= new double [3];
 						PMIUtilities.ComputeTextHorizantalAndVerticalDirection (	GetAnchorPosition ("solid edge").enumAnchorType,
 																					ComputedPoint,
-																					DisplayUtility.PMISymbolHeight/(double)3.0, 
+																					DisplayUtility.GlUtility.GL3DSymbolHeight/(double)3.0, 
 																					OrientationAngle, 
 																					ref HorzDir, 
 																					ref VertDir, 

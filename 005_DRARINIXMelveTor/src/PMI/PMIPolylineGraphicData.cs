@@ -191,6 +191,56 @@ namespace DRARINIX.MelveTor.PMI
             }
         }
 
+        /// <summary>
+        /// Replaces the points of the existing Points element, two or three values a point as its
+        /// Dimension says.
+        /// </summary>
+        public unsafe void SetPoints(int NoPoints_in, double* Points_in)
+        {
+            XmlNode xmlNode = this.polylineNode.SelectSingleNode("Points");
+            if (xmlNode != null)
+            {
+                int num = (this.GetDimension() == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
+                xmlNode.InnerXml = string.Empty;
+                for (int i = 0; i < NoPoints_in; i++)
+                {
+                    XmlElement point = xmlNode.OwnerDocument.CreateElement("Point");
+                    point.SetAttribute("X", Points_in[i * num].ToString());
+                    point.SetAttribute("Y", Points_in[i * num + 1].ToString());
+                    if (num == 3)
+                    {
+                        point.SetAttribute("Z", Points_in[i * num + 2].ToString());
+                    }
+                    xmlNode.AppendChild(point);
+                }
+            }
+        }
+
+        public unsafe void SetPrimitiveIndices(int NoPrimitiveIndices_in, int* PrimitiveIndices_in)
+        {
+            this.SetIntegers("PrimitiveIndices", NoPrimitiveIndices_in, PrimitiveIndices_in);
+        }
+
+        public unsafe void SetPrimitiveTypes(int NoPrimitiveTypes_in, int* PrimitiveTypes_in)
+        {
+            this.SetIntegers("PrimitiveTypes", NoPrimitiveTypes_in, PrimitiveTypes_in);
+        }
+
+        // Writes the values space separated into the existing element, as the getters split them.
+        private unsafe void SetIntegers(string ElementName, int Count, int* Values)
+        {
+            XmlNode xmlNode = this.polylineNode.SelectSingleNode(ElementName);
+            if (xmlNode != null)
+            {
+                string[] array = new string[Count];
+                for (int i = 0; i < Count; i++)
+                {
+                    array[i] = Values[i].ToString();
+                }
+                xmlNode.InnerText = string.Join(" ", array);
+            }
+        }
+
         public void SetPolylineType(UnifiedInterop.PMIPOLYLINETYPE PolylineType_in)
         {
             XmlAttribute xmlAttribute = this.polylineNode.Attributes["PolyLineType"];

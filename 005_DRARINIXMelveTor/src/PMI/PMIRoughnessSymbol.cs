@@ -113,7 +113,7 @@ namespace DRARINIX.MelveTor.PMI
                     float[] orgLineWidth = new float[1];
                     // The current line width is saved so it can be restored after the list forces
                     // 1.0. Otherwise the width would leak into whatever is drawn next.
-                    gl.GetFloatv(gl.GL_LINE_WIDTH, orgLineWidth);
+                    gl.GetFloatv(gl._GL_LINE_WIDTH, orgLineWidth);
                     uint nodeId = Convert.ToUInt32(this.Key);
                     GlUtility.CreateNewList(m_RedrawGLId);
                     // Two names are pushed for picking: the tree key first, then the node id. They
@@ -487,6 +487,52 @@ namespace DRARINIX.MelveTor.PMI
         public UnifiedInterop.PMIBOOLTYPE IsPerpendicular()
         {
             return origRoughnessSymbObj.IsPerpendicular();
+        }
+
+        // The translator's setters store nothing here, as for the other PMI entity nodes: the
+        // symbol is read from its esData XML.
+        public void SetPMIPlane(UnifiedInterop.PMIPlane PMIPlane_in) { }
+
+        public void SetBasePoint(UnifiedInterop.PMIPoint BasePoint_in) { }
+
+        public void SetAnchorPosition(UnifiedInterop.PMIAnchorPosition AnchorPosition_in) { }
+
+        public void SetRoughnessSymbolType(UnifiedInterop.PMIROUGHNESS_SYMBOL RoughnessSymbol_in) { }
+
+        public void SetOrientationAngle(double Angle_in) { }
+
+        public void SetNumberOfTriangles(int nTriangles_in) { }
+
+        public void SetAllAround(UnifiedInterop.PMIBOOLTYPE IsAllAround_in) { }
+
+        public void SetInvert(UnifiedInterop.PMIBOOLTYPE IsInverted_in) { }
+
+        public void SetPerpendicular(UnifiedInterop.PMIBOOLTYPE IsPerpendicular_in) { }
+
+        public unsafe void AddRoughnessAttribute(UnifiedInterop.PMIROUGHNESS_ATTRIBUTE Attrib_in, UnifiedInterop.VALUE_TYPE RoughnessValueType, sbyte* Value_in) { }
+
+        public void SetParenthesisType(UnifiedInterop.PMIPARENTHESIS_TYPE ParenthesisType_in) { }
+
+        public void SetColor(UnifiedInterop.DRARINIXColor Color_in) { }
+
+        public void SetLineType(UnifiedInterop.PMILINETYPE Type_in) { }
+
+        public unsafe void SetLineThickness(sbyte* Value_in, UnifiedInterop.VALUE_TYPE ValueType_in) { }
+
+        public UnifiedInterop.IPMITextStyle CreateTextStyle()
+        { return null; }
+
+        public UnifiedInterop.IEntityReferencePath AddAssociatedEntity()
+        { return null; }
+
+        public UnifiedInterop.IPMILeader AddLeader()
+        { return null; }
+
+        public UnifiedInterop.IEntityReferencePath CreatePlacementEntity()
+        { return null; }
+
+        public void DrawCoreProfile(DRAWCATEGORY drawType)
+        {
         }
         #endregion --Interface Methods--
 
@@ -1798,7 +1844,7 @@ namespace DRARINIX.MelveTor.PMI
                 case UnifiedInterop.PMIROUGHNESS_SYMBOL.NO_MATERIAL_REMOVAL:
                     {
                         // A V shape only: short leg top, tip, long leg top.
-                        gl.Begin(gl.GL_LINE_STRIP);
+                        gl.Begin(gl._GL_LINE_STRIP);
                         gl.Vertex3dv(linestartcood);
                         gl.Vertex3dv(Location_in);
                         gl.Vertex3dv(linend);
@@ -1809,7 +1855,7 @@ namespace DRARINIX.MelveTor.PMI
                     {
                         // Every other kind, including the rotated variants, adds the horizontal
                         // bar after the long leg.
-                        gl.Begin(gl.GL_LINE_STRIP);
+                        gl.Begin(gl._GL_LINE_STRIP);
                         gl.Vertex3dv(linestartcood);
                         gl.Vertex3dv(Location_in);
                         gl.Vertex3dv(linend);
@@ -1990,7 +2036,7 @@ namespace DRARINIX.MelveTor.PMI
                 Vector.FindEndPoint(lineendpnt, textsize * 2.5, xaxis_, horizontalendpnt);
 
                 //Draw slanted leg and horizontal line for JIS "T"
-                gl.Begin(gl.GL_LINE_STRIP);
+                gl.Begin(gl._GL_LINE_STRIP);
                 gl.Vertex3dv(locationoftextatupside);
                 gl.Vertex3dv(lineendpnt);
                 gl.Vertex3dv(horizontalendpnt);
@@ -2140,7 +2186,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 case 1:
                     {
-                        gl.Begin(gl.GL_LINE_STRIP);
+                        gl.Begin(gl._GL_LINE_STRIP);
                         gl.Vertex3dv(FirstPoint);
                         gl.Vertex3dv(output);
                         gl.Vertex3dv(output2);
@@ -2166,7 +2212,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(output2, x, shifty, output4);
 
                         
-                        gl.Begin(gl.GL_LINE_STRIP);
+                        gl.Begin(gl._GL_LINE_STRIP);
                         gl.Vertex3dv(FirstPoint);
                         gl.Vertex3dv(output);
                         gl.Vertex3dv(output2);
@@ -2195,7 +2241,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(output3, x, shifty, result5);
                         Vector.FindEndPoint(output4, x, shifty, result6);
 
-                        gl.Begin(gl.GL_LINE_STRIP);
+                        gl.Begin(gl._GL_LINE_STRIP);
                         gl.Vertex3dv(FirstPoint);
                         gl.Vertex3dv(output);
                         gl.Vertex3dv(output2);
@@ -2229,7 +2275,7 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(result9, x, shifty, result11);
                         Vector.FindEndPoint(result10, x, shifty, result12);
 
-                        gl.Begin(gl.GL_LINE_STRIP);
+                        gl.Begin(gl._GL_LINE_STRIP);
                         gl.Vertex3dv(FirstPoint);
                         gl.Vertex3dv(output);
                         gl.Vertex3dv(output2);
@@ -2806,11 +2852,11 @@ namespace DRARINIX.MelveTor.PMI
             UnifiedInterop.IEntityReferencePath terminatorEntity = Leader.GetTerminatorEntity();
             if (terminatorEntity != null)
             {
-                uint entityID = terminatorEntity.GetParentId();
-                uint referenceID = terminatorEntity.GetReferenceId();
-                ulong pathIDsCount = terminatorEntity.GetInstancePathIdsCount();
+                string entityID = terminatorEntity.GetParentId();
+                string referenceID = terminatorEntity.GetReferenceId();
+                int pathIDsCount = terminatorEntity.GetInstancePathIdsCount();
                 uint* pathId;
-                uint PathCount = terminatorEntity.GetInstancePath(out pathId);
+                terminatorEntity.GetInstancePath(out pathId);
             }
         }
 
@@ -2941,7 +2987,7 @@ namespace DRARINIX.MelveTor.PMI
                             if (nstublinecount > 0)
                             {
                                 basePoint = GetLeaderStartPoint(LeaderLineSegments, terminatorPoint, ref tempstubendpoint, xaxis_, yaxis_);
-                                gl.Begin(gl.GL_LINE_STRIP);//LINE_STRIP
+                                gl.Begin(gl._GL_LINE_STRIP);//LINE_STRIP
                                 for (int k = 0; k < AnchorPointsList.Count; k++)
                                 {
                                     gl.Vertex3dv(AnchorPointsList[k]);
@@ -2979,7 +3025,7 @@ namespace DRARINIX.MelveTor.PMI
                                     Vector.FindEndPoint(tempstubendpoint, -length1, xaxis_, basePoint);
                                     break;
                             }
-                            gl.Begin(gl.GL_LINE_STRIP);//LINE_STRIP
+                            gl.Begin(gl._GL_LINE_STRIP);//LINE_STRIP
                             for (int k = 0; k < AnchorPointsList.Count; k++)
                             {
                                 gl.Vertex3dv(AnchorPointsList[k]);
@@ -3153,7 +3199,7 @@ namespace DRARINIX.MelveTor.PMI
 
             coordlist.Add(terminatorPoint);
             //draw leader lines..............
-            gl.Begin(gl.GL_LINE_STRIP);
+            gl.Begin(gl._GL_LINE_STRIP);
             gl.Color4f(LeaderColor[0], LeaderColor[1], LeaderColor[2], LeaderColor[3]);
             for (int k = 0; k < coordlist.Count; k++)
             {

@@ -25,6 +25,11 @@ namespace DRARINIX.MelveTor.PMI
             return UnifiedInterop.NODETYPE.PMI_ROUGHNESS_SYMBOL;
         }
 
+        public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
+        {
+            return ClonePMIEntityObject(new PMIRoughnessSymbolObject(), ParentFileNode);
+        }
+
         /// <summary>
         /// Delete node Data
         /// </summary>
@@ -122,6 +127,17 @@ namespace DRARINIX.MelveTor.PMI
             }
 
             return AssociatedEntity;
+        }
+
+        public UnifiedInterop.IEntityReferencePath GetPlacementEntity()
+        {
+            UnifiedInterop.IEntityReferencePath PlacementEntity = null;
+            XmlNode PlacementEntityNode = PMIRoughnessSymbolXmlNode.SelectSingleNode("PlacementEntity");
+            if (PlacementEntityNode != null)
+            {
+                PlacementEntity = new PMIEntityReferencePath(PlacementEntityNode);
+            }
+            return PlacementEntity;
         }
 
         public String GetSheetName()

@@ -263,6 +263,95 @@ namespace DRARINIX.MelveTor.PMI
             return isStrikeThrough;
         }
 
+        public unsafe void Set2DAnchorPoint(double* AnchorPoint_in)
+        {
+            System.Xml.XmlNode anchorNode = textDataNode.SelectSingleNode("Anchor2DPoint");
+            if (anchorNode != null)
+            {
+                anchorNode.InnerText = AnchorPoint_in[0].ToString() + " " + AnchorPoint_in[1].ToString();
+            }
+        }
+
+        // The text box is three 2D points, stored as "x0 y0 x1 y1 x2 y2".
+        public unsafe void Set2DTextBox(double* TextBoxPoints_in)
+        {
+            System.Xml.XmlNode textboxNode = textDataNode.SelectSingleNode("TextBox2DPoint");
+            if (textboxNode != null)
+            {
+                string[] values = new string[6];
+                for (int i = 0; i < values.Length; i++)
+                {
+                    values[i] = TextBoxPoints_in[i].ToString();
+                }
+                textboxNode.InnerText = string.Join(" ", values);
+            }
+        }
+
+        public unsafe void SetFont(sbyte* Font_in)
+        {
+            SetAttributeValue("Font", DRARINIX.EnSuiteUIUtility.GeneralUtility.GetStringFromUTF8EncodedBytes(Font_in));
+        }
+
+        public void SetTextWidth(double Width_in)
+        {
+            SetAttributeValue("TextWidth", Width_in.ToString());
+        }
+
+        public void SetTextHeight(double Height_in)
+        {
+            SetAttributeValue("TextHeight", Height_in.ToString());
+        }
+
+        public void SetTextSpacingFactor(double SpacingFactor_in)
+        {
+            SetAttributeValue("TextSpacingFactor", SpacingFactor_in.ToString());
+        }
+
+        public void SetTextSlantAngle(double SlantAngle_in)
+        {
+            SetAttributeValue("TextSlantAngle", SlantAngle_in.ToString());
+        }
+
+        public void SetTextCompressionCoefficient(double CompressionCoefficient_in)
+        {
+            SetAttributeValue("TextCompressionCoefficient", CompressionCoefficient_in.ToString());
+        }
+
+        public UnifiedInterop.IPMIGraphicData AddGraphicData(UnifiedInterop.PMIGRAPHICDATATYPE GraphicType_in)
+        {
+            return null;
+        }
+
+        public void SetBold(UnifiedInterop.PMIBOOLTYPE IsBold_in)
+        {
+            SetAttributeValue("Bold", PMIUtilities.SetPMIBoolType(IsBold_in));
+        }
+
+        public void SetItalic(UnifiedInterop.PMIBOOLTYPE IsItalic_in)
+        {
+            SetAttributeValue("Italic", PMIUtilities.SetPMIBoolType(IsItalic_in));
+        }
+
+        public void SetUnderLine(UnifiedInterop.PMIBOOLTYPE IsUnderLine_in)
+        {
+            SetAttributeValue("UnderLine", PMIUtilities.SetPMIBoolType(IsUnderLine_in));
+        }
+
+        public void SetStrikeThrough(UnifiedInterop.PMIBOOLTYPE IsStrikeThrough_in)
+        {
+            SetAttributeValue("StrikeThrough", PMIUtilities.SetPMIBoolType(IsStrikeThrough_in));
+        }
+
+        // As with SetColor, only an attribute the text data already has is written.
+        private void SetAttributeValue(string Name, string Value)
+        {
+            System.Xml.XmlAttribute attrib = textDataNode.Attributes[Name];
+            if (attrib != null)
+            {
+                attrib.Value = Value;
+            }
+        }
+
         unsafe void UnifiedInterop.IPMITextData.SetFont(sbyte* Font_in)
         {
             this.SetFont(Font_in);

@@ -6,7 +6,7 @@ using DRARINIX.MathUtil;
 using DRARINIX.EnSuiteUIUtility;
 using System.Windows.Forms;
 using UnifiedInterop;
-using LorlaLio;
+using DRARINIX.LorlaLio;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using DRARINIX.DisplayUtility;
@@ -229,7 +229,7 @@ namespace DRARINIX.MelveTor.PMI
             // The current line width is saved, set to 1 for frame and leaders, and restored before
             // the list ends.
             float[] point_size = new float[1];
-            gl.GetFloatv(gl.GL_LINE_WIDTH, point_size);
+            gl.GetFloatv(gl._GL_LINE_WIDTH, point_size);
         
             // Key must hold an unsigned integer, or Convert throws.
             uint FeatureID = Convert.ToUInt32(this.Key);
@@ -354,7 +354,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public unsafe void GetAssociatedEntitiesCount(int* Count)
         {
-            originalDatumFeatureObject.GetAssociatedEntitiesCount(Count);
+            originalDatumFeatureObject.GetAssociatedEntitiesCount(out *Count);
         }
 
         public IEntityReferencePath GetAssociatedEntityAt(int Index_in)
@@ -389,7 +389,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public unsafe void GetLeadersCount(int* count)
         {
-            originalDatumFeatureObject.GetLeadersCount(count);
+            originalDatumFeatureObject.GetLeadersCount(out *count);
         }
 
         public IEntityReferencePath GetPlacementEntity()
@@ -987,7 +987,7 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(EndPoint[0], EndPoint[1], EndPoint[2]);
 
             // GL_LINE_LOOP closes the square from EndPoint back to TopLeftPoint.
-            gl.Begin(gl.GL_LINE_LOOP);
+            gl.Begin(gl.LINE_LOOP);
             gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
             gl.Vertex3dv(TopLeftPoint);
             gl.Vertex3dv(BottomLeftPoint);
@@ -2180,7 +2180,7 @@ namespace DRARINIX.MelveTor.PMI
             else
             {
 
-                 gl.Begin(gl.GL_LINE_STRIP);
+                 gl.Begin(gl._GL_LINE_STRIP);
                         gl.Color4f(LeaderColor[0], LeaderColor[1], LeaderColor[2],LeaderColor[3]);
                  for (int i = 0; i < secondpointslsit.Count; i++)
                  {

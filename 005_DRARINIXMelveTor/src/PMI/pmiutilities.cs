@@ -934,7 +934,7 @@ namespace DRARINIX.MelveTor.PMI
             GlUtility.TransFormPointThroPlane(Location,glTransformation,2*Size/3*Math.Cos(1.0),2*Size/3*Math.Sin(1.0),0,ref pnt1);
             GlUtility.TransFormPointThroPlane(pnt1,glTransformation,2*Size/3,0,0,ref pnt3);
             gl.Color3f(Color[0],Color[1],Color[2]);
-            gl.Begin(gl.GL_LINE_STRIP);
+            gl.Begin(gl._GL_LINE_STRIP);
             gl.Vertex3d(Location[0],Location[1],Location[2]);
             gl.Vertex3d(pnt2[0],pnt2[1],pnt2[2]);
             gl.Vertex3d(pnt3[0],pnt3[1],pnt3[2]);
@@ -1350,6 +1350,28 @@ namespace DRARINIX.MelveTor.PMI
             }
             return Type1;
         }
+
+        /// <summary>
+        /// The counterpart of GetPMIBoolType: the token each PMIBOOLTYPE value is stored as.
+        /// </summary>
+        public static string SetPMIBoolType(PMIBOOLTYPE Type_in)
+        {
+            switch (Type_in)
+            {
+                case PMIBOOLTYPE.YES:
+                    return "Yes";
+                case PMIBOOLTYPE.NO:
+                    return "No";
+                case PMIBOOLTYPE.PMITRUE:
+                    return "PmiTrue";
+                case PMIBOOLTYPE.PMIFALSE:
+                    return "PmiFalse";
+                case PMIBOOLTYPE.UNDEF:
+                    return "Undef";
+                default:
+                    return "Unknown";
+            }
+        }
         #endregion
         #region GetAscInformation for PUA symbol
         /// <summary>
@@ -1681,7 +1703,7 @@ namespace DRARINIX.MelveTor.PMI
                 MathUtil.Vector.FindEndPoint(pnt2,0.75*textsize,YAxis,pnt1);
                 MathUtil.Vector.FindEndPoint(pnt1,0.75*textsize,XAxis,pnt4);
                 gl.Color4f(ColorData[0],ColorData[1],ColorData[2],ColorData[3]);
-                gl.Begin(gl.GL_LINE_STRIP);
+                gl.Begin(gl._GL_LINE_STRIP);
                 gl.Vertex3dv(pnt1);
                 gl.Vertex3dv(pnt2);
                 gl.Vertex3dv(pnt3);
@@ -1699,7 +1721,7 @@ namespace DRARINIX.MelveTor.PMI
                 MathUtil.Vector.FindEndPoint(Location_in,textsize,YAxis,point2);
                 MathUtil.Vector.FindEndPoint(point2,textsize,XAxis,point3);
                 gl.Color4f(ColorData[0],ColorData[1],ColorData[2],ColorData[3]);
-                gl.Begin(gl.GL_LINE_STRIP);
+                gl.Begin(gl._GL_LINE_STRIP);
                 gl.Vertex3dv(point2);
                 gl.Vertex3dv(point1);
                 gl.Vertex3dv(point3);
@@ -1877,7 +1899,7 @@ namespace DRARINIX.MelveTor.PMI
                     MathUtil.Vector.FindEndPoint(Location_in,textsize*0.5,YAxis,arrowLeft);
                     MathUtil.Vector.FindEndPoint(arrowLeft,textsize*0.15,XAxis,arrowLeft);
                     MathUtil.Vector.FindEndPoint(arrowLeft,textsize*0.7,XAxis,arrowRight);
-                    gl.Begin(gl.GL_LINE_STRIP);
+                    gl.Begin(gl._GL_LINE_STRIP);
                     gl.Vertex3dv(arrowLeft);
                     gl.Vertex3dv(depthBottom);
                     gl.Vertex3dv(arrowRight);
@@ -2019,7 +2041,7 @@ namespace DRARINIX.MelveTor.PMI
             MathUtil.Vector.FindEndPoint(Location,textsize,YDir,point1);
             MathUtil.Vector.FindEndPoint(point1,textsize,XDir,point3);
             gl.Color3f(ColorData[0],ColorData[1],ColorData[2]);
-            gl.Begin(gl.GL_LINE_STRIP);
+            gl.Begin(gl._GL_LINE_STRIP);
             gl.Vertex3d(Location[0],Location[1],Location[2]);
             gl.Vertex3d(point2[0],point2[1],point2[2]);
             gl.Vertex3d(point3[0],point3[1],point3[2]);
