@@ -2696,7 +2696,7 @@ namespace DRARINIX.DocumentManager {
 			if (m_pAppInfoNode != null)
 			{
 				System.Xml.XmlNode imageNode = m_pAppInfoNode.SelectSingleNode("BasicInfo/Logo");
-				return (System.Windows.Forms.Application.StartupPath + "\\Images\\" + imageNode.InnerText);
+				return System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", imageNode.InnerText);
 			}
 			throw new System.Exception("Logo not found");
 		}
@@ -2705,7 +2705,7 @@ namespace DRARINIX.DocumentManager {
 			if (m_pAppInfoNode != null)
 			{
 				System.Xml.XmlNode iconNode = m_pAppInfoNode.SelectSingleNode("BasicInfo/Icon");
-				return (System.Windows.Forms.Application.StartupPath + "\\Images\\" + iconNode.InnerText);
+				return System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", iconNode.InnerText);
 			}
 			throw new System.Exception("Icon not found");
 		}
@@ -2714,7 +2714,7 @@ namespace DRARINIX.DocumentManager {
 			if (m_pAppInfoNode != null)
 			{
 				System.Xml.XmlNode iconNode = m_pAppInfoNode.SelectSingleNode("BasicInfo/MenuButtonImage");
-				return (System.Windows.Forms.Application.StartupPath + "\\Images\\" + iconNode.InnerText);
+				return System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", iconNode.InnerText);
 			}
 
 			throw new System.Exception("MenuButtonImage not found");
@@ -2724,7 +2724,7 @@ namespace DRARINIX.DocumentManager {
 			if (m_pAppInfoNode != null)
 			{
 				System.Xml.XmlNode imageNode = m_pAppInfoNode.SelectSingleNode("BasicInfo/StartupImagePath");
-				return (System.Windows.Forms.Application.StartupPath + "\\Images\\" + imageNode.InnerText);
+				return System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", imageNode.InnerText);
 			}
 
 			throw new System.Exception("Image not found");

@@ -454,7 +454,7 @@ namespace DRARINIX.DocumentManager
         }
 
         /// <summary>
-        /// The command-line message carries the file path in LParam and the quick-view flag in
+        /// The command-line message carries the file path in LParam (a BSTR) and the quick-view flag in
         /// WParam.
         /// </summary>
         protected override void WndProc(ref Message m)
@@ -470,7 +470,7 @@ namespace DRARINIX.DocumentManager
                 {
                     // Errors from opening a file sent by another instance are swallowed, so a bad
                     // path cannot crash the running window.
-                    ProcessCommandlineFiles(System.Runtime.InteropServices.Marshal.PtrToStringAuto(m.LParam), (int)m.WParam);
+                    ProcessCommandlineFiles(System.Runtime.InteropServices.Marshal.PtrToStringBSTR(m.LParam), (int)m.WParam);
                 }
                 catch { }
             }
@@ -821,13 +821,21 @@ namespace DRARINIX.DocumentManager
             serverName = System.Environment.MachineName.ToString();
 
 
-            ManagementClass mc = new ManagementClass("win32_processor");
-            foreach (ManagementObject mo in mc.GetInstances())
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Win32NT)
             {
-                // Only the first processor is read. The value would throw if a processor reported
-                // no ID.
-                szgetCPUID = mo.Properties["processorID"].Value.ToString();
-                break;
+                ManagementClass mc = new ManagementClass("win32_processor");
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    // Only the first processor is read. The value would throw if a processor reported
+                    // no ID.
+                    szgetCPUID = mo.Properties["processorID"].Value.ToString();
+                    break;
+                }
+            }
+            else
+            {
+                // Without WMI the computer is told by the id the licence component binds licences to.
+                szgetCPUID = RenlaNorUtility.GetCPUIDFromRENLANOR();
             }
             foreach (System.Net.NetworkInformation.NetworkInterface netInterface in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
             {

@@ -504,6 +504,22 @@ namespace DRARINIX.DocumentManager
         }
 
         /// <summary>
+        /// US Eastern time: "Eastern Standard Time" where zones have Windows ids, "America/New_York"
+        /// where they have the ids of the time zone database.
+        /// </summary>
+        private static System.TimeZoneInfo GetEasternTimeZone()
+        {
+            try
+            {
+                return System.TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time");
+            }
+            catch (System.TimeZoneNotFoundException)
+            {
+                return System.TimeZoneInfo.FindSystemTimeZoneById("America/New_York");
+            }
+        }
+
+        /// <summary>
         /// function to convert the input time to EST time
         /// </summary>
         /// <param name="strLocaltime"></param>
@@ -512,7 +528,7 @@ namespace DRARINIX.DocumentManager
         {
             System.DateTime estTime = strLocaltime;
             string strLocTZ = System.TimeZoneInfo.Local.ToString();
-            System.TimeZoneInfo SystemTimeZ = System.TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time");
+            System.TimeZoneInfo SystemTimeZ = GetEasternTimeZone();
 
             if (SystemTimeZ.ToString().Contains(System.TimeZoneInfo.Local.ToString()) == false)
             {
@@ -530,7 +546,7 @@ namespace DRARINIX.DocumentManager
         {
             string strLocTZ = System.TimeZoneInfo.Local.ToString();
             System.DateTime locTime = strESTtime;
-            System.TimeZoneInfo SystemTimeZ = System.TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time");
+            System.TimeZoneInfo SystemTimeZ = GetEasternTimeZone();
             System.TimeZoneInfo SystemTimeA = null;
 
             if (SystemTimeZ.ToString().Contains(System.TimeZoneInfo.Local.ToString()) == false)

@@ -205,9 +205,10 @@ namespace DRARINIX.DocumentManager
         private static void ShowForm()
         {
             StartUpSplashDialog.m_splashDlg = new StartUpSplashDialog();
-            // ShowDialog runs its own message loop on this thread, so the splash keeps painting
-            // and fading while the main thread is busy loading.
-            StartUpSplashDialog.m_splashDlg.ShowDialog();
+            // The splash runs its own message loop on this thread, so it keeps painting and fading
+            // while the main thread is busy loading. It is not shown modally: under Mono a modal
+            // loop disables the windows of every thread, and the main window would stay disabled.
+            Application.Run(StartUpSplashDialog.m_splashDlg);
         }
 
         /// <summary>

@@ -1128,18 +1128,27 @@ namespace DRARINIX.EnSuite
         }
 
         /// <summary>
-        /// Posts without waiting, so the sending instance does not block on the running one.
+        /// Posts without waiting, so the sending instance does not block on the running one. Where
+        /// there is no user32 (Mono on X11), the message goes into the queue of the Windows Forms
+        /// driver, which serves the windows of this process.
         /// </summary>
-        [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "PostMessage")]
-
-
-
-        public static extern int PostMessage(
+        public static int PostMessage(
             int hWnd,      // handle to destination window 
             int msg,       // message 
             IntPtr wParam,  // first message parameter 
             IntPtr lParam   // second message parameter 
-            );
+            )
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                return PostMessageWin32(hWnd, msg, wParam, lParam);
+            Assembly winForms = typeof(Form).Assembly;
+            Type msgType = winForms.GetType("System.Windows.Forms.Msg");
+            MethodInfo postMessage = winForms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new Type[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
+            return (bool)postMessage.Invoke(null, new object[] { new IntPtr(hWnd), Enum.ToObject(msgType, msg), wParam, lParam }) ? 1 : 0;
+        }
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "PostMessage")]
+        private static extern int PostMessageWin32(int hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
     }
 }

@@ -6,6 +6,7 @@ namespace DRARINIX.EnSuite
 {
     /// <summary>
     /// The program: creates the application with its key information, hands it the command line and runs it.
+    /// When the application already runs, the command line goes to its window and this start ends.
     /// </summary>
     internal static class Program
     {
@@ -16,14 +17,15 @@ namespace DRARINIX.EnSuite
             // registered type, product category
             object[] appInfo = { "EnSuite", "ENSUITE", "2100", "21.0", Application.StartupPath, Environment.UserName, "", "xplore" };
             EnSuiteClass application = new EnSuiteClass(appInfo);
+            bool bAppIsRunning = GeneralUtility.GetRunningAppWndHandle() != IntPtr.Zero;
             bool bShowAppUI = true;
             if (args.Length > 0)
             {
                 EnSuiteForm appForm = (EnSuiteForm)application.GetApplicationUI();
                 appForm.SetAppInvocationType((int)APPLICATIONINVOCATION.COMMANDLINE);
-                appForm.ProcessCommandLineArgs(string.Join(" ", args), false, ref bShowAppUI);
+                appForm.ProcessCommandLineArgs(string.Join(" ", args), bAppIsRunning, ref bShowAppUI);
             }
-            if (bShowAppUI)
+            if (bShowAppUI && !bAppIsRunning)
                 application.RunApplication();
         }
     }
