@@ -3,7 +3,11 @@ namespace Infragistics.Win.UltraWinToolbars
 {
     public class RibbonToolbar : UltraToolbarBase
     {
-        internal RibbonToolbar(Ribbon ribbon, string key) : base(key) { Ribbon = ribbon; }
+        internal RibbonToolbar(Ribbon ribbon, string key) : base(key)
+        {
+            Ribbon = ribbon;
+            Manager = ribbon.Manager;
+        }
 
         internal Ribbon Ribbon { get; }
     }
