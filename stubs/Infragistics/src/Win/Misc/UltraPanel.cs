@@ -8,6 +8,7 @@ namespace Infragistics.Win.Misc
     public class UltraPanel : Panel
     {
         private Appearance appearance;
+        private UIElementBorderStyle borderStyle;
 
         public UltraPanel()
         {
@@ -40,6 +41,17 @@ namespace Infragistics.Win.Misc
         }
 
         public bool UseAppStyling { get; set; } = true;
+
+        /// <summary>Drawn as a single line, or not at all for None and Default.</summary>
+        public new UIElementBorderStyle BorderStyle
+        {
+            get { return borderStyle; }
+            set
+            {
+                borderStyle = value;
+                base.BorderStyle = value == UIElementBorderStyle.None || value == UIElementBorderStyle.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
+        }
 
         private void OnAppearanceChanged(object sender, EventArgs e) { appearance.ApplyTo(this); }
     }

@@ -6,6 +6,7 @@ namespace Infragistics.Win.UltraWinEditors
     public class EditorButton : KeyedSubObjectBase
     {
         private bool visible = true;
+        private bool enabled = true;
         private string text = string.Empty;
         private Appearance appearance;
 
@@ -25,6 +26,12 @@ namespace Infragistics.Win.UltraWinEditors
         {
             get { return visible; }
             set { visible = value; Refresh(); }
+        }
+
+        public bool Enabled
+        {
+            get { return enabled; }
+            set { enabled = value; Refresh(); }
         }
 
         public Appearance Appearance

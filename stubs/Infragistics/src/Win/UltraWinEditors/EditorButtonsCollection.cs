@@ -95,6 +95,7 @@ namespace Infragistics.Win.UltraWinEditors
                 owner.Controls.Add(control);
             }
             control.Visible = button.Visible;
+            control.Enabled = button.Enabled;
             Button plain = control as Button;
             if (plain != null)
             {

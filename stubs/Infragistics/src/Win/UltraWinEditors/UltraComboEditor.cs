@@ -126,6 +126,12 @@ namespace Infragistics.Win.UltraWinEditors
 
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
 
+        public Appearance ButtonAppearance { get; set; }
+
+        public UIElementButtonStyle ButtonStyle { get; set; }
+
+        public Appearance ItemAppearance { get; set; }
+
         public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
 
         public bool AlwaysInEditMode { get; set; }

@@ -50,7 +50,16 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public int Index { get { return TabControl != null ? TabControl.Tabs.IndexOf(this) : -1; } }
 
-        public bool Selected { get { return TabControl != null && TabControl.SelectedTab == this; } }
+        /// <summary>Selecting a tab makes it the selected tab of its control.</summary>
+        public bool Selected
+        {
+            get { return TabControl != null && TabControl.SelectedTab == this; }
+            set
+            {
+                if (value && TabControl != null)
+                    TabControl.SelectedTab = this;
+            }
+        }
 
         public Appearance Appearance
         {

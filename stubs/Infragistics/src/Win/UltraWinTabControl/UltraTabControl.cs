@@ -121,6 +121,8 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public bool UseAppStyling { get; set; }
 
+        public DefaultableBoolean UseFlatMode { get; set; }
+
         public UltraTabControlAction LastAction { get; private set; }
 
         public void BeginInit() { initializing++; }

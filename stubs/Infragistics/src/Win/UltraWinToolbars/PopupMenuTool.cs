@@ -53,6 +53,9 @@ namespace Infragistics.Win.UltraWinToolbars
             popup.Show(screenLocation);
         }
 
+        /// <summary>Shows the menu at the given point of the screen for the given control.</summary>
+        public void ShowPopup(Point screenLocation, Control owner) { ShowPopup(screenLocation); }
+
         public void ClosePopup()
         {
             if (popup != null)

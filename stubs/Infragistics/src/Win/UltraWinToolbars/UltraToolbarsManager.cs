@@ -131,7 +131,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public bool LockToolbars { get; set; }
 
-        public bool AlwaysShowMenusExpanded { get; set; }
+        public DefaultableBoolean AlwaysShowMenusExpanded { get; set; }
 
         public bool ShowQuickCustomizeButton { get; set; }
 
