@@ -184,7 +184,7 @@ namespace DRARINIX.MelveTor.PMI
         /// <returns></returns>
         public NODETYPE GetDisplayNodeType()
         {
-            return NODETYPE.PMI;
+            return NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY;
         }
 
         /// <summary>
