@@ -13,7 +13,6 @@ namespace DRARINIX.MelveTor.PMI
 {
     public class PMIEntityItemNode : DRARINIX.MelveTor.DisplayItemNode, UnifiedInterop.IPMIEntityItemNode
     {
-        private PMIEntityItemObject OriginalPMIEntityItemObject;
         public PMIEntityItemNode()
         {
 
@@ -39,7 +38,7 @@ namespace DRARINIX.MelveTor.PMI
 
         public UnifiedInterop.DRARINIXColor GetColor()
         {
-            return this.OriginalPMIEntityItemObject.GetColor();
+            return (this.OriginalDataObject as PMIEntityItemObject).GetColor();
         }
         public UnifiedInterop.PMIENTITYTYPE GetPMIEntityType()
         {
@@ -216,7 +215,7 @@ namespace DRARINIX.MelveTor.PMI
                 XmlAttribute standardTypeNode = esDataNode.Attributes["esDataStandardType"];
                 if (standardTypeNode != null)
                 {
-                    string standardTypeStr = System.Convert.ToString(*PMIStandard_in);
+                    string standardTypeStr = DRARINIX.EnSuiteUIUtility.GeneralUtility.GetStringFromUTF8EncodedBytes(PMIStandard_in);
                     standardTypeNode.Value = standardTypeStr;
                 }
             }
