@@ -10,9 +10,9 @@ namespace DRARINIX.EnSuiteUIUtility
     /// <summary>
     /// The start page of a product: header, recent files (a click opens the file through openNewDocument),
     /// product information and the "show the start page at start" option (CommonSettings.ShowStartUpPage). The
-    /// product's page lays the controls out.
+    /// product's page lays the controls out. It is the application's STARTUP document.
     /// </summary>
-    public class StartupDocumentBase : DocumentBase
+    public class StartupDocumentBase : DocumentBase, IDocument
     {
         protected PictureBox HeaderpictureBox;
 
@@ -64,6 +64,17 @@ namespace DRARINIX.EnSuiteUIUtility
                 UpdateRecentFileList();
                 UpdateProductInfoList();
             };
+        }
+
+        public short GetDocumentType()
+        {
+            return DOCUMENTTYPE.STARTUP;
+        }
+
+        /// <summary>The start page has no icon of its own.</summary>
+        public string GetIcon()
+        {
+            return null;
         }
 
         /// <summary>How many recent files the page lists.</summary>
