@@ -586,7 +586,7 @@ namespace DRARINIX.MelveTor {
 						}
 					case NODETYPE.INSTANCE:
 					case NODETYPE.BODY:
-					case NODETYPE.SURFACE:
+					case NODETYPE.TESSELATION_FACESET:
 						tesselationDoc = true;
 						return tesselationDoc; //Return immediatley with true.
 					default:
@@ -620,7 +620,7 @@ namespace DRARINIX.MelveTor {
 						break;
 					case NODETYPE.INSTANCE:
 					case NODETYPE.BODY:
-					case NODETYPE.SURFACE:
+					case NODETYPE.TESSELATION_FACESET:
 						{
 							// The item is cast directly to TesselationItemNode, so any instance,
 							// body or surface node of another class reaches
@@ -668,7 +668,7 @@ namespace DRARINIX.MelveTor {
 					break;
 				case NODETYPE.INSTANCE:
 				case NODETYPE.BODY:
-				case NODETYPE.SURFACE:
+				case NODETYPE.TESSELATION_FACESET:
 				case NODETYPE.DOCPROPERTY:
 				case NODETYPE.USERPROPERTY:
 				case NODETYPE.VIEW:
@@ -716,7 +716,7 @@ namespace DRARINIX.MelveTor {
 				case NODETYPE.PMIREF:
 				case NODETYPE.REFSET:
 				case NODETYPE.SKETCH:
-				case NODETYPE.SURFACE:
+				case NODETYPE.TESSELATION_FACESET:
 				case NODETYPE.TESSELATIONEXT:
 				case NODETYPE.USERPROPERTY:
 				case NODETYPE.VIEW:
@@ -766,7 +766,7 @@ namespace DRARINIX.MelveTor {
 				case NODETYPE.PMIREF:
 				case NODETYPE.REFSET:
 				case NODETYPE.SKETCH:
-				case NODETYPE.SURFACE:
+				case NODETYPE.TESSELATION_FACESET:
 				case NODETYPE.TESSELATIONEXT:
 				case NODETYPE.USERPROPERTY:
 				case NODETYPE.VIEW:
@@ -816,7 +816,7 @@ namespace DRARINIX.MelveTor {
 				case NODETYPE.FOLDERNODE:
 				case NODETYPE.INSTANCE:
 				case NODETYPE.BODY:
-				case NODETYPE.SURFACE:
+				case NODETYPE.TESSELATION_FACESET:
 				case NODETYPE.VIEW:
 				case NODETYPE.LAYER:
 				case NODETYPE.FEATURENODE:
@@ -1227,7 +1227,7 @@ namespace DRARINIX.MelveTor {
 				case NODETYPE.FILENODE:
 				case NODETYPE.INSTANCE:
 				case NODETYPE.BODY:
-				case NODETYPE.SURFACE:
+				case NODETYPE.TESSELATION_FACESET:
 				case NODETYPE.VIEW:
 				case NODETYPE.LAYER:
 				case NODETYPE.FEATURENODE:
@@ -1341,7 +1341,7 @@ namespace DRARINIX.MelveTor {
 				if(parentTreeNode is FileItemNode && (parentTreeNode as FileItemNode).IsAssembly) {
 					nodeTypeList.Add(NODETYPE.FILENODE);
 				} else {
-					nodeTypeList.Add(NODETYPE.SURFACE);
+					nodeTypeList.Add(NODETYPE.TESSELATION_FACESET);
 					nodeTypeList.Add(NODETYPE.BODY);
 					nodeTypeList.Add(NODETYPE.SKETCH);
 					nodeTypeList.Add(NODETYPE.REFSET);

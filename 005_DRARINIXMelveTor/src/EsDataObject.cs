@@ -188,13 +188,13 @@ namespace DRARINIX.MelveTor
 
             if (isVariant)  //Create on Variant folders as well as Object folders
             {
-                string copyRootFolder = path + "\\Objects\\" + GetFileItemObjectFolderName();
-                string destDirName = path + "\\Objects\\" + GetFileItemObjectFolderName() + "\\" + m_ObjectName;
+                string copyRootFolder = Path.Combine(path, "Objects", GetFileItemObjectFolderName());
+                string destDirName = Path.Combine(copyRootFolder, m_ObjectName);
 
                 DirectoryCopy(m_ObjectPath, destDirName, false);
 
                 //save product List Info Xml at destination location as it is many to one mapping
-                m_productinfoXmlDocument.Save(copyRootFolder + "\\ProductInfo.xml");
+                m_productinfoXmlDocument.Save(Path.Combine(copyRootFolder, "ProductInfo.xml"));
 
                 // The new object reuses the same ProductInfo XmlDocument instance, so edits
                 // through either object affect both.
@@ -206,7 +206,7 @@ namespace DRARINIX.MelveTor
             }
             else      //Create and Add file item folder
             {
-                string destFolderName = path + "\\Objects\\" + m_ObjectName;
+                string destFolderName = Path.Combine(path, "Objects", m_ObjectName);
                 DirectoryCopy(m_ObjectPath, destFolderName, false);
                 EsDataobj = new EsDataObject(m_productinfoXmlDocument, m_ObjectName, destFolderName, true);
             }
@@ -234,7 +234,7 @@ namespace DRARINIX.MelveTor
             {
                 Assembly assem;
 
-                assem = Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\Drivers.dll");
+                assem = Assembly.LoadFile(Path.Combine(System.Windows.Forms.Application.StartupPath, "Drivers.dll"));
 
                 if (assem != null)
                 {
@@ -297,7 +297,7 @@ namespace DRARINIX.MelveTor
             if (fileNode != null)
             {
                 pointFile = Convert.ToString(fileNode.InnerText);
-                pointFile = m_ObjectPath + "\\" + pointFile;
+                pointFile = Path.Combine(m_ObjectPath, pointFile);
             }
             return pointFile;
         }
@@ -309,25 +309,19 @@ namespace DRARINIX.MelveTor
         {
             if (isVariant)
             {
-                int nLastBackSlash = m_ObjectPath.LastIndexOf("\\");
-                return m_ObjectPath.Substring(0, nLastBackSlash);
+                return Path.GetDirectoryName(m_ObjectPath);
             }
             return m_ObjectPath;
         }
 
         /// <summary>
-        /// 9 is the length of "\Objects\", so the substring starts after that marker and runs to
-        /// the last backslash. For example, C:\p\Objects\ObjectA\V1 gives ObjectA.
+        /// The folder above a variant folder. For example, C:\p\Objects\ObjectA\V1 gives ObjectA.
         /// </summary>
         public string GetFileItemObjectFolderName()
         {
             if (isVariant)
             {
-                int nLastBackSlash = m_ObjectPath.LastIndexOf("\\");
-                // This lookup assumes the file item folder name begins with "Object". Otherwise
-                // the index is -1 and the substring offsets are wrong.
-                int nPrevBackSlash = m_ObjectPath.LastIndexOf("\\Objects\\Object");
-                return m_ObjectPath.Substring(nPrevBackSlash + 9, nLastBackSlash - nPrevBackSlash -9);
+                return Path.GetFileName(Path.GetDirectoryName(m_ObjectPath));
             }
             
             
@@ -336,8 +330,7 @@ namespace DRARINIX.MelveTor
 
         public string GetVariantFolderName()
         {
-            int nLastBackSlash = m_ObjectPath.LastIndexOf("\\");
-            return m_ObjectPath.Substring(nLastBackSlash + 1, m_ObjectPath.Length - nLastBackSlash - 1);
+            return Path.GetFileName(m_ObjectPath);
         }
 
 
@@ -372,19 +365,19 @@ namespace DRARINIX.MelveTor
 
         private string GetProductInfoXMLFile()
         {
-            string sProdInfoPath = GetFileItemObjectFolderPath() + "\\ProductInfo.xml";
+            string sProdInfoPath = Path.Combine(GetFileItemObjectFolderPath(), "ProductInfo.xml");
 
             return sProdInfoPath;
         }
 
         private string GetDetailInfoXmLFile()
         {
-            return m_ObjectPath + "\\DetailInfo.xml";
+            return Path.Combine(m_ObjectPath, "DetailInfo.xml");
         }
         
         private string GetComponentInfoXmlFile()
         {
-            return m_ObjectPath + "\\ComponentInfo.xml";
+            return Path.Combine(m_ObjectPath, "ComponentInfo.xml");
         }
 
         public XmlDocument GetProductInfoXMLDocument()
@@ -476,7 +469,7 @@ namespace DRARINIX.MelveTor
 
         internal string GetTessInfoFile(string FileName)
         {
-            string tessfile = m_ObjectPath + "\\" + FileName;
+            string tessfile = Path.Combine(m_ObjectPath, FileName);
 
             FileInfo info = new FileInfo(tessfile);
 
@@ -488,7 +481,7 @@ namespace DRARINIX.MelveTor
 
         public string GetGeomInfoFile()
         {
-            string geomfile = m_ObjectPath + "\\GeomInfo.x_b";
+            string geomfile = Path.Combine(m_ObjectPath, "GeomInfo.x_b");
 
             FileInfo info = new FileInfo(geomfile);
 
@@ -500,7 +493,7 @@ namespace DRARINIX.MelveTor
 
         internal string GetThumbnailInfoFile()
         {
-            string thumbnailfile = m_ObjectPath + "\\ThumbnailInfo.bmp";
+            string thumbnailfile = Path.Combine(m_ObjectPath, "ThumbnailInfo.bmp");
 
             FileInfo info = new FileInfo(thumbnailfile);
 
@@ -908,7 +901,7 @@ namespace DRARINIX.MelveTor
 
             if (!string.IsNullOrEmpty(strFileName))
             {
-                string filepath = m_ObjectPath + "\\" + strFileName;
+                string filepath = Path.Combine(m_ObjectPath, strFileName);
 
                 if (File.Exists(filepath))
                 {
@@ -936,7 +929,7 @@ namespace DRARINIX.MelveTor
 
                 Assembly assem;
 
-                assem = Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\Drivers.dll");
+                assem = Assembly.LoadFile(Path.Combine(System.Windows.Forms.Application.StartupPath, "Drivers.dll"));
 
                 if (assem != null)
                 {
@@ -946,7 +939,7 @@ namespace DRARINIX.MelveTor
                     {
                         type.InvokeMember("SavePSFile",
                                              BindingFlags.InvokeMethod, null,
-                                             "", new object[] { psIDs, m_ObjectPath + "\\GeomInfo.x_b" });
+                                             "", new object[] { psIDs, Path.Combine(m_ObjectPath, "GeomInfo.x_b") });
                     }
                 }
             }

@@ -64,7 +64,7 @@ namespace DRARINIX.MelveTor
             if (assemblyName != string.Empty)
             {
                 FileInfo exchangeDllFile = new FileInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                string dllpath = exchangeDllFile.DirectoryName + "\\" + assemblyName;
+                string dllpath = Path.Combine(exchangeDllFile.DirectoryName, assemblyName);
 
                 if (File.Exists(dllpath))
                 {

@@ -3791,7 +3791,7 @@ namespace DRARINIX.MelveTor
                 // so with two subfolders it becomes "dv3".
                 int variantFolderCount = Directory.GetDirectories(fileParentFolder).Length + 1;
                 string fileFolder = String.Format("dv{0}", variantFolderCount++);
-                string fileFoldePath = fileParentFolder + "\\" + fileFolder;
+                string fileFoldePath = Path.Combine(fileParentFolder, fileFolder);
                 Directory.CreateDirectory(fileFoldePath);
                 esDataObject = new EsDataObject(productInfoXMLDoc, fileFolder, fileFoldePath, false);
                 esDataObject.IsAVariant = true;

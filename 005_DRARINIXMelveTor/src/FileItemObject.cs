@@ -673,7 +673,7 @@ namespace DRARINIX.MelveTor
 		{
 		    if (!String.IsNullOrEmpty(ManufacturingInfoPath_in) && File.Exists(ManufacturingInfoPath_in))
 		    {
-                string mfgFile = m_ObjectPath + "\\MfgInfo.xml";
+                string mfgFile = Path.Combine(m_ObjectPath, "MfgInfo.xml");
                 File.Copy(ManufacturingInfoPath_in, mfgFile, true);
 
             }
@@ -685,7 +685,7 @@ namespace DRARINIX.MelveTor
         /// <param name="Manufacturing_out"></param>
 		internal void GetMfgInfo(out string Manufacturing_out)
 		{
-            Manufacturing_out = m_ObjectPath + "\\MfgInfo.xml";
+            Manufacturing_out = Path.Combine(m_ObjectPath, "MfgInfo.xml");
 		}
 
         /// <summary>
@@ -704,7 +704,7 @@ namespace DRARINIX.MelveTor
                 
                 m_ObjectFoldername = "Object" + objectIndex.ToString();
                 
-                m_ObjectPath = documentFolderPath + @"\Objects\" + m_ObjectFoldername;
+                m_ObjectPath = Path.Combine(documentFolderPath, "Objects", m_ObjectFoldername);
 
                 Directory.CreateDirectory(m_ObjectPath);
             }
@@ -756,10 +756,7 @@ namespace DRARINIX.MelveTor
         /// <returns></returns>
         public int GetObjectNumber()
         {
-            int indexOfObjectsPath = m_ObjectPath.LastIndexOf("\\Objects\\Object");
-            int Length_of_ObjectsPath = m_ObjectPath.Length;
-            int Length_after_ObjectsPath = indexOfObjectsPath + 15;
-            return Convert.ToInt32(m_ObjectPath.Substring(Length_after_ObjectsPath, Length_of_ObjectsPath - 1 - Length_after_ObjectsPath + 1));
+            return Convert.ToInt32(Path.GetFileName(m_ObjectPath).Substring("Object".Length));
         }
 
         
@@ -957,7 +954,7 @@ namespace DRARINIX.MelveTor
                 //object's productinfo.xml is not read yet, so create the object by reading
                 //the product info xml and look for its esVariant list
                 XmlDocument productInfoXmlDoc = new XmlDocument();
-                productInfoXmlDoc.Load(m_ObjectPath + "\\ProductInfo.xml");
+                productInfoXmlDoc.Load(Path.Combine(m_ObjectPath, "ProductInfo.xml"));
                 ReplaceProductInfoXmlData(productInfoXmlDoc);
 
                 copyofEsVariantNode = m_esVariantListNode.SelectSingleNode(variantNode);

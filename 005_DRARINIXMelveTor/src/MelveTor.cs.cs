@@ -585,7 +585,7 @@ namespace DRARINIX.MelveTor
 		public void ReadAllObjects()
 		{
 			//Get all object directories inside the 'Objects' folder
-			DirectoryInfo di = new DirectoryInfo(xmlmanager.GetDocumentFolderPath() + "\\Objects");
+			DirectoryInfo di = new DirectoryInfo(Path.Combine(xmlmanager.GetDocumentFolderPath(), "Objects"));
 
 			// Each folder under Objects must contain ProductInfo.xml, and each subfolder is loaded
 			// as a variant. Variants that are already registered are skipped.
@@ -596,7 +596,7 @@ namespace DRARINIX.MelveTor
 			{
 				XmlDocument prodInfoDoc = new XmlDocument();
 				//reads the production info xml
-				prodInfoDoc.Load(rawDiArr[DocCount].FullName + "\\" + "ProductInfo.xml");
+				prodInfoDoc.Load(Path.Combine(rawDiArr[DocCount].FullName, "ProductInfo.xml"));
 
 				//get the different variants inside the run-time object
 				DirectoryInfo[] variantDiArr = rawDiArr[DocCount].GetDirectories();

@@ -215,7 +215,7 @@ namespace DRARINIX.MelveTor
             // Writes one "x,y,z" line per point using the invariant culture, which
             // ReadPointCloudFile can read back. Saving does not undo the division by convFact done
             // on reading, and an existing file with the same name is overwritten.
-            StreamWriter writer = new StreamWriter(FolderPath + "\\" + this.NODENAME + ".xyz");
+            StreamWriter writer = new StreamWriter(Path.Combine(FolderPath, this.NODENAME + ".xyz"));
             for (int iLoop = 0; iLoop < m_PointList.Count; iLoop++)
             {               
                 String strDatatowrite = m_PointList[iLoop].x.ToString(CultureInfo.InvariantCulture) + "," + m_PointList[iLoop].y.ToString(CultureInfo.InvariantCulture) + ","

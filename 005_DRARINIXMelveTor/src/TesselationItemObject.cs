@@ -832,7 +832,7 @@ namespace DRARINIX.MelveTor
         {
             // The file name must match the one written by UpdateNodeNameinXMLs so the metadata
             // points at this file.
-            string sJTFilePath = FolderPath + @"\TessInfo" + GetEsId() + ".jt";
+            string sJTFilePath = System.IO.Path.Combine(FolderPath, "TessInfo" + GetEsId() + ".jt");
             CCEUNITS fileUnit = CCEUNITS.INCHES;
             GetSourceFileUnit(ref fileUnit);
             string fileUnitString=GeneralUtility.ConvertDRARINIXUnitToString(fileUnit);

@@ -130,27 +130,27 @@ namespace DRARINIX.MelveTor
 
         private string GetStartUpXMLFile()
         {
-            return m_DocumentFolder + "\\Startup.xml";
+            return Path.Combine(m_DocumentFolder, "Startup.xml");
         }
 
         private string GetSchemaXMLFile()
         {
-            return m_DocumentFolder + "\\Schema.xml";
+            return Path.Combine(m_DocumentFolder, "Schema.xml");
         }
 
         private string GetAttachmentXMLFile()
         {
-            return m_DocumentFolder + "\\Attach\\Attach.xml";
+            return Path.Combine(m_DocumentFolder, "Attach", "Attach.xml");
         }
 
         private string GetFileAndObjectFolderMapXMLFile()
         {
-            return m_DocumentFolder + "\\FileAndObjectFolderMap.xml";
+            return Path.Combine(m_DocumentFolder, "FileAndObjectFolderMap.xml");
         }
 
         private string GetAttachmentDirectory()
         {
-            return m_DocumentFolder + "\\Attach";
+            return Path.Combine(m_DocumentFolder, "Attach");
         }
         private const string STR_LASTID = "LastId";
         /// <summary>
@@ -195,7 +195,7 @@ namespace DRARINIX.MelveTor
                 docElement.SelectSingleNode("FormatVersion/Minor").InnerXml = GeneralUtility.m_MinorFormatVersion.ToString();
                 docElement.SelectSingleNode("ModelerVersion/Name").InnerXml = GeneralUtility.m_ModelerVersionName;
                 docElement.SelectSingleNode("ModelerVersion/Version").InnerXml = GeneralUtility.m_ModelerVersion.ToString();
-                resourceDocument.Save(m_DocumentFolder + "\\Schema.xml");
+                resourceDocument.Save(GetSchemaXMLFile());
                 if (resourceDocument != null)
                 {
                     resourceDocument.Save(schemaXML);
@@ -314,18 +314,18 @@ namespace DRARINIX.MelveTor
         /// </summary>
         private string CopyAttachFile(string sourceFile)
         {
-            string destinationdirectory = GetAttachmentDirectory() + "\\";
+            string destinationdirectory = GetAttachmentDirectory();
             string filenamenoext = Path.GetFileNameWithoutExtension(sourceFile);
             string ext = Path.GetExtension(sourceFile);
             
-            string destinationfile = destinationdirectory + filenamenoext + ext;
+            string destinationfile = Path.Combine(destinationdirectory, filenamenoext + ext);
             int count = 0;
             while (true)
             {
                 if (File.Exists(destinationfile))
                 {
                     count++;
-                    destinationfile = destinationdirectory + filenamenoext;
+                    destinationfile = Path.Combine(destinationdirectory, filenamenoext);
                     destinationfile += "_" + count.ToString();
                     destinationfile += ext;
                     continue;
@@ -427,7 +427,7 @@ namespace DRARINIX.MelveTor
             foreach (XmlNode anode in nodelist)
             {
                 string filename = anode.Attributes["Value"].Value;
-                string filenamewithpath = attachmentFolder + "\\" + filename;
+                string filenamewithpath = Path.Combine(attachmentFolder, filename);
                 filenamewithpathlist.Add(filenamewithpath);
             }
             return filenamewithpathlist;

@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Xml;
+using DraveTia;
+using DRARINIX.MelveTor;
+using UnifiedInterop;
+using Xunit;
+
+namespace EnSuite.Tests
+{
+    // MelveTor's model tree as the translator engine (its stand-in, reading ASCII STL) builds it through
+    // IDataExchange, saved as the document's XML files and built again from them.
+    public class MelveTorTests
+    {
+        private const string Tetrahedron = "solid tetra\n" +
+            " facet normal 0 0 -1\n  outer loop\n   vertex 0 0 0\n   vertex 0 1 0\n   vertex 1 0 0\n  endloop\n endfacet\n" +
+            " facet normal 0 -1 0\n  outer loop\n   vertex 0 0 0\n   vertex 1 0 0\n   vertex 0 0 1\n  endloop\n endfacet\n" +
+            " facet normal -1 0 0\n  outer loop\n   vertex 0 0 0\n   vertex 0 0 1\n   vertex 0 1 0\n  endloop\n endfacet\n" +
+            " facet normal 0.577 0.577 0.577\n  outer loop\n   vertex 1 0 0\n   vertex 0 1 0\n   vertex 0 0 1\n  endloop\n endfacet\n" +
+            "endsolid tetra\n";
+
+        [Fact]
+        public void StlOpensIntoTheTreeAndTheSavedDocumentReadsBackIntoAnEqualTree()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "MelveTorTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string stl = Path.Combine(folder, "tetra.stl");
+                File.WriteAllText(stl, Tetrahedron);
+                string document = Path.Combine(folder, "tetra.es3d");
+
+                MelveTor opened = new MelveTor(document);
+                opened.xmlmanager.LoadBasicXmls();
+                IFileItemNode root = null;
+                Assert.Equal(0, new CInteropMgr(new[] { "EnSuite", "1", "" }).Open(stl, 0, "STLReader.dll", null, opened, ref root));
+                FileItemNode file = (FileItemNode)root;
+                TesselationFaceSetNode faceSet = Assert.IsType<TesselationFaceSetNode>(Assert.Single(file.Nodes));
+                AssertTetrahedron(file, faceSet);
+
+                // The engine also names each face set and gives its kind; the stand-in does not.
+                faceSet.AddInternalProperty(PROPERTY.NAME, "tetra", UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+                faceSet.SetEsDataSubtype(ESDATASUBTYPE.Faces);
+
+                FileItemObject fileObject = (FileItemObject)file.OriginalDataObject;
+                opened.SetStartupObjectData(file.GetEsDataObject().GetObjectFolderName(), fileObject.OBJECTNAME);
+                opened.xmlmanager.SaveProject();
+                // The engine keeps the facets of a face set in the object folder under the name the
+                // detail document gives (its JT writer walks the tree natively, which the stand-in
+                // cannot do under Mono); it reads the facets back through Open, as STL here.
+                TesselationItemObject faceSetObject = (TesselationItemObject)faceSet.OriginalDataObject;
+                XmlNode esData = null;
+                faceSetObject.GetEsDataXMLNode(ref esData);
+                EsDataObject variant = file.GetEsDataObject();
+                File.Copy(stl, Path.Combine(variant.GetFileItemObjectFolderPath(), variant.GetVariantFolderName(), variant.GetTesselationTag(ref esData)));
+                string esId = faceSetObject.GetEsId();
+
+                MelveTor reopened = new MelveTor(document);
+                reopened.xmlmanager.LoadBasicXmls();
+                reopened.ReadAllObjects();
+                FileItemNode readBack = null;
+                reopened.ProcessStartUpObject(ref readBack, new CInteropMgr(new[] { "EnSuite", "1", "" }), null);
+                TesselationFaceSetNode faceSetReadBack = Assert.IsType<TesselationFaceSetNode>(Assert.Single(readBack.Nodes));
+                AssertTetrahedron(readBack, faceSetReadBack);
+                Assert.Equal(esId, ((TesselationItemObject)faceSetReadBack.OriginalDataObject).GetEsId());
+                Assert.Equal(file.GetValue(PROPERTY.SIZE), readBack.GetValue(PROPERTY.SIZE));
+                Assert.Equal("tetra", faceSetReadBack.OriginalDataObject.NODENAME);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static unsafe void AssertTetrahedron(FileItemNode file, TesselationFaceSetNode faceSet)
+        {
+            Assert.Equal("tetra.stl", file.GetValue(PROPERTY.NAME));
+            Assert.Equal("Millimeter", file.GetValue(PROPERTY.UNITS));
+            Assert.Equal(NODETYPE.TESSELATION_FACESET, faceSet.GetNodeType());
+            Assert.Equal(1, faceSet.GetShapeCount());
+            ITesselationShape strip = faceSet.GetShapeAtIndex(0);
+            Assert.Equal(TESSELATIONSTRIPTYPE.TRISTRIP, strip.GetTesselationStripType());
+            int indices = 0;
+            strip.GetVertexIndicesCount(&indices);
+            Assert.Equal(12, indices);
+            DRARINIXColor color = faceSet.GetColor();
+            Assert.Equal(new[] { 0.75, 0.75, 0.75 }, new[] { color.Red, color.Green, color.Blue });
+            BoundingBox box = faceSet.GetBoundingBox();
+            Assert.Equal(new[] { 0.0, 1.0, 0.0, 1.0, 0.0, 1.0 }, new[] { box.XMin, box.XMax, box.YMin, box.YMax, box.ZMin, box.ZMax });
+        }
+    }
+}
