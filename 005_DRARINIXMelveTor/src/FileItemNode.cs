@@ -1874,7 +1874,7 @@ namespace DRARINIX.MelveTor
         {
             string itemPath = esDataObject.GetFileItemObjectFolderPath();
             string variantFolderName = esDataObject.GetVariantFolderName();
-            string GetPreviewImagePath = itemPath + "\\" + variantFolderName + "\\" + "Preview.jpg";
+            string GetPreviewImagePath = Path.Combine(itemPath, variantFolderName, "Preview.jpg");
             if (File.Exists(GetPreviewImagePath))
                 return GetPreviewImagePath;
             return null;
@@ -1889,7 +1889,7 @@ namespace DRARINIX.MelveTor
                 return;
             string itemPath = esDataObject.GetFileItemObjectFolderPath();
             string variantFolderName = esDataObject.GetVariantFolderName();
-            string GetPreviewImagePath = itemPath + "\\" + variantFolderName + "\\" + "Preview.jpg";
+            string GetPreviewImagePath = Path.Combine(itemPath, variantFolderName, "Preview.jpg");
             if (File.Exists(GetPreviewImagePath))
             {
                 return;
@@ -1917,11 +1917,7 @@ namespace DRARINIX.MelveTor
             if (string.IsNullOrEmpty(PreviewImagePath))
                 return;
             string destFileName = Path.GetRandomFileName();
-            string tempPath = Path.GetTempPath();
-            if (tempPath.EndsWith("\\"))
-                destFileName = tempPath + destFileName;
-            else
-                destFileName = tempPath + "\\" + destFileName;
+            destFileName = Path.Combine(Path.GetTempPath(), destFileName);
             File.Copy(PreviewImagePath, destFileName);
             SetPreviewImage(destFileName);
         }
