@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+
+namespace UnifiedInterop
+{
+    [ComVisible(true)]
+    public interface ITesselationPointSet
+    {
+    }
+}
