@@ -42,6 +42,13 @@ namespace Infragistics.Win.UltraWinEditors
 
         public Color BorderShadowColor { get; set; }
 
+        /// <summary>The image as the designer code hands it over (an object read from resources).</summary>
+        public new object Image
+        {
+            get { return base.Image; }
+            set { base.Image = value as System.Drawing.Image; }
+        }
+
         /// <summary>Always scales the image to fit; otherwise only an image larger than the box is scaled.</summary>
         public ScaleImage ScaleImage
         {
