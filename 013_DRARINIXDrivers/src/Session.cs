@@ -28,8 +28,8 @@ namespace DRARINIX.Drivers
 		#region Initialization
 		public Session() {}
 		/// <summary>
-		/// The finalizer stops the kernel session whenever this object is collected, even if Stop
-		/// was already called.
+		/// The finalizer stops the kernel session when this object is collected while its session
+		/// runs; once Stop has been called it no longer runs, so it cannot stop a later session.
 		/// </summary>
 		~Session()
 		{
@@ -122,7 +122,10 @@ namespace DRARINIX.Drivers
 			if (err != 0) 
 				bStart = false;
 			else
+			{
 				BulletinBoard.Initialize();
+				GC.ReRegisterForFinalize(this);
+			}
 						  
 			return bStart;
 		}
@@ -147,6 +150,7 @@ namespace DRARINIX.Drivers
 			bool bStop = true;
 			// BulletinBoard is cleared even when the kernel reports an error on stop.
 			ERROR.code_t nErr = SESSION.stop();
+			GC.SuppressFinalize(this);
 
 			BulletinBoard.BBClassVariable = null;
 			

@@ -61,6 +61,24 @@ namespace EnSuite.Tests
         }
 
         [Fact]
+        public void AStoppedSessionCollectedLaterLeavesTheNextSessionRunning()
+        {
+            ParasolidKernel.CreateKernelObject();
+            ParasolidKernel.StopSession();
+            ParasolidKernel.CreateKernelObject();
+            try
+            {
+                System.GC.Collect();
+                System.GC.WaitForPendingFinalizers();
+                Assert.True(PsUtility.IsParasolidSessionValid());
+            }
+            finally
+            {
+                ParasolidKernel.StopSession();
+            }
+        }
+
+        [Fact]
         public void ReadingAFileThatIsNotAPartGivesNoBodies()
         {
             ParasolidKernel.CreateKernelObject();

@@ -159,6 +159,8 @@ namespace DraveTia
                 ITesselationItemNode tess = node as ITesselationItemNode;
                 if (tess == null || processed)
                     continue;
+                AddProperty(node, PROPERTY.NAME, name);
+                tess.SetEsDataSubtype(ESDATASUBTYPE.Faces);
                 SetTriangles(tess, solid);
                 done += solid.Triangles.Count;
                 if (progress != null)
