@@ -25,6 +25,7 @@ namespace DRARINIX.LorlaLio
             DockableControlPane dockedPane = DockControls(new Control[] { pane.GetControl() },
                 isAdvertisement ? DockedLocation.DockedRight : DockedLocation.DockedLeft)[0];
             dockedPane.Pinned = isAdvertisement;
+            dockedPane.Text = pane.GetText();
             panes.Add(pane);
         }
 

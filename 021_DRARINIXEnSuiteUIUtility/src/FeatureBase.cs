@@ -53,6 +53,11 @@ namespace DRARINIX.EnSuiteUIUtility
             return string.IsNullOrEmpty(Text) ? GetFeatureName() : Text;
         }
 
+        public string GetText()
+        {
+            return GetDisplayTitle();
+        }
+
         public virtual string GetSubToolbar()
         {
             return null;

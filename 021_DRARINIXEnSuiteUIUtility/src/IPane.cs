@@ -12,5 +12,7 @@ namespace DRARINIX.EnSuiteUIUtility
         Panel GetPanel();
 
         Control GetControl();
+
+        string GetText();
     }
 }
