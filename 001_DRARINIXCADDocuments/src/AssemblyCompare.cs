@@ -80,7 +80,7 @@ namespace DRARINIX.CADDocuments
         /// <returns>an image file path</returns>
         public string GetIcon()
         {
-            return Application.StartupPath + "\\Images\\CompareDoc.ico";
+            return System.IO.Path.Combine(Application.StartupPath, "Images", "CompareDoc.ico");
         }
 
 
@@ -647,7 +647,7 @@ namespace DRARINIX.CADDocuments
             // The default name is offered in the save dialog. A null return means the user
             // cancelled, and nothing is written.
             string lastFileName = FileDialogs.GetDefaultSaveFileName("Assembly_Compare_Result");
-            string filepath = FileDialogs.GetFileName(FILEDIALOGOPTION.FileBrowserSave, lastFileName);
+            string filepath = FileDialogs.GetFileName(FILEDIALOGOPTION.SAVE, lastFileName);
 
             if (filepath == null)
                 return;
@@ -1179,7 +1179,7 @@ namespace DRARINIX.CADDocuments
             // 
             appearance11.BackColor = System.Drawing.Color.White;
             appearance11.BackColor2 = System.Drawing.Color.Silver;
-            appearance11.BackGradientStyle = Infragistics.Win.GradientStyle.DiagonalUpwardBrush;
+            appearance11.BackGradientStyle = Infragistics.Win.GradientStyle.DiagonalLeft;
             appearance11.BorderColor = System.Drawing.Color.Black;
             appearance11.BorderColor2 = System.Drawing.Color.Silver;
             appearance11.FontData.BoldAsString = "True";

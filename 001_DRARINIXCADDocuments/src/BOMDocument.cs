@@ -536,7 +536,7 @@ namespace DRARINIX.CADDocuments
             if (bWithVariants)
             {
                 CCECADDocumentUtilities.ClearBOMListArray(m_IndentedBOMVariantsList);
-                uint iLevel = 1;
+                int iLevel = 1;
                 CCECADDocumentUtilities.GetIndentedBOMStructure(m_currentNode, iLevel, m_IndentedBOMVariantsList, bWithVariants);
 
                 IndentedBOMVariantsTable.Rows.Clear();
@@ -551,7 +551,7 @@ namespace DRARINIX.CADDocuments
             else
             {
                 CCECADDocumentUtilities.ClearBOMListArray(m_IndentedBOMList);
-                uint iLevel = 1;
+                int iLevel = 1;
                 CCECADDocumentUtilities.GetIndentedBOMStructure(m_currentNode, iLevel, m_IndentedBOMList, bWithVariants);
 
                 IndentedBOMTable.Rows.Clear();
@@ -929,7 +929,7 @@ namespace DRARINIX.CADDocuments
             // Get the default save options.
             FileDialogs.FilterList = filterList;
             string defaultFileName = FileDialogs.GetDefaultSaveFileName(m_currentNode.Text);
-            string selectedFile = FileDialogs.GetFileName(FILEDIALOGOPTION.SAVEFILE, defaultFileName);
+            string selectedFile = FileDialogs.GetFileName(FILEDIALOGOPTION.SAVE, defaultFileName);
 
             if (selectedFile == null)
             {
@@ -1625,7 +1625,7 @@ namespace DRARINIX.CADDocuments
 
             e.Layout.Bands[0].Columns["Open"].Style =
                 Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
-            e.Layout.Bands[0].Columns["Open"].ButtonDisplayStyle = ButtonDisplayStyle.AlwaysUnlessRowSelected;
+            e.Layout.Bands[0].Columns["Open"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.AlwaysUnlessRowSelected;
             e.Layout.Bands[0].Columns["Open"].CellButtonAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
             e.Layout.Bands[0].Columns["Open"].Header.Caption = "Open";
             e.Layout.Bands[0].Columns["Open"].Width = 50;
@@ -1916,7 +1916,7 @@ namespace DRARINIX.CADDocuments
 
         public string GetIcon()
         {
-            return Application.StartupPath + @"\Images\WebDoc.ico";
+            return Path.Combine(Application.StartupPath, "Images", "WebDoc.ico");
         }
 
         public void PrintDocument()
@@ -2874,17 +2874,17 @@ namespace DRARINIX.CADDocuments
             this.bomToolbarsManager.Appearance = appearance5;
             this.bomToolbarsManager.DesignerFlags = 0;
             appearance6.BackColor = System.Drawing.Color.Transparent;
-            appearance6.BackGradientStyle = Infragistics.Win.GradientStyle.Solid;
+            appearance6.BackGradientStyle = Infragistics.Win.GradientStyle.None;
             this.bomToolbarsManager.DockAreaAppearance = appearance6;
             this.bomToolbarsManager.DockWithinContainer = this.panelContainer;
             this.bomToolbarsManager.ImageSizeLarge = new System.Drawing.Size(24, 24);
             this.bomToolbarsManager.ImageSizeSmall = new System.Drawing.Size(24, 24);
             this.bomToolbarsManager.LockToolbars = true;
             appearance7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(240)))), ((int)(((byte)(240)))));
-            appearance7.BackGradientStyle = Infragistics.Win.GradientStyle.Solid;
+            appearance7.BackGradientStyle = Infragistics.Win.GradientStyle.None;
             this.bomToolbarsManager.MenuSettings.IconAreaAppearance = appearance7;
             appearance8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(240)))), ((int)(((byte)(240)))));
-            appearance8.BackGradientStyle = Infragistics.Win.GradientStyle.Solid;
+            appearance8.BackGradientStyle = Infragistics.Win.GradientStyle.None;
             this.bomToolbarsManager.MenuSettings.IconAreaExpandedAppearance = appearance8;
             this.bomToolbarsManager.RuntimeCustomizationOptions = Infragistics.Win.UltraWinToolbars.RuntimeCustomizationOptions.None;
             this.bomToolbarsManager.ShowFullMenusDelay = 500;
@@ -2929,7 +2929,7 @@ namespace DRARINIX.CADDocuments
             appearance10.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             appearance10.BackGradientStyle = Infragistics.Win.GradientStyle.GlassBottom;
             this.bomToolbarsManager.ToolbarSettings.HotTrackAppearance = appearance10;
-            appearance11.BackGradientStyle = Infragistics.Win.GradientStyle.Solid;
+            appearance11.BackGradientStyle = Infragistics.Win.GradientStyle.None;
             this.bomToolbarsManager.ToolbarSettings.ToolAppearance = appearance11;
             this.bomToolbarsManager.ToolbarSettings.UseLargeImages = Infragistics.Win.DefaultableBoolean.False;
             appearance12.Image = ((object)(resources.GetObject("appearance11.Image")));
@@ -3148,7 +3148,7 @@ namespace DRARINIX.CADDocuments
             this.bomGrid.DisplayLayout.Override.CellAppearance = appearance30;
             this.bomGrid.DisplayLayout.Override.CellMultiLine = Infragistics.Win.DefaultableBoolean.True;
             appearance31.BackColor = System.Drawing.Color.SteelBlue;
-            appearance31.BackGradientStyle = Infragistics.Win.GradientStyle.Solid;
+            appearance31.BackGradientStyle = Infragistics.Win.GradientStyle.None;
             appearance31.BorderColor = System.Drawing.Color.Snow;
             appearance31.FontData.BoldAsString = "True";
             appearance31.FontData.Name = "Tahoma";
@@ -3199,7 +3199,7 @@ namespace DRARINIX.CADDocuments
             this.bomVariantsGrid.DisplayLayout.Override.CellAppearance = appearance36;
             this.bomVariantsGrid.DisplayLayout.Override.CellMultiLine = Infragistics.Win.DefaultableBoolean.True;
             appearance37.BackColor = System.Drawing.Color.SteelBlue;
-            appearance37.BackGradientStyle = Infragistics.Win.GradientStyle.Solid;
+            appearance37.BackGradientStyle = Infragistics.Win.GradientStyle.None;
             appearance37.BorderColor = System.Drawing.Color.Snow;
             appearance37.FontData.BoldAsString = "True";
             appearance37.FontData.Name = "Tahoma";
@@ -3249,7 +3249,7 @@ namespace DRARINIX.CADDocuments
             this.bomIndentedGrid.DisplayLayout.Override.CellAppearance = appearance42;
             this.bomIndentedGrid.DisplayLayout.Override.CellMultiLine = Infragistics.Win.DefaultableBoolean.True;
             appearance43.BackColor = System.Drawing.Color.SteelBlue;
-            appearance43.BackGradientStyle = Infragistics.Win.GradientStyle.Solid;
+            appearance43.BackGradientStyle = Infragistics.Win.GradientStyle.None;
             appearance43.BorderColor = System.Drawing.Color.Snow;
             appearance43.FontData.BoldAsString = "True";
             appearance43.FontData.Name = "Tahoma";
@@ -3299,7 +3299,7 @@ namespace DRARINIX.CADDocuments
             this.bomIndentedVariantsGrid.DisplayLayout.Override.CellAppearance = appearance48;
             this.bomIndentedVariantsGrid.DisplayLayout.Override.CellMultiLine = Infragistics.Win.DefaultableBoolean.True;
             appearance49.BackColor = System.Drawing.Color.SteelBlue;
-            appearance49.BackGradientStyle = Infragistics.Win.GradientStyle.Solid;
+            appearance49.BackGradientStyle = Infragistics.Win.GradientStyle.None;
             appearance49.BorderColor = System.Drawing.Color.Snow;
             appearance49.FontData.BoldAsString = "True";
             appearance49.FontData.Name = "Tahoma";

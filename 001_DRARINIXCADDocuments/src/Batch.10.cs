@@ -149,6 +149,19 @@ namespace DRARINIX.CADDocuments
             ACIS
         };
 
+        /// <summary>
+        /// The columns of a row of the process list: number, file path, file size, progress (the bar, then the
+        /// status text) and log file.
+        /// </summary>
+        internal enum INDEX
+        {
+            NO,
+            FILEPATH,
+            FILESIZE,
+            PROGRESS,
+            LOGFILE
+        };
+
         delegate void TransCompletedDelegate();
         #endregion
 

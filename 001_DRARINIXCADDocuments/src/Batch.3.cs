@@ -30,7 +30,7 @@ namespace DRARINIX.CADDocuments
             if (!String.IsNullOrEmpty(FilesWithOutputPath))
             {
                 string FileName = Path.GetFileName(nodeText);
-                FilesWithOutputPath = FilesWithOutputPath + "\\" + FileName;
+                FilesWithOutputPath = Path.Combine(FilesWithOutputPath, FileName);
             }
             else
             {

@@ -143,7 +143,8 @@ namespace DRARINIX.CADDocuments
             char[] strPatterns = new char[] { '?', '/', '*', '<', '>', '"', '|' };
             foreach (char pattern in strPatterns)
             {
-                if (outputFilePath.Contains(pattern.ToString()))
+                // '/' separates the folders of a path where it is the directory separator (Linux).
+                if (pattern != Path.DirectorySeparatorChar && outputFilePath.Contains(pattern.ToString()))
                 {
                     string strExt = System.IO.Path.GetExtension(outputFilePath);
                     string strFile = string.Empty;
@@ -175,9 +176,9 @@ namespace DRARINIX.CADDocuments
                 // folder itself, or when it does not already end in the folder name. For example,
                 // "C:\Out" with folder name "Wheel" becomes "C:\Out\Wheel", while "C:\Out\Wheel"
                 // is left as it is, so repeated calls do not nest "Wheel\Wheel".
-                if (String.Compare(outputDirTextBox.Text, directory) == 0 || (!directory.EndsWith("\\" + folder_name)))
+                if (String.Compare(outputDirTextBox.Text, directory) == 0 || (!directory.EndsWith(Path.DirectorySeparatorChar + folder_name)))
                 {
-                    directory = directory + "\\" + folder_name;
+                    directory = Path.Combine(directory, folder_name);
                 }
             }
             else if (!assmFolderChckBox.Checked && (bEditPath == true) && (bmodifyOutputpath == true))
@@ -188,9 +189,9 @@ namespace DRARINIX.CADDocuments
                     // subfolder. For example, "C:\Out\Wheel" with filename "Wheel" goes back to
                     // "C:\Out". A directory equal to the input file's own folder is never trimmed,
                     // so a source folder that happens to share the file's name stays as it is.
-                    if ((String.Compare(Path.GetDirectoryName(inputFilePath), directory) != 0) && (directory.EndsWith("\\" + filename)))
+                    if ((String.Compare(Path.GetDirectoryName(inputFilePath), directory) != 0) && (directory.EndsWith(Path.DirectorySeparatorChar + filename)))
                     {
-                        int pos = directory.LastIndexOf("\\" + filename);
+                        int pos = directory.LastIndexOf(Path.DirectorySeparatorChar + filename);
                         directory = directory.Substring(0, pos);
                     }
                 }
@@ -199,9 +200,9 @@ namespace DRARINIX.CADDocuments
                     // This is the same trimming as above, but measured against the user's output
                     // folder, so the chosen folder itself is never cut even when its last segment
                     // matches the file name.
-                    if ((String.Compare(outputDirTextBox.Text, directory) != 0) && (directory.EndsWith("\\" + filename)))
+                    if ((String.Compare(outputDirTextBox.Text, directory) != 0) && (directory.EndsWith(Path.DirectorySeparatorChar + filename)))
                     {
-                        int pos = directory.LastIndexOf("\\" + filename);
+                        int pos = directory.LastIndexOf(Path.DirectorySeparatorChar + filename);
                         directory = directory.Substring(0, pos);
                     }
                 }
@@ -218,7 +219,7 @@ namespace DRARINIX.CADDocuments
             }
             else
             {
-                filePath = directory + "\\" + filename;
+                filePath = Path.Combine(directory, filename);
             }
 
             return filePath;
@@ -395,11 +396,11 @@ namespace DRARINIX.CADDocuments
                 {
                     // Write rights are tested by creating a real file. For a file path the test
                     // uses its folder, and for a folder path it uses the folder itself.
-                    fs = File.Create(System.IO.Path.GetDirectoryName(strPath) + "\\Es2temp_CheckWrite.txt");
+                    fs = File.Create(Path.Combine(System.IO.Path.GetDirectoryName(strPath), "Es2temp_CheckWrite.txt"));
                 }
                 else
                 {
-                    fs = File.Create(strPath + "\\Es2temp_CheckWrite.txt");
+                    fs = File.Create(Path.Combine(strPath, "Es2temp_CheckWrite.txt"));
                 }
             }
             catch (Exception)
@@ -417,11 +418,11 @@ namespace DRARINIX.CADDocuments
 
                 if (IsFile)
                 {
-                    File.Delete(System.IO.Path.GetDirectoryName(strPath) + "\\Es2temp_CheckWrite.txt");
+                    File.Delete(Path.Combine(System.IO.Path.GetDirectoryName(strPath), "Es2temp_CheckWrite.txt"));
                 }
                 else
                 {
-                    File.Delete(strPath + "\\Es2temp_CheckWrite.txt");
+                    File.Delete(Path.Combine(strPath, "Es2temp_CheckWrite.txt"));
                 }
             
                 return true;

@@ -141,14 +141,14 @@ namespace DRARINIX.CADDocuments
                                 //If the output path doesn't contain folder, do a assumption based on assmebly folder name and file name
                                 if (!hasTargetDir && string.Compare(((SubObjectBase)node1).Tag as string, "Assembly") == 0 && this.assmFolderChckBox.Checked)
                                 {
-                                    int dirPos = dirPath.LastIndexOf("\\");
+                                    int dirPos = dirPath.LastIndexOf(Path.DirectorySeparatorChar);
                                     var assmDir = dirPath.Substring(0, dirPos);
                                     hasTargetDir = System.IO.Directory.Exists(assmDir);
 
                                     if (hasTargetDir)
                                     {
                                         var fileName = System.IO.Path.GetFileName(outputPath);
-                                        outputPath = assmDir + "\\" + fileName;
+                                        outputPath = Path.Combine(assmDir, fileName);
                                         useAssmPathFolder = true;
                                     }
                                 }
@@ -225,14 +225,14 @@ namespace DRARINIX.CADDocuments
                             //If the output path doesn't contain folder, do a assumption based on assmebly folder name and file name
                             if (!hasTargetDir && string.Compare(((SubObjectBase)node1).Tag as string, "Assembly") == 0 && this.assmFolderChckBox.Checked)
                             {
-                                int dirPos = dirPath.LastIndexOf("\\");
+                                int dirPos = dirPath.LastIndexOf(Path.DirectorySeparatorChar);
                                 var assmDir = dirPath.Substring(0, dirPos);
                                 hasTargetDir = System.IO.Directory.Exists(assmDir);
 
                                 if (hasTargetDir)
                                 {
                                     var fileName = System.IO.Path.GetFileName(outputPath);
-                                    outputPath = assmDir + "\\" + fileName;
+                                    outputPath = Path.Combine(assmDir, fileName);
                                     useAssmPathFolder = true;
                                 }
                             }
@@ -622,7 +622,7 @@ namespace DRARINIX.CADDocuments
                     }
                     else
                     {
-                        statusFilename = oFolderName + "\\" + Path.GetFileNameWithoutExtension(outputFileName) + ".htm";
+                        statusFilename = Path.Combine(oFolderName, Path.GetFileNameWithoutExtension(outputFileName) + ".htm");
                     }
 
                     if (isExportCompleted)

@@ -18,13 +18,11 @@ using System.Xml;
 using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
-using DisplayComponent;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
 using Infragistics.Shared;
 
-using Drivers;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 using System.IO;

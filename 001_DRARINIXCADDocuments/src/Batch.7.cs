@@ -589,7 +589,7 @@ namespace DRARINIX.CADDocuments
             } 
             else 
             { 
-                htmlFile = directory + @"\" + System.IO.Path.GetFileNameWithoutExtension(linkPath) + @".htm"; 
+                htmlFile = System.IO.Path.Combine(directory, System.IO.Path.GetFileNameWithoutExtension(linkPath) + @".htm"); 
             }
             // When no log page exists for the output, the "Log File" cell shows the word "Failed"
             // instead of a link, whatever the translation result was.

@@ -6,7 +6,7 @@ using SWF = System.Windows.Forms;
 
 namespace DRARINIX.CADDocuments
 {
-    public partial class Batch : EnSuiteUIUtility.DocumentBase, IGW.IUIElementCreationFilter, LorlaLio.ICCEProgressDialog
+    public partial class Batch : EnSuiteUIUtility.DocumentBase, IGW.IUIElementCreationFilter, EnSuiteUIUtility.ICCEProgressDialog
     {
         public void AfterCreateChildElements(IGW.UIElement parent)
         {

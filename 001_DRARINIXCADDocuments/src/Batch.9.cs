@@ -23,7 +23,7 @@ namespace DRARINIX.CADDocuments
     /// <summary>
     /// Summary description for Batch.
     /// </summary>
-    public partial class Batch : EnSuiteUIUtility.DocumentBase, EnSuiteUIUtility.IDocument, LorlaLio.ICCEProgressDialog, Infragistics.Win.IUIElementCreationFilter
+    public partial class Batch : EnSuiteUIUtility.DocumentBase, EnSuiteUIUtility.IDocument, EnSuiteUIUtility.ICCEProgressDialog, Infragistics.Win.IUIElementCreationFilter
     {
 
         #region End of Designer Code

@@ -11,7 +11,7 @@ namespace DRARINIX.CADDocuments
     /// <summary>
     /// This class derived from the UserControl serves as the batch document in its drarinixMDI
     /// </summary>
-    public partial class Batch : DRARINIX.EnSuiteUIUtility.DocumentBase , DRARINIX.EnSuiteUIUtility.IDocument , DRARINIX.LorlaLio.ICCEProgressDialog , Infragistics.Win.IUIElementCreationFilter
+    public partial class Batch : DRARINIX.EnSuiteUIUtility.DocumentBase , DRARINIX.EnSuiteUIUtility.IDocument , DRARINIX.EnSuiteUIUtility.ICCEProgressDialog , Infragistics.Win.IUIElementCreationFilter
     {
         #region events Handlers
 
@@ -118,7 +118,7 @@ namespace DRARINIX.CADDocuments
                 string initialPath = Path.GetDirectoryName(currentPath);
                 if (!Directory.Exists(initialPath))
                 {
-                    int indexPos = initialPath.LastIndexOf(@"\");
+                    int indexPos = initialPath.LastIndexOf(Path.DirectorySeparatorChar);
                     saveFile.InitialDirectory = initialPath.Substring(0, indexPos);
                 }
                 else
@@ -191,7 +191,7 @@ namespace DRARINIX.CADDocuments
 
                     Infragistics.Win.UltraWinToolTip.UltraToolTipInfo toolTipInfo = new Infragistics.Win.UltraWinToolTip.UltraToolTipInfo();
 
-                    toolTipInfo.ToolTipTextStyle = Infragistics.Win.ToolTipTextStyle.FormattedText;
+                    toolTipInfo.ToolTipTextStyle = Infragistics.Win.ToolTipTextStyle.Formatted;
 
                     string htmlText = @"<p style='color:Black; font-family:Tahoma; font-weight:bold; font-size:9pt;'>" +
                                       "{0}<br/>" +

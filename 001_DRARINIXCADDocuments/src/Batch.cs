@@ -62,7 +62,7 @@ namespace DRARINIX.CADDocuments
         UltraProgressBar m_Progressbar = null;
         Dictionary<string, bool> File_FileType_List = new Dictionary<string, bool>();
 
-        CADDOCSUBTYPE subtype = CADDOCSUBTYPE.NORMAL;
+        CADDOCSUBTYPE subtype = CADDOCSUBTYPE.NONE;
 
         Color conflictColor = Color.FromArgb(255, 0, 0);
         Color existColor = Color.FromArgb(254, 0, 0);
@@ -463,7 +463,7 @@ namespace DRARINIX.CADDocuments
 
         public string GetIcon()
         {
-            return Application.StartupPath + "\\Images\\Tools.ico";
+            return System.IO.Path.Combine(Application.StartupPath, "Images", "Tools.ico");
         }
 
         public void CustomizeStatusMessage(string status_message, int current_entity, int total_entity)

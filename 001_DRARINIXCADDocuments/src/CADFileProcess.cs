@@ -75,6 +75,15 @@ namespace DRARINIX.CADDocuments
         [DllImport("kernel32.dll")]
         static extern uint ResumeThread(IntPtr hThread);
 
+        // Where there is no kernel32 (Linux, macOS) the converter is stopped and continued as a whole
+        // process with signals; Mono reports every process there as not responding.
+        private static readonly bool IsWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+        private const int SIGCONT = 18;
+        private const int SIGSTOP = 19;
+
+        [DllImport("libc")]
+        static extern int kill(int pid, int sig);
+
         public CADFileProcess(string InputfilePath_in, string OutputfilePath_in, ListViewItem ListItem, 
                               ParallelProcessingManager l_ProcessManager, string AppBuildDate, string AppName)
         {
@@ -84,8 +93,8 @@ namespace DRARINIX.CADDocuments
             m_sOutputfilePath = OutputfilePath_in; // full path of the output file
             // The log has the same folder and base name as the output, with .html:
             // C:\out\part.step becomes C:\out\part.html.
-            m_strOutputLogFilePath = Path.GetDirectoryName(OutputfilePath_in) + @"\" +
-                                     Path.GetFileNameWithoutExtension(OutputfilePath_in) + ".html";
+            m_strOutputLogFilePath = Path.Combine(Path.GetDirectoryName(OutputfilePath_in),
+                                     Path.GetFileNameWithoutExtension(OutputfilePath_in) + ".html");
 
             // Initialize HTML Log file
             Assembly assm = Assembly.GetAssembly(this.GetType());
@@ -907,7 +916,11 @@ namespace DRARINIX.CADDocuments
           }
           try
           {
-            if (cmdProcess.Responding)
+            if (!IsWindows)
+            {
+              kill(cmdProcess.Id, SIGSTOP);
+            }
+            else if (cmdProcess.Responding)
             {
               foreach (ProcessThread pT in cmdProcess.Threads)
               {
@@ -942,7 +955,11 @@ namespace DRARINIX.CADDocuments
           }
           try
           {
-            if (cmdProcess.Responding)
+            if (!IsWindows)
+            {
+              kill(cmdProcess.Id, SIGCONT);
+            }
+            else if (cmdProcess.Responding)
             {
               foreach (ProcessThread pT in cmdProcess.Threads)
               {
@@ -978,7 +995,7 @@ namespace DRARINIX.CADDocuments
           { return; }
           try
           {
-            if (cmdProcess.Responding)
+            if (cmdProcess.Responding || !IsWindows)
             {
               // Set to 0 before the kill, so no further files are started.
               m_ProcessManager.MaximumThreadsAllowed = 0;

@@ -569,12 +569,12 @@ namespace UIOpAccess
         }
 
         /// <summary>
-        /// Returns the folder holding this assembly with a trailing backslash, so exe names can be
+        /// Returns the folder holding this assembly with a trailing separator, so exe names can be
         /// appended directly.
         /// </summary>
         public static string GetUIOpBinPath()
         {
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\";
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar;
         }
 
         /// <summary>

@@ -15,6 +15,90 @@ namespace UIOpAccess
         public const string UIPManagerDLLName = "UIPManager.dll";
 
         /// <summary>
+        /// Output formats of the translator ("j:" on its command line, OutputFileFormat of SaveEsTreeToFile).
+        /// </summary>
+        public enum SupportedOutputFileFormat
+        {
+            E_FF_PARASOLID = 1,
+            E_FF_PARASOLID_TEXT,
+            E_FF_CATIAV4,
+            E_FF_CATIAV5,
+            E_FF_UNIGRAPHICS,
+            E_FF_SOLIDWORKS,
+            E_FF_IGES,
+            E_FF_STEP,
+            E_FF_CGR,
+            E_FF_STLB,
+            E_FF_STLT,
+            E_FF_JTG,
+            E_FF_JTV,
+            E_FF_PDF,
+            E_FF_VDA,
+            E_FF_DWF,
+            E_FF_DWFX,
+            E_FF_OBJ,
+            E_FF_GLTF,
+            E_FF_GLB,
+            E_FF_ACIS_SAT,
+            E_FF_ACIS_SAB
+        }
+
+        /// <summary>STEP writer option ("c:").</summary>
+        public enum STEP_Export_Options
+        {
+            E_CONVERT_FACES_TO_NURBS = 1
+        }
+
+        /// <summary>IGES writer option ("c:").</summary>
+        public enum IGES_Export_Options
+        {
+            E_CONVERT_FACES_TO_NURBS = 1
+        }
+
+        /// <summary>CATIA V5 and SolidWorks writer option ("c:").</summary>
+        public enum CATIA_V4_V5_ExportOptions
+        {
+            E_EXPORT_NEXISTING_COMPONENTS = 1
+        }
+
+        /// <summary>
+        /// The entities the translator reads ("g:", bits). CADFileProcess reads the same bits back for the
+        /// translation summary: 1 solids, 2 sheets, 4 wireframes, 8 points, 16 datums, 64 facets, 128 PMI.
+        /// </summary>
+        public enum MESH_TYPE
+        {
+            E_SOLIDS = 1,
+            E_SHEETS = 2,
+            E_WIREFRAMES = 4,
+            E_POINTS = 8,
+            E_DATUM = 16,
+            E_GENERAL_TRIMCURVES = 32,
+            E_FACETS = 64,
+            E_PMI = 128,
+            E_RAW_MESH = 256
+        }
+
+        /// <summary>Reader options ("r:", bits; the base value 24 holds bits 8 and 16).</summary>
+        public enum OTHER_CAD_Options
+        {
+            E_OCO_ALSOEXPORTHIDDENENTITIES = 32
+        }
+
+        /// <summary>Colour of STL binary output ("s2:", the CAD settings' STLB colour scheme: RGB, BGR).</summary>
+        public enum COLOR_SWITCH
+        {
+            COLOR_ON = 0,
+            COLOR_BINARY = 1
+        }
+
+        /// <summary>Hidden data to read ("z:", bits; CADFileProcess reads "z:3" as hidden geometry on).</summary>
+        public enum PROCESSHIDDEN_OBJECTOID_FLAG
+        {
+            PROCESS_HIDDENOBJECTS = 1,
+            PROCESS_HIDDENCOMPONENTS = 2
+        }
+
+        /// <summary>
         /// Function to proxy the initialize session
         /// </summary>
         /// <param name="LicSettingFnPtr">LicSettingFnPtr as pointer</param>
