@@ -51,6 +51,8 @@ namespace Infragistics.Win.UltraWinEditors
 
         public DefaultableBoolean UseFlatMode { get; set; }
 
+        public GlyphStyle GlyphStyle { get; set; }
+
         public DefaultableBoolean UseOsThemes { get; set; }
 
         public bool UseAppStyling { get; set; }

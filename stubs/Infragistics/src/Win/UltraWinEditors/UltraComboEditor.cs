@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinEditors
         private DropDownStyle dropDownStyle;
         private UIElementBorderStyle borderStyle;
         private bool syncing;
+        private object offListValue;
 
         public UltraComboEditor()
         {
@@ -46,13 +47,18 @@ namespace Infragistics.Win.UltraWinEditors
             set { base.SelectedItem = value; }
         }
 
-        /// <summary>The data value of the selected item, or the text when none is selected; setting it selects the item with that data value.</summary>
+        /// <summary>
+        /// The data value of the selected item, or the text when none is selected; setting it selects the item with that
+        /// data value. A value that no item holds is kept as it was set (and shown as text) while no item is selected.
+        /// </summary>
         public object Value
         {
             get
             {
                 ValueListItem item = SelectedItem;
-                return item != null ? item.DataValue : (object)Text;
+                if (item != null)
+                    return item.DataValue;
+                return offListValue ?? Text;
             }
             set
             {
@@ -61,6 +67,7 @@ namespace Infragistics.Win.UltraWinEditors
                     foreach (ValueListItem candidate in Items)
                         if (candidate.DataValue != null && candidate.DataValue.ToString() == value.ToString())
                             item = candidate;
+                offListValue = item == null ? value : null;
                 if (item != null)
                     SelectedItem = item;
                 else

@@ -104,6 +104,10 @@ namespace Infragistics.Win.UltraWinEditors
 
         public bool UseAppStyling { get; set; } = true;
 
+        public DefaultableBoolean UseFlatMode { get; set; }
+
+        public GlyphStyle GlyphStyle { get; set; }
+
         public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
 
         public void BeginInit() { }

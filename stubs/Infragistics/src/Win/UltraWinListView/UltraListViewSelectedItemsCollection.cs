@@ -17,6 +17,14 @@ namespace Infragistics.Win.UltraWinListView
 
         public void Add(UltraListViewItem item) { control.SetSelected(item, true); }
 
+        /// <summary>Selects the item; with clearExistingSelection it becomes the only selected one.</summary>
+        public void Add(UltraListViewItem item, bool clearExistingSelection)
+        {
+            if (clearExistingSelection)
+                Clear();
+            Add(item);
+        }
+
         public void Remove(UltraListViewItem item) { control.SetSelected(item, false); }
 
         public void Clear()

@@ -70,6 +70,8 @@ namespace Infragistics.Win.UltraWinToolTip
 
         public void ShowToolTip(Control control) { ShowToolTip(control, true, Point.Empty); }
 
+        public void ShowToolTip(Control control, Point screenLocation) { ShowToolTip(control, false, screenLocation); }
+
         /// <summary>Shows the control's tool tip now, at the mouse or at the given point of the screen.</summary>
         public void ShowToolTip(Control control, bool atMousePosition, Point screenLocation)
         {

@@ -296,6 +296,12 @@ namespace Infragistics.Win.UltraWinTree
                 ApplyLook(node, node.View);
         }
 
+        internal void RaiseAfterCheck(UltraTreeNode node)
+        {
+            if (!quiet)
+                AfterCheck?.Invoke(this, new NodeEventArgs(node));
+        }
+
         internal void SetViewChecked(UltraTreeNode node, bool isChecked)
         {
             quiet = true;
@@ -526,7 +532,9 @@ namespace Infragistics.Win.UltraWinTree
                 firstCell.SetCheckedFromView(e.Node.Checked);
                 AfterCellExitEditMode?.Invoke(this, new AfterCellExitEditModeEventArgs(firstCell));
             }
-            node.CheckedState = e.Node.Checked ? CheckState.Checked : CheckState.Unchecked;
+            quiet = true;
+            try { node.CheckedState = e.Node.Checked ? CheckState.Checked : CheckState.Unchecked; }
+            finally { quiet = false; }
             AfterCheck?.Invoke(this, new NodeEventArgs(node));
         }
 

@@ -120,12 +120,13 @@ namespace Infragistics.Win.UltraWinTree
                 if (checkedState == value)
                     return;
                 checkedState = value;
+                UltraTree tree = Control;
+                if (tree == null)
+                    return;
                 if (View != null && View.Checked != (value != CheckState.Unchecked))
-                {
-                    UltraTree tree = Control;
-                    if (tree != null)
-                        tree.SetViewChecked(this, value != CheckState.Unchecked);
-                }
+                    tree.SetViewChecked(this, value != CheckState.Unchecked);
+                // A check state set from code is reported like one set with the mouse.
+                tree.RaiseAfterCheck(this);
             }
         }
 
@@ -199,6 +200,13 @@ namespace Infragistics.Win.UltraWinTree
             Expanded = true;
             foreach (UltraTreeNode node in nodes)
                 node.ExpandAll();
+        }
+
+        public void CollapseAll()
+        {
+            foreach (UltraTreeNode node in nodes)
+                node.CollapseAll();
+            Expanded = false;
         }
 
         public void BringIntoView()
