@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Text;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
@@ -130,9 +129,9 @@ namespace DRARINIX.Drivers
             }
             finally
             {
-                SetPartition(current);
-                if (partition != 0)
+                if (current != 0 && partition != 0)
                 {
+                    SetPartition(current);
                     DeletePartition(partition);
                 }
             }
