@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using DraveTia;
+using DRARINIX.MelveTor;
+using DRARINIX.MelveTor.PMI;
+using UnifiedInterop;
+using Xunit;
+
+namespace EnSuite.Tests
+{
+    // PMI in MelveTor's tree: an entity the translator adds under a file node is kept in the saved
+    // document and built again from it as a node of its own kind.
+    public class MelveTorPMITests
+    {
+        [Fact]
+        public void GenericPmiAddedByTheTranslatorReadsBackFromTheSavedDocument()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "MelveTorPMITests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string document = Path.Combine(folder, "part.es3d");
+                MelveTor opened = new MelveTor(document);
+                opened.xmlmanager.LoadBasicXmls();
+                bool processed = false, documentProcessed = false;
+                FileItemNode file = (FileItemNode)opened.CreateNewFileNode(null, "part.stl", "", ref processed, ref documentProcessed);
+                Assert.IsType<PMIGenericNonSemanticEntity>(opened.CreateNewNode(file, NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY, "pmi", ref processed));
+                opened.SetStartupObjectData(file.GetEsDataObject().GetObjectFolderName(), ((FileItemObject)file.OriginalDataObject).OBJECTNAME);
+                opened.xmlmanager.SaveProject();
+
+                MelveTor reopened = new MelveTor(document);
+                reopened.xmlmanager.LoadBasicXmls();
+                reopened.ReadAllObjects();
+                FileItemNode readBack = null;
+                reopened.ProcessStartUpObject(ref readBack, new CInteropMgr(new[] { "EnSuite", "1", "" }), null);
+                PMIGenericNonSemanticEntity pmi = Assert.IsType<PMIGenericNonSemanticEntity>(Assert.Single(readBack.Nodes));
+                Assert.Equal(NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY, pmi.GetNodeType());
+                Assert.Equal(0, pmi.GetTextDataCount());
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
