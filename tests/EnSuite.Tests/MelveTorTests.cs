@@ -38,10 +38,6 @@ namespace EnSuite.Tests
                 TesselationFaceSetNode faceSet = Assert.IsType<TesselationFaceSetNode>(Assert.Single(file.Nodes));
                 AssertTetrahedron(file, faceSet);
 
-                // The engine also names each face set and gives its kind; the stand-in does not.
-                faceSet.AddInternalProperty(PROPERTY.NAME, "tetra", UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
-                faceSet.SetEsDataSubtype(ESDATASUBTYPE.Faces);
-
                 FileItemObject fileObject = (FileItemObject)file.OriginalDataObject;
                 opened.SetStartupObjectData(file.GetEsDataObject().GetObjectFolderName(), fileObject.OBJECTNAME);
                 opened.xmlmanager.SaveProject();
