@@ -44,7 +44,7 @@ namespace DRARINIX.CADDocuments
                     entityItemNodeObj = pair.Second as EntityItemNode;
                     // pair.First holds the entity ID and pair.Second the tree node.
                     entityID = System.Convert.ToInt32(pair.First);
-                    entityType = ENTITYTYPE.ET_UNDEFINED;
+                    entityType = ENTITYTYPE.ET_UNKNOWN;
                     //Generic method to determine entity parameters.
                     if (entityItemNodeObj.IsFaceEdgeVertex(entityID, ref entityType))
                     {
@@ -54,7 +54,7 @@ namespace DRARINIX.CADDocuments
                         double[,] transform = ((entityItemNodeObj as DRARINIXTreeNode).Parent as FileItemNode).GetTransformation_Cum();
                         switch (entityType)
                         {
-                            case ENTITYTYPE.ET_FACE:
+                            case ENTITYTYPE.FACE:
                                 if (PsUtility.IsPlanarFace(entityID))
                                 {
                                     // Face and edge results are written into the caller's Normal
@@ -71,7 +71,7 @@ namespace DRARINIX.CADDocuments
                                     retVal = true;
                                 }
                                 break;
-                            case ENTITYTYPE.ET_EDGE:
+                            case ENTITYTYPE.EDGE:
                                 if (PsUtility.IsEdgeSupportedForDirection(entityID))
                                 {
                                     PsUtility.CurveGetAxis(entityID, Normal);

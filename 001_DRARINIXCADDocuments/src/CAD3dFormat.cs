@@ -11,7 +11,7 @@ using DRARINIX.EnSuiteUIUtility;
 
 using DraveTia;
 
-using DisplayComponent;
+using DRARINIX.DisplayComponent;
 
 
 using UnifiedInterop;
@@ -60,9 +60,10 @@ namespace DRARINIX.CADDocuments
                 {
                     case CADDOCSUBTYPE.CADDOCSUBTYPE_STANDARDCAD:
                     case CADDOCSUBTYPE.CADDOCSUBTYPE_THIRDPARTYCAD:
+                    case CADDOCSUBTYPE.TESSELATION:
                         // PARASOLID goes straight through the interop translator. Every other
-                        // format goes through UIOp integration, and that path may prompt for NX
-                        // data.
+                        // format, tessellated ones included, goes through UIOp integration, and
+                        // that path may prompt for NX data.
                         if (FileInformation.eFileType == "PARASOLID")
                         {
                             success = ProcessCADfile();
@@ -81,7 +82,7 @@ namespace DRARINIX.CADDocuments
                         success = ProcessES3Dfile();
                         break;
 
-                    case CADDOCSUBTYPE.CADDOCSUBTYPE_CLOUD:
+                    case CADDOCSUBTYPE.POINTCLOUD:
                         success = ProcessCloudfile();
                         break;
 
@@ -417,7 +418,7 @@ namespace DRARINIX.CADDocuments
                 folderRootNode.CreateDisplayItem();
 
                 // Its acceptable behaviour to remove files ending with .x_b
-                if (Application.GetApplicationLicensing() == GeneralSettings.LicenseType.OFFLINE)
+                if (Application.GetApplicationLicensing() == GeneralSettings.LicenseType.LOCAL)
                 {
                     string extractedFolder = m_DataExchange.xmlmanager.GetDocumentFolderPath();
                     string[] fileArray = System.IO.Directory.GetFiles(extractedFolder, "*.x_b", System.IO.SearchOption.AllDirectories);
@@ -455,7 +456,7 @@ namespace DRARINIX.CADDocuments
             {
                 case (int)DefaultUnit.METER:
                     cloudUnitConversion = 1000.0;
-                    storedUnit = CCEUNITS.ES_FILE_UNIT_METER;
+                    storedUnit = CCEUNITS.Meters;
                     break;
                 case (int)DefaultUnit.CENTIMETER:
                     cloudUnitConversion = 100.0;
@@ -465,7 +466,7 @@ namespace DRARINIX.CADDocuments
                     // 39.370078740157481 is 1 / 0.0254, the number of inches in a metre. The
                     // factor is passed to ReadPointCloudFile as it is.
                     cloudUnitConversion = 39.370078740157481;
-                    storedUnit = CCEUNITS.ES_FILE_UNIT_INCH;
+                    storedUnit = CCEUNITS.INCHES;
                     break;
                 case (int)DefaultUnit.MILLIMETER:
                     cloudUnitConversion = 1.0;
@@ -558,7 +559,7 @@ namespace DRARINIX.CADDocuments
                     buttons.Add(new CustomButton("3D data", DialogResult.Yes));
                     buttons.Add(new CustomButton("2D data", DialogResult.No));
                     buttons.Add(new CustomButton("Cancel", DialogResult.Cancel));
-                    DialogResult dialogResult = CustomizedMsgWnd(Owner, "File open", "NX data load option", msgString, buttons);
+                    DialogResult dialogResult = GeneralUI.CustomizedMsgWnd(Owner, "File open", "NX data load option", msgString, buttons);
                     if (dialogResult == DialogResult.Yes)
                     {
                         FileInformation.eDocType = DOCUMENTTYPE.CAD3D;
@@ -647,7 +648,7 @@ namespace DRARINIX.CADDocuments
                 // Offline licensing turns evaluation mode off. Every other license type translates
                 // in evaluation mode.
                 bool evalmode = true;
-                if (Application.GetApplicationLicensing() == GeneralSettings.LicenseType.OFFLINE)
+                if (Application.GetApplicationLicensing() == GeneralSettings.LicenseType.LOCAL)
                     evalmode = false;
                 string GliteFilesPath = m_DataExchange.xmlmanager.GetDocumentFolderPath();
                 UIOpAccess.AccessUIOpIntegrationTranslation integrationTranslation = new UIOpAccess.AccessUIOpIntegrationTranslation(InputFile, GliteFilesPath, progress, forceCreate2DGeometry, modelNumber, evalmode, bProcess2DData);
@@ -677,6 +678,24 @@ namespace DRARINIX.CADDocuments
             ProcessFileFromExtractedFolders();
 
             return true;
+        }
+
+        /// <summary>
+        /// A new, empty 3D document: one file node named after the file, with nothing below it yet.
+        /// </summary>
+        public override void ProcessNewEs3DFile(ref IDocument document)
+        {
+            m_DataExchange.xmlmanager.LoadBasicXmls();
+
+            bool isrevised = false;
+            FileItemNode topNode = m_DataExchange.CreateNewNode(null, NODETYPE.FILENODE, InputFile, ref isrevised) as FileItemNode;
+            topNode.AddInternalProperty(PROPERTY.NAME, System.IO.Path.GetFileName(InputFile), UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
+            topNode.Text = System.IO.Path.GetFileName(InputFile);
+            topNode.CreateDisplayItem();
+
+            MelveTor.FileItemObject fileItemObject = topNode.OriginalDataObject as MelveTor.FileItemObject;
+            m_DataExchange.SetStartupObjectData(topNode.GetEsDataObject().GetObjectFolderName(), fileItemObject.OBJECTNAME);
+            m_RootNode = topNode;
         }
 
         /// <summary>
@@ -805,7 +824,7 @@ namespace DRARINIX.CADDocuments
                         modelCfgWnd.SetListViewModelItems(modelNameList);
                         if (selectedModelNumber != -1)
                             modelCfgWnd.SetActiveItem(selectedModelNumber, configModelStringEnabled);
-                        modelCfgWnd.Display(Owner, messageBoxTitle, DRARINIXMessageWindow.DynaWindowButtons.OKCANCEL, DRARINIXMessageWindow.DynaWindowIcon.NONE);
+                        modelCfgWnd.Display(Owner, messageBoxTitle, DRARINIXMessageWindow.DynaWindowButtons.OKCANCEL, DRARINIXMessageWindow.DynaWindowIcon.NoIcon);
                         /* Display config dialog and get the user selected model number */
                         if (modelCfgWnd.DialogResult == DialogResult.OK)
                         {
@@ -860,7 +879,7 @@ namespace DRARINIX.CADDocuments
                         messageBoxTitle = System.IO.Path.GetFileNameWithoutExtension(InputFile);
 
                         modelCfgWnd.SetListViewModelItems(modelNameList);
-                        modelCfgWnd.Display(Owner, messageBoxTitle, DRARINIXMessageWindow.DynaWindowButtons.OKCANCEL, DRARINIXMessageWindow.DynaWindowIcon.NONE);
+                        modelCfgWnd.Display(Owner, messageBoxTitle, DRARINIXMessageWindow.DynaWindowButtons.OKCANCEL, DRARINIXMessageWindow.DynaWindowIcon.NoIcon);
                         /* Display config dialog and get the user selected model number */
                         if (modelCfgWnd.DialogResult == DialogResult.OK)
                         {
@@ -893,10 +912,10 @@ namespace DRARINIX.CADDocuments
                 Es_FileUnit esFileLengthUnits = Es_FileUnit.Es_FileUnit_MILLIMETER;
                 switch ((CCEUNITS)CADSettings.m_CADSettings.units.defaultUnitIdx)
                 {
-                    case CCEUNITS.ES_FILE_UNIT_METER:
+                    case CCEUNITS.Meters:
                         esFileLengthUnits = Es_FileUnit.Es_FileUnit_METER;
                         break;
-                    case CCEUNITS.ES_FILE_UNIT_INCH:
+                    case CCEUNITS.INCHES:
                         esFileLengthUnits = Es_FileUnit.Es_FileUnit_INCH;
                         break;
                     case CCEUNITS.ES_FILE_UNIT_CENTIMETER:
@@ -921,8 +940,8 @@ namespace DRARINIX.CADDocuments
             // for general online license need to check work offline state
             // as the default license type is online and for background
             // license type it is not applied.
-            if (Application.GetApplicationLicensing() == GeneralSettings.LicenseType.ONLINE ||
-                Application.GetApplicationLicensing() == GeneralSettings.LicenseType.BROKERED)
+            if (Application.GetApplicationLicensing() == GeneralSettings.LicenseType.FLOAT ||
+                Application.GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL)
             {
                 if (Application.GetWorkOfflineStatus())
                 {
@@ -943,7 +962,7 @@ namespace DRARINIX.CADDocuments
             // the user has no license for online mode.
             // but BROKERED and BACKGROUND modes has no concept of workoffline state
             // so no need for checking WorkOffline condition for online mode.
-            if (Application.GetApplicationLicensing() == GeneralSettings.LicenseType.ONLINE || Application.GetApplicationLicensing() == GeneralSettings.LicenseType.BROKERED)
+            if (Application.GetApplicationLicensing() == GeneralSettings.LicenseType.FLOAT || Application.GetApplicationLicensing() == GeneralSettings.LicenseType.CORPORATE_LEVEL)
             {
                 progress.ProcessCompleted();
                 GeneralUI.ActivateWarningMsgWnd(Owner, Application.GetApplicationName(), "Open file", "Please login to view the files");

@@ -44,7 +44,7 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private void AddIncludedPMINodesToMap()
         {
-            CCEETree _ccEETree = GetTree();
+            DRARINIXTree _ccEETree = GetTree();
             DRARINIXTreeNode rootNode = _ccEETree.Nodes[0] as DRARINIXTreeNode;
 
             List<NODETYPE> typeList = new List<NODETYPE>(5);
@@ -619,7 +619,7 @@ namespace DRARINIX.CADDocuments
                 // Every other type keeps modelNumber -1 and an empty modelName.
                 if (fileType == "SOLIDWORKS" || fileType == "SOLIDEDGE")
                 {
-                    if ((formatProcessor as CAD3dFormat).DocumentMode != DOCUMENTMODE.MODEL)
+                    if ((formatProcessor as CAD3dFormat).DocumentMode != DOCUMENTMODE.PREVIEW)
                     {
                         (formatProcessor as CAD3dFormat).GetConfigInfoViaUIOp(sInputFileName, out modelNumber, out modelName);
                         // The user cancelled the configuration choice. The insertion stops without
@@ -889,16 +889,11 @@ namespace DRARINIX.CADDocuments
                             break;
 
                         case NODETYPE.DRAWING_TEXT_DATA:
-                            DrawingTextData drawingView = pmiNode as DrawingTextData;
-                            pFont = drawingView.GetDisplayFontHandle();
-                            // Drawing text without a font handle is skipped silently, in the same
-                            // way as the continue in the other cases.
-                            if (null != pFont)
-                            {
-                                pFont.SetCurrentDC(displayControl.DOCUMENTCURRENTDC, true);
-                                drawingView.CreateFontCollections(displayControl.DOCUMENTCURRENTDC);
+                            // Drawing text is redrawn through its display node (the drawing text
+                            // class of the tree is not built).
+                            IDisplayTreeNode drawingView = pmiNode as IDisplayTreeNode;
+                            if (null != drawingView)
                                 drawingView.ReDraw();
-                            }
                             break;
 
                     }

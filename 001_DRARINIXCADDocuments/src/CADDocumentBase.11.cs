@@ -9,12 +9,10 @@ using System.Xml;
 
 using DRARINIX.Drivers;
 using DRARINIX.LorlaLio;
-using CCErrorMessage;
 
 using System.Reflection;
 
-using DisplayUtility;
-using LinearMath;
+using DRARINIX.DisplayUtility;
 
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinDataSource;

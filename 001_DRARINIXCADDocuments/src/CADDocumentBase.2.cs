@@ -11,7 +11,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTree;
 using DRARINIX.LorlaLio;
-using DRARINIX.CCEPSGLTK;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.DisplayComponent;
 using DRARINIX.DisplayUtility;
@@ -268,7 +267,7 @@ namespace DRARINIX.CADDocuments
             string FeatureID = AppProfiles.GetAppProfileObj().GetFeatureID(FeatName);
             if (string.IsNullOrEmpty(FeatureID) == false)
             {
-                if (AppProfiles.GetAppProfileObj().GetIconLoadLocation((Convert.ToInt16(FeatureID))) == AppProfiles.LOADICON.LOAD_PROFILEINAPP)
+                if (AppProfiles.GetAppProfileObj().GetIconLoadLocation((Convert.ToInt16(FeatureID))) == AppProfiles.LOADICON.FROM_APP_COMMON_IMAGELIST)
                 {
                     imgList = MainApplication.GetAppDocsImageList();
 
@@ -276,13 +275,13 @@ namespace DRARINIX.CADDocuments
                     if (imgList.Images.ContainsKey(imgKey))
                         return imgList.Images[imgKey];
                 }
-                else if (AppProfiles.GetAppProfileObj().GetIconLoadLocation((Convert.ToInt16(FeatureID))) == AppProfiles.LOADICON.LOAD_RESOURCE)
+                else if (AppProfiles.GetAppProfileObj().GetIconLoadLocation((Convert.ToInt16(FeatureID))) == AppProfiles.LOADICON.FROM_APP_RESOURCE)
                 {
                     string imgKey = AppProfiles.GetAppProfileObj().GetIconOfSize((Convert.ToInt16(FeatureID)), AppProfiles.ICONSIZE.ICONSIZE16);
                     return MainApplication.GetAppImageFromResource(imgKey);
                 }
 
-                else if (AppProfiles.GetAppProfileObj().GetIconLoadLocation((Convert.ToInt16(FeatureID))) == AppProfiles.LOADICON.LOAD_FILE)
+                else if (AppProfiles.GetAppProfileObj().GetIconLoadLocation((Convert.ToInt16(FeatureID))) == AppProfiles.LOADICON.FROM_APP_PATH)
                 {
                     string strFilePath = AppProfiles.GetAppProfileObj().GetActionUrl((Convert.ToInt16(FeatureID)));
 
@@ -294,7 +293,7 @@ namespace DRARINIX.CADDocuments
                         return Image.FromFile(strFilePath);
                     }
                 }
-                else if (AppProfiles.GetAppProfileObj().GetIconLoadLocation((Convert.ToInt16(FeatureID))) == AppProfiles.LOADICON.LOAD_CCESHARED)
+                else if (AppProfiles.GetAppProfileObj().GetIconLoadLocation((Convert.ToInt16(FeatureID))) == AppProfiles.LOADICON.FROM_DOC_COMMON_IMAGELIST)
                 {
                     imgList = MainApplication.GetInfrastructureImageList();
 
@@ -771,7 +770,7 @@ namespace DRARINIX.CADDocuments
 
         private Picking GetPickingObject()
         {
-            return DisplayControl.m_OperationObjList[DRARINIXOperations.PICKING] as Picking;
+            return DisplayControl.m_OperationObjList[DRARINIXOperations.SELECT] as Picking;
         }
 
         #endregion
@@ -864,7 +863,7 @@ namespace DRARINIX.CADDocuments
                         if (activeModelInFile != -1)
                             mdl.SetActiveItem(activeModelInFile, allowDefault/*allowconfigOrModelSelection*/);
 
-                        mdl.Display(Owner, mdlMsg, DRARINIXMessageWindow.DynaWindowButtons.OK_CANCEL, DRARINIXMessageWindow.DynaWindowIcon.QUESTION);
+                        mdl.Display(Owner, mdlMsg, DRARINIXMessageWindow.DynaWindowButtons.OKCANCEL, DRARINIXMessageWindow.DynaWindowIcon.QUESTION);
                         if (mdl.DialogResult == DialogResult.OK)
                         {
                             modelNumber = mdl.GetModelNumber;

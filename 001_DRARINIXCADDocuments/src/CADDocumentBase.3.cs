@@ -498,7 +498,7 @@ namespace DRARINIX.CADDocuments
             return l_dllNameToConvert;
         }
 
-        private static int HandleTessellatedFormatSave(string OutputFileType_in, string OutputFilename_in, string sFilterName, Boolean IsEdgeTessReqd_in, LorlaLio.ICCEProgressDialog ProgressBar_in, string version, DraveTia.CInteropMgr interopMgrObj, DRARINIX.MelveTor.MelveTor l_MelveTorObj, FileItemNode rootnode, int OutPutFileType)
+        private static int HandleTessellatedFormatSave(string OutputFileType_in, string OutputFilename_in, string sFilterName, Boolean IsEdgeTessReqd_in, EnSuiteUIUtility.ICCEProgressDialog ProgressBar_in, string version, DraveTia.CInteropMgr interopMgrObj, DRARINIX.MelveTor.MelveTor l_MelveTorObj, FileItemNode rootnode, int OutPutFileType)
         {
             UnifiedInterop.IFileItemNode opfileItemNode = null;
 
@@ -550,15 +550,15 @@ namespace DRARINIX.CADDocuments
             // 19.685. Other units are written unscaled.
             switch (docUnit)
             {
-                case CCEUNITS.METER: scaleFactor = 1000.0; break;
+                case CCEUNITS.Meters: scaleFactor = 1000.0; break;
                 case CCEUNITS.DECIMETER: scaleFactor = 100.0; break;
-                case CCEUNITS.INCH: scaleFactor = 1 / 0.0254; break;
-                case CCEUNITS.MILLIMETER: scaleFactor = 1.0; break;
+                case CCEUNITS.INCHES: scaleFactor = 1 / 0.0254; break;
+                case CCEUNITS.ES_FILE_UNIT_MILLIMETER: scaleFactor = 1.0; break;
                 default: scaleFactor = 1.0; break;
             }
 
             // A console run skips the density dialog and keeps the standard density.
-            if ((isAppFromCmdLine != APPLICATIONINVOCATION.CONSOLE_APP) &&
+            if ((isAppFromCmdLine != APPLICATIONINVOCATION.COMMANDLINE) &&
                 !GetCloudFileDensity(inputFile, mdiParent, ref mCloudDensity))
             {
                 // A null output name tells the caller the user cancelled, as the status is still
@@ -712,7 +712,7 @@ namespace DRARINIX.CADDocuments
 
             FILEINFO l_selectedFileTypeObject = new FILEINFO();
             FileDialogs.GetDoctypeFiletypeAndExtensions(SelectedFile, l_selectedFileTypeObject);
-            if (l_selectedFileTypeObject.eCadDocSubType != CADDOCSUBTYPE.CLOUD_FILES
+            if (l_selectedFileTypeObject.eCadDocSubType != CADDOCSUBTYPE.POINTCLOUD
                 && l_selectedFileTypeObject.eCadDocSubType != CADDOCSUBTYPE.IMAGE)
             {
                 isCustomized = true;
@@ -747,11 +747,11 @@ namespace DRARINIX.CADDocuments
             }
         }
 
-        private static int SaveTreeToOutPutType(int format,int version, string DLLName, LorlaLio.ICCEProgressDialog progress, ref string outputFilename,DraveTia.CInteropMgr interopMgrObj, DRARINIX.MelveTor.MelveTor l_MelveTorObj, FileItemNode rootnode,int OutPutFileType)
+        private static int SaveTreeToOutPutType(int format,int version, string DLLName, EnSuiteUIUtility.ICCEProgressDialog progress, ref string outputFilename,DraveTia.CInteropMgr interopMgrObj, DRARINIX.MelveTor.MelveTor l_MelveTorObj, FileItemNode rootnode,int OutPutFileType)
         {
             return interopMgrObj.ExportESTreeToFile(rootnode, DLLName, (UnifiedInterop.IDataExchange)l_MelveTorObj, format, version, progress, ref outputFilename, OutPutFileType);
         }
-        private static int SaveAsOutPutType(String outFileType, String sFilterName, LorlaLio.ICCEProgressDialog progress, ref string outputFileName,string version, DraveTia.CInteropMgr interopMgrObj, DRARINIX.MelveTor.MelveTor l_MelveTorObj, FileItemNode rootnode,int OutPutFileType)
+        private static int SaveAsOutPutType(String outFileType, String sFilterName, EnSuiteUIUtility.ICCEProgressDialog progress, ref string outputFileName,string version, DraveTia.CInteropMgr interopMgrObj, DRARINIX.MelveTor.MelveTor l_MelveTorObj, FileItemNode rootnode,int OutPutFileType)
         {
             String DLLName = string.Empty;
             int iRetStatus = -1;

@@ -114,7 +114,7 @@ namespace DRARINIX.CADDocuments
             ref string outputFileName, string sOutputFilterName, string OutputFileversion,
             DraveTia.CInteropMgr interopMgrObj,
             MelveTor.MelveTor l_MelveTorObj, Form mdiParent, XMLManager xmlMgr, FileItemNode rootnode,
-            bool bIscalledformBatch, bool IsQuickview, string strupPath, LorlaLio.ICCEProgressDialog progress,
+            bool bIscalledformBatch, bool IsQuickview, string strupPath, EnSuiteUIUtility.ICCEProgressDialog progress,
             int OutPutFileType)
         {
             FILEINFO outputfileinfo = new FILEINFO();
@@ -156,7 +156,7 @@ namespace DRARINIX.CADDocuments
                     progressDlg.Show();
                 }
                 List<UnifiedInterop.IEntityItemNode> entityItemsList = null;
-                bool bpmiDimsFound = rootnode.CollectEntityNodes(out entityItemsList);
+                bool bpmiDimsFound = rootnode.CollectEntityNodes(ref entityItemsList);
                 // The tessellated path is taken for part or assembly sources outside quick view,
                 // and for sources with no subtype when CollectEntityNodes reports PMI dimensions.
                 // Every other drawing export goes through the UIOp file-based save below.
@@ -414,6 +414,22 @@ namespace DRARINIX.CADDocuments
 
         #region Private Members
 
+        /// <summary>
+        /// Prints what the view shows, fitted into the page margins, on the printer the user picks.
+        /// </summary>
+        public void PrintDocument()
+        {
+            using (System.Drawing.Printing.PrintDocument printDoc = new System.Drawing.Printing.PrintDocument())
+            using (PrintDialog printDlg = new PrintDialog())
+            {
+                printDoc.DocumentName = Path.GetFileName(SourceFileName);
+                printDoc.PrintPage += new PrintPageEventHandler(printDlg_PrintPage);
+                printDlg.Document = printDoc;
+                if (printDlg.ShowDialog(this) == DialogResult.OK)
+                    printDoc.Print();
+            }
+        }
+
         private void printDlg_PrintPage(object sender, PrintPageEventArgs e)
         {
             CCECADDocumentUtilities.DrawPrintDocument(sender, e, DisplayControl);
@@ -425,8 +441,8 @@ namespace DRARINIX.CADDocuments
             bool bSaveAsImage = Path.GetExtension(SaveAsFileName).ToLower() == ".esimg" ? true : false;
             // Command-line runs have no user-set view, so a fixed isometric view gives a
             // predictable image.
-            if (MainApplication.AppInvokationMethod == APPLICATIONINVOCATION.FROM_COMMANDLINE)
-                DisplayControl.SetStandardView(StandardViewDirection.ISOMETRIC);
+            if (MainApplication.AppInvokationMethod == APPLICATIONINVOCATION.COMMANDLINE)
+                DisplayControl.SetStandardView(StandardViewDirection.SOUTH_EAST_ISO);
             // A refresh before capture makes the bitmap reflect the current view.
             DisplayControl.RefreshDisplay();
             Bitmap bitmapToSave = (displayControl as DisplayComponent.OpenGlDisplayControl).GetDocumentBitMap();
@@ -441,7 +457,7 @@ namespace DRARINIX.CADDocuments
             bitmapToSave.Save(strTempFile2);
             object[] args = new object[2];
             args[0] = strTempFile2;
-            args[1] = DOCUMENTSTATE.OPENED;
+            args[1] = DOCUMENTSTATE.LOADED;
             // Now open the BMP and do the required conversion to get the save as image file name.
             IDocument imageDocument = MainApplication.CreateDocument(DOCUMENTTYPE.IMAGE, args);
             (imageDocument as IFormatDocument).SaveAs(ref SaveAsFileName, null, null);
@@ -516,7 +532,7 @@ namespace DRARINIX.CADDocuments
             {
                 ultraDropDownButton.Appearance.BackColor = Color.FromArgb(255, 192, 128);
                 ultraDropDownButton.Appearance.BackColor2 = Color.FromArgb(255, 224, 192);
-                ultraDropDownButton.Appearance.BackGradientStyle = GradientStyle.GlassTop1_2;
+                ultraDropDownButton.Appearance.BackGradientStyle = GradientStyle.GlassTop50;
                 ultraDropDownButton.Appearance.BorderColor3DBase = Color.FromArgb(64, 64, 64);
             }
         }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using DRARINIX.DisplayComponent;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.PSDocuments;
 using DraveTia;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;

@@ -127,9 +127,9 @@ namespace DRARINIX.CADDocuments
 
             // A document already marked modified or save-as keeps its state, so the save-as state
             // is not downgraded to plain modified.
-            if ((DocumentState != DOCUMENTSTATE.DOCUMENT_STATE_MODIFIED) && (DocumentState != DOCUMENTSTATE.DOCUMENT_STATE_SAVEAS))
+            if ((DocumentState != DOCUMENTSTATE.MODIFIED) && (DocumentState != DOCUMENTSTATE.NEW))
             {
-                DocumentState = DOCUMENTSTATE.DOCUMENT_STATE_MODIFIED;
+                DocumentState = DOCUMENTSTATE.MODIFIED;
             }
 
             UpdateExcludedNodesInTree();
@@ -305,7 +305,7 @@ namespace DRARINIX.CADDocuments
         {
             // The display control is one of two GL implementations depending on profile type. A
             // control that matches neither type is ignored.
-            if (DisplayControl.DisplayControlProfileType == DISPLAYCONTROLPROFILE.COMPATABILITY)
+            if (DisplayControl.DisplayControlProfileType == DISPLAYCONTROLPROFILE.COMPATIBILITYPROFILE)
             {
                 Cad3DDisplayControl fglv = DisplayControl as Cad3DDisplayControl;
 
@@ -424,10 +424,11 @@ namespace DRARINIX.CADDocuments
             // The enum value is taken straight from the combo index, so the combo items must
             // follow the CCEANGULARUNITS order.
             m_eAngularDisplayUnits = (CCEANGULARUNITS)drarinixAngularUnitComboBox.SelectedIndex;
-            DRARINIXUnitLabel.SetUnit(m_eAngularDisplayUnits);
+            AngularUnits labelUnit = (AngularUnits)Enum.Parse(typeof(AngularUnits), GetDocumentDisplayAngularUnitAsString());
+            DRARINIXUnitLabel.SetUnit(labelUnit);
             if (ActiveFeature != null)
             {
-                WPFUnitLabel.SetUnit(m_eAngularDisplayUnits);
+                SetWPFUnitLabels(labelUnit);
             }
 
             // Refresh is called twice in a row. Changing this may affect how unit labels repaint.
@@ -443,7 +444,7 @@ namespace DRARINIX.CADDocuments
         {
             // CAP and STEP documents have no curve or sheet references, so those toggles are
             // disabled.
-            if (CADDOCUMENTSUBTYPE == CADDOCSUBTYPE.CADDOC_CAP || CADDOCUMENTSUBTYPE == CADDOCSUBTYPE.CADDOC_STEP)
+            if (CADDOCUMENTSUBTYPE == CADDOCSUBTYPE.CADDOC_CAP || CADDOCUMENTSUBTYPE == CADDOCSUBTYPE.STEP)
             {
                 ReferencesListView.Items["Curves"].Enabled = false;
                 ReferencesListView.Items["Sheets"].Enabled = false;
@@ -501,13 +502,14 @@ namespace DRARINIX.CADDocuments
             // The combo order must match CCEUNITS, because the enum is cast from the selected
             // index.
             m_eDisplayUnits = (CCEUNITS)drarinixLinearUnitComboBox.SelectedIndex;
-            DRARINIXUnitLabel.SetUnit(m_eDisplayUnits);
+            LinearUnits labelUnit = (LinearUnits)Enum.Parse(typeof(LinearUnits), GetDocumentDisplayUnitAsString());
+            DRARINIXUnitLabel.SetUnit(labelUnit);
             if (ActiveFeature != null)
             {
-                WPFUnitLabel.SetUnit(m_eDisplayUnits);
+                SetWPFUnitLabels(labelUnit);
             }
 
-            UnitsDropDownBtn.Text = m_eDisplayUnits.ToString().ToLower();
+            UnitsDropDownBtn.Text = GetDocumentDisplayUnitAsString();
             SetDisplayUnits();
             if (FloatingFeatureWindow != null)
                 FloatingFeatureWindow.Refresh();
@@ -518,11 +520,25 @@ namespace DRARINIX.CADDocuments
             }
         }
 
+        /// <summary>
+        /// The unit of the WPF unit labels of a feature, in a method of its own: the WinForms path does not load
+        /// the WPF assemblies (which Mono does not have) unless a feature uses them.
+        /// </summary>
+        private static void SetWPFUnitLabels(LinearUnits unit)
+        {
+            WPFUnitLabel.SetUnit(unit);
+        }
+
+        private static void SetWPFUnitLabels(AngularUnits unit)
+        {
+            WPFUnitLabel.SetUnit(unit);
+        }
+
         private void SetDisplayUnits()
         {
-            // Matching is done on the lowercased enum name. Any unit not listed falls back to the
+            // Matching is done on the unit's text. Any unit not listed falls back to the
             // millimetre label.
-            switch (m_eDisplayUnits.ToString().ToLower())
+            switch (GetDocumentDisplayUnitAsString())
             {
                 case "inch":
                     displayUnitsTextLabel.Text = "Display Units (inch, pound)";

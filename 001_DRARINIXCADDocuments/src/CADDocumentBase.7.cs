@@ -402,7 +402,7 @@ namespace DRARINIX.CADDocuments
                                 {
                                     // Files with the VIEWER CAD subtype open in quick view mode;
                                     // all other CAD attachments open in full mode.
-                                    if(fileInfo.eCadDocSubType == CADDOCSUBTYPE.VIEWER)
+                                    if(fileInfo.eCadDocSubType == CADDOCSUBTYPE.WIREFRAME_SHEET_SOLID)
                                     {
                                         cadAttachment.QuickViewMode = true;
                                     }
@@ -431,9 +431,9 @@ namespace DRARINIX.CADDocuments
                             drarinixAttachmentstabListView.Refresh();
                             // DocumentState is set to CHANGED only when it is neither CHANGED nor
                             // CLEAN already.
-                            if (DocumentState != DOCUMENTSTATE.CHANGED && DocumentState != DOCUMENTSTATE.CLEAN)
+                            if (DocumentState != DOCUMENTSTATE.MODIFIED && DocumentState != DOCUMENTSTATE.NEW)
                             {
-                                DocumentState = DOCUMENTSTATE.CHANGED;
+                                DocumentState = DOCUMENTSTATE.MODIFIED;
                             }
                         }
                     }
@@ -454,9 +454,9 @@ namespace DRARINIX.CADDocuments
             if (cceattachmentsdlg.ShowDialog() == DialogResult.OK)
             {
                 cceattachmentsdlg.Close();
-                if (DocumentState != DOCUMENTSTATE.CHANGED && DocumentState != DOCUMENTSTATE.CLEAN)
+                if (DocumentState != DOCUMENTSTATE.MODIFIED && DocumentState != DOCUMENTSTATE.NEW)
                 {
-                    DocumentState = DOCUMENTSTATE.CHANGED;
+                    DocumentState = DOCUMENTSTATE.MODIFIED;
                 }
             }
         }

@@ -14,7 +14,7 @@ using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CybeLor;
 
-using DisplayUtility;
+using DRARINIX.DisplayUtility;
 
 
 namespace DRARINIX.CADDocuments
@@ -346,7 +346,7 @@ namespace DRARINIX.CADDocuments
                     {
                         string variantName = item.Value.GetVariantName();
 
-                        FileNode fileNodeProcessed = childFileItemObject.GetProcessedFileNode(variantName);
+                        FileItemNode fileNodeProcessed = childFileItemObject.GetProcessedFileNode(variantName);
                         if (fileNodeProcessed == null)
                         {
                             string objfolderPath = childFileItemNode.GetEsDataObject().GetObjectFolderName();

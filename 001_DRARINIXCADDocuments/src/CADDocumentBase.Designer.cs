@@ -324,8 +324,8 @@ namespace DRARINIX.CADDocuments {
 			valueListItem29.DisplayText = "m, kg";
 			this.drarinixLinearUnitComboBox.Items.AddRange(new Infragistics.Win.ValueListItem[] {
             valueListItem26,
-            valueListItem27,
             valueListItem28,
+            valueListItem27,
             valueListItem29});
 			this.drarinixLinearUnitComboBox.Location = new System.Drawing.Point(108, 9);
 			this.drarinixLinearUnitComboBox.Name = "drarinixLinearUnitComboBox";
@@ -1017,7 +1017,7 @@ namespace DRARINIX.CADDocuments {
 			Infragistics.Win.Appearance featuresubLabelappearance = new Infragistics.Win.Appearance();
             featuresubLabelappearance.BackColor = Color.WhiteSmoke;
             featuresubLabelappearance.BackColor2 = Color.WhiteSmoke;
-			featuresubLabelappearance.BackGradientStyle = Infragistics.Win.GradientStyle.DiagonalForward;
+			featuresubLabelappearance.BackGradientStyle = Infragistics.Win.GradientStyle.ForwardDiagonal;
 			featuresubLabelappearance.ForeColor = Color.FromArgb(0, 70, 213);
 			featuresubLabelappearance.TextHAlignAsString = "Left";
 			featuresubLabelappearance.TextVAlignAsString = "Middle";
@@ -1423,99 +1423,8 @@ namespace DRARINIX.CADDocuments {
 		#region Fields
 
 		DocumentContainer documentContainer1;
-
-		private Panel displayUnitsPanel;
-		private DRARINIXLabel displayUnitsTextLabel;
-		private DRARINIXLabel displayUnitsImageLabel;
-		private Panel propertyPanel;
-
-		private DRARINIXLabel drarinixDecimalPlacesLabel;
-		
-		private DRARINIXLabel drarinixAngularUnitLabel;
-		
-		private DRARINIXLabel drarinixLinearUnitLabel;
-		
-		private DRARINIXComboBox drarinixDecimalPlacesComboBox;
-
-		/// <summary>
-		/// Linear units
-		/// </summary>
-		private DRARINIXComboBox drarinixLinearUnitComboBox;
-
-		/// <summary>
-		/// Rotation units
-		/// </summary>
-		private DRARINIXComboBox drarinixAngularUnitComboBox;
-
-		private System.ComponentModel.IContainer components;
-		internal DRARINIXLabel drarinixTreeHeaderLabel;
-		internal DRARINIXButton drarinixCloseTreeButton;
-		private System.Windows.Forms.ImageList imageList1;
-		internal Panel modelTreePanelContainer;
-		/// <summary>
-		/// Holds all reference entities
-		/// </summary>
-		private DRARINIXListView ReferencesListView;
-		/// <summary>
-		/// Holds all layer records.
-		/// </summary>
-		private DRARINIXListView LayersListView;
-		/// <summary>
-		/// Holdes the search results
-		/// </summary>
-		private DRARINIXListView drarinixEntityListView;
-		internal Panel searchPanel;
-		internal DRARINIXLabel drarinixSearchLabel;
-		internal DRARINIXEditBox drarinixSearchEditBox;
-		private UltraToolbarsManager EntityToolbarsManager;
-		private DRARINIXPanel dummyfeaturepanel;
-		private DRARINIXPanel featureBasePanel;
-
-		protected DRARINIXLabel subFeatureLabel;
-
-		protected DRARINIXLabel featureBaseHeader;
-
-		protected DRARINIXLabel featureBaseTitle;
-
-		private UltraButton helpFeatureButton;
-		private DRARINIXButton closeFeatureButton;
-
-		private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager1;
-
-		protected System.Windows.Forms.SplitContainer splitContainer2;
-		DRARINIXPaneContainer m_LeftPaneContainer;
-
-		private System.Windows.Forms.SplitContainer splitContainer1;
-
-		/// <summary>
-		/// Attachments Toolbar
-		/// </summary>
-		private DRARINIXListView drarinixAttachmentstabListView;
 		private DRARINIXLabel displayPanelHeader;
-		private Panel m_displayPanel;
-		private Panel m_displayPanel_Fill_Panel;
-		private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-		private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem removeToolStripMenuItem;
-		private PictureBox FeatureImgPicBox;
-		private DRARINIXGroupBox Help_CloseGrpBox;
-		private DRARINIXLabel HelpLabel_button;
-		private DRARINIXLabel CloseLabel_Button;
 
-		#region PropertyPanel's compoents
-
-		UltraPopupControlContainer UnitsPopUp;
-		private UltraDropDownButton UnitsDropDownBtn;
-		
-		#endregion
-
-		UltraTabSharedControlsPage ultraTabSharedControlsPage1;
-
-		private UltraToolbarsDockArea _ultraTabSharedControlsPage1_Toolbars_Dock_Area_Left;
-		private UltraToolbarsDockArea _ultraTabSharedControlsPage1_Toolbars_Dock_Area_Right;
-		private UltraToolbarsDockArea _ultraTabSharedControlsPage1_Toolbars_Dock_Area_Bottom;
-		private UltraToolbarsDockArea _ultraTabSharedControlsPage1_Toolbars_Dock_Area_Top;
-		
 		#endregion Fields
 	}
 }

@@ -15,14 +15,8 @@ using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 
 using DRARINIX.DisplayComponent;
-using DRARINIX.CCEGLTK;
-using DRARINIX.ENsuiteInterface;
-using DRARINIX.CCEGLTK.GLControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
-using DRARINIX.SceneGraph.cadx;
-using DRARINIX.SceneGraph.DisplayManager.Sgi;
-using DRARINIX.CADDocuments.CommandObjects;
 using Infragistics.Win;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,8 +26,6 @@ using System.Threading;
 using DRARINIX.CybeLor;
 using DRARINIX.DisplayUtility;
 
-using DRARINIX.SceneGraph.EsEntity;
-using DRARINIX.SceneGraph.DisplayManager.OpenGL.GLU;
 
 namespace DRARINIX.CADDocuments
 {
@@ -122,7 +114,7 @@ namespace DRARINIX.CADDocuments
                         {
                             SourceFileName = this.SourceFileName + ".ES3D";
                         }
-                        CADDOCUMENTSUBTYPE = CADDOCSUBTYPE.UNKNOWNSUBTYPE;
+                        CADDOCUMENTSUBTYPE = CADDOCSUBTYPE.NONE;
                         // A MODIFIED request for a foreign file is stored as SAVED, so converting
                         // its name alone does not leave the document flagged as having unsaved
                         // changes.
@@ -190,7 +182,7 @@ namespace DRARINIX.CADDocuments
                 bIsQuickView = value;
                 //CR 418530		                
                 if (bIsQuickView)
-                    CADDOCUMENTSUBTYPE = CADDOCSUBTYPE.LWD;
+                    CADDOCUMENTSUBTYPE = CADDOCSUBTYPE.TESSELATION;
             }
         }
 
@@ -676,7 +668,7 @@ namespace DRARINIX.CADDocuments
         {
             // The pick tool is looked up first because both branches add or remove feature
             // handlers on it.
-            Picking pickingObj = DisplayControl.m_OperationObjList[DRARINIXOperations.PickTool] as Picking;
+            Picking pickingObj = DisplayControl.m_OperationObjList[DRARINIXOperations.SELECT] as Picking;
 
             this.DisplayControl.ClearSelectedEntities();//clear the selected entity
             this.RemoveFeatureItemFromDisplay();//remove the gl list of some feature items like Dimensions.
@@ -856,7 +848,7 @@ namespace DRARINIX.CADDocuments
                 }
                 this.ResetFeatureRelatedThing();
                 this.SetFeature(null);
-                DisplayControl.PICK_TYPE = DisplayUtility.GlUtility.PICK_POSITION.PICK_USINGOPENGL;
+                DisplayControl.PICK_TYPE = DisplayUtility.GlUtility.PICK_POSITION.NONE;
                 this.RefreshDisplay();
                 // A full collection runs after the feature is torn down, with finalizers waited
                 // on, so the released feature objects are reclaimed at once.

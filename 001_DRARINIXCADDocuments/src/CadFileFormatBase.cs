@@ -14,10 +14,7 @@ using Infragistics;
 using DraveTia;
 
 using Infragistics.Win.UltraWinTree;
-using LinearMath;
-using DisplayUtility;
-using CCErrorMessage;
-using DRARINIX.CADDocuments.CAD3dLayout;
+using DRARINIX.DisplayUtility;
 
 namespace DRARINIX.CADDocuments
 {

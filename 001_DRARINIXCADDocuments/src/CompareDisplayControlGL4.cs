@@ -54,7 +54,7 @@ namespace DRARINIX.CADDocuments
             // The background blends from white at the bottom to grey-blue at the top.
             this.BACKGROUND_COLOR_BOTTOM = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
             this.BACKGROUND_COLOR_TOP = System.Drawing.Color.FromArgb(((System.Byte)(160)), ((System.Byte)(160)), ((System.Byte)(180)));
-            base.DisplayType = ShadeMode.SHADED;
+            base.DisplayType = ShadeMode.Shaded;
             // Docking fills the parent, so the fixed location and size set below give way to the
             // parent's layout.
             this.Dock = System.Windows.Forms.DockStyle.Fill;            
@@ -65,7 +65,7 @@ namespace DRARINIX.CADDocuments
             base.Size = new System.Drawing.Size(920, 613);
             base.TabIndex = 0;
             base.TRANSPERENCY = 1F;
-            base.ViewDirection = StandardViewDirection.WITH_TEXTURE;
+            base.ViewDirection = StandardViewDirection.CAMERAVIEW;
         }
 
         #region Public Methods

@@ -107,7 +107,7 @@ namespace DRARINIX.CADDocuments
             // missing, the current cursor stays as it is.
             if (drawDocument.panning)
             {
-                string filename = System.Windows.Forms.Application.StartupPath + @"\Cursors\PAN.cur";
+                string filename = Path.Combine(System.Windows.Forms.Application.StartupPath, "Cursors", "PAN.cur");
 
                 if (File.Exists(filename))
                 {
@@ -116,7 +116,7 @@ namespace DRARINIX.CADDocuments
             }
             else if (drawDocument.zoom_In_Out)
             {
-                string filename = System.Windows.Forms.Application.StartupPath + @"\Cursors\ZOOMINOUT.cur";
+                string filename = Path.Combine(System.Windows.Forms.Application.StartupPath, "Cursors", "ZOOMINOUT.cur");
 
                 if (File.Exists(filename))
                 {

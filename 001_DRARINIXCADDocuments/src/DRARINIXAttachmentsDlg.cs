@@ -222,13 +222,13 @@ namespace DRARINIX.CADDocuments
             ArrayList IconArray = new ArrayList();
 
             // Add the opened documents to tabListView.
-            List<IDocument> docArray = GetMainApplication().GetDocumentsList();
+            ArrayList docArray = GetMainApplication().GetDocumentsList();
             foreach (object item in docArray)
             {
                 IFormatDocument formatDoc = item as IFormatDocument;
                 // The active document is excluded, and only documents in the OPEN state are
                 // listed.
-                if (formatDoc != null && formatDoc.DocumentState == DOCUMENTSTATE.OPEN && formatDoc != m_doc) // attach only file which is opened & saved & not current document i.e non modified.
+                if (formatDoc != null && formatDoc.DocumentState == DOCUMENTSTATE.LOADED && formatDoc != m_doc) // attach only file which is opened & saved & not current document i.e non modified.
                 {
                     /// if a CAD drops does not have any filename ( either unsaved, or from clipboard) then dont attach it.
                     /// only a document whose source file exists on disk is attached.

@@ -888,12 +888,12 @@ namespace DRARINIX.CADDocuments
 				gl.Color4d(1, 0, 0, 1);
 			}
 			double[] lineWidth = new double[1];
-			gl.GetDoublev((uint)gl.GL_LINE_WIDTH, lineWidth);
+			gl.GetDoublev((uint)gl._GL_LINE_WIDTH, lineWidth);
 			gl.LineWidth(1.0f);
 			for (int i = 0; i < supportLine.Count; ++i)
 			{
 				SupportLineDetail pt = (SupportLineDetail)supportLine[i];
-				gl.Begin(gl.GL_LINE_STRIP);
+				gl.Begin(gl._GL_LINE_STRIP);
 				gl.Vertex3d(pt.esStPt.X, pt.esStPt.Y, pt.esStPt.Z);
 				gl.Vertex3d(pt.esEndPt.X, pt.esEndPt.Y, pt.esEndPt.Z);
 				gl.End();
@@ -927,13 +927,13 @@ namespace DRARINIX.CADDocuments
 				gl.Color4d(1, 0, 0, 1);
 			}
 			double[] lineWidth = new double[1];
-			gl.GetDoublev((uint)gl.GL_LINE_WIDTH, lineWidth);
+			gl.GetDoublev((uint)gl._GL_LINE_WIDTH, lineWidth);
 			gl.LineWidth(1.0f);
-			gl.Begin(gl.GL_LINE_STRIP);
+			gl.Begin(gl._GL_LINE_STRIP);
 			gl.Vertex3d(m_ExtLine1_StartPnt[0], m_ExtLine1_StartPnt[1], m_ExtLine1_StartPnt[2]);
 			gl.Vertex3d(m_ExtLine1_EndPnt[0], m_ExtLine1_EndPnt[1], m_ExtLine1_EndPnt[2]);
 			gl.End();
-			gl.Begin(gl.GL_LINE_STRIP);
+			gl.Begin(gl._GL_LINE_STRIP);
 			gl.Vertex3d(m_ExtLine2_StartPnt[0], m_ExtLine2_StartPnt[1], m_ExtLine2_StartPnt[2]);
 			gl.Vertex3d(m_ExtLine2_EndPnt[0], m_ExtLine2_EndPnt[1], m_ExtLine2_EndPnt[2]);
 			gl.End();
@@ -955,7 +955,7 @@ namespace DRARINIX.CADDocuments
 			// Culling is disabled so the arrow triangle shows from either side. It is re-enabled
 			// unconditionally afterwards, whatever its earlier state was.
 			gl.Disable((uint) gl.GL_CULL_FACE);
-			gl.Begin(gl.GL_TRIANGLES);
+			gl.Begin(gl._GL_TRIANGLES);
 
 			gl.Vertex3d(a[0],a[1],a[2]);
 			gl.Vertex3d(b[0],b[1],b[2]);
@@ -982,8 +982,8 @@ namespace DRARINIX.CADDocuments
 			// The width is set from the zero-filled array before it is read. The line is drawn at
 			// whatever width that leaves, and the same value is set back afterwards.
 			gl.LineWidth((float)lineWidth[0]);
-			gl.GetDoublev((uint) gl.GL_LINE_WIDTH, lineWidth);
-			gl.Begin(gl.GL_LINE_STRIP);
+			gl.GetDoublev((uint) gl._GL_LINE_WIDTH, lineWidth);
+			gl.Begin(gl._GL_LINE_STRIP);
 			gl.Vertex3d(dStPt[0], dStPt[1], dStPt[2]);
 			gl.Vertex3d(dEndPt[0], dEndPt[1], dEndPt[2]);
 			gl.End();
@@ -992,7 +992,7 @@ namespace DRARINIX.CADDocuments
 		private void DrawPoint(double[] position, double[] ptColor)
 		{
 			double[] originalPointSize = new double[1];
-			gl.GetDoublev((uint)gl.GL_POINT_SIZE, originalPointSize);
+			gl.GetDoublev((uint)gl._GL_POINT_SIZE, originalPointSize);
 			if (ptColor != null && ptColor.Length >= 4)
 			{
 				gl.Color4d(ptColor[0], ptColor[1], ptColor[2], ptColor[3]);
@@ -1004,7 +1004,7 @@ namespace DRARINIX.CADDocuments
 			// Points are drawn 6 pixels wide. The previous point size is read first and restored
 			// at the end.
 			gl.PointSize(6);
-			gl.Begin(gl.GL_POINTS);
+			gl.Begin(gl._GL_POINTS);
 			gl.Vertex3d(position[0], position[1], position[2]);
 			gl.End();
 			gl.PointSize((float)originalPointSize[0]);
@@ -1085,7 +1085,7 @@ namespace DRARINIX.CADDocuments
 			DRARINIXGenericPMINode.PMIType      = ESDATASUBTYPE.Dimension;
 		
 			//Make it visible
-			m_dimPmiItem.ISVISIBILE = (short) VISIBILITY.LAYER_VISIBILITY_VISIBLE;
+			m_dimPmiItem.ISVISIBILE = (short) NODEVISIBILITY.VISIBLE;
 			// Transformation here...
 			if (glOccTransfm != null)
 			{

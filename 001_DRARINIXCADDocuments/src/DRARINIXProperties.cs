@@ -179,7 +179,7 @@ namespace DRARINIX.CADDocuments
                 string materialType = string.Empty;
                 UnifiedInterop.UNITS nUnit = default(UnifiedInterop.UNITS);
                 UnifiedInterop.VALUE_TYPE nType = UnifiedInterop.VALUE_TYPE.VARIANT;
-                node.Variant.GetVariantProperty((UnifiedInterop.PROPERTY)eUnifiedProperty.MATERIAL_TYPE, out materialType, out nUnit, out nType);
+                node.Variant.GetVariantProperty(UnifiedInterop.PROPERTY.MATERIALTYPE, out materialType, out nUnit, out nType);
 
                 if (!String.IsNullOrEmpty(materialType))
                 {

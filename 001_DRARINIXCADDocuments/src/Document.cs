@@ -330,7 +330,7 @@ namespace DRARINIX.CADDocuments
                 return;
             }
 
-            string category = MainApplication.GetApplicationCategory();
+            ApplicationCategory category = MainApplication.GetApplicationCategory();
         }
 
         protected override void Dispose(bool disposing)
@@ -1069,20 +1069,20 @@ namespace DRARINIX.CADDocuments
         private void SetDocumentUnit()
         {
             DRARINIXUnitLabel localUnit = new DRARINIXUnitLabel();
-            localUnit.UnitType = UnitType.LINEAR;
+            localUnit.UnitType = UnitType.LinearUnits;
             if ((GetDocumentType() == DOCUMENTTYPE.CAD3D) || (GetDocumentType() == DOCUMENTTYPE.CAD2D))
             {
                 // Display units outside these four cases leave LinearUnits unset.
                 switch (m_eDisplayUnits)
                 {
-                    case CCEUNITS.MM:
+                    case CCEUNITS.ES_FILE_UNIT_MILLIMETER:
                         {
-                            localUnit.LinearUnits = LinearUnits.MM;
+                            localUnit.LinearUnits = LinearUnits.mm;
                             break;
                         }
                     case CCEUNITS.INCHES:
                         {
-                            localUnit.LinearUnits = LinearUnits.INCHES;
+                            localUnit.LinearUnits = LinearUnits.inch;
                             break;
                         }
                     case CCEUNITS.FEET:
@@ -1090,9 +1090,9 @@ namespace DRARINIX.CADDocuments
                             localUnit.LinearUnits = LinearUnits.FEET;
                             break;
                         }
-                    case CCEUNITS.CM:
+                    case CCEUNITS.ES_FILE_UNIT_CENTIMETER:
                         {
-                            localUnit.LinearUnits = LinearUnits.CM;
+                            localUnit.LinearUnits = LinearUnits.cm;
                             break;
                         }
                 }
@@ -1125,7 +1125,7 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private void RememberDocumentProperties()
         {
-            pickFilter = (DisplayControl.m_OperationObjList[DRARINIXOperations.PICK]
+            pickFilter = (DisplayControl.m_OperationObjList[DRARINIXOperations.SELECT]
                 as Picking).GetPickFilter();
         }
         #region Public Property

@@ -66,7 +66,7 @@ namespace DRARINIX.CADDocuments
 			// Data source is chosen once, from the first drawing sheet, and fixes the layout for
 			// the life of the window. Metafile mode moves the tab control and camera toolbar into
 			// a new panel in Panel2.
-			if(m_DrawingDataSource == DrawingDataSource.METAFILE) // For Metafile draw the TabControl inside a panel
+			if(m_DrawingDataSource == DrawingDataSource.IMAGE) // For Metafile draw the TabControl inside a panel
 			{
 				Panel panel = new Panel();	
 
@@ -111,7 +111,7 @@ namespace DRARINIX.CADDocuments
 				//Adding the sheet as a tab				
 				UltraTab tab = new UltraTab();
 
-				if(m_DrawingDataSource == DrawingDataSource.METAFILE)
+				if(m_DrawingDataSource == DrawingDataSource.IMAGE)
 				{
 					// In metafile mode each tab page holds exactly one control, a
 					// CustomizedPictureBox. Later code reaches it as Controls[0] and relies on
@@ -148,7 +148,7 @@ namespace DRARINIX.CADDocuments
 		{
 			// The metafile is replaced on every tab change, so only the last one loaded is still
 			// open here.
-			if(m_DrawingDataSource == DrawingDataSource.METAFILE && m_ImgMetaFile != null)
+			if(m_DrawingDataSource == DrawingDataSource.IMAGE && m_ImgMetaFile != null)
 			{
 				m_ImgMetaFile.Dispose();
 			}
@@ -158,7 +158,7 @@ namespace DRARINIX.CADDocuments
         {
             base.OnResize(e);
 
-            if (m_DrawingDataSource == DrawingDataSource.METAFILE)
+            if (m_DrawingDataSource == DrawingDataSource.IMAGE)
             {
                 this.docResized = true;
                 // Assumes a selected tab exists and that its first control is the picture box
@@ -369,7 +369,7 @@ namespace DRARINIX.CADDocuments
 		/// </summary>
 		private DrawingDataSource GetDrawingDataSource(DrawingItemNode drawingNode)
 		{
-			DrawingDataSource nResult = DrawingDataSource.DRAWING;
+			DrawingDataSource nResult = DrawingDataSource.TESSELLATION;
 
 			for(int nLoop = 0; nLoop < drawingNode.Nodes.Count; nLoop++)
 			{
@@ -402,7 +402,7 @@ namespace DRARINIX.CADDocuments
 			FileItemNode rootNode = ((CadFileFormatBase)formatProcessor).GetRootNode();
 			DrawingItemNode drawingNode = (DrawingItemNode)rootNode;
 
-			if(m_DrawingDataSource == DrawingDataSource.DRAWING)
+			if(m_DrawingDataSource == DrawingDataSource.TESSELLATION)
 			{
 				// On the first selection there is no earlier view to save. Later, the current
 				// sheet index still points at the sheet being left, because it is updated only
@@ -419,11 +419,11 @@ namespace DRARINIX.CADDocuments
 						selDrawingSheetNode.DeleteDrawingTextData();
 
 						// Set the current view details
-						double[] m = new double[MathUtils.TRANS_MATRIX_SIZE];
-						double[] ptRotationPt = new double[MathUtils.VECTOR_SIZE];
+						double[] m;
+						double[] ptRotationPt;
 						double fRotationRadius = 0.0;
 						double fZoomFactor = 0.0;
-						this.DisplayControl.GetCurrentViewDetails(ref m, ref ptRotationPt, ref fRotationRadius, ref fZoomFactor);
+						this.DisplayControl.GetCurrentViewDetails(out m, out ptRotationPt, out fRotationRadius, out fZoomFactor);
 
 						selDrawingSheetNode.SetCurrentViewDetails(m, ptRotationPt, fRotationRadius, fZoomFactor);
 					}
@@ -436,12 +436,12 @@ namespace DRARINIX.CADDocuments
 				// A sheet seen before gets back its saved camera. A new one is fitted.
 				if(drawingSheetNode.bIsPreviouslyviewed)
 				{
-					double[] m = new double[MathUtils.TRANS_MATRIX_SIZE];
-					double[] ptRotationPt = new double[MathUtils.VECTOR_SIZE];
+					double[] m;
+					double[] ptRotationPt;
 					double fRotationRadius = 0;
 					double fZoomFactor = 0;
 
-					drawingSheetNode.GetCurrentViewDetails(ref m, ref ptRotationPt, ref fRotationRadius, ref fZoomFactor);
+					drawingSheetNode.GetCurrentViewDetails(out m, out ptRotationPt, out fRotationRadius, out fZoomFactor);
 					DisplayControl.SetCurrentViewDetails(m, ptRotationPt, fRotationRadius, fZoomFactor);					
 					
 				}
@@ -466,7 +466,7 @@ namespace DRARINIX.CADDocuments
 				drawingSheetNode.bIsPreviouslyviewed = true;
 
 			}
-			else if(m_DrawingDataSource == DrawingDataSource.METAFILE)
+			else if(m_DrawingDataSource == DrawingDataSource.IMAGE)
 			{
 				// The previous metafile is disposed before the next sheet's image is loaded. When
 				// the image file does not exist, no new metafile is created.
@@ -499,11 +499,11 @@ namespace DRARINIX.CADDocuments
 		/// </summary>
 		public void SaveAsImageFile(string SaveAsFileName)
 		{
-			if(m_DrawingDataSource == DrawingDataSource.DRAWING)
+			if(m_DrawingDataSource == DrawingDataSource.TESSELLATION)
 			{
 				base.SaveAsImageFile(SaveAsFileName);
 			}
-			else if(m_DrawingDataSource == DrawingDataSource.METAFILE)
+			else if(m_DrawingDataSource == DrawingDataSource.IMAGE)
 			{
 				// Currently saving only the first tab
 				Infragistics.Win.UltraWinTabControl.UltraTabPageControl selTabPage = this.drarinixTabControl2.Tabs[0].TabPage;
@@ -537,7 +537,7 @@ namespace DRARINIX.CADDocuments
 			bool isAddDoc = ProcessInputFile();
 			if(isAddDoc)
 			{
-				if(m_DrawingDataSource == DrawingDataSource.DRAWING)
+				if(m_DrawingDataSource == DrawingDataSource.TESSELLATION)
 				{
 					this.DisplayControl.Fit();
 				}

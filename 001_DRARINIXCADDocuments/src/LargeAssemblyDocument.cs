@@ -301,7 +301,7 @@ namespace DRARINIX.CADDocuments
             double inKB = 0.0;
             // The size is summed over the exchange data map, not over the tree nodes, so repeated
             // instances of one part are not counted again.
-            Dictionary<string, object> map = GetMelveTorObject().GetDataObjectMap();
+            Hashtable map = GetMelveTorObject().GetDataObjectMap();
             foreach (object val in map.Values)
             {
                 DRARINIXItemObjects item = val as DRARINIXItemObjects;

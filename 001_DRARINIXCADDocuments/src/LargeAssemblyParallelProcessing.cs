@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using DRARINIX.MelveTor;
 using DRARINIX.LorlaLio;
+using DRARINIX.EnSuiteUIUtility;
 using UnifiedInterop;
 
 namespace DRARINIX.CADDocuments

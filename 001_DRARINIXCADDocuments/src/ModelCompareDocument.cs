@@ -40,7 +40,7 @@ namespace DRARINIX.CADDocuments
             {
                 strClassName = "DRARINIX.CCECADFeatures.WPFPartsCompare";
             }
-            ActiveFeature = ApplicationFeature.CreateFeature(Application.StartupPath + "\\CCECADFeatures.dll", strClassName, args);
+            ActiveFeature = ApplicationFeature.CreateFeature(Path.Combine(Application.StartupPath, "CCECADFeatures.dll"), strClassName, args);
             // The feature gets its owning document before Initialize runs, so initialization can
             // reach this document.
             ActiveFeature.Document = this;
@@ -219,6 +219,22 @@ namespace DRARINIX.CADDocuments
         public OpenGlDisplayControl GetDisplayControl()
         {
             return DisplayControl;
+        }
+
+        /// <summary>
+        /// Prints what the view shows, fitted into the page margins, on the printer the user picks.
+        /// </summary>
+        public void PrintDocument()
+        {
+            using (System.Drawing.Printing.PrintDocument printDoc = new System.Drawing.Printing.PrintDocument())
+            using (PrintDialog printDlg = new PrintDialog())
+            {
+                printDoc.DocumentName = Path.GetFileName(Text);
+                printDoc.PrintPage += new PrintPageEventHandler(printDlg_PrintPage);
+                printDlg.Document = printDoc;
+                if (printDlg.ShowDialog(this) == DialogResult.OK)
+                    printDoc.Print();
+            }
         }
 
         private void printDlg_PrintPage(object sender, PrintPageEventArgs e)

@@ -6,7 +6,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DRARINIX.LorlaLio;
-using Drivers;
+using DRARINIX.Drivers;
 using Point = System.Drawing.Point;
 using SizeF = System.Drawing.SizeF;
 using Size = System.Drawing.Size;
