@@ -104,7 +104,7 @@ namespace DRARINIX.CybeLor
                 return;
             // Wireframe and shaded modes never rebuild silhouettes here; only the other shade
             // modes do. REGENERATESILHOUETTEFORWIREFRAME can disable this path entirely.
-            if (this.DisplayType != ShadeMode.WireFrame && this.DisplayType != ShadeMode.Shaded)
+            if (this.DisplayType != ShadeMode.ShadedWithEdges && this.DisplayType != ShadeMode.Shaded)
             {
                 eventRerenderWireframeEntities(this.DisplayType);
             }
@@ -160,7 +160,7 @@ namespace DRARINIX.CybeLor
         {
             // In transparency mode with transparency below 1, silhouettes are skipped and false is
             // returned; nothing is rendered or uploaded.
-            if (TRANSPERENCY < 1 && shademode == ShadeMode.Transparency)
+            if (TRANSPERENCY < 1 && shademode == ShadeMode.ESSMT_AS_IS)
                 return false;
 
             FileItemNode RootItemNode = (CADDOCUMENT.GetDocumentTree() as DRARINIXTree).Nodes[0] as FileItemNode;
@@ -178,7 +178,7 @@ namespace DRARINIX.CybeLor
 
             // Sheet bodies are only considered when the graphics-window selection state bit is set
             // on the document.
-            m_silhouetteEdge.ConsiderSheets = CADDOCUMENT.GetEntitySelState(EntityBit.SelStateGraphicsWindow);
+            m_silhouetteEdge.ConsiderSheets = CADDOCUMENT.GetEntitySelState(EntityBit.Sheets);
 
             return m_silhouetteEdge.RenderAllSilhouetteEdges(shademode, this.ModelViewMatrix, RootItemNode,
                 this.RECOMPUTESILHOUETTEFORSELECTION,ref m_UBOCollection);
@@ -296,7 +296,7 @@ namespace DRARINIX.CybeLor
 
                         // The outline is drawn with the wireframe shader in opaque blue (RGBA 0,
                         // 0, 1, 1).
-                        wireBodyNode.CreateGLData(null, m_ShaderList, m_ShaderList[ShaderProgramCategory.WireFrame], ref oper.documentGLRenderTable, new float[] { 0.0f, 0.0f, 1.0f, 1.0f });
+                        wireBodyNode.CreateGLData(null, m_ShaderList, m_ShaderList[ShaderProgramCategory.SHADERCATEGORY_DEFLINE], ref oper.documentGLRenderTable, new float[] { 0.0f, 0.0f, 1.0f, 1.0f });
 
                         int GLnodeID = wireBodyNode.OriginalDataObject.GLDataObject.GLOBJECTID;
                         oper.documentGLRenderTable.SetObjectDrawCategory(GLnodeID, DRAWCATEGORY.SPECIAL);
@@ -484,7 +484,7 @@ namespace DRARINIX.CybeLor
                 }
                 // In FIRST_INTERSECTION mode ProjectedPoint is left as the caller supplied it; no
                 // projection is done.
-                if (PICK_TYPE == GlUtility.PICK_POSITION.FIRST_INTERSECTION)
+                if (PICK_TYPE == GlUtility.PICK_POSITION.NONE)
                 {
                     return;
                 }
@@ -495,7 +495,7 @@ namespace DRARINIX.CybeLor
                         {
                             // FIRST_HIT_SINGLE_ENTITY mode uses the base projection even for
                             // entity nodes.
-                            if (PICK_TYPE == GlUtility.PICK_POSITION.FIRST_HIT_SINGLE_ENTITY)
+                            if (PICK_TYPE == GlUtility.PICK_POSITION.APPROX)
                             {
                                 base.PickPositionOnEntity(PickRay, Entity, node, depth, ref ProjectedPoint);
                                 return;
@@ -577,7 +577,7 @@ namespace DRARINIX.CybeLor
                         {
                             case NODETYPE.ENTITYNODE:
                                 int Entity = Convert.ToInt32(SelEntityPair.First);
-                                ENTITYTYPE PickEntityType = ENTITYTYPE.BREP;
+                                ENTITYTYPE PickEntityType = ENTITYTYPE.MODELBODY;
                                 // For an entity node, only edges and faces that the driver
                                 // supports for a direction enable the tool. Vertices and whole
                                 // bodies do not.
@@ -670,7 +670,7 @@ namespace DRARINIX.CybeLor
                                 Matrix4 TransformMat = DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility.ToMatrix4(new EsTransfMatrix(SelectedNode.GetTransformation_Cum()));
                                 this.SetHighlightTransformationMatrix(TransformMat);
 
-                                ENTITYTYPE PickEntityType = ENTITYTYPE.BREP;
+                                ENTITYTYPE PickEntityType = ENTITYTYPE.MODELBODY;
                                 // Ids of 0 or below, or ids that are not a face, edge or vertex of
                                 // this node, fall back to highlighting the whole body.
                                 if (Entity > 0 && entityNode.IsFaceEdgeVertex(Entity, ref PickEntityType))
@@ -734,9 +734,9 @@ namespace DRARINIX.CybeLor
             if (this.DrawEdgesOnlyForHighLight)
                 return;
 
-                if (this.DisplayType == ShadeMode.Shaded || this.DisplayType == ShadeMode.WireFrame)
+                if (this.DisplayType == ShadeMode.Shaded || this.DisplayType == ShadeMode.ShadedWithEdges)
                 {
-                    var backfaceShader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
+                    var backfaceShader = (m_ShaderList[ShaderProgramCategory.CC_SELECT_SHADERPROGRAM] as DRARINIXModelSelectionShader);
                     backfaceShader.SetShaderColorUniform(1, 1, 0, 1);
                     backfaceShader.ActivateProgram();
                     if ((entityNode.OriginalDataObject as EntityItemObject).HasTransparentFaces)
@@ -768,7 +768,7 @@ namespace DRARINIX.CybeLor
 
             private void DisplayHighLightedBodyEdges(EntityItemNode entityNode)
             {
-                var lineShader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
+                var lineShader = (m_ShaderList[ShaderProgramCategory.CC_SELECT_SHADERPROGRAM] as DRARINIXModelSelectionShader);
                 // Highlight edges are drawn red (RGBA 1, 0, 0, 1) at a line width of 1.4.
                 lineShader.SetShaderColorUniform(1, 0, 0, 1);
                 lineShader.ActivateProgram();
@@ -778,7 +778,7 @@ namespace DRARINIX.CybeLor
                 // Wire body edges live in the WIRE_EDGE buffers rather than the EDGE buffers.
                 if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.Curves)
                 {
-                    primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.WIRE_EDGE);
+                    primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.ENT_WIRE_EDGE);
                 }
                 else
                 {
@@ -799,7 +799,7 @@ namespace DRARINIX.CybeLor
 
             private void DisplayHighlightedEdges(int id, EntityItemNode entityNode)
             {
-                var lineShader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
+                var lineShader = (m_ShaderList[ShaderProgramCategory.CC_SELECT_SHADERPROGRAM] as DRARINIXModelSelectionShader);
                 lineShader.ActivateProgram();
                 lineShader.SetShaderColorUniform(1, 0, 0, 1);
                 CoreProfileUtility.ApplyEdgeBeginProperty();
@@ -809,7 +809,7 @@ namespace DRARINIX.CybeLor
                 {
                     // Wire body edges also need this buffer to be drawn. It is added on top of the
                     // EDGE buffer set.
-                    primarilyBufs.Add(CoreProfileUtility.BufferDataType.TriangleStripSizeNormBuffer, true);
+                    primarilyBufs.Add(CoreProfileUtility.BufferDataType.WireLineStrip, true);
                     lineShader.SetShaderColorUniform(1, 0, 0, 1);
                 }
 
@@ -820,7 +820,7 @@ namespace DRARINIX.CybeLor
             private void DisplayPSSilhouetteEdge(int id, EntityItemNode entityNode, float[] fEntityColor)
             {
                 // Silhouettes are not drawn in wireframe mode or when transparency is below 1.
-                if (DisplayType == ShadeMode.WireFrame)
+                if (DisplayType == ShadeMode.ShadedWithEdges)
                     return;
                 if (this.TRANSPERENCY < 1)
                     return;
@@ -843,11 +843,11 @@ namespace DRARINIX.CybeLor
 
             private void DisplayHighlightFaceEdges(int id, EntityItemNode entityNode)
             {
-                if (DisplayType != ShadeMode.WireFrame)
+                if (DisplayType != ShadeMode.ShadedWithEdges)
                 {
                     // Equal depth draws face edges only where they match the drawn surface depth.
                     OpenTK.Graphics.OpenGL.GL.DepthFunc(DepthFunction.Equal);
-                    var lineShader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
+                    var lineShader = (m_ShaderList[ShaderProgramCategory.CC_SELECT_SHADERPROGRAM] as DRARINIXModelSelectionShader);
                     lineShader.ActivateProgram();
                     CoreProfileUtility.ApplyEdgeBeginProperty();
                     lineShader.SetShaderColorUniform(1, (float)0, (float)0, 1);
@@ -862,7 +862,7 @@ namespace DRARINIX.CybeLor
             if (this.DrawEdgesOnlyForHighLight)
                 return;
 
-                if (this.DisplayType == ShadeMode.Shaded || this.DisplayType == ShadeMode.WireFrame)
+                if (this.DisplayType == ShadeMode.Shaded || this.DisplayType == ShadeMode.ShadedWithEdges)
                 {
                     // Transparent faces use Greater depth so the highlight shows through; opaque
                     // faces use Equal depth.
@@ -931,7 +931,7 @@ namespace DRARINIX.CybeLor
                                 Matrix4 TransformMat = DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility.ToMatrix4(transMatrix);
                                 this.SetHighlightTransformationMatrix(TransformMat);
 
-                                ENTITYTYPE PickEntityType = ENTITYTYPE.BREP;
+                                ENTITYTYPE PickEntityType = ENTITYTYPE.MODELBODY;
                                 if (Entity > 0 && entityNode.IsFaceEdgeVertex(Entity, ref PickEntityType))
                                 {
                                     switch (PickEntityType)
@@ -977,7 +977,7 @@ namespace DRARINIX.CybeLor
                                         case ESDATASUBTYPE.Sheets:
                                             {
                                                 DisplaySelectedSolid_SheetBody(entityNode);
-                                                if (this.DisplayType != ShadeMode.WireFrame)
+                                                if (this.DisplayType != ShadeMode.ShadedWithEdges)
                                                 {
                                                     DisplayPSSilhouetteEdge(Entity, entityNode, new float[] { 1, 0.7f, 0f, 1.0f });
                                                 }
@@ -1004,7 +1004,7 @@ namespace DRARINIX.CybeLor
 
             private void DisplaySelectedWireBody(EntityItemNode eNode)
             {
-                var lineShader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
+                var lineShader = (m_ShaderList[ShaderProgramCategory.CC_SELECT_SHADERPROGRAM] as DRARINIXModelSelectionShader);
                 // Selected wire bodies are drawn orange. The colour is set back to red at the end,
                 // because the other drawing paths expect red as the default selection-shader
                 // colour.
@@ -1016,7 +1016,7 @@ namespace DRARINIX.CybeLor
 
                 if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.Curves)
                 {
-                    primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.WIRE_EDGE);
+                    primarilyBufs = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.ENT_WIRE_EDGE);
                 }
                 else
                 {
@@ -1030,7 +1030,7 @@ namespace DRARINIX.CybeLor
 
             private void DisplaySelectedSolid_SheetBody(EntityItemNode eNode)
             {
-                var Shader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
+                var Shader = (m_ShaderList[ShaderProgramCategory.CC_SELECT_SHADERPROGRAM] as DRARINIXModelSelectionShader);
                 Shader.ActivateProgram();
 
                 if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.Sheets ||
@@ -1038,7 +1038,7 @@ namespace DRARINIX.CybeLor
                 {
                     // With transparency below 1, the fill is drawn in any shade mode, not only
                     // shaded or wireframe.
-                    if (this.DisplayType == ShadeMode.Shaded || this.DisplayType == ShadeMode.WireFrame || this.TRANSPERENCY < 1)
+                    if (this.DisplayType == ShadeMode.Shaded || this.DisplayType == ShadeMode.ShadedWithEdges || this.TRANSPERENCY < 1)
                     {
                         if ((eNode.OriginalDataObject as EntityItemObject).HasTransparentFaces)
                         {
@@ -1080,7 +1080,7 @@ namespace DRARINIX.CybeLor
                     }
                     // Body edges use the adjacency line buffer in orange. The edge begin and end
                     // properties are applied only when transparency is 1.
-                    if (this.DisplayType != ShadeMode.WireFrame)
+                    if (this.DisplayType != ShadeMode.ShadedWithEdges)
                     {
                         // Draw edges of selected body
                         if (TRANSPERENCY == 1)
@@ -1089,7 +1089,7 @@ namespace DRARINIX.CybeLor
                         }
                         Shader.SetShaderColorUniform(1, 0.7, 0, 1);
                         OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
-                        eNode.OriginalDataObject.GLDataObject.DrawAllEntitiesOfBufferType(CoreProfileUtility.BufferDataType.LineStripAdjacencyBuffer);
+                        eNode.OriginalDataObject.GLDataObject.DrawAllEntitiesOfBufferType(CoreProfileUtility.BufferDataType.EdgeLineStrip);
                         if (TRANSPERENCY == 1)
                         {
                             CoreProfileUtility.ApplyEdgeEndProperty(Shader);
@@ -1116,7 +1116,7 @@ namespace DRARINIX.CybeLor
             {
                 CoreProfileUtility.ApplyEdgeBeginProperty();
                 OpenTK.Graphics.OpenGL.GL.LineWidth(1.4f);
-                var Shader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
+                var Shader = (m_ShaderList[ShaderProgramCategory.CC_SELECT_SHADERPROGRAM] as DRARINIXModelSelectionShader);
                 Shader.ActivateProgram();
                 // Selected edges are drawn black, then the colour is reset to red after drawing.
                 Shader.SetShaderColorUniform(0, 0, 0, 1);
@@ -1126,7 +1126,7 @@ namespace DRARINIX.CybeLor
                 {
                     // Wire body edges need the extra buffer here, as they do in the highlight
                     // path.
-                    primarilyBufs.Add(CoreProfileUtility.BufferDataType.TriangleStripSizeNormBuffer, true);
+                    primarilyBufs.Add(CoreProfileUtility.BufferDataType.WireLineStrip, true);
                     Shader.SetShaderColorUniform(0, 0, 0, 1);
                 }
                 eNode.RenderCoreProfileEntity((uint)id, primarilyBufs);
@@ -1136,9 +1136,9 @@ namespace DRARINIX.CybeLor
 
             private void DisplaySelectedFaceEdges(int id, EntityItemNode eNode)
             {
-                if (DisplayType != ShadeMode.WireFrame)
+                if (DisplayType != ShadeMode.ShadedWithEdges)
                 {
-                    var lineShader = (m_ShaderList[ShaderProgramCategory.Selection] as DRARINIXModelSelectionShader);
+                    var lineShader = (m_ShaderList[ShaderProgramCategory.CC_SELECT_SHADERPROGRAM] as DRARINIXModelSelectionShader);
                     // The edge begin and end state is only applied when transparency is 1,
                     // matching the body path.
                     if (TRANSPERENCY == 1)
@@ -1162,7 +1162,7 @@ namespace DRARINIX.CybeLor
             if (this.DrawEdgesOnlyForSelection)
                 return;
 
-                if (this.DisplayType == ShadeMode.Shaded || this.DisplayType == ShadeMode.WireFrame || TRANSPERENCY < 1)
+                if (this.DisplayType == ShadeMode.Shaded || this.DisplayType == ShadeMode.ShadedWithEdges || TRANSPERENCY < 1)
                 {
                     // Global transparency or a transparent face uses Greater depth so the fill
                     // shows through.

@@ -148,7 +148,7 @@ namespace DRARINIX.CybeLor
                 return;
             }
 
-            CoreProfileUtility.BufferDataType bufferDataType = CoreProfileUtility.BufferDataType.TRIANGLES;
+            CoreProfileUtility.BufferDataType bufferDataType = CoreProfileUtility.BufferDataType.Triangles;
 
             List<int> virtualFaces = TessFaceToNodesMap.Keys.ToList();
             int iVFaceCount = virtualFaces.Count;
@@ -365,7 +365,7 @@ namespace DRARINIX.CybeLor
             bool isWireBody = false;
             // Wire bodies use the WIREBODY buffer and all other bodies use EDGES. Only wire bodies
             // get a colour for each vertex below.
-            CoreProfileUtility.BufferDataType bufferDataType = CoreProfileUtility.BufferDataType.WIREBODY;
+            CoreProfileUtility.BufferDataType bufferDataType = CoreProfileUtility.BufferDataType.WireLineStrip;
 
             if (entityItemObj.DataSubType == ESDATASUBTYPE.Curves)
             {
@@ -373,7 +373,7 @@ namespace DRARINIX.CybeLor
             }
             else
             {
-                bufferDataType = CoreProfileUtility.BufferDataType.EDGES;
+                bufferDataType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
             }
 
             #region entity Colour
@@ -504,7 +504,7 @@ namespace DRARINIX.CybeLor
                 return;
             }
 
-            CoreProfileUtility.BufferDataType bufferDataTypeVer = CoreProfileUtility.BufferDataType.VERTICES;
+            CoreProfileUtility.BufferDataType bufferDataTypeVer = CoreProfileUtility.BufferDataType.Vertex;
 
             foreach (int nVertKey in entryList)
             {
@@ -547,7 +547,7 @@ namespace DRARINIX.CybeLor
 
                 CoreProfileUtility.BufferIndexDetail vertexDetail = new CoreProfileUtility.BufferIndexDetail();
 
-                AddToIndexDetailList(ref vertexDetail, CoreProfileUtility.BufferDataType.VERTICES, indexParam);
+                AddToIndexDetailList(ref vertexDetail, CoreProfileUtility.BufferDataType.Vertex, indexParam);
 
                 m_EntityIndexDetails.Add(nVertKey, vertexDetail);
                 m_VertexOriginalIds.Add(nVertKey, m_VertexOriginalIds.Count);
@@ -564,25 +564,25 @@ namespace DRARINIX.CybeLor
         /// <returns></returns>
         private CoreProfileUtility.BufferDataType GetPSGeomType(TESSELATIONSTRIPTYPE stripType, NODETYPE nodeType, int EntityId)
         {
-            CoreProfileUtility.BufferDataType psType = CoreProfileUtility.BufferDataType.TRIANGLES;
+            CoreProfileUtility.BufferDataType psType = CoreProfileUtility.BufferDataType.Triangles;
 
             switch (stripType)
             {
                 case TESSELATIONSTRIPTYPE.TRISTRIP:
                     {
-                        psType = CoreProfileUtility.BufferDataType.TRIANGLES;
+                        psType = CoreProfileUtility.BufferDataType.TriStrip;
                     }
                     break;
 
                 case TESSELATIONSTRIPTYPE.FANSTRIP:
                     {
-                        psType = CoreProfileUtility.BufferDataType.TEXT;
+                        psType = CoreProfileUtility.BufferDataType.FanStrip;
                     }
                     break;
 
                 case TESSELATIONSTRIPTYPE.POLYSTRIP:
                     {
-                        psType = CoreProfileUtility.BufferDataType.POINT;
+                        psType = CoreProfileUtility.BufferDataType.PolyStrip;
                     }
                     break;
 
@@ -595,11 +595,11 @@ namespace DRARINIX.CybeLor
                         {
                             if (PsUtility.IsWireBody(EntityId))
                             {
-                                psType = CoreProfileUtility.BufferDataType.WIREBODY;
+                                psType = CoreProfileUtility.BufferDataType.WireLineStrip;
                             }
                             else
                             {
-                                psType = CoreProfileUtility.BufferDataType.EDGES;
+                                psType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
                             }
                         }
                     }

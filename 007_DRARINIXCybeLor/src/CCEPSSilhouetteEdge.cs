@@ -1,6 +1,6 @@
 using DRARINIX.MelveTor;
 using DRARINIX.CoreProfileDisplayUtility;
-using DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
+using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using OpenTK;
@@ -103,7 +103,7 @@ namespace DRARINIX.CybeLor
                 List<VboDetails> bodyVboDetails = new List<VboDetails>();
                 List<VaoDetails> lVaoObject = new List<VaoDetails>();
 
-                PsUtility.CreateSilhouetteEdgeDisplayBuffers(obodyList, ShadeMode.ENSM_WIREFRAME, sphereRadius, null, ModelViewMatrix, ref vertexData);
+                PsUtility.CreateSilhouetteEdgeDisplayBuffers(obodyList, ShadeMode.WireFrame, sphereRadius, null, ModelViewMatrix, ref vertexData);
 
                 obodyList.Clear();
 
@@ -189,7 +189,7 @@ namespace DRARINIX.CybeLor
             shader.ActivateProgram();
             shader.SetShaderColorUniform(0, 0, 0, 1);
 
-            if (shademode == ShadeMode.ENSM_HIDDENLINE)
+            if (shademode == ShadeMode.HiddenLineInGray)
             {
                 LineProperties linePro = new LineProperties(1.5f);
                 linePro.Factor = 1;
@@ -204,7 +204,7 @@ namespace DRARINIX.CybeLor
             // 65535 sets all sixteen pattern bits, so the second pass draws solid lines.
             LineProp.Pattern = (uint)65535;
             UBOCollection.m_LinePropUBO.UniformData = LineProp;
-            if (shademode == ShadeMode.ENSM_SHADEDWITHEDGE || shademode == ShadeMode.ENSM_HIDDENLINE)
+            if (shademode == ShadeMode.ShadedWithEdges || shademode == ShadeMode.HiddenLineInGray)
             {
                 // Gequal leaves the depth test changed after the call, so the caller has to
                 // restore it.

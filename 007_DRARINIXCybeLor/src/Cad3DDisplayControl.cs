@@ -11,7 +11,6 @@ using DRARINIX.OpenGL;
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
-using DRARINIX.CCEGLTK;
 using DRARINIX.LorlaLio;
 using DRARINIX.DisplayUtility;
 using DRARINIX.DisplayComponent;
@@ -123,11 +122,11 @@ namespace DRARINIX.CybeLor
             // An entry is added only when the entity's topology type matches a pick filter bit, so
             // picked faces and bodies get no intersection point here. Adding the same pair twice
             // would throw, but each call builds a new pair.
-            if ((pickFilter & ((int)(BASICFILTERS.PICK_VERTICES))) == ((int)(BASICFILTERS.PICK_VERTICES)) && entType == ENTITYTYPE.Vertexh)
+            if ((pickFilter & ((int)(PICKFILTER.PICK_VERTEX))) == ((int)(PICKFILTER.PICK_VERTEX)) && entType == ENTITYTYPE.VERTEX)
             {
                 Entiy_PointTable.Add(pickedPair, EntityInterSecPoint);
             }
-            if ((pickFilter & ((int)(BASICFILTERS.PICK_EDGES))) == ((int)(BASICFILTERS.PICK_EDGES)) && entType == ENTITYTYPE.Edgeh)
+            if ((pickFilter & ((int)(PICKFILTER.PICK_EDGE))) == ((int)(PICKFILTER.PICK_EDGE)) && entType == ENTITYTYPE.EDGE)
             {
                 Entiy_PointTable.Add(pickedPair, EntityInterSecPoint);
             }
@@ -157,11 +156,11 @@ namespace DRARINIX.CybeLor
                     case NODETYPE.ENTITYNODE:
                         {
 						    int entId = Convert.ToInt32(pair.First);
-							ENTITYTYPE eType = ENTITYTYPE.ENTITYEND;
+							ENTITYTYPE eType = ENTITYTYPE.ET_UNKNOWN;
                             EntityItemNode eNode = pair.Second as EntityItemNode;
                             if (eNode.IsFaceEdgeVertex(entId, ref eType) == true)
                             {
-                                if (eType == ENTITYTYPE.Edgeh)
+                                if (eType == ENTITYTYPE.EDGE)
                                 {
                                     if (PsUtility.IsEdgeSupportedForDirection(entId) == true)
                                     {
@@ -169,7 +168,7 @@ namespace DRARINIX.CybeLor
                                     }
                                 }
                                 else
-                                    if (eType == ENTITYTYPE.Face)
+                                    if (eType == ENTITYTYPE.FACE)
                                     {
                                         if(PsUtility.IsFaceSupportedForDirection(entId) == true)
                                         {
@@ -202,7 +201,7 @@ namespace DRARINIX.CybeLor
         {
             // Ids below 1 are not entities, and vertex-point picking needs no projection, so
             // ProjectedPoint is left untouched in both cases.
-            if (Entity < 1 || PICK_TYPE == GlUtility.PICK_POSITION.PICK_VERTEX_POINT)
+            if (Entity < 1 || PICK_TYPE == GlUtility.PICK_POSITION.NONE)
             {
                 return;
             }
@@ -224,7 +223,7 @@ namespace DRARINIX.CybeLor
                     {
                         // Plain location picking uses the base depth-based projection; only entity
                         // picking projects onto the entity geometry.
-                        if (PICK_TYPE == GlUtility.PICK_POSITION.PICK_LOCATION)
+                        if (PICK_TYPE == GlUtility.PICK_POSITION.APPROX)
                         {
                             base.PickPositionOnEntity(PickRay, Entity, node, depth, ref ProjectedPoint);
                             return;
@@ -292,22 +291,22 @@ namespace DRARINIX.CybeLor
             ENTITYTYPE maxType = PsUtility.GetTopolType(maxTypeId);
             // The result of this vertex check is always overwritten by the edge check below, so
             // only the edge rule and the nearest-hit fallback decide the returned tag.
-            if(minType == ENTITYTYPE.Vertexh)
+            if(minType == ENTITYTYPE.VERTEX)
             {
                 finalID = MinDepthObject.DataTagID;
             }
-            else if (maxType == ENTITYTYPE.Vertexh)
+            else if (maxType == ENTITYTYPE.VERTEX)
             {
                 finalID = MaxDepthObject.DataTagID;
             }
 			
             // An edge wins over the face behind or in front of it only while surfaces are not
             // being picked; with surface picking on, the nearest hit is returned.
-            if (minType == ENTITYTYPE.Edgeh && ((pickFilter & ((int)BASICFILTERS.PICK_SURFACES)) != ((int)BASICFILTERS.PICK_SURFACES)))
+            if (minType == ENTITYTYPE.EDGE && ((pickFilter & ((int)PICKFILTER.PICK_FACE)) != ((int)PICKFILTER.PICK_FACE)))
             {
                 finalID = MinDepthObject.DataTagID;
             }
-            else if (maxType == ENTITYTYPE.Edgeh && ((pickFilter & ((int)BASICFILTERS.PICK_SURFACES)) != ((int)BASICFILTERS.PICK_SURFACES)))
+            else if (maxType == ENTITYTYPE.EDGE && ((pickFilter & ((int)PICKFILTER.PICK_FACE)) != ((int)PICKFILTER.PICK_FACE)))
             {
                 finalID = MaxDepthObject.DataTagID;
             }
@@ -320,7 +319,7 @@ namespace DRARINIX.CybeLor
 
         private void DisplayHighLightedFaces(int id, EntityItemNode treeNode)
         {
-            if (DisplayType == ShadeMode.ObjectWireframe || DisplayType == ShadeMode.ObjectShaded)
+            if (DisplayType == ShadeMode.ShadedWithEdges || DisplayType == ShadeMode.Shaded)
             {
                 // An EQUAL depth test redraws the face only where it matches the depth already in
                 // the buffer, so the highlight lies on the visible surface without depth fighting.
@@ -376,14 +375,14 @@ namespace DRARINIX.CybeLor
                         {
                             First = Convert.ToInt32(pair.First);
                             EntityItemNode eNode = treeNode as EntityItemNode;
-                            ENTITYTYPE eType = ENTITYTYPE.ENTITYEND;
+                            ENTITYTYPE eType = ENTITYTYPE.ET_UNKNOWN;
                             // A positive id that resolves to a face, edge or vertex is highlighted
                             // alone; otherwise the whole body is highlighted by its data subtype.
                             if (First > 0 && eNode.IsFaceEdgeVertex(First, ref eType) == true)
                             {
                                 switch (eType)
                                 {
-                                    case ENTITYTYPE.Face:
+                                    case ENTITYTYPE.FACE:
                                         {
                                             DisplayHighLightedFaces(First, eNode);
                                             DisplayHighlightFaceEdges(First, eNode);
@@ -392,12 +391,12 @@ namespace DRARINIX.CybeLor
                                             DisplayPSSilhouetteEdge(First, eNode, new float[4] { 1.0f, 0.0f, 0.0f, 1.0f });
                                             break;
                                         }
-                                    case ENTITYTYPE.Edgeh:
+                                    case ENTITYTYPE.EDGE:
                                         {
                                             DisplayHighlightedEdges(First, eNode);
                                             break;
                                         }
-                                    case ENTITYTYPE.Vertexh:
+                                    case ENTITYTYPE.VERTEX:
                                         {
                                             DisplayHighlightedVertices(First, eNode);
                                             break;
@@ -440,7 +439,7 @@ namespace DRARINIX.CybeLor
 
         private void DisplayHighlightBodyFaces(EntityItemNode entityNode)
         {
-            if (DisplayType == ShadeMode.ObjectWireframe || DisplayType == ShadeMode.ObjectShaded)
+            if (DisplayType == ShadeMode.ShadedWithEdges || DisplayType == ShadeMode.Shaded)
             {
                 gl.DepthFunc(gl.EQUAL);
                 GlUtility.ApplyFaceHighLightProperty();
@@ -485,7 +484,7 @@ namespace DRARINIX.CybeLor
         private void DisplayPSSilhouetteEdge(int id, EntityItemNode entityNode, float[] Color)
         {
             // Fully shaded mode shows no silhouette outlines, so nothing is drawn there.
-            if (DisplayType != ShadeMode.ObjectShaded)
+            if (DisplayType != ShadeMode.Shaded)
             {
                 int pickedBody = id;
                 double[,] transform = entityNode.GetTransformation_Cum();
@@ -507,7 +506,7 @@ namespace DRARINIX.CybeLor
                     }
                 }
                 radius = entityNode.SPHERERADIUS;
-                if (entityNode.GetEntityType(id) == ENTITYTYPE.Face)
+                if (entityNode.GetEntityType(id) == ENTITYTYPE.FACE)
                 {
                     pickedBody = id;
                 }
@@ -528,7 +527,7 @@ namespace DRARINIX.CybeLor
                 gl.LineWidth(1.4f);
                 // Hidden-line mode is forced here, so the outline follows the silhouette
                 // regardless of the current display mode.
-                PsUtility.CreateEdgeDisplayList(dataList, ShadeMode.ObjectHiddenline, radius, Color);
+                PsUtility.CreateEdgeDisplayList(dataList, ShadeMode.HiddenLine, radius, Color);
                 GlUtility.ApplyEdgeEndProperty();
                 dataList.Clear();
             }
@@ -536,7 +535,7 @@ namespace DRARINIX.CybeLor
 
         private void DisplayHighlightFaceEdges(int id, EntityItemNode entityItem)
         {
-            if (DisplayType != ShadeMode.ObjectShaded)
+            if (DisplayType != ShadeMode.Shaded)
             {
                 GlUtility.ApplyEdgeBeginProperty();
                 gl.Color4f(1.0f, 0.0f, 0.0f, 1.0f);
@@ -594,12 +593,12 @@ namespace DRARINIX.CybeLor
                         {
                             int First = Convert.ToInt32(pair.First);
                             EntityItemNode eNode = treeNode as EntityItemNode;
-							ENTITYTYPE eType = ENTITYTYPE.ENTITYEND;
+							ENTITYTYPE eType = ENTITYTYPE.ET_UNKNOWN;
                             if (First > 0 && eNode.IsFaceEdgeVertex(First, ref eType) == true)
                             {
                                 switch (eType)
                                 {
-                                    case ENTITYTYPE.Face:
+                                    case ENTITYTYPE.FACE:
                                         {
                                             // Faces are filled in the selection colour only when
                                             // the view is fully opaque; with transparency only
@@ -612,12 +611,12 @@ namespace DRARINIX.CybeLor
                                             DisplayPSSilhouetteEdge(First, eNode, new float[4] { 1.0f, 0.7f, 0.0f, 1.0f });
                                             break;
                                         }
-                                    case ENTITYTYPE.Edgeh:
+                                    case ENTITYTYPE.EDGE:
                                         {
                                             DisplaySelectedEdge(First, eNode);
                                             break;
                                         }
-                                    case ENTITYTYPE.Vertexh:
+                                    case ENTITYTYPE.VERTEX:
                                         {
                                             DisplaySelectedVertices(First, eNode);
                                             break;
@@ -635,7 +634,7 @@ namespace DRARINIX.CybeLor
                                             DisplaySelectedSolid_SheetBody(eNode);
                                             // Silhouettes are not drawn in fully shaded mode;
                                             // DisplayPSSilhouetteEdge applies the same test.
-                                            if (DisplayType != ShadeMode.ObjectShaded)
+                                            if (DisplayType != ShadeMode.Shaded)
                                             {
                                                 DisplayPSSilhouetteEdge(First, eNode, new float[4] { 1.0f, 0.7f, 0.0f, 1.0f }); 
                                             }
@@ -672,18 +671,18 @@ namespace DRARINIX.CybeLor
             ESDATASUBTYPE bodytype = eNode.GetEsDataSubtype();
             if (bodytype == ESDATASUBTYPE.Solids || bodytype == ESDATASUBTYPE.SOLIDWVOID)
             {
-                if (DisplayType == ShadeMode.ObjectWireframe || DisplayType == ShadeMode.ObjectShaded)
+                if (DisplayType == ShadeMode.ShadedWithEdges || DisplayType == ShadeMode.Shaded)
                 {
                     if (base.TRANSPERENCY == 1.0)
                     {
                         // As with highlighting, EQUAL depth draws the selected body faces only
                         // over surfaces already rendered.
                         gl.DepthFunc(gl.EQUAL);
-                        gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT, new float[] { 1.0f, 0.0f, 0.0f, 1.0f });
+                        gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] { 1.0f, 0.0f, 0.0f, 1.0f });
                         eNode.ReDrawBodyFaces();
                     }
                 }
-                if (DisplayType != ShadeMode.ObjectShaded)
+                if (DisplayType != ShadeMode.Shaded)
                 {
                     GlUtility.ApplyEdgeBeginProperty();
                     gl.Color4f(1.0f, 0.7f, 0.0f, 1.0f);
@@ -739,10 +738,10 @@ namespace DRARINIX.CybeLor
 
         private void DisplaySelectedFaces(int id, EntityItemNode entityItem)
         {
-            if (DisplayType == ShadeMode.ObjectWireframe || DisplayType == ShadeMode.ObjectShaded)
+            if (DisplayType == ShadeMode.ShadedWithEdges || DisplayType == ShadeMode.Shaded)
             {
                 gl.DepthFunc(gl.EQUAL);
-                gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT, new float[] { 1.0f, 0.0f, 0.0f, 1.0f });
+                gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] { 1.0f, 0.0f, 0.0f, 1.0f });
                 entityItem.RenderGeoFace(id);
             }
         }
@@ -751,7 +750,7 @@ namespace DRARINIX.CybeLor
 
         private void DisplaySelectedFaceEdges(int id, EntityItemNode entityItem)
         {
-            if (DisplayType != ShadeMode.ObjectShaded)
+            if (DisplayType != ShadeMode.Shaded)
             {
                 GlUtility.ApplyEdgeBeginProperty();
                 gl.Color4d(1.0f, 0.7f, 0.0f, 1.0f);
@@ -774,7 +773,7 @@ namespace DRARINIX.CybeLor
             }
             // Shaded and wireframe modes draw no view-dependent silhouette edges, so the old list
             // is only deleted and nothing is rebuilt.
-            if (DisplayType == ShadeMode.ObjectShaded || DisplayType == ShadeMode.ObjectWireframe)
+            if (DisplayType == ShadeMode.Shaded || DisplayType == ShadeMode.ShadedWithEdges)
             {
                 return;
             }
@@ -836,7 +835,7 @@ namespace DRARINIX.CybeLor
                 // The previous outline list and wire node are cleared before a new tag is taken,
                 // so only one outline exists at a time.
                 ClearOutlineGlList(m_ClipInfo);
-                m_ClipInfo.m_GlSecOutLineList = UniqueIDGenerator.GetUniqueTag();
+                m_ClipInfo.m_GlSecOutLineList = (uint)UniqueIDGenerator.GetUniqueTag();
                 int TempPlane = 0;
                 bool ret = CreatePlaneForSectioning(ref TempPlane, m_ClipInfo);
                 if (ret == true)
@@ -858,11 +857,11 @@ namespace DRARINIX.CybeLor
                         // and both states are restored inside the list.
                         gl.NewList(m_ClipInfo.m_GlSecOutLineList, gl.COMPILE);
                         GlUtility.LightsOFF();
-                        gl.Enable(gl.LINE_SMOOTH);
-                        eNode.RenderNode(ENTITYTYPE.Edge, new float[4] { 0.0f, 0.0f, 1.0f, 1.0f }, true, false);
-                        eNode.RenderNode(ENTITYTYPE.Vertexh, new float[4] { 0.0f, 0.0f, 1.0f, 1.0f }, true, false);
+                        gl.Enable(gl._GL_LINE_SMOOTH);
+                        eNode.RenderNode(ENTITYTYPE.EDGE, new float[4] { 0.0f, 0.0f, 1.0f, 1.0f }, true, false);
+                        eNode.RenderNode(ENTITYTYPE.VERTEX, new float[4] { 0.0f, 0.0f, 1.0f, 1.0f }, true, false);
                         GlUtility.LightsON();
-                        gl.Disable(gl.LINE_SMOOTH);
+                        gl.Disable(gl._GL_LINE_SMOOTH);
                         gl.EndList();
                     }
                 }

@@ -145,14 +145,14 @@ namespace DRARINIX.CybeLor
                     EntityItemNode entityNode = pair.Second as EntityItemNode;
                     // For entities, pair.First holds the picked face or edge tag.
                     int iEntTag = Convert.ToInt32(pair.First);
-                    ENTITYTYPE entType = ENTITYTYPE.ET_POINTATTRIBUTE;
+                    ENTITYTYPE entType = ENTITYTYPE.POINT;
 
                     if (entityNode.IsFaceEdgeVertex(iEntTag, ref entType))
                     {
                         double[,] TransformationMatrix = (entityNode.Parent as FileItemNode).GetTransformation_Cum();
                         switch (entType)
                         {
-                            case ENTITYTYPE.ET_FACEATTRIBUTE:
+                            case ENTITYTYPE.FACE:
                                 if (PsUtility.IsPlanarFace(iEntTag))
                                 {
                                     // A planar face gives its normal directly. Faces that are not
@@ -167,7 +167,7 @@ namespace DRARINIX.CybeLor
                                 }
                                 break;
 
-                            case ENTITYTYPE.ET_EDGEATTRIBUTE:
+                            case ENTITYTYPE.EDGE:
                                 if (PsUtility.IsEdgeSupportedForDirection(iEntTag))
                                 {
                                     PsUtility.CurveGetAxis(iEntTag, Normal);

@@ -89,7 +89,7 @@ namespace DRARINIX.CybeLor
             PsUtility.GetEntityColor(id, ref Col);
             // Only the ambient term is set. Alpha is fixed at 1, so this path never makes a face
             // transparent.
-            gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT, new float[] 
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, new float[] 
                     { Col.R / 255F, Col.G / 255F, Col.B / 255F, 1 });
         }
         public int GetOriginalBody()
@@ -306,11 +306,11 @@ namespace DRARINIX.CybeLor
                                 // diffuse term set, so AMBIENT_AND_DIFFUSE is used there.
                                 if (bRenderTranspEnt || !bTranspEntity)
                                 {
-                                    gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT, FaceColor);
+                                    gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, FaceColor);
                                 }
                                 else
                                 {
-                                    gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, FaceColor);
+                                    gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, FaceColor);
                                 }
                             }
                             bColorChanged = false;
@@ -352,7 +352,7 @@ namespace DRARINIX.CybeLor
         public void DrawNodePreview(EsTransfMatrix cumulativeMatrix,
             DISPLAYCONTROLPROFILE profileType, float[] previewColor)
         {
-            if (profileType == DISPLAYCONTROLPROFILE.IMMEDIATE_MODE)
+            if (profileType == DISPLAYCONTROLPROFILE.COMPATIBILITYPROFILE)
             {
                 DrawNodePreviewImmediateMode(cumulativeMatrix, previewColor);
             }
@@ -362,7 +362,7 @@ namespace DRARINIX.CybeLor
             float[] previewColor)
         {
             GlUtility.SetGLTransformationMatrix(cumulativeMatrix.MATRIX1D);
-            gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, previewColor);
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, previewColor);
             RenderAllFaces();
             RenderEdges(previewColor);
             GlUtility.SetGLCurrentMatrix();
@@ -541,7 +541,7 @@ namespace DRARINIX.CybeLor
                 // resolved colour changes.
                 if (SetColorToFace(FacePStag[i], dDensity, fCompareColor, InstanceColor, OrigaFaceGLId, ref FaceColor, ref bIsInstanceColorSet))
                 {
-                    gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, FaceColor);
+                    gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, FaceColor);
                 }
 
                 // Set the Name on the stack before drawing the face.
@@ -621,7 +621,7 @@ namespace DRARINIX.CybeLor
         public void ReDrawTranspBodyFacesCoreProfile()
         {
             EntityItemObject entityObj = m_OrginalEntityItemObject;
-            SortedList<CoreProfileUtility.BufferDataType, bool> drawTypesList = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.ET_FACE);
+            SortedList<CoreProfileUtility.BufferDataType, bool> drawTypesList = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.FACE);
 
             IEnumerator<KeyValuePair<int, int>> iterFaceList = m_OrginalEntityItemObject.GLDataObject.FaceList.GetEnumerator();
             while (iterFaceList.MoveNext())
@@ -1115,7 +1115,7 @@ namespace DRARINIX.CybeLor
                 bool HasTransparency = entityObj.GetFaceAlpha(psfaceTag, ref dFaceDensity);
                 // The scene depth function is read per face so it can be restored after a
                 // transparent face has switched to GREATER.
-                int sceneDepthFunc = gl.GetIntegerv(gl.DEPTH_FUNC);
+                int sceneDepthFunc = gl.GetIntegerv(gl._GL_DEPTH_FUNC);
 
                 // For efficient rendering
                 if (HasTransparency && dFaceDensity > 0)
@@ -1163,7 +1163,7 @@ namespace DRARINIX.CybeLor
             double[] trMatrix = null;
             GetTransformationCum(ref trMatrix);
 
-            SortedList<CoreProfileUtility.BufferDataType, bool> drawTypesList = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.ET_EDGE);
+            SortedList<CoreProfileUtility.BufferDataType, bool> drawTypesList = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.EDGE);
             for (int i = 0; i < lv_Edges.Count; i++)
             {
                 RenderCoreProfileEntity((uint)lv_Edges[i], drawTypesList);
@@ -1194,7 +1194,7 @@ namespace DRARINIX.CybeLor
 
             switch (nEntityType)
             {
-                case ENTITYTYPE.ET_FACE:
+                case ENTITYTYPE.FACE:
                     // Check for entity type
                     if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Sheets ||
                         oEsDataType == UnifiedInterop.ESDATASUBTYPE.Solids)
@@ -1208,7 +1208,7 @@ namespace DRARINIX.CybeLor
                         GlUtility.SetGLCurrentMatrix();
                     }
                     break;
-                case ENTITYTYPE.ET_EDGE:
+                case ENTITYTYPE.EDGE:
                     // Point and wire bodies have no faces, so their edges are drawn in the point
                     // pass.
                     if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Points ||
@@ -1225,7 +1225,7 @@ namespace DRARINIX.CybeLor
                     // Reset transformation matrix
                     GlUtility.SetGLCurrentMatrix();
                     break;
-                case ENTITYTYPE.ET_POINT:
+                case ENTITYTYPE.POINT:
                     // Only point and wire bodies are drawn here
                     if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Points ||
                         oEsDataType == UnifiedInterop.ESDATASUBTYPE.Curves)
@@ -1242,7 +1242,7 @@ namespace DRARINIX.CybeLor
                         GlUtility.SetGLCurrentMatrix();
                     }
                     break;
-                case ENTITYTYPE.ET_VERTEX:
+                case ENTITYTYPE.VERTEX:
                     if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Solids ||
                         oEsDataType == UnifiedInterop.ESDATASUBTYPE.Sheets ||
                         oEsDataType == UnifiedInterop.ESDATASUBTYPE.Curves)
@@ -1282,7 +1282,7 @@ namespace DRARINIX.CybeLor
             double[] trMatrix = null;
             GetTransformationCum(ref trMatrix);
 
-            if (nEntityType == ENTITYTYPE.ET_FACE)
+            if (nEntityType == ENTITYTYPE.FACE)
             {
                 // Check for entity type
                 if (oEsDataType == UnifiedInterop.ESDATASUBTYPE.Sheets ||
@@ -1315,17 +1315,17 @@ namespace DRARINIX.CybeLor
                 return false;
             switch (PsUtility.GetEntityType(psID))
             {
-                case ENTITYTYPE.ET_FACE:
+                case ENTITYTYPE.FACE:
                     {
-                        entType = ENTITYTYPE.ET_FACE;
+                        entType = ENTITYTYPE.FACE;
                     } break;
-                case ENTITYTYPE.ET_EDGE:
+                case ENTITYTYPE.EDGE:
                     {
-                        entType = ENTITYTYPE.ET_EDGE;
+                        entType = ENTITYTYPE.EDGE;
                     } break;
-                case ENTITYTYPE.ET_VERTEX:
+                case ENTITYTYPE.VERTEX:
                     {
-                        entType = ENTITYTYPE.ET_VERTEX;
+                        entType = ENTITYTYPE.VERTEX;
                     } break;
             }
             return (entType != ENTITYTYPE.ET_UNKNOWN);
@@ -1344,9 +1344,9 @@ namespace DRARINIX.CybeLor
                 switch (this.GetEsDataSubtype())
                 {
                     case UnifiedInterop.ESDATASUBTYPE.Solids:
-                        return ENTITYTYPE.ET_BODY;
+                        return ENTITYTYPE.MODELBODY;
                     case UnifiedInterop.ESDATASUBTYPE.Points:
-                        return ENTITYTYPE.ET_POINT;
+                        return ENTITYTYPE.POINT;
                 }
             }
             // Get the entity type.
@@ -1414,7 +1414,7 @@ namespace DRARINIX.CybeLor
             ENTITYTYPE ent = ENTITYTYPE.ET_UNKNOWN;
             if (IsFaceEdgeVertex(l_iVertexID, ref ent))
             {
-                if (ent != ENTITYTYPE.ET_VERTEX)
+                if (ent != ENTITYTYPE.VERTEX)
                     return false;
                 esPosition.coord = PsUtility.GetVertexPosition(l_iVertexID);
                 double[,] matrix = GetTransformation_Cum();
@@ -1423,6 +1423,90 @@ namespace DRARINIX.CybeLor
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// Fills the tessellation node with the kernel's facets of this body: a triangle strip shape
+        /// for each face, in the face's colour (the body's where the face has none), closed as one
+        /// tessellated face; when asked, a line strip for each edge; and the body's box. 0 when the
+        /// body was tessellated.
+        /// </summary>
+        public unsafe int ConvertToTesselationData(bool IsEdgeTessReqd_in, ref TesselationItemNode TessBodyItemNode)
+        {
+            if (TessBodyItemNode == null)
+                return 1;
+            int body = GetOriginalBody();
+            List<float> vertices = new List<float>();
+            List<float> normals = new List<float>();
+            Dictionary<int, List<int>> nodesMap = null;
+            Dictionary<int, List<int>> normalsMap = null;
+            Dictionary<int, List<int>> faceToNodesMap = null;
+            if (PsUtility.TesselateTopologyCoreProfile(SPHERERADIUS, GraphicsSettings.displayQuality, body, ref vertices, ref normals,
+                                                       ref nodesMap, ref normalsMap, ref faceToNodesMap, 1.0, false) != 0)
+                return 1;
+
+            // Edge points go after the facet corners in the one vertex list of the node; they have
+            // no normals of their own.
+            List<List<int>> edgeStrips = new List<List<int>>();
+            Dictionary<int, List<float>> edgePointsMap = null;
+            if (IsEdgeTessReqd_in && PsUtility.TesselateBodyEdges(body, GraphicsSettings.displayQuality, ref edgePointsMap) && edgePointsMap != null)
+            {
+                foreach (List<float> points in edgePointsMap.Values)
+                {
+                    List<int> strip = new List<int>();
+                    for (int i = 0; i + 2 < points.Count; i += 3)
+                    {
+                        strip.Add(vertices.Count / 3);
+                        vertices.AddRange(points.GetRange(i, 3));
+                        normals.AddRange(new float[3]);
+                    }
+                    edgeStrips.Add(strip);
+                }
+            }
+            (TessBodyItemNode.OriginalDataObject as TesselationItemObject).SetStripData(vertices, normals);
+
+            UnifiedInterop.DRARINIXColor bodyColor = GetColor();
+            int stripCount = 0;
+            foreach (KeyValuePair<int, List<int>> face in faceToNodesMap)
+            {
+                UnifiedInterop.DRARINIXColor faceColor = bodyColor;
+                Color color = default(Color);
+                if (PsUtility.GetEntityColor(face.Key, ref color))
+                    faceColor = new UnifiedInterop.DRARINIXColor { Red = color.R / 255.0, Green = color.G / 255.0, Blue = color.B / 255.0 };
+                foreach (int key in face.Value)
+                {
+                    int[] vertexIndices = nodesMap[key].ToArray();
+                    int[] normalIndices = normalsMap[key].ToArray();
+                    UnifiedInterop.ITesselationShape shape = TessBodyItemNode.CreateNewShapeNode(UnifiedInterop.TESSELATIONSTRIPTYPE.TRISTRIP);
+                    if (shape == null)
+                        return 1;
+                    fixed (int* vi = vertexIndices, ni = normalIndices)
+                        shape.SetStripIndices(vertexIndices.Length, vi, normalIndices.Length, ni);
+                    shape.SetColor(faceColor);
+                    stripCount++;
+                }
+                (TessBodyItemNode as UnifiedInterop.ITesselationFaceSet)?.SetFaceCumulativeStripCount(stripCount);
+            }
+            foreach (List<int> strip in edgeStrips)
+            {
+                int[] vertexIndices = strip.ToArray();
+                UnifiedInterop.ITesselationShape shape = TessBodyItemNode.CreateNewShapeNode(UnifiedInterop.TESSELATIONSTRIPTYPE.LINESTRIP);
+                if (shape == null)
+                    return 1;
+                fixed (int* vi = vertexIndices)
+                    shape.SetStripIndices(vertexIndices.Length, vi, 0, null);
+                shape.SetColor(bodyColor);
+                stripCount++;
+                if (TessBodyItemNode is UnifiedInterop.ITesselationLineSet lineSet)
+                    lineSet.SetEdgeCumulativeStripCount(stripCount);
+                else
+                    (TessBodyItemNode as UnifiedInterop.ITesselationFaceSet)?.SetEdgeCumulativeStripCount(stripCount);
+            }
+
+            Box3D box = PsUtility.GetBoundingBox(body);
+            TessBodyItemNode.SetBoundingBox(new UnifiedInterop.BoundingBox { XMin = box.xmin, YMin = box.ymin, ZMin = box.zmin, XMax = box.xmax, YMax = box.ymax, ZMax = box.zmax });
+            TessBodyItemNode.SetColor(bodyColor);
+            return 0;
         }
 
         public override void SetNodeBoundingBox(Box3D box)
@@ -1557,19 +1641,19 @@ namespace DRARINIX.CybeLor
             foreach (KeyValuePair<int, int> faceItem in faceList)
             {
                 uint faceId = (uint)UniqueIDGenerator.GetUniqueTag();
-                AddIdToPickLists(faceItem.Key, faceId, itemObjectExchangeId, DRARINIX.EnSuiteUIUtility.ENTITYTYPE.ET_FACE,
+                AddIdToPickLists(faceItem.Key, faceId, itemObjectExchangeId, DRARINIX.EnSuiteUIUtility.ENTITYTYPE.FACE,
                                 ref instanceUniqueIdDetail, ref entityUniqueIdList);
             }
             foreach (KeyValuePair<int, int> edgeItem in edgeList)
             {
                 uint edgeId = (uint)UniqueIDGenerator.GetUniqueTag();
-                AddIdToPickLists(edgeItem.Key, edgeId, itemObjectExchangeId, DRARINIX.EnSuiteUIUtility.ENTITYTYPE.ET_EDGE,
+                AddIdToPickLists(edgeItem.Key, edgeId, itemObjectExchangeId, DRARINIX.EnSuiteUIUtility.ENTITYTYPE.EDGE,
                                 ref instanceUniqueIdDetail, ref entityUniqueIdList);
             }
             foreach (KeyValuePair<int, int> vertexItem in vertexList)
             {
                 uint vertexId = (uint)UniqueIDGenerator.GetUniqueTag();
-                AddIdToPickLists(vertexItem.Key, vertexId, itemObjectExchangeId, DRARINIX.EnSuiteUIUtility.ENTITYTYPE.ET_VERTEX,
+                AddIdToPickLists(vertexItem.Key, vertexId, itemObjectExchangeId, DRARINIX.EnSuiteUIUtility.ENTITYTYPE.VERTEX,
                                 ref instanceUniqueIdDetail, ref entityUniqueIdList);
             }
             // entityUniqueIdList is a SortedList keyed by pick-buffer index, so colours are
@@ -1799,22 +1883,22 @@ namespace DRARINIX.CybeLor
                 bool bAddParentRootItem = false;
                 switch (psEntityType)
                 {
-                    case ENTITYTYPE.ET_FACE:
-                        if ((pickFilter & (int)CORE_PIC.CORE_PIC_FILTER_FACE) == (int)CORE_PIC.CORE_PIC_FILTER_FACE)
+                    case ENTITYTYPE.FACE:
+                        if ((pickFilter & (int)PICKFILTER.PICK_FACE) == (int)PICKFILTER.PICK_FACE)
                         {
                             Entiy_PointTable.Add(new Pair(First, this), EntityInterSecPoint);
 
                             if (!IsSelectOther)
                                 return;
                         }
-                        if ((pickFilter & (int)CORE_PIC.CORE_PIC_FILTER_BODY) == (int)CORE_PIC.CORE_PIC_FILTER_BODY)
+                        if ((pickFilter & (int)PICKFILTER.PICK_BODY) == (int)PICKFILTER.PICK_BODY)
                         {
                             Entiy_PointTable.Add(new Pair(GetOriginalBody(), this), EntityInterSecPoint);
 
                             if (!IsSelectOther)
                                 return;
                         }
-                        bool AddParentData = ((pickFilter & (int)CORE_PIC.CORE_PIC_FILTER_DOCUMENT) == (int)CORE_PIC.CORE_PIC_FILTER_DOCUMENT);
+                        bool AddParentData = ((pickFilter & (int)PICKFILTER.PICK_DOCUMENT) == (int)PICKFILTER.PICK_DOCUMENT);
                         // The second operand adds nothing. The document is added whenever the
                         // document filter bit is set.
                         if (AddParentData || (AddParentData && IsSelectOther == false))
@@ -1823,14 +1907,14 @@ namespace DRARINIX.CybeLor
                             return;
                         }
                         break;
-                    case ENTITYTYPE.ET_EDGE:
-                        if ((pickFilter & (int)CORE_PIC.CORE_PIC_FILTER_EDGE) == (int)CORE_PIC.CORE_PIC_FILTER_EDGE)
+                    case ENTITYTYPE.EDGE:
+                        if ((pickFilter & (int)PICKFILTER.PICK_EDGE) == (int)PICKFILTER.PICK_EDGE)
                         {
                             bAddParentRootItem = true;
                         }
                         break;
-                    case ENTITYTYPE.ET_VERTEX:
-                        if ((pickFilter & (int)CORE_PIC.CORE_PIC_FILTER_VERTEX) == (int)CORE_PIC.CORE_PIC_FILTER_VERTEX)
+                    case ENTITYTYPE.VERTEX:
+                        if ((pickFilter & (int)PICKFILTER.PICK_VERTEX) == (int)PICKFILTER.PICK_VERTEX)
                         {
                             bAddParentRootItem = true;
                         }
@@ -1880,7 +1964,7 @@ namespace DRARINIX.CybeLor
                     PsUtility.DeleteEntity(tempBodyTag);
 
                 SetNodeBoundingBox(oBody);
-                (this as ITreeNode).UpdateBoundingBox(oBody);
+                (this as DRARINIXTreeNode).UpdateBoundingBox(oBody);
             }
             else
             {
@@ -1894,7 +1978,7 @@ namespace DRARINIX.CybeLor
                     oBody = oLocalCum.Transform(BBOX);
 
                 SetNodeBoundingBox(oBody);
-                (this as ITreeNode).UpdateBoundingBox(oBody);
+                (this as DRARINIXTreeNode).UpdateBoundingBox(oBody);
             }
         }
         public void ProcessExclude()
@@ -1905,7 +1989,7 @@ namespace DRARINIX.CybeLor
             // An initialised empty box stops excluded bodies from adding to the parent bounds.
             dummyBox.Initialize();
             SetNodeBoundingBox(dummyBox);
-            (this as ITreeNode).UpdateBoundingBox(dummyBox);
+            (this as DRARINIXTreeNode).UpdateBoundingBox(dummyBox);
         }
 
         private void ClearEntityObjGlMap()

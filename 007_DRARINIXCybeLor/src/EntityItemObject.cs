@@ -165,7 +165,7 @@ namespace DRARINIX.CybeLor
                 return false;
             }
         }
-        public override EnSuiteUIUtility.Box3D BoundingBox
+        public EnSuiteUIUtility.Box3D BoundingBox
         {
             get
             {
@@ -184,7 +184,7 @@ namespace DRARINIX.CybeLor
             }
             BoundingBox = PsUtility.GetBoundingBox(m_OriginalPStag);
         }
-        public override UnifiedInterop.NODETYPE GetNodeType()
+        public UnifiedInterop.NODETYPE GetNodeType()
         {
             return UnifiedInterop.NODETYPE.ENTITYNODE;
         }
@@ -197,19 +197,19 @@ namespace DRARINIX.CybeLor
             BODYTYPE enType = (BODYTYPE)PsUtility.GetBodyType(m_OriginalPStag);
             switch (enType)
             {
-                case BODYTYPE.ACISSOLIDBODY:
+                case BODYTYPE.solid_c:
                     DataSubType = UnifiedInterop.ESDATASUBTYPE.Solids ;
                     break;
-                case BODYTYPE.ACISSHEETBODY:
+                case BODYTYPE.sheet_c:
                     DataSubType = UnifiedInterop.ESDATASUBTYPE.Sheets ;
                     break;
-                case BODYTYPE.ACISWIREBODY:
+                case BODYTYPE.wire_c:
                     DataSubType = UnifiedInterop.ESDATASUBTYPE.Curves ;
                     break;
-                case BODYTYPE.ACISPOINTBODY:
+                case BODYTYPE.acorn_c:
                     DataSubType = UnifiedInterop.ESDATASUBTYPE.Points  ;
                     break;
-                case BODYTYPE.ACISCOMPOSITEBODY:
+                case BODYTYPE.general_c:
                     DataSubType = UnifiedInterop.ESDATASUBTYPE.Solids;
                     break;
             }
@@ -236,7 +236,7 @@ namespace DRARINIX.CybeLor
         /// The detail node is created before the kernel copy, so setting m_PStag on the clone
         /// attaches the clone's new DataRef id to the copied body.
         /// </summary>
-        public override MelveTor.DRARINIXDataObjects CloneDataObject(MelveTor.FileItemNode ParentFileNode)
+        public MelveTor.DRARINIXDataObjects CloneDataObject(MelveTor.FileItemNode ParentFileNode)
         {
             EsDataObject parentEsObject = ParentFileNode.GetEsDataObject();
             XmlDocument detailInfo = parentEsObject.GetDetailInfoXMLDocument();
@@ -348,25 +348,25 @@ namespace DRARINIX.CybeLor
             UnifiedInterop.ESDATASUBTYPE nType = UnifiedInterop.ESDATASUBTYPE.Not_Defined;
             switch (enType)
             {
-                case BODYTYPE.ACISSOLIDBODY:
+                case BODYTYPE.solid_c:
                     nType = UnifiedInterop.ESDATASUBTYPE.Solids;
                     break;
-                case BODYTYPE.ACISSHEETBODY:
+                case BODYTYPE.sheet_c:
                     nType = UnifiedInterop.ESDATASUBTYPE.Sheets;
                     break;
-                case BODYTYPE.ACISWIREBODY:
+                case BODYTYPE.wire_c:
                     nType = UnifiedInterop.ESDATASUBTYPE.Curves;
                     break;
-                case BODYTYPE.ACISPOINTBODY:
+                case BODYTYPE.acorn_c:
                     nType = UnifiedInterop.ESDATASUBTYPE.Points;
                     break;
-                case BODYTYPE.ACISCOMPOSITEBODY:
+                case BODYTYPE.general_c:
                     nType = UnifiedInterop.ESDATASUBTYPE.Solids;
                     break;
             }
             return nType;
         }
-        public override void SetColor(UnifiedInterop.DRARINIXColor color)
+        public void SetColor(UnifiedInterop.DRARINIXColor color)
         {
             // Stored as text, for example red 255, green 0, blue 10 gives "RGB(255,0,10)".
             string strValue = "RGB(" + color.Red + "," + color.Green + "," + color.Blue + ")";
@@ -400,11 +400,11 @@ namespace DRARINIX.CybeLor
             }
             return false;
         }
-        public override UnifiedInterop.DRARINIXColor GetColor()
+        public UnifiedInterop.DRARINIXColor GetColor()
         {
             return GetColorPropertyValue() ;
         }
-        public override string GetTransparency()
+        public string GetTransparency()
         {
             StringCollection oList = null;
             string strTransparency = string.Empty;
@@ -416,7 +416,7 @@ namespace DRARINIX.CybeLor
             }
             return strTransparency;
         }
-        public override UnifiedInterop.ESDATATYPE GetEsDataType()
+        public UnifiedInterop.ESDATATYPE GetEsDataType()
         {
             return UnifiedInterop.ESDATATYPE.Geometry;
         }
@@ -424,7 +424,7 @@ namespace DRARINIX.CybeLor
         /// The display-id map is released before the buffers, and the transparency cache is dropped
         /// so it is rebuilt from the kernel on next use.
         /// </summary>
-        public override void DeleteNodeObjectData()
+        public void DeleteNodeObjectData()
         {
            
             ClearData();
@@ -440,7 +440,7 @@ namespace DRARINIX.CybeLor
                 GLDataObject = null;
             }
         }
-        public override void DeleteGLObjectData()
+        public void DeleteGLObjectData()
         {
             if (GLDataObject != null)
             {
@@ -452,7 +452,7 @@ namespace DRARINIX.CybeLor
         /// Existing buffers are kept only if they were actually created; otherwise a new display
         /// object replaces the old one.
         /// </summary>
-        public override void CreateNodeBuffers(MelveTor.DRARINIXProgress progress)
+        public void CreateNodeBuffers(MelveTor.DRARINIXProgress progress)
         {
             if (GLDataObject != null && GLDataObject.IsBufferCreated)
             {
@@ -513,9 +513,9 @@ namespace DRARINIX.CybeLor
         {
             DRARINIX_PSData entData = new DRARINIX_PSData();
             EnSuiteUIUtility.ENTITYTYPE entType = PsUtility.GetTopolType(DataTag);
-            if (entType == EnSuiteUIUtility.ENTITYTYPE.ENTITY_TYPE_ACISFACE ||
-                entType == EnSuiteUIUtility.ENTITYTYPE.ENTITY_TYPE_ACISEDGE ||
-                entType == EnSuiteUIUtility.ENTITYTYPE.ENTITY_TYPE_ACISCOEDGE)
+            if (entType == EnSuiteUIUtility.ENTITYTYPE.FACE ||
+                entType == EnSuiteUIUtility.ENTITYTYPE.EDGE ||
+                entType == EnSuiteUIUtility.ENTITYTYPE.COEDGE)
             {
                 entData.SetPickDataType(UnifiedInterop.PICKDATATYPE.PS_ENITY);
             }

@@ -14,7 +14,6 @@ using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
 using DRARINIX.DisplayUtility;
 using DRARINIX.MathUtil;
-using DRARINIXGraphicsToCCEGL;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinToolbars;
 using System.IO;
@@ -22,7 +21,6 @@ using DRARINIX.CoreProfileDisplayUtility;
 using static DRARINIX.CoreProfileDisplayUtility.CoreProfileUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
-using useful_header;
 using System.Web.UI;
 using DRARINIX.LorlaLio;
 using UnifiedInterop;
@@ -64,7 +62,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     #region CurrentPlane
 
     // Fix for CCEE bug  CCEEMW 2765
-    DRARINIX.EnSuiteUIUtility.ClipPlane.PlaneType currentPlane= EnSuiteUIUtility.ClipPlane.PlaneType.FREEPLANE;
+    DRARINIX.EnSuiteUIUtility.ClipPlane.PlaneType currentPlane= EnSuiteUIUtility.ClipPlane.PlaneType.None;
 
     #endregion
 
@@ -183,7 +181,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData0.Position = startPoint;
         VertexData0.Normal = Vector3.Zero;
         VertexData0.Color = new Vector4(1, 0.67f, 0.02f, 0.75f);
-        VertexData0.bufferElementType = BufferDataType.BUFF_LINE_VERT_NORMAL_COL;
+        VertexData0.bufferElementType = BufferDataType.EdgeLineStrip;
         VertexData0.bIsStripResetObj = false;
         Vertices.Add(VertexData0);
 
@@ -191,7 +189,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData1.Position = endPoint;
         VertexData1.Normal = Vector3.Zero;
         VertexData1.Color = new Vector4(1, 0.67f, 0.02f, 0.75f);
-        VertexData1.bufferElementType = BufferDataType.BUFF_LINE_VERT_NORMAL_COL;
+        VertexData1.bufferElementType = BufferDataType.EdgeLineStrip;
         VertexData1.bIsStripResetObj = false;
         Vertices.Add(VertexData1);
 
@@ -203,7 +201,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VaoDetails vaoCollection = CoreProfileUtility.CreateVAO(vboCollection[0]);
 
         //shader Activate
-        ((m_ShaderList[ShaderProgramCategory.CC_DISPLAYEDGE_SHADERPROGRAM] as DRARINIXDisplayEdgeShader) as DRARINIXShaderProgram).ActivateProgram();
+        ((m_ShaderList[ShaderProgramCategory.EDGE] as DRARINIXDisplayEdgeShader) as DRARINIXShaderProgram).ActivateProgram();
 
         // Bind VAO
         GL.BindVertexArray(vaoCollection.vaoHandle);
@@ -314,7 +312,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData0.Position=new Vector3((float)lastAppliedClip.m_ClipPlanTopLeft[0], (float)lastAppliedClip.m_ClipPlanTopLeft[1], (float)lastAppliedClip.m_ClipPlanTopLeft[2]);
         VertexData0.Normal=new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData0.Color = new Vector4(1, 0.67f, 0.02f, 0.75f);
-        VertexData0.bufferElementType = BufferDataType.BUFF_LINE_VERT_NORMAL_COL;
+        VertexData0.bufferElementType = BufferDataType.EdgeLineStrip;
         VertexData0.bIsStripResetObj=false;
             
         vertices.Add(VertexData0);
@@ -323,7 +321,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData1.Position=new Vector3((float)lastAppliedClip.m_ClipPlanBottomLeft[0], (float)lastAppliedClip.m_ClipPlanBottomLeft[1], (float)lastAppliedClip.m_ClipPlanBottomLeft[2]);
         VertexData1.Normal=new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData1.Color = new Vector4(1, 0.67f, 0.02f, 0.75f);
-        VertexData1.bufferElementType = BufferDataType.BUFF_LINE_VERT_NORMAL_COL;
+        VertexData1.bufferElementType = BufferDataType.EdgeLineStrip;
         VertexData1.bIsStripResetObj=false;
         vertices.Add(VertexData1);
 
@@ -331,7 +329,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData2.Position=new Vector3((float)lastAppliedClip.m_ClipPlanBottomRight[0], (float)lastAppliedClip.m_ClipPlanBottomRight[1], (float)lastAppliedClip.m_ClipPlanBottomRight[2]);
         VertexData2.Normal=new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData2.Color = new Vector4(1, 0.67f, 0.02f, 0.75f);
-        VertexData2.bufferElementType = BufferDataType.BUFF_LINE_VERT_NORMAL_COL;
+        VertexData2.bufferElementType = BufferDataType.EdgeLineStrip;
         VertexData2.bIsStripResetObj=false;
         vertices.Add(VertexData2);
 
@@ -339,7 +337,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData3.Position=new Vector3((float)lastAppliedClip.m_ClipPlanTopRight[0], (float)lastAppliedClip.m_ClipPlanTopRight[1], (float)lastAppliedClip.m_ClipPlanTopRight[2]);
         VertexData3.Normal=new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData3.Color = new Vector4(1, 0.67f, 0.02f, 0.75f);
-        VertexData3.bufferElementType = BufferDataType.BUFF_LINE_VERT_NORMAL_COL;
+        VertexData3.bufferElementType = BufferDataType.EdgeLineStrip;
         VertexData3.bIsStripResetObj=false;
         vertices.Add(VertexData3);
 
@@ -347,7 +345,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData4.Position=new Vector3((float)lastAppliedClip.m_ClipPlanTopLeft[0], (float)lastAppliedClip.m_ClipPlanTopLeft[1], (float)lastAppliedClip.m_ClipPlanTopLeft[2]);
         VertexData4.Normal=new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData4.Color = new Vector4(1, 0.67f, 0.02f, 0.75f);
-        VertexData4.bufferElementType = BufferDataType.BUFF_LINE_VERT_NORMAL_COL;
+        VertexData4.bufferElementType = BufferDataType.EdgeLineStrip;
         VertexData4.bIsStripResetObj=false;
         vertices.Add(VertexData4);
 
@@ -357,7 +355,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
         //FOR EDGE DISPLAY
         // Enable shader program
-        ((m_ShaderList[ShaderProgramCategory.CC_DISPLAYEDGE_SHADERPROGRAM] as DRARINIXDisplayEdgeShader) as DRARINIXShaderProgram).ActivateProgram();
+        ((m_ShaderList[ShaderProgramCategory.EDGE] as DRARINIXDisplayEdgeShader) as DRARINIXShaderProgram).ActivateProgram();
         // Bind VAO
         GL.BindVertexArray(vaoCollection.vaoHandle);
         // A line width of 1.5 is set for the border and set back to 1 after drawing.
@@ -385,7 +383,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
         Matrix4 currentModelViewTranslation = Matrix4.CreateTranslation((float)-m_ViewportData.centX, (float)-m_ViewportData.centY, (float)-m_ViewportData.centZ);
 
-        DRARINIXDisplayFaceShader m_FaceShader = m_ShaderList[ShaderProgramCategory.DRARINIXModelLighting_SHADERPROGRAM] as DRARINIXDisplayFaceShader;
+        DRARINIXDisplayFaceShader m_FaceShader = m_ShaderList[ShaderProgramCategory.FACE] as DRARINIXDisplayFaceShader;
         (m_FaceShader as DRARINIXShaderProgram).ActivateProgram();
         m_FaceShader.UpdateMatrixBuffer(currentModelViewTranslation * ModelViewMatrix * ProjectionMatrix);
         m_FaceShader.BindUniformBuffers();
@@ -409,7 +407,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData0.Normal = new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         // Alpha 0.15 makes the plane quad see-through. Blending is turned on in DrawClipPlaneVao.
         VertexData0.Color = new Vector4(1, 0.67f, 0.02f, 0.15f);
-        VertexData0.bufferElementType = BufferDataType.BUFF_VERT_NORMAL_COL;
+        VertexData0.bufferElementType = BufferDataType.TriStrip;
         VertexData0.bIsStripResetObj = false;
         vertices.Add(VertexData0);
 
@@ -417,7 +415,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData1.Position = new Vector3((float)lastAppliedClip.m_ClipPlanBottomLeft[0], (float)lastAppliedClip.m_ClipPlanBottomLeft[1], (float)lastAppliedClip.m_ClipPlanBottomLeft[2]);
         VertexData1.Normal = new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData1.Color = new Vector4(1, 0.67f, 0.02f, 0.15f);
-        VertexData1.bufferElementType = BufferDataType.BUFF_VERT_NORMAL_COL;
+        VertexData1.bufferElementType = BufferDataType.TriStrip;
         VertexData1.bIsStripResetObj = false;
         vertices.Add(VertexData1);
 
@@ -425,7 +423,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData2.Position = new Vector3((float)lastAppliedClip.m_ClipPlanTopRight[0], (float)lastAppliedClip.m_ClipPlanTopRight[1], (float)lastAppliedClip.m_ClipPlanTopRight[2]);
         VertexData2.Normal = new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData2.Color = new Vector4(1, 0.67f, 0.02f, 0.15f);
-        VertexData2.bufferElementType = BufferDataType.BUFF_VERT_NORMAL_COL;
+        VertexData2.bufferElementType = BufferDataType.TriStrip;
         VertexData2.bIsStripResetObj = false;
         vertices.Add(VertexData2);
 
@@ -433,7 +431,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData3.Position = new Vector3((float)lastAppliedClip.m_ClipPlanBottomRight[0], (float)lastAppliedClip.m_ClipPlanBottomRight[1], (float)lastAppliedClip.m_ClipPlanBottomRight[2]);
         VertexData3.Normal = new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData3.Color = new Vector4(1, 0.67f, 0.02f, 0.15f);
-        VertexData3.bufferElementType = BufferDataType.BUFF_VERT_NORMAL_COL;
+        VertexData3.bufferElementType = BufferDataType.TriStrip;
         VertexData3.bIsStripResetObj = false;
         vertices.Add(VertexData3);
 
@@ -492,7 +490,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             CreateSectionArrowList(location, orientation, refDirection1, refDirection2);
         }
 
-        if (currentPlane == EnSuiteUIUtility.ClipPlane.PlaneType.FREEPLANE)
+        if (currentPlane == EnSuiteUIUtility.ClipPlane.PlaneType.None)
         {
             // A free plane with an all-zero normal has no valid direction, so the arrow is
             // removed.
@@ -527,7 +525,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
             m_pmiSectionArrow.CreateDisplayItem();
             CCEGLRenderData GLRenderDate = RenderOperationObj.DocumentGLRenderTable as CCEGLRenderData;
-            m_pmiSectionArrow.SetInstanceGLData(null, m_ShaderList, m_ShaderList[ShaderProgramCategory.CC_OPAQUE_SHADERPROGRAM], ref GLRenderDate, new float[] { 0.0f, 0.0f, 0.0f, 1.0f });
+            m_pmiSectionArrow.SetInstanceGLData(null, m_ShaderList, m_ShaderList[ShaderProgramCategory.SHADERCATEGORY_DEFINSTANCEMODEL], ref GLRenderDate, new float[] { 0.0f, 0.0f, 0.0f, 1.0f });
             m_pmiSectionArrow.m_MoveCompPlane = null;
 
             ((this.CADDOCUMENT.GetDocumentTree() as DRARINIXTree)).Nodes[0].Nodes.Add(m_pmiSectionArrow);
@@ -540,7 +538,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         if (m_pmiSectionArrow != null)
         {
             // Resetting to FREEPLANE makes the next DrawSectionArrow rebuild the arrow.
-            currentPlane = EnSuiteUIUtility.ClipPlane.PlaneType.FREEPLANE;
+            currentPlane = EnSuiteUIUtility.ClipPlane.PlaneType.None;
             DRARINIXTree DocTree = (this.CADDOCUMENT.GetDocumentTree() as DRARINIXTree);
             // The node is unhooked from the display and tree lists before its data is deleted, so
             // no list keeps a deleted node.
@@ -587,7 +585,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     private void DrawCapPlane()
     {
         ClipPlane lastAppliedClip = (ClipPlane)m_ClipInfoFromTool[0];
-        DRARINIXDisplayFaceShader m_FaceShader = m_ShaderList[ShaderProgramCategory.DRARINIXModelLighting_SHADERPROGRAM] as DRARINIXDisplayFaceShader;
+        DRARINIXDisplayFaceShader m_FaceShader = m_ShaderList[ShaderProgramCategory.FACE] as DRARINIXDisplayFaceShader;
         (m_FaceShader as DRARINIXShaderProgram).ActivateProgram();
 
         List<VaoDetails> VaoCollection = new List<VaoDetails>();
@@ -598,7 +596,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData0.Position = new Vector3((float)lastAppliedClip.m_TopLeft[0], (float)lastAppliedClip.m_TopLeft[1], (float)lastAppliedClip.m_TopLeft[2]);
         VertexData0.Normal = new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData0.Color = new Vector4((float)lastAppliedClip.m_PlaneColorRGB[0], (float)lastAppliedClip.m_PlaneColorRGB[1], (float)lastAppliedClip.m_PlaneColorRGB[2], 0.15f);
-        VertexData0.bufferElementType = BufferDataType.BUFF_VERT_NORMAL_COL;
+        VertexData0.bufferElementType = BufferDataType.TriStrip;
         VertexData0.bIsStripResetObj = false;
         vertices.Add(VertexData0);
 
@@ -606,7 +604,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData1.Position = new Vector3((float)lastAppliedClip.m_BottomLeft[0], (float)lastAppliedClip.m_BottomLeft[1], (float)lastAppliedClip.m_BottomLeft[2]);
         VertexData1.Normal = new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData1.Color = new Vector4((float)lastAppliedClip.m_PlaneColorRGB[0], (float)lastAppliedClip.m_PlaneColorRGB[1], (float)lastAppliedClip.m_PlaneColorRGB[2], 0.15f);
-        VertexData1.bufferElementType = BufferDataType.BUFF_VERT_NORMAL_COL;
+        VertexData1.bufferElementType = BufferDataType.TriStrip;
         VertexData1.bIsStripResetObj = false;
         vertices.Add(VertexData1);
 
@@ -614,7 +612,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData2.Position = new Vector3((float)lastAppliedClip.m_TopRight[0], (float)lastAppliedClip.m_TopRight[1], (float)lastAppliedClip.m_TopRight[2]);
         VertexData2.Normal = new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData2.Color = new Vector4((float)lastAppliedClip.m_PlaneColorRGB[0], (float)lastAppliedClip.m_PlaneColorRGB[1], (float)lastAppliedClip.m_PlaneColorRGB[2], 0.15f);
-        VertexData2.bufferElementType = BufferDataType.BUFF_VERT_NORMAL_COL;
+        VertexData2.bufferElementType = BufferDataType.TriStrip;
         VertexData2.bIsStripResetObj = false;
         vertices.Add(VertexData2);
 
@@ -622,7 +620,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VertexData3.Position = new Vector3((float)lastAppliedClip.m_BottomRight[0], (float)lastAppliedClip.m_BottomRight[1], (float)lastAppliedClip.m_BottomRight[2]);
         VertexData3.Normal = new Vector3((float)lastAppliedClip.m_PlaneNormal[0], (float)lastAppliedClip.m_PlaneNormal[1], (float)lastAppliedClip.m_PlaneNormal[2]);
         VertexData3.Color = new Vector4((float)lastAppliedClip.m_PlaneColorRGB[0], (float)lastAppliedClip.m_PlaneColorRGB[1], (float)lastAppliedClip.m_PlaneColorRGB[2], 0.15f);
-        VertexData3.bufferElementType = BufferDataType.BUFF_VERT_NORMAL_COL;
+        VertexData3.bufferElementType = BufferDataType.TriStrip;
         VertexData3.bIsStripResetObj = false;
         vertices.Add(VertexData3);
 
@@ -671,13 +669,13 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             GL.StencilOp(OpenTK.Graphics.OpenGL.StencilOp.Keep, OpenTK.Graphics.OpenGL.StencilOp.Keep, OpenTK.Graphics.OpenGL.StencilOp.Incr);
             GL.CullFace(CullFaceMode.Back);
             GL.Enable(EnableCap.CullFace);
-            RenderOperationObj.DisplayInstancedBufferData(ShadeMode.RENDERED, 0.0f, DRAWCATEGORY.CC_REGULARRENDER);
+            RenderOperationObj.DisplayInstancedBufferData(ShadeMode.Shaded, 0.0f, DRAWCATEGORY.CC_REGULARRENDER);
             // Back faces subtract one. Where the plane cuts through a closed solid, one front face
             // lies in front of the cap and its back face lies behind it, so the net count there is
             // 1. Elsewhere the count nets to 0.
             GL.StencilOp(OpenTK.Graphics.OpenGL.StencilOp.Keep, OpenTK.Graphics.OpenGL.StencilOp.Keep, OpenTK.Graphics.OpenGL.StencilOp.Decr);
             GL.CullFace(CullFaceMode.Front);
-            RenderOperationObj.DisplayInstancedBufferData(ShadeMode.RENDERED, 0.0f, DRAWCATEGORY.CC_REGULARRENDER);
+            RenderOperationObj.DisplayInstancedBufferData(ShadeMode.Shaded, 0.0f, DRAWCATEGORY.CC_REGULARRENDER);
             GL.Disable(EnableCap.CullFace);
             GL.DepthMask(true);
             // The depth written by the first cap pass is cleared so the second cap pass is not
@@ -736,7 +734,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
     protected override void DrawClipPlane()
     {    
-        DRARINIXDisplayFaceShader m_FaceShader = m_ShaderList[ShaderProgramCategory.DRARINIXModelLighting_SHADERPROGRAM] as DRARINIXDisplayFaceShader;
+        DRARINIXDisplayFaceShader m_FaceShader = m_ShaderList[ShaderProgramCategory.FACE] as DRARINIXDisplayFaceShader;
         (m_FaceShader as DRARINIXShaderProgram).ActivateProgram();
         m_FaceShader.UpdateMatrixBuffer(m_MVPMatrix);
         m_FaceShader.BindUniformBuffers();          
@@ -911,7 +909,10 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
     private bool ValidateState()
     {
-        if (IsDisposed || !IsHandleCreated || implementation == null
+        // A control that is not shown in a window (not yet placed in its document, or in a
+        // document not shown yet) has nothing to draw on; Mono paints it on Update all the same,
+        // before the document has given it a model.
+        if (IsDisposed || !IsHandleCreated || implementation == null || Parent == null || !Visible
             || m_renderingContext == null || m_renderingContext.IsDisposed)
             return false;
         else
@@ -1368,7 +1369,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         }
     }
 
-    public Boolean IsImmediateModelSetUp
+    public bool IsImmediateModelSetUp
     {
         get
         {
@@ -1434,9 +1435,9 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
         FaceAxisDetails FaceDetails = mGlobalCSysCube.getNormalForAFace(Face);
 
-        Vector3 NormalDir = Vector3.Transform(FaceDetails.NormalDir, CoreProfileUtility.ToMatrix4(frontRotationMat));
+        Vector3 NormalDir = Vector3.TransformPosition(FaceDetails.NormalDir, CoreProfileUtility.ToMatrix4(frontRotationMat));
         NormalDir.Normalize();
-        Vector3 VerticalDir = Vector3.Transform(FaceDetails.VerticalDir, CoreProfileUtility.ToMatrix4(frontRotationMat));
+        Vector3 VerticalDir = Vector3.TransformPosition(FaceDetails.VerticalDir, CoreProfileUtility.ToMatrix4(frontRotationMat));
         VerticalDir.Normalize();
             
         double[] CurrentHorizontalDir = new double[3];
@@ -1461,7 +1462,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
         // Picks on dice vertices and edges within this enum range are aligned by the closest
         // projected world axis. Face picks use the picked face's vertical direction.
-        if (Face >= DiceEntity.DOWNLEFTVERTEX && Face <= DiceEntity.UPRIGHTEDGE)
+        if (Face >= DiceEntity.LEFT_FRONT_BOTTOM && Face <= DiceEntity.RIGHT_TOP)
             ProcessDiceVertexPick(CurrentNormalDir, NormalDir, currentHorizontalDir,
                                                     CurrentVerticaDir, 
                                                     ref newVertical,
@@ -1905,9 +1906,9 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         // The isolate factor is the transparency only while something is selected and transparency
         // is below 1. Otherwise 1 keeps the model opaque.
         if (TRANSPERENCY < 1.0 && m_SelectedList.Count > 0)
-            (m_ShaderList[ShaderProgramCategory.CC_OPAQUE_SHADERPROGRAM] as DRARINIXModelDisplayShader).SetShaderIsolateFactor(TRANSPERENCY);
+            (m_ShaderList[ShaderProgramCategory.SHADERCATEGORY_DEFINSTANCEMODEL] as DRARINIXModelDisplayShader).SetShaderIsolateFactor(TRANSPERENCY);
         else
-            (m_ShaderList[ShaderProgramCategory.CC_OPAQUE_SHADERPROGRAM] as DRARINIXModelDisplayShader).SetShaderIsolateFactor(1.0f);
+            (m_ShaderList[ShaderProgramCategory.SHADERCATEGORY_DEFINSTANCEMODEL] as DRARINIXModelDisplayShader).SetShaderIsolateFactor(1.0f);
 
 
         Matrix4 currentModelViewTranslation = Matrix4.CreateTranslation((float)-m_ViewportData.centX, (float)-m_ViewportData.centY, (float)-m_ViewportData.centZ);
@@ -1964,7 +1965,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
         // Display edges are rebuilt for the current view in every shade mode except hidden and
         // rendered.
-        if (DisplayType != ShadeMode.HIDDEN && DisplayType != ShadeMode.RENDERED)
+        if (DisplayType != ShadeMode.ShadedWithEdges && DisplayType != ShadeMode.Shaded)
                 RegenerateDisplayEdgesForthisView();
     }
     #endregion Draw Geometry Entities
@@ -2041,13 +2042,13 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         selectionProg.ConsiderIsolate = 1.0f;
         DRARINIXUniformStructBuffer<ShaderMatrix> trannformationMatrixBuff = selectionProg.CumulativeModelTransfBuff;
 
-        (RenderOperationObj.DocumentGLRenderTable as CCEGLRenderData).DrawNodes(ENTITYTYPE.GLNODETYPE_FACE, 
+        (RenderOperationObj.DocumentGLRenderTable as CCEGLRenderData).DrawNodes(ENTITYTYPE.FACE, 
                                                                                             m_IsolateNodes, 
                                                                                             trannformationMatrixBuff);
-        (RenderOperationObj.DocumentGLRenderTable as CCEGLRenderData).DrawNodes(ENTITYTYPE.GLNODETYPE_EDGE, 
+        (RenderOperationObj.DocumentGLRenderTable as CCEGLRenderData).DrawNodes(ENTITYTYPE.EDGE, 
                                                                                             m_IsolateNodes,
                                                                                             trannformationMatrixBuff);
-        (RenderOperationObj.DocumentGLRenderTable as CCEGLRenderData).DrawNodes(ENTITYTYPE.GLNODETYPE_WIREGEOM, 
+        (RenderOperationObj.DocumentGLRenderTable as CCEGLRenderData).DrawNodes(ENTITYTYPE.ENT_WIRE_EDGE, 
                                                                                             m_IsolateNodes,
                                                                                             trannformationMatrixBuff);
     }
@@ -2231,7 +2232,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         
         double depth = m_ViewportData.sphereRadius * 50.0;
 
-        DRARINIX.OpenGL.gl.MatrixMode(DRARINIX.OpenGL.gl.GL_PROJECTION);
+        DRARINIX.OpenGL.gl.MatrixMode(DRARINIX.OpenGL.gl.PROJECTION);
         DRARINIX.OpenGL.gl.LoadIdentity();
         m_ViewportData.clipX = (xWidth * m_ViewportData.sphereRadius)* m_ViewportData.scale * mfactor;
         m_ViewportData.clipY = (yWidth * m_ViewportData.sphereRadius) * m_ViewportData.scale * mfactor;
@@ -2239,7 +2240,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                             -(m_ViewportData.clipY), m_ViewportData.clipY,
                             depth, -depth);
 
-        DRARINIX.OpenGL.gl.MatrixMode(DRARINIX.OpenGL.gl.GL_MODELVIEW);
+        DRARINIX.OpenGL.gl.MatrixMode(DRARINIX.OpenGL.gl.MODELVIEW);
         DRARINIX.OpenGL.gl.LoadIdentity();
         DRARINIX.OpenGL.gl.MultMatrixd(CoreProfileUtility.To1DMatrix(ModelViewMatrix));
     }
@@ -2631,11 +2632,11 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             // Middle button: Shift alone zooms, Ctrl alone pans, anything else spins. The previous
             // handler is saved for mouse up.
             if ((keyboardObj.CtrlKeyDown == false) && (keyboardObj.ShiftKeyDown == true))
-                MouseEventInterface = m_OperationObjList[DRARINIXOperations.ZOOM] as IMouseEvents;
+                MouseEventInterface = m_OperationObjList[DRARINIXOperations.ZOOMINOUTON] as IMouseEvents;
             else if (!(keyboardObj.ShiftKeyDown) && keyboardObj.CtrlKeyDown)
                 MouseEventInterface = m_OperationObjList[DRARINIXOperations.PAN] as IMouseEvents;
             else
-                MouseEventInterface = m_OperationObjList[DRARINIXOperations.SPIN] as IMouseEvents;
+                MouseEventInterface = m_OperationObjList[DRARINIXOperations.ROTATE] as IMouseEvents;
 
             if(keyboardObj!= null)
                 keyboardObj = null;
@@ -2743,31 +2744,31 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                 switch (targetPickNode.GetNodeType())
                 {
                     case UnifiedInterop.NODETYPE.BODY:
-                        (targetPickNode as BodyNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
+                        (targetPickNode as ITreeNodeInterface).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     case UnifiedInterop.NODETYPE.REFERENCEENTITY_AXIS:
                         (targetPickNode as RefAxisNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     case UnifiedInterop.NODETYPE.REFDISTLINEAR:
-                        (targetPickNode as RefDstNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
+                        (targetPickNode as ITreeNodeInterface).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     case UnifiedInterop.NODETYPE.REFNOTE:
-                        (targetPickNode as RefNoteNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
+                        (targetPickNode as ITreeNodeInterface).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     case UnifiedInterop.NODETYPE.REFDATUMPOINT:
-                        (targetPickNode as RefDatumPointNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
+                        (targetPickNode as ITreeNodeInterface).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     case UnifiedInterop.NODETYPE.REFCOORD:
-                        (targetPickNode as RefCoordNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
+                        (targetPickNode as ITreeNodeInterface).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     case UnifiedInterop.NODETYPE.REFDIMANGLE:
-                        (targetPickNode as RefAngleNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
+                        (targetPickNode as ITreeNodeInterface).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     case UnifiedInterop.NODETYPE.REFDSTTABLE:
-                        (targetPickNode as RefDistLinearTableNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
+                        (targetPickNode as ITreeNodeInterface).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     case UnifiedInterop.NODETYPE.REFCOORDTABLE:
-                        (targetPickNode as RefCoordtableNode).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
+                        (targetPickNode as ITreeNodeInterface).AddPickedDataToList(pickEntityData.DataTagID, pickFilter, ref ReturnTag, esPnt, isselOther);
                         break;
                     default:
                         break;
@@ -2884,7 +2885,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     public virtual void PickPositionOnEntity(DRARINIX.DisplayUtility.PickingRay PickRay, int Entity, DRARINIXTreeNode node, float depth, ref double[] ProjectedPoint)
     {
         // With GL-based picking the incoming projected point is left unchanged.
-        if (GlUtility.PICK_POSITION.CC_GLPICK == PICK_TYPE)        
+        if (GlUtility.PICK_POSITION.NONE == PICK_TYPE)        
             return;          
            
         Vector4 viewMatrix;
@@ -3042,7 +3043,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         double rotationAngle = 0;
         // Rotates the identity axes onto the requested face normal, then fits the view.
         MathUtility.ComputeRotateAngle(dCurrentAxis, l_dFaceNormal, 
-                                        ref rotationVector, ref rotationAngle);
+                                        ref rotationVector, out rotationAngle);
         oReverseTransform = new EsTransfMatrix(MathUtility.CreateRotationAboutOrigin(rotationVector.coord, rotationAngle));
         this.ModelViewMatrix =  CoreProfileUtility.ToMatrix4(oReverseTransform);
         this.FitWindow();
@@ -3057,7 +3058,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     public override void SetUpPickingObject()
     {
         PickingCoreProfile mOpenTKPickingObject = new PickingCoreProfile(this);
-        m_OperationObjList.Add(DRARINIXOperations.OPENTK_PICK, mOpenTKPickingObject);
+        m_OperationObjList.Add(DRARINIXOperations.SELECT, mOpenTKPickingObject);
         this.MouseEventInterface = mOpenTKPickingObject;
     }
 
@@ -3075,9 +3076,9 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             // Returns null before the shaders exist or when the opaque shader is missing. Callers
             // such as SetUpDraw check for null.
             if (ShaderList == null || ShaderList.Count < 1
-                || !ShaderList.ContainsKey(ShaderProgramCategory.CC_OPAQUE_SHADERPROGRAM))
+                || !ShaderList.ContainsKey(ShaderProgramCategory.SHADERCATEGORY_DEFINSTANCEMODEL))
                 return null;
-            return m_ShaderList[ShaderProgramCategory.CC_OPAQUE_SHADERPROGRAM] as DRARINIXShaderProgram;
+            return m_ShaderList[ShaderProgramCategory.SHADERCATEGORY_DEFINSTANCEMODEL] as DRARINIXShaderProgram;
         }
     }
     public void CreateGLObjects()
@@ -3125,7 +3126,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         {
             DRARINIXDisplayEdgeShader shader = new DRARINIXDisplayEdgeShader(m_iShaderProgramHandle);
             shader.CreateShaderProgram(ref m_UBOCollection);
-            ShaderList.Add(ShaderProgramCategory.CC_DISPLAYEDGE_SHADERPROGRAM, shader);
+            ShaderList.Add(ShaderProgramCategory.EDGE, shader);
 
         }
 
@@ -3133,7 +3134,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         {
             DRARINIXDisplayFaceShader shader = new DRARINIXDisplayFaceShader(m_iShaderProgramHandle);
             shader.CreateShaderProgram(ref m_UBOCollection);
-            ShaderList.Add(ShaderProgramCategory.DRARINIXModelLighting_SHADERPROGRAM, shader);
+            ShaderList.Add(ShaderProgramCategory.FACE, shader);
         }
 
         /// <summary>
@@ -3176,21 +3177,21 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         {
             DRARINIXModelOpaqueShader shader = new DRARINIXModelOpaqueShader(m_iShaderProgramHandle);
             shader.CreateShaderProgram(ref m_UniformIndex, ref m_UBOCollection);
-            ShaderList.Add(ShaderProgramCategory.CC_OPAQUE_SHADERPROGRAM, shader);
+            ShaderList.Add(ShaderProgramCategory.SHADERCATEGORY_DEFINSTANCEMODEL, shader);
         }
 
         private void CreateModelAlphaShader()
         {
             DRARINIXModelAlphaShader shader = new DRARINIXModelAlphaShader(m_iShaderProgramHandle);
             shader.CreateShaderProgram(ref m_UniformIndex, ref m_UBOCollection);
-            ShaderList.Add(ShaderProgramCategory.CC_TRANSPARENCY_SHADERPROGRAM, shader);
+            ShaderList.Add(ShaderProgramCategory.SHADERCATEGORY_DEFTRANSPARENCYDISPLAY, shader);
         }
 
         private void CreateLineShader()
         {
             DRARINIXLineShader Lineshader = new DRARINIXLineShader(m_iShaderProgramHandle);
             Lineshader.CreateShaderProgram(ref m_UniformIndex, ref m_UBOCollection);
-            ShaderList.Add(ShaderProgramCategory.CC_DISPLAYLINE_SHADERPROGRAM, Lineshader);        
+            ShaderList.Add(ShaderProgramCategory.SHADERCATEGORY_DEFLINE, Lineshader);        
         }
 
         private void CreateColorLineShader()
@@ -3206,7 +3207,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         {
             DRARINIXLineStippleShader Linestippleshader = new DRARINIXLineStippleShader(m_iShaderProgramHandle);
             Linestippleshader.CreateShaderProgram(ref m_UniformIndex, ref m_UBOCollection);
-            ShaderList.Add(ShaderProgramCategory.CC_LINESTIPPLE_SHADERPROGRAM, Linestippleshader);
+            ShaderList.Add(ShaderProgramCategory.SHADERCATEGORY_DEFSTIPPLEDLINE, Linestippleshader);
         }
 
         private void CreatePMIShader()
@@ -3233,7 +3234,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     {
             DRARINIXFaceToLineShader faceToLineProgram = new DRARINIXFaceToLineShader(m_iShaderProgramHandle);
             faceToLineProgram.CreateShaderProgram(ref m_UniformIndex, ref m_UBOCollection);
-            ShaderList.Add(ShaderProgramCategory.CC_LINE_FACE_SHADERPROGRAM, faceToLineProgram);
+            ShaderList.Add(ShaderProgramCategory.SHADERCATEGORY_LINESTOFRONTFACE, faceToLineProgram);
         }
         
         /// <summary>
@@ -3529,7 +3530,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     {
         get
         {
-            return DISPLAYCONTROLPROFILE.EVALUEPRO;
+            return DISPLAYCONTROLPROFILE.COREPROFILE;
         }
     }
 
@@ -3732,7 +3733,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                     IsVisualisation = true;
 
                 if (IsVisualisation)
-                    obj.DrawCoreProfile(DRAWCATEGORY.CC_PICK);
+                    obj.DrawCoreProfile(DRAWCATEGORY.isPICK);
             }
 
         }
@@ -3912,7 +3913,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                     // Activate the program.
                     (shader as DRARINIXShaderProgram).ActivateProgram();
 
-                    shader.SetRenderMode(DRAWCATEGORY.CC_PICKSELECT);
+                    shader.SetRenderMode(DRAWCATEGORY.SELECTED);
                     Vector4 selectedPoint = new Vector4((float)pointData.Pnt.x, (float)pointData.Pnt.y, (float)pointData.Pnt.z, 1);
                     DrawSelectedPoint(selectedPoint);
               
@@ -3928,7 +3929,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                 Matrix4 transform = CoreProfileUtility.ToMatrix4(new EsTransfMatrix((iTreeNodeObj.GetTransformation_Cum())));
                 this.SetHighlightTransformationMatrix(transform);
 
-                ENTITYTYPE l_eEntityToHiglight = ENTITYTYPE.GLNODETYPE_BODY;
+                ENTITYTYPE l_eEntityToHiglight = ENTITYTYPE.MODELBODY;
                 // Id -1 selects the whole body. Otherwise the entity type of that id decides the
                 // draw.
                 if (l_iDataID != -1)
@@ -3936,13 +3937,13 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
                 switch (l_eEntityToHiglight)
                 {
-                    case ENTITYTYPE.GLNODETYPE_FACE:
+                    case ENTITYTYPE.FACE:
                         DisplaySeltdHighltdTessEnity(pair, new float[] { 1.0f, 0.0f, 0.0f, 1.0f });
                         break;
-                    case ENTITYTYPE.GLNODETYPE_EDGE:
+                    case ENTITYTYPE.EDGE:
                         DisplaySelectedTessEdge(pair);
                         break;
-                    case ENTITYTYPE.GLNODETYPE_BODY:
+                    case ENTITYTYPE.MODELBODY:
                         DisplaySelHighLightTessBody(pair, new float[] { 1.0f, 0.0f, 0.0f, 1.0f });
                         break;
                     default:
@@ -3961,7 +3962,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         
         var vertData = new VertexData();
 
-        vertData.bufferElementType = BufferDataType.BUFF_VERT_ONLY;
+        vertData.bufferElementType = BufferDataType.Point;
         vertData.Position = selectedPoint.Xyz;
         vertices.Add(vertData);
 
@@ -4034,7 +4035,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                 // Activate the program.
                 (shader as DRARINIXShaderProgram).ActivateProgram();
 
-                shader.SetRenderMode(DRAWCATEGORY.CC_PICKHIGHLIGHT);
+                shader.SetRenderMode(DRAWCATEGORY.HIGHLIGHT);
 
                 Vector4 selectedPoint = new Vector4((float)pointData.Pnt.x, (float)pointData.Pnt.y, (float)pointData.Pnt.z,1);
                 DrawSelectedPoint(selectedPoint);
@@ -4055,13 +4056,13 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
                 switch (iTreeNodeObj.GetEntityType(l_iDataID))
                 {
-                    case ENTITYTYPE.GLNODETYPE_FACE:
+                    case ENTITYTYPE.FACE:
                         DisplaySeltdHighltdTessEnity(pair, new float[] { 1.0f, 1.0f, 0.0f, 1.0f });
                         break;
-                    case ENTITYTYPE.GLNODETYPE_EDGE:
+                    case ENTITYTYPE.EDGE:
                         DisplayHighlightTessEdge(pair);
                         break;
-                    case ENTITYTYPE.GLNODETYPE_BODY:
+                    case ENTITYTYPE.MODELBODY:
                         DisplaySelHighLightTessBody(pair, new float[] { 1.0f, 1.0f, 0.0f, 1.0f }); 
                         break;
                     default:
@@ -4076,7 +4077,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     private void DisplaySelHighLightTessBody(Pair TessPairNode, float[] Color)
     {
         // Face and body highlight are drawn only in hidden or rendered mode, or with transparency.
-        if (DisplayType == ShadeMode.HIDDEN || DisplayType == ShadeMode.RENDERED || TRANSPERENCY < 1.0)
+        if (DisplayType == ShadeMode.ShadedWithEdges || DisplayType == ShadeMode.Shaded || TRANSPERENCY < 1.0)
         {
             TesselationItemNode tessNode = TessPairNode.Second as TesselationItemNode;
 
@@ -4095,9 +4096,9 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             {
                 case NODETYPE.TESSELATION_FACESET:
                     SortedList<BufferDataType, bool> triangularArrayTypes = new SortedList<BufferDataType,bool>(3);
-                    triangularArrayTypes.Add(BufferDataType.BUFF_VERT_NORMAL,true);
-                    triangularArrayTypes.Add(BufferDataType.BUFF_VERT_NORMAL_COL,true);
-                    triangularArrayTypes.Add(BufferDataType.BUFF_VERT_NORMAL_COL_PICKID,true);
+                    triangularArrayTypes.Add(BufferDataType.Triangles,true);
+                    triangularArrayTypes.Add(BufferDataType.TriStrip,true);
+                    triangularArrayTypes.Add(BufferDataType.FanStrip,true);
                     tessNode.OriginalDataObject.GLDataObject.DrawAllEntitiesOfBufferType(triangularArrayTypes);
                     triangularArrayTypes.Clear();
                     break;
@@ -4145,7 +4146,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             UInt32 selectedEdgeKey = Convert.ToUInt32(TessPairNode.First);
             if (tessNode.TESSELATED_EDGELIST.Contains(selectedEdgeKey))
             {
-                SortedList<BufferDataType, bool> StripType = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.GLNODETYPE_EDGE);
+                SortedList<BufferDataType, bool> StripType = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.EDGE);
 
                 if (TRANSPERENCY == 1.0f)
                     CoreProfileUtility.ApplyEdgeBeginProperty();
@@ -4171,7 +4172,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             UInt32 selectedEdgeKey = Convert.ToUInt32(TessPairNode.First);
             if (tessNode.TESSELATED_EDGELIST.Contains(selectedEdgeKey))
             {
-                SortedList<BufferDataType, bool> StripType = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.GLNODETYPE_EDGE);
+                SortedList<BufferDataType, bool> StripType = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.EDGE);
 
                 if (TRANSPERENCY == 1.0f)
                     CoreProfileUtility.ApplyEdgeBeginProperty();
@@ -4204,7 +4205,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             IDisplayTreeNode iTreeNodeObj = pair.Second as IDisplayTreeNode;
             if (iTreeNodeObj != null && iTreeNodeObj.IsSupportedinCoreProfile())
             { 
-                iTreeNodeObj.DrawCoreProfile(DRAWCATEGORY.CC_PICKHIGHLIGHT);
+                iTreeNodeObj.DrawCoreProfile(DRAWCATEGORY.HIGHLIGHT);
             }            
         }
 
@@ -4240,7 +4241,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
             {
                 if(iTreeNodeObj.IsSupportedinCoreProfile())
                 { 
-                    iTreeNodeObj.DrawCoreProfile(DRAWCATEGORY.CC_PICKSELECT);
+                    iTreeNodeObj.DrawCoreProfile(DRAWCATEGORY.SELECTED);
                 }
                 else
                 {
@@ -4270,7 +4271,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
     protected void DisplaySeltdHighltdTessEnity(Pair TessPairNode, float[] Color)
     {
-        if (DisplayType == ShadeMode.HIDDEN || DisplayType == ShadeMode.RENDERED || TRANSPERENCY < 1.0)
+        if (DisplayType == ShadeMode.ShadedWithEdges || DisplayType == ShadeMode.Shaded || TRANSPERENCY < 1.0)
         {
             if (TessPairNode.Second is TesselationItemNode)
             {
@@ -4288,9 +4289,9 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                     }
                     OpenTK.Graphics.OpenGL.GL.Disable(OpenTK.Graphics.OpenGL.EnableCap.CullFace);
                     SortedList<BufferDataType,bool> allStrips= new SortedList<BufferDataType,bool>(3);
-                    allStrips.Add(BufferDataType.BUFF_VERT_NORMAL,true);
-                    allStrips.Add(BufferDataType.BUFF_VERT_NORMAL_COL,true);
-                    allStrips.Add(BufferDataType.BUFF_VERT_NORMAL_COL_PICKID,true);
+                    allStrips.Add(BufferDataType.Triangles,true);
+                    allStrips.Add(BufferDataType.TriStrip,true);
+                    allStrips.Add(BufferDataType.FanStrip,true);
                     tessNode.OriginalDataObject.GLDataObject.DrawAllEntitiesOfBufferType(allStrips);
                     allStrips.Clear();
                     OpenTK.Graphics.OpenGL.GL.Enable(OpenTK.Graphics.OpenGL.EnableCap.CullFace);
@@ -4300,7 +4301,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
                 if (FaceIds.Contains((UInt32)((int)TessPairNode.First)))
                 {
-                    SortedList<BufferDataType, bool> StripType = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.GLNODETYPE_FACE );
+                    SortedList<BufferDataType, bool> StripType = CoreProfileUtility.GetStripTypesForEntity(ENTITYTYPE.FACE );
                     if (TRANSPERENCY < 1.0)
                         OpenTK.Graphics.OpenGL.GL.DepthFunc(OpenTK.Graphics.OpenGL.DepthFunction.Greater);
                     else
@@ -4368,7 +4369,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         DrawEntities();
 
         // The rubber band redraws the whole scene first, so earlier bands are wiped out.
-        ICCEShader edgeProg = m_ShaderList[ShaderProgramCategory.CC_DISPLAYEDGE_SHADERPROGRAM];
+        ICCEShader edgeProg = m_ShaderList[ShaderProgramCategory.EDGE];
         if (edgeProg != null)
         {
             (edgeProg as DRARINIXDisplayEdgeShader).LineStipple(1, 0xFFFF);

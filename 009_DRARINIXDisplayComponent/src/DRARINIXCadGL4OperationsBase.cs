@@ -24,7 +24,7 @@ namespace DRARINIX.DisplayComponent
         #endregion
 
         ICADDisplayControlBase m_displayControl = null;
-        CADDOCSUBTYPE m_CADDocumentSubType = CADDOCSUBTYPE.CADDOCSUBTYPE_NONE;
+        CADDOCSUBTYPE m_CADDocumentSubType = CADDOCSUBTYPE.NONE;
         ICCEShader m_ActiveShader = null;
 
         public CCEGLRenderData documentGLRenderTable = null;
@@ -98,9 +98,16 @@ namespace DRARINIX.DisplayComponent
             }
         }
 
+        /// <summary>
+        /// The first call builds the render table of the whole tree (AppendGLData with no table
+        /// yet); later calls refill the table from the tree.
+        /// </summary>
         public virtual void ReGenerateAllEntities()
         {
-            ReGenerateDataTable(null);
+            if (documentGLRenderTable == null)
+                AppendGLData(null, m_RootNode);
+            else
+                ReGenerateDataTable(null);
         }
 
         public virtual void RegenerateDocument(ArrayList typeList)
@@ -216,7 +223,7 @@ namespace DRARINIX.DisplayComponent
             if (!(DisplayControl is ICAD3DDisplayControl))
                 return;
 
-            if (DisplayControl.DisplayControlProfileType != DISPLAYCONTROLPROFILE.DISPLAYCONTROLPROFILE_MODEL3D)
+            if (DisplayControl.DisplayControlProfileType != DISPLAYCONTROLPROFILE.COREPROFILE)
                 return;
 
             if (DisplayControl.m_OutLineWireNode != null && DisplayControl.m_OutLineWireNode.OriginalDataObject.GLDataObject != null)
@@ -289,7 +296,7 @@ namespace DRARINIX.DisplayComponent
                 if (fIsolateAlphaFactor == 1)
                     SetupTransparency(true);
 
-                documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_FACE, ActiveShader, DRAWCATEGORY.DRAWCATEGORY_NORMAL, true);
+                documentGLRenderTable.DrawElements(ENTITYTYPE.FACE, ActiveShader, DRAWCATEGORY.CC_REGULARRENDER, true);
                 
                 if (fIsolateAlphaFactor == 1)
                     SetupTransparency(false);
@@ -300,7 +307,7 @@ namespace DRARINIX.DisplayComponent
 
         public void DisplaySectionOutline(ShadeMode displayType, float fIsolateAlphaFactor)
         {
-            ICCEShader compShader = ShaderProgColl[ShaderProgramCategory.SHADERCATEGORY_DEFLINE2D];
+            ICCEShader compShader = ShaderProgColl[ShaderProgramCategory.CC_DISPLAYLINE_SHADERPROGRAM];
             compShader.ActivateProgram();
             (compShader as ICCEGeometryShader).SetShaderColorUniform(0.0, 0.0, 1.0, 1.0);
             documentGLRenderTable.DrawElements(ENTITYTYPE.ENTITY_OUTLINEDATA, compShader, DRAWCATEGORY.DRAWCATEGORY_INVISIBLE, false);
@@ -308,7 +315,7 @@ namespace DRARINIX.DisplayComponent
             RestoreToDefaultModelShader();
         }
 
-        public void DisplayInstancedBufferData(ShadeMode displayType, float fIsolateAlphaFactor, DRAWCATEGORY drawCategory = DRAWCATEGORY.DRAWCATEGORY_NORMAL)
+        public void DisplayInstancedBufferData(ShadeMode displayType, float fIsolateAlphaFactor, DRAWCATEGORY drawCategory = DRAWCATEGORY.CC_REGULARRENDER)
         {
             if (documentGLRenderTable == null)
                 return;
@@ -319,13 +326,13 @@ namespace DRARINIX.DisplayComponent
 
             // A selection highlight redraws only edges and faces with the pick shader and returns
             // early. It skips the shade-mode switch and the outline pass.
-            if (drawCategory == DRAWCATEGORY.DRAWCATEGORY_SELECTEDITEM)
+            if (drawCategory == DRAWCATEGORY.SELECTED)
             {
                 GL.LineWidth(1.5f);
-                ICCEShader transparencyShader = ShaderProgColl[ShaderProgramCategory.SHADERCATEGORY_PICKMODEL];
+                ICCEShader transparencyShader = ShaderProgColl[ShaderProgramCategory.CC_SELECT_SHADERPROGRAM];
                 transparencyShader.ActivateProgram();
-                documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_EDGE, transparencyShader, drawCategory);
-                documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_FACE, transparencyShader, drawCategory);
+                documentGLRenderTable.DrawElements(ENTITYTYPE.EDGE, transparencyShader, drawCategory);
+                documentGLRenderTable.DrawElements(ENTITYTYPE.FACE, transparencyShader, drawCategory);
                 GL.LineWidth(1.0f);
                 RestoreToDefaultModelShader();
                 return;
@@ -336,44 +343,44 @@ namespace DRARINIX.DisplayComponent
             documentGLRenderTable.ReSetDrawForTransparency();
             switch (displayType)
             {
-                case ShadeMode.SHADE_MODE_SHADE: //shaded
+                case ShadeMode.Shaded: //shaded
                     if (shader != null)
                         shader.ActivateProgram();
 
                     ActiveShader = shader;
-                    documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_FACE, ActiveShader, drawCategory);
+                    documentGLRenderTable.DrawElements(ENTITYTYPE.FACE, ActiveShader, drawCategory);
                     DrawTransparentFaces(fIsolateAlphaFactor);
 
                     break;
-                case ShadeMode.SHADE_MODE_SHADEDWITHEDGES: //shaded with wireframe
+                case ShadeMode.ShadedWithEdges: //shaded with wireframe
                     if (DisplayControl.TRANSPERENCY == 1.0f)
                     {
                         //edges need to be rendered first, because with transparency
                         // when edges are drawn last, some fragments are not properly discarded
                         // thus the outline of the component with a tinge of its own color is also rendered.
                         SetActiveLineShader(dLineWidth, 1, 0xFFFF);
-                        documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_EDGE, ActiveShader, drawCategory);
+                        documentGLRenderTable.DrawElements(ENTITYTYPE.EDGE, ActiveShader, drawCategory);
                         RestoreToDefaultModelShader();
 
-                        documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_FACE, ActiveShader, drawCategory);
+                        documentGLRenderTable.DrawElements(ENTITYTYPE.FACE, ActiveShader, drawCategory);
                         DrawTransparentFaces(fIsolateAlphaFactor);
                     }
                     else
                     {
                         RestoreToDefaultModelShader();
-                        documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_FACE, ActiveShader, drawCategory);
+                        documentGLRenderTable.DrawElements(ENTITYTYPE.FACE, ActiveShader, drawCategory);
                         DrawTransparentFaces(fIsolateAlphaFactor);
 
                         SetActiveLineShader(dLineWidth, 1, 0xFFFF);
-                        documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_EDGE, ActiveShader, drawCategory);
+                        documentGLRenderTable.DrawElements(ENTITYTYPE.EDGE, ActiveShader, drawCategory);
                         GL.LineWidth(1.0f);
                     }
                     break;
-                case ShadeMode.SHADE_MODE_WIREFRAME: //wireframe
+                case ShadeMode.WireFrame: //wireframe
                     if (documentGLRenderTable.HasEdges)
                     {
                         SetActiveLineShader(dLineWidth, 1, 0xFFFF);
-                        documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_EDGE, ActiveShader, drawCategory);
+                        documentGLRenderTable.DrawElements(ENTITYTYPE.EDGE, ActiveShader, drawCategory);
                         RestoreToDefaultModelShader();
                     }
                     else if (!(DisplayControl is ICAD3DDisplayControl))
@@ -382,11 +389,11 @@ namespace DRARINIX.DisplayComponent
                         RenderWireFrameMode(WireFrameColor);
                     }
                     break;
-                case ShadeMode.SHADE_MODE_HIDDENLINEGRAY:
+                case ShadeMode.HiddenLineInGray:
                     RestoreToDefaultModelShader();
                     RenderHiddenLineWithGrayMode(drawCategory);
                     break;
-                case ShadeMode.SHADE_MODE_HIDDENLINEREMOVED:
+                case ShadeMode.HiddenLine:
                     RestoreToDefaultModelShader();
                     RenderHiddenLineRemoveMode(drawCategory);
                     break;
@@ -417,19 +424,19 @@ namespace DRARINIX.DisplayComponent
             // always pickable. For example, a filter of 3 picks points, edges, outlines and faces.
             if ((Pickfilter & 1) == 0x0001 || (Pickfilter & 1) == 0x0001)
             {
-                EntityTypes.Add(ENTITYTYPE.CDT_VERTEX); EntityTypes.Add(ENTITYTYPE.CDT_INSTVERTEX); EntityTypes.Add(ENTITYTYPE.CDT_INTDATPOINT);
+                EntityTypes.Add(ENTITYTYPE.VERTEX); EntityTypes.Add(ENTITYTYPE.CDT_INSTVERTEX); EntityTypes.Add(ENTITYTYPE.CDT_INTDATPOINT);
                 // Large points give vertex picks a hit area several pixels wide.
                 GL.PointSize(6.0f);
             }
 
             if ((Pickfilter & 2) == 0x0002)
             {
-                EntityTypes.Add(ENTITYTYPE.CDT_EDGE); EntityTypes.Add(ENTITYTYPE.ENTITY_OUTLINEDATA);
+                EntityTypes.Add(ENTITYTYPE.EDGE); EntityTypes.Add(ENTITYTYPE.ENTITY_OUTLINEDATA);
             }
 
-            EntityTypes.Add(ENTITYTYPE.CDT_FACE);
+            EntityTypes.Add(ENTITYTYPE.FACE);
 
-            ICCEPickShader shader = ShaderProgColl[ShaderProgramCategory.SHADERCATEGORY_DEFPICKINSTANCEMODEL] as ICCEPickShader;
+            ICCEPickShader shader = ShaderProgColl[ShaderProgramCategory.CC_PICK_SHADERPROGRAM] as ICCEPickShader;
             shader.ActivateProgram();
 
             CoreProfileUtility.LineSmooth_ON();
@@ -440,14 +447,14 @@ namespace DRARINIX.DisplayComponent
                 // smoothed points, then switch back after the draw.
                 if (entType == ENTITYTYPE.CDT_INTDATPOINT)
                 {
-                    shader.SetPickCategory(CoreProfileUtility.SHADERPICKCATEGORY.SHADERPICKCATEGORY_VERTEX);
+                    shader.SetPickCategory(CoreProfileUtility.SHADERPICKCATEGORY.GEOMETRY);
                     CoreProfileUtility.PointSmooth_ON();
                 }
 
                 documentGLRenderTable.DrawPickElements(entType, shader);
                 if (entType == ENTITYTYPE.CDT_INTDATPOINT)
                 {
-                    shader.SetPickCategory(CoreProfileUtility.SHADERPICKCATEGORY.SHADERPICKCATEGORY_NONE);
+                    shader.SetPickCategory(CoreProfileUtility.SHADERPICKCATEGORY.GEOMETRY);
                     CoreProfileUtility.PointSmooth_OFF();
                 }
             }
@@ -462,7 +469,7 @@ namespace DRARINIX.DisplayComponent
         {
             // Reads back the entities under the given point through the pick shader. The final
             // argument 3 is passed through unchanged. The isselOther argument is not used here.
-            if ((ShaderProgColl[ShaderProgramCategory.SHADERCATEGORY_DEFPICKINSTANCEMODEL] as ICCEPickShader).GetPickedEntities(pt.X, pt.Y, pickFilter, documentGLRenderTable.mPickInstanceUniqueIdDetail, ref pickIds, 3) == false)
+            if ((ShaderProgColl[ShaderProgramCategory.CC_PICK_SHADERPROGRAM] as ICCEPickShader).GetPickedEntities(pt.X, pt.Y, pickFilter, documentGLRenderTable.mPickInstanceUniqueIdDetail, ref pickIds, 3) == false)
                 return false;
 
             return true;
@@ -568,7 +575,7 @@ namespace DRARINIX.DisplayComponent
             // Draw polygones to z-buffer.
             GL.ColorMask(false, false, false, false);
 
-            documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_FACE, ActiveShader, DRAWCATEGORY.DRAWCATEGORY_NORMAL);
+            documentGLRenderTable.DrawElements(ENTITYTYPE.FACE, ActiveShader, DRAWCATEGORY.CC_REGULARRENDER);
 
             GL.ColorMask(true, true, true, true);
 
@@ -594,7 +601,7 @@ namespace DRARINIX.DisplayComponent
                 ActiveShader.ActivateProgram();
                 (ActiveShader as ICCEModelDisplayShader).SetShaderTopLevelColor(0, 0, 0, 1);
 
-                documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_FACE, ActiveShader, drawcategory);
+                documentGLRenderTable.DrawElements(ENTITYTYPE.FACE, ActiveShader, drawcategory);
             }
             else
             {
@@ -602,7 +609,7 @@ namespace DRARINIX.DisplayComponent
                 ActiveShader = ShaderProgColl[ShaderProgramCategory.SHADERCATEGORY_DEFLINE];
                 ActiveShader.ActivateProgram();
                 (ActiveShader as ICCEGeometryShader).SetShaderColorUniform(0, 0, 0, 1);
-                documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_EDGE, ActiveShader, drawcategory);
+                documentGLRenderTable.DrawElements(ENTITYTYPE.EDGE, ActiveShader, drawcategory);
             }
 
             if (!bContainsEdges)
@@ -664,12 +671,12 @@ namespace DRARINIX.DisplayComponent
                     (ActiveShader as ICCEGeometryShader).SetShaderColorUniform(0.7, 0.7, 0.7, 1.0);
                 }
 
-                documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_FACE, ActiveShader, drawcategory);
+                documentGLRenderTable.DrawElements(ENTITYTYPE.FACE, ActiveShader, drawcategory);
             }
             else
             {
                 //render the lines..
-                documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_EDGE, ActiveShader, drawcategory);
+                documentGLRenderTable.DrawElements(ENTITYTYPE.EDGE, ActiveShader, drawcategory);
             }
 
             if (!bContainsEdges)
@@ -702,7 +709,7 @@ namespace DRARINIX.DisplayComponent
             GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Line);
             GL.LineWidth(1.4f);
 
-            documentGLRenderTable.DrawElements(ENTITYTYPE.CDT_FACE, ActiveShader, DRAWCATEGORY.DRAWCATEGORY_NORMAL);
+            documentGLRenderTable.DrawElements(ENTITYTYPE.FACE, ActiveShader, DRAWCATEGORY.CC_REGULARRENDER);
 
             GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Fill);
             GL.CullFace(CullFaceMode.Back);

@@ -59,8 +59,8 @@ namespace DRARINIX.DisplayComponent
         /// </summary>
         public virtual void ReGenerateAllEntities()
         {
-            ArrayList typeList = new ArrayList {ENTITYTYPE.ENTITY_FACE , ENTITYTYPE.ENTITY_EDGE ,
-                ENTITYTYPE.ENTITY_POINT,  ENTITYTYPE.ENTITY_VERTEX};
+            ArrayList typeList = new ArrayList {ENTITYTYPE.FACE , ENTITYTYPE.EDGE ,
+                ENTITYTYPE.POINT,  ENTITYTYPE.VERTEX};
 
             RegenerateDocument(typeList);
             typeList = null;
@@ -127,7 +127,7 @@ namespace DRARINIX.DisplayComponent
 
             switch (renderType)
             {
-                case ENTITYTYPE.ENTITY_FACE:
+                case ENTITYTYPE.FACE:
                     // A tag is allocated only on first use. After that, the old list is deleted so
                     // NewList recompiles it under the same id.
                     if (GLControl.COMBINED_FACELIST_Opaque == 0)
@@ -143,7 +143,7 @@ namespace DRARINIX.DisplayComponent
                     gl.NewList(GLControl.COMBINED_FACELIST_Opaque, (uint)gl.COMPILE);
                     if (CADDOCUMENTSUBTYPE == CADDOCSUBTYPE.SUBTYPE_OPTRECORD)
                     {
-                        gl.Disable(gl.CULL_FACE);
+                        gl.Disable(gl.GL_CULL_FACE);
                         gl.LightModeli(gl.LIGHT_MODEL_TWO_SIDE, 1);
                     }
 
@@ -155,7 +155,7 @@ namespace DRARINIX.DisplayComponent
                     // draws.
                     if (CADDOCUMENTSUBTYPE == CADDOCSUBTYPE.SUBTYPE_OPTRECORD)
                     {
-                        gl.Enable(gl.CULL_FACE);
+                        gl.Enable(gl.GL_CULL_FACE);
                         gl.LightModeli(gl.LIGHT_MODEL_TWO_SIDE, 0);
                     }
 
@@ -190,7 +190,7 @@ namespace DRARINIX.DisplayComponent
                         GLControl.COMBINED_FACELIST_All = GLControl.COMBINED_FACELIST_Opaque;
 
                     break;
-                case ENTITYTYPE.ENTITY_EDGE:
+                case ENTITYTYPE.EDGE:
 
                     if (GLControl.COMBINEDEDGELIST == 0)
                         GLControl.COMBINEDEDGELIST = (uint)UniqueIDGenerator.GetUniqueTag();
@@ -204,7 +204,7 @@ namespace DRARINIX.DisplayComponent
                     gl.NewList(GLControl.COMBINEDEDGELIST, (uint)gl.COMPILE);
                     // Lighting is off inside the list so edges draw in their flat colour.
                     GlUtility.LightsOFF();
-                    bool result2 = RenderNodeData(node, ENTITYTYPE.ENTITY_EDGE, AssemblyColor, false, false);
+                    bool result2 = RenderNodeData(node, ENTITYTYPE.EDGE, AssemblyColor, false, false);
                     GlUtility.LightsON();
                     gl.EndList();
 
@@ -217,7 +217,7 @@ namespace DRARINIX.DisplayComponent
 
                     break;
 
-                case ENTITYTYPE.ENTITY_POINT:
+                case ENTITYTYPE.POINT:
                     if (GLControl.COMBINEDPOINTLIST == 0)
                         GLControl.COMBINEDPOINTLIST = (uint)UniqueIDGenerator.GetUniqueTag();
                     else
@@ -233,7 +233,7 @@ namespace DRARINIX.DisplayComponent
                     gl.Disable(gl.LIGHTING);
                     gl.Color4f(0f, 0f, 0f, 1);
 
-                    bool result3 = RenderNodeData(node, ENTITYTYPE.ENTITY_POINT, AssemblyColor, false, false);
+                    bool result3 = RenderNodeData(node, ENTITYTYPE.POINT, AssemblyColor, false, false);
 
                     gl.Enable(gl.LIGHTING);
                     gl.EndList();
@@ -246,7 +246,7 @@ namespace DRARINIX.DisplayComponent
 
                     break;
 
-                case ENTITYTYPE.ENTITY_VERTEX:
+                case ENTITYTYPE.VERTEX:
                     if (GLControl.COMBINEVERTEXTLIST == 0)
                         GLControl.COMBINEVERTEXTLIST = (uint)UniqueIDGenerator.GetUniqueTag();
                     else
@@ -260,7 +260,7 @@ namespace DRARINIX.DisplayComponent
                     gl.NewList(GLControl.COMBINEVERTEXTLIST, (uint)gl.COMPILE);
 
                     // The result is not checked here, so the vertex id stays allocated either way.
-                    RenderNodeData(node, ENTITYTYPE.ENTITY_VERTEX, AssemblyColor, false, false);
+                    RenderNodeData(node, ENTITYTYPE.VERTEX, AssemblyColor, false, false);
 
                     gl.EndList();
 
@@ -307,14 +307,14 @@ namespace DRARINIX.DisplayComponent
             GlUtility.CreateNewList(GLControl.COMBINED_FACELIST_All);
             if (CADDOCUMENTSUBTYPE == CADDOCSUBTYPE.SUBTYPE_OPTRECORD)
             {
-                gl.Disable(gl.CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
                 gl.LightModeli(gl.LIGHT_MODEL_TWO_SIDE, 1);
             }
 
-            bool result = RenderNodeData(m_RootNode as DRARINIXTreeNode, ENTITYTYPE.ENTITY_FACE, AssemblyColor, false, true);
+            bool result = RenderNodeData(m_RootNode as DRARINIXTreeNode, ENTITYTYPE.FACE, AssemblyColor, false, true);
             if (CADDOCUMENTSUBTYPE == CADDOCSUBTYPE.SUBTYPE_OPTRECORD)
             {
-                gl.Enable(gl.CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
                 gl.LightModeli(gl.LIGHT_MODEL_TWO_SIDE, 0);
             }
             GlUtility.EndList();

@@ -186,7 +186,7 @@ namespace DRARINIX.DisplayComponent
 			// 
 			appearance30.BackColor = System.Drawing.Color.LightGray;
 			appearance30.BackColor2 = System.Drawing.Color.Gainsboro;
-			appearance30.BackGradientStyle = Infragistics.Win.GradientStyle.GlassTop50Percent;
+			appearance30.BackGradientStyle = Infragistics.Win.GradientStyle.GlassTop50;
 			appearance30.TextHAlignAsString = "Left";
 			appearance30.TextVAlignAsString = "Middle";
 			this.TransparentViewHeaderLabel.Appearance = appearance30;

@@ -585,11 +585,11 @@ namespace DRARINIX.DisplayComponent
                 Microsoft.VisualBasic.Devices.Keyboard key = new Microsoft.VisualBasic.Devices.Keyboard();
                 temp = MouseEventInterface;
                 if (key.CtrlKeyDown == false && key.ShiftKeyDown)
-                    MouseEventInterface = m_OperationObjList[(DRARINIXOperations)UserOperation.ZOOM] as IMouseEvents;
+                    MouseEventInterface = m_OperationObjList[DRARINIXOperations.ZOOMINOUTON] as IMouseEvents;
                 else if (key.ShiftKeyDown == false && key.CtrlKeyDown)
-                    MouseEventInterface = m_OperationObjList[(DRARINIXOperations)UserOperation.PAN] as IMouseEvents;
+                    MouseEventInterface = m_OperationObjList[DRARINIXOperations.PAN] as IMouseEvents;
                 else
-                    MouseEventInterface = m_OperationObjList[(DRARINIXOperations)UserOperation.ROTATE] as IMouseEvents;
+                    MouseEventInterface = m_OperationObjList[DRARINIXOperations.ROTATE] as IMouseEvents;
                 if (key != null)
                     key = null;
             }
@@ -622,7 +622,7 @@ namespace DRARINIX.DisplayComponent
             Point delta = new Point(startPt.X - endPt.X, startPt.Y - endPt.Y);
             int[] viewport = new int[4];
 
-            gl.GetIntegerv(gl.VIEWPORT, viewport);
+            gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
 
             // Converts a pixel drag into world units. The orthographic volume spans 2*clipX across
             // viewport[2] pixels. For example, an 80 px drag in an 800 px wide view with clipX 50
@@ -730,7 +730,7 @@ namespace DRARINIX.DisplayComponent
             // then undone, so the modelview is left as it was.
             gl.Translated(-m_ViewportData.centX, -m_ViewportData.centY, -m_ViewportData.centZ);
             int[] viewport = new int[4];
-            gl.GetIntegerv(gl.VIEWPORT, viewport);
+            gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
             GlUtility.ConvertGlPntToScreenPnt(ModelCentre, winCoords);
             gl.Translated(m_ViewportData.centX, m_ViewportData.centY, m_ViewportData.centZ);
             // GL window Y grows upward while mouse Y grows downward, so Y is flipped before it is
@@ -808,7 +808,7 @@ namespace DRARINIX.DisplayComponent
             {
 
                 int[] viewport = new int[4];
-                gl.GetIntegerv(gl.VIEWPORT, viewport);
+                gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
                 // width - (x1 + x2) equals twice the offset of the rectangle's midpoint from the
                 // viewport centre. Dividing by the width and multiplying by clipX gives that
                 // offset in world units, the same as the 2*clipX-per-width rule used in Pan.
@@ -865,7 +865,7 @@ namespace DRARINIX.DisplayComponent
 
 
             int[] viewport = new int[4];
-            gl.GetIntegerv(gl.VIEWPORT, viewport);
+            gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
 
 
             double deltaX = viewport[2] / 2.0 - MousePoint.X;
@@ -1413,7 +1413,7 @@ namespace DRARINIX.DisplayComponent
 
         protected override void CreatePointLists(EsPoint Pnt)
         {
-            gl.Begin(gl.POINTS);
+            gl.Begin(gl._GL_POINTS);
             gl.Vertex3d(Pnt.X, Pnt.Y, Pnt.Z);
             gl.End();
         }
@@ -1427,7 +1427,7 @@ namespace DRARINIX.DisplayComponent
         public override void SetUpPickingObject()
         {
             PickingCompatibilityProfile Picking = new PickingCompatibilityProfile(this);
-            m_OperationObjList.Add(DRARINIXOperations.DRARINIXPick, Picking);
+            m_OperationObjList.Add(DRARINIXOperations.SELECT, Picking);
             MouseEventInterface = Picking as IMouseEvents;
         }
         public override void ClearIsolateEntities()
@@ -1487,7 +1487,7 @@ namespace DRARINIX.DisplayComponent
         {
             get
             {
-                return DISPLAYCONTROLPROFILE.TESSPROFILETYPE;
+                return DISPLAYCONTROLPROFILE.COMPATIBILITYPROFILE;
             }
         }
 
@@ -1655,7 +1655,7 @@ namespace DRARINIX.DisplayComponent
                 gl.Enable(gl.BLEND);
                 gl.BlendFunc(gl.SRC_ALPHA, gl.ONE_MINUS_SRC_ALPHA);
                 gl.Color4f(op1[0], op1[1], op1[2], op1[3]);
-                gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, op1);
+                gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, op1);
                 gl.DepthFunc(gl.GREATER);
                 op1 = null;
             }
@@ -1698,12 +1698,12 @@ namespace DRARINIX.DisplayComponent
             bool cullEnabled = CADDOCUMENT != null && CADDOCUMENT.HasTransparentEntities;
             if (cullEnabled)
             {
-                gl.Disable(gl.CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
             }
             gl.CallList(COMBINED_FACELIST_Opaque);
             if (cullEnabled)
             {
-                gl.Enable(gl.CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
             }
         }
 
@@ -1721,7 +1721,7 @@ namespace DRARINIX.DisplayComponent
             {
                 //we have facets with transparent faces hence we have to turn of culling to see the
                 //the other faces of the sphere and turn on light
-                gl.Disable(gl.CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
 
                 gl.LightModeli(gl.LIGHT_MODEL_TWO_SIDE, 1);
                 gl.DepthMask(false);
@@ -1734,7 +1734,7 @@ namespace DRARINIX.DisplayComponent
             {
                 gl.LightModeli(gl.LIGHT_MODEL_TWO_SIDE, 0); //default value as we are using
                 gl.DepthMask(true);
-                gl.Enable(gl.CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
                 gl.Disable(gl.BLEND);
             }
         }
@@ -1804,7 +1804,7 @@ namespace DRARINIX.DisplayComponent
 
             if (m_PlaneInfo.m_bNeedSecCap)
             {
-                gl.Disable(gl.CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
                 // The stencil is cleared every frame, so counts from the previous frame cannot
                 // leak into this one.
                 gl.Clear(gl.STENCIL_BUFFER_BIT);
@@ -1821,15 +1821,15 @@ namespace DRARINIX.DisplayComponent
 
 
                 gl.Enable(gl.STENCIL_TEST);
-                gl.StencilFunc(gl.ALWAYS, 0x1, 1);
+                gl.StencilFunc(gl._GL_ALWAYS, 0x1, 1);
                 gl.StencilOp(gl.KEEP, gl.KEEP, gl.INCR);
                 gl.CullFace(gl.BACK);
-                gl.Enable(gl.CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
                 gl.CallList(FACE_SEC_CAP);
                 gl.StencilOp(gl.KEEP, gl.KEEP, gl.DECR);
                 gl.CullFace(gl.FRONT);
                 gl.CallList(FACE_SEC_CAP);
-                gl.Disable(gl.CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
 
                 gl.DepthMask(true);
                 // Depth is cleared after counting so the depth-only quad and the counted faces do
@@ -1848,7 +1848,7 @@ namespace DRARINIX.DisplayComponent
                 drawCapPlane();
                 GlUtility.LightsON();
                 gl.CullFace(gl.BACK);
-                gl.Enable(gl.CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
                 gl.Enable(gl.POLYGON_OFFSET_FILL);
                 gl.Disable(gl.STENCIL_TEST);
             }
@@ -1856,7 +1856,7 @@ namespace DRARINIX.DisplayComponent
             // Without a cap, culling is left off so the inside of the cut parts stays visible
             // through the opening.
             if (!m_PlaneInfo.m_bNeedSecCap)
-                gl.Disable(gl.CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
         }
 
         protected override void DrawClipPlane()
@@ -1864,12 +1864,12 @@ namespace DRARINIX.DisplayComponent
             // The line width is saved here and restored at the end, so the outline's 1.5 px does
             // not carry into later drawing.
             float[] tmpLineWidth = new float[(1)];
-            gl.GetFloatv(gl.LINE_WIDTH, tmpLineWidth);
+            gl.GetFloatv(gl._GL_LINE_WIDTH, tmpLineWidth);
             ClipPlane ClipInfo = (ClipPlane)m_ClipInfoFromTool[0];
             GlUtility.LightsOFF();
             gl.Color4f(1.0f, 0.67f, 0.02f, 1.0f);
             gl.LineWidth(1.5f);
-            gl.Begin(gl.LINE_STRIP);
+            gl.Begin(gl._GL_LINE_STRIP);
             gl.Vertex3d(ClipInfo.m_ClipPlanTopLeft[0],
                     ClipInfo.m_ClipPlanTopLeft[1],
                     ClipInfo.m_ClipPlanTopLeft[2]);
@@ -1878,7 +1878,7 @@ namespace DRARINIX.DisplayComponent
                     ClipInfo.m_ClipPlanBottomLeft[2]);
             gl.End();
 
-            gl.Begin(gl.LINE_STRIP);
+            gl.Begin(gl._GL_LINE_STRIP);
             gl.Vertex3d(ClipInfo.m_ClipPlanBottomLeft[0],
                     ClipInfo.m_ClipPlanBottomLeft[1],
                     ClipInfo.m_ClipPlanBottomLeft[2]);
@@ -1887,7 +1887,7 @@ namespace DRARINIX.DisplayComponent
                     ClipInfo.m_ClipPlanBottomRight[2]);
             gl.End();
 
-            gl.Begin(gl.LINE_STRIP);
+            gl.Begin(gl._GL_LINE_STRIP);
             gl.Vertex3d(ClipInfo.m_ClipPlanBottomRight[0],
                     ClipInfo.m_ClipPlanBottomRight[1],
                     ClipInfo.m_ClipPlanBottomRight[2]);
@@ -1896,7 +1896,7 @@ namespace DRARINIX.DisplayComponent
                     ClipInfo.m_ClipPlanTopRight[2]);
             gl.End();
 
-            gl.Begin(gl.LINE_STRIP);
+            gl.Begin(gl._GL_LINE_STRIP);
             gl.Vertex3d(ClipInfo.m_ClipPlanTopLeft[0],
                     ClipInfo.m_ClipPlanTopLeft[1],
                     ClipInfo.m_ClipPlanTopLeft[2]);
@@ -1912,7 +1912,7 @@ namespace DRARINIX.DisplayComponent
             gl.DepthFunc(gl.GREATER);
 
             gl.BlendFunc(gl.SRC_ALPHA, gl.ONE_MINUS_SRC_ALPHA);
-            gl.Disable(gl.CULL_FACE);
+            gl.Disable(gl.GL_CULL_FACE);
             gl.Begin(gl.POLYGON);
             gl.Vertex3d(ClipInfo.m_ClipPlanTopLeft[0],
                 ClipInfo.m_ClipPlanTopLeft[1],
@@ -2061,7 +2061,7 @@ namespace DRARINIX.DisplayComponent
             int[] viewport = new int[4];
             ClearPickBuffer();
             gl.SelectBuffer(LoadSettings.PickableEntitiesCount * 5, m_SelBuff);
-            gl.GetIntegerv(gl.VIEWPORT, viewport);
+            gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
             gl.RenderMode(gl.SELECT);
             gl.InitNames();
             // Select-other picks a 10 px square and returns every hit. A normal pick uses
@@ -2089,20 +2089,20 @@ namespace DRARINIX.DisplayComponent
                 CurrentViewPortData.clipY, wClip, -wClip);
             // Polygons are rasterised as points during selection. Any face that has a vertex in
             // the pick square is hit, even where its interior is not.
-            gl.PolygonMode(gl.FRONT_AND_BACK, gl.POINT);
+            gl.PolygonMode(gl._GL_FRONT_AND_BACK, gl.POINT);
             // With a section active or during select-other, culling is turned off so back-facing
             // geometry can be picked too.
             if (isSelectother || m_ClipInfoFromTool.Count != 0)
             {
-                gl.Disable(gl.CULL_FACE);
+                gl.Disable(gl.GL_CULL_FACE);
             }
             DrawForGlPick(Pickfilter);
             if (isSelectother || m_ClipInfoFromTool.Count != 0)
             {
-                gl.Enable(gl.CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
             }
             gl.PopMatrix();
-            gl.PolygonMode(gl.FRONT_AND_BACK, gl.FILL);
+            gl.PolygonMode(gl._GL_FRONT_AND_BACK, gl._GL_FILL);
             gl.DepthRange(0, 1);
             gl.Flush();
             hits = gl.RenderMode(gl.RENDER);
@@ -2371,20 +2371,20 @@ namespace DRARINIX.DisplayComponent
                         // are recoloured, so the highlight lies on the existing faces without
                         // adding new depth.
                         gl.DepthFunc(gl.EQUAL);
-                        gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT, Color);
-                        gl.Disable(gl.CULL_FACE);
+                        gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, Color);
+                        gl.Disable(gl.GL_CULL_FACE);
                         tessitem.RenderAllTesselationFace();
-                        gl.Enable(gl.CULL_FACE);
+                        gl.Enable(gl.GL_CULL_FACE);
                     }
                     else
                     {
                         if (ToBeHighlitedFace.Contains((uint)((int)TessPairNode.First)))
                         {
                             gl.DepthFunc(gl.EQUAL);
-                            gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT, Color);
-                            gl.Disable(gl.CULL_FACE);
+                            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, Color);
+                            gl.Disable(gl.GL_CULL_FACE);
                             tessitem.RenderTesselationFace((uint)((int)TessPairNode.First));
-                            gl.Enable(gl.CULL_FACE);
+                            gl.Enable(gl.GL_CULL_FACE);
                         }
                     }
                 }
@@ -2401,7 +2401,7 @@ namespace DRARINIX.DisplayComponent
                 GlUtility.BlendON();
                 GlUtility.Smoothnes_ON();
                 gl.PointSize(5.0f);
-                gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT, Color);
+                gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, Color);
             }
             foreach (Pair EntyPair in NodeList)
             {
@@ -2453,7 +2453,7 @@ namespace DRARINIX.DisplayComponent
             double angleOfRotation;
 
             MathUtility.ComputeRotateAngle(matrix, l_dFaceNormal, ref axisOfRotation, out angleOfRotation);
-            gl.Rotatef((float)MU.radToDeg((float)angleOfRotation), (float)axisOfRotation.i, (float)axisOfRotation.j, (float)axisOfRotation.k);
+            gl.Rotatef((float)OpenTK.MathHelper.RadiansToDegrees((float)angleOfRotation), (float)axisOfRotation.i, (float)axisOfRotation.j, (float)axisOfRotation.k);
             gl.MultMatrixd(matrix);
             
             FitWindow();
@@ -2672,8 +2672,8 @@ namespace DRARINIX.DisplayComponent
                     tessitem.GetTransformationCum(ref tmpMatrix);
                 }
                 gl.DepthFunc(gl.EQUAL);
-                gl.Materialfv(gl.FRONT_AND_BACK, gl.AMBIENT, Color);
-                gl.Disable(gl.CULL_FACE);
+                gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT, Color);
+                gl.Disable(gl.GL_CULL_FACE);
                 if (tmpMatrix != null)
                 {
                     GlUtility.SetGLTransformationMatrix(tmpMatrix);
@@ -2692,7 +2692,7 @@ namespace DRARINIX.DisplayComponent
                         break;
                 }                
                 GlUtility.SetGLCurrentMatrix();
-                gl.Enable(gl.CULL_FACE);
+                gl.Enable(gl.GL_CULL_FACE);
             }
         }
 

@@ -66,6 +66,20 @@ namespace DRARINIX.DisplayComponent
         }
 
         /// <summary>
+        /// The box to zoom to for a selected pair. The base control answers for a whole node (First
+        /// -1) and for the entities of nodes that are not kernel entity nodes, with the node's box;
+        /// it leaves kernel entities (false) to the kernel views, which override this.
+        /// </summary>
+        protected virtual bool GetEnityBoxforZoom(Pair SelEntPair, ref Box3D TempBox)
+        {
+            ITreeNodeInterface node = SelEntPair.Second as ITreeNodeInterface;
+            if (node == null || (Convert.ToInt32(SelEntPair.First) >= 0 && node.GetNodeType() == NODETYPE.ENTITYNODE))
+                return false;
+            TempBox = node.GetNodeBoundingBox();
+            return true;
+        }
+
+        /// <summary>
         /// Get Approximate bounding box
         /// </summary>
         protected Box3D GetApproxBoundingBox(Box3D l_bTopolBox)
@@ -241,13 +255,13 @@ namespace DRARINIX.DisplayComponent
                 case NODETYPE.NT_Joint:
                 case NODETYPE.NT_Weld:
                 case NODETYPE.NT_Fastener:
-                    treeNode.RenderNode(ENTITYTYPE.ET_Faces, null, false, true);
+                    treeNode.RenderNode(ENTITYTYPE.FACE, null, false, true);
                     // Edges are drawn on top of the faces except in shaded-without-wireframe mode.
                     // The edge colour is applied before them and the end property after.
-                    if ((DisplayType == ShadeMode.SM_SHADED_WITHOUT_WIREFRAME) == false)
+                    if ((DisplayType == ShadeMode.Shaded) == false)
                     {
                         GlUtility.ApplyEdgeNormalColor();
-                        treeNode.RenderNode(ENTITYTYPE.ET_Edges, null, false, false);
+                        treeNode.RenderNode(ENTITYTYPE.EDGE, null, false, false);
                         GlUtility.ApplyEdgeEndProperty();
                     }
 
@@ -361,19 +375,19 @@ namespace DRARINIX.DisplayComponent
                 switch (tool.Key)
                 {
                     case "ShadedWithoutWireFrame":
-                        m_displayType = ShadeMode.SM_SHADED_WITHOUT_WIREFRAME;
+                        m_displayType = ShadeMode.Shaded;
                         break;
                     case "ShadedWithWireFrame":
-                        m_displayType = ShadeMode.SM_SHADED_WITH_WIREFRAME;
+                        m_displayType = ShadeMode.ShadedWithEdges;
                         break;
                     case "WireFrameOnly":
-                        m_displayType = ShadeMode.SM_WIREFRAMEONLY;
+                        m_displayType = ShadeMode.WireFrame;
                         break;
                     case "WireFrameWithHiddenLineInGray":
-                        m_displayType = ShadeMode.SM_WIREFRAME_WITH_HIDDENLINEINGRAY;
+                        m_displayType = ShadeMode.HiddenLineInGray;
                         break;
                     case "WireFrameWithoutHiddenLine":
-                        m_displayType = ShadeMode.SM_WIREFRAME_WITHOUT_HIDDEN_LINE;
+                        m_displayType = ShadeMode.HiddenLine;
                         break;
                 }
 
@@ -650,7 +664,7 @@ namespace DRARINIX.DisplayComponent
 
                 switch (CameratoolbarDockStyle)
                 {
-                    case TOOLBAR_DOCK_STYLE.ATTOP:
+                    case TOOLBAR_DOCK_STYLE.TOP:
                         {
                             camerToolBar.Reposition(DockedPosition.Top, 0);
 
@@ -667,7 +681,7 @@ namespace DRARINIX.DisplayComponent
                         }
                         break;
 
-                    case TOOLBAR_DOCK_STYLE.ATLEFT:
+                    case TOOLBAR_DOCK_STYLE.LEFT:
                         {
                             camerToolBar.Reposition(DockedPosition.Left, 0);
 
@@ -686,7 +700,7 @@ namespace DRARINIX.DisplayComponent
                         }
                         break;
 
-                    case TOOLBAR_DOCK_STYLE.ATBOTTOM:
+                    case TOOLBAR_DOCK_STYLE.BOTTOM:
                         {
                             camerToolBar.Reposition(DockedPosition.Bottom, 0);
                             var w = camerToolBar.Width;
@@ -704,7 +718,7 @@ namespace DRARINIX.DisplayComponent
 
                         break;
 
-                    case TOOLBAR_DOCK_STYLE.ATRIGHT:
+                    case TOOLBAR_DOCK_STYLE.RIGHT:
                         {
                             camerToolBar.Reposition(DockedPosition.Right, 0);
                             var h = camerToolBar.Height;
@@ -741,7 +755,7 @@ namespace DRARINIX.DisplayComponent
                 return;
             }
 
-            var eDRARINIXOperations = DRARINIXOperations.OP_MOUSE_SELECT;
+            var eDRARINIXOperations = DRARINIXOperations.SELECT;
 
             // Unchecking any camera tool returns to a default operation instead of leaving no
             // mouse handler.
@@ -761,7 +775,7 @@ namespace DRARINIX.DisplayComponent
                 }
                 else
                 {
-                    MouseEventInterface = m_OperationObjList[DRARINIXOperations.OP_ROTATE] as IMouseEvents;
+                    MouseEventInterface = m_OperationObjList[DRARINIXOperations.ROTATE] as IMouseEvents;
                     ToolbarUtility.SetToolCheckState(cameraToolbarsManager, "Rotate", true);
                 }
 
@@ -782,22 +796,22 @@ namespace DRARINIX.DisplayComponent
                 switch (tool.Key)
                 {
                     case "Select":
-                        eDRARINIXOperations = DRARINIXOperations.OP_MOUSE_SELECT;
+                        eDRARINIXOperations = DRARINIXOperations.SELECT;
                         break;
                     case "Pan":
-                        eDRARINIXOperations = DRARINIXOperations.OP_PAN;
+                        eDRARINIXOperations = DRARINIXOperations.PAN;
                         break;
                     case "Rotate":
-                        eDRARINIXOperations = DRARINIXOperations.OP_ROTATE;
+                        eDRARINIXOperations = DRARINIXOperations.ROTATE;
                         break;
                     case "Spin":
-                        eDRARINIXOperations = DRARINIXOperations.OP_SPIN;
+                        eDRARINIXOperations = DRARINIXOperations.SPIN;
                         break;
                     case "Zoom Window":
-                        eDRARINIXOperations = DRARINIXOperations.OP_ZOOM_WINDOW;
+                        eDRARINIXOperations = DRARINIXOperations.ZOOM_AREA;
                         break;
                     case "Zoom In/Out":
-                        eDRARINIXOperations = DRARINIXOperations.OP_ZOOM_INOUT;
+                        eDRARINIXOperations = DRARINIXOperations.ZOOMINOUTON;
                         break;
                     case "Zoom Fit":
                         Fit();
@@ -821,10 +835,92 @@ namespace DRARINIX.DisplayComponent
                 // and the Rotate button is checked to match.
                 if (MouseEventInterface == null)
                 {
-                    MouseEventInterface = m_OperationObjList[DRARINIXOperations.OP_ROTATE] as IMouseEvents;
+                    MouseEventInterface = m_OperationObjList[DRARINIXOperations.ROTATE] as IMouseEvents;
                     ToolbarUtility.SetToolCheckState(cameraToolbarsManager, "Rotate", true);
                 }
             }
+        }
+
+        /// <summary>
+        /// Runs a tool of the camera toolbar, of its view and display menus and of the context menu,
+        /// by the tool's key; then the document hears of the click (CameraToolBarClickEvent) and runs
+        /// the keys that are its own (Model Tree, Section View).
+        /// </summary>
+        private void cameraToolbarsManager_ToolClick(object sender, ToolClickEventArgs e)
+        {
+            switch (e.Tool.Key)
+            {
+                case "Select":
+                case "Pan":
+                case "Rotate":
+                case "Spin":
+                case "Zoom Window":
+                case "Zoom In/Out":
+                case "Zoom Fit":
+                case "SpinCenter":
+                    ProcessCameraToolbarItems(e.Tool);
+                    break;
+
+                case "Front":
+                case "Back":
+                case "Left":
+                case "Right":
+                case "Top":
+                case "Bottom":
+                case "Isometric":
+                    ProcessViewsToolbarItems(e.Tool);
+                    break;
+
+                case "ShadedWithoutWireFrame":
+                case "ShadedWithWireFrame":
+                case "WireFrameOnly":
+                case "WireFrameWithHiddenLineInGray":
+                case "WireFrameWithoutHiddenLine":
+                    ProcessDisplayToolbarItems(e.Tool);
+                    break;
+
+                case "Magnifier":
+                case "Isolate":
+                case "Section View":
+                case "Zoom To Selection":
+                    ProcessCameraTools(e.Tool);
+                    break;
+
+                case "Normal To":
+                    ProcessNormalToViews();
+                    break;
+
+                case "Save Current View":
+                    ShowSaveCurrentViewUI();
+                    break;
+
+                case "Copy to Clipboard":
+                    CopyToClipboard();
+                    break;
+
+                case "Image Markup":
+                    CaptureFullScreen();
+                    break;
+
+                case "OtherSelections":
+                    OtherSelectionsClick();
+                    break;
+
+                case "Locate in Tree":
+                    LocateTreeNode();
+                    break;
+
+                case "FullScreen":
+                    // The tool takes the new mode's tooltip and image, and F11 makes the main window
+                    // switch, which sets the tool again through SetFullScreenModeToolOn.
+                    bool fullScreen = ToolbarUtility.GetToolCheckedState(cameraToolbarsManager, e.Tool.Key);
+                    ToolbarUtility.SetToolCheckState(cameraToolbarsManager, e.Tool.Key, !fullScreen);
+                    SetFullScreenModeToolOn(fullScreen);
+                    SendKeys.Send("{F11}");
+                    break;
+            }
+
+            CameraToolBarClickEvent?.Invoke(e.Tool);
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
-using DRARINIXTransparencyUI;
 using UnifiedInterop;
 
 using DRARINIX.EnSuiteUIUtility;
@@ -347,7 +346,7 @@ namespace DRARINIX.DisplayComponent
                 object[] args = new object[2];
                 // CreateDocument expects the file path first, then the document state.
                 args[0] = strTempFilePath;
-                args[1] = DOCUMENTSTATE.SAVED_DOCUMENT;
+                args[1] = DOCUMENTSTATE.SAVED;
                 IDocument doc = docBase.MainApplication.CreateDocument(DOCUMENTTYPE.IMAGE, args);
 
                 if (doc != null)
@@ -567,12 +566,12 @@ namespace DRARINIX.DisplayComponent
 
                 switch (newPlane.m_PlaneType)
                 {
-                    case ClipPlane.PlaneType.X_Y_PLANE:
+                    case ClipPlane.PlaneType.XY:
                         Dir1Text = "X";
                         Dir2Text = "Y";
                         break;
 
-                    case ClipPlane.PlaneType.Z_X_PLANE:
+                    case ClipPlane.PlaneType.ZX:
                         Dir1Text = "Z";
                         color1[0] = 0;
                         color1[1] = 0;
@@ -587,7 +586,7 @@ namespace DRARINIX.DisplayComponent
 
                         break;
 
-                    case ClipPlane.PlaneType.Y_Z_PLANE:
+                    case ClipPlane.PlaneType.YZ:
                         Dir1Text = "Y";
                         Dir2Text = "Z";
                         color1[0] = 0;
@@ -601,7 +600,7 @@ namespace DRARINIX.DisplayComponent
                         color2[3] = 1;
                         break;
 
-                    case ClipPlane.PlaneType.IJ_PLANE:
+                    case ClipPlane.PlaneType.FACE:
                         Dir1Text = "I";
                         Dir2Text = "J";
                         break;

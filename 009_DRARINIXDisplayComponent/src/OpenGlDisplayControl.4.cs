@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using SectionLib;
 // EnSuite Specific
-using DisplayUtility;
-using DRARINIX.Util;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 using System.Web.UI;
@@ -13,15 +10,11 @@ using Infragistics;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
-using CCEGLTK;
 using DRARINIX.MathUtil;
 using UnifiedInterop;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DraveTia;
-using DRARINIX.MenuAndTool;
-using DRARINIX.Settings;
-using Bridge = DRARINIX.Util.Bridge;
 using System.Web;
 
 
@@ -53,18 +46,18 @@ namespace DRARINIX.DisplayComponent
                             ITessGeometry tessGeometry = tessNode.GetShapeData(tessIndex);
                             if (tessGeometry != null)
                             {
-                                if (tessGeometry.GetTessGeometryType() == TESSGEOMETRYTYPE.LINE_STRIP)
+                                if (tessGeometry.GetTessGeometryType() == TESSGEOMETRYTYPE.TESS_CURVE)
                                 {
                                     LineStrip pLine = (LineStrip)tessGeometry;
-                                    if (pLine.GetCurveType(tessNode) != TESSCURVETYPE.NORMAL)
+                                    if (pLine.GetCurveType(tessNode) != TESSCURVETYPE.TESSCURVE_NOTDEFINED)
                                     {
                                         bresult = true;
                                     }
                                 }
-                                else if (tessGeometry.GetTessGeometryType() == TESSGEOMETRYTYPE.FACE)
+                                else if (tessGeometry.GetTessGeometryType() == TESSGEOMETRYTYPE.TESS_FACE)
                                 {
                                     ESTesselationFace tessFace = (ESTesselationFace)tessGeometry;
-                                    if (tessFace.GetFaceType(tessNode) != TESSFACETYPE.ESFT_2D && tessFace.GetFaceData(tessNode).axis != null)
+                                    if (tessFace.GetFaceType(tessNode) != TESSFACETYPE.TESSFACE_UNKNOWN && tessFace.GetFaceData(tessNode).axis != null)
                                     {
                                         bresult = true;
                                     }
@@ -81,6 +74,53 @@ namespace DRARINIX.DisplayComponent
                 }
             }
             return bresult;
+        }
+
+        /// <summary>
+        /// Turns the view so that it looks against the given direction.
+        /// </summary>
+        public virtual void SetView(double[] l_dFaceNormal)
+        {
+        }
+
+        /// <summary>
+        /// Normal To: for one selected entity with a normal (see IsFaceNormalAvailable), the view
+        /// looks along it: the axis of a tessellated face or curve, the normal of a PMI. The view
+        /// popup then shows no standard view.
+        /// </summary>
+        protected virtual void ProcessNormalToViews()
+        {
+            if (SelectedList == null)
+            {
+                return;
+            }
+            if (SelectedList.Count == 1)
+            {
+                Pair selectedEntity = SelectedList[0];
+                double[] direction = null;
+                switch ((selectedEntity.Second as DRARINIXTreeNode).GetNodeType())
+                {
+                    case NODETYPE.TESSELATION_FACESET:
+                        TesselationItemNode tessNode = selectedEntity.Second as TesselationItemNode;
+                        ITessGeometry tessGeometry = tessNode.GetShapeData(Convert.ToInt32(selectedEntity.First));
+                        if (tessGeometry is LineStrip pLine)
+                            direction = pLine.GetCurveDetails(tessNode).axis;
+                        else if (tessGeometry is ESTesselationFace tessFace)
+                            direction = tessFace.GetFaceData(tessNode).axis;
+                        break;
+                    case NODETYPE.PMI:
+                    case NODETYPE.PMI_NOTE:
+                        direction = (selectedEntity.Second as PMIItemNode).GetNormal();
+                        break;
+                }
+                if (direction != null)
+                {
+                    SetView(direction);
+                    ComputeScreenXYZAxesTransform();
+                    RefreshDisplay();
+                }
+            }
+            ResetToolbarEvent();
         }
 
         public void RemoveSelectedEntity(Pair selectedObj)
@@ -131,9 +171,9 @@ namespace DRARINIX.DisplayComponent
             viewCenter = null;
 
             // The state is written only when it differs from CHANGED.
-            if ((CADDOCUMENT as IFormatDocument).DocumentState != DOCUMENTSTATE.CHANGED)
+            if ((CADDOCUMENT as IFormatDocument).DocumentState != DOCUMENTSTATE.MODIFIED)
             {
-                (CADDOCUMENT as IFormatDocument).DocumentState = DOCUMENTSTATE.CHANGED;
+                (CADDOCUMENT as IFormatDocument).DocumentState = DOCUMENTSTATE.MODIFIED;
             }
         }
 
@@ -213,15 +253,139 @@ namespace DRARINIX.DisplayComponent
             viewCenter = null;
         }
 
+        /// <summary>
+        /// The names of the views saved in the document (its first file node), or none without a
+        /// document tree.
+        /// </summary>
+        private List<string> GetNamedViewNames()
+        {
+            DRARINIXTree documentTree = CADDOCUMENT == null ? null : CADDOCUMENT.GetDocumentTree() as DRARINIXTree;
+            FileItemNode fileItemNode = documentTree == null || documentTree.Nodes.Count == 0 ? null : documentTree.Nodes[0] as FileItemNode;
+            List<string> viewNames = fileItemNode == null ? null : fileItemNode.GetEsDataObject().GetAllNamesFromNamedViews();
+            return viewNames ?? new List<string>();
+        }
+
+        /// <summary>
+        /// Save Current View: asks for the view's name in the borderless name form, beside the
+        /// control; OK saves the view under that name, Cancel and Escape close the form.
+        /// </summary>
+        private void ShowSaveCurrentViewUI()
+        {
+            if (currentViewUI == null || currentViewUI.IsDisposed)
+            {
+                currentViewUI = new DRARINIXSaveCustomViewUI();
+                currentViewUI.OkButton.Click += SaveCurrentViewUI_OkClick;
+                currentViewUI.Cancelbutton.Click += delegate { currentViewUI.Close(); };
+            }
+            currentViewUI.CurrentViewTextBox.Text = string.Empty;
+            currentViewUI.StartPosition = FormStartPosition.Manual;
+            currentViewUI.Location = PointToScreen(new Point(panelContainer.Left, panelContainer.Bottom));
+            currentViewUI.Show(ParentForm);
+            currentViewUI.CurrentViewTextBox.Focus();
+        }
+
+        /// <summary>
+        /// OK of the name form: a name that is not empty and not taken is saved with the current view
+        /// and listed under Saved Views; otherwise the form stays open for another name.
+        /// </summary>
+        private void SaveCurrentViewUI_OkClick(object sender, EventArgs e)
+        {
+            string viewName = currentViewUI.CurrentViewTextBox.Text.Trim();
+            if (viewName.Length == 0 || GetNamedViewNames().Contains(viewName))
+            {
+                currentViewUI.CurrentViewTextBox.Focus();
+                return;
+            }
+            AddNamedView(viewName);
+            m_sCurrentNamedView = viewName;
+            CurrentViewsGrid.Rows.Add(new object[] { viewName });
+            currentViewUI.Close();
+        }
+
+        /// <summary>
+        /// A click on the Views button itself, not on its menu, shows again the view that it stands
+        /// for: the last standard view chosen, whose name UpdatePopupMenu put in its tooltip.
+        /// </summary>
+        private void ViewsPopUpMenutool_ToolClick(object sender, ToolClickEventArgs e)
+        {
+            PopupMenuTool viewsPopUp = cameraToolbarsManager.Tools["ViewsPopUpMenu"] as PopupMenuTool;
+            string viewKey = viewsPopUp.SharedProps.ToolTipText;
+            if (string.IsNullOrEmpty(viewKey) || !viewsPopUp.Tools.Exists(viewKey))
+                return;
+            ToolBase viewTool = cameraToolbarsManager.Tools[viewKey];
+            ToolbarUtility.SetToolCheckState(cameraToolbarsManager, viewTool, true);
+            ProcessViewsToolbarItems(viewTool);
+        }
+
+        /// <summary>
+        /// Before the Views menu opens: Saved Views is enabled only when the document has saved
+        /// views.
+        /// </summary>
+        private void ViewsPopUpMenutool_BeforeToolDropdown(object sender, BeforeToolDropdownEventArgs e)
+        {
+            ToolbarUtility.SetToolEnableState(cameraToolbarsManager, "Saved Views", GetNamedViewNames().Count > 0);
+        }
+
+        /// <summary>
+        /// Before Saved Views drops down its grid, the grid lists the views saved in the document
+        /// now; with none it does not open.
+        /// </summary>
+        private void SavedViewsContainer_BeforeToolDropdown(object sender, BeforeToolDropdownEventArgs e)
+        {
+            CurrentViewsGrid.Rows.Clear();
+            LoadNamedViews(GetNamedViewNames());
+            e.Cancel = CurrentViewsGrid.Rows.Count == 0;
+        }
+
+        /// <summary>
+        /// A click on a view's name shows that view; a click on its Delete image deletes it.
+        /// </summary>
+        private void CurrentViewsGrid_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
+                return;
+            string viewName = CurrentViewsGrid.Rows[e.RowIndex].Cells[CurrentView.Index].Value as string;
+            if (viewName == null)
+                return;
+            if (e.ColumnIndex == Delete.Index)
+            {
+                DeleteNamedView(viewName);
+                CurrentViewsGrid.Rows.RemoveAt(e.RowIndex);
+                if (m_sCurrentNamedView == viewName)
+                    m_sCurrentNamedView = null;
+            }
+            else
+            {
+                SetNamedView(viewName);
+                ResetToolbarEvent();
+                RefreshDisplay();
+            }
+        }
+
+        /// <summary>
+        /// The Delete image of the row under the mouse takes its border.
+        /// </summary>
+        private void CurrentViewsGrid_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex == Delete.Index)
+                CurrentViewsGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = DRARINIX.DisplayComponent.Properties.Resources.Delete_border;
+        }
+
+        private void CurrentViewsGrid_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex == Delete.Index)
+                CurrentViewsGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = DRARINIX.DisplayComponent.Properties.Resources.Delete;
+        }
+
         private void DeleteNamedView(string viewName)
         {
             // Deleting a view marks the item and document changed, just as adding one does.
             FileItemNode currentFileItemNode = (((CADDOCUMENT.GetDocumentTree() as DRARINIXTree).Nodes[0] as UltraTreeNode)) as FileItemNode;
             (currentFileItemNode.OriginalDataObject as DRARINIXItemObjects).ISMODIFIED = true;
             currentFileItemNode.GetEsDataObject().RemoveNamedViewDetails(viewName);
-            if ((CADDOCUMENT as IFormatDocument).DocumentState != DOCUMENTSTATE.CHANGED)
+            if ((CADDOCUMENT as IFormatDocument).DocumentState != DOCUMENTSTATE.MODIFIED)
             {
-                (CADDOCUMENT as IFormatDocument).DocumentState = DOCUMENTSTATE.CHANGED;
+                (CADDOCUMENT as IFormatDocument).DocumentState = DOCUMENTSTATE.MODIFIED;
             }
         }
         #region IsolateTransparecency Slider

@@ -8,17 +8,13 @@ using System.Linq;
 using System.Windows.Forms;
 using UnifiedInterop;
 using DRARINIX.MelveTor;
-using DRARINIX.CCEGLTK;
 using DRARINIX.LorlaLio;
 using DraveTia;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
-using Tao.OpenGl;
 using System.Drawing.Imaging;
-using LicenseExceptions;
-using DRARINIX.InformationManagement;
 using DRARINIX.DisplayUtility;
 
 

@@ -34,7 +34,7 @@ namespace DRARINIX.DisplayComponent
 
             switch (m_ClipInfo.m_PlaneType)
             {
-                case EnSuiteUIUtility.ClipPlane.PlaneType.VIEWPLAN_XY:
+                case EnSuiteUIUtility.ClipPlane.PlaneType.XY:
 
                     m_ClipInfo.m_PointOnPlane[0] = m_BoundingBox.xmin + this.m_BoxXLen / 2;
                     m_ClipInfo.m_PointOnPlane[1] = m_BoundingBox.ymin + this.m_BoxyLen / 2;
@@ -54,7 +54,7 @@ namespace DRARINIX.DisplayComponent
 
                     break;
 
-                case EnSuiteUIUtility.ClipPlane.PlaneType.VIEWPLAN_XZ:
+                case EnSuiteUIUtility.ClipPlane.PlaneType.ZX:
 
                     m_ClipInfo.m_PointOnPlane[0] = m_BoundingBox.xmin + this.m_BoxXLen / 2;
                     m_ClipInfo.m_PointOnPlane[2] = m_BoundingBox.zmin + this.m_BoxzLen / 2;
@@ -71,7 +71,7 @@ namespace DRARINIX.DisplayComponent
 
                     break;
 
-                case EnSuiteUIUtility.ClipPlane.PlaneType.VIEWPLAN_YZ:
+                case EnSuiteUIUtility.ClipPlane.PlaneType.YZ:
 
                     m_ClipInfo.m_PointOnPlane[1] = m_BoundingBox.ymin + this.m_BoxyLen / 2;
                     m_ClipInfo.m_PointOnPlane[2] = m_BoundingBox.zmin + this.m_BoxzLen / 2;
@@ -112,19 +112,19 @@ namespace DRARINIX.DisplayComponent
             // Each case string must match a tool key in cameraToolbarsManager.
             switch (displayType)
             {
-                case EnSuiteUIUtility.ShadeMode.SHADEWITHWIREFRAME:
+                case EnSuiteUIUtility.ShadeMode.ShadedWithEdges:
                     str = "ShadedWithWireFrame";
                     break;
-                case EnSuiteUIUtility.ShadeMode.SHADEWITHOUTWIREFRAME:
+                case EnSuiteUIUtility.ShadeMode.Shaded:
                     str = "ShadedWithoutWireFrame";
                     break;
-                case EnSuiteUIUtility.ShadeMode.WIREFRAME :
+                case EnSuiteUIUtility.ShadeMode.WireFrame :
                     str = "WireFrameOnly";
                     break;
-                case EnSuiteUIUtility.ShadeMode.WRIREFRAMEWITHGRAYLINE  :
+                case EnSuiteUIUtility.ShadeMode.HiddenLineInGray  :
                     str = "WireFrameWithHiddenLineInGray";
                     break;
-                case EnSuiteUIUtility.ShadeMode.WIREFRAMEWITHOUTHIDDENLINE :
+                case EnSuiteUIUtility.ShadeMode.HiddenLine :
                     str = "WireFrameWithoutHiddenLine";
                     break;
                 default:

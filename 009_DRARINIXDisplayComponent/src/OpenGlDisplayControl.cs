@@ -240,21 +240,21 @@ namespace DRARINIX.DisplayComponent
             this.Resize += new System.EventHandler(this.OpenGlDisplayControl_Resize);
 
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OpenGlDisplayControl_KeyDown);
-            DisplayType = ShadeMode.SHADED;
+            DisplayType = ShadeMode.Shaded;
 
             // The operation table exists only after this method; RemoveSpinandRotateTools needs it
             // to have run.
             m_OperationObjList = new System.Collections.Hashtable();
             m_OperationObjList.Add(DRARINIXOperations.ROTATE, new Rotate(this));
             m_OperationObjList.Add(DRARINIXOperations.PAN, new Pan(this));
-            m_OperationObjList.Add(DRARINIXOperations.ZOOMWINDOW, new ZoomArea(this));
+            m_OperationObjList.Add(DRARINIXOperations.ZOOM_AREA, new ZoomArea(this));
             m_OperationObjList.Add(DRARINIXOperations.ZOOMINOUTON, new ZoomInOut(this));
             m_OperationObjList.Add(DRARINIXOperations.SPIN, new Spin(this));
 
             // In AUTOMATIC mode the directions follow the chosen CAD type; otherwise the
             // horizontal direction comes from settings and the vertical one is picked from those
             // left for it.
-            if (CADSettings.m_CADSettings.standardView.Mode == InfoCenterDialogs.ViewMode.AUTOMATIC)
+            if (CADSettings.m_CADSettings.standardView.Mode == 0)
             {
                 GetCADDirs();
             }
@@ -682,6 +682,152 @@ namespace DRARINIX.DisplayComponent
                 TurnOffSpinTool();
             }
 
+        }
+
+        /// <summary>
+        /// The world direction that a front view direction of the settings names.
+        /// </summary>
+        private static double[] GetDirectionVector(FRONT_VIEW_DIRECTIONS direction)
+        {
+            switch (direction)
+            {
+                case FRONT_VIEW_DIRECTIONS.XN:
+                    return new double[] { -1, 0, 0 };
+                case FRONT_VIEW_DIRECTIONS.YP:
+                    return new double[] { 0, 1, 0 };
+                case FRONT_VIEW_DIRECTIONS.YN:
+                    return new double[] { 0, -1, 0 };
+                case FRONT_VIEW_DIRECTIONS.ZP:
+                    return new double[] { 0, 0, 1 };
+                case FRONT_VIEW_DIRECTIONS.ZN:
+                    return new double[] { 0, 0, -1 };
+                default:
+                    return new double[] { 1, 0, 0 };
+            }
+        }
+
+        /// <summary>
+        /// The turn that brings the unit vector from onto the unit vector to. Opposite vectors are
+        /// turned by half a circle about halfTurnAxis.
+        /// </summary>
+        private static double[,] GetAlignRotation(double[] from, double[] to, double[] halfTurnAxis)
+        {
+            double[] axis = VectorMath.VectorCross(from, to);
+            double sin = VectorMath.VectorMagnitude(axis);
+            double cos = VectorMath.VectorDot(from, to);
+            if (sin < 1e-9)
+                return MathUtility.CreateRotationAboutOrigin(halfTurnAxis, cos > 0 ? 0 : Math.PI);
+            return MathUtility.CreateRotationAboutOrigin(axis, Math.Atan2(sin, cos));
+        }
+
+        /// <summary>
+        /// The turn that brings the screen normal (Z, towards the viewer) onto the normal of the CAD
+        /// front view, the cross product of its horizontal (screen right) and vertical (screen up)
+        /// directions. normalZero tells that the two directions are parallel: there is no normal,
+        /// and no turn.
+        /// </summary>
+        private void DoNormalDirAlignment(ref bool normalZero, ref double[,] normalDirMat)
+        {
+            double[] normal = VectorMath.VectorCross(GetDirectionVector(m_ViewHorzDir), GetDirectionVector(m_ViewVertDir));
+            normalZero = VectorMath.VectorMagnitude(normal) < 1e-9;
+            normalDirMat = normalZero ? new EsTransfMatrix().MATRIX
+                                      : GetAlignRotation(new double[] { 0, 0, 1 }, normal, new double[] { 0, 1, 0 });
+        }
+
+        /// <summary>
+        /// The turn about the front normal that brings the screen's X, where the normal alignment
+        /// left it, onto the CAD front view's horizontal direction; the vertical direction then lies
+        /// on the screen's Y.
+        /// </summary>
+        private void DoHorzVertDirAlignment(bool normalZero, ref double[,] horzVertMat)
+        {
+            if (normalZero)
+            {
+                horzVertMat = new EsTransfMatrix().MATRIX;
+                return;
+            }
+            double[] horizontal = GetDirectionVector(m_ViewHorzDir);
+            double[] normal = VectorMath.VectorCross(horizontal, GetDirectionVector(m_ViewVertDir));
+            double[,] normalDirMat = GetAlignRotation(new double[] { 0, 0, 1 }, normal, new double[] { 0, 1, 0 });
+            double[] alignedX = VectorMath.Vector3DTran(normalDirMat, new double[] { 1, 0, 0 });
+            horzVertMat = GetAlignRotation(alignedX, horizontal, normal);
+        }
+
+        /// <summary>
+        /// The turn of a standard view from the front view, in the front view's frame (X right, Y up,
+        /// Z towards the viewer). The compass names are the directions that the view looks to, north
+        /// being the front view's; the isometric and camera views look from the south-east top
+        /// corner, the 2D view as the front view.
+        /// </summary>
+        private void GetRotateInfo(StandardViewDirection viewDir, ref double[,] worldRotateMat)
+        {
+            double[] xAxis = { 1, 0, 0 };
+            double[] yAxis = { 0, 1, 0 };
+            switch (viewDir)
+            {
+                case StandardViewDirection.SOUTH:
+                    worldRotateMat = MathUtility.CreateRotationAboutOrigin(yAxis, Math.PI);
+                    break;
+                case StandardViewDirection.EAST:
+                    worldRotateMat = MathUtility.CreateRotationAboutOrigin(yAxis, -Math.PI / 2);
+                    break;
+                case StandardViewDirection.WEST:
+                    worldRotateMat = MathUtility.CreateRotationAboutOrigin(yAxis, Math.PI / 2);
+                    break;
+                case StandardViewDirection.TOP:
+                    worldRotateMat = MathUtility.CreateRotationAboutOrigin(xAxis, -Math.PI / 2);
+                    break;
+                case StandardViewDirection.BOTTOM:
+                    worldRotateMat = MathUtility.CreateRotationAboutOrigin(xAxis, Math.PI / 2);
+                    break;
+                case StandardViewDirection.SOUTH_EAST_ISO:
+                case StandardViewDirection.CAMERAVIEW:
+                    // A quarter turn of 45 degrees about Y, then the view tilted down until it looks
+                    // along the cube diagonal (atan(1/sqrt(2)), 35.26 degrees).
+                    Matrix4X4.Product(MathUtility.CreateRotationAboutOrigin(yAxis, Math.PI / 4),
+                                      MathUtility.CreateRotationAboutOrigin(xAxis, -Math.Atan(1 / Math.Sqrt(2))),
+                                      ref worldRotateMat);
+                    break;
+                default:
+                    worldRotateMat = new EsTransfMatrix().MATRIX;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Unchecks and disables the Spin tool (the camera view has no spin); a spin in progress gives
+        /// the mouse back to the default operation.
+        /// </summary>
+        private void TurnOffSpinTool()
+        {
+            if (ToolbarUtility.GetToolCheckedState(cameraToolbarsManager, "Spin"))
+            {
+                ToolbarUtility.SetToolCheckState(cameraToolbarsManager, "Spin", false);
+                ProcessCameraToolbarItems(cameraToolbarsManager.Tools["Spin"]);
+            }
+            ToolbarUtility.SetToolEnableState(cameraToolbarsManager, "Spin", false);
+        }
+
+        /// <summary>
+        /// Turns a model-view matrix (16 values in OpenGL's column-major order) by angleAboutY about
+        /// the screen's vertical axis and then by angleAboutX about its horizontal axis, in radians,
+        /// in front of the current orientation: the turn that the plain rotate makes with glRotate.
+        /// </summary>
+        protected double[] ComputeSpinCenterRotate(double[] modelViewMatrix, double angleAboutY, double angleAboutX)
+        {
+            double[,] rotation = null;
+            Matrix4X4.Product(MathUtility.CreateRotationAboutOrigin(new double[] { 0, 1, 0 }, angleAboutY),
+                              MathUtility.CreateRotationAboutOrigin(new double[] { 1, 0, 0 }, angleAboutX), ref rotation);
+            Matrix4X4.Product(rotation, new EsTransfMatrix(modelViewMatrix).MATRIX, ref rotation);
+            return new EsTransfMatrix(rotation).MATRIX1D;
+        }
+
+        /// <summary>
+        /// Each tick of the rotate timer turns the view as a one-pixel horizontal drag does.
+        /// </summary>
+        private void rotateTimer_Tick(object sender, EventArgs e)
+        {
+            Rotate(Point.Empty, new Point(1, 0));
         }
 
         /// <summary>

@@ -542,23 +542,23 @@ namespace DRARINIX.DisplayComponent
                             ENTITYTYPE pickentType = itemTreeNodeInterface.GetEntityType(entID);
                             switch (pickentType)
                             {
-                                case ENTITYTYPE.ENSUITE_BODY:
+                                case ENTITYTYPE.MODELBODY:
                                     itemText = "Body";
                                     item.Appearance.Image = m_SelEntForm.m_EntityImageList.Images[2];
                                     break;
-                                case ENTITYTYPE.ENSUITE_FACE:
+                                case ENTITYTYPE.FACE:
                                     itemText = "Face";
                                     item.Appearance.Image = m_SelEntForm.m_EntityImageList.Images[3];
                                     break;
-                                case ENTITYTYPE.ENSUITE_EDGE:
+                                case ENTITYTYPE.EDGE:
                                     itemText = "Edge";
                                     item.Appearance.Image = m_SelEntForm.m_EntityImageList.Images[4];
                                     break;
-                                case ENTITYTYPE.ENSUITE_VERTEX:
+                                case ENTITYTYPE.VERTEX:
                                     itemText = "Vertex";
                                     item.Appearance.Image = m_SelEntForm.m_EntityImageList.Images[5];
                                     break;
-                                case ENTITYTYPE.ENSUITE_POINT:
+                                case ENTITYTYPE.POINT:
                                     itemText = "Point";
                                     item.Appearance.Image = m_SelEntForm.m_EntityImageList.Images[5];
                                     break;

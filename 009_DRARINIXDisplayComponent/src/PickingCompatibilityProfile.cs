@@ -19,7 +19,7 @@ namespace DRARINIX.DisplayComponent
         protected override EsPoint GetMousePicked2DPoint(Point e)
         {
             int[] viewport = new int[4];
-            gl.GetIntegerv(gl.GL_VIEWPORT, viewport);
+            gl.GetIntegerv(gl._GL_VIEWPORT, viewport);
 
             // Window Y grows downward and the GL viewport origin is bottom-left, so Y is flipped.
             // With height 600, mouse Y 100 becomes 500.
@@ -30,7 +30,7 @@ namespace DRARINIX.DisplayComponent
         protected override void EndClipPlane()
         {
             // Only clip plane 0 is disabled here.
-            gl.Disable(gl.GL_CLIP_PLANE0);
+            gl.Disable(gl.CLIP_PLANE0);
         }
     }
 }

@@ -48,7 +48,7 @@ namespace DRARINIX.DisplayComponent
             CoreProfileUtility.BlendON();
             // With a length of 5, the two size values passed are 6 and 20.
             CoreProfileUtility.DrawArrowCoreProfile(transforms, shaderinput, point1, dir, true, 50, null, length + 1, length * 4);
-            CoreProfileUtility.BlendOFF((OpenTK.Graphics.OpenGL.DepthFunction)GL.LEQUAL);
+            CoreProfileUtility.BlendOFF(OpenTK.Graphics.OpenGL.DepthFunction.Lequal);
             GL.Enable(EnableCap.DepthTest);
         }
     }

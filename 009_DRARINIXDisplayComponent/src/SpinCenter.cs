@@ -41,10 +41,10 @@ namespace DRARINIX.DisplayComponent
                 return;
 
             // Asks the picker for only the first hit, so a single entity decides the spin point.
-            this.m_dispCtrl.PICK_TYPE = DisplayUtility.GlUtility.PICK_POSITION.PP_FIRST;
+            this.m_dispCtrl.PICK_TYPE = DisplayUtility.GlUtility.PICK_POSITION.APPROX;
 
             // DE6172 (upgrade). Get the operaion list from display control instead of operaion Manager
-            Picking pickObj = this.m_dispCtrl.m_OperationObjList[DRARINIXOperations.eWorldCenterSpin] as Picking;
+            Picking pickObj = this.m_dispCtrl.m_OperationObjList[DRARINIXOperations.SELECT] as Picking;
             if (pickObj != null)
             {
                 // Entity kinds the spin-center pick will accept; combined into one int mask for
@@ -71,10 +71,10 @@ namespace DRARINIX.DisplayComponent
             {
                 // Picking is reset to none and the select tool is restored before the handler is
                 // detached.
-                this.m_dispCtrl.PICK_TYPE = DisplayUtility.GlUtility.PICK_POSITION.PP_NONE;
+                this.m_dispCtrl.PICK_TYPE = DisplayUtility.GlUtility.PICK_POSITION.NONE;
 
                 // DE6172 (upgrade). Get the operaion list from display control instead of operaion Manager
-                Picking pickObj = this.m_dispCtrl.m_OperationObjList[DRARINIXOperations.eWorldCenterSpin] as Picking;
+                Picking pickObj = this.m_dispCtrl.m_OperationObjList[DRARINIXOperations.SELECT] as Picking;
 
                 this.m_dispCtrl.EnableSelectTool();
                 if (pickObj != null)

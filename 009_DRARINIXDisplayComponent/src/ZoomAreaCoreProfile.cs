@@ -85,7 +85,7 @@ namespace DRARINIX.DisplayComponent
                 mBandVBO.m_iIndexHandle = CoreProfileUtility.GenerateIndexBuffer(indices);
 
                 mBandVBO.m_iIndicesCount = indices.Count;
-                mBandVBO.bufferElementType = CoreProfileUtility.BufferDataType.LineStrip_Type;
+                mBandVBO.bufferElementType = CoreProfileUtility.BufferDataType.EdgeLineStrip;
 
                 mBandVAO = CoreProfileUtility.CreateVAO(mBandVBO);
             }

@@ -12,6 +12,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public UltraToolbarsDockArea()
         {
+            // Designer code gives the areas a transparent back colour.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Dock = DockStyle.Top;
             Height = 0;
         }

@@ -1,0 +1,75 @@
+namespace DRARINIX.CybeLor
+{
+    /// <summary>
+    /// A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [System.Diagnostics.DebuggerNonUserCode]
+    internal class Resource
+    {
+        private static System.Resources.ResourceManager resourceMan;
+
+        private static System.Globalization.CultureInfo resourceCulture;
+
+        internal Resource()
+        {
+        }
+
+        /// <summary>
+        /// Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new System.Resources.ResourceManager("DRARINIX.CybeLor.Resource", typeof(Resource).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        /// <summary>
+        /// Overrides the current thread's CurrentUICulture property for all
+        /// resource lookups using this strongly typed resource class.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static System.Globalization.CultureInfo Culture
+        {
+            get
+            {
+                return resourceCulture;
+            }
+            set
+            {
+                resourceCulture = value;
+            }
+        }
+
+        internal static System.Drawing.Bitmap Point
+        {
+            get
+            {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("Point", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap SheetBody
+        {
+            get
+            {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("SheetBody", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap SolidBody
+        {
+            get
+            {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("SolidBody", resourceCulture);
+            }
+        }
+    }
+}
