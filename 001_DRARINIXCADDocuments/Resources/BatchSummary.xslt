@@ -14,8 +14,8 @@
           </tr>
         </table>
         <p><font face="Segoe UI Light" size="3">
-          <xsl:value-of select="count(TranslationItems/ItemInfo[TranslationStatus='Success'])"/> file(s) of
-          <xsl:value-of select="count(TranslationItems/ItemInfo)"/> file(s) successfully translated.
+          <xsl:value-of select="concat(count(TranslationItems/ItemInfo[TranslationStatus='Success']), ' file(s) of ',
+                                       count(TranslationItems/ItemInfo), ' file(s) successfully translated.')"/>
         </font></p>
         <table width="1000" border="1" cellspacing="0" cellpadding="5">
           <tr bgcolor="lightblue">
