@@ -771,7 +771,7 @@ namespace DRARINIX.DisplayComponent
             double[] rotaxis = new double[3];
             GetCurrentTransformation(ref Xrgaxis, ref sndaxis, ref rotaxis);
             var dset = (EsTransfMatrix.CreateRotationAboutOrigin(rotaxis, iAngle * pAngle));
-            var csys = dset * curr;
+            var csys = curr * dset;
             curr = null;
             gl.LoadIdentity();
             gl.MultMatrixd(csys.MATRIX1D);

@@ -38,6 +38,9 @@ namespace Infragistics.Win.UltraWinToolbars
             ToolStripDropDownItem item = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
             ToolStripDropDown dropDown = new ToolStripDropDown();
             item.DropDown = dropDown;
+            // A placeholder lets the drop-down open (Mono opens a drop-down only when it has items); the control
+            // takes its place as it opens.
+            dropDown.Items.Add(new ToolStripMenuItem());
             dropDown.Opening += delegate (object sender, System.ComponentModel.CancelEventArgs e)
             {
                 PopupControlContainerTool root = (PopupControlContainerTool)Root;
@@ -47,12 +50,12 @@ namespace Infragistics.Win.UltraWinToolbars
                     return;
                 }
                 Control popupControl = Control;
-                dropDown.Items.Clear();
                 if (popupControl == null)
                 {
                     e.Cancel = true;
                     return;
                 }
+                dropDown.Items.Clear();
                 if (popupControl.Parent != null)
                     popupControl.Parent.Controls.Remove(popupControl);
                 popupControl.Visible = true;
