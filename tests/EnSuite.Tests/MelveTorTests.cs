@@ -78,7 +78,7 @@ namespace EnSuite.Tests
             Assert.Equal(TESSELATIONSTRIPTYPE.TRISTRIP, strip.GetTesselationStripType());
             int indices = 0;
             strip.GetVertexIndicesCount(&indices);
-            Assert.Equal(12, indices);
+            Assert.Equal(21, indices); // the four facets in one strip, joined by degenerate triangles
             DRARINIXColor color = faceSet.GetColor();
             Assert.Equal(new[] { 0.75, 0.75, 0.75 }, new[] { color.Red, color.Green, color.Blue });
             BoundingBox box = faceSet.GetBoundingBox();

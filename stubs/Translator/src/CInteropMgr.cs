@@ -221,7 +221,9 @@ namespace DraveTia
         {
             int n = solid.Triangles.Count * 3;
             float[] vertices = new float[n * 3], normals = new float[n * 3];
-            int[] indices = new int[n];
+            // The facets go into one triangle strip, joined by degenerate triangles; each facet
+            // starts at an even place so that it keeps its winding.
+            List<int> strip = new List<int>(n * 2);
             BoundingBox box = new BoundingBox { XMin = double.MaxValue, YMin = double.MaxValue, ZMin = double.MaxValue, XMax = double.MinValue, YMax = double.MinValue, ZMax = double.MinValue };
             double area = 0, volume = 0;
             for (int t = 0; t < solid.Triangles.Count; t++)
@@ -236,11 +238,18 @@ namespace DraveTia
                         vertices[at + k] = tri[3 + 3 * v + k];
                         normals[at + k] = normal[k];
                     }
-                    indices[3 * t + v] = 3 * t + v;
                     box.XMin = Math.Min(box.XMin, vertices[at]); box.XMax = Math.Max(box.XMax, vertices[at]);
                     box.YMin = Math.Min(box.YMin, vertices[at + 1]); box.YMax = Math.Max(box.YMax, vertices[at + 1]);
                     box.ZMin = Math.Min(box.ZMin, vertices[at + 2]); box.ZMax = Math.Max(box.ZMax, vertices[at + 2]);
                 }
+                if (t > 0)
+                {
+                    strip.Add(strip[strip.Count - 1]);
+                    strip.Add(3 * t);
+                    if (strip.Count % 2 == 1)
+                        strip.Add(3 * t);
+                }
+                strip.Add(3 * t); strip.Add(3 * t + 1); strip.Add(3 * t + 2);
                 double ax = tri[6] - tri[3], ay = tri[7] - tri[4], az = tri[8] - tri[5];
                 double bx = tri[9] - tri[3], by = tri[10] - tri[4], bz = tri[11] - tri[5];
                 double cx = ay * bz - az * by, cy = az * bx - ax * bz, cz = ax * by - ay * bx;
@@ -253,8 +262,9 @@ namespace DraveTia
             DRARINIXColor grey = new DRARINIXColor { Red = 0.75, Green = 0.75, Blue = 0.75 };
             if (shape != null)
             {
+                int[] indices = strip.ToArray();
                 fixed (int* i = indices)
-                    shape.SetStripIndices(n, i, n, i);
+                    shape.SetStripIndices(indices.Length, i, indices.Length, i);
                 shape.SetColor(grey);
             }
             tess.SetColor(grey);
@@ -388,12 +398,17 @@ namespace DraveTia
                     int* i = pi, ni = pni;
                     shape.GetStripIndices(ref i, ref ni);
                 }
-                for (int t = 0; t + 2 < nIndices; t += 3)
+                // A triangle strip: every three neighbours make a facet, every second one turned
+                // back to keep the winding; the degenerate ones that join the strips are skipped.
+                for (int t = 0; t + 2 < nIndices; t++)
                 {
+                    int[] corner = t % 2 == 0 ? new[] { indices[t], indices[t + 1], indices[t + 2] } : new[] { indices[t + 1], indices[t], indices[t + 2] };
+                    if (corner[0] == corner[1] || corner[1] == corner[2] || corner[0] == corner[2])
+                        continue;
                     float[] tri = new float[12];
                     for (int c = 0; c < 3; c++)
                         for (int k = 0; k < 3; k++)
-                            tri[3 + 3 * c + k] = vertices[indices[t + c] * 3 + k];
+                            tri[3 + 3 * c + k] = vertices[corner[c] * 3 + k];
                     float[] normal = t < nNormalIndices && normalIndices[t] < nNormals ? new[] { normals[normalIndices[t] * 3], normals[normalIndices[t] * 3 + 1], normals[normalIndices[t] * 3 + 2] } : StlMesh.Normal(tri, 3);
                     Array.Copy(normal, tri, 3);
                     solid.Triangles.Add(tri);
