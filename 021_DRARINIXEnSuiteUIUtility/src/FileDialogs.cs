@@ -323,7 +323,7 @@ namespace DRARINIX.EnSuiteUIUtility
         /// <summary>The name offered in a save dialog: the given name without characters a file name cannot hold.</summary>
         public static string GetDefaultSaveFileName(string name)
         {
-            return RemoveInvalidCharacters(name);
+            return RemoveInvalidCharacters(Path.GetFileNameWithoutExtension(name));
         }
 
         /// <summary>Removes the characters a file name cannot hold (keeps directory separators of a path).</summary>

@@ -34,7 +34,7 @@ void main()
                                Texel(InstancePropTexture, first + 8), Texel(InstancePropTexture, first + 12));
     vec4 position = instanceMatrix * vec4(in_position, 1.0);
     gl_Position = MVPMatrix * position;
-    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, position) : 1.0;
+    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, gl_Position) : 1.0;
 
     vec4 pickBytes;
     if (PickType == 1.0)

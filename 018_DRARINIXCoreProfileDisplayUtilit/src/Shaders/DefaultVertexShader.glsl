@@ -30,7 +30,7 @@ void main()
     vec4 instanceColor = InstanceTexel(first + 16);
     vec4 position = instanceMatrix * vec4(in_position, 1.0);
     gl_Position = MVPMatrix * position;
-    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, position) : 1.0;
+    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, gl_Position) : 1.0;
     v_Normal = mat3(NormalMatrix) * mat3(instanceMatrix) * in_normal;
 
     v_Color = in_VertexColor;

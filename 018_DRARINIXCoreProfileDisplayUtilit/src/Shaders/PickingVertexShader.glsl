@@ -24,7 +24,7 @@ void main()
     mat4 instanceMatrix = mat4(InstanceTexel(first), InstanceTexel(first + 4), InstanceTexel(first + 8), InstanceTexel(first + 12));
     vec4 position = instanceMatrix * vec4(in_position, 1.0);
     gl_Position = MVPMatrix * position;
-    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, position) : 1.0;
+    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, gl_Position) : 1.0;
     v_EntityId = in_entityId;
     v_Instance = gl_InstanceID;
 }

@@ -17,7 +17,7 @@ void main()
 {
     vec4 position = CumulativeMatrix * vec4(in_position, 1.0);
     gl_Position = MVPMatrix * position;
-    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, position) : 1.0;
+    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, gl_Position) : 1.0;
     v_Normal = mat3(NormalMatrix) * mat3(CumulativeMatrix) * in_normal;
     v_Color = in_VertexColor;
     if (DocumentColor.r >= 0.0)

@@ -9,5 +9,5 @@ void main()
 {
     vec4 position = vec4(in_position, 1.0);
     gl_Position = MVPMatrix * position;
-    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, position) : 1.0;
+    gl_ClipDistance[0] = EnableClipping > 0.0 ? dot(PlaneCoefficient, gl_Position) : 1.0;
 }
