@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
+using Xunit;
+
+namespace EnSuite.Tests
+{
+    public class EnSuiteProgramTests
+    {
+        // The program starts into its main window and the login its session licence asks for (the login service
+        // refuses, so no licence); the window tools that need no licence work: the start page closes and opens
+        // again, About shows, Exit ends the application.
+        [Fact]
+        public void ProgramStartsIntoTheMainWindowAndItsWindowToolsWork()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ensuite-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                // The application finds its pieces beside its program, so the driver program runs among them.
+                Process.Start("sh", "-c \"ln -s '" + Programs.Bin + "'/* '" + dir + "'/\"").WaitForExit();
+                File.Copy(typeof(EnSuiteDriver).Assembly.Location, Path.Combine(dir, "EnSuite.Tests.dll"));
+                WriteDriverProgram(dir);
+                var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "EnSuiteDriver.exe") + "\"")
+                {
+                    UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = dir
+                };
+                psi.EnvironmentVariables["HOME"] = dir;
+                psi.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(dir, "config");
+                psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "registry");
+                string output;
+                using (Process process = Process.Start(psi))
+                {
+                    process.ErrorDataReceived += delegate { };
+                    process.BeginErrorReadLine();
+                    output = process.StandardOutput.ReadToEnd();
+                    Assert.True(process.WaitForExit(120000), "the application did not end");
+                }
+
+                string[] lines = output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.True(lines.Length >= 9, output);
+                Assert.Equal("dialog DRARINIXLoginWizard: Login to EnSuite", lines[0]);
+                Assert.StartsWith("main: EnSuite (Build 20210601)", lines[1]);
+                Assert.Contains("tabs: Home,Configure,Window,Help;", lines[1]);
+                Assert.EndsWith("documents: 1 Start Page", lines[1]);
+                Assert.Equal("click Close", lines[2]);
+                Assert.EndsWith("documents: ", lines[3]);
+                Assert.Equal("click Start Page", lines[4]);
+                Assert.EndsWith("documents: 1 Start Page", lines[5]);
+                Assert.Equal("click About EnSuite", lines[6]);
+                Assert.Equal("dialog AboutApplication: About EnSuite", lines[7]);
+                Assert.Equal("click Exit", lines[8]);
+                Assert.Equal("exited", lines[lines.Length - 1]);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // A program whose Main runs EnSuiteDriver.Run.
+        private static void WriteDriverProgram(string dir)
+        {
+            var name = new AssemblyName("EnSuiteDriver");
+            AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, dir);
+            ModuleBuilder module = assembly.DefineDynamicModule("EnSuiteDriver", "EnSuiteDriver.exe");
+            TypeBuilder program = module.DefineType("Program", TypeAttributes.Class | TypeAttributes.Abstract | TypeAttributes.Sealed);
+            MethodBuilder main = program.DefineMethod("Main", MethodAttributes.Static | MethodAttributes.Private, typeof(int), Type.EmptyTypes);
+            main.SetCustomAttribute(new CustomAttributeBuilder(typeof(STAThreadAttribute).GetConstructor(Type.EmptyTypes), new object[0]));
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Call, typeof(EnSuiteDriver).GetMethod("Run"));
+            il.Emit(OpCodes.Ret);
+            program.CreateType();
+            assembly.SetEntryPoint(main, PEFileKinds.WindowApplication);
+            assembly.Save("EnSuiteDriver.exe");
+        }
+    }
+}
