@@ -109,8 +109,14 @@ namespace DRARINIX.CCECADFeatures
             gl.Disable(gl.GL_CULL_FACE);
             gl.Begin(gl._GL_TRIANGLES);
             for (int i = 0; i < m_FacetVertexCount; i++)
+            {
+                // Lit facets take their colour from the material.
+                int at = i * 9;
+                gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, new float[] { m_Vertices[at + 6], m_Vertices[at + 7], m_Vertices[at + 8], 1.0f });
                 Vertex(i);
+            }
             gl.End();
+            gl.Materialfv(gl._GL_FRONT_AND_BACK, gl.AMBIENT_AND_DIFFUSE, new float[] { 0.8f, 0.8f, 0.8f, 1.0f });
             GlUtility.LightsOFF();
             gl.PointSize(3.0f);
             gl.Begin(gl._GL_POINTS);

@@ -76,6 +76,11 @@ namespace DRARINIX.CCECADFeatures
             m_ResultNodes.Add(CreateResult(firstName, display, firstFacets, firstPoints, secondFacets, secondPoints, tolerance, FirstColor, FirstOnlyColor));
             m_ResultNodes.Add(CreateResult(secondName, display, secondFacets, secondPoints, firstFacets, firstPoints, tolerance, SecondColor, SecondOnlyColor));
 
+            // The core profile view draws its display nodes after the model's render pass, which needs the
+            // view's renderer: the compare renderer of the first model.
+            CoreProfileGLControl coreProfileDisplay = display as CoreProfileGLControl;
+            if (coreProfileDisplay != null)
+                coreProfileDisplay.CreateGLOperationsObject(m_FirstDocument.GetTree().Nodes[0] as FileItemNode, m_FirstDocument.CADDOCUMENTSUBTYPE);
             foreach (CompareResultNode node in m_ResultNodes)
                 display.m_DisplayNodes.Add(node);
             display.NEED_DRAW_DISPLAY_NODES = true;
@@ -191,7 +196,8 @@ namespace DRARINIX.CCECADFeatures
         }
 
         /// <summary>
-        /// The triangles of a tessellated node: each strip of triangles lists three vertex indices a triangle.
+        /// The triangles of a tessellated node: each triangle strip's indices give one triangle for every three
+        /// in a row; the degenerate ones that join strips are left out.
         /// </summary>
         private static unsafe void AddTessellation(ITesselationItemNode tessellation, double[,] transformation, List<double[]> facets)
         {
@@ -218,8 +224,10 @@ namespace DRARINIX.CCECADFeatures
                     int* i = pi, ni = pni;
                     shape.GetStripIndices(ref i, ref ni);
                 }
-                for (int t = 0; t + 2 < nIndices; t += 3)
+                for (int t = 0; t + 2 < nIndices; t++)
                 {
+                    if (indices[t] == indices[t + 1] || indices[t + 1] == indices[t + 2] || indices[t] == indices[t + 2])
+                        continue;
                     double[] facet = new double[9];
                     for (int c = 0; c < 3; c++)
                     {
