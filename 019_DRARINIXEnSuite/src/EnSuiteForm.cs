@@ -889,7 +889,11 @@ namespace DRARINIX.EnSuite
             {
                 object[] argList = new object[2];
                 argList[0] = strFileNames;
-                argList[1] = toFolderName;
+                // The batch takes the type of the files (its input type filter); the folder reaches it through
+                // the batch settings it starts with.
+                argList[1] = DRARINIX.EnSuiteUIUtility.FileDialogs.GetInputFileFilterName(strFileNames[0]);
+                BatchSettings.m_BatchSettings.outputFolderOptions.FolderPath = toFolderName;
+                BatchSettings.m_BatchSettings.outputFolderOptions.bSameAsInputFolderPath = false;
                 short eDocType = DRARINIX.EnSuiteUIUtility.DOCUMENTTYPE.BATCH;
                 IDocument newDoc = null;
                 newDoc = GetApplicationObject().CreateDocument(eDocType, argList);
