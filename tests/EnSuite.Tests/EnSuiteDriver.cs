@@ -9,7 +9,7 @@ namespace EnSuite.Tests
 {
     // Runs in a process of its own whose program sits among the program's files, as the application looks for
     // its pieces beside the program: starts the application as its Main does, closes each dialog it shows, clicks
-    // ribbon tools and prints what it sees.
+    // ribbon tools and prints what it sees, each line after "> ".
     public static class EnSuiteDriver
     {
         public static int Run()
@@ -27,7 +27,7 @@ namespace EnSuite.Tests
                 {
                     if (form.Modal && form.Visible)
                     {
-                        Console.WriteLine("dialog " + form.GetType().Name + ": " + form.Text);
+                        Console.WriteLine("> dialog " + form.GetType().Name + ": " + form.Text);
                         form.BeginInvoke((Action)form.Close);
                         return;
                     }
@@ -44,20 +44,20 @@ namespace EnSuite.Tests
                     var documents = new List<string>();
                     foreach (IDocument document in application.GetDocumentsList())
                         documents.Add(document.GetDocumentType() + " " + document.DocumentName);
-                    Console.WriteLine("main: " + main.Text + "; tabs: " + string.Join(",", tabs) + "; documents: " + string.Join(",", documents));
+                    Console.WriteLine("> main: " + main.Text + "; tabs: " + string.Join(",", tabs) + "; documents: " + string.Join(",", documents));
                     return;
                 }
                 string[] tool = step.Split(':');
                 application.ApplicationMenu.Ribbon.SelectedTab = application.ApplicationMenu.Ribbon.Tabs[tool[0]];
                 Application.DoEvents();
                 ToolStripItem item = Find(main, tool[1]);
-                Console.WriteLine("click " + tool[1] + (item == null ? ": not found" : ""));
+                Console.WriteLine("> click " + tool[1] + (item == null ? ": not found" : ""));
                 if (item != null)
                     main.BeginInvoke((Action)item.PerformClick);
             };
             timer.Start();
             application.RunApplication();
-            Console.WriteLine("exited");
+            Console.WriteLine("> exited");
             return 0;
         }
 

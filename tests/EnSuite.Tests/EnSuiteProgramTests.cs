@@ -39,7 +39,11 @@ namespace EnSuite.Tests
                     Assert.True(process.WaitForExit(120000), "the application did not end");
                 }
 
-                string[] lines = output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                var driverLines = new System.Collections.Generic.List<string>();
+                foreach (string line in output.Split('\n'))
+                    if (line.StartsWith("> "))
+                        driverLines.Add(line.Substring(2));
+                string[] lines = driverLines.ToArray();
                 Assert.True(lines.Length >= 9, output);
                 Assert.Equal("dialog DRARINIXLoginWizard: Login to EnSuite", lines[0]);
                 Assert.StartsWith("main: EnSuite (Build 20210601)", lines[1]);
