@@ -1475,8 +1475,8 @@ namespace DRARINIX.CybeLor
                     faceColor = new UnifiedInterop.DRARINIXColor { Red = color.R / 255.0, Green = color.G / 255.0, Blue = color.B / 255.0 };
                 foreach (int key in face.Value)
                 {
-                    int[] vertexIndices = nodesMap[key].ToArray();
-                    int[] normalIndices = normalsMap[key].ToArray();
+                    int[] vertexIndices = ToTriangleStrip(nodesMap[key]);
+                    int[] normalIndices = ToTriangleStrip(normalsMap[key]);
                     UnifiedInterop.ITesselationShape shape = TessBodyItemNode.CreateNewShapeNode(UnifiedInterop.TESSELATIONSTRIPTYPE.TRISTRIP);
                     if (shape == null)
                         return 1;
@@ -1507,6 +1507,29 @@ namespace DRARINIX.CybeLor
             TessBodyItemNode.SetBoundingBox(new UnifiedInterop.BoundingBox { XMin = box.xmin, YMin = box.ymin, ZMin = box.zmin, XMax = box.xmax, YMax = box.ymax, ZMax = box.zmax });
             TessBodyItemNode.SetColor(bodyColor);
             return 0;
+        }
+
+        /// <summary>
+        /// The facets (three corners each) as one triangle strip, as the tree draws TRISTRIP shapes: joined by
+        /// degenerate triangles, each facet starting at an even place so that it keeps its winding.
+        /// </summary>
+        private static int[] ToTriangleStrip(List<int> corners)
+        {
+            List<int> strip = new List<int>(corners.Count * 2);
+            for (int t = 0; t + 2 < corners.Count; t += 3)
+            {
+                if (t > 0)
+                {
+                    strip.Add(strip[strip.Count - 1]);
+                    strip.Add(corners[t]);
+                    if (strip.Count % 2 == 1)
+                        strip.Add(corners[t]);
+                }
+                strip.Add(corners[t]);
+                strip.Add(corners[t + 1]);
+                strip.Add(corners[t + 2]);
+            }
+            return strip.ToArray();
         }
 
         public override void SetNodeBoundingBox(Box3D box)
