@@ -231,6 +231,15 @@ namespace DRARINIX.CADDocuments
                 return;
             }
 
+            ShowWPFPropertyInfoDlg(treeNode);
+        }
+
+        /// <summary>
+        /// The WPF properties window, in a method of its own: the WinForms path does not load the WPF
+        /// assemblies (which Mono does not have).
+        /// </summary>
+        private void ShowWPFPropertyInfoDlg(DRARINIXTreeNode treeNode)
+        {
             WPFProperties wpfPropWin = new WPFProperties(treeNode, this);
 
             ((Control)DisplayControl).Controls.Add(wpfPropWin);
