@@ -3,21 +3,20 @@ namespace DRARINIX.DocumentManager
     /// <summary>
     /// The licence wizard pages of the licence component (RenlaNor). A page sends its number, as
     /// text, in slot 0 of its string array; the values are the component's page numbers. The
-    /// pages from ActiveLicense on are pages the component does not send.
+    /// pages from SubscriptionActiveLicenseIssue on are pages the component does not send.
     /// </summary>
     public enum LICENSEWIZARDTABNAME
     {
         ActiveDemoLicense = 0,
         ActiveInterimLicense = 1,
         ActiveSubscriptionLicense = 2,
-        SubscriptionActiveLicenseIssue = 3,
+        ActiveLicense = 3,
         SubscriptionActive = 4,
         ConnectionFailure = 5,
         DemoLicenseExpired = 6,
         InterimLicenseExpired = 7,
         SubscriptionLicenseExpired = 8,
         ProductRegistration = 9,
-        SubscriptionNotFound = 10,
         NotifyError = 11,
         LicenseNotification = 13,
         LicenseRenew = 15,
@@ -37,7 +36,8 @@ namespace DRARINIX.DocumentManager
         ConfirmRequestForLicenseMove = 35,
         RequestCompletedForTroubleShoot = 36,
         TamperKeySupportRequest = 37,
-        ActiveLicense = 38,
+        SubscriptionActiveLicenseIssue = 38,
+        SubscriptionNotFound,
         NewOrExistingUser,
         QuoteAndContact,
         InvalidRegID,

@@ -242,6 +242,35 @@ namespace DRARINIX.DocumentManager
 		}
 
 		/// <summary>
+		/// Starts the document's job once it belongs to the application: the download job of the update list
+		/// is created and followed, and the components are downloaded while the highlights of the one being
+		/// downloaded are shown in turn. With nothing to download, only the uninstall is prepared.
+		/// </summary>
+		public override bool PreProcessDocument()
+		{
+			UpdateComponent = new DRARINIXUpdate();
+			UpdateComponent.JobRetreived += new DRARINIXUpdate.JobRetreivedHandler(UpdateComponent_JobRetreived);
+			UpdateComponent.DownloadOverEvent += new DRARINIXUpdate.DownloadOverHandler(UpdateComponent_DownloadOverEvent);
+			UpdateComponent.DownloadProgressEvent += new DRARINIXUpdate.DownloadProgressHandler(UpdateComponent_DownloadProgressEvent);
+			UpdateComponent.ServerConnectionEvent += new DRARINIXUpdate.ServerConnectionHandler(UpdateComponent_ServerConnectionEvent);
+			if(m_UpdateList == null)
+				m_UpdateList = new ArrayList();
+			// The list is downloaded from its end (DownloadLatestMsis reverses it), so the highlights are
+			// numbered in that order.
+			m_HighlightsFilesList = new Dictionary<int, ArrayList>();
+			for(int i = 0; i < m_UpdateList.Count; i++)
+				m_HighlightsFilesList[i] = ((SUpdateDetails)m_UpdateList[m_UpdateList.Count - 1 - i]).m_HighlightsList ?? new ArrayList();
+			if(m_UpdateList.Count == 0)
+			{
+				m_UninstallTimer.Enabled = true;
+				return true;
+			}
+			m_HighlightsTimer.Enabled = true;
+			DownloadLatestMsis();
+			return true;
+		}
+
+		/// <summary>
 		/// Closing the document stops its timers and cancels a download job that has not finished.
 		/// </summary>
 		private void UpdateDocument_Closing(object sender, CancelEventArgs e)
