@@ -136,7 +136,7 @@ namespace DraveTia
                 ITreeNode root = (ITreeNode)rootNode;
                 rootNode.SetIsAssembly(0);
                 AddProperty(root, PROPERTY.NAME, Path.GetFileName(file));
-                AddProperty(root, PROPERTY.LOCATION, Path.GetDirectoryName(Path.GetFullPath(file)));
+                AddProperty(root, PROPERTY.LOCATION, Path.GetFullPath(file));
                 AddProperty(root, PROPERTY.SIZE, new FileInfo(file).Length.ToString());
                 AddProperty(root, PROPERTY.UNITS, UnitName(m_FileUnit));
                 fixed (byte* unit = Utf8(UnitName(m_FileUnit)))
