@@ -60,21 +60,19 @@ namespace WelvoZo
                             if (nCustCompFlag.Length != 0)
                             {
                                 strPath = System.Windows.Forms.Application.StartupPath;
-                                strPath += @"\";
+                                strPath += Path.DirectorySeparatorChar;
                             }
                             else
                             {
                                 strPath = System.IO.Path.GetTempPath();
-                                // GetTempPath already ends with a separator, so the path gets a
-                                // doubled backslash, which Windows accepts.
-                                strPath = strPath + "\\" + Path.GetFileNameWithoutExtension(zipFilePath) + "\\"; ;
+                                strPath = Path.Combine(strPath, Path.GetFileNameWithoutExtension(zipFilePath)) + Path.DirectorySeparatorChar;
                             }
 
                             directoryName = strPath + directoryName;
 
                             if (directoryName.Length > 0)
                             {
-                                sPath = directoryName + "\\" + fileName;
+                                sPath = Path.Combine(directoryName, fileName);
                             }
                             else
                             {
@@ -167,19 +165,19 @@ namespace WelvoZo
                             if (nCustCompFlag.Length != 0)
                             {
                                 strPath = System.Windows.Forms.Application.StartupPath;
-                                strPath += @"\";
+                                strPath += Path.DirectorySeparatorChar;
                             }
                             else
                             {
                                 strPath = System.IO.Path.GetTempPath();
-                                strPath = strPath + "\\" + Path.GetFileNameWithoutExtension(zipFilePath) + "\\"; ;
+                                strPath = Path.Combine(strPath, Path.GetFileNameWithoutExtension(zipFilePath)) + Path.DirectorySeparatorChar;
                             }
 
                             directoryName = strPath + directoryName;
 
                             if (directoryName.Length > 0)
                             {
-                                sPath = directoryName + "\\" + fileName;
+                                sPath = Path.Combine(directoryName, fileName);
                             }
                             else
                             {

@@ -476,7 +476,7 @@ namespace WelvoZo
 			for(int i=0;i<MsiFilepathArrayList.Count;i++)
 			{
 				SInstallDetails fileDetail =  (SInstallDetails)MsiFilepathArrayList[i];
-				string updtateDir=Path.Combine(Application.StartupPath,"Update")+"\\"+Path.GetFileName(fileDetail.m_InstallationFilePath);
+				string updtateDir=Path.Combine(Application.StartupPath,"Update",Path.GetFileName(fileDetail.m_InstallationFilePath));
 				if(System.IO.File.Exists(updtateDir))
 				{
 					System.IO.File.Copy(updtateDir,fileDetail.m_InstallationFilePath,true);
