@@ -1418,7 +1418,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     /// Set View based upon the picked up CSys Non Standard Views
     /// </summary>
     /// <param name="pickedFace"></param>
-    public void SetNonStandardViews(DiceEntity pickedFace)
+    public override void SetNonStandardViews(DiceEntity pickedFace)
     {    
         HandleCSysDicePickForNonStdView(pickedFace);
         FitWindow();

@@ -940,7 +940,7 @@ namespace DRARINIX.DisplayComponent
             RemoveModelViewMatrixTranslation();
         }
 
-        public void SetNonStandardViews(DiceEntity pickedFace)
+        public override void SetNonStandardViews(DiceEntity pickedFace)
         {
         }
         /// <summary>

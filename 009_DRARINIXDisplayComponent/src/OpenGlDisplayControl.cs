@@ -685,6 +685,13 @@ namespace DRARINIX.DisplayComponent
         }
 
         /// <summary>
+        /// Turns the view to a face, edge or corner of the navigation cube.
+        /// </summary>
+        public virtual void SetNonStandardViews(DiceEntity pickedFace)
+        {
+        }
+
+        /// <summary>
         /// The world direction that a front view direction of the settings names.
         /// </summary>
         private static double[] GetDirectionVector(FRONT_VIEW_DIRECTIONS direction)
