@@ -37,6 +37,13 @@ namespace Infragistics.Win.UltraWinEditors
 
         public EditorButtonsCollection ButtonsRight { get { return buttonsRight; } }
 
+        /// <summary>A text box has no transparency: a transparent back colour leaves it in the window colour.</summary>
+        public override Color BackColor
+        {
+            get { return base.BackColor; }
+            set { base.BackColor = value.A < 255 ? SystemColors.Window : value; }
+        }
+
         public EmbeddableEditorBase Editor { get { return editor; } }
 
         public UIElement UIElement

@@ -68,8 +68,14 @@ namespace Infragistics.Win.UltraWinGrid
             get { return dataSource; }
             set
             {
+                IBindingList bound = list as IBindingList;
+                if (bound != null)
+                    bound.ListChanged -= OnListChanged;
                 dataSource = value;
                 list = ListOf(value);
+                bound = list as IBindingList;
+                if (bound != null)
+                    bound.ListChanged += OnListChanged;
                 rows.Reset();
                 displayLayout.Bands[0].BindColumns(list);
                 InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(displayLayout));
@@ -79,6 +85,15 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         internal IList List { get { return list; } }
+
+        /// <summary>A field added to the bound data later (a table column) becomes a column of the band.</summary>
+        private void OnListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.PropertyDescriptorAdded)
+                return;
+            displayLayout.Bands[0].BindColumns(list);
+            ApplyLayout();
+        }
 
         private static IList ListOf(object source)
         {

@@ -60,7 +60,13 @@ namespace Infragistics.Win.UltraWinGrid
             set { cellAppearance = value; ApplyToView(); }
         }
 
-        public Appearance CellButtonAppearance { get; set; }
+        private Appearance cellButtonAppearance;
+
+        public Appearance CellButtonAppearance
+        {
+            get { return cellButtonAppearance ?? (cellButtonAppearance = new Appearance()); }
+            set { cellButtonAppearance = value; }
+        }
 
         public ColumnStyle Style { get; set; }
 

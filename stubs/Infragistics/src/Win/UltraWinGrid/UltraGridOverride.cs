@@ -15,7 +15,13 @@ namespace Infragistics.Win.UltraWinGrid
 
         public Appearance RowSelectorAppearance { get; set; }
 
-        public Appearance CellButtonAppearance { get; set; }
+        private Appearance cellButtonAppearance;
+
+        public Appearance CellButtonAppearance
+        {
+            get { return cellButtonAppearance ?? (cellButtonAppearance = new Appearance()); }
+            set { cellButtonAppearance = value; }
+        }
 
         public UIElementButtonStyle ButtonStyle { get; set; }
 
