@@ -1972,7 +1972,9 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
     private void ProcessGeometryCoreProfile()
     {
-     
+        // The view is painted while its document is still being built, before it has a renderer.
+        if (RenderOperationObj == null)
+            return;
         RenderOperationObj.ActiveShader = m_ModelShader;
 
         m_ModelShader.ActivateProgram();

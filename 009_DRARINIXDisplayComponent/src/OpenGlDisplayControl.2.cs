@@ -425,6 +425,15 @@ namespace DRARINIX.DisplayComponent
 
         #region SpinCenter
 
+        /// <summary>
+        /// While the spin-centre tool is on, the node chosen in the tree becomes the spin centre.
+        /// </summary>
+        public void SelectSpinCenterFromTree(DRARINIXTreeNode node)
+        {
+            if (m_SpinCenterObj != null)
+                m_SpinCenterObj.OnItemSelectedFromTree(node);
+        }
+
         public void EndSpinCenterOperation()
         {
             // Does nothing when no spin-centre operation is active, so a second call has no

@@ -586,8 +586,8 @@ namespace DRARINIX.DisplayComponent
 
         public virtual void SetUIProperties()
         {
-            // Default layout: AS_IS shading, filling the parent, with the camera toolbar shown.
-            DisplayType = ShadeMode.ESSMT_AS_IS;
+            // Default layout: shaded, filling the parent, with the camera toolbar shown.
+            DisplayType = ShadeMode.Shaded;
             this.Dock = DockStyle.Fill;
             this.Location = new System.Drawing.Point(2, 2);
             this.Name = "m_displayCtrl";

@@ -406,9 +406,11 @@ namespace DRARINIX.CoreProfileDisplayUtility
       {
         ItemObjectGLDataInfo glData = kV.Value;
 
-        // Indexes the dictionary directly, so every object is expected to have a point cloud
-        // entry; a missing key throws KeyNotFoundException.
-        foreach (VaoDetails vaoHandle in glData.NodeVao[ENTITYTYPE.ENT_POINT_CLOUD])
+        // Objects without point cloud data (the file node's) have no entry.
+        List<VaoDetails> cloudVaos;
+        if (!glData.NodeVao.TryGetValue(ENTITYTYPE.ENT_POINT_CLOUD, out cloudVaos))
+          continue;
+        foreach (VaoDetails vaoHandle in cloudVaos)
         {
           if (vaoHandle.bufferElementType != BufferDataType.Point_Cloud)
             continue;

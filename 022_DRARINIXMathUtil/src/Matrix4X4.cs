@@ -16,6 +16,9 @@ namespace DRARINIX.MathUtil
         /// </summary>
         public static void Product(double[,] a, double[,] b, ref double[,] result)
         {
+            // A node without a matrix (a root file node's cumulative one) stands where it is.
+            a = a ?? new EsTransfMatrix().MATRIX;
+            b = b ?? new EsTransfMatrix().MATRIX;
             double[,] r = new double[4, 4];
             for (int i = 0; i < 4; i++)
                 for (int j = 0; j < 4; j++)
