@@ -202,7 +202,7 @@ namespace DRARINIX.DocumentManager
         {
             sFileName = sFileName.Replace(" ", "");
 
-            string sFullPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath + "\\installertemp", sFileName);
+            string sFullPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "installertemp", sFileName);
 
             if (System.IO.File.Exists(sFullPath))
             {

@@ -122,7 +122,7 @@ namespace DRARINIX.DocumentManager
                 this.m_strMasterURLPath = m_pMainApp.GetApplicationMasterXmlUrlPath();
                 this.m_strStateInfoURLPath = m_pMainApp.GetApplicationStateInfoXmlUrlPath();
 
-                // Add/Remove downloads go to "installertemp" and updates go to "update" under the
+                // Add/Remove downloads go to "installertemp" and updates go to "Update" under the
                 // startup folder. ClearFilesForMajorUpdateFails looks for leftovers in the same
                 // "installertemp" folder.
                 string strDownloadPath = "";
@@ -132,7 +132,7 @@ namespace DRARINIX.DocumentManager
                 }
                 else
                 {
-                    strDownloadPath += Path.Combine(Application.StartupPath, "update");
+                    strDownloadPath += Path.Combine(Application.StartupPath, "Update");
                 }
 
                 // The check worker's completion handler runs on the UI thread, so it can switch
@@ -1035,7 +1035,7 @@ namespace DRARINIX.DocumentManager
 
             string sMasterURLPath = ((ApplicationBase)m_pMainApp).GetApplicationMasterXmlUrlPath();
 
-            string strDownloadPath = System.IO.Path.Combine(Application.StartupPath + "\\Update", "master.xml");
+            string strDownloadPath = System.IO.Path.Combine(Application.StartupPath, "Update", "master.xml");
             DeleteFile(strDownloadPath);
             DownloaderHTTP UpdateDownloadObj = new DownloaderHTTP(strDownloadPath, sMasterURLPath);
             UPDATE_MESSAGE_NEW iRetVal = UpdateDownloadObj.StartDownload();
@@ -1766,7 +1766,7 @@ namespace DRARINIX.DocumentManager
         private void drarinixBtnDownload_Click(object sender, EventArgs e)
         {
             const string MASTER_XML = "master.xml";
-            string sMasterDownloadPath = Path.Combine(Application.StartupPath + "\\Update", MASTER_XML);
+            string sMasterDownloadPath = Path.Combine(Application.StartupPath, "Update", MASTER_XML);
 
             //Delete the local file if it exists.
             DeleteFile(sMasterDownloadPath);
@@ -2113,7 +2113,7 @@ namespace DRARINIX.DocumentManager
         {
             if (((ApplicationBase)m_pMainApp).IsAppFromCmdLineForMajUpdate)
             {
-                string DownloadedCustomComp = Path.Combine(Application.StartupPath + "\\installertemp", ((ApplicationBase)m_pMainApp).GetCustomComponentName().Replace(" ", ""));
+                string DownloadedCustomComp = Path.Combine(Application.StartupPath, "installertemp", ((ApplicationBase)m_pMainApp).GetCustomComponentName().Replace(" ", ""));
                 if (System.IO.File.Exists(DownloadedCustomComp))
                 {
                     System.IO.File.Delete(DownloadedCustomComp);

@@ -730,13 +730,14 @@ namespace DRARINIX.DocumentManager
         }
 
         /// <summary>
-        /// The process name must match the executable name without its extension.
+        /// The process name must match the executable name without its extension. Under Mono a program the
+        /// runtime runs goes by the runtime's name, so the installer this window started counts as well.
         /// </summary>
         bool IsWelvoZoerRunning()
         {
             //process name and executable name should be same
             Process[] processes = Process.GetProcessesByName("WelvoZo");
-            if (processes.Length != 0)
+            if (processes.Length != 0 || (m_WelvoZoProcess != null && !m_WelvoZoProcess.HasExited))
             {
                 return true;
             }
@@ -761,7 +762,7 @@ namespace DRARINIX.DocumentManager
                 try
                 {
                     //start the process
-                    Process.Start(psi);
+                    m_WelvoZoProcess = Process.Start(psi);
                 }
                 catch (System.Exception e)
                 {

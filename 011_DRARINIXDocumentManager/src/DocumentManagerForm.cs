@@ -70,6 +70,8 @@ namespace DRARINIX.DocumentManager{
         private Infragistics.Win.UltraWinToolbars.ButtonTool LoginLogoffBtn;
         private DRARINIXComboBox HowDoIComboBox;
         private Dictionary<string, string> KeyWordList;
+        // The installer (WelvoZo) this window started.
+        private Process m_WelvoZoProcess;
         /// <summary>
         /// Main MDI window. Its only argument check is the security check on the executing and
         /// calling assemblies. m_aDocumentList is created before InitApplicationSettings and

@@ -242,9 +242,11 @@ namespace DRARINIX.DocumentManager
 		}
 
 		/// <summary>
-		/// Starts the document's job once it belongs to the application: the download job of the update list
-		/// is created and followed, and the components are downloaded while the highlights of the one being
-		/// downloaded are shown in turn. With nothing to download, only the uninstall is prepared.
+		/// Prepares the document's job once it belongs to the application: the download job of the update list
+		/// is created and followed, and the installer XML written. The components are downloaded when the
+		/// document shows (its controls then have the window the job's events are marshalled to), while the
+		/// highlights of the one being downloaded are shown in turn. With nothing to download, only the
+		/// uninstall is prepared.
 		/// </summary>
 		public override bool PreProcessDocument()
 		{
@@ -265,9 +267,78 @@ namespace DRARINIX.DocumentManager
 				m_UninstallTimer.Enabled = true;
 				return true;
 			}
+			WriteInstallerXMLFile();
+			Load += new EventHandler(UpdateDocument_Load);
+			return true;
+		}
+
+		private void UpdateDocument_Load(object sender, EventArgs e)
+		{
 			m_HighlightsTimer.Enabled = true;
 			DownloadLatestMsis();
-			return true;
+		}
+
+		/// <summary>
+		/// Writes the installer XML that hands the download on to the installation (WelvoZo for an update, the
+		/// Add/Remove progress dialog for added components): the components in the order they are installed, with
+		/// "No" under DRARINIX_InstallProceed until the download is over. Each DRARINIX_STATUS follows its
+		/// DRARINIX_PATH, where the installers mark it "Success". An updated Windows Installer package replaces its
+		/// product: WelvoZo removes the product (DRARINIX_PID), then installs the package from the component's path
+		/// in installertemp, where it is moved from the download (DRARINIX_FixCompNode).
+		/// </summary>
+		private void WriteInstallerXMLFile()
+		{
+			XmlDocument xmlDoc = new XmlDocument();
+			XmlNode rootNode = xmlDoc.AppendChild(xmlDoc.CreateElement("DRARINIX_LIST"));
+			AppendNodeInXML(rootNode, "DRARINIX_CFGFormatVersion", "1.0");
+			AppendNodeInXML(rootNode, "DRARINIX_InstallProceed", "No");
+			AppendNodeInXML(rootNode, "DRARINIX_SelfRestart", "No");
+			AppendNodeInXML(rootNode, "DRARINIX_UpdateCase", "No");
+			AppendNodeInXML(rootNode, "DRARINIX_InstallationCount", "0");
+			AppendNodeInXML(rootNode, "DRARINIX_DownloadGUID", UpdateComponent.JobGuid.ToString());
+			XmlNode compsNode = rootNode.AppendChild(xmlDoc.CreateElement("DRARINIX_COMPONENTS"));
+			XmlNodeList localComps = m_pMainApp.CreateApplicationLocalXml().SelectNodes("DRARINIX_List/DRARINIX_MGR");
+			foreach(SUpdateDetails details in m_UpdateList)
+			{
+				bool bFixComp = m_isAddRemove != 1 && String.Compare(Path.GetExtension(details.m_DownloadedFilePath), ".msi", true) == 0;
+				string strProductID = details.m_ProductID;
+				foreach(XmlNode localComp in localComps)
+				{
+					if(String.IsNullOrEmpty(strProductID) && localComp.Attributes.Count > 0 && localComp.Attributes[0].Value == details.m_ComponentName && localComp.SelectSingleNode("MGR_PID") != null)
+						strProductID = localComp.SelectSingleNode("MGR_PID").InnerText;
+				}
+				XmlNode compNode = compsNode.AppendChild(xmlDoc.CreateElement("DRARINIX_COMP"));
+				AppendNodeInXML(compNode, "DRARINIX_COMPONENT_NAME", details.m_ComponentName);
+				AppendNodeInXML(compNode, "DRARINIX_PATH", bFixComp ? Path.Combine(Application.StartupPath, "installertemp", Path.GetFileName(details.m_DownloadedFilePath)) : details.m_DownloadedFilePath);
+				AppendNodeInXML(compNode, "DRARINIX_STATUS", "Pending");
+				AppendNodeInXML(compNode, "DRARINIX_DOWNLOADPATH", details.m_DownloadedFilePath);
+				AppendNodeInXML(compNode, "DRARINIX_CommandLineOptions", details.m_CommandLineOptions ?? "");
+				AppendNodeInXML(compNode, "DRARINIX_Restart", details.m_RestartRequired.ToString());
+				AppendNodeInXML(compNode, "DRARINIX_FixCompNode", bFixComp ? "1" : "0");
+				if(!String.IsNullOrEmpty(strProductID))
+					AppendNodeInXML(compNode, "DRARINIX_PID", strProductID);
+			}
+			xmlDoc.Save(m_strInstallerXMLFilePath);
+		}
+
+		private static void AppendNodeInXML(XmlNode parentNode, string strNodeName, string strNodeText)
+		{
+			parentNode.AppendChild(parentNode.OwnerDocument.CreateElement(strNodeName)).InnerText = strNodeText;
+		}
+
+		/// <summary>
+		/// The download is over: the installer XML now lets the installation proceed.
+		/// </summary>
+		private void SetInstallProceed()
+		{
+			if(!File.Exists(m_strInstallerXMLFilePath))
+				return;
+			XmlDocument xmlDoc = new XmlDocument();
+			xmlDoc.Load(m_strInstallerXMLFilePath);
+			XmlNode proceedNode = xmlDoc.DocumentElement.SelectSingleNode("DRARINIX_InstallProceed");
+			if(proceedNode != null)
+				proceedNode.InnerText = "Yes";
+			xmlDoc.Save(m_strInstallerXMLFilePath);
 		}
 
 		/// <summary>
@@ -543,6 +614,11 @@ namespace DRARINIX.DocumentManager
 		}
 		private void UpdateComponent_JobRetreived()
 		{
+			if(InvokeRequired == true)
+			{
+				this.Invoke(new DRARINIXUpdate.JobRetreivedHandler(UpdateComponent_JobRetreived));
+				return;
+			}
 			m_JobCreatedFlag = true;
 			drarinixButtonPause.Enabled = true;
 		}
@@ -595,6 +671,12 @@ namespace DRARINIX.DocumentManager
 		}
 		private void UpdateComponent_DownloadOverEvent(bool bSuccessFlag, string ErrorMessageString)
 		{
+			// The job reports from its own thread; the timer and the controls are the window's.
+			if(InvokeRequired == true)
+			{
+				this.Invoke(new DRARINIXUpdate.DownloadOverHandler(UpdateComponent_DownloadOverEvent), new object[]{bSuccessFlag, ErrorMessageString});
+				return;
+			}
 			// After a successful download, the downloaded highlights files for every component are
 			// deleted. A file that cannot be deleted is skipped so the rest are still removed.
 			if(bSuccessFlag == true)
@@ -602,6 +684,7 @@ namespace DRARINIX.DocumentManager
 				m_HighlightsTimer.Enabled = false;
 				drarinixProgressBar.Value = drarinixProgressBar.Maximum;
 				SetUpdateMessage("Download is completed successfully.");
+				SetInstallProceed();
 				m_DownloadCompletedFlag = true;
 				ChangeButtonAndLabelText();
 				SetLabelTextVisibility(welvoZoStatusLabel, true);

@@ -214,7 +214,7 @@ namespace DRARINIX.DocumentManager
         private string GetLocalInstallerFilePathForComp(string sCompName)
         {
             string sReplacedCompName = sCompName.Replace(" ", "");
-            return Path.Combine(Application.StartupPath + "\\installertemp", sReplacedCompName);
+            return Path.Combine(Application.StartupPath, "installertemp", sReplacedCompName);
 
         }
 
@@ -449,7 +449,7 @@ namespace DRARINIX.DocumentManager
 
             m_strMasterXmlUrlPath = sMasterXmlURLPath;
             m_strStateinfoXmlUrlPath = sApplnStateInfoXMLURLString;
-            m_strDownloadFolderPath = Path.Combine(Application.StartupPath, "update");
+            m_strDownloadFolderPath = Path.Combine(Application.StartupPath, "Update");
 
             if (!Directory.Exists(m_strDownloadFolderPath))
             {

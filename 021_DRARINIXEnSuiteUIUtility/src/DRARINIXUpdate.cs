@@ -17,6 +17,7 @@ namespace DRARINIX.EnSuiteUIUtility
 
         public delegate void DownloadOverHandler(bool bSuccessFlag, string errorMessage);
 
+        /// <summary>Bytes of the file downloading, and how many of the job's files were downloaded before it.</summary>
         public delegate void DownloadProgressHandler(long currentValue, long maximumValue, long currentFile, long totalFiles);
 
         public delegate void ServerConnectionHandler(string connectionMessage);
@@ -126,7 +127,7 @@ namespace DRARINIX.EnSuiteUIUtility
                     continue;
                 try
                 {
-                    DownloadFile(file[0], file[1], i + 1, m_Files.Count);
+                    DownloadFile(file[0], file[1], i, m_Files.Count);
                 }
                 catch (Exception e) when (e is WebException || e is IOException || e is UriFormatException || e is NotSupportedException)
                 {
