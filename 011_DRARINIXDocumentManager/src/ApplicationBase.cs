@@ -260,7 +260,7 @@ namespace DRARINIX.DocumentManager {
 				// for example "NX Converter" becomes "NXConverter".
 				string strDispName = strCompName.Replace(" ", "");
 				string strDocFilePath = System.Windows.Forms.Application.StartupPath;
-				string strallusagepath = strDocFilePath + "\\installertemp";
+				string strallusagepath = System.IO.Path.Combine(strDocFilePath, "installertemp");
 				string strDLDocFilePath = System.IO.Path.Combine(strallusagepath, strDispName);
 				System.Xml.XmlDocument xmldoc = null;
 				if (System.IO.File.Exists(strDLDocFilePath))
@@ -1867,7 +1867,7 @@ namespace DRARINIX.DocumentManager {
 		{
 			System.Diagnostics.Process createprocess = new System.Diagnostics.Process();
 			createprocess.StartInfo.FileName = "msiexec.exe";
-			string strMsiFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath + "\\" + "installertemp", strCustComp) + ".msi";
+			string strMsiFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "installertemp", strCustComp) + ".msi";
 			// Quotes are removed from the path, because it is wrapped in quotes of its own.
 			createprocess.StartInfo.Arguments = "/x" + " \"" + strMsiFile.Replace("\"", "") + "\" " + "/qn /norestart";
 			createprocess.Start();

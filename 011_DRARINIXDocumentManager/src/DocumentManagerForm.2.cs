@@ -33,6 +33,25 @@ namespace DRARINIX.DocumentManager
     internal partial class DocumentManagerForm : System.Windows.Forms.Form
     {
         #region Offline Maintenance Messaging Changes
+        /// <summary>
+        /// Under Mono a managed program runs as mono: the installer is found by the program its
+        /// command line names.
+        /// </summary>
+        private static bool IsInstallerRunningUnderMono(string installerPath)
+        {
+            foreach (string procDir in Directory.GetDirectories("/proc"))
+            {
+                try
+                {
+                    string[] args = File.ReadAllText(Path.Combine(procDir, "cmdline")).Split('\0');
+                    if (args.Length > 1 && Path.GetFileName(args[0]).StartsWith("mono") && args[1] == installerPath)
+                        return true;
+                }
+                catch (Exception) { }
+            }
+            return false;
+        }
+
         private void DocumentManager_Load(object sender, EventArgs e)
         {
             ApplicationBase appBase = m_pMainApp as ApplicationBase;
@@ -59,6 +78,8 @@ namespace DRARINIX.DocumentManager
                 if (System.IO.Path.GetDirectoryName(p.MainModule.FileName) == System.Windows.Forms.Application.StartupPath)
                     bCheckProcessInCadCam = true;
             }
+            if (oProcess.Length == 0 && Directory.Exists("/proc"))
+                bCheckProcessInCadCam = IsInstallerRunningUnderMono(Path.Combine(System.Windows.Forms.Application.StartupPath, "WelvoZo.exe"));
 
             // Install when WelvoZo exists
             if (bCheckProcessInCadCam)
