@@ -345,7 +345,7 @@ namespace DraveTia
                 StlMesh solid = FromTessellation(tess);
                 if (solid.Triangles.Count > 0)
                 {
-                    solid.Name = "solid" + (solids.Count + 1);
+                    solid.Name = Name(node) ?? "solid" + (solids.Count + 1);
                     solids.Add(solid);
                 }
             }
@@ -368,6 +368,22 @@ namespace DraveTia
                     progress.CustomizeStatusMessage("Writing", i + 1, count);
                 Collect(node.GetChild(i), solids, progress);
             }
+        }
+
+        /// <summary>The name the node was given (its "Name" property), kept as the solid's name so that the node has
+        /// it again when the file is read back.</summary>
+        private static string Name(ITreeNode node)
+        {
+            for (int i = 0; i < node.GetGeneralPropertiesCount(); i++)
+            {
+                string name, value;
+                UNITS unit;
+                VALUE_TYPE type;
+                node.GetGeneralPropertyAt(i, out name, out value, out unit, out type);
+                if (name == "Name" && value.Length > 0)
+                    return value;
+            }
+            return null;
         }
 
         /// <summary>The triangles of a tessellated node: each strip of triangles lists three vertex and three

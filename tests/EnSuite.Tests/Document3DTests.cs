@@ -1,0 +1,95 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Windows.Forms;
+using DRARINIX.CADDocuments;
+using DRARINIX.EnSuiteUIUtility;
+using DRARINIX.MelveTor;
+using Xunit;
+
+namespace EnSuite.Tests
+{
+    // The 3D document of 001 (behind the licence), created as the document manager creates it from a file: the format
+    // processor that the file's extension names reads it through the translator program, the document shows it, saves
+    // it as ES3D through its Save As, and the ES3D opens again.
+    public class Document3DTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "Document3DTests" + Guid.NewGuid().ToString("N"));
+
+        public Document3DTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        // The application the documents belong to: no document open, nothing full screen.
+        private class App : RealProxy
+        {
+            public App() : base(typeof(IAppInterface)) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Type type = ((MethodInfo)call.MethodBase).ReturnType;
+                object result = type == typeof(string) ? "EnSuite" : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        // As ApplicationBase opens a file that is not a quick view (ProcessFileWithFormatProcessor, CreateDocument and
+        // the document manager's AddDocument).
+        private static Document Open(string file, Form host)
+        {
+            IAppInterface app = (IAppInterface)new App().GetTransparentProxy();
+            CAD3dFormat format = new CAD3dFormat(file) { Owner = host, Application = app, DocumentState = DOCUMENTSTATE.NEW, DocumentMode = DOCUMENTMODE.SHELLMODE };
+            Assert.True(format.ProcessFile());
+            Assert.Equal(DOCUMENTTYPE.CAD3D, format.FileInformation.eDocType);
+            Document document = new Document(format) { MainApplication = app, MdiParent = host };
+            // The navigation cube reads its texture beside the program (bin/), and the test host runs elsewhere.
+            document.DisplayControl.ShowCoordinateSystem = false;
+            Assert.True(document.PreProcessDocument());
+            Assert.True(document.ShowDocument());
+            Application.DoEvents();
+            return document;
+        }
+
+        private static string[] Tree(Document document)
+        {
+            FileItemNode root = (FileItemNode)document.GetTree().Nodes.Cast<object>().Single();
+            return new[] { root.Text }.Concat(root.Nodes.Cast<DRARINIXTreeNode>().Select(node => node.Text)).ToArray();
+        }
+
+        [Fact]
+        public void AnStlOpensAsA3DDocumentAndSavesAsEs3dThatOpensAgain()
+        {
+            FileDialogs.ExtXmlDocument = GeneralUtility.GetXMLDocument(typeof(DRARINIX.EnSuite.EnSuiteClass).Assembly, "SupportedExtensions.xml");
+            string stl = Path.Combine(folder, "bracket.stl");
+            File.WriteAllText(stl, "solid base\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex 10 0 0\nvertex 0 10 0\nendloop\nendfacet\nendsolid base\n" +
+                "solid web\nfacet normal 1 0 0\nouter loop\nvertex 0 0 0\nvertex 0 10 0\nvertex 0 0 10\nendloop\nendfacet\nendsolid web\n");
+            string es3d = Path.Combine(folder, "saved", "bracket.es3d");
+            Directory.CreateDirectory(Path.GetDirectoryName(es3d));
+            using (Form host = new Form { IsMdiContainer = true, ClientSize = new Size(640, 480) })
+            {
+                host.Show();
+                Document document = Open(stl, host);
+                Assert.Equal(new[] { "bracket.stl", "base", "web" }, Tree(document));
+                // The view draws the model's grey over the background's blue-grey to white.
+                using (Bitmap view = document.DisplayControl.GetDocumentBitMap())
+                    Assert.Contains(Enumerable.Range(0, view.Width * view.Height).Select(i => view.GetPixel(i % view.Width, i / view.Width)), c => c.R == c.B && c.R < 230);
+
+                // Save As to ES3D, as the program's Save As passes the chosen file type.
+                Assert.True(document.SaveAs(ref es3d, "", "ES3D"));
+                Document reopened = Open(es3d, host);
+                Assert.Equal(new[] { "bracket.stl", "base", "web" }, Tree(reopened));
+            }
+        }
+    }
+}
