@@ -75,6 +75,8 @@ namespace DRARINIX.CCECADFeatures
             string secondName = compareDocument.GetDocumentName(m_SecondDocument.GetTree().Nodes[0] as FileItemNode);
             m_ResultNodes.Add(CreateResult(firstName, display, firstFacets, firstPoints, secondFacets, secondPoints, tolerance, FirstColor, FirstOnlyColor));
             m_ResultNodes.Add(CreateResult(secondName, display, secondFacets, secondPoints, firstFacets, firstPoints, tolerance, SecondColor, SecondOnlyColor));
+            // The compare view fits itself to its first display node: the first result spans both models.
+            m_ResultNodes[0].SetNodeBoundingBox(Box3D.Add(m_ResultNodes[0].GetNodeBoundingBox(), m_ResultNodes[1].GetNodeBoundingBox()));
 
             // The core profile view draws its display nodes after the model's render pass, which needs the
             // view's renderer: the compare renderer of the first model.
