@@ -88,7 +88,7 @@ namespace EnSuite.Tests
             TypeBuilder program = assembly.DefineDynamicModule("CompareDriver", "CompareDriver.exe").DefineType("Program", TypeAttributes.Class | TypeAttributes.Abstract | TypeAttributes.Sealed);
             MethodBuilder main = program.DefineMethod("Main", MethodAttributes.Static | MethodAttributes.Private, typeof(void), Type.EmptyTypes);
             main.SetCustomAttribute(new CustomAttributeBuilder(typeof(STAThreadAttribute).GetConstructor(Type.EmptyTypes), new object[0]));
-            main.GetILGenerator().Emit(OpCodes.Call, typeof(CompareAndPointCloudTests).GetMethod("CompareTwoModels"));
+            main.GetILGenerator().Emit(OpCodes.Call, typeof(CompareProgram).GetMethod("Run"));
             main.GetILGenerator().Emit(OpCodes.Ret);
             program.CreateType();
             assembly.SetEntryPoint(main, PEFileKinds.WindowApplication);
@@ -102,34 +102,37 @@ namespace EnSuite.Tests
 
         // The compare program: the two models opened and compared; it prints the texts of the compare view's results
         // and whether the view shows grey and blue facets.
-        public static void CompareTwoModels()
+        public static class CompareProgram
         {
-            var test = new CompareAndPointCloudTests();
-            string[] square = { "0 0 0;10 0 0;10 10 0", "0 0 0;10 10 0;0 10 0" };
-            using (Form host = new Form { IsMdiContainer = true })
+            public static void Run()
             {
-                host.Show();
-                Document first = test.Open<Document>(test.Stl("first.stl", square), host);
-                Document second = test.Open<Document>(test.Stl("second.stl", square.Concat(new[] { "20 0 0;30 0 0;30 10 0" }).ToArray()), host);
-                ModelCompareDocument compare = new ModelCompareDocument(first, second, 0, 0) { MainApplication = test.app, MdiParent = host };
-                compare.Show();
-                Application.DoEvents();
-                foreach (DisplayItemNode result in compare.GetDisplayControl().m_DisplayNodes)
-                    if (result.GetType().Name == "CompareResultNode")
-                        Console.WriteLine("> " + result.Text);
-                int grey = 0, blue = 0;
-                using (Bitmap view = compare.GetDisplayControl().GetDocumentBitMap())
-                    for (int y = 0; y < view.Height; y++)
-                        for (int x = 0; x < view.Width; x++)
-                        {
-                            Color c = view.GetPixel(x, y);
-                            grey += c.R > 100 && c.R < 200 && c.R == c.G && c.G == c.B ? 1 : 0;
-                            blue += c.B > 150 && c.R < 60 && c.G < 100 ? 1 : 0;
-                        }
-                Console.WriteLine("> grey " + (grey > 1000));
-                Console.WriteLine("> blue " + (blue > 1000));
+                var test = new CompareAndPointCloudTests();
+                string[] square = { "0 0 0;10 0 0;10 10 0", "0 0 0;10 10 0;0 10 0" };
+                using (Form host = new Form { IsMdiContainer = true })
+                {
+                    host.Show();
+                    Document first = test.Open<Document>(test.Stl("first.stl", square), host);
+                    Document second = test.Open<Document>(test.Stl("second.stl", square.Concat(new[] { "20 0 0;30 0 0;30 10 0" }).ToArray()), host);
+                    ModelCompareDocument compare = new ModelCompareDocument(first, second, 0, 0) { MainApplication = test.app, MdiParent = host };
+                    compare.Show();
+                    Application.DoEvents();
+                    foreach (DisplayItemNode result in compare.GetDisplayControl().m_DisplayNodes)
+                        if (result.GetType().Name == "CompareResultNode")
+                            Console.WriteLine("> " + result.Text);
+                    int grey = 0, blue = 0;
+                    using (Bitmap view = compare.GetDisplayControl().GetDocumentBitMap())
+                        for (int y = 0; y < view.Height; y++)
+                            for (int x = 0; x < view.Width; x++)
+                            {
+                                Color c = view.GetPixel(x, y);
+                                grey += c.R > 100 && c.R < 200 && c.R == c.G && c.G == c.B ? 1 : 0;
+                                blue += c.B > 150 && c.R < 60 && c.G < 100 ? 1 : 0;
+                            }
+                    Console.WriteLine("> grey " + (grey > 1000));
+                    Console.WriteLine("> blue " + (blue > 1000));
+                }
+                test.Dispose();
             }
-            test.Dispose();
         }
 
         // A point cloud file (x y z a line, the numbers split by spaces, commas or colons) opens as a point
