@@ -16,7 +16,7 @@ namespace EnSuite.Tests
         {
             object[] appInfo = { "EnSuite", "ENSUITE", "2100", "21.0", Application.StartupPath, Environment.UserName, "", "xplore" };
             EnSuiteClass application = new EnSuiteClass(appInfo);
-            var steps = new Queue<string>(new[] { "", "Window:Close", "", "Window:Start Page", "", "Help:About EnSuite", "Window:Exit" });
+            var steps = new Queue<string>(new[] { "", "Window:Close", "", "Window:Start Page", "", "Help:About EnSuite", "Configure:Settings", "Window:Exit" });
             var timer = new Timer { Interval = 1500 };
             timer.Tick += delegate
             {
@@ -27,7 +27,9 @@ namespace EnSuite.Tests
                 {
                     if (form.Modal && form.Visible)
                     {
-                        Console.WriteLine("> dialog " + form.GetType().Name + ": " + form.Text);
+                        var pages = new List<string>();
+                        Pages(form, pages);
+                        Console.WriteLine("> dialog " + form.GetType().Name + ": " + form.Text + (pages.Count == 0 ? "" : "; pages: " + string.Join(",", pages)));
                         form.BeginInvoke((Action)form.Close);
                         return;
                     }
@@ -59,6 +61,17 @@ namespace EnSuite.Tests
             application.RunApplication();
             Console.WriteLine("> exited");
             return 0;
+        }
+
+        // The captions of a dialog's tab pages, nested ones included.
+        private static void Pages(Control control, List<string> pages)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is TabPage)
+                    pages.Add(child.Text);
+                Pages(child, pages);
+            }
         }
 
         // The item a tool shows on the ribbon, its menus included, by caption.

@@ -11,7 +11,8 @@ namespace EnSuite.Tests
     {
         // The program starts into its main window and the login its session licence asks for (the login service
         // refuses, so no licence); the window tools that need no licence work: the start page closes and opens
-        // again, About shows, Exit ends the application.
+        // again, About shows, Settings shows the options with the settings pages of the CAD documents, Exit ends the
+        // application.
         [Fact]
         public void ProgramStartsIntoTheMainWindowAndItsWindowToolsWork()
         {
@@ -44,8 +45,8 @@ namespace EnSuite.Tests
                     if (line.StartsWith("> "))
                         driverLines.Add(line.Substring(2));
                 string[] lines = driverLines.ToArray();
-                Assert.True(lines.Length >= 9, output);
-                Assert.Equal("dialog DRARINIXLoginWizard: Login to EnSuite", lines[0]);
+                Assert.True(lines.Length >= 11, output);
+                Assert.StartsWith("dialog DRARINIXLoginWizard: Login to EnSuite;", lines[0]);
                 Assert.StartsWith("main: EnSuite (Build 20210601)", lines[1]);
                 Assert.Contains("tabs: Home,Configure,Window,Help;", lines[1]);
                 Assert.EndsWith("documents: 1 Start Page", lines[1]);
@@ -55,7 +56,10 @@ namespace EnSuite.Tests
                 Assert.EndsWith("documents: 1 Start Page", lines[5]);
                 Assert.Equal("click About EnSuite", lines[6]);
                 Assert.Equal("dialog AboutApplication: About EnSuite", lines[7]);
-                Assert.Equal("click Exit", lines[8]);
+                Assert.Equal("click Settings", lines[8]);
+                Assert.StartsWith("dialog Preferences: Options; pages: ", lines[9]);
+                Assert.Contains(",Viewer,Load,Graphics,General,IGES,JT,NX,STEP,STL,", lines[9]);
+                Assert.Equal("click Exit", lines[10]);
                 Assert.Equal("exited", lines[lines.Length - 1]);
             }
             finally
