@@ -437,9 +437,10 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private void RemoveMultipleInstanceofNode(FileItemNode node)
         {
-            foreach (DRARINIXTreeNode cnode in node.Nodes)
+            // By index, as merging a child removes its later siblings from this same collection.
+            for (int i = 0; i < node.Nodes.Count; i++)
             {
-                FileItemNode inode = cnode as FileItemNode;
+                FileItemNode inode = node.Nodes[i] as FileItemNode;
 
                 if (inode != null)
                     RemoveMultipleInstanceofNode(inode);
@@ -553,10 +554,10 @@ namespace DRARINIX.CADDocuments
             set
             {
                 m_SourceFileName = value;
-                // Keeps only the part after the last backslash. For example, "dir\part.asm" gives
-                // "part.asm". With no backslash, LastIndexOf returns -1, Remove(0, 0) removes
+                // Keeps only the part after the last directory separator. For example, "dir\part.asm"
+                // gives "part.asm". With no separator, LastIndexOf returns -1, Remove(0, 0) removes
                 // nothing, and the whole name is kept. A null value throws here.
-                int positionoflastslash = m_SourceFileName.LastIndexOf(@"\");
+                int positionoflastslash = m_SourceFileName.LastIndexOf(Path.DirectorySeparatorChar);
                 base.DocumentName = m_SourceFileName.Remove(0, positionoflastslash + 1);
             }
         }
