@@ -8,6 +8,7 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private readonly List<UltraGridBand> list = new List<UltraGridBand>();
         private readonly UltraGridLayout layout;
+        private bool madeFirst;
 
         internal BandsCollection(UltraGridLayout layout) { this.layout = layout; }
 
@@ -19,7 +20,10 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 if (index == 0 && list.Count == 0)
+                {
                     Add(new UltraGridBand("Band 0", -1));
+                    madeFirst = true;
+                }
                 return list[index];
             }
         }
@@ -27,6 +31,16 @@ namespace Infragistics.Win.UltraWinGrid
         public void Add(UltraGridBand band)
         {
             band.Layout = layout;
+            // The designer's band takes the place of the one made for data bound before it was added.
+            if (madeFirst)
+            {
+                madeFirst = false;
+                list.Clear();
+                band.BindColumns(layout.Grid.List);
+                list.Add(band);
+                layout.Grid.ApplyLayout();
+                return;
+            }
             list.Add(band);
         }
 
