@@ -4,8 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using DraveTia;
 using DRARINIX.CADDocuments;
@@ -16,6 +14,7 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using UnifiedInterop;
 using Xunit;
+using static EnSuite.Tests.TestForms;
 
 namespace EnSuite.Tests
 {
@@ -35,53 +34,10 @@ namespace EnSuite.Tests
             Directory.Delete(folder, true);
         }
 
-        // The application the documents belong to: it answers with defaults (no document open).
-        private class App : RealProxy
-        {
-            public App() : base(typeof(IAppInterface)) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Type type = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = type == typeof(string) ? "EnSuite" : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        private static IEnumerable<Control> Controls(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in Controls(child))
-                    yield return grandChild;
-            }
-        }
-
-        // An assembly of the given parts, built through the model tree's data exchange as a translator builds it;
-        // returns its indented BOM as the BOM document makes it.
+        // The indented BOM of an assembly of the given parts, as the BOM document makes it.
         private List<BOMStruct> Assembly(string name, params string[] parts)
         {
-            CAD3dFormat built = new CAD3dFormat(Path.Combine(folder, name)) { Application = (IAppInterface)new App().GetTransparentProxy() };
-            IDocument none = null;
-            built.ProcessNewEs3DFile(ref none);
-            MelveTor exchange = built.GetExchangeObject();
-            FileItemNode root = built.GetRootNode();
-            ((IFileItemNode)root).SetIsAssembly(1);
-            CInteropMgr engine = new CInteropMgr(new[] { "EnSuite", "1", "" });
-            foreach (string part in parts)
-            {
-                bool instance = false, known = false;
-                IFileItemNode component = (IFileItemNode)exchange.CreateNewFileNode(root, part, "", ref instance, ref known);
-                if (instance)
-                    continue;
-                ((FileItemNode)component).AddInternalProperty(PROPERTY.NAME, part, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
-                component.SetIsAssembly(0);
-                string stl = Path.Combine(folder, part);
-                File.WriteAllText(stl, "solid " + part + "\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex 1 0 0\nvertex 0 1 0\nendloop\nendfacet\nendsolid\n");
-                Assert.Equal(0, engine.Open(stl, -1, "", null, exchange, ref component));
-            }
+            FileItemNode root = TestAssembly.Build(Path.Combine(folder, name), new TestApplication().Interface, true, parts).GetRootNode();
             List<BOMStruct> bom = new List<BOMStruct>();
             CCECADDocumentUtilities.GetIndentedBOMStructure(root, 1, bom);
             return bom;

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using DRARINIX.CADDocuments;
 using DRARINIX.EnSuiteUIUtility;
@@ -12,6 +10,7 @@ using DRARINIX.MelveTor;
 using Infragistics.Win.UltraWinTree;
 using UnifiedInterop;
 using Xunit;
+using static EnSuite.Tests.TestForms;
 
 namespace EnSuite.Tests
 {
@@ -26,48 +25,17 @@ namespace EnSuite.Tests
                 Directory.Delete(folder, true);
         }
 
-        // The application the documents belong to (no document open, nothing full screen).
-        private class App : RealProxy
-        {
-            public App() : base(typeof(IAppInterface)) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Type type = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = type == typeof(string) ? "EnSuite" : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         // An assembly of two parts, one of them used twice, built through the model tree's data exchange and opened in
         // quick view with the hierarchy as the default view (the document manager then asks for the HIERARCHY document
         // before the file is processed): each part shows once, a repeated one with its count, in both trees.
         [Fact]
         public void AnAssemblyInTheHierarchyViewShowsEachPartOnceWithItsCount()
         {
-            IAppInterface app = (IAppInterface)new App().GetTransparentProxy();
+            IAppInterface app = new TestApplication().Interface;
             string document = Path.Combine(folder, "asm.es3d");
-            CAD3dFormat built = new CAD3dFormat(document) { Application = app };
-            IDocument none = null;
-            built.ProcessNewEs3DFile(ref none);
+            CAD3dFormat built = TestAssembly.Build(document, app, false, "bolt.stl", "plate.stl", "bolt.stl");
             MelveTor exchange = built.GetExchangeObject();
             FileItemNode root = built.GetRootNode();
-            ((IFileItemNode)root).SetIsAssembly(1);
-            foreach (string part in new[] { "bolt.stl", "plate.stl", "bolt.stl" })
-            {
-                bool instance = false, known = false;
-                IFileItemNode component = (IFileItemNode)exchange.CreateNewFileNode(root, part, "", ref instance, ref known);
-                if (instance)
-                    continue;
-                ((FileItemNode)component).AddInternalProperty(PROPERTY.NAME, part, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
-                component.SetIsAssembly(0);
-            }
             exchange.SetStartupObjectData(root.GetEsDataObject().GetObjectFolderName(), ((FileItemObject)root.OriginalDataObject).OBJECTNAME);
             exchange.xmlmanager.SaveProject();
 

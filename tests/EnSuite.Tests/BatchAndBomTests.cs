@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -17,6 +15,7 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using UnifiedInterop;
 using Xunit;
+using static EnSuite.Tests.TestForms;
 
 namespace EnSuite.Tests
 {
@@ -33,40 +32,6 @@ namespace EnSuite.Tests
         public void Dispose()
         {
             Directory.Delete(folder, true);
-        }
-
-        // The application the documents belong to (no document open, nothing full screen); it keeps the arguments of
-        // the document it is asked to create.
-        private class App : RealProxy
-        {
-            public object[] Created;
-
-            public App() : base(typeof(IAppInterface)) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                if (call.MethodName == "CreateDocument" && call.ArgCount == 2)
-                    Created = call.Args[1] as object[];
-                Type type = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = type == typeof(string) ? "EnSuite" : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in Controls(child))
-                    yield return grandChild;
-            }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private string Stl(string name)
@@ -89,10 +54,10 @@ namespace EnSuite.Tests
                 "<MODE>READWRITE</MODE><FILETYPE>STLT</FILETYPE><FORMATTYPE>CAD3D</FORMATTYPE><Extension>stl</Extension><SaveFrom>2,4</SaveFrom></Filter></ExtentionFilters>");
             BatchSettings.m_BatchSettings.outputFolderOptions.FolderPath = output;
             BatchSettings.m_BatchSettings.outputFolderOptions.bSameAsInputFolderPath = false;
-            App app = new App();
+            TestApplication app = new TestApplication();
             using (Form host = new Form { IsMdiContainer = true })
             {
-                Batch batch = new Batch(files, "STL Files (*.stl)") { MainApplication = (IAppInterface)app.GetTransparentProxy(), MdiParent = host };
+                Batch batch = new Batch(files, "STL Files (*.stl)") { MainApplication = app.Interface, MdiParent = host };
                 host.Show();
                 batch.Show();
                 Application.DoEvents();
@@ -127,25 +92,12 @@ namespace EnSuite.Tests
         [Fact]
         public void TheBomOfAnAssemblyCountsItsPartsAndSavesAsExcel()
         {
-            IAppInterface app = (IAppInterface)new App().GetTransparentProxy();
+            IAppInterface app = new TestApplication().Interface;
             string document = Path.Combine(folder, "asm.es3d");
-            CAD3dFormat built = new CAD3dFormat(document) { Application = app };
-            IDocument none = null;
-            built.ProcessNewEs3DFile(ref none);
+            CAD3dFormat built = TestAssembly.Build(document, app, true, "bolt.stl", "plate.stl", "bolt.stl");
             MelveTor exchange = built.GetExchangeObject();
             FileItemNode root = built.GetRootNode();
-            ((IFileItemNode)root).SetIsAssembly(1);
             CInteropMgr engine = new CInteropMgr(new[] { "EnSuite", "1", "" });
-            foreach (string part in new[] { "bolt.stl", "plate.stl", "bolt.stl" })
-            {
-                bool instance = false, known = false;
-                IFileItemNode component = (IFileItemNode)exchange.CreateNewFileNode(root, part, "", ref instance, ref known);
-                if (instance)
-                    continue;
-                ((FileItemNode)component).AddInternalProperty(PROPERTY.NAME, part, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
-                component.SetIsAssembly(0);
-                Assert.Equal(0, engine.Open(Stl(part), -1, "", null, exchange, ref component));
-            }
             exchange.SetStartupObjectData(root.GetEsDataObject().GetObjectFolderName(), ((FileItemObject)root.OriginalDataObject).OBJECTNAME);
             exchange.xmlmanager.SaveProject();
             foreach (FileItemNode component in root.Nodes)

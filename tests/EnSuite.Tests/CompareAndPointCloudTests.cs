@@ -4,9 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Reflection.Emit;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using System.Xml;
 using DRARINIX.CADDocuments;
@@ -37,21 +34,7 @@ namespace EnSuite.Tests
             Directory.Delete(folder, true);
         }
 
-        // The application the documents belong to: it answers with defaults (no document open).
-        private class App : RealProxy
-        {
-            public App() : base(typeof(IAppInterface)) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Type type = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = type == typeof(string) ? "EnSuite" : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        private readonly IAppInterface app = (IAppInterface)new App().GetTransparentProxy();
+        private readonly IAppInterface app = new TestApplication().Interface;
 
         // The file read by its format processor and shown in the document the application creates for it.
         private T Open<T>(string file, Form host) where T : DocumentBase, IDocument
@@ -84,15 +67,7 @@ namespace EnSuite.Tests
             Process.Start("sh", "-c \"ln -s '" + Programs.Bin + "'/* '" + folder + "'/\"").WaitForExit();
             foreach (Assembly test in new[] { typeof(CompareAndPointCloudTests).Assembly, typeof(Assert).Assembly })
                 File.Copy(test.Location, Path.Combine(folder, Path.GetFileName(test.Location)));
-            AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("CompareDriver"), AssemblyBuilderAccess.Save, folder);
-            TypeBuilder program = assembly.DefineDynamicModule("CompareDriver", "CompareDriver.exe").DefineType("Program", TypeAttributes.Class | TypeAttributes.Abstract | TypeAttributes.Sealed);
-            MethodBuilder main = program.DefineMethod("Main", MethodAttributes.Static | MethodAttributes.Private, typeof(void), Type.EmptyTypes);
-            main.SetCustomAttribute(new CustomAttributeBuilder(typeof(STAThreadAttribute).GetConstructor(Type.EmptyTypes), new object[0]));
-            main.GetILGenerator().Emit(OpCodes.Call, typeof(CompareProgram).GetMethod("Run"));
-            main.GetILGenerator().Emit(OpCodes.Ret);
-            program.CreateType();
-            assembly.SetEntryPoint(main, PEFileKinds.WindowApplication);
-            assembly.Save("CompareDriver.exe");
+            Programs.WriteDriver(folder, "CompareDriver", typeof(CompareProgram).GetMethod("Run"));
 
             var (code, output) = Programs.Run(Path.Combine(folder, "CompareDriver.exe"), "", folder);
             Assert.True(code == 0, output);

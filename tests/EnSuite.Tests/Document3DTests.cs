@@ -3,8 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using DRARINIX.CADDocuments;
 using DRARINIX.EnSuiteUIUtility;
@@ -30,25 +28,11 @@ namespace EnSuite.Tests
             Directory.Delete(folder, true);
         }
 
-        // The application the documents belong to: no document open, nothing full screen.
-        private class App : RealProxy
-        {
-            public App() : base(typeof(IAppInterface)) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Type type = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = type == typeof(string) ? "EnSuite" : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         // As ApplicationBase opens a file that is not a quick view (ProcessFileWithFormatProcessor, CreateDocument and
         // the document manager's AddDocument).
         private static Document Open(string file, Form host)
         {
-            IAppInterface app = (IAppInterface)new App().GetTransparentProxy();
+            IAppInterface app = new TestApplication().Interface;
             CAD3dFormat format = new CAD3dFormat(file) { Owner = host, Application = app, DocumentState = DOCUMENTSTATE.NEW, DocumentMode = DOCUMENTMODE.SHELLMODE };
             Assert.True(format.ProcessFile());
             Assert.Equal(DOCUMENTTYPE.CAD3D, format.FileInformation.eDocType);

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Reflection.Emit;
 using Xunit;
 
 namespace EnSuite.Tests
@@ -23,7 +22,7 @@ namespace EnSuite.Tests
                 // The application finds its pieces beside its program, so the driver program runs among them.
                 Process.Start("sh", "-c \"ln -s '" + Programs.Bin + "'/* '" + dir + "'/\"").WaitForExit();
                 File.Copy(typeof(EnSuiteDriver).Assembly.Location, Path.Combine(dir, "EnSuite.Tests.dll"));
-                WriteDriverProgram(dir);
+                Programs.WriteDriver(dir, "EnSuiteDriver", typeof(EnSuiteDriver).GetMethod("Run"));
                 var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "EnSuiteDriver.exe") + "\"")
                 {
                     UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = dir
@@ -66,23 +65,6 @@ namespace EnSuite.Tests
             {
                 Directory.Delete(dir, true);
             }
-        }
-
-        // A program whose Main runs EnSuiteDriver.Run.
-        private static void WriteDriverProgram(string dir)
-        {
-            var name = new AssemblyName("EnSuiteDriver");
-            AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, dir);
-            ModuleBuilder module = assembly.DefineDynamicModule("EnSuiteDriver", "EnSuiteDriver.exe");
-            TypeBuilder program = module.DefineType("Program", TypeAttributes.Class | TypeAttributes.Abstract | TypeAttributes.Sealed);
-            MethodBuilder main = program.DefineMethod("Main", MethodAttributes.Static | MethodAttributes.Private, typeof(int), Type.EmptyTypes);
-            main.SetCustomAttribute(new CustomAttributeBuilder(typeof(STAThreadAttribute).GetConstructor(Type.EmptyTypes), new object[0]));
-            ILGenerator il = main.GetILGenerator();
-            il.Emit(OpCodes.Call, typeof(EnSuiteDriver).GetMethod("Run"));
-            il.Emit(OpCodes.Ret);
-            program.CreateType();
-            assembly.SetEntryPoint(main, PEFileKinds.WindowApplication);
-            assembly.Save("EnSuiteDriver.exe");
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
 using Xunit;
 
 namespace EnSuite.Tests
@@ -23,6 +25,22 @@ namespace EnSuite.Tests
                 Assert.True(p.WaitForExit(timeoutMs), exe + " did not end");
                 return (p.ExitCode, output);
             }
+        }
+
+        // A program named name.exe in the folder whose Main runs the given static method: a driver that runs among
+        // the program's files, as the application looks for its pieces beside its program.
+        public static void WriteDriver(string dir, string name, MethodInfo run)
+        {
+            AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(name), AssemblyBuilderAccess.Save, dir);
+            TypeBuilder program = assembly.DefineDynamicModule(name, name + ".exe").DefineType("Program", TypeAttributes.Class | TypeAttributes.Abstract | TypeAttributes.Sealed);
+            MethodBuilder main = program.DefineMethod("Main", MethodAttributes.Static | MethodAttributes.Private, run.ReturnType, Type.EmptyTypes);
+            main.SetCustomAttribute(new CustomAttributeBuilder(typeof(STAThreadAttribute).GetConstructor(Type.EmptyTypes), new object[0]));
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Call, run);
+            il.Emit(OpCodes.Ret);
+            program.CreateType();
+            assembly.SetEntryPoint(main, PEFileKinds.WindowApplication);
+            assembly.Save(name + ".exe");
         }
     }
 }

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using DRARINIX.CADDocuments;
 using DRARINIX.EnSuiteUIUtility;
@@ -30,20 +28,6 @@ namespace EnSuite.Tests
             Directory.Delete(folder, true);
         }
 
-        // The application the document belongs to: no document open, nothing full screen.
-        private class App : RealProxy
-        {
-            public App() : base(typeof(IAppInterface)) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                Type type = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = type == typeof(string) ? "EnSuite" : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         [Fact]
         public void AnStlOpensInQuickViewAsATesselationDocument()
         {
@@ -59,7 +43,7 @@ namespace EnSuite.Tests
             {
                 host.Show();
                 // ProcessFileWithFormatProcessor in quick view, then CreateDocument by the processor's type and AddDocument.
-                IAppInterface app = (IAppInterface)new App().GetTransparentProxy();
+                IAppInterface app = new TestApplication().Interface;
                 CAD3dFormat format = new CAD3dFormat(stl) { Owner = host, Application = app, DocumentState = DOCUMENTSTATE.NEW, DocumentMode = DOCUMENTMODE.PREVIEW };
                 Assert.True(format.ProcessFile());
                 Assert.Equal(DOCUMENTTYPE.TESSELATION, format.FileInformation.eDocType);

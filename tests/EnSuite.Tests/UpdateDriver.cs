@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using static EnSuite.Tests.TestForms;
 using DRARINIX.DocumentManager;
 using DRARINIX.EnSuite;
 using DRARINIX.EnSuiteUIUtility;
@@ -101,14 +102,6 @@ namespace EnSuite.Tests
 
         // Next on the first page starts the server check.
         static bool Next(DRARINIXUpdateWizard wizard) => wizard.Visible && Page(wizard) == 0 && Click(wizard, "drarinixButtonNext");
-
-        static T Field<T>(object owner, string name)
-        {
-            Type type = owner.GetType();
-            while (type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
-                type = type.BaseType;
-            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-        }
 
         static bool Click(object owner, string button)
         {

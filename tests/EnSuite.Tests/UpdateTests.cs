@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Threading;
 using Xunit;
 
@@ -72,7 +71,7 @@ namespace EnSuite.Tests
                 File.Copy(Path.Combine(Programs.Bin, "WelvoZo.exe"), Path.Combine(dir, "WelvoZo.exe"));
                 Directory.CreateDirectory(Path.Combine(dir, "Update"));
                 File.Copy(typeof(UpdateDriver).Assembly.Location, Path.Combine(dir, "EnSuite.Tests.dll"));
-                WriteDriverProgram(dir);
+                Programs.WriteDriver(dir, "UpdateDriver", typeof(UpdateDriver).GetMethod("Run"));
                 var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "UpdateDriver.exe") + "\"") { UseShellExecute = false, WorkingDirectory = dir };
                 psi.EnvironmentVariables["HOME"] = dir;
                 psi.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(dir, "config");
@@ -107,21 +106,6 @@ namespace EnSuite.Tests
                 listener.Close();
                 Directory.Delete(dir, true);
             }
-        }
-
-        // A program whose Main runs UpdateDriver.Run.
-        private static void WriteDriverProgram(string dir)
-        {
-            AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("UpdateDriver"), AssemblyBuilderAccess.Save, dir);
-            TypeBuilder program = assembly.DefineDynamicModule("UpdateDriver", "UpdateDriver.exe").DefineType("Program", TypeAttributes.Class | TypeAttributes.Abstract | TypeAttributes.Sealed);
-            MethodBuilder main = program.DefineMethod("Main", MethodAttributes.Static | MethodAttributes.Private, typeof(int), Type.EmptyTypes);
-            main.SetCustomAttribute(new CustomAttributeBuilder(typeof(STAThreadAttribute).GetConstructor(Type.EmptyTypes), new object[0]));
-            ILGenerator il = main.GetILGenerator();
-            il.Emit(OpCodes.Call, typeof(UpdateDriver).GetMethod("Run"));
-            il.Emit(OpCodes.Ret);
-            program.CreateType();
-            assembly.SetEntryPoint(main, PEFileKinds.WindowApplication);
-            assembly.Save("UpdateDriver.exe");
         }
     }
 }
