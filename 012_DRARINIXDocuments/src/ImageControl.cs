@@ -13,7 +13,7 @@ namespace DRARINIX.Documents
 {
     /// <summary>
     /// The view of the image document: the picture box that shows the image, the list of markups drawn over it,
-    /// the markup tool that gets the mouse (MouseEventInterface), zoom, undo/redo history, save and print.
+    /// the markup tool that gets the mouse (MouseEventInterface), zoom, undo history, save and print.
     /// Markup points are kept in the coordinates of the image as fitted to the control (ApparentImageSize) and
     /// drawn scaled by AspectRatioX/Y.
     /// </summary>
@@ -21,10 +21,7 @@ namespace DRARINIX.Documents
     {
         public enum RotateType
         {
-            None,
-            Rotate90,
-            Rotate180,
-            Rotate270
+            None
         }
 
         public delegate void ModifiedEventHandler();
@@ -36,14 +33,12 @@ namespace DRARINIX.Documents
 
         private GraphicsList m_MarkUpList = new GraphicsList();
 
-        // Undo/redo: the commands done so far; m_HistoryIndex of them are done, the rest can be redone.
+        // Undo: the commands done so far.
         private List<Command> m_History = new List<Command>();
-        private int m_HistoryIndex;
 
         private IMouseEvents m_MouseEventInterface;
         private string m_ImageFileName;
         private float m_CurrentZoom = 1f;
-        private RotateType m_RotateOption = RotateType.None;
         private Size m_ApparentImageSize = new Size(1, 1);
         // The apparent size the markup points were last arranged for (see ReArrangePoints).
         private Size m_ArrangedSize = Size.Empty;
@@ -130,21 +125,8 @@ namespace DRARINIX.Documents
             }
         }
 
-        /// <summary>Rotates the image clockwise by the option's angle.</summary>
-        public RotateType RotateOption
-        {
-            get { return m_RotateOption; }
-            set
-            {
-                m_RotateOption = value;
-                if (value == RotateType.None || m_PictureBox.Image == null)
-                    return;
-                m_PictureBox.Image.RotateFlip((RotateFlipType)value);
-                Fit();
-                ReArrangePoints();
-                OnModifyDocument();
-            }
-        }
+        /// <summary>The designer sets None: the image is shown as it is.</summary>
+        public RotateType RotateOption { get; set; }
 
         /// <summary>The size of the image fitted into the control at zoom 1: the space of the markup points.</summary>
         public Size ApparentImageSize
@@ -613,35 +595,25 @@ namespace DRARINIX.Documents
 
         #region History
 
-        /// <summary>Records a done command; the commands undone before it can no longer be redone.</summary>
+        /// <summary>Records a done command.</summary>
         public void AddCommandToHistory(Command command, GraphicsList list)
         {
-            m_History.RemoveRange(m_HistoryIndex, m_History.Count - m_HistoryIndex);
             m_History.Add(command);
-            m_HistoryIndex = m_History.Count;
             OnModifyDocument();
         }
 
         public void ClearHistory()
         {
             m_History.Clear();
-            m_HistoryIndex = 0;
         }
 
         public void Undo()
         {
-            if (m_HistoryIndex == 0)
+            if (m_History.Count == 0)
                 return;
-            m_History[--m_HistoryIndex].Undo(m_MarkUpList);
-            OnModifyDocument();
-            m_PictureBox.Invalidate();
-        }
-
-        public void Redo()
-        {
-            if (m_HistoryIndex == m_History.Count)
-                return;
-            m_History[m_HistoryIndex++].Redo(m_MarkUpList);
+            Command command = m_History[m_History.Count - 1];
+            m_History.RemoveAt(m_History.Count - 1);
+            command.Undo(m_MarkUpList);
             OnModifyDocument();
             m_PictureBox.Invalidate();
         }
