@@ -6,11 +6,8 @@ namespace DalvaFen
     /// </summary>
     public class SLIMS_GetLicenseKeyString1CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
-        private object[] results;
-
         public SLIMS_GetLicenseKeyString1CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
         {
-            this.results = results;
         }
     }
 }

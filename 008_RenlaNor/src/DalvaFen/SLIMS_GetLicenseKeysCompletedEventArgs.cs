@@ -6,11 +6,8 @@ namespace DalvaFen
     /// </summary>
     public class SLIMS_GetLicenseKeysCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
-        private object[] results;
-
         public SLIMS_GetLicenseKeysCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
         {
-            this.results = results;
         }
     }
 }

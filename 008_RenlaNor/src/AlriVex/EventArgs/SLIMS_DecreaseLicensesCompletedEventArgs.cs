@@ -1,24 +1,12 @@
 namespace AlriVex
 {
     /// <summary>
-    /// Completion of an asynchronous SLIMS_DecreaseLicenses call, with its result.
+    /// Completion of an asynchronous SLIMS_DecreaseLicenses call. Nothing reads its result.
     /// </summary>
     public class SLIMS_DecreaseLicensesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
-        private object[] results;
-
         public SLIMS_DecreaseLicensesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public string[] Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((string[])(this.results[0]));
-            }
         }
     }
 }

@@ -1,24 +1,12 @@
 namespace AlriVex
 {
     /// <summary>
-    /// Completion of an asynchronous SLIMS_DeleteLicenses call, with its result.
+    /// Completion of an asynchronous SLIMS_DeleteLicenses call. Nothing reads its result.
     /// </summary>
     public class SLIMS_DeleteLicensesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
-        private object[] results;
-
         public SLIMS_DeleteLicensesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public bool Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
     }
 }

@@ -1,24 +1,12 @@
 namespace AlriVex
 {
     /// <summary>
-    /// Completion of an asynchronous SLIMS_GetStartEndDateTime call, with its result.
+    /// Completion of an asynchronous SLIMS_GetStartEndDateTime call. Nothing reads its result.
     /// </summary>
     public class SLIMS_GetStartEndDateTimeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
-        private object[] results;
-
         public SLIMS_GetStartEndDateTimeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public System.Data.DataSet Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
         }
     }
 }

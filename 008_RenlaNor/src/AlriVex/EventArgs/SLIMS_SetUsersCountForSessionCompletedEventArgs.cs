@@ -1,24 +1,12 @@
 namespace AlriVex
 {
     /// <summary>
-    /// Completion of an asynchronous SLIMS_SetUsersCountForSession call, with its result.
+    /// Completion of an asynchronous SLIMS_SetUsersCountForSession call. Nothing reads its result.
     /// </summary>
     public class SLIMS_SetUsersCountForSessionCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
-        private object[] results;
-
         public SLIMS_SetUsersCountForSessionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public int Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
     }
 }

@@ -1,24 +1,12 @@
 namespace AlriVex
 {
     /// <summary>
-    /// Completion of an asynchronous SLIMS_UpdateLicTime call, with its result.
+    /// Completion of an asynchronous SLIMS_UpdateLicTime call. Nothing reads its result.
     /// </summary>
     public class SLIMS_UpdateLicTimeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
     {
-        private object[] results;
-
         public SLIMS_UpdateLicTimeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
         {
-            this.results = results;
-        }
-
-        public bool Result
-        {
-            get
-            {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
     }
 }
