@@ -21,10 +21,6 @@ namespace RenlaNor
             this.m_pSA[7] = "";
         }
 
-        public CCCEInterimLicenseExpired()
-        {
-        }
-
         /// <summary>
         /// "Product" means the user has the RegID of a bought licence to enter; otherwise a
         /// licence is asked for with a quote request.

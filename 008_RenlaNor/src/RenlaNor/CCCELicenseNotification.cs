@@ -21,10 +21,6 @@ namespace RenlaNor
             this.m_pSA[6] = "";
         }
 
-        public CCCELicenseNotification()
-        {
-        }
-
         /// <summary>
         /// Shows the renewal request to the data centre before it is sent: an interim renewal
         /// (index 1) or a subscription renewal (index 2).

@@ -24,10 +24,6 @@ namespace RenlaNor
             this.m_pSA[8] = "";
         }
 
-        public CCCEProductRegistration()
-        {
-        }
-
         /// <summary>
         /// "Registration" registers the entered RegID with the licence server; "New" asks for a
         /// quote and "Existing" helps an existing customer whose licence moved. Any other value

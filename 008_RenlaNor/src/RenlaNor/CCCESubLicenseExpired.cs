@@ -21,10 +21,6 @@ namespace RenlaNor
             this.m_pSA[7] = "";
         }
 
-        public CCCESubLicenseExpired()
-        {
-        }
-
         /// <summary>
         /// "Send SubScription" leads to the renewal request and "Enter RegID" to the RegID entry.
         /// Any other value returns null.

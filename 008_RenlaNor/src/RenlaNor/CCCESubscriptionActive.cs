@@ -21,10 +21,6 @@ namespace RenlaNor
             this.m_pSA[6] = "";
         }
 
-        public CCCESubscriptionActive()
-        {
-        }
-
         public override CCCEParentPage CreateNextPage(CCCEParentPage Prev)
         {
             return new CCCELicenseRenew(CCCELicenseRenew.ConnectingMsg, Prev, "", false, this.m_pDRARINIXPageMgr, false);
