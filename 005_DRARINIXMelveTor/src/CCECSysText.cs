@@ -12,7 +12,7 @@ namespace DRARINIX.MelveTor
     /// sphere where the axes meet. Both are drawn by the world axes shader in its outline mode, so
     /// each vertex keeps its own colour: a label takes the colour of its axis.
     /// </summary>
-    public class CCECSysText : IDisposable
+    public class CCECSysText
     {
         private const int SphereSlices = 12;
         private const int SphereStacks = 6;
@@ -126,11 +126,6 @@ namespace DRARINIX.MelveTor
             m_Shader.BindUniformBuffers();
             CoreProfileUtility.DrawElements(m_TextVao, PrimitiveType.Lines);
             CoreProfileUtility.DrawElements(m_SphereVao, PrimitiveType.Triangles);
-        }
-
-        public void Dispose()
-        {
-            ClearBuffers();
         }
 
         private static CoreProfileUtility.VaoDetails CreateVao(List<Vector3> positions, List<Vector4> colors, List<int> indices)
