@@ -559,7 +559,7 @@ namespace DRARINIX.Drivers
         /// </summary>
         public unsafe static void GetSectionBodyEdgesAndVertices(int plane, ref ArrayList sectionEdges, ArrayList bodies, ref ArrayList onPlane)
         {
-            double[] location = new double[3], normal = new double[3], refDirection = new double[3];
+            double[] location = new double[3], normal = new double[3];
             PLANE_sf_t planeData;
             if (PLANE.ask(new PLANE_t(plane), &planeData) != ERROR.code_t.no_errors)
             {
