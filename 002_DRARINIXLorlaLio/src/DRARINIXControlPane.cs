@@ -11,13 +11,7 @@ namespace DRARINIX.LorlaLio
     /// </summary>
     public class DRARINIXControlPane : UltraDockManager
     {
-        private System.ComponentModel.IContainer components;
         private ArrayList panes = new ArrayList();
-
-        public DRARINIXControlPane()
-        {
-            InitializeComponent();
-        }
 
         public void AddPane(IPane pane)
         {
@@ -36,28 +30,5 @@ namespace DRARINIX.LorlaLio
         {
             return panes;
         }
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        #region Component Designer generated code
-        /// <summary>
-        /// Required method for Designer support - do not modify
-        /// the contents of this method with the code editor.
-        /// </summary>
-        private void InitializeComponent()
-        {
-            this.components = new System.ComponentModel.Container();
-        }
-        #endregion
     }
 }

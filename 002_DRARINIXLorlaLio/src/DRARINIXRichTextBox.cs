@@ -23,16 +23,10 @@ namespace DRARINIX.LorlaLio
             Justify
         }
 
-        private System.ComponentModel.IContainer components;
         private string nullText = string.Empty;
         private bool showNullText;
         private bool settingNullText;
         private bool justified;
-
-        public DRARINIXRichTextBox()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Text shown in grey while the box is empty and not focused.
@@ -180,28 +174,5 @@ namespace DRARINIX.LorlaLio
                 showNullText = false;
             }
         }
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        #region Component Designer generated code
-        /// <summary>
-        /// Required method for Designer support - do not modify
-        /// the contents of this method with the code editor.
-        /// </summary>
-        private void InitializeComponent()
-        {
-            this.components = new System.ComponentModel.Container();
-        }
-        #endregion
     }
 }
