@@ -6,41 +6,19 @@ namespace DRARINIX.EnSuiteUIUtility
     /// <summary>
     /// Mouse tool that moves the view while a mouse button is dragged.
     /// </summary>
-    public class Pan : IMouseEvents
+    public class Pan : ViewDragTool
     {
-        protected Control m_displayControl;
-        protected Point m_LastPoint;
-        protected bool m_bDragging;
-
         public Pan(Control displayControl)
-        {
-            m_displayControl = displayControl;
-        }
-
-        public void OnButtonDown(Point e, MouseButtons Mousebutton)
-        {
-            m_LastPoint = e;
-            m_bDragging = true;
-        }
-
-        public void OnMouseMove(Point e, MouseButtons Mousebutton)
-        {
-            if (!m_bDragging || Mousebutton == MouseButtons.None || e == m_LastPoint)
-                return;
-            (m_displayControl as ICADDisplayControlBase)?.Pan(m_LastPoint, e);
-            m_LastPoint = e;
-        }
-
-        public void OnButtonUp(Point e, MouseButtons Mousebutton)
-        {
-            m_bDragging = false;
-        }
-
-        public void OnMouseWheel(int NoofPixelsToMove)
+            : base(displayControl)
         {
         }
 
-        public Cursor GetCursor()
+        protected override void Drag(ICADDisplayControlBase view, Point from, Point to)
+        {
+            view.Pan(from, to);
+        }
+
+        public override Cursor GetCursor()
         {
             return Cursors.SizeAll;
         }
