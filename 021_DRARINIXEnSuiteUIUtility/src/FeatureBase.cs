@@ -10,8 +10,6 @@ namespace DRARINIX.EnSuiteUIUtility
     /// </summary>
     public class FeatureBase : UserControl, IFeatureUI, IPane
     {
-        private static Control s_InteractionControl;
-
         private UltraTabPageControl m_Page;
 
         /// <summary>The feature's options: key -> bool (the tools of its sub toolbar that are checked).</summary>
@@ -21,15 +19,12 @@ namespace DRARINIX.EnSuiteUIUtility
         {
         }
 
-        /// <summary>The control that gets the mouse while a feature works (none: the document's own view).</summary>
+        /// <summary>
+        /// The control that gets the mouse while a feature works (none: the document's own view). The features
+        /// here take the mouse through their document's view, so nothing keeps it.
+        /// </summary>
         public static void SetInteractionControl(Control control)
         {
-            s_InteractionControl = control;
-        }
-
-        public static Control GetInteractionControl()
-        {
-            return s_InteractionControl;
         }
 
         public IDocument Document { get; set; }
