@@ -9,13 +9,7 @@ namespace Infragistics.Win
 
         public Color BackColor { get; set; }
 
-        public Color BackColor2 { get; set; }
-
         public Color ForeColor { get; set; }
-
-        public Color BorderColor { get; set; }
-
-        public GradientStyle BackGradientStyle { get; set; }
 
         public FontData FontData { get { return fontData; } }
     }

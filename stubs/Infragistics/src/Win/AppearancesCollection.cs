@@ -7,8 +7,6 @@ namespace Infragistics.Win
     {
         private readonly List<Appearance> items = new List<Appearance>();
 
-        public int Count { get { return items.Count; } }
-
         public Appearance this[int index] { get { return items[index]; } }
 
         public Appearance this[string key] { get { return items[IndexOf(key)]; } }

@@ -14,11 +14,5 @@ namespace Infragistics.Win
         public VAlign TextVAlign { get; set; }
 
         public event UIElementEventHandler ElementClick;
-
-        /// <summary>Raises ElementClick; the control calls it when the button is clicked.</summary>
-        internal void PerformClick()
-        {
-            ElementClick?.Invoke(this, new UIElementEventArgs(this));
-        }
     }
 }

@@ -3,8 +3,5 @@ namespace Infragistics.Win
 {
     public class EditorDataFilterConvertArgs
     {
-        public EditorDataFilterConvertArgs(object value) { Value = value; }
-
-        public object Value { get; }
     }
 }

@@ -7,14 +7,6 @@ namespace Infragistics.Win
     {
         private AppearanceData appearanceData;
 
-        public UIElementDrawParams(UIElement element, Graphics graphics, Rectangle invalidRect)
-        {
-            Element = element;
-            Graphics = graphics;
-            InvalidRect = invalidRect;
-            appearanceData = new AppearanceData();
-        }
-
         public UIElement Element { get; }
 
         public Graphics Graphics { get; }

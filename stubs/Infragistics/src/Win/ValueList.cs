@@ -19,11 +19,6 @@ namespace Infragistics.Win
 
         public int SelectedItemIndex { get; set; }
 
-        public ValueListItem SelectedItem
-        {
-            get { return SelectedItemIndex >= 0 && SelectedItemIndex < items.Count ? items[SelectedItemIndex] : null; }
-        }
-
         public int ItemHeight { get; set; }
 
         public Appearance Appearance { get; set; } = new Appearance();

@@ -40,32 +40,11 @@ namespace Infragistics.Win
             OnChanged();
         }
 
-        public void Insert(int index, ValueListItem item)
-        {
-            item.ValueList = owner;
-            items.Insert(index, item);
-            OnChanged();
-        }
-
-        public void Remove(ValueListItem item)
-        {
-            if (items.Remove(item))
-                OnChanged();
-        }
-
-        public void RemoveAt(int index)
-        {
-            items.RemoveAt(index);
-            OnChanged();
-        }
-
         public void Clear()
         {
             items.Clear();
             OnChanged();
         }
-
-        public bool Contains(ValueListItem item) { return items.Contains(item); }
 
         public int IndexOf(ValueListItem item) { return items.IndexOf(item); }
 

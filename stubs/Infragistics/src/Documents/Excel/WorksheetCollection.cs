@@ -11,10 +11,6 @@ namespace Infragistics.Documents.Excel
 
         internal WorksheetCollection(Workbook workbook) { this.workbook = workbook; }
 
-        public int Count { get { return list.Count; } }
-
-        public Worksheet this[int index] { get { return list[index]; } }
-
         public Worksheet Add(string name)
         {
             Worksheet worksheet = new Worksheet(workbook, name);

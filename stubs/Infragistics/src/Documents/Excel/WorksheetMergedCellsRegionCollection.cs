@@ -8,8 +8,6 @@ namespace Infragistics.Documents.Excel
     {
         private readonly List<WorksheetMergedCellsRegion> list = new List<WorksheetMergedCellsRegion>();
 
-        public int Count { get { return list.Count; } }
-
         public WorksheetMergedCellsRegion Add(int firstRow, int firstColumn, int lastRow, int lastColumn)
         {
             WorksheetMergedCellsRegion region = new WorksheetMergedCellsRegion(firstRow, firstColumn, lastRow, lastColumn);

@@ -58,8 +58,6 @@ namespace Infragistics.Win.FormattedLinkLabel
 
         public bool UseAppStyling { get; set; } = true;
 
-        public bool WrapText { get; set; } = true;
-
         /// <summary>The space between the border and the text: width at each side, height at top and bottom.</summary>
         public new Size Padding
         {

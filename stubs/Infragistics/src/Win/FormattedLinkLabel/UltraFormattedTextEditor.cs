@@ -16,7 +16,5 @@ namespace Infragistics.Win.FormattedLinkLabel
 
         /// <summary>Wraps long text onto more lines.</summary>
         public bool WrapText { get { return Multiline && WordWrap; } set { Multiline = value; WordWrap = value; } }
-
-        public bool UseAppStyling { get; set; } = true;
     }
 }

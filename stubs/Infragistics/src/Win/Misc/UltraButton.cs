@@ -63,8 +63,6 @@ namespace Infragistics.Win.Misc
 
         public AlphaBlendMode AlphaBlendMode { get; set; }
 
-        public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
-
         public Size ImageSize { get { return imageSize; } set { imageSize = value; ApplyAppearance(); } }
 
         public ImageList ImageList { get; set; }

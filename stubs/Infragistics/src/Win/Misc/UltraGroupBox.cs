@@ -31,8 +31,6 @@ namespace Infragistics.Win.Misc
 
         public bool WrapText { get; set; }
 
-        public bool UseAppStyling { get; set; } = true;
-
         protected override void OnPaint(PaintEventArgs e)
         {
             Font headerFont = headerAppearance != null ? headerAppearance.FontData.ToFont(Font) : Font;

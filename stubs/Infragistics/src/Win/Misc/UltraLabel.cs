@@ -47,8 +47,6 @@ namespace Infragistics.Win.Misc
 
         public bool UseAppStyling { get; set; } = true;
 
-        public bool WrapText { get; set; } = true;
-
         public Color BackColorInternal { get { return BackColor; } set { BackColor = value; } }
 
         /// <summary>The space between the border and the text: width at each side, height at top and bottom.</summary>

@@ -40,8 +40,6 @@ namespace Infragistics.Win.Misc
             }
         }
 
-        public bool UseAppStyling { get; set; } = true;
-
         /// <summary>Drawn as a single line, or not at all for None and Default.</summary>
         public new UIElementBorderStyle BorderStyle
         {

@@ -12,14 +12,6 @@ namespace Infragistics.Win.UltraWinDataSource
 
         internal UltraDataColumnsCollection(DataTable table) { this.table = table; }
 
-        public int Count { get { return list.Count; } }
-
-        public UltraDataColumn this[int index] { get { return list[index]; } }
-
-        public UltraDataColumn this[string key] { get { return list.Find(delegate (UltraDataColumn c) { return c.Key == key; }); } }
-
-        public UltraDataColumn Add(string key) { return Add(new UltraDataColumn(key)); }
-
         public UltraDataColumn Add(UltraDataColumn column)
         {
             list.Add(column);

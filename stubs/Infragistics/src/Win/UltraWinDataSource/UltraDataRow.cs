@@ -22,11 +22,5 @@ namespace Infragistics.Win.UltraWinDataSource
             get { return row[columnKey]; }
             set { row[columnKey] = value ?? DBNull.Value; }
         }
-
-        public object this[int columnIndex]
-        {
-            get { return row[columnIndex]; }
-            set { row[columnIndex] = value ?? DBNull.Value; }
-        }
     }
 }

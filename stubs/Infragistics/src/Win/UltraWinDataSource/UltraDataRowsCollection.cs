@@ -26,12 +26,6 @@ namespace Infragistics.Win.UltraWinDataSource
             return dataRow;
         }
 
-        public void Clear()
-        {
-            table.Rows.Clear();
-            list.Clear();
-        }
-
         public int IndexOf(UltraDataRow row) { return list.IndexOf(row); }
 
         public IEnumerator<UltraDataRow> GetEnumerator() { return list.GetEnumerator(); }

@@ -16,8 +16,6 @@ namespace Infragistics.Win.UltraWinDock
 
         public System.Windows.Forms.Control Control { get; }
 
-        public string Key { get { return Control.Name; } }
-
         /// <summary>The caption: the one set, else the control's text or name.</summary>
         public string Text
         {

@@ -9,10 +9,6 @@ namespace Infragistics.Win.UltraWinDock
     {
         private readonly List<DockableControlPane> panes = new List<DockableControlPane>();
 
-        public int Count { get { return panes.Count; } }
-
-        public DockableControlPane this[int index] { get { return panes[index]; } }
-
         /// <summary>The pane of the control, or null.</summary>
         public DockableControlPane this[Control control]
         {
@@ -20,18 +16,6 @@ namespace Infragistics.Win.UltraWinDock
             {
                 foreach (DockableControlPane pane in panes)
                     if (pane.Control == control)
-                        return pane;
-                return null;
-            }
-        }
-
-        /// <summary>The pane of the key, or null.</summary>
-        public DockableControlPane this[string key]
-        {
-            get
-            {
-                foreach (DockableControlPane pane in panes)
-                    if (pane.Key == key)
                         return pane;
                 return null;
             }

@@ -20,12 +20,6 @@ namespace Infragistics.Win.UltraWinDock
             DefaultPaneSettings = new DockablePaneSettings(this);
         }
 
-        public UltraDockManager(IContainer container) : this()
-        {
-            if (container != null)
-                container.Add(this);
-        }
-
         public event PaneEventHandler AfterToggleDockState;
 
         public event PaneButtonEventHandler AfterPaneButtonClick;

@@ -20,8 +20,6 @@ namespace Infragistics.Win.UltraWinEditors
             this.clicked = clicked;
         }
 
-        public int Count { get { return list.Count; } }
-
         public EditorButton this[int index] { get { return list[index]; } }
 
         public EditorButton this[string key]
@@ -41,41 +39,6 @@ namespace Infragistics.Win.UltraWinEditors
             list.Add(button);
             Refresh(button);
             return button;
-        }
-
-        public EditorButton Add(string key) { return Add(new EditorButton(key)); }
-
-        public void AddRange(EditorButton[] buttons)
-        {
-            foreach (EditorButton button in buttons)
-                Add(button);
-        }
-
-        public void Clear()
-        {
-            foreach (EditorButton button in list.ToArray())
-                Remove(button);
-        }
-
-        public void Remove(EditorButton button)
-        {
-            if (!list.Remove(button))
-                return;
-            button.Collection = null;
-            Control control;
-            if (shown.TryGetValue(button, out control))
-            {
-                owner.Controls.Remove(control);
-                shown.Remove(button);
-            }
-        }
-
-        public bool Exists(string key)
-        {
-            foreach (EditorButton button in list)
-                if (button.Key == key)
-                    return true;
-            return false;
         }
 
         public IEnumerator<EditorButton> GetEnumerator() { return list.GetEnumerator(); }

@@ -4,7 +4,5 @@ namespace Infragistics.Win.UltraWinEditors
     public class SpinEditorButton : EditorButton
     {
         public SpinEditorButton() { }
-
-        public SpinEditorButton(string key) : base(key) { }
     }
 }

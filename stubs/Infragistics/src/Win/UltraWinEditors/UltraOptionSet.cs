@@ -49,12 +49,6 @@ namespace Infragistics.Win.UltraWinEditors
             set { CheckedIndex = value != null ? Items.IndexOf(value) : -1; }
         }
 
-        public object Value
-        {
-            get { return CheckedItem != null ? CheckedItem.DataValue : null; }
-            set { CheckedItem = valueList.FindByDataValue(value); }
-        }
-
         public Appearance Appearance
         {
             get

@@ -88,12 +88,6 @@ namespace Infragistics.Win.UltraWinEditors
 
         public bool AlwaysInEditMode { get; set; }
 
-        public DefaultableBoolean UseFlatMode { get; set; }
-
-        public DefaultableBoolean UseOsThemes { get; set; }
-
-        public bool UseAppStyling { get; set; }
-
         public ScrollBars Scrollbars
         {
             get { return ScrollBars; }
@@ -103,12 +97,6 @@ namespace Infragistics.Win.UltraWinEditors
         public string NullText { get; set; }
 
         public Appearance NullTextAppearance { get; set; }
-
-        public object Value
-        {
-            get { return Text; }
-            set { Text = value != null ? value.ToString() : string.Empty; }
-        }
 
         public void BeginInit() { }
 

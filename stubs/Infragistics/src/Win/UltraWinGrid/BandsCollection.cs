@@ -12,8 +12,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal BandsCollection(UltraGridLayout layout) { this.layout = layout; }
 
-        public int Count { get { return list.Count; } }
-
         /// <summary>The band at the index; the first band is made when first asked for.</summary>
         public UltraGridBand this[int index]
         {

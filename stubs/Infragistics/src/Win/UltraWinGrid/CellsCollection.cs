@@ -23,10 +23,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridCell this[int columnIndex] { get { return this[row.Band.Columns[columnIndex].Key]; } }
 
-        public UltraGridCell this[UltraGridColumn column] { get { return this[column.Key]; } }
-
-        public int Count { get { return row.Band.Columns.Count; } }
-
         internal IEnumerable<UltraGridCell> Made { get { return cells.Values; } }
     }
 }

@@ -8,8 +8,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal ColumnHeader(UltraGridColumn column) { this.column = column; }
 
-        public UltraGridColumn Column { get { return column; } }
-
         public string Caption
         {
             get { return caption ?? column.Key; }

@@ -9,10 +9,6 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private readonly List<UltraGridGroup> list = new List<UltraGridGroup>();
 
-        public int Count { get { return list.Count; } }
-
-        public UltraGridGroup this[int index] { get { return list[index]; } }
-
         public UltraGridGroup this[string key]
         {
             get
@@ -22,12 +18,6 @@ namespace Infragistics.Win.UltraWinGrid
                         return group;
                 throw new ArgumentException("No group has the key '" + key + "'.");
             }
-        }
-
-        public UltraGridGroup Add(UltraGridGroup group)
-        {
-            list.Add(group);
-            return group;
         }
 
         public void AddRange(UltraGridGroup[] groups) { list.AddRange(groups); }

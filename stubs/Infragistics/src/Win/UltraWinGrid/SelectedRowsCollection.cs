@@ -11,10 +11,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal SelectedRowsCollection(UltraGrid grid) { this.grid = grid; }
 
-        public int Count { get { return Rows().Count; } }
-
-        public UltraGridRow this[int index] { get { return Rows()[index]; } }
-
         public void Clear() { grid.ClearSelection(); }
 
         public IEnumerator<UltraGridRow> GetEnumerator() { return Rows().GetEnumerator(); }

@@ -46,8 +46,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public new Selected Selected { get { return selected; } }
 
-        public UIElement UIElement { get { return controlElement; } }
-
         /// <summary>The row of the current cell.</summary>
         public UltraGridRow ActiveRow
         {

@@ -64,16 +64,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public bool IsActiveRow { get { return grid.ActiveRow == this; } }
 
-        public bool Selected
-        {
-            get { return ViewRow != null && ViewRow.Selected; }
-            set
-            {
-                if (ViewRow != null)
-                    ViewRow.Selected = value;
-            }
-        }
-
         /// <summary>The index of the row's item in the bound list.</summary>
         public int ListIndex { get { return Index; } }
 
@@ -88,8 +78,6 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public void Activate() { grid.ActiveRow = this; }
-
-        public object GetCellValue(UltraGridColumn column) { return GetValue(column.Key); }
 
         public object GetCellValue(string columnKey) { return GetValue(columnKey); }
 

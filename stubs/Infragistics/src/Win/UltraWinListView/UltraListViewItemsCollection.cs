@@ -80,8 +80,6 @@ namespace Infragistics.Win.UltraWinListView
 
         public bool Exists(string key) { return IndexOfKey(key) >= 0; }
 
-        public bool ContainsKey(string key) { return IndexOfKey(key) >= 0; }
-
         public int IndexOf(UltraListViewItem item) { return list.IndexOf(item); }
 
         public int IndexOfKey(string key)

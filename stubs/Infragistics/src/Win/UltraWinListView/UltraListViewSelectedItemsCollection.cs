@@ -33,8 +33,6 @@ namespace Infragistics.Win.UltraWinListView
                 control.SetSelected(item, false);
         }
 
-        public bool Contains(UltraListViewItem item) { return item.IsSelected; }
-
         public IEnumerator<UltraListViewItem> GetEnumerator() { return Items().GetEnumerator(); }
 
         IEnumerator IEnumerable.GetEnumerator() { return Items().GetEnumerator(); }

@@ -15,28 +15,10 @@ namespace Infragistics.Win.UltraWinListView
 
         public UltraListViewSubItemColumn this[int index] { get { return list[index]; } }
 
-        public UltraListViewSubItemColumn this[string key] { get { return list[IndexOfKey(key)]; } }
-
-        public UltraListViewSubItemColumn Add(string key)
-        {
-            UltraListViewSubItemColumn column = new UltraListViewSubItemColumn(key);
-            list.Add(column);
-            control.RebuildColumns();
-            return column;
-        }
-
         public void AddRange(UltraListViewSubItemColumn[] columns)
         {
             list.AddRange(columns);
             control.RebuildColumns();
-        }
-
-        public int IndexOfKey(string key)
-        {
-            for (int i = 0; i < list.Count; i++)
-                if (list[i].Key == key)
-                    return i;
-            return -1;
         }
 
         public IEnumerator<UltraListViewSubItemColumn> GetEnumerator() { return list.GetEnumerator(); }

@@ -29,18 +29,5 @@ namespace Infragistics.Win.UltraWinListView
                 return list[index];
             }
         }
-
-        /// <summary>The sub-item of the column with the key.</summary>
-        public UltraListViewSubItem this[string columnKey]
-        {
-            get
-            {
-                UltraListView control = item.Control;
-                int index = control != null ? control.SubItemColumns.IndexOfKey(columnKey) : -1;
-                return this[index < 0 ? 0 : index];
-            }
-        }
-
-        public int Count { get { return list.Count; } }
     }
 }

@@ -12,8 +12,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 
         public UltraStatusPanelsCollection Panels { get; }
 
-        public bool UseAppStyling { get; set; } = true;
-
         internal void ShowPanels()
         {
             Items.Clear();

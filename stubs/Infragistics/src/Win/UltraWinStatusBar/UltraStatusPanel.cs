@@ -18,8 +18,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 
         internal ToolStripItem Item { get; set; }
 
-        public string Key { get; set; }
-
         public string AccessibleName { get; set; }
 
         public string Text { get { return text; } set { text = value ?? string.Empty; Refresh(); } }

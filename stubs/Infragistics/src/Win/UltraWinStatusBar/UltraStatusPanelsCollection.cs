@@ -11,37 +11,11 @@ namespace Infragistics.Win.UltraWinStatusBar
 
         internal UltraStatusPanelsCollection(UltraStatusBar owner) { this.owner = owner; }
 
-        public int Count { get { return panels.Count; } }
-
         public UltraStatusPanel this[int index] { get { return panels[index]; } }
-
-        public UltraStatusPanel this[string key]
-        {
-            get
-            {
-                foreach (UltraStatusPanel panel in panels)
-                    if (panel.Key == key)
-                        return panel;
-                return null;
-            }
-        }
-
-        public UltraStatusPanel Add(UltraStatusPanel panel)
-        {
-            panels.Add(panel);
-            owner.ShowPanels();
-            return panel;
-        }
 
         public void AddRange(UltraStatusPanel[] range)
         {
             panels.AddRange(range);
-            owner.ShowPanels();
-        }
-
-        public void Clear()
-        {
-            panels.Clear();
             owner.ShowPanels();
         }
 

@@ -82,8 +82,6 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public Appearance TabHeaderAreaAppearance { get; set; }
 
-        public Appearance ClientAreaAppearance { get; set; }
-
         /// <summary>A wizard shows no tab headers: its pages are changed from code.</summary>
         public UltraTabControlStyle Style
         {
@@ -294,10 +292,6 @@ namespace Infragistics.Win.UltraWinTabControl
             private readonly UltraTabControl owner;
 
             internal SharedControlsList(UltraTabControl owner) { this.owner = owner; }
-
-            public int Count { get { return owner.sharedControls.Count; } }
-
-            public void Add(Control control) { owner.AddSharedControl(control); }
 
             public void AddRange(Control[] controls)
             {

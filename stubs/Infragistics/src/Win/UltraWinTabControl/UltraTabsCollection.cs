@@ -64,14 +64,6 @@ namespace Infragistics.Win.UltraWinTabControl
                 owner.SyncPages();
         }
 
-        public void RemoveAt(int index) { Remove(list[index]); }
-
-        public void Clear()
-        {
-            list.Clear();
-            owner.SyncPages();
-        }
-
         public bool Exists(string key)
         {
             foreach (UltraTab tab in list)

@@ -39,8 +39,6 @@ namespace Infragistics.Win.UltraWinTabbedMdi
         /// <summary>Closes the tab's form (which may refuse).</summary>
         public void Close() { Form.Close(); }
 
-        public void Activate() { manager.SelectTab(this); }
-
         /// <summary>Moves the tab into a new group of its own.</summary>
         public void MoveToNewGroup(MdiTabGroupPosition position) { manager.MoveToNewGroup(this, position); }
 

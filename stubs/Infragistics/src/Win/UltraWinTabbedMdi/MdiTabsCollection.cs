@@ -12,8 +12,6 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 
         public MdiTab this[int index] { get { return List[index]; } }
 
-        public int IndexOf(MdiTab tab) { return List.IndexOf(tab); }
-
         public IEnumerator<MdiTab> GetEnumerator() { return List.GetEnumerator(); }
 
         IEnumerator IEnumerable.GetEnumerator() { return List.GetEnumerator(); }

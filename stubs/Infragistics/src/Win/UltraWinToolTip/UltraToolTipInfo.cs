@@ -32,10 +32,6 @@ namespace Infragistics.Win.UltraWinToolTip
 
         public ToolTipTextStyle ToolTipTextStyle { get; set; }
 
-        public DefaultableBoolean Enabled { get { return enabled; } set { enabled = value; OnChanged(); } }
-
-        public Appearance Appearance { get; set; }
-
         public Appearance ToolTipTitleAppearance { get; set; }
 
         /// <summary>The text to show: the formatted text without its markup, else the plain text.</summary>

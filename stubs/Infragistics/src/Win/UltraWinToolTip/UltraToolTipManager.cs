@@ -68,8 +68,6 @@ namespace Infragistics.Win.UltraWinToolTip
             return info;
         }
 
-        public void ShowToolTip(Control control) { ShowToolTip(control, true, Point.Empty); }
-
         public void ShowToolTip(Control control, Point screenLocation) { ShowToolTip(control, false, screenLocation); }
 
         /// <summary>Shows the control's tool tip now, at the mouse or at the given point of the screen.</summary>

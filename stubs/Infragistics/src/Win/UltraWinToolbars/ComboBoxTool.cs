@@ -34,17 +34,6 @@ namespace Infragistics.Win.UltraWinToolbars
             }
         }
 
-        /// <summary>The data value of the chosen item.</summary>
-        public object Value
-        {
-            get { return SelectedIndex >= 0 ? ValueList.ValueListItems[SelectedIndex].DataValue : (object)Text; }
-            set
-            {
-                ValueListItem item = ValueList.FindByDataValue(value);
-                SelectedIndex = item != null ? ValueList.ValueListItems.IndexOf(item) : -1;
-            }
-        }
-
         /// <summary>The texts the drop-down offers.</summary>
         internal virtual string[] GetItemTexts()
         {

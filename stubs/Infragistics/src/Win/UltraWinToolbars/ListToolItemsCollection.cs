@@ -11,10 +11,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal ListToolItemsCollection(ListTool owner) { this.owner = owner; }
 
-        public int Count { get { return items.Count; } }
-
-        public ListToolItem this[int index] { get { return items[index]; } }
-
         public ListToolItem Insert(int index, string key, string text)
         {
             ListToolItem item = new ListToolItem(key, text) { Owner = owner };

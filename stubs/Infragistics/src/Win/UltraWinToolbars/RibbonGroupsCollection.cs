@@ -11,10 +11,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal RibbonGroupsCollection(RibbonTab tab) { this.tab = tab; }
 
-        public int Count { get { return groups.Count; } }
-
-        public RibbonGroup this[int index] { get { return groups[index]; } }
-
         /// <summary>The group of the key, or null.</summary>
         public RibbonGroup this[string key]
         {
@@ -36,8 +32,6 @@ namespace Infragistics.Win.UltraWinToolbars
             Changed();
             return group;
         }
-
-        public RibbonGroup Add(string key) { return Add(new RibbonGroup(key)); }
 
         public void AddRange(RibbonGroup[] range)
         {

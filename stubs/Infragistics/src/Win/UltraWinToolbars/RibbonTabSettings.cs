@@ -12,7 +12,5 @@ namespace Infragistics.Win.UltraWinToolbars
         public Appearance SelectedAppearance { get; set; }
 
         public Appearance SelectedTabItemAppearance { get; set; }
-
-        public Appearance HotTrackTabItemAppearance { get; set; }
     }
 }

@@ -11,10 +11,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal RibbonTabsCollection(Ribbon ribbon) { this.ribbon = ribbon; }
 
-        public int Count { get { return tabs.Count; } }
-
-        public RibbonTab this[int index] { get { return tabs[index]; } }
-
         /// <summary>The tab of the key, or null.</summary>
         public RibbonTab this[string key]
         {
@@ -30,8 +26,6 @@ namespace Infragistics.Win.UltraWinToolbars
         public bool Exists(string key) { return this[key] != null; }
 
         public RibbonTab Add(RibbonTab tab) { return Insert(tabs.Count, tab); }
-
-        public RibbonTab Add(string key) { return Add(new RibbonTab(key)); }
 
         public RibbonTab Insert(int index, RibbonTab tab)
         {
@@ -65,13 +59,6 @@ namespace Infragistics.Win.UltraWinToolbars
             RibbonTab tab = this[key];
             if (tab != null)
                 Remove(tab);
-        }
-
-        public void Clear()
-        {
-            tabs.Clear();
-            ribbon.SelectedTab = null;
-            ribbon.Manager.Invalidate();
         }
 
         public int IndexOf(RibbonTab tab) { return tabs.IndexOf(tab); }

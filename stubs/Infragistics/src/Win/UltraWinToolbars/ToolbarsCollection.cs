@@ -29,16 +29,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public bool Exists(string key) { return this[key] != null; }
 
-        public UltraToolbar Add(UltraToolbar toolbar)
-        {
-            toolbar.Manager = manager;
-            toolbars.Add(toolbar);
-            manager.Invalidate();
-            return toolbar;
-        }
-
-        public UltraToolbar Add(string key) { return Add(new UltraToolbar(key)); }
-
         public void AddRange(UltraToolbar[] range)
         {
             foreach (UltraToolbar toolbar in range)
@@ -47,12 +37,6 @@ namespace Infragistics.Win.UltraWinToolbars
                 toolbars.Add(toolbar);
             }
             manager.Invalidate();
-        }
-
-        public void Remove(UltraToolbar toolbar)
-        {
-            if (toolbars.Remove(toolbar))
-                manager.Invalidate();
         }
 
         public void Clear()

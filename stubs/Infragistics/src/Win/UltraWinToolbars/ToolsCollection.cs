@@ -70,27 +70,11 @@ namespace Infragistics.Win.UltraWinToolbars
             return tool;
         }
 
-        public void Remove(ToolBase tool)
-        {
-            if (tools.Remove(tool))
-                Changed();
-        }
-
-        public void RemoveAt(int index)
-        {
-            tools.RemoveAt(index);
-            Changed();
-        }
-
         public void Clear()
         {
             tools.Clear();
             Changed();
         }
-
-        public bool Contains(ToolBase tool) { return tools.Contains(tool); }
-
-        public int IndexOf(ToolBase tool) { return tools.IndexOf(tool); }
 
         public IEnumerator<ToolBase> GetEnumerator() { return tools.GetEnumerator(); }
 

@@ -5,8 +5,6 @@ namespace Infragistics.Win.UltraWinTree
 {
     public class AfterCellEnterEditModeEventArgs : EventArgs
     {
-        public AfterCellEnterEditModeEventArgs(UltraTreeNodeCell cell) { Cell = cell; }
-
         public UltraTreeNodeCell Cell { get; }
     }
 }

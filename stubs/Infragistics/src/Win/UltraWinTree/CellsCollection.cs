@@ -28,8 +28,6 @@ namespace Infragistics.Win.UltraWinTree
 
         public UltraTreeNodeCell this[UltraTreeNodeColumn column] { get { return this[column.Key]; } }
 
-        public int Count { get { return ordered.Count; } }
-
         /// <summary>The cell of the column, or null when the node has none yet.</summary>
         internal UltraTreeNodeCell Find(string columnKey)
         {

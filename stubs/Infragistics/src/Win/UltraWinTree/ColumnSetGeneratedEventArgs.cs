@@ -5,8 +5,5 @@ namespace Infragistics.Win.UltraWinTree
 {
     public class ColumnSetGeneratedEventArgs : EventArgs
     {
-        public ColumnSetGeneratedEventArgs(UltraTreeColumnSet columnSet) { ColumnSet = columnSet; }
-
-        public UltraTreeColumnSet ColumnSet { get; }
     }
 }

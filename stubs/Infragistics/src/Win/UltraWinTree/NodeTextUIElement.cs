@@ -7,8 +7,6 @@ namespace Infragistics.Win.UltraWinTree
 
         public NodeTextUIElement(UIElement parent, UltraTreeNode node) : base(parent) { this.node = node; }
 
-        public UltraTreeNode Node { get { return node; } }
-
         protected override object Context { get { return node; } }
     }
 }

@@ -28,14 +28,6 @@ namespace Infragistics.Win.UltraWinTree
                 list.Add(node);
         }
 
-        public void Remove(UltraTreeNode node)
-        {
-            if (tree != null)
-                tree.SetSelected(node, false);
-            else
-                list.Remove(node);
-        }
-
         /// <summary>Unselects every node.</summary>
         public void Clear()
         {

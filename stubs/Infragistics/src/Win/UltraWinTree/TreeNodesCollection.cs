@@ -37,22 +37,12 @@ namespace Infragistics.Win.UltraWinTree
             }
         }
 
-        public UltraTreeNode Add() { return Add(new UltraTreeNode()); }
-
-        public UltraTreeNode Add(string key) { return Add(new UltraTreeNode(key)); }
-
         public UltraTreeNode Add(string key, string text) { return Add(new UltraTreeNode(key, text)); }
 
         public UltraTreeNode Add(UltraTreeNode node)
         {
             Insert(list.Count, node);
             return node;
-        }
-
-        public void AddRange(UltraTreeNode[] nodes)
-        {
-            foreach (UltraTreeNode node in nodes)
-                Add(node);
         }
 
         public void Insert(int index, UltraTreeNode node)
@@ -76,8 +66,6 @@ namespace Infragistics.Win.UltraWinTree
             node.ParentCollection = null;
         }
 
-        public void RemoveAt(int index) { Remove(list[index]); }
-
         public void Clear()
         {
             for (int i = list.Count - 1; i >= 0; i--)
@@ -95,8 +83,6 @@ namespace Infragistics.Win.UltraWinTree
                     return true;
             return false;
         }
-
-        public int IndexOf(UltraTreeNode node) { return list.IndexOf(node); }
 
         public IEnumerator<UltraTreeNode> GetEnumerator() { return list.GetEnumerator(); }
 

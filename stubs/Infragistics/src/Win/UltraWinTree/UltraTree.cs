@@ -86,8 +86,6 @@ namespace Infragistics.Win.UltraWinTree
 
         public IUIElementCreationFilter CreationFilter { get; set; }
 
-        public UIElement UIElement { get { return controlElement; } }
-
         /// <summary>The node that has the focus; setting it selects its TreeNode without raising selection events.</summary>
         public UltraTreeNode ActiveNode
         {

@@ -55,8 +55,6 @@ namespace Infragistics.Win.UltraWinTree
 
         public int Level { get { return Parent == null ? 0 : Parent.Level + 1; } }
 
-        public int Index { get { return ParentCollection != null ? ParentCollection.IndexOf(this) : -1; } }
-
         public string Text
         {
             get { return text; }
@@ -181,11 +179,7 @@ namespace Infragistics.Win.UltraWinTree
 
         public object GetCellValue(UltraTreeNodeColumn column) { return Cells[column].Value; }
 
-        public object GetCellValue(string columnKey) { return Cells[columnKey].Value; }
-
         public void SetCellValue(UltraTreeNodeColumn column, object value) { Cells[column].Value = value; }
-
-        public void SetCellValue(string columnKey, object value) { Cells[columnKey].Value = value; }
 
         public bool IsAncestorOf(UltraTreeNode node)
         {

@@ -20,16 +20,6 @@ namespace Infragistics.Win.UltraWinTree
 
         public UltraTreeNode Node { get { return node; } }
 
-        public UltraTreeNodeColumn Column
-        {
-            get
-            {
-                UltraTree tree = node.Control;
-                UltraTreeNodeColumnsCollection columns = tree != null ? tree.ColumnSettings.RootColumnSet.Columns : null;
-                return columns != null && columns.Exists(columnKey) ? columns[columnKey] : null;
-            }
-        }
-
         public object Tag { get; set; }
 
         public AllowCellEdit AllowEdit { get; set; }

@@ -44,8 +44,6 @@ namespace Infragistics.Win.UltraWinTree
             return false;
         }
 
-        public int IndexOf(UltraTreeNodeColumn column) { return list.IndexOf(column); }
-
         public void Clear()
         {
             list.Clear();
