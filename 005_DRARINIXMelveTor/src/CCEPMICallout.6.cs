@@ -571,8 +571,8 @@ namespace DRARINIX.MelveTor
             break;
 
             case DRARINIX_ROUGHNESS_SURFACELAY_SYMBOL.DRARINIX_ROUGHNESS_SURFACELAY_PERPENDICULAR:
-                // The parallel lay uses the stock rectangle symbol and is rotated to match the
-                // text direction on the callout plane.
+                // The perpendicular lay uses the stock perpendicularity symbol and is rotated to match
+                // the text direction on the callout plane.
                 DrawPMISymbol(CCESYMBOL.Perpendicularity, SurfaceLaySymbol, customColor, PlaneDetails, GetAngleofTextDirection()); 
             break;
 
