@@ -6,10 +6,6 @@ namespace DRARINIX.MathUtil
     /// </summary>
     public class EsUnitVector : EsVector
     {
-        public EsUnitVector()
-        {
-        }
-
         public EsUnitVector(double i, double j, double k)
             : base(i, j, k)
         {
