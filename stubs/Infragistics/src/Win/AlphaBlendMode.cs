@@ -4,7 +4,6 @@ namespace Infragistics.Win
     public enum AlphaBlendMode
     {
         Default,
-        Standard,
-        Disabled
+        Standard
     }
 }

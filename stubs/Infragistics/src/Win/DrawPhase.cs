@@ -4,10 +4,6 @@ namespace Infragistics.Win
     public enum DrawPhase
     {
         None,
-        BeforeDrawElement,
-        BeforeDrawBackColor,
-        BeforeDrawImageBackground,
-        BeforeDrawForeground,
-        AfterDrawElement
+        BeforeDrawImageBackground
     }
 }

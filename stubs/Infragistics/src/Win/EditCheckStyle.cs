@@ -4,7 +4,6 @@ namespace Infragistics.Win
     public enum EditCheckStyle
     {
         Default,
-        CheckBox,
         Button
     }
 }

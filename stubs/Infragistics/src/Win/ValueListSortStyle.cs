@@ -4,8 +4,6 @@ namespace Infragistics.Win
     public enum ValueListSortStyle
     {
         None,
-        Ascending,
-        Descending,
         AscendingByValue
     }
 }

@@ -4,7 +4,6 @@ namespace Infragistics.Documents.Excel
     public enum ExcelDefaultableBoolean
     {
         Default,
-        True,
-        False
+        True
     }
 }

@@ -4,7 +4,6 @@ namespace Infragistics.Win.UltraWinDock
     public enum Location
     {
         Default,
-        Top,
         Bottom
     }
 }

@@ -4,7 +4,6 @@ namespace Infragistics.Win.UltraWinTabbedMdi
     public enum MdiTabDragStyle
     {
         None,
-        WithinTabGroup,
         WithinAndAcrossTabGroups
     }
 }

@@ -4,7 +4,6 @@ namespace Infragistics.Win.UltraWinTabbedMdi
     public enum ViewStyle
     {
         Default,
-        Standard,
         Office2007
     }
 }

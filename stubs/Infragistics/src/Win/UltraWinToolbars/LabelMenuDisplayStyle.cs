@@ -4,7 +4,6 @@ namespace Infragistics.Win.UltraWinToolbars
     public enum LabelMenuDisplayStyle
     {
         Default,
-        Standard,
         Header
     }
 }

@@ -4,7 +4,6 @@ namespace Infragistics.Win.UltraWinToolbars
     public enum RibbonToolSize
     {
         Default,
-        Normal,
         Large
     }
 }

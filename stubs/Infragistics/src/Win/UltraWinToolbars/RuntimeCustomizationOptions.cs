@@ -3,7 +3,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
     public enum RuntimeCustomizationOptions
     {
-        None,
-        AllowAll
+        None
     }
 }

@@ -4,7 +4,6 @@ namespace Infragistics.Win.UltraWinToolbars
     public enum ToolOrientation
     {
         Default,
-        Horizontal,
-        Vertical
+        Horizontal
     }
 }
