@@ -1,4 +1,4 @@
-// Stand-in for the Infragistics control library, built on WinForms: a button element that a creation filter may put inside a cell; the control raises ElementClick when it is clicked.
+// Stand-in for the Infragistics control library, built on WinForms: a button element that a creation filter may put inside a cell.
 namespace Infragistics.Win
 {
     public class ButtonUIElement : UIElement
