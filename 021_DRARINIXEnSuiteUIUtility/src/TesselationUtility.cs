@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using DRARINIX.MathUtil;
 
 namespace DRARINIX.EnSuiteUIUtility
 {
@@ -15,7 +16,7 @@ namespace DRARINIX.EnSuiteUIUtility
         /// </summary>
         public static void ComputeBBoxFor2Dirs(double[] dir1, double[] dir2, ArrayList points, Box3D box, ref ArrayList boxPoints)
         {
-            double[][] axes = { Normalize(dir1), Normalize(dir2), Normalize(Cross(dir1, dir2)) };
+            double[][] axes = { VectorMath.VectorNormalise(dir1), VectorMath.VectorNormalise(dir2), VectorMath.VectorNormalise(VectorMath.VectorCross(dir1, dir2)) };
             ArrayList source = points;
             if (source == null || source.Count == 0)
             {
@@ -32,7 +33,7 @@ namespace DRARINIX.EnSuiteUIUtility
             {
                 for (int a = 0; a < 3; a++)
                 {
-                    double d = Dot(point, axes[a]);
+                    double d = VectorMath.VectorDot(point, axes[a]);
                     min[a] = Math.Min(min[a], d);
                     max[a] = Math.Max(max[a], d);
                 }
@@ -101,18 +102,18 @@ namespace DRARINIX.EnSuiteUIUtility
         /// </summary>
         public static bool CreateCircleUsing3Points(double[] p1, double[] p2, double[] p3, ref double[] centre, ref double[] normal, ref double radius)
         {
-            double[] a = Sub(p2, p1);
-            double[] b = Sub(p3, p1);
-            double[] n = Cross(a, b);
-            double nn = Dot(n, n);
+            double[] a = VectorMath.VectorSubtract(p2, p1);
+            double[] b = VectorMath.VectorSubtract(p3, p1);
+            double[] n = VectorMath.VectorCross(a, b);
+            double nn = VectorMath.VectorDot(n, n);
             if (nn < 1e-20)
                 return false;
             // centre = p1 + ((|a|^2 b - |b|^2 a) x n) / (2 |n|^2)
-            double aa = Dot(a, a), bb = Dot(b, b);
-            double[] t = Cross(new[] { aa * b[0] - bb * a[0], aa * b[1] - bb * a[1], aa * b[2] - bb * a[2] }, n);
+            double aa = VectorMath.VectorDot(a, a), bb = VectorMath.VectorDot(b, b);
+            double[] t = VectorMath.VectorCross(new[] { aa * b[0] - bb * a[0], aa * b[1] - bb * a[1], aa * b[2] - bb * a[2] }, n);
             centre = new[] { p1[0] + t[0] / (2 * nn), p1[1] + t[1] / (2 * nn), p1[2] + t[2] / (2 * nn) };
-            normal = Normalize(n);
-            radius = Math.Sqrt(Dot(Sub(p1, centre), Sub(p1, centre)));
+            normal = VectorMath.VectorNormalise(n);
+            radius = Vector.Distance(p1, centre);
             return true;
         }
 
@@ -123,34 +124,13 @@ namespace DRARINIX.EnSuiteUIUtility
         public static bool CheckIfPointLiesOnCircle(double[] centre, double[] normal, double radius, double[] point)
         {
             double tolerance = 1e-3 * Math.Max(radius, 1e-6);
-            double[] d = Sub(point, centre);
-            return Math.Abs(Dot(d, normal)) <= tolerance && Math.Abs(Math.Sqrt(Dot(d, d)) - radius) <= tolerance;
+            double[] d = VectorMath.VectorSubtract(point, centre);
+            return Math.Abs(VectorMath.VectorDot(d, normal)) <= tolerance && Math.Abs(VectorMath.VectorMagnitude(d) - radius) <= tolerance;
         }
 
         private static double Cbrt(double x)
         {
             return x < 0 ? -Math.Pow(-x, 1.0 / 3.0) : Math.Pow(x, 1.0 / 3.0);
-        }
-
-        private static double[] Sub(double[] a, double[] b)
-        {
-            return new[] { a[0] - b[0], a[1] - b[1], a[2] - b[2] };
-        }
-
-        private static double Dot(double[] a, double[] b)
-        {
-            return a[0] * b[0] + a[1] * b[1] + a[2] * b[2];
-        }
-
-        private static double[] Cross(double[] a, double[] b)
-        {
-            return new[] { a[1] * b[2] - a[2] * b[1], a[2] * b[0] - a[0] * b[2], a[0] * b[1] - a[1] * b[0] };
-        }
-
-        private static double[] Normalize(double[] v)
-        {
-            double length = Math.Sqrt(Dot(v, v));
-            return length > 0 ? new[] { v[0] / length, v[1] / length, v[2] / length } : new[] { 0.0, 0.0, 0.0 };
         }
     }
 }
