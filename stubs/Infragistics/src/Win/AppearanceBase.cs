@@ -86,7 +86,10 @@ namespace Infragistics.Win
         public void ResetAlphaLevel() { AlphaLevel = 0; }
 
         /// <summary>The image this appearance names, looked up in the given list where it is an index or a key.</summary>
-        internal Image GetImage(ImageList images)
+        internal Image GetImage(ImageList images) { return ImageOf(image, images); }
+
+        /// <summary>The image itself, or the one it names in the list by index or key; null when there is none.</summary>
+        internal static Image ImageOf(object image, ImageList images)
         {
             if (image is Image)
                 return (Image)image;

@@ -310,14 +310,7 @@ namespace Infragistics.Win.UltraWinListView
 
         private string ImageKeyOf(object image)
         {
-            Image picture = image as Image;
-            if (picture == null && viewSettingsList.ImageList != null)
-            {
-                if (image is int && (int)image >= 0 && (int)image < viewSettingsList.ImageList.Images.Count)
-                    picture = viewSettingsList.ImageList.Images[(int)image];
-                else if (image is string && viewSettingsList.ImageList.Images.ContainsKey((string)image))
-                    picture = viewSettingsList.ImageList.Images[(string)image];
-            }
+            Image picture = AppearanceBase.ImageOf(image, viewSettingsList.ImageList);
             if (picture == null)
                 return string.Empty;
             string key = "i" + RuntimeHelpers.GetHashCode(picture);

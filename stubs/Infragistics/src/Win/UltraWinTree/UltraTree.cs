@@ -438,14 +438,7 @@ namespace Infragistics.Win.UltraWinTree
 
         private string ImageKeyOf(object image)
         {
-            Image picture = image as Image;
-            if (picture == null && imageList != null)
-            {
-                if (image is int && (int)image >= 0 && (int)image < imageList.Images.Count)
-                    picture = imageList.Images[(int)image];
-                else if (image is string && imageList.Images.ContainsKey((string)image))
-                    picture = imageList.Images[(string)image];
-            }
+            Image picture = AppearanceBase.ImageOf(image, imageList);
             if (picture == null)
                 return BlankImageKey;
             string key = "i" + RuntimeHelpers.GetHashCode(picture);
