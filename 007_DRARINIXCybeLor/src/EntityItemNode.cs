@@ -1787,16 +1787,16 @@ namespace DRARINIX.CybeLor
                 this.LeftImages.Clear();
                 switch (subDataType)
                 {
-                    case UnifiedInterop.ESDATASUBTYPE.Points: this.LeftImages.Add(Resource.Point);
+                    case UnifiedInterop.ESDATASUBTYPE.Points: this.LeftImages.Add(Resources.Point);
                         break;
 
                     case UnifiedInterop.ESDATASUBTYPE.Curves: this.LeftImages.Add(Resources.WireBody);
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.Sheets: this.LeftImages.Add(Resource.SheetBody);
+                    case UnifiedInterop.ESDATASUBTYPE.Sheets: this.LeftImages.Add(Resources.SheetBody);
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.Solids: this.LeftImages.Add(Resource.SolidBody);
+                    case UnifiedInterop.ESDATASUBTYPE.Solids: this.LeftImages.Add(Resources.SolidBody);
                         break;
 
                     default: break;

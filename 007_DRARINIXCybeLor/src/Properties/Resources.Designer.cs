@@ -48,6 +48,30 @@ namespace DRARINIX.CybeLor.Properties
             }
         }
 
+        internal static System.Drawing.Bitmap Point
+        {
+            get
+            {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("Point", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap SheetBody
+        {
+            get
+            {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("SheetBody", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap SolidBody
+        {
+            get
+            {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("SolidBody", resourceCulture);
+            }
+        }
+
         internal static System.Drawing.Bitmap WireBody
         {
             get
