@@ -112,6 +112,15 @@ namespace Infragistics.Win
             return (ContentAlignment)(1 << (row * 4 + col));
         }
 
+        /// <summary>Gives the control the appearance, if any, now and again whenever it changes.</summary>
+        internal static void KeepApplied(AppearanceBase appearance, Control control)
+        {
+            if (appearance == null)
+                return;
+            appearance.Changed += delegate { appearance.ApplyTo(control); };
+            appearance.ApplyTo(control);
+        }
+
         /// <summary>Gives the control the colours, font, cursor and alignment that are set here.</summary>
         internal void ApplyTo(Control control)
         {

@@ -113,11 +113,7 @@ namespace Infragistics.Win.UltraWinEditors
             set
             {
                 appearance = value;
-                if (value != null)
-                {
-                    value.Changed += delegate { value.ApplyTo(this); };
-                    value.ApplyTo(this);
-                }
+                AppearanceBase.KeepApplied(value, this);
             }
         }
 

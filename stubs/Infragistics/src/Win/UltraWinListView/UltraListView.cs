@@ -135,11 +135,7 @@ namespace Infragistics.Win.UltraWinListView
             set
             {
                 appearance = value;
-                if (value != null)
-                {
-                    value.Changed += delegate { value.ApplyTo(this); };
-                    value.ApplyTo(this);
-                }
+                AppearanceBase.KeepApplied(value, this);
             }
         }
 

@@ -46,11 +46,7 @@ namespace Infragistics.Win.UltraWinProgressBar
             set
             {
                 appearance = value;
-                if (value != null)
-                {
-                    value.Changed += delegate { value.ApplyTo(this); };
-                    value.ApplyTo(this);
-                }
+                AppearanceBase.KeepApplied(value, this);
             }
         }
 

@@ -70,11 +70,7 @@ namespace Infragistics.Win.UltraWinTabControl
             set
             {
                 appearance = value;
-                if (value != null)
-                {
-                    value.Changed += delegate { value.ApplyTo(this); };
-                    value.ApplyTo(this);
-                }
+                AppearanceBase.KeepApplied(value, this);
             }
         }
 

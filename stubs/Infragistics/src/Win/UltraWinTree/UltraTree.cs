@@ -125,11 +125,7 @@ namespace Infragistics.Win.UltraWinTree
             set
             {
                 appearance = value;
-                if (value != null)
-                {
-                    value.Changed += delegate { value.ApplyTo(this); };
-                    value.ApplyTo(this);
-                }
+                AppearanceBase.KeepApplied(value, this);
             }
         }
 
