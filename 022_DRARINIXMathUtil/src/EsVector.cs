@@ -1,5 +1,3 @@
-using System;
-
 namespace DRARINIX.MathUtil
 {
     /// <summary>
@@ -7,8 +5,6 @@ namespace DRARINIX.MathUtil
     /// </summary>
     public class EsVector
     {
-        internal const double ZeroTolerance = 1e-12;
-
         public double[] coord;
 
         public EsVector()
@@ -46,7 +42,7 @@ namespace DRARINIX.MathUtil
 
         public double Length
         {
-            get { return Math.Sqrt(coord[0] * coord[0] + coord[1] * coord[1] + coord[2] * coord[2]); }
+            get { return Vector.Length(coord); }
         }
 
         public EsVector Clone()
@@ -61,7 +57,7 @@ namespace DRARINIX.MathUtil
 
         public bool IsZeroVector()
         {
-            return IsZeroVector(ZeroTolerance);
+            return Vector.IsZeroVector(coord);
         }
 
         public bool IsZeroVector(double tolerance)
