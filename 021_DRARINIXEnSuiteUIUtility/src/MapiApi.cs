@@ -24,12 +24,6 @@ namespace DRARINIX.EnSuiteUIUtility
         /// <summary>Recipient addresses (strings); null opens the compose window for the user to address.</summary>
         public ArrayList MailToList { get; set; }
 
-        /// <summary>Subject of the mail; the file names when unset.</summary>
-        public string Subject { get; set; }
-
-        /// <summary>Body text of the mail.</summary>
-        public string Body { get; set; }
-
         /// <summary>Raised once per problem (a missing file, a refused send) with its message.</summary>
         public event UploadProblemEvent uploadFailureEvent;
 
@@ -136,14 +130,10 @@ namespace DRARINIX.EnSuiteUIUtility
 
             ArrayList recipientList = MailToList;
             bool showDialog = recipientList == null || recipientList.Count == 0;
-            string subject = Subject;
-            if (string.IsNullOrEmpty(subject))
-            {
-                string[] names = new string[attachments.Count];
-                for (int i = 0; i < attachments.Count; i++)
-                    names[i] = Path.GetFileName((string)attachments[i]);
-                subject = string.Join(", ", names);
-            }
+            string[] names = new string[attachments.Count];
+            for (int i = 0; i < attachments.Count; i++)
+                names[i] = Path.GetFileName((string)attachments[i]);
+            string subject = string.Join(", ", names);
 
             IntPtr recipPtr = IntPtr.Zero;
             IntPtr filePtr = IntPtr.Zero;
@@ -180,7 +170,7 @@ namespace DRARINIX.EnSuiteUIUtility
 
                 MapiMessage message = new MapiMessage();
                 message.lpszSubject = subject;
-                message.lpszNoteText = Body ?? string.Empty;
+                message.lpszNoteText = string.Empty;
                 message.nRecipCount = recipCount;
                 message.lpRecips = recipPtr;
                 message.nFileCount = attachments.Count;
@@ -228,8 +218,6 @@ namespace DRARINIX.EnSuiteUIUtility
             System.Text.StringBuilder args = new System.Text.StringBuilder();
             if (!string.IsNullOrEmpty(subject))
                 args.Append(" --subject ").Append(Quote(subject));
-            if (!string.IsNullOrEmpty(Body))
-                args.Append(" --body ").Append(Quote(Body));
             foreach (string file in attachments)
                 args.Append(" --attach ").Append(Quote(file));
             if (recipients != null)
