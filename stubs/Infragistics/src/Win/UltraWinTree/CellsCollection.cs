@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinTree
                 UltraTreeNodeCell cell;
                 if (!cells.TryGetValue(columnKey, out cell))
                 {
-                    cell = new UltraTreeNodeCell(node, columnKey);
+                    cell = new UltraTreeNodeCell(node);
                     cells.Add(columnKey, cell);
                     ordered.Add(cell);
                 }

@@ -7,16 +7,11 @@ namespace Infragistics.Win.UltraWinTree
     public class UltraTreeNodeCell
     {
         private readonly UltraTreeNode node;
-        private readonly string columnKey;
         private object value;
         private Appearance appearance;
         private EmbeddableEditorBase editor;
 
-        internal UltraTreeNodeCell(UltraTreeNode node, string columnKey)
-        {
-            this.node = node;
-            this.columnKey = columnKey;
-        }
+        internal UltraTreeNodeCell(UltraTreeNode node) { this.node = node; }
 
         public UltraTreeNode Node { get { return node; } }
 
