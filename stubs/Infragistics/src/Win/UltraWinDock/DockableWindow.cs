@@ -7,12 +7,9 @@ namespace Infragistics.Win.UltraWinDock
     {
         internal DockableWindow(DockableControlPane pane)
         {
-            Pane = pane;
             Dock = DockStyle.Fill;
             pane.Control.Dock = DockStyle.Fill;
             Controls.Add(pane.Control);
         }
-
-        internal DockableControlPane Pane { get; }
     }
 }

@@ -20,7 +20,6 @@ namespace Infragistics.Win.UltraWinDock
         internal WindowDockingArea(UltraDockManager manager, DockedLocation location)
         {
             this.manager = manager;
-            DockedLocation = location;
             Dock = location == DockedLocation.DockedRight ? DockStyle.Right : location == DockedLocation.DockedTop ? DockStyle.Top
                 : location == DockedLocation.DockedBottom ? DockStyle.Bottom : DockStyle.Left;
             Size = new Size(200, 200);
@@ -48,8 +47,6 @@ namespace Infragistics.Win.UltraWinDock
             Splitter = new Splitter { Dock = Dock, Width = 3, Height = 3 };
             Splitter.SplitterMoved += delegate { manager.OnAfterSplitterDrag(Panes.ToArray()); };
         }
-
-        internal DockedLocation DockedLocation { get; }
 
         internal List<DockableControlPane> Panes { get; } = new List<DockableControlPane>();
 
