@@ -5,7 +5,7 @@ namespace Infragistics.Documents.Excel
     {
         private readonly WorksheetCollection worksheets;
 
-        public Workbook() { worksheets = new WorksheetCollection(this); }
+        public Workbook() { worksheets = new WorksheetCollection(); }
 
         public WorksheetCollection Worksheets { get { return worksheets; } }
     }

@@ -7,13 +7,7 @@ namespace Infragistics.Documents.Excel
         private readonly WorksheetColumnCollection columns = new WorksheetColumnCollection();
         private readonly WorksheetMergedCellsRegionCollection mergedCellsRegions = new WorksheetMergedCellsRegionCollection();
 
-        internal Worksheet(Workbook workbook, string name)
-        {
-            Workbook = workbook;
-            Name = name;
-        }
-
-        public Workbook Workbook { get; }
+        internal Worksheet(string name) { Name = name; }
 
         public string Name { get; set; }
 

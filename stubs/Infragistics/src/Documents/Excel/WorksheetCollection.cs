@@ -7,13 +7,9 @@ namespace Infragistics.Documents.Excel
     public class WorksheetCollection : IEnumerable<Worksheet>, IEnumerable
     {
         private readonly List<Worksheet> list = new List<Worksheet>();
-        private readonly Workbook workbook;
-
-        internal WorksheetCollection(Workbook workbook) { this.workbook = workbook; }
-
         public Worksheet Add(string name)
         {
-            Worksheet worksheet = new Worksheet(workbook, name);
+            Worksheet worksheet = new Worksheet(name);
             list.Add(worksheet);
             return worksheet;
         }

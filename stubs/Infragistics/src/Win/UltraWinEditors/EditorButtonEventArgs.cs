@@ -5,14 +5,8 @@ namespace Infragistics.Win.UltraWinEditors
 {
     public class EditorButtonEventArgs : EventArgs
     {
-        public EditorButtonEventArgs(EditorButton button, object context)
-        {
-            Button = button;
-            Context = context;
-        }
+        public EditorButtonEventArgs(EditorButton button) { Button = button; }
 
         public EditorButton Button { get; }
-
-        public object Context { get; }
     }
 }

@@ -188,7 +188,7 @@ namespace Infragistics.Win.UltraWinEditors
 
         private void OnButtonClicked(EditorButton button, SpinButtonItem item)
         {
-            EditorButtonClick?.Invoke(this, new EditorButtonEventArgs(button, null));
+            EditorButtonClick?.Invoke(this, new EditorButtonEventArgs(button));
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)

@@ -152,7 +152,7 @@ namespace Infragistics.Win.UltraWinEditors
             if (spin != null)
                 EditorSpinButtonClick?.Invoke(this, new SpinButtonClickEventArgs(spin, item));
             else
-                EditorButtonClick?.Invoke(this, new EditorButtonEventArgs(button, null));
+                EditorButtonClick?.Invoke(this, new EditorButtonEventArgs(button));
         }
 
         internal bool HasSpinHandler { get { return EditorSpinButtonClick != null; } }

@@ -117,8 +117,6 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public DefaultableBoolean UseFlatMode { get; set; }
 
-        public UltraTabControlAction LastAction { get; private set; }
-
         public void BeginInit() { initializing++; }
 
         public void EndInit()
@@ -131,7 +129,6 @@ namespace Infragistics.Win.UltraWinTabControl
         /// <summary>Moves the selection as the action says.</summary>
         public bool PerformAction(UltraTabControlAction action)
         {
-            LastAction = action;
             List<UltraTab> visible = tabs.VisibleTabs();
             if (visible.Count == 0)
                 return false;
@@ -173,10 +170,9 @@ namespace Infragistics.Win.UltraWinTabControl
 
         private void ChangeSelection(UltraTab tab)
         {
-            UltraTab previous = selectedTab;
             selectedTab = tab;
             MoveSharedControls();
-            SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(tab, previous));
+            SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(tab));
         }
 
         internal void AddSharedControl(Control control)

@@ -1,4 +1,4 @@
-// Stand-in for the Infragistics control library, built on WinForms: the tool tip of one control: its text (plain or formatted), title and image.
+// Stand-in for the Infragistics control library, built on WinForms: the tool tip of one control: its text (plain or formatted) and title.
 using System;
 using System.Text.RegularExpressions;
 
@@ -14,7 +14,6 @@ namespace Infragistics.Win.UltraWinToolTip
         public UltraToolTipInfo(string toolTipText, ToolTipImage toolTipImage, string toolTipTitle, DefaultableBoolean enabled)
         {
             this.toolTipText = toolTipText;
-            ToolTipImage = toolTipImage;
             this.toolTipTitle = toolTipTitle;
             this.enabled = enabled;
         }
@@ -27,8 +26,6 @@ namespace Infragistics.Win.UltraWinToolTip
         public string ToolTipTextFormatted { get { return toolTipTextFormatted; } set { toolTipTextFormatted = value; OnChanged(); } }
 
         public string ToolTipTitle { get { return toolTipTitle; } set { toolTipTitle = value; OnChanged(); } }
-
-        public ToolTipImage ToolTipImage { get; set; }
 
         public ToolTipTextStyle ToolTipTextStyle { get; set; }
 

@@ -31,8 +31,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public int PaddingRight { get; set; }
 
-        public bool IsStatusBarEnabled { get; set; }
-
         public Appearance Appearance { get; set; }
 
         public Appearance ToolAppearance { get; set; }
@@ -54,7 +52,6 @@ namespace Infragistics.Win.UltraWinToolbars
             ToolOrientation = ToolOrientation.Default;
             BorderStyleDocked = UIElementBorderStyle.Default;
             ToolSpacing = PaddingRight = 0;
-            IsStatusBarEnabled = false;
             Appearance = ToolAppearance = HotTrackAppearance = PressedAppearance = TopAreaAppearance = BottomAreaAppearance = null;
         }
     }
