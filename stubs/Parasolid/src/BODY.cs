@@ -168,7 +168,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                     || (e.Class == CLASS_t.EDGE && e.Geometry != 0 && Kernel.Get(e.Geometry) == null)
                     || (e.Class == CLASS_t.FACE && e.Geometry != 0 && Kernel.Get(e.Geometry) == null);
                 if (broken || bare)
-                    found.Add(new check_fault_t { state = broken ? check_state_t.bad_topology : check_state_t.missing_geometry, entity_1 = e.Tag });
+                    found.Add(new check_fault_t { state = broken ? check_state_t.bad_topology : check_state_t.missing_geometry });
             }
             *n_faults = found.Count;
             *faults = Kernel.Array(found);
@@ -216,8 +216,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             }
             foreach (BODY_t t in tools.Take(n_tools))
                 Merge(b, Get(t));
-            results->n_bodies = 1;
-            results->bodies = Kernel.Array(new[] { new BODY_t(b.Tag) });
             return ERROR.code_t.no_errors;
         }
 

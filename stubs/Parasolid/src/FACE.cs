@@ -27,7 +27,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public struct identify_blends_r_t
         {
             public int n_blend_facesets;
-            public array_t* blend_facesets;
             public double* blend_radii;
         }
 
@@ -43,7 +42,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public struct classify_details_r_t
         {
-            public int n_detail_defs;
             public detail_def_t* detail_defs;
         }
 
@@ -207,7 +205,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t identify_blends_r_f(identify_blends_r_t* results)
         {
-            Kernel.Release(results->blend_facesets);
             Kernel.Release(results->blend_radii);
             *results = new identify_blends_r_t();
             return ERROR.code_t.no_errors;

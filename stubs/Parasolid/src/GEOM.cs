@@ -30,10 +30,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             }
             double[] p = Shapes.At(a.Data, 0);
             double d;
-            double[] foot;
             if (a.Class == CLASS_t.point || Parallel(a, b))
             {
-                if (!Shapes.Distance(b, p, out d, out foot))
+                if (!Shapes.Distance(b, p, out d, out _))
                     return Kernel.Fail(ERROR.code_t.unsupported_operation);
             }
             else if ((a.Class == CLASS_t.line || a.Class == CLASS_t.plane) && (b.Class == CLASS_t.line || b.Class == CLASS_t.plane))
@@ -42,20 +41,14 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 {
                     double[] n = Shapes.Unit(Shapes.Cross(Shapes.At(a.Data, 3), Shapes.At(b.Data, 3)));
                     d = System.Math.Abs(Shapes.Dot(Shapes.Sub(Shapes.At(b.Data, 0), p), n));
-                    foot = Shapes.Add(p, Shapes.Mul(n, Shapes.Dot(Shapes.Sub(Shapes.At(b.Data, 0), p), n)));
                 }
                 else
-                {
                     d = 0;
-                    foot = p;
-                }
             }
             else
                 return Kernel.Fail(ERROR.code_t.unsupported_operation);
             *result = range_result_t.found;
             range->distance = d;
-            range->end_1 = new VECTOR_t(d == 0 ? foot : p);
-            range->end_2 = new VECTOR_t(foot);
             return ERROR.code_t.no_errors;
         }
 

@@ -54,7 +54,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public struct track_r_t
         {
-            public int n_track_records;
         }
 
         public struct local_r_t
@@ -115,11 +114,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                     double[] q;
                     double d = Shapes.Distance(list[1 - side], p, out q);
                     if (q != null && d < best)
-                    {
                         best = d;
-                        range->end_1 = new VECTOR_t(side == 0 ? p : q);
-                        range->end_2 = new VECTOR_t(side == 0 ? q : p);
-                    }
                 }
             if (best == double.MaxValue)
                 return ERROR.code_t.no_errors;
@@ -178,22 +173,16 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                     if (side.Min() < 0 && side.Max() > 0)
                     {
                         best = 0;
-                        range->end_1 = range->end_2 = new VECTOR_t(Shapes.Sub(points[0], Shapes.Mul(n, side[0])));
                         continue;
                     }
                 }
                 foreach (double[] p in points)
                 {
                     double d;
-                    double[] foot;
-                    if (!Shapes.Distance(geom, p, out d, out foot))
+                    if (!Shapes.Distance(geom, p, out d, out _))
                         return Kernel.Fail(ERROR.code_t.unsupported_operation);
                     if (d < best)
-                    {
                         best = d;
-                        range->end_1 = new VECTOR_t(p);
-                        range->end_2 = new VECTOR_t(foot);
-                    }
                 }
             }
             if (best < double.MaxValue)

@@ -3,7 +3,5 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 {
     public unsafe struct boolean_r_t
     {
-        public int n_bodies;
-        public BODY_t* bodies;
     }
 }

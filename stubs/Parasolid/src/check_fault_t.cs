@@ -4,6 +4,5 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     public unsafe struct check_fault_t
     {
         public check_state_t state;
-        public ENTITY_t entity_1;
     }
 }

@@ -4,7 +4,5 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     public unsafe struct range_2_r_t
     {
         public double distance;
-        public VECTOR_t end_1;
-        public VECTOR_t end_2;
     }
 }

@@ -4,7 +4,6 @@ namespace PLMComponents.Parasolid.PK_
 {
     public static class Software
     {
-        public const int PK_LOGICAL_false = 0;
         public const int PK_LOGICAL_true = 1;
 
         public const int PK_SESSION_frustrum_guise_rollback_c = 1;
