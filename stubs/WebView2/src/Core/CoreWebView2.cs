@@ -1,6 +1,6 @@
 // Stand-in for the WebView2 browser engine (it renders nothing): a browser that goes to pages, keeps the history of
-// the pages it went to and reads their titles. Files (file: URIs) and about:blank are read; pages of other schemes
-// are not fetched, so their navigation does not succeed and their title is their address.
+// the pages it went to and reads their titles. Files (file: URIs) are read; pages of other schemes are not fetched,
+// so their title is their address.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -104,25 +104,16 @@ namespace Microsoft.Web.WebView2.Core
 
         private void Complete(string uri)
         {
-            bool success = true;
             string title = uri;
             Uri address;
-            if (uri == "about:blank")
-                title = uri;
-            else if (Uri.TryCreate(uri, UriKind.Absolute, out address) && address.IsFile)
+            if (Uri.TryCreate(uri, UriKind.Absolute, out address) && address.IsFile && File.Exists(address.LocalPath))
             {
-                success = File.Exists(address.LocalPath);
-                if (success)
-                {
-                    Match match = Regex.Match(File.ReadAllText(address.LocalPath), "<title[^>]*>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                    if (match.Success && match.Groups[1].Value.Trim().Length > 0)
-                        title = WebUtility.HtmlDecode(match.Groups[1].Value.Trim());
-                }
+                Match match = Regex.Match(File.ReadAllText(address.LocalPath), "<title[^>]*>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                if (match.Success && match.Groups[1].Value.Trim().Length > 0)
+                    title = WebUtility.HtmlDecode(match.Groups[1].Value.Trim());
             }
-            else
-                success = false;
             DocumentTitle = title;
-            NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs(success));
+            NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs());
         }
     }
 }

@@ -5,11 +5,5 @@ namespace Microsoft.Web.WebView2.Core
 {
     public class CoreWebView2InitializationCompletedEventArgs : EventArgs
     {
-        public CoreWebView2InitializationCompletedEventArgs(bool isSuccess)
-        {
-            IsSuccess = isSuccess;
-        }
-
-        public bool IsSuccess { get; private set; }
     }
 }

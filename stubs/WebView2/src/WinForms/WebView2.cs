@@ -52,7 +52,7 @@ namespace Microsoft.Web.WebView2.WinForms
                 CoreWebView2 = new CoreWebView2();
                 CoreWebView2.NavigationStarting += delegate (object sender, CoreWebView2NavigationStartingEventArgs e) { NavigationStarting?.Invoke(this, e); };
                 CoreWebView2.NavigationCompleted += delegate (object sender, CoreWebView2NavigationCompletedEventArgs e) { NavigationCompleted?.Invoke(this, e); };
-                CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs(true));
+                CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs());
             }
             return Task.FromResult(true);
         }
