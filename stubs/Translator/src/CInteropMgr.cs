@@ -32,29 +32,22 @@ namespace DraveTia
         private const int TRANSLATION_BAD_OUTPUT = -2;
         private const int TRANSLATION_NO_ENTITIES = -1000;
 
-        private readonly string[] m_ProductInfo;
         private readonly CLogFile m_LogFile = new CLogFile();
-        private bool m_QuickView;
-        private int m_ModelNumber = -1;
         private Es_FileUnit m_FileUnit = Es_FileUnit.Es_FileUnit_MILLIMETER;
-        private string[] m_Attributes;
-        private readonly Dictionary<string, string[]> m_Configurations = new Dictionary<string, string[]>();
 
+        /// <summary>The product's name, version and build date, which the STL translator does not need.</summary>
         public CInteropMgr(string[] productInfo)
         {
-            m_ProductInfo = productInfo;
         }
 
+        /// <summary>An STL file is read whole, in quick view as in a full view: nothing to keep.</summary>
         public void SetQuickViewAndModelNumberInfo(bool quickView, int modelNumber)
         {
-            m_QuickView = quickView;
-            m_ModelNumber = modelNumber;
         }
 
         /// <summary>The key strings for translators that need them; reading STL needs none.</summary>
         public void SetAttributes(string key1, string key2)
         {
-            m_Attributes = new[] { key1, key2 };
         }
 
         /// <summary>STL carries no length unit: the application has to set it.</summary>
@@ -78,13 +71,12 @@ namespace DraveTia
             string name = solids.Count > 0 && solids[0].Name.Length > 0 ? solids[0].Name : Path.GetFileNameWithoutExtension(file);
             names = new[] { name };
             count = names.Length;
-            m_Configurations[translatorDll ?? ""] = names;
             return TRANSLATION_OK;
         }
 
+        /// <summary>The configuration names are handed over whole: nothing is kept to free.</summary>
         public void FreeConfigurationDetails(string translatorDll)
         {
-            m_Configurations.Remove(translatorDll ?? "");
         }
 
         public CLogFile GetLogFileObject()
@@ -102,12 +94,9 @@ namespace DraveTia
             m_LogFile.Close();
         }
 
+        /// <summary>Nothing is kept between translations.</summary>
         public void ClearData()
         {
-            m_Configurations.Clear();
-            m_Attributes = null;
-            m_ModelNumber = -1;
-            m_QuickView = false;
         }
 
         /// <summary>Reads the STL file into the tree: a file node (the one given, or a new one), and under it one
