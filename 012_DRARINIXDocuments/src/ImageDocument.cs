@@ -61,9 +61,9 @@ namespace DRARINIX.Documents
 
         private void ImageDocument_Disposed(object sender,System.EventArgs e)
         {
-            // Unhooks the event so that no further change notices reach this disposed window.
+            // Unhooks the event so that no further change notices reach this disposed window. The control is kept:
+            // a closing MDI child can be disposed before FormClosed, which still reads its working folder.
             m_ImageControl.ModifyDocument -= new ImageControl.ModifiedEventHandler(this.m_ImageControl_ModifyDocument);
-            m_ImageControl = null;
             Disposed -= new EventHandler(ImageDocument_Disposed);
         }
 
@@ -106,6 +106,65 @@ namespace DRARINIX.Documents
         }
         public void UpdateDocumentTools()
         {
+        }
+
+        /// <summary>
+        /// The image tools of the ribbon: a markup kind, Select or Crop takes the picture's mouse, Undo takes back the
+        /// last change, and the options go to the current tool. Other features run as features.
+        /// </summary>
+        void IFormatDocument.ProcessFeature(string assemblyDll, string assemblyName, ToolBase tool, object[] argList)
+        {
+            MarkUpBase markUpTool;
+            switch (tool == null ? null : tool.Key)
+            {
+                case "MarkUp Line":
+                    markUpTool = new LineMarkUp(m_ImageControl);
+                    break;
+                case "MarkUp Rectangle":
+                    markUpTool = new RectangleMarkUp(m_ImageControl);
+                    break;
+                case "MarkUp Rounded Rectangle":
+                    markUpTool = new RoundedRectangleMarkUp(m_ImageControl);
+                    break;
+                case "MarkUp Ellipse":
+                    markUpTool = new EllipseMarkUp(m_ImageControl);
+                    break;
+                case "MarkUp Cloud":
+                    markUpTool = new CloudMarkUp(m_ImageControl);
+                    break;
+                case "MarkUp Text":
+                    markUpTool = new InsertText(m_ImageControl);
+                    break;
+                case "MarkUp Select":
+                    markUpTool = new Select(m_ImageControl);
+                    break;
+                case "MarkUp Crop":
+                    markUpTool = new Crop(m_ImageControl);
+                    break;
+                case "MarkUp Undo":
+                    m_ImageControl.Undo();
+                    return;
+                case "None":
+                case "SingleHead":
+                case "DoubleHead":
+                case "1":
+                case "2":
+                case "3":
+                case "4":
+                case "5":
+                case "MarkUp PenColor":
+                case "Delete":
+                case "Edit Text":
+                    m_ImageControl.SetSubOption(tool.Key, true);
+                    return;
+                default:
+                    base.ProcessFeature(assemblyDll, assemblyName, tool, argList);
+                    return;
+            }
+            m_ImageControl.MouseEventInterface = (IMouseEvents)markUpTool;
+            // The options are those of the markups a drawing tool makes; Select shows them for the markup it selects.
+            bool drawing = !(markUpTool is Select) && !(markUpTool is Crop);
+            m_ImageControl.ShowEditProperty(drawing, false, markUpTool.ArrowStyle.ToString(), markUpTool.BrushWidth.ToString(), markUpTool.PenColor);
         }
 
         public void PrintDocument()

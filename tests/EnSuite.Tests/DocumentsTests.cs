@@ -56,8 +56,14 @@ namespace EnSuite.Tests
             Raise(control.m_PictureBox, "OnMouseUp", MouseButtons.Left, to);
         }
 
-        // Each markup kind is drawn with the mouse on an opened image; one is undone; the image is saved as .esimg
-        // (markups kept) and as .png (markups drawn in), and both files are read back.
+        private static void Tool(ImageDocument document, string key)
+        {
+            ((IFormatDocument)document).ProcessFeature(null, null, new ButtonTool(key), null);
+        }
+
+        // Each markup kind is drawn with the mouse on an opened image (the tool taken by the document's tool handler);
+        // one is undone; the image is saved as .esimg (markups kept) and as .png (markups drawn in), and both files are
+        // read back.
         [Fact]
         public void ImageDocumentDrawsMarkupsUndoesAndSavesThem()
         {
@@ -73,18 +79,18 @@ namespace EnSuite.Tests
                 ImageControl control = document.m_ImageControl;
                 Assert.Equal(new Size(200, 100), control.ApparentImageSize);
 
-                control.MouseEventInterface = new LineMarkUp(control);
+                Tool(document, "MarkUp Line");
                 Drag(control, new Point(20, 10), new Point(180, 10));
-                control.MouseEventInterface = new RectangleMarkUp(control);
+                Tool(document, "MarkUp Rectangle");
                 Drag(control, new Point(20, 30), new Point(60, 60));
-                control.MouseEventInterface = new RoundedRectangleMarkUp(control);
+                Tool(document, "MarkUp Rounded Rectangle");
                 Drag(control, new Point(70, 30), new Point(110, 60));
-                control.MouseEventInterface = new EllipseMarkUp(control);
+                Tool(document, "MarkUp Ellipse");
                 Drag(control, new Point(120, 30), new Point(150, 60));
-                control.MouseEventInterface = new CloudMarkUp(control);
+                Tool(document, "MarkUp Cloud");
                 Drag(control, new Point(155, 30), new Point(195, 60));
-                InsertText text = new InsertText(control);
-                control.MouseEventInterface = text;
+                Tool(document, "MarkUp Text");
+                InsertText text = (InsertText)control.MouseEventInterface;
                 Drag(control, new Point(20, 65), new Point(120, 95));
                 // The text box's dialog: the text is typed, then OK.
                 MarkUpTextForm dialog = null;
@@ -100,7 +106,7 @@ namespace EnSuite.Tests
                 Assert.IsType<InsertText>(control.MouseEventInterface);
                 Assert.NotSame(text, control.MouseEventInterface);
 
-                control.Undo();
+                Tool(document, "MarkUp Undo");
                 Assert.Equal(new[] { "CLOUD", "ELLIPSE", "ROUNDED_RECTANGLE", "RECTANGLE", "LINE" }, Names(control));
 
                 string esimg = Path.Combine(folder, "picture.esimg");
