@@ -88,16 +88,14 @@ namespace Infragistics.Win.FormattedLinkLabel
         private void ShowValue()
         {
             string raw = value != null ? value.ToString() : string.Empty;
-            Links.Clear();
             if (treatValueAs == TreatValueAs.Text)
             {
-                Text = raw;
-                LinkArea = new LinkArea(0, 0);
+                ShowText(raw);
                 return;
             }
             if (treatValueAs == TreatValueAs.URL)
             {
-                Text = raw;
+                ShowText(raw);
                 Links.Add(0, raw.Length, raw);
                 return;
             }
@@ -129,11 +127,19 @@ namespace Infragistics.Win.FormattedLinkLabel
                 }
             }
             text.Append(Decode(raw.Substring(position)));
-            Text = text.ToString();
-            if (linkSpans.Count == 0)
-                LinkArea = new LinkArea(0, 0);
+            ShowText(text.ToString());
             for (int i = 0; i < linkSpans.Count; i++)
                 Links.Add(linkSpans[i][0], linkSpans[i][1], linkRefs[i]);
+        }
+
+        /// <summary>Drops the links and shows the text. Mono's LinkLabel lays its links out again only while it has a
+        /// text: links cleared from an empty label leave it no layout, and the pointer over it then fails in
+        /// PointInLink. So the links are cleared only while a text is shown or about to be.</summary>
+        private void ShowText(string shown)
+        {
+            if (Text.Length > 0 || shown.Length > 0)
+                Links.Clear();
+            Text = shown;
         }
 
         private static string Decode(string s) { return System.Net.WebUtility.HtmlDecode(s.Replace("&nbsp;", " ")); }
