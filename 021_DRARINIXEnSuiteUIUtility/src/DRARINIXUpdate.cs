@@ -160,9 +160,10 @@ namespace DRARINIX.EnSuiteUIUtility
                             return;
                         output.Write(buffer, 0, read);
                         done += read;
+                        // A server that streams the file gives no length (-1): the bytes so far are then the maximum.
                         DownloadProgressHandler progress = DownloadProgressEvent;
                         if (progress != null)
-                            progress(done, response.ContentLength, fileNumber, fileCount);
+                            progress(done, Math.Max(response.ContentLength, done), fileNumber, fileCount);
                     }
                 }
             }
