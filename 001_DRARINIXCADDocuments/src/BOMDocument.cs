@@ -332,6 +332,19 @@ namespace DRARINIX.CADDocuments
                     break;
             }
         }
+
+        /// <summary>
+        /// Shows the BOM ("BOM") or the indented BOM ("Indented BOM"), as its tool in the document's toolbar does.
+        /// </summary>
+        public void ShowBOM(string key)
+        {
+            ToolbarUtility.SetToolCheckState(bomToolbarsManager, key, true);
+            if (key == "Indented BOM")
+                IndentedBOMClick(key);
+            else
+                BOMClick(key);
+        }
+
         #region Private Methods
 
         public bool IsVariantsOptionApplicable(string Filename)

@@ -1,10 +1,12 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 
 using DRARINIX.CADDocuments;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
+using DRARINIX.MelveTor;
 
 namespace DRARINIX.CCECADFeatures
 {
@@ -13,7 +15,8 @@ namespace DRARINIX.CCECADFeatures
     /// document, unless the caller names it), the compare method and the point density; Compare opens a model
     /// compare document of the two. Created by the document's feature tool with no arguments, by the compare
     /// of two chosen files with (document, second file, its model number), and by the command line with
-    /// (first document, second document, true), which compares at once.
+    /// (first document, second document, true), which compares at once. Two assemblies open the assembly compare
+    /// document instead.
     /// </summary>
     public class DRARINIXCompareDialog : FeatureBase
     {
@@ -124,10 +127,32 @@ namespace DRARINIX.CCECADFeatures
                 GeneralUI.ActivateWarningMsgWnd(null, MainApplication.GetApplicationName(), "Compare", "Open the model to compare with first.");
                 return;
             }
+            if (first.IsAssembly() && second.IsAssembly())
+            {
+                CompareAssemblies(first, second);
+                return;
+            }
             object[] arguments = { first, second, methodComboBox.SelectedIndex, densityComboBox.SelectedIndex };
             IDocument compareDocument = MainApplication.CreateDocument(DOCUMENTTYPE.MODELCOMPARE, arguments);
             if (compareDocument != null)
                 MainApplication.AddDocument(compareDocument);
+        }
+
+        /// <summary>
+        /// Opens the assembly compare document of two assemblies: their components side by side, from the indented
+        /// BOMs of their model trees.
+        /// </summary>
+        private void CompareAssemblies(CADDocumentBase first, CADDocumentBase second)
+        {
+            List<BOMStruct> firstBOM = new List<BOMStruct>(), secondBOM = new List<BOMStruct>();
+            CCECADDocumentUtilities.GetIndentedBOMStructure(first.GetTree().Nodes[0] as DRARINIXTreeNode, 1, firstBOM);
+            CCECADDocumentUtilities.GetIndentedBOMStructure(second.GetTree().Nodes[0] as DRARINIXTreeNode, 1, secondBOM);
+            AssemblyCompare compareDocument = MainApplication.CreateDocument(DOCUMENTTYPE.ASSEMBLYCOMPARE, null) as AssemblyCompare;
+            if (compareDocument == null)
+                return;
+            compareDocument.SetCompareDocFilePath(first.SourceFileName, second.SourceFileName);
+            MainApplication.AddDocument(compareDocument);
+            compareDocument.ShowAssemblyComparision(firstBOM, secondBOM);
         }
 
         private void compareButton_Click(object sender, EventArgs e)
