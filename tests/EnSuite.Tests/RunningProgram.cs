@@ -42,18 +42,25 @@ namespace EnSuite.Tests
                 psi.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(dir, "data");
                 psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "registry");
                 psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-                string output;
+                var lines = new List<string>();
                 using (Process process = Process.Start(psi))
                 {
                     process.ErrorDataReceived += delegate { };
+                    process.OutputDataReceived += (s, e) =>
+                    {
+                        if (e.Data != null && e.Data.StartsWith("> "))
+                            lock (lines)
+                                lines.Add(e.Data.Substring(2).TrimEnd('\r'));
+                    };
                     process.BeginErrorReadLine();
-                    output = process.StandardOutput.ReadToEnd();
-                    Assert.True(process.WaitForExit(timeoutMs), "the application did not end: " + output);
+                    process.BeginOutputReadLine();
+                    if (!process.WaitForExit(timeoutMs))
+                    {
+                        process.Kill();
+                        Assert.True(false, "the application did not end: " + string.Join("\n", lines));
+                    }
+                    process.WaitForExit();
                 }
-                var lines = new List<string>();
-                foreach (string line in output.Split('\n'))
-                    if (line.StartsWith("> "))
-                        lines.Add(line.Substring(2).TrimEnd('\r'));
                 return lines.ToArray();
             }
             finally
