@@ -323,8 +323,8 @@ namespace DRARINIX.MelveTor
                 gl.PushName(nNodeId);
             }
 
-            // Only model-space cloud points are drawn. Any other entity type returns false.
-            if (nEntityType == ENTITYTYPE.ENT_POINT_CLOUD)
+            // Only the point pass draws the cloud. Any other entity type returns false.
+            if (nEntityType == ENTITYTYPE.POINT)
             {
                 List<int> point_uniqueIds = (OriginalDataObject as PointcloudItemObject).POINT_UNIQUE_IDS;
                 gl.PointSize(2.0f);
@@ -360,7 +360,7 @@ namespace DRARINIX.MelveTor
 
         public ENTITYTYPE GetEntityType(int nEntityID)
         {
-            return ENTITYTYPE.ENT_POINT_CLOUD;
+            return ENTITYTYPE.POINT;
         }
 
         public void GetNodeBoundingBoxWithoutWire(ref Box3D BBoxWithoutWire)

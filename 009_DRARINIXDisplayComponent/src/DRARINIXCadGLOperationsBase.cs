@@ -384,7 +384,7 @@ namespace DRARINIX.DisplayComponent
             switch (nodeType)
             {
                 case NODETYPE.NODETYPE_CCEAPPLICATION:
-                case NODETYPE.NODETYPE_GENERICBROWSERFILEITEM:
+                case NODETYPE.FILENODE:
                 case NODETYPE.NODETYPE_ASSEMBLY:
                 case NODETYPE.NODETYPE_TRACK:
                 case NODETYPE.PARTNODE:
@@ -423,7 +423,7 @@ namespace DRARINIX.DisplayComponent
             switch (nodeType)
             {
                 case NODETYPE.NODETYPE_CCEAPPLICATION:
-                case NODETYPE.NODETYPE_GENERICBROWSERFILEITEM:
+                case NODETYPE.FILENODE:
                 case NODETYPE.NODETYPE_ASSEMBLY:
                 case NODETYPE.NODETYPE_TRACK:
                 case NODETYPE.PARTNODE:

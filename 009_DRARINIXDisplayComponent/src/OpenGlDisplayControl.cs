@@ -899,8 +899,10 @@ namespace DRARINIX.DisplayComponent
         public void OpenGlDisplayControl_Resize(object sender, System.EventArgs e)
         {
             NedDrawDisplyNode = true;
-            // Update forces any pending paint to run now, before the toolbar is moved.
-            Update();
+            // Update forces any pending paint to run now, before the toolbar is moved. A control
+            // whose form is not shown yet has none (Mono would paint it all the same).
+            if (Visible)
+                Update();
             PositionCameraToolbar();
         }
 

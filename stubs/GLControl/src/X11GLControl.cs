@@ -37,8 +37,12 @@ namespace OpenTK
             if (!control.IsHandleCreated || WindowVisualId(control.Handle) != VisualId(Marshal.ReadIntPtr(visualInfo)))
             {
                 MethodInfo recreate = typeof(Control).GetMethod("RecreateHandle", BindingFlags.Instance | BindingFlags.NonPublic);
+                MethodInfo destroy = typeof(Control).GetMethod("DestroyHandle", BindingFlags.Instance | BindingFlags.NonPublic);
                 CreateWithVisual(desiredMode, () =>
                 {
+                    // Mono would leave the old windows of the children over the new window: they go first.
+                    foreach (Control child in control.Controls)
+                        destroy.Invoke(child, null);
                     if (control.IsHandleCreated)
                         recreate.Invoke(control, null);
                     else
