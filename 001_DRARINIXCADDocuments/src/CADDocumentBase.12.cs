@@ -41,6 +41,12 @@ namespace DRARINIX.CADDocuments
 
         private bool ProcessFile(FileItemNode rootNode, DRARINIXProgress progress)
         {
+            // The renderer draws the tree below the root node; it is made even when nothing was read, as the
+            // document's close releases it.
+            if (DisplayControl is ImmediateModeGLControl)
+                (DisplayControl as ImmediateModeGLControl).CreateGLOperationsObject(rootNode, CADDOCUMENTSUBTYPE);
+            else if (DisplayControl is CoreProfileGLControl)
+                (DisplayControl as CoreProfileGLControl).CreateGLOperationsObject(rootNode, CADDOCUMENTSUBTYPE);
             if (rootNode == null)
             {
                 if (progress != null)
@@ -56,11 +62,6 @@ namespace DRARINIX.CADDocuments
             ApplyOverrides(rootNode);
             MapTagWithNodes(rootNode);
 
-            // The renderer draws the tree below the root node.
-            if (DisplayControl is ImmediateModeGLControl)
-                (DisplayControl as ImmediateModeGLControl).CreateGLOperationsObject(rootNode, CADDOCUMENTSUBTYPE);
-            else if (DisplayControl is CoreProfileGLControl)
-                (DisplayControl as CoreProfileGLControl).CreateGLOperationsObject(rootNode, CADDOCUMENTSUBTYPE);
             ProcessGL(progress);
 
             if (progress != null)

@@ -899,10 +899,8 @@ namespace DRARINIX.DisplayComponent
         public void OpenGlDisplayControl_Resize(object sender, System.EventArgs e)
         {
             NedDrawDisplyNode = true;
-            // Update forces any pending paint to run now, before the toolbar is moved. A control
-            // whose form is not shown yet has none (Mono would paint it all the same).
-            if (Visible)
-                Update();
+            // Update forces any pending paint to run now, before the toolbar is moved.
+            Update();
             PositionCameraToolbar();
         }
 
@@ -911,6 +909,9 @@ namespace DRARINIX.DisplayComponent
         /// </summary>
         public void OpenGlDisplayControl_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
+            // A control whose form is not shown has nothing to paint (Mono sends it paints all the same).
+            if (!Visible)
+                return;
             // The rendering context is made current first so drawing goes to this control's
             // surface and not to another GL context on the thread.
             this.MakeRenderingContextCurrent();
