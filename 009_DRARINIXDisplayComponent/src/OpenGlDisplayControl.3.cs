@@ -263,9 +263,9 @@ namespace DRARINIX.DisplayComponent
 
             if (bitmap != null)
             {
-                // Passing true keeps the image on the clipboard after the application exits, so
-                // the local bitmap can be disposed straight after.
-                Clipboard.SetDataObject(bitmap, true);
+                // The clipboard gets an image of its own (Mono keeps what it is given, and finds no
+                // image format in a bare bitmap), so the local bitmap can be disposed straight after.
+                Clipboard.SetImage(new Bitmap(bitmap));
 
                 bitmap.Dispose();
 
