@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinTabControl
         private TabOrientation tabOrientation;
         private int initializing;
         private bool quiet;
+        private bool ending;
 
         public UltraTabControl()
         {
@@ -123,7 +124,11 @@ namespace Infragistics.Win.UltraWinTabControl
         {
             if (initializing > 0)
                 initializing--;
-            SyncPages();
+            // The tab selected as the control is initialised raises no SelectedTabChanged: the real
+            // control selects it as its tabs are added, before the designer code hooks the event.
+            ending = true;
+            try { SyncPages(); }
+            finally { ending = false; }
         }
 
         /// <summary>Moves the selection as the action says.</summary>
@@ -172,7 +177,8 @@ namespace Infragistics.Win.UltraWinTabControl
         {
             selectedTab = tab;
             MoveSharedControls();
-            SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(tab));
+            if (!ending)
+                SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(tab));
         }
 
         internal void AddSharedControl(Control control)
