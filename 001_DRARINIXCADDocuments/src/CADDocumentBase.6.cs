@@ -75,16 +75,16 @@ namespace DRARINIX.CADDocuments
             for (int i = 0; i < listOfnodes.Count; i++)
                 listOfnodes[i].SetRenderState(chkState);
 
-            // Core profile mode rebuilds every entity. Otherwise only meshes, curves and trimmed
-            // sheets are regenerated, since these are the types the render state change applies to
+            // Core profile mode rebuilds every entity. Otherwise only the face, edge and point
+            // lists are regenerated, since these are the lists the render state change applies to
             // here.
             if (IsDocumentInCoreProfileMode())
                 ReGenerateAllEntities();
             else
             {
-                CADRenderer.RegenerateGL(ENTITYTYPE.CV_POLYMESH);
-                CADRenderer.RegenerateGL(ENTITYTYPE.CV_CURVE);
-                CADRenderer.RegenerateGL(ENTITYTYPE.CV_TRIMSHEET);
+                CADRenderer.RegenerateGL(ENTITYTYPE.FACE);
+                CADRenderer.RegenerateGL(ENTITYTYPE.EDGE);
+                CADRenderer.RegenerateGL(ENTITYTYPE.POINT);
             }
             (displayControl as IDisplayControlBase).RefreshDisplay();
         }
@@ -292,9 +292,9 @@ namespace DRARINIX.CADDocuments
                 ReGenerateAllEntities();
             else
             {
-                CADRenderer.RegenerateGL(ENTITYTYPE.CV_POLYMESH);
-                CADRenderer.RegenerateGL(ENTITYTYPE.CV_CURVE);
-                CADRenderer.RegenerateGL(ENTITYTYPE.CV_TRIMSHEET);
+                CADRenderer.RegenerateGL(ENTITYTYPE.FACE);
+                CADRenderer.RegenerateGL(ENTITYTYPE.EDGE);
+                CADRenderer.RegenerateGL(ENTITYTYPE.POINT);
             }
 
             displayControl.ClearSelectedEntities();

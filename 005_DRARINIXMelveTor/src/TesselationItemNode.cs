@@ -915,7 +915,7 @@ namespace DRARINIX.MelveTor
       {
         case ENTITYTYPE.FACE:
           RenderAllTesselationFace(nodeGLId, InstanceColor); break;
-        case ENTITYTYPE.ENT_WIRE_EDGE:
+        case ENTITYTYPE.EDGE:
           retVal = RenderAllTesselationEdge(nodeGLId); break;
         case ENTITYTYPE.POINT:
           retVal = false; break;
@@ -943,7 +943,7 @@ namespace DRARINIX.MelveTor
           }
           else if (isEdge(nEntityID))
           {
-            entityType = ENTITYTYPE.ENT_WIRE_EDGE;
+            entityType = ENTITYTYPE.EDGE;
           }
           else
           {
@@ -960,7 +960,7 @@ namespace DRARINIX.MelveTor
           }
           else if (isEdge(nEntityID))
           {
-            entityType = ENTITYTYPE.ENT_WIRE_EDGE;
+            entityType = ENTITYTYPE.EDGE;
           }
           break;
 
@@ -1313,7 +1313,7 @@ namespace DRARINIX.MelveTor
         // dictionary enumerator gets the n-th entry of the edge id list; both must hold the same
         // count and order.
         uint uniqueId = m_TesselationedgegList[enumIndex];
-        AddIdToPickLists(id, uniqueId, nodeId, ENTITYTYPE.ENT_WIRE_EDGE,
+        AddIdToPickLists(id, uniqueId, nodeId, ENTITYTYPE.EDGE,
                           ref instanceUniqueIdDetail, ref positionSortedColorEntityIdList);
         enumIndex++;
       }

@@ -212,9 +212,9 @@ namespace DRARINIX.CybeLor
                     {
                         return;
                     }
-                case NODETYPE.SURFACE:
-                case NODETYPE.PFACE:
-                case NODETYPE.PARTREF:
+                case NODETYPE.TESSELATION_FACESET:
+                case NODETYPE.TESSELATION_POINTSET:
+                case NODETYPE.TESSELATION_LINESET:
                     {
                         base.PickPositionOnEntity(PickRay, Entity, node, depth, ref ProjectedPoint);
                         return;
@@ -425,10 +425,10 @@ namespace DRARINIX.CybeLor
                             }
                             break;
                         }
-                    case NODETYPE.SURFACE:
-                    case NODETYPE.PFACE:
-                    case NODETYPE.PARTREF:
-                    case NODETYPE.TERMREF:
+                    case NODETYPE.TESSELATION_FACESET:
+                    case NODETYPE.TESSELATION_POINTSET:
+                    case NODETYPE.TESSELATION_LINESET:
+                    case NODETYPE.SELECTABLE_DATA:
                         {
                             base.DisplayHighlightEntity(pair);
                             break;
@@ -654,10 +654,10 @@ namespace DRARINIX.CybeLor
                             }
                             break;
                         }
-                    case NODETYPE.SURFACE:
-                    case NODETYPE.PFACE:
-                    case NODETYPE.PARTREF:
-                    case NODETYPE.TERMREF:
+                    case NODETYPE.TESSELATION_FACESET:
+                    case NODETYPE.TESSELATION_POINTSET:
+                    case NODETYPE.TESSELATION_LINESET:
+                    case NODETYPE.SELECTABLE_DATA:
                         {
                             base.DisplaySelectedEntity(pair);
                             break;
