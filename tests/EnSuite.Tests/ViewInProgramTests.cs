@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRARINIX.CADDocuments;
+using DRARINIX.DisplayComponent;
+using DRARINIX.EnSuiteUIUtility;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace EnSuite.Tests
+{
+    // The 3D view in the running program (behind the licence check): a quick view of an STL of two cubes, a point
+    // cloud and a file that cannot be read are opened as the document manager opens them; the view is driven as a
+    // user drives it (its camera toolbar, the model tree, the mouse) and what it draws is read from its pixels.
+    public class ViewInProgramTests
+    {
+        static readonly string Folder = Path.Combine(Path.GetTempPath(), "ViewInProgram");
+        static IDocument quick;
+
+        static OpenGlDisplayControl View(IDocument document) { return ((CADDocumentBase)document).DisplayControl; }
+
+        // The pixels of the view that are the model's grey, black (lines), the selection's red and the cloud's blue.
+        static string Look(IDocument document)
+        {
+            int grey = 0, black = 0, red = 0, blue = 0;
+            using (Bitmap view = View(document).GetDocumentBitMap())
+                for (int y = 0; y < view.Height; y++)
+                    for (int x = 0; x < view.Width - 60; x++)   // the axis triad is in the top right corner
+                    {
+                        Color c = view.GetPixel(x, y);
+                        grey += c.R == c.G && c.G == c.B && c.R > 60 && c.R < 230 ? 1 : 0;
+                        black += c.R < 60 && c.G < 60 && c.B < 60 ? 1 : 0;
+                        red += c.R > 150 && c.G < 100 && c.B < 100 ? 1 : 0;
+                        blue += c.B > 200 && c.R < 60 && c.G < 60 ? 1 : 0;
+                    }
+            return "grey " + (grey > 50) + ", black " + (black > 50) + ", red " + (red > 50) + ", blue " + (blue > 0);
+        }
+
+        static ToolStripItem Item(ToolStripItemCollection items, string text)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Text == text)
+                    return item;
+                ToolStripItem inner = item is ToolStripDropDownItem menu ? Item(menu.DropDownItems, text) : null;
+                if (inner != null)
+                    return inner;
+            }
+            return null;
+        }
+
+        // Clicks a camera toolbar tool, in its drop-down when one is named.
+        static void Click(IDocument document, string tool, string dropDown = null)
+        {
+            ToolStrip bar = null;
+            var controls = new Stack<Control>(new[] { (Control)View(document) });
+            while (bar == null && controls.Count > 0)
+            {
+                Control control = controls.Pop();
+                bar = control is ToolStrip strip && Item(strip.Items, dropDown ?? tool) != null ? strip : null;
+                foreach (Control child in control.Controls)
+                    controls.Push(child);
+            }
+            ToolStripItem item = Item(bar.Items, dropDown ?? tool);
+            if (dropDown != null)
+            {
+                ((ToolStripDropDownItem)item).ShowDropDown();
+                ToolStripItem inner = Item(((ToolStripDropDownItem)item).DropDownItems, tool);
+                ((ToolStripDropDownItem)item).HideDropDown();
+                item = inner;
+            }
+            item.PerformClick();
+        }
+
+        static void Mouse(IDocument document, string what, Point at, MouseButtons button)
+        {
+            typeof(Control).GetMethod(what, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(View(document), new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
+        }
+
+        static void ClickAt(IDocument document, Point at)
+        {
+            Mouse(document, "OnMouseMove", at, MouseButtons.None);
+            Mouse(document, "OnMouseDown", at, MouseButtons.Left);
+            Mouse(document, "OnMouseUp", at, MouseButtons.Left);
+        }
+
+        // The middle of the view's red (selected) pixels.
+        static Point Red(IDocument document)
+        {
+            var red = new List<Point>();
+            using (Bitmap view = View(document).GetDocumentBitMap())
+                for (int y = 0; y < view.Height; y++)
+                    for (int x = 0; x < view.Width - 60; x++)
+                        if (view.GetPixel(x, y).R > 150 && view.GetPixel(x, y).G < 100)
+                            red.Add(new Point(x, y));
+            return new Point((red.Min(p => p.X) + red.Max(p => p.X)) / 2, (red.Min(p => p.Y) + red.Max(p => p.Y)) / 2);
+        }
+
+        static string Cube(string name, int at)
+        {
+            int[][] quads = { new[] { 0, 2, 6, 4 }, new[] { 1, 5, 7, 3 }, new[] { 0, 4, 5, 1 }, new[] { 2, 3, 7, 6 }, new[] { 0, 1, 3, 2 }, new[] { 4, 6, 7, 5 } };
+            Func<int, string> corner = i => "vertex " + (at + 10 * (i >> 2)) + " " + 10 * ((i >> 1) & 1) + " " + 10 * (i & 1) + "\n";
+            return "solid " + name + "\n" + string.Concat(quads.SelectMany(q => new[] { new[] { q[0], q[1], q[2] }, new[] { q[0], q[2], q[3] } })
+                .Select(t => "facet normal 0 0 0\nouter loop\n" + string.Concat(t.Select(corner)) + "endloop\nendfacet\n")) + "endsolid " + name + "\n";
+        }
+
+        public static int Drive()
+        {
+            Directory.CreateDirectory(Folder);
+            File.WriteAllText(Path.Combine(Folder, "two.stl"), Cube("a", 0) + Cube("b", 20));
+            File.WriteAllText(Path.Combine(Folder, "cloud.xyz"), "0 0 0\n10 0 0\n0 10 0\n0 0 10\n5 5 5\n");
+            File.WriteAllText(Path.Combine(Folder, "bad.stl"), "solid bad\nno facets here\n");
+            var steps = new Queue<Action>();
+            steps.Enqueue(() =>
+            {
+                quick = RunningProgram.Open(Path.Combine(Folder, "two.stl"), true);
+                Console.WriteLine("> quick view: " + Look(quick));
+            });
+            steps.Enqueue(() =>
+            {
+                Click(quick, "&Wireframe", "&Display");
+                Console.WriteLine("> wireframe: " + Look(quick));
+                Click(quick, "&Shaded Without Edges", "&Display");
+                Console.WriteLine("> shaded: " + Look(quick));
+            });
+            steps.Enqueue(() =>
+            {
+                // The tree node selected shows highlighted; a click there, after one on empty space, selects it again.
+                DRARINIX.LorlaLio.DRARINIXTree tree = ((CADDocumentBase)quick).GetTree();
+                tree.ActiveNode = tree.Nodes[0].Nodes[1];
+                tree.ActiveNode.Selected = true;
+                Console.WriteLine("> tree selects b: " + Look(quick));
+                Point b = Red(quick);
+                ClickAt(quick, new Point(5, 5));
+                Console.WriteLine("> click on nothing: " + Look(quick));
+                ClickAt(quick, b);
+                Console.WriteLine("> click on b selects: " + string.Join(",", View(quick).SelectedList.Select(p => ((DRARINIX.MelveTor.DRARINIXTreeNode)p.Second).Text).Distinct()));
+            });
+            steps.Enqueue(() =>
+            {
+                Clipboard.Clear();
+                Click(quick, "Copy to Clipboard");
+                Console.WriteLine("> clipboard image: " + Clipboard.ContainsImage());
+            });
+            steps.Enqueue(() => Console.WriteLine("> point cloud: " + Look(RunningProgram.Open(Path.Combine(Folder, "cloud.xyz"), false))));
+            steps.Enqueue(() => RunningProgram.Open(Path.Combine(Folder, "bad.stl"), true));
+            steps.Enqueue(() =>
+            {
+                Console.WriteLine("> documents: " + RunningProgram.Documents());
+                foreach (Form document in RunningProgram.Window.MdiChildren)
+                    if (document is CADDocumentBase)
+                        document.Close();
+                Console.WriteLine("> closed: " + RunningProgram.Documents());
+            });
+            RunningProgram.Start(steps);
+            Directory.Delete(Folder, true);
+            return 0;
+        }
+
+        [Fact]
+        public void TheViewDrawsItsModelChangesWithItsToolsAndItsDocumentsClose()
+        {
+            string[] lines = RunningProgram.Run(typeof(ViewInProgramTests).GetMethod("Drive"));
+            Assert.Equal(new[]
+            {
+                "dialog DRARINIXLoginWizard: Login to EnSuite",
+                "quick view: grey True, black False, red False, blue False",
+                "wireframe: grey False, black True, red False, blue False",
+                "shaded: grey True, black False, red False, blue False",
+                "tree selects b: grey True, black False, red True, blue False",
+                "click on nothing: grey True, black False, red False, blue False",
+                "click on b selects: b",
+                "dialog DRARINIXNotificationMsgWindow: Copy to Clipboard",
+                "clipboard image: True",
+                "point cloud: grey False, black False, red False, blue True",
+                "dialog DRARINIXNotificationMsgWindow: EnSuite",
+                "documents: 1 Start Page, 4 two.stl, 6 cloud.xyz",
+                "closed: 1 Start Page",
+                "exited",
+            }, lines);
+        }
+
+        static object Field(object of, string name)
+        {
+            for (Type type = of.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return field.GetValue(of);
+            }
+            return null;
+        }
+
+        // The document's Attachments tool shows the attachments dialog; with no file chosen its Attach button is
+        // off, a file chosen by browsing is attached to the document.
+        public static int DriveAttachments()
+        {
+            Directory.CreateDirectory(Folder);
+            File.WriteAllText(Path.Combine(Folder, "one.stl"), Cube("a", 0));
+            Form dialog = null;
+            var steps = new Queue<Action>();
+            steps.Enqueue(() =>
+            {
+                quick = RunningProgram.Open(Path.Combine(Folder, "one.stl"), true);
+                RunningProgram.AutoClose = false;
+                var tools = (UltraToolbarsManager)Field(quick, "EntityToolbarsManager");
+                RunningProgram.Window.BeginInvoke((Action)(() => typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tools, new object[] { tools.Tools["Attachments"], null })));
+            });
+            steps.Enqueue(() =>
+            {
+                dialog = Application.OpenForms.Cast<Form>().First(form => form is DRARINIXAttachmentsDlg);
+                var attach = (Button)Field(dialog, "drarinixButtonNext");
+                ((Infragistics.Win.UltraWinEditors.UltraOptionSet)Field(dialog, "drarinixAttachdlgbrowsefileRadioBtn")).CheckedIndex = 0;
+                Console.WriteLine("> " + dialog.Text + ", browse, no file: attach " + attach.Enabled);
+                // What the Browse button leaves when its file dialog has a file chosen.
+                var chosen = (Control)Field(dialog, "drarinixAttachdlgbrowseEditBox");
+                chosen.Tag = new[] { Path.Combine(Folder, "one.stl") };
+                chosen.Text = "\"one.stl\" ";
+                attach.Enabled = true;
+                attach.PerformClick();
+            });
+            steps.Enqueue(() =>
+            {
+                RunningProgram.AutoClose = true;
+                Console.WriteLine("> dialog open: " + dialog.Visible + ", attachments: " + string.Join(",", ((Infragistics.Win.UltraWinListView.UltraListView)Field(quick, "drarinixAttachmentstabListView")).Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(item => item.Text)));
+            });
+            RunningProgram.Start(steps);
+            Directory.Delete(Folder, true);
+            return 0;
+        }
+
+        [Fact]
+        public void TheAttachmentsDialogAttachesAChosenFile()
+        {
+            string[] lines = RunningProgram.Run(typeof(ViewInProgramTests).GetMethod("DriveAttachments"));
+            Assert.Equal(new[]
+            {
+                "dialog DRARINIXLoginWizard: Login to EnSuite",
+                "Attachments, browse, no file: attach False",
+                "dialog open: False, attachments: one.stl",
+                "exited",
+            }, lines);
+        }
+    }
+}
