@@ -13,9 +13,10 @@ using Xunit;
 
 namespace EnSuite.Tests
 {
-    // The 3D view in the running program (behind the licence check): a quick view of an STL of two cubes, a point
-    // cloud and a file that cannot be read are opened as the document manager opens them; the view is driven as a
-    // user drives it (its camera toolbar, the model tree, the mouse) and what it draws is read from its pixels.
+    // The 3D view in the running program (behind the licence check): a quick view of an STL of two cubes, the 3D
+    // document saved from it, a point cloud and a file that cannot be read are opened as the document manager opens
+    // them; the view is driven as a user drives it (its camera toolbar, the model tree, the mouse) and what it draws
+    // is read from its pixels.
     public class ViewInProgramTests
     {
         static readonly string Folder = Path.Combine(Path.GetTempPath(), "ViewInProgram");
@@ -146,6 +147,12 @@ namespace EnSuite.Tests
                 Click(quick, "Copy to Clipboard");
                 Console.WriteLine("> clipboard image: " + Clipboard.ContainsImage());
             });
+            steps.Enqueue(() =>
+            {
+                string saved = Path.Combine(Folder, "two.es3d");
+                ((CADDocumentBase)quick).SaveAs(ref saved, "", "ES3D");
+                Console.WriteLine("> 3D document: " + Look(RunningProgram.Open(saved, false)));
+            });
             steps.Enqueue(() => Console.WriteLine("> point cloud: " + Look(RunningProgram.Open(Path.Combine(Folder, "cloud.xyz"), false))));
             steps.Enqueue(() => RunningProgram.Open(Path.Combine(Folder, "bad.stl"), true));
             steps.Enqueue(() =>
@@ -176,9 +183,10 @@ namespace EnSuite.Tests
                 "click on b selects: b",
                 "dialog DRARINIXNotificationMsgWindow: Copy to Clipboard",
                 "clipboard image: True",
+                "3D document: grey True, black False, red False, blue False",
                 "point cloud: grey False, black False, red False, blue True",
                 "dialog DRARINIXNotificationMsgWindow: EnSuite",
-                "documents: 1 Start Page, 4 two.stl, 6 cloud.xyz",
+                "documents: 1 Start Page, 4 two.stl, 2 two.es3d, 6 cloud.xyz",
                 "closed: 1 Start Page",
                 "exited",
             }, lines);
