@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinTabControl
         private TabOrientation tabOrientation;
         private int initializing;
         private bool quiet;
-        private bool ending;
+        private bool ending, announce;
 
         public UltraTabControl()
         {
@@ -124,8 +124,8 @@ namespace Infragistics.Win.UltraWinTabControl
         {
             if (initializing > 0)
                 initializing--;
-            // The tab selected as the control is initialised raises no SelectedTabChanged: the real
-            // control selects it as its tabs are added, before the designer code hooks the event.
+            // The tab selected as the control is initialised raises SelectedTabChanged only once the
+            // control is made (shown), not while the form's designer code runs.
             ending = true;
             try { SyncPages(); }
             finally { ending = false; }
@@ -177,8 +177,16 @@ namespace Infragistics.Win.UltraWinTabControl
         {
             selectedTab = tab;
             MoveSharedControls();
-            if (!ending)
+            announce = ending && !IsHandleCreated;
+            if (!announce)
                 SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(tab));
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (announce && selectedTab != null)
+                ChangeSelection(selectedTab);
         }
 
         internal void AddSharedControl(Control control)
