@@ -203,8 +203,8 @@ namespace EnSuite.Tests
             return null;
         }
 
-        // The document's Attachments tool shows the attachments dialog; with no file chosen its Attach button is
-        // off, a file chosen by browsing is attached to the document.
+        // The document's Attachments tool shows the attachments dialog, set up for its first page; with no file
+        // chosen its Attach button is off, a file chosen by browsing is attached to the document.
         public static int DriveAttachments()
         {
             Directory.CreateDirectory(Folder);
@@ -223,7 +223,7 @@ namespace EnSuite.Tests
                 dialog = Application.OpenForms.Cast<Form>().First(form => form is DRARINIXAttachmentsDlg);
                 var attach = (Button)Field(dialog, "drarinixButtonNext");
                 ((Infragistics.Win.UltraWinEditors.UltraOptionSet)Field(dialog, "drarinixAttachdlgbrowsefileRadioBtn")).CheckedIndex = 0;
-                Console.WriteLine("> " + dialog.Text + ", browse, no file: attach " + attach.Enabled);
+                Console.WriteLine("> " + dialog.Text + ": " + attach.Text + ", browse, no file: " + attach.Enabled);
                 // What the Browse button leaves when its file dialog has a file chosen.
                 var chosen = (Control)Field(dialog, "drarinixAttachdlgbrowseEditBox");
                 chosen.Tag = new[] { Path.Combine(Folder, "one.stl") };
@@ -248,7 +248,7 @@ namespace EnSuite.Tests
             Assert.Equal(new[]
             {
                 "dialog DRARINIXLoginWizard: Login to EnSuite",
-                "Attachments, browse, no file: attach False",
+                "Attachments: Attach, browse, no file: False",
                 "dialog open: False, attachments: one.stl",
                 "exited",
             }, lines);
