@@ -909,6 +909,9 @@ namespace DRARINIX.DisplayComponent
         /// </summary>
         public void OpenGlDisplayControl_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
+            // A control whose form is not shown has nothing to paint (Mono sends it paints all the same).
+            if (!Visible)
+                return;
             // The rendering context is made current first so drawing goes to this control's
             // surface and not to another GL context on the thread.
             this.MakeRenderingContextCurrent();

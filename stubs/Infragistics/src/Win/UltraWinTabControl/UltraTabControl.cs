@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinTabControl
         private TabOrientation tabOrientation;
         private int initializing;
         private bool quiet;
+        private bool ending, announce;
 
         public UltraTabControl()
         {
@@ -123,7 +124,11 @@ namespace Infragistics.Win.UltraWinTabControl
         {
             if (initializing > 0)
                 initializing--;
-            SyncPages();
+            // The tab selected as the control is initialised raises SelectedTabChanged only once the
+            // control is made (shown), not while the form's designer code runs.
+            ending = true;
+            try { SyncPages(); }
+            finally { ending = false; }
         }
 
         /// <summary>Moves the selection as the action says.</summary>
@@ -172,7 +177,16 @@ namespace Infragistics.Win.UltraWinTabControl
         {
             selectedTab = tab;
             MoveSharedControls();
-            SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(tab));
+            announce = ending && !IsHandleCreated;
+            if (!announce)
+                SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(tab));
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (announce && selectedTab != null)
+                ChangeSelection(selectedTab);
         }
 
         internal void AddSharedControl(Control control)
