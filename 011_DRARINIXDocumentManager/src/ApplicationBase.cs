@@ -1132,8 +1132,8 @@ namespace DRARINIX.DocumentManager {
 
         /// <summary>
         /// Zip files are extracted and offered for selection. Unknown types are collected in
-        /// unsupportedFileList. Missing files are reported and removed from the recent-file list.
-        /// The return value is always 0.
+        /// unsupportedFileList. Missing files are reported and removed from the recent-file list,
+        /// opened ones added to it. The return value is always 0.
         /// </summary>
         public int ViewFile(string[] files,bool IsQuickView,System.Collections.ArrayList unsupportedFileList)
         {
@@ -1152,7 +1152,12 @@ namespace DRARINIX.DocumentManager {
 						unsupportedFileList.Add(eachFile);
 					}
 					else
+					{
 						CreateDocument(eachFile, pInputFileInfo,unsupportedFileList,IsQuickView);
+						// A file that is open now (opened, or an open one activated) goes to the top of the recent files.
+						if (IsDocumentOpened(eachFile, null))
+							DRARINIX.EnSuiteUIUtility.GeneralSettings.RecentFileList_new.UpdateFileList(eachFile, DRARINIX.EnSuiteUIUtility.UPDATEFILELIST.ADD);
+					}
                 }
                 else
                 {
