@@ -154,9 +154,9 @@ namespace DRARINIX.CADDocuments
 				// QV mode no need of quick model number. Set sending quick model number information to interop.
 				iopMgr.SetQuickViewAndModelNumberInfo(true, -1);
 
-                // A document already marked CAD2D keeps that type. Only 3D documents are moved to
-                // TESSELATION (here) or CAD3D (below).
-                if (FileInformation.eDocType != DOCUMENTTYPE.CAD2D)
+                // A document already marked CAD2D, or HIERARCHY (the default view), keeps that type.
+                // Only 3D documents are moved to TESSELATION (here) or CAD3D (below).
+                if (FileInformation.eDocType != DOCUMENTTYPE.CAD2D && FileInformation.eDocType != DOCUMENTTYPE.HIERARCHY)
 				    FileInformation.eDocType = DOCUMENTTYPE.TESSELATION;
 			}
 			else
@@ -614,7 +614,7 @@ namespace DRARINIX.CADDocuments
             bool forceCreate2DGeometry = false;
             if (DocumentMode == DOCUMENTMODE.PREVIEW)
             {
-                if (FileInformation.eDocType != DOCUMENTTYPE.CAD2D)
+                if (FileInformation.eDocType != DOCUMENTTYPE.CAD2D && FileInformation.eDocType != DOCUMENTTYPE.HIERARCHY)
                     FileInformation.eDocType = DOCUMENTTYPE.TESSELATION;
                 // In preview mode, 2D geometry is always generated.
                 forceCreate2DGeometry = true;
