@@ -258,7 +258,8 @@ namespace DRARINIX.CADDocuments
                 cmdProcess.WaitForExit();
               }
 
-              iExitCode = cmdProcess.ExitCode;
+              // A Unix exit status is one byte: the converter's negative codes arrive modulo 256 (-1 as 255).
+              iExitCode = Environment.OSVersion.Platform == PlatformID.Unix ? (sbyte)cmdProcess.ExitCode : cmdProcess.ExitCode;
 
               // This sends out the OnClose upon Termination of batch app process.
               if (IsFileTerminated)
