@@ -149,7 +149,7 @@ namespace DRARINIX.CADDocuments
                 progressDlg.Owner = mdiParent;
                 progress = progressDlg;
             }
-            if (outputfileinfo.eCadDocSubType == CADDOCSUBTYPE.DRAWING)
+            if (outputfileinfo.eCadDocSubType == CADDOCSUBTYPE.TESSELATION)
             {
                 if (!bIscalledformBatch)
                 {
