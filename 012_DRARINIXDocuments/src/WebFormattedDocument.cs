@@ -325,8 +325,8 @@ namespace DRARINIX.Documents
 		}
 
 		/// <summary>
-		/// True means the file type opens outside the browser. A missing ProgID also gives true. A
-		/// ProgID with no BrowserFlags value gives false.
+		/// True means the file type opens outside the browser. A missing ProgID (no application
+		/// registered for the type) and a ProgID with no BrowserFlags value give false.
 		/// </summary>
 		private bool IsBrowserFlagOptionChecked(string extn)
 		{
@@ -367,7 +367,7 @@ namespace DRARINIX.Documents
 					return false;
 			}
 			else
-				return true;
+				return false;
 		}
 
 		/// <summary>
@@ -376,7 +376,9 @@ namespace DRARINIX.Documents
 		/// </summary>
 		private bool CheckInstalledApplication(string appName, string progID, string extension)
 		{
-			Type comType = Type.GetTypeFromProgID(progID);
+			Type comType = null;
+			// Without COM activation (Mono) no ProgID resolves: the application counts as not installed.
+			try { comType = Type.GetTypeFromProgID(progID); } catch (NotImplementedException) { }
 			if (comType == null)
 			{
 				string msg = "Please install " + appName + " to view '" + extension + "' files.";
@@ -510,7 +512,8 @@ namespace DRARINIX.Documents
 					this.m_webBrowser.Visible = false;
 					// Navigates away before disposing, so the viewer releases the loaded document.
 					m_webBrowser.CoreWebView2.Navigate("about:blank");  // Empty the pane.
-					CoFreeUnusedLibraries();
+					if (Environment.OSVersion.Platform == PlatformID.Win32NT)   // ole32 is Windows only
+						CoFreeUnusedLibraries();
 					this.m_webBrowser.Dispose();
 					m_webBrowser = null;
 				}
