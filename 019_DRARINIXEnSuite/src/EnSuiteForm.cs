@@ -679,16 +679,17 @@ namespace DRARINIX.EnSuite
 
         /// <summary>
         /// Switch options are tried in order: / options, then -q, then /udf, then a plain existing
-        /// file. A / or - switch counts only when it is not the first character. The two characters
-        /// from it are the option. FileName becomes the command line with the character before the
+        /// file. A / or - switch is the last word, of two characters after a space. The two
+        /// characters from it are the option. FileName becomes the command line with the character before the
         /// switch and the two switch characters removed. For example, with C:\m.prt /p the slash is
         /// at 9, characters 8 to 10 (" /p") are removed, and FileName is C:\m.prt.
         /// </summary>
         private CommandLineOption GetCommandLineOption(string[] strArrCmdLineArgs, string strCmdLineFileName, ref string FileName)
         {
             /*GENERIC /p /t /c /i*/
-            int intFSlashIndex = strCmdLineFileName.IndexOf("/");
-            if (intFSlashIndex > 0)
+            // The switch is the last word, " /x" (paths come before it, and on Linux hold '/' themselves).
+            int intFSlashIndex = strCmdLineFileName.LastIndexOf(" /") + 1;
+            if (intFSlashIndex > 0 && intFSlashIndex == strCmdLineFileName.Length - 2)
             {
                 string strOption = strCmdLineFileName.Substring(intFSlashIndex, 2);
                 FileName = GetTrimmedFileName(strCmdLineFileName.Remove(intFSlashIndex - 1, 3).Trim());
@@ -726,8 +727,8 @@ namespace DRARINIX.EnSuite
             }
             if (strCmdLineFileName.ToLower().Contains("-"))
             {
-                intFSlashIndex = strCmdLineFileName.IndexOf("-");
-                if (intFSlashIndex > 0)
+                intFSlashIndex = strCmdLineFileName.LastIndexOf(" -") + 1;
+                if (intFSlashIndex > 0 && intFSlashIndex == strCmdLineFileName.Length - 2)
                 {
                     string strOption = strCmdLineFileName.Substring(intFSlashIndex, 2);
                     FileName = GetTrimmedFileName(strCmdLineFileName.Remove(intFSlashIndex - 1, 3).Trim());

@@ -23,7 +23,14 @@ namespace DRARINIX.EnSuite
             {
                 EnSuiteForm appForm = (EnSuiteForm)application.GetApplicationUI();
                 appForm.SetAppInvocationType((int)APPLICATIONINVOCATION.COMMANDLINE);
-                appForm.ProcessCommandLineArgs(string.Join(" ", args), bAppIsRunning, ref bShowAppUI);
+                // ProcessCommandLineArgs reads a switch after its file ("file -q"): "-q file" is handed over so.
+                string commandLine = args.Length == 2 && args[0].ToLower() == "-q" ? args[1] + " " + args[0] : string.Join(" ", args);
+                if (bAppIsRunning)
+                    appForm.ProcessCommandLineArgs(commandLine, bAppIsRunning, ref bShowAppUI);
+                else
+                    // Its jobs open files behind the licence check, which RunApplication sets up: the command line is
+                    // handled once the main window shows (a print, image or translation job then closes it).
+                    ((Form)Control.FromHandle(application.GetMainWindowHandle())).Shown += delegate { appForm.ProcessCommandLineArgs(commandLine, false, ref bShowAppUI); };
             }
             if (bShowAppUI && !bAppIsRunning)
                 application.RunApplication();
