@@ -20,7 +20,6 @@ namespace DRARINIX.EnSuiteUIUtility
         COMPHIERARCHY = 11,
         PART = 12,
         ASSEMBLY = 13,
-        DRAWING = 14,
         LARGEASSEMBLY = 15,
         GEOM_EDITOR = 16,
         SUBTYPE_OPTRECORD = 17
