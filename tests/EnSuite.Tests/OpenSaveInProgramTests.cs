@@ -140,41 +140,46 @@ namespace EnSuite.Tests
             Assert.Contains("documents: 1 Start Page, 15 a.stl", lines);
         }
 
-        // Save As from a 3D document (the tool's handler after its licence check), the Save As dialog answered:
-        // the ES3D file is written and goes on the recent files.
+        // Save As from a 3D document (the tool's handler after its licence check), the Save As dialog answered: the
+        // ES3D file (written by the application) and the STL file (written through the translator engine) are written
+        // and go on the recent files.
         public static int DriveSaveAs()
         {
             string a = Stl("a.stl");
-            string saved = Path.Combine(Environment.CurrentDirectory, "saved.es3d");
             var steps = new Queue<Action>();
             steps.Enqueue(() => RunningProgram.Open(a, false));
-            steps.Enqueue(() =>
+            foreach (string name in new[] { "saved.es3d", "saved.stl" })
             {
-                RunningProgram.AutoClose = false;
-                var answer = new Timer { Interval = 500 };
-                answer.Tick += delegate
+                string saved = Path.Combine(Environment.CurrentDirectory, name);
+                steps.Enqueue(() =>
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == "Save As" && form.Visible);
-                    if (dialog == null)
-                        return;
-                    answer.Stop();
-                    Controls(dialog).OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = saved;
-                    Controls(dialog).OfType<Button>().First(button => button.Text == "Save").PerformClick();
-                    RunningProgram.AutoClose = true;
-                };
-                answer.Start();
-                RunningProgram.Window.GetType().GetMethod("SaveAsClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(RunningProgram.Window, null);
-                Console.WriteLine("> saved: " + File.Exists(saved) + "; recent: " + GeneralSettings.RecentFileList_new.ObtainRecentDocumentList()[0]);
-            });
+                    RunningProgram.AutoClose = false;
+                    var answer = new Timer { Interval = 500 };
+                    answer.Tick += delegate
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == "Save As" && form.Visible);
+                        if (dialog == null)
+                            return;
+                        answer.Stop();
+                        Controls(dialog).OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = saved;
+                        Controls(dialog).OfType<Button>().First(button => button.Text == "Save").PerformClick();
+                        RunningProgram.AutoClose = true;
+                    };
+                    answer.Start();
+                    RunningProgram.Window.GetType().GetMethod("SaveAsClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(RunningProgram.Window, null);
+                    Console.WriteLine("> saved: " + (File.Exists(saved) ? File.ReadAllText(saved).Length > 0 : false) + "; recent: " + GeneralSettings.RecentFileList_new.ObtainRecentDocumentList()[0]);
+                });
+            }
             RunningProgram.Start(steps);
             return 0;
         }
 
         [Fact]
-        public void ADocumentIsSavedAsEs3d()
+        public void ADocumentIsSavedAsEs3dAndAsStl()
         {
             string[] lines = RunningProgram.Run(typeof(OpenSaveInProgramTests).GetMethod("DriveSaveAs"));
             Assert.Contains(lines, line => line.StartsWith("saved: True; recent: /") && line.EndsWith("/saved.es3d"));
+            Assert.Contains(lines, line => line.StartsWith("saved: True; recent: /") && line.EndsWith("/saved.stl"));
         }
 
         // A batch of two STL files and one that the translator cannot read: the bad one fails, the summary counts 2 of

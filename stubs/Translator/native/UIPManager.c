@@ -1,8 +1,8 @@
 /* Stand-in for the native UIPManager.dll of the translator engine (built as libUIPManager.so, which Mono loads for
  * "UIPManager.dll"). The engine it stands for reads and writes many CAD formats; this stand-in knows one plain mesh
- * format, ASCII STL, and answers the questions the code asks about a file from it. It holds no licensed
- * translation session, has no preview images, and cannot walk the managed model tree (the tree's interfaces do not
- * reach native code as COM interfaces under Mono), so the calls that need those report failure. */
+ * format, ASCII STL, and answers the questions the code asks about a file from it; it saves the model tree as STL
+ * through the managed stand-in (DraveTia). It holds no licensed translation session and has no preview images, so
+ * the calls that need those report failure. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -110,16 +110,61 @@ int GetPreviewImagePath(const char *InputFilePath, uint16_t **OutputFilePath)
     return status == UIP_OK ? UIP_ERR_UNSUPPORTED : status;
 }
 
-/* Walking the managed tree needs its COM interfaces, which do not reach native code here. */
+/* Mono's embedding API, exported by the Mono runtime that loads this library. */
+extern void *mono_domain_get(void);
+extern void *mono_assembly_name_new(const char *name);
+extern void *mono_assembly_loaded(void *assemblyName);
+extern void *mono_assembly_get_image(void *assembly);
+extern void *mono_class_from_name(void *image, const char *nameSpace, const char *name);
+extern void *mono_class_get_method_from_name(void *klass, const char *name, int paramCount);
+extern void *mono_object_new(void *domain, void *klass);
+extern void *mono_string_from_utf16(uint16_t *text);
+extern void *mono_string_new(void *domain, const char *text);
+extern void *mono_runtime_invoke(void *method, void *obj, void **params, void **exc);
+extern void *mono_object_unbox(void *obj);
+
+#define STL_BINARY 10  /* UIOPAccessHelper.SupportedOutputFileFormat.E_FF_STLB */
+#define STL_TEXT 11    /* E_FF_STLT */
+
+/* Writes the tree as STL through the managed part of the stand-in, DraveTia.CInteropMgr.ExportESTreeToFile. Mono
+ * hands these managed objects to native code as the address of their fields, just past the object's header of two
+ * pointers, so the objects themselves are found there and passed back through Mono's embedding API. */
 int SaveEsTreeToFile(void *DataExchange, void *RootTreeNode, uint16_t **OutputFilePath, int OutputFileFormat, int OutputFileVersion, UIP_Proxy_ExportOptions ExportOptions)
 {
-    (void)DataExchange;
-    (void)RootTreeNode;
-    (void)OutputFilePath;
-    (void)OutputFileFormat;
+    void *domain, *assembly, *klass, *ctor, *export, *manager, *exc = NULL, *result, *dataExchange, *root, *output;
+    void *ctorArgs[1] = { NULL };
+    int format = OutputFileFormat, outputType = 0;
+    void *args[8];
     (void)OutputFileVersion;
     (void)ExportOptions;
-    return UIP_ERR_UNSUPPORTED;
+    if ((OutputFileFormat != STL_TEXT && OutputFileFormat != STL_BINARY) || RootTreeNode == NULL || OutputFilePath == NULL || *OutputFilePath == NULL)
+        return UIP_ERR_UNSUPPORTED;
+    domain = mono_domain_get();
+    assembly = mono_assembly_loaded(mono_assembly_name_new("DraveTia"));
+    if (domain == NULL || assembly == NULL)
+        return UIP_ERR_UNSUPPORTED;
+    klass = mono_class_from_name(mono_assembly_get_image(assembly), "DraveTia", "CInteropMgr");
+    ctor = klass == NULL ? NULL : mono_class_get_method_from_name(klass, ".ctor", 1);
+    export = klass == NULL ? NULL : mono_class_get_method_from_name(klass, "ExportESTreeToFile", 8);
+    if (ctor == NULL || export == NULL)
+        return UIP_ERR_UNSUPPORTED;
+    manager = mono_object_new(domain, klass);
+    mono_runtime_invoke(ctor, manager, ctorArgs, &exc);
+    if (exc != NULL)
+        return UIP_ERR_UNSUPPORTED;
+    root = (char *)RootTreeNode - 2 * sizeof(void *);
+    dataExchange = DataExchange == NULL ? NULL : (char *)DataExchange - 2 * sizeof(void *);
+    output = mono_string_from_utf16(*OutputFilePath);
+    args[0] = root;
+    args[1] = mono_string_new(domain, "");
+    args[2] = dataExchange;
+    args[3] = &format;
+    args[4] = &OutputFileVersion;
+    args[5] = NULL;
+    args[6] = &output;
+    args[7] = &outputType;
+    result = mono_runtime_invoke(export, manager, args, &exc);
+    return exc != NULL || result == NULL ? UIP_ERR_UNSUPPORTED : *(int *)mono_object_unbox(result);
 }
 
 /* JT is not a format the stand-in writes. */
