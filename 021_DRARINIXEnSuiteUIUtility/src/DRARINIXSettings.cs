@@ -46,9 +46,18 @@ namespace DRARINIX.EnSuiteUIUtility
                 userAddress3 = Read(node, "Address3");
             }
 
+            /// <summary>Saves the profile; a file without the proxy section gets the proxy in memory too.</summary>
             public void SaveSettings()
             {
                 XmlNode node = GetSection("Profile_Settings", true);
+                if (node.ParentNode.SelectSingleNode("Proxy_Settings") == null)
+                    ProxySettings.WriteSection(node.ParentNode.AppendChild(node.OwnerDocument.CreateElement("Proxy_Settings")));
+                WriteSection(node);
+                node.OwnerDocument.Save(GetUICFGpath());
+            }
+
+            internal void WriteSection(XmlNode node)
+            {
                 Write(node, "Name", userName);
                 Write(node, "Email", userEmail);
                 Write(node, "Company", userCompanyName);
@@ -56,7 +65,6 @@ namespace DRARINIX.EnSuiteUIUtility
                 Write(node, "Address1", userAddress1);
                 Write(node, "Address2", userAddress2);
                 Write(node, "Address3", userAddress3);
-                node.OwnerDocument.Save(GetUICFGpath());
             }
         }
 
@@ -82,9 +90,18 @@ namespace DRARINIX.EnSuiteUIUtility
                 UseWindowsAuth = Read(node, "UseWindowsAuth") == bool.TrueString;
             }
 
+            /// <summary>Saves the proxy; a file without the profile section gets the profile in memory too.</summary>
             public void SaveSettings()
             {
                 XmlNode node = GetSection("Proxy_Settings", true);
+                if (node.ParentNode.SelectSingleNode("Profile_Settings") == null)
+                    ProfileSettings.WriteSection(node.ParentNode.AppendChild(node.OwnerDocument.CreateElement("Profile_Settings")));
+                WriteSection(node);
+                node.OwnerDocument.Save(GetUICFGpath());
+            }
+
+            internal void WriteSection(XmlNode node)
+            {
                 Write(node, "IsProxyServer", IsProxyServer.ToString());
                 Write(node, "ProxyAddress", ProxyAddress);
                 Write(node, "ProxyPort", Proxyport);
@@ -92,7 +109,6 @@ namespace DRARINIX.EnSuiteUIUtility
                 Write(node, "ProxyPassword", ProxyPassword);
                 Write(node, "ProxyDomain", ProxyDomain);
                 Write(node, "UseWindowsAuth", UseWindowsAuth.ToString());
-                node.OwnerDocument.Save(GetUICFGpath());
             }
         }
 
