@@ -30,9 +30,9 @@ namespace DRARINIX.Documents
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			// Only an existing file is opened; an empty path starts a blank document, which
-			// OnShown fills from the template.
-			if(sourceEsPublishFilePath!=string.Empty)
+			// Only an existing file is opened; an empty path or a NEW document starts a blank
+			// document, which OnShown fills from the template.
+			if(sourceEsPublishFilePath!=string.Empty && docState!=DOCUMENTSTATE.NEW)
 			{
 				esPublicationCtrl.OpenEsPublishFile(sourceEsPublishFilePath);
 			}
