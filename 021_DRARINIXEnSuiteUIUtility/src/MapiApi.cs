@@ -8,7 +8,9 @@ namespace DRARINIX.EnSuiteUIUtility
     /// <summary>
     /// Mails files through the system mail client (Simple MAPI, mapi32.dll). With no MailToList the client's
     /// compose window opens so the user picks the recipients. Without MAPI (not Windows) the desktop mail client
-    /// gets the mail through xdg-email; with neither, nothing is sent and uploadFailureEvent says so.
+    /// gets the mail through xdg-email; with neither, nothing is sent and uploadFailureEvent says so. A mail sent
+    /// (or handed to the desktop client) is reported through uploadFailureEvent too, as SentMessage: the Send
+    /// dialog's result page takes that one message as success.
     /// </summary>
     public class MapiApi
     {
@@ -17,6 +19,7 @@ namespace DRARINIX.EnSuiteUIUtility
         private const int MAPI_LOGON_UI = 0x1;
         private const int MAPI_DIALOG = 0x8;
         private const int MAPI_TO = 1;
+        private const string SentMessage = "The message was successfully sent";
 
         private IntPtr m_session = IntPtr.Zero;
         private IntPtr m_windowHandle = IntPtr.Zero;
@@ -111,7 +114,8 @@ namespace DRARINIX.EnSuiteUIUtility
 
         /// <summary>
         /// Sends one mail with the files attached. Missing files are reported and left out; a refused or failed
-        /// send is reported through uploadFailureEvent (a user cancelling the compose window is not a failure).
+        /// send is reported through uploadFailureEvent (a user cancelling the compose window is not a failure), and
+        /// so is a sent mail (SentMessage).
         /// </summary>
         public void SendMail(ArrayList files)
         {
@@ -188,7 +192,9 @@ namespace DRARINIX.EnSuiteUIUtility
                         Report("No mail client is available to send the files: " + ex.Message);
                     return;
                 }
-                if (result != SUCCESS_SUCCESS && result != MAPI_USER_ABORT)
+                if (result == SUCCESS_SUCCESS)
+                    Report(SentMessage);
+                else if (result != MAPI_USER_ABORT)
                     Report("The mail could not be sent (MAPI error " + result + ").");
             }
             finally
@@ -234,6 +240,8 @@ namespace DRARINIX.EnSuiteUIUtility
                     process.WaitForExit(30000);
                     if (process.HasExited && process.ExitCode != 0)
                         Report("The mail client could not take the mail (xdg-email exit code " + process.ExitCode + ").");
+                    else if (process.HasExited)
+                        Report(SentMessage);
                 }
                 return true;
             }
