@@ -9,8 +9,9 @@ using System.Xml.Serialization;
 namespace DRARINIX.EnSuiteUIUtility
 {
     /// <summary>
-    /// The application's general settings file, EsSettings.xml in its data folder: EsSettings/CommonSettings (the
-    /// options below), EsSettings/RecentFiles/File[@Path, @Pin, @Time, @Type V|S, @Icon, @Image],
+    /// The application's general settings file, EsSettings.xml in its data folder: EsSettings/App_Settings (the
+    /// options below; CustomizeFavoriteTools Yes or No, as the favourites dialogs read it),
+    /// EsSettings/RecentFiles/File[@Path, @Pin, @Time, @Type V|S, @Icon, @Image],
     /// EsSettings/RecentPages/Page and EsSettings/RecentFeatures/Document[@ID]/Feature (feature ids).
     /// </summary>
     public class GeneralSettings : SettingsModule
@@ -74,7 +75,14 @@ namespace DRARINIX.EnSuiteUIUtility
             public bool ShowQuickViewNotifyState = true;
             public bool ShowCopytoClipboardNotify = true;
             /// <summary>The Favorites group shows the user's own tools rather than the recently used ones.</summary>
+            [XmlIgnore]
             public bool CustomizeFavoriteTools;
+            [XmlElement("CustomizeFavoriteTools")]
+            public string CustomizeFavoriteToolsText
+            {
+                get { return CustomizeFavoriteTools ? "Yes" : "No"; }
+                set { CustomizeFavoriteTools = value != "No"; }
+            }
             /// <summary>Files a batch conversion translates at the same time.</summary>
             public int NoofCoresUsed = Environment.ProcessorCount;
 
@@ -83,18 +91,18 @@ namespace DRARINIX.EnSuiteUIUtility
                 XmlDocument document = GeneralUtility.GetEsSettingsXmlDocument();
                 XmlDocument values = new XmlDocument();
                 using (XmlWriter writer = values.CreateNavigator().AppendChild())
-                    new XmlSerializer(typeof(Common), new XmlRootAttribute("CommonSettings")).Serialize(writer, this);
+                    new XmlSerializer(typeof(Common), new XmlRootAttribute("App_Settings")).Serialize(writer, this);
                 ReplaceSection(document, document.ImportNode(values.DocumentElement, true));
                 document.Save(GetSettingsFilePath(FileName));
             }
 
             internal static Common Read(XmlDocument document)
             {
-                XmlNode node = document.DocumentElement.SelectSingleNode("CommonSettings");
+                XmlNode node = document.DocumentElement.SelectSingleNode("App_Settings");
                 if (node == null)
                     return new Common();
                 using (XmlNodeReader reader = new XmlNodeReader(node))
-                    return (Common)new XmlSerializer(typeof(Common), new XmlRootAttribute("CommonSettings")).Deserialize(reader);
+                    return (Common)new XmlSerializer(typeof(Common), new XmlRootAttribute("App_Settings")).Deserialize(reader);
             }
         }
 
@@ -292,18 +300,16 @@ namespace DRARINIX.EnSuiteUIUtility
                 ReplaceRecentFeatureSettings(document);
             }
 
-            /// <summary>The favourite tools of a document type: feature id (Key) and its ribbon tab (Value).</summary>
+            /// <summary>
+            /// The favourite tools of a document type: feature id (Key) and the ribbon tab of its Favorites group
+            /// (Value: the document's TabName, as the favourites dialogs write it).
+            /// </summary>
             public List<KeyValuePair<string, string>> RecentlyUsedToolsLog(short docType)
             {
                 List<KeyValuePair<string, string>> tools = new List<KeyValuePair<string, string>>();
-                AppProfiles profiles = AppProfiles.GetAppProfileObj();
                 XmlDocument document = GeneralUtility.GetEsSettingsXmlDocument();
                 foreach (XmlNode feature in document.DocumentElement.SelectNodes("RecentFeatures/Document[@ID='" + docType + "']/Feature"))
-                {
-                    string tab = profiles == null ? null : profiles.GetFeatureTab(docType, feature.InnerText);
-                    if (tab != null)
-                        tools.Add(new KeyValuePair<string, string>(feature.InnerText, tab));
-                }
+                    tools.Add(new KeyValuePair<string, string>(feature.InnerText, ((XmlElement)feature.ParentNode).GetAttribute("TabName")));
                 return tools;
             }
 
@@ -328,6 +334,7 @@ namespace DRARINIX.EnSuiteUIUtility
                 {
                     XmlElement documentNode = document.CreateElement("Document");
                     documentNode.SetAttribute("ID", log.Key);
+                    documentNode.SetAttribute("TabName", "Home");
                     foreach (string feature in log.Value)
                         GeneralUtility.CreateNode(document, documentNode, "Feature", feature);
                     section.AppendChild(documentNode);
@@ -393,6 +400,9 @@ namespace DRARINIX.EnSuiteUIUtility
             RecentFileList_new.Read(document);
             RecentFeaturesList.Read(document);
             RecentPageList.Read(document);
+            // The favourites dialogs add their tools into the RecentFeatures section, which the file always has.
+            if (document.DocumentElement.SelectSingleNode("RecentFeatures") == null)
+                RecentFeaturesList.ReplaceRecentFeatureSettings(document);
         }
 
         public override void SaveSettings()
