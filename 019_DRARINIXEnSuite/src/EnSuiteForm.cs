@@ -773,8 +773,7 @@ namespace DRARINIX.EnSuite
         {
             if (DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.m_ToolbarsBase == "WPF")
             {
-                WPFFavoriteTools tobj = new WPFFavoriteTools(GetApplicationObject());
-                tobj.Display(this);
+                ShowWPFFavoriteTools();
             }
             else
             {
@@ -782,6 +781,22 @@ namespace DRARINIX.EnSuite
                 custFav = new CustomizeFavoriteTools(GetApplicationObject());
                 custFav.Display(this);
             }
+        }
+
+        // The WPF dialogs are made in methods of their own: a method that names their types cannot be compiled
+        // where WPF is missing (Mono), and the WinForms branch beside them must still run.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ShowWPFFavoriteTools()
+        {
+            WPFFavoriteTools tobj = new WPFFavoriteTools(GetApplicationObject());
+            tobj.Display(this);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void ShowWPFViewThumbnailAssociations()
+        {
+            WPFViewThumbnailAssociations viewThumbnail = new WPFViewThumbnailAssociations(GetApplicationObject().GetApplicationName());
+            viewThumbnail.ShowDialog();
         }
 
         private void ThumbNailAssociationsClick()
@@ -792,8 +807,7 @@ namespace DRARINIX.EnSuite
             {
                 if (DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.m_ToolbarsBase == "WPF")
                 {
-                    WPFViewThumbnailAssociations viewThumbnail = new WPFViewThumbnailAssociations(GetApplicationObject().GetApplicationName());
-                    viewThumbnail.ShowDialog();
+                    ShowWPFViewThumbnailAssociations();
                 }
                 else
                 {

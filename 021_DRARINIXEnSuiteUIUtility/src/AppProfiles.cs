@@ -160,20 +160,6 @@ namespace DRARINIX.EnSuiteUIUtility
             return docTypes.ToArray();
         }
 
-        /// <summary>
-        /// The ribbon tab that shows a document type's feature as a favourite, or null when no toolbar of the document
-        /// type holds it: the Favorites group is on the Home tab, beside the tool that opens the document's own tab.
-        /// </summary>
-        internal string GetFeatureTab(short docType, string featureID)
-        {
-            foreach (XmlNode toolbar in DocumentToolbars(docType))
-            {
-                if (toolbar.SelectSingleNode("Feature[@ID='" + featureID + "']") != null)
-                    return "Home";
-            }
-            return null;
-        }
-
         /// <summary>The tool key of a feature, or null.</summary>
         public string GetFeatureName(int featureID)
         {

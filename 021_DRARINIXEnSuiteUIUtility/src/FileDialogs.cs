@@ -182,7 +182,7 @@ namespace DRARINIX.EnSuiteUIUtility
             return filter == null ? null : Text(filter, "FILETYPE");
         }
 
-        /// <summary>The extensions ("*.ext") of a filter.</summary>
+        /// <summary>The extensions of a filter as the list writes them, without "*." ("stl", "prt.*").</summary>
         public static ArrayList GetFilterExtensions(string filterName, FILEDIALOGOPTION option)
         {
             ArrayList patterns = new ArrayList();
@@ -190,7 +190,7 @@ namespace DRARINIX.EnSuiteUIUtility
             if (filter != null)
             {
                 foreach (string extension in Extensions(filter))
-                    patterns.Add("*." + extension);
+                    patterns.Add(extension);
             }
             return patterns;
         }

@@ -23,7 +23,6 @@ namespace EnSuite.Tests
         // Section View reaches the ribbon's tool (the click stops at the licence check), whose feature cuts the
         // model and, clicked again, ends; Compare starts the compare of the model with the other open one, whose
         // Compare asks for the licence and, behind it, opens the model compare. An image shows its markup tools.
-        // (The null references that opening a model and closing an image raise are the 3D view's and the image's.)
         [Fact]
         public void ModelAndImageShowTheirToolsAndSectionViewAndCompareRun()
         {
@@ -35,12 +34,12 @@ namespace EnSuite.Tests
                 "dialog DRARINIXLoginWizard: Login to EnSuite",
                 "section view: DRARINIXSectionView, plane 0,0,-1,5.0001",
                 "section view: none, planes 0",
-                "compare: DRARINIXCompareDialog with b.stl; Home favourites: Section View,Other Tools",
+                "compare: DRARINIXCompareDialog with b.stl; Home favourites: Compare Parts,Section View,Other Tools",
                 "compared: 1 Start Page, 2 a.stl, 2 b.stl, 13 a.stl",
                 "image: Markup[MarkUp Line,MarkUp Rectangle,MarkUp Rounded Rectangle,MarkUp Ellipse,MarkUp Cloud,MarkUp Text,MarkUp Select,MarkUp Crop,MarkUp Undo] " +
                     "Markup Options[None,SingleHead,DoubleHead,1,2,3,4,5,MarkUp PenColor,Delete,Edit Text]",
                 "exited",
-            }, lines.Where(line => !line.StartsWith("exception: NullReferenceException")));
+            }, lines);
         }
         // Two assemblies: BOM starts the BOM of the active one, which asks for the licence and, behind it, shows
         // the BOM and the indented BOM; Compare of the two shows the assembly compare of their components.
@@ -57,7 +56,7 @@ namespace EnSuite.Tests
                 "compare: DRARINIXCompareDialog with second.es3d, 1 Start Page, 2 first.es3d, 2 second.es3d, 21 BOM-first_es3d",
                 "assembly compare: bolt.stl 2 | bolt.stl 1, plate.stl 1 | plate.stl 1,   | nut.stl 1",
                 "exited",
-            }, lines.Where(line => !line.StartsWith("exception: NullReferenceException")));
+            }, lines);
         }
 
         // A ribbon tool's click from the point behind the licence check of DocumentManagerForm.toolbarsManager_ToolClick:

@@ -203,6 +203,16 @@ namespace Infragistics.Win.UltraWinEditors
 
         protected override void OnTextChanged(EventArgs e)
         {
+            // A text typed that is not the selected item's leaves no item selected.
+            if (!syncing && SelectedIndex >= 0 && Text != GetItemText(base.SelectedItem))
+            {
+                string text = Text;
+                int caret = SelectionStart;
+                SelectedIndex = -1;
+                Text = text;
+                SelectionStart = caret;
+                return;
+            }
             base.OnTextChanged(e);
             if (!syncing && SelectedIndex < 0)
                 ValueChanged?.Invoke(this, EventArgs.Empty);
