@@ -43,9 +43,15 @@ namespace EnSuite.Tests
                 psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(dir, "registry");
                 psi.EnvironmentVariables["MONO_IOMAP"] = "all";
                 var lines = new List<string>();
+                var errors = new List<string>();
                 using (Process process = Process.Start(psi))
                 {
-                    process.ErrorDataReceived += delegate { };
+                    process.ErrorDataReceived += (s, e) =>
+                    {
+                        if (e.Data != null)
+                            lock (errors)
+                                errors.Add(e.Data);
+                    };
                     process.OutputDataReceived += (s, e) =>
                     {
                         if (e.Data != null && e.Data.StartsWith("> "))
@@ -61,6 +67,7 @@ namespace EnSuite.Tests
                     }
                     process.WaitForExit();
                 }
+                Assert.True(lines.Count > 0, "the driver printed nothing: " + string.Join("\n", errors));
                 return lines.ToArray();
             }
             finally
