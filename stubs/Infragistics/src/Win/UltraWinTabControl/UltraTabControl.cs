@@ -201,12 +201,10 @@ namespace Infragistics.Win.UltraWinTabControl
             Control host = selectedTab != null ? (Control)selectedTab.TabPage : null;
             if (host == null)
                 return;
+            // Behind the page's own controls, as the shared page lays them out: its docked edges around the page's fill.
             foreach (Control control in sharedControls)
                 if (control.Parent != host)
-                {
                     host.Controls.Add(control);
-                    control.BringToFront();
-                }
         }
 
         /// <summary>Shows the pages of the visible tabs, in the order of the tabs.</summary>

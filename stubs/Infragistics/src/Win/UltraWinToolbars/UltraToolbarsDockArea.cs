@@ -51,19 +51,13 @@ namespace Infragistics.Win.UltraWinToolbars
         internal void ShowStrips(List<ToolStrip> strips, Appearance appearance)
         {
             SuspendLayout();
-            int extent = 0;
             for (int i = strips.Count - 1; i >= 0; i--)
             {
                 ToolStrip strip = strips[i];
                 strip.Dock = Vertical ? DockStyle.Left : DockStyle.Top;
                 Controls.Add(strip);
             }
-            foreach (ToolStrip strip in strips)
-                extent += Vertical ? strip.PreferredSize.Width : strip.PreferredSize.Height;
-            if (Vertical)
-                Width = extent;
-            else
-                Height = extent;
+            FitToStrips();
             if (appearance != null)
                 appearance.ApplyTo(this);
             ResumeLayout(true);
@@ -87,6 +81,32 @@ namespace Infragistics.Win.UltraWinToolbars
             else
                 Height = 0;
             ResumeLayout(false);
+        }
+
+        /// <summary>Sizes the area to its strips; a strip that wraps is as tall as its rows at the area's width.</summary>
+        private void FitToStrips()
+        {
+            int extent = 0;
+            foreach (Control strip in Controls)
+                extent += Vertical ? strip.PreferredSize.Width : strip.GetPreferredSize(new System.Drawing.Size(Width, 0)).Height;
+            if (Vertical)
+                Width = extent;
+            else
+                Height = extent;
+        }
+
+        protected override void OnResize(System.EventArgs e)
+        {
+            base.OnResize(e);
+            if (!Vertical && Controls.Count > 0)
+                FitToStrips();
+        }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (toolbarsManager != null)
+                toolbarsManager.Invalidate();
         }
 
         protected override void Dispose(bool disposing)

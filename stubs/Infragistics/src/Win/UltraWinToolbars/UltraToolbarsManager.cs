@@ -267,7 +267,10 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             if (initializing || dockWithinContainer == null || dockWithinContainer.IsDisposed)
                 return;
-            if (!dockWithinContainer.IsHandleCreated)
+            // The areas may have been moved out of the container (a tab control shows its shared page's controls on
+            // the selected tab), so a strip is built on whichever of them has a window.
+            Control host = dockWithinContainer.IsHandleCreated ? dockWithinContainer : dockAreas.Find(a => a.IsHandleCreated);
+            if (host == null)
             {
                 if (!waitingForHandle)
                 {
@@ -279,7 +282,7 @@ namespace Infragistics.Win.UltraWinToolbars
             if (rebuildPending)
                 return;
             rebuildPending = true;
-            dockWithinContainer.BeginInvoke(new MethodInvoker(Rebuild));
+            host.BeginInvoke(new MethodInvoker(Rebuild));
         }
 
         /// <summary>Shows a change of a tool's shared state on every item that shows the tool.</summary>
@@ -386,8 +389,9 @@ namespace Infragistics.Win.UltraWinToolbars
             if (string.IsNullOrEmpty(name) || dockWithinContainer == null)
                 return null;
             Control[] found = dockWithinContainer.Controls.Find(name, true);
-            if (found.Length == 0 && dockWithinContainer.FindForm() != null)
-                found = dockWithinContainer.FindForm().Controls.Find(name, true);
+            Form form = dockWithinContainer.FindForm() ?? dockAreas.ConvertAll(a => a.FindForm()).Find(f => f != null);
+            if (found.Length == 0 && form != null)
+                found = form.Controls.Find(name, true);
             return found.Length > 0 ? found[0] : null;
         }
 
@@ -478,6 +482,9 @@ namespace Infragistics.Win.UltraWinToolbars
             bool vertical = toolbar.DockedPosition == DockedPosition.Left || toolbar.DockedPosition == DockedPosition.Right;
             if (vertical)
                 strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+            // A main menu bar wraps its tools onto more rows where its edge is too short for them.
+            else if (toolbar.IsMainMenuBar)
+                strip.LayoutStyle = ToolStripLayoutStyle.Flow;
             bool large = toolbar.Settings.UseLargeImages == DefaultableBoolean.True
                 || (toolbar.Settings.UseLargeImages == DefaultableBoolean.Default && ToolbarSettings.UseLargeImages == DefaultableBoolean.True);
             BuildItems(toolbar.Tools, strip.Items, false, large);
