@@ -54,6 +54,9 @@ namespace DRARINIX.DocumentManager
 
         private void DocumentManager_Load(object sender, EventArgs e)
         {
+            // The saved position is restored once the theme, title and settings have been applied and the form has
+            // scaled itself to its font (OnLoad, before this handler), which would scale the saved size again.
+            LoadPosition();
             ApplicationBase appBase = m_pMainApp as ApplicationBase;
             // A launch from the component installer shows no splash. Its mode is changed to direct
             // launch only after the UI components have loaded.

@@ -74,8 +74,7 @@ namespace DRARINIX.DocumentManager{
         private Process m_WelvoZoProcess;
         /// <summary>
         /// Main MDI window. Its only argument check is the security check on the executing and
-        /// calling assemblies. m_aDocumentList is created before InitApplicationSettings and
-        /// LoadPosition run.
+        /// calling assemblies. m_aDocumentList is created before InitApplicationSettings runs.
         /// </summary>
         public DocumentManagerForm(IAppInterface mainApp, IsessionAppInterface AppSess)
         {
@@ -114,9 +113,6 @@ namespace DRARINIX.DocumentManager{
             if (m_toolbarsManager.Office2007UICompatibility) {
                 m_toolbarsManager.Office2007UICompatibility = false;
             }
-            // The saved position is restored last, once the theme, title and settings have been
-            // applied.
-            LoadPosition();
         }
 
         public void SetApplicationTheme(ThemeName EThemeName)

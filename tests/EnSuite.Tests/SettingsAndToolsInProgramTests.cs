@@ -103,6 +103,7 @@ namespace EnSuite.Tests
                         sections.Add(section.Name);
                     sections.Sort();
                     Console.WriteLine("> confirmed " + options.DialogResult + "; UI config: " + string.Join(",", sections));
+                    Console.WriteLine("> window " + RunningProgram.Window.Size);
                     RunningProgram.AutoClose = true;
                 });
             }
@@ -128,6 +129,7 @@ namespace EnSuite.Tests
                 register.Start();
                 steps.Enqueue(() => Console.WriteLine("> restarted: " + RunningProgram.Window.Text + "; update " + GeneralSettings.CommonSettings.updateState +
                     ", display quality " + GraphicsSettings.displayQuality + ", e-mail " + DRARINIXSettings.ProfileSettings.userEmail));
+                steps.Enqueue(() => Console.WriteLine("> window " + RunningProgram.Window.Size));
             }
             RunningProgram.Start(steps);
             if (!Restarted)
@@ -137,7 +139,7 @@ namespace EnSuite.Tests
 
         // Options changed on two pages are kept after Confirm and a restart. Confirm writes the UI configuration with
         // both its sections (the proxy alone made the next start throw); as it holds no e-mail yet, the next start
-        // asks for the registration, and then shows the main window with the options kept.
+        // asks for the registration, and then shows the main window with the options and its size kept.
         [Fact]
         public void OptionsOnTwoPagesAreKeptAfterConfirmAndARestart()
         {
@@ -148,6 +150,8 @@ namespace EnSuite.Tests
             Assert.Contains("registration 2", lines);
             Assert.True(Array.FindIndex(lines, l => l.StartsWith("restarted: EnSuite") && l.EndsWith("update AutoUpdate, display quality 2, e-mail user@example.com")) > 0, all);
             Assert.Equal(2, Array.FindAll(lines, l => l == "exited").Length);
+            string[] sizes = Array.FindAll(lines, l => l.StartsWith("window "));
+            Assert.True(sizes.Length == 2 && sizes[0] == sizes[1], all);
         }
 
         public static int Search()
