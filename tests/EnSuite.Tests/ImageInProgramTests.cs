@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using DRARINIX.Documents;
 using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
+using static EnSuite.Tests.TestForms;
 
 namespace EnSuite.Tests
 {
@@ -32,12 +32,6 @@ namespace EnSuite.Tests
                 "closed: 1 Start Page, working folders left: False",
                 "exited",
             }, lines);
-        }
-
-        private static void Mouse(Control box, string method, Point point)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
         }
 
         private static string MarkUps(IDocument document)

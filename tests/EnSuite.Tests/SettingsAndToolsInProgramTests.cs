@@ -18,6 +18,7 @@ using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
+using static EnSuite.Tests.TestForms;
 
 namespace EnSuite.Tests
 {
@@ -30,17 +31,6 @@ namespace EnSuite.Tests
         private static string Home { get { return Environment.GetEnvironmentVariable("HOME"); } }
 
         private static bool Restarted { get { return Environment.GetCommandLineArgs().Length > 1; } }
-
-        private static object Get(object target, string field)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo info = type.GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-                if (info != null)
-                    return info.GetValue(target);
-            }
-            throw new MissingFieldException(field);
-        }
 
         private static object Call(object target, string method, params object[] args)
         {
@@ -87,15 +77,15 @@ namespace EnSuite.Tests
                 steps.Enqueue(() =>
                 {
                     Form options = OpenForm("Preferences");
-                    foreach (ISettings module in (ArrayList)Get(options, "ArrSaveSettings"))
+                    foreach (ISettings module in Field<ArrayList>(options, "ArrSaveSettings"))
                     {
                         object pages = module.GetSettingsUI();
                         if (pages is CommonPreferences)
-                            ((UltraOptionSet)Get(pages, "drarinixUpdateRadioButton")).CheckedIndex = 0;
+                            Field<UltraOptionSet>(pages, "drarinixUpdateRadioButton").CheckedIndex = 0;
                         if (pages is GraphicsSettingsUI)
-                            ((UltraOptionSet)Get(pages, "drarinixDisplayQualityRadioButton")).CheckedIndex = 2;
+                            Field<UltraOptionSet>(pages, "drarinixDisplayQualityRadioButton").CheckedIndex = 2;
                     }
-                    ((Button)Get(options, "drarinixButtonNext")).PerformClick();
+                    Field<Button>(options, "drarinixButtonNext").PerformClick();
                     XmlDocument config = new XmlDocument();
                     config.Load(DRARINIXSettings.GetUICFGpath());
                     var sections = new List<string>();
@@ -116,15 +106,15 @@ namespace EnSuite.Tests
                     Form wizard = OpenForm("DRARINIXRegistrationWizard");
                     if (wizard == null || !wizard.Visible)
                         return;
-                    UltraTab tab = ((UltraTabControl)Get(wizard, "drarinixTabControl1")).SelectedTab;
+                    UltraTab tab = Field<UltraTabControl>(wizard, "drarinixTabControl1").SelectedTab;
                     if (tab.Index == 2)
                     {
                         foreach (string box in new[] { "drarinixNameEditBox", "drarinixCompanyNameEditBox", "drarinixCompanyAddressEditBox1", "drarinixPhoneNumEditBox" })
-                            ((Control)Get(wizard, box)).Text = "1";
-                        ((Control)Get(wizard, "drarinixEMailEditBox")).Text = "user@example.com";
+                            Field<Control>(wizard, box).Text = "1";
+                        Field<Control>(wizard, "drarinixEMailEditBox").Text = "user@example.com";
                     }
                     Console.WriteLine("> registration " + tab.Index);
-                    ((Button)Get(wizard, "drarinixButtonNext")).PerformClick();
+                    Field<Button>(wizard, "drarinixButtonNext").PerformClick();
                 };
                 register.Start();
                 steps.Enqueue(() => Console.WriteLine("> restarted: " + RunningProgram.Window.Text + "; update " + GeneralSettings.CommonSettings.updateState +
@@ -165,13 +155,13 @@ namespace EnSuite.Tests
             object search = null;
             Action<string, string, string> find = (dir, name, phrase) =>
             {
-                ((Control)Get(search, "m_comDrives")).Text = dir;
-                ((Control)Get(search, "m_partfileName")).Text = name;
-                ((Control)Get(search, "m_phrasefile")).Text = phrase;
+                Field<Control>(search, "m_comDrives").Text = dir;
+                Field<Control>(search, "m_partfileName").Text = name;
+                Field<Control>(search, "m_phrasefile").Text = phrase;
                 Call(search, "m_partfileName_AfterExitEditMode", null, EventArgs.Empty);
                 Call(search, "m_btnSearch_Click", null, EventArgs.Empty);
                 var found = new List<string>();
-                foreach (UltraListViewItem item in ((UltraListView)Get(search, "m_lstView")).Items)
+                foreach (UltraListViewItem item in Field<UltraListView>(search, "m_lstView").Items)
                     found.Add(item.Text);
                 found.Sort();
                 if (Directory.Exists(dir))
@@ -209,15 +199,15 @@ namespace EnSuite.Tests
             steps.Enqueue(() =>
             {
                 Form templates = OpenForm("EsTemplateDlg");
-                ListView list = (ListView)Get(templates, "m_TemplateList");
+                ListView list = Field<ListView>(templates, "m_TemplateList");
                 list.Items[1].Selected = true;
                 Console.WriteLine("> " + templates.Text + ": " + list.Items.Count + " templates");
-                ((Button)Get(templates, "m_OkButton")).PerformClick();
+                Field<Button>(templates, "m_OkButton").PerformClick();
                 RunningProgram.AutoClose = true;
             });
             steps.Enqueue(() =>
             {
-                object control = Get(publication, "esPublicationCtrl");
+                object control = Field<object>(publication, "esPublicationCtrl");
                 Console.WriteLine("> " + RunningProgram.Documents() + "; pages " + Call(control, "get_PageCount") + ", state " + publication.DocumentState);
                 string file = Path.Combine(Home, "pub.espub");
                 try
@@ -314,15 +304,15 @@ namespace EnSuite.Tests
             steps.Enqueue(() =>
             {
                 Form send = OpenForm("DRARINIXSendDialog");
-                ((Control)Get(send, "drarinixMailToBox")).Text = "a@example.com; b@example.com";
-                ((CheckBox)Get(send, "drarinixFtpCheckBox")).Checked = true;
-                ((Control)Get(send, "cceftpComboBox")).Text = server;
-                ((Control)Get(send, "drarinixLoginBox")).Text = "user";
-                UltraListView files = (UltraListView)Get(send, "drarinixSelectedFileListView");
+                Field<Control>(send, "drarinixMailToBox").Text = "a@example.com; b@example.com";
+                Field<CheckBox>(send, "drarinixFtpCheckBox").Checked = true;
+                Field<Control>(send, "cceftpComboBox").Text = server;
+                Field<Control>(send, "drarinixLoginBox").Text = "user";
+                UltraListView files = Field<UltraListView>(send, "drarinixSelectedFileListView");
                 foreach (UltraListViewItem item in files.Items)
                     files.SelectedItems.Add(item);
-                ((Button)Get(send, "drarinixButtonNext")).PerformClick();
-                string result = ((Control)Get(send, "drarinixProblemLabel")).Text;
+                Field<Button>(send, "drarinixButtonNext").PerformClick();
+                string result = Field<Control>(send, "drarinixProblemLabel").Text;
                 Console.WriteLine("> result: " + string.Join("; ", result.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)));
                 Console.WriteLine("> mail program: " + File.ReadAllText(Path.Combine(Home, "mail.txt")).Replace(Home, "~"));
                 lock (ftp)
@@ -370,27 +360,27 @@ namespace EnSuite.Tests
             steps.Enqueue(() =>
             {
                 Form dialog = OpenForm("CustomizeFavoriteTools");
-                UltraListView available = (UltraListView)Get(dialog, "AvailableToolsListView");
-                UltraListView chosen = (UltraListView)Get(dialog, "CustomizedToolsListView");
+                UltraListView available = Field<UltraListView>(dialog, "AvailableToolsListView");
+                UltraListView chosen = Field<UltraListView>(dialog, "CustomizedToolsListView");
                 if (!Restarted)
                 {
-                    ((UltraOptionSet)Get(dialog, "drarinixCustomizeOptSet")).CheckedIndex = 1;
+                    Field<UltraOptionSet>(dialog, "drarinixCustomizeOptSet").CheckedIndex = 1;
                     // Two tools of the model's ribbon.
                     foreach (UltraListViewItem item in available.Items)
                         if (available.SelectedItems.Count < 2 && Array.IndexOf(AppProfiles.GetAppProfileObj().GetFeatureDocumentType(item.Key), model) >= 0)
                             available.SelectedItems.Add(item);
-                    ((Button)Get(dialog, "AddToolBtn")).PerformClick();
+                    Field<Button>(dialog, "AddToolBtn").PerformClick();
                 }
                 else
                 {
                     chosen.SelectedItems.Add(chosen.Items[0]);
-                    ((Button)Get(dialog, "RemoveToolBtn")).PerformClick();
+                    Field<Button>(dialog, "RemoveToolBtn").PerformClick();
                 }
                 var names = new List<string>();
                 foreach (UltraListViewItem item in chosen.Items)
                     names.Add(AppProfiles.GetAppProfileObj().GetFeatureName(Convert.ToInt32(item.Key)));
                 Console.WriteLine("> chosen: " + string.Join(",", names) + ",Other Tools");
-                ((Button)Get(dialog, "SaveBtn")).PerformClick();
+                Field<Button>(dialog, "SaveBtn").PerformClick();
                 RunningProgram.AutoClose = true;
             });
             steps.Enqueue(() => Console.WriteLine("> favourites: " + Favorites()));
@@ -406,7 +396,7 @@ namespace EnSuite.Tests
                 steps.Enqueue(() =>
                 {
                     Form associations = OpenForm("ViewThumbNailAssociations");
-                    Console.WriteLine("> " + associations.Text + ": " + ((UltraListView)Get(associations, "ExtnsListView")).Items.Count + " file types");
+                    Console.WriteLine("> " + associations.Text + ": " + Field<UltraListView>(associations, "ExtnsListView").Items.Count + " file types");
                     associations.Close();
                     RunningProgram.AutoClose = true;
                 });

@@ -10,6 +10,7 @@ using DRARINIX.DisplayComponent;
 using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
+using static EnSuite.Tests.TestForms;
 
 namespace EnSuite.Tests
 {
@@ -77,16 +78,11 @@ namespace EnSuite.Tests
             item.PerformClick();
         }
 
-        static void Mouse(IDocument document, string what, Point at, MouseButtons button)
-        {
-            typeof(Control).GetMethod(what, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(View(document), new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
-        }
-
         static void ClickAt(IDocument document, Point at)
         {
-            Mouse(document, "OnMouseMove", at, MouseButtons.None);
-            Mouse(document, "OnMouseDown", at, MouseButtons.Left);
-            Mouse(document, "OnMouseUp", at, MouseButtons.Left);
+            Mouse(View(document), "OnMouseMove", at, MouseButtons.None);
+            Mouse(View(document), "OnMouseDown", at);
+            Mouse(View(document), "OnMouseUp", at);
         }
 
         // The middle of the view's red (selected) pixels.
@@ -192,17 +188,6 @@ namespace EnSuite.Tests
             }, lines);
         }
 
-        static object Field(object of, string name)
-        {
-            for (Type type = of.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (field != null)
-                    return field.GetValue(of);
-            }
-            return null;
-        }
-
         // The document's Attachments tool shows the attachments dialog, set up for its first page; with no file
         // chosen its Attach button is off, a file chosen by browsing is attached to the document.
         public static int DriveAttachments()
@@ -215,17 +200,17 @@ namespace EnSuite.Tests
             {
                 quick = RunningProgram.Open(Path.Combine(Folder, "one.stl"), true);
                 RunningProgram.AutoClose = false;
-                var tools = (UltraToolbarsManager)Field(quick, "EntityToolbarsManager");
+                var tools = Field<UltraToolbarsManager>(quick, "EntityToolbarsManager");
                 RunningProgram.Window.BeginInvoke((Action)(() => typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tools, new object[] { tools.Tools["Attachments"], null })));
             });
             steps.Enqueue(() =>
             {
                 dialog = Application.OpenForms.Cast<Form>().First(form => form is DRARINIXAttachmentsDlg);
-                var attach = (Button)Field(dialog, "drarinixButtonNext");
-                ((Infragistics.Win.UltraWinEditors.UltraOptionSet)Field(dialog, "drarinixAttachdlgbrowsefileRadioBtn")).CheckedIndex = 0;
+                var attach = Field<Button>(dialog, "drarinixButtonNext");
+                Field<Infragistics.Win.UltraWinEditors.UltraOptionSet>(dialog, "drarinixAttachdlgbrowsefileRadioBtn").CheckedIndex = 0;
                 Console.WriteLine("> " + dialog.Text + ": " + attach.Text + ", browse, no file: " + attach.Enabled);
                 // What the Browse button leaves when its file dialog has a file chosen.
-                var chosen = (Control)Field(dialog, "drarinixAttachdlgbrowseEditBox");
+                var chosen = Field<Control>(dialog, "drarinixAttachdlgbrowseEditBox");
                 chosen.Tag = new[] { Path.Combine(Folder, "one.stl") };
                 chosen.Text = "\"one.stl\" ";
                 attach.Enabled = true;
@@ -234,7 +219,7 @@ namespace EnSuite.Tests
             steps.Enqueue(() =>
             {
                 RunningProgram.AutoClose = true;
-                Console.WriteLine("> dialog open: " + dialog.Visible + ", attachments: " + string.Join(",", ((Infragistics.Win.UltraWinListView.UltraListView)Field(quick, "drarinixAttachmentstabListView")).Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(item => item.Text)));
+                Console.WriteLine("> dialog open: " + dialog.Visible + ", attachments: " + string.Join(",", Field<Infragistics.Win.UltraWinListView.UltraListView>(quick, "drarinixAttachmentstabListView").Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(item => item.Text)));
             });
             RunningProgram.Start(steps);
             Directory.Delete(Folder, true);
