@@ -160,6 +160,7 @@ namespace DRARINIX.CCECADFeatures
             Compare();
         }
 
+        // Laid out for the document's 160-pixel right pane: each label above its choice, the button below.
         private void InitializeComponent()
         {
             secondLabel = new DRARINIXLabel();
@@ -171,36 +172,36 @@ namespace DRARINIX.CCECADFeatures
             compareButton = new DRARINIXButton();
             SuspendLayout();
 
-            secondLabel.Location = new Point(8, 10);
-            secondLabel.Size = new Size(100, 20);
+            secondLabel.Location = new Point(8, 8);
+            secondLabel.Size = new Size(134, 18);
             secondLabel.Text = "Compare with";
             secondComboBox.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
-            secondComboBox.Location = new Point(110, 8);
-            secondComboBox.Size = new Size(170, 21);
+            secondComboBox.Location = new Point(8, 26);
+            secondComboBox.Size = new Size(134, 21);
 
-            methodLabel.Location = new Point(8, 38);
-            methodLabel.Size = new Size(100, 20);
+            methodLabel.Location = new Point(8, 54);
+            methodLabel.Size = new Size(134, 18);
             methodLabel.Text = "Compare method";
             methodComboBox.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
-            methodComboBox.Location = new Point(110, 36);
-            methodComboBox.Size = new Size(170, 21);
+            methodComboBox.Location = new Point(8, 72);
+            methodComboBox.Size = new Size(134, 21);
             methodComboBox.Items.Add(DRARINIXPartsCompare.AllGeometry, "Both models");
             methodComboBox.Items.Add(DRARINIXPartsCompare.DifferencesOnly, "Differences only");
             methodComboBox.SelectedIndex = DRARINIXPartsCompare.AllGeometry;
 
-            densityLabel.Location = new Point(8, 66);
-            densityLabel.Size = new Size(100, 20);
+            densityLabel.Location = new Point(8, 100);
+            densityLabel.Size = new Size(134, 18);
             densityLabel.Text = "Point density";
             densityComboBox.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
-            densityComboBox.Location = new Point(110, 64);
-            densityComboBox.Size = new Size(170, 21);
+            densityComboBox.Location = new Point(8, 118);
+            densityComboBox.Size = new Size(134, 21);
             densityComboBox.Items.Add(DRARINIXCloudPntDensity.CLOUD_STANDARD, "Standard");
             densityComboBox.Items.Add(DRARINIXCloudPntDensity.CLOUD_COARSE, "Coarse");
             densityComboBox.Items.Add(DRARINIXCloudPntDensity.CLOUD_MEDIUN, "Medium");
             densityComboBox.Items.Add(DRARINIXCloudPntDensity.CLOUD_DENSE, "Fine");
             densityComboBox.SelectedIndex = (int)DRARINIXCloudPntDensity.CLOUD_STANDARD;
 
-            compareButton.Location = new Point(200, 96);
+            compareButton.Location = new Point(62, 150);
             compareButton.Size = new Size(80, 24);
             compareButton.Text = "Compare";
             compareButton.Click += new EventHandler(compareButton_Click);
@@ -213,7 +214,7 @@ namespace DRARINIX.CCECADFeatures
             Controls.Add(densityComboBox);
             Controls.Add(compareButton);
             Name = "DRARINIXCompareDialog";
-            Size = new Size(290, 130);
+            Size = new Size(150, 182);
             ResumeLayout(false);
         }
     }

@@ -21,8 +21,9 @@ namespace EnSuite.Tests
     {
         // Two models: the Tools tab shows the model's tools (the assembly tools hidden for a part); the model's
         // Section View reaches the ribbon's tool (the click stops at the licence check), whose feature cuts the
-        // model and, clicked again, ends; Compare starts the compare of the model with the other open one, whose
-        // Compare asks for the licence and, behind it, opens the model compare. An image shows its markup tools.
+        // model and, clicked again, ends; Compare starts the compare of the model with the other open one, shown
+        // whole in the document's right pane, whose Compare button asks for the licence and, behind it, opens the
+        // model compare. An image shows its markup tools.
         [Fact]
         public void ModelAndImageShowTheirToolsAndSectionViewAndCompareRun()
         {
@@ -35,6 +36,7 @@ namespace EnSuite.Tests
                 "section view: DRARINIXSectionView, plane 0,0,-1,5.0001",
                 "section view: none, planes 0",
                 "compare: DRARINIXCompareDialog with b.stl; Home favourites: Compare Parts,Section View,Other Tools",
+                "in the pane: Compare with,b.stl,Compare method,Both models,Point density,Standard,Compare",
                 "compared: 1 Start Page, 2 a.stl, 2 b.stl, 13 a.stl",
                 "image: Markup[MarkUp Line,MarkUp Rectangle,MarkUp Rounded Rectangle,MarkUp Ellipse,MarkUp Cloud,MarkUp Text,MarkUp Select,MarkUp Crop,MarkUp Undo] " +
                     "Markup Options[None,SingleHead,DoubleHead,1,2,3,4,5,MarkUp PenColor,Delete,Edit Text]",
@@ -124,7 +126,14 @@ namespace EnSuite.Tests
                 Click("Compare Parts");
                 RibbonGroup favourites = RunningProgram.App.ApplicationMenu.Ribbon.Tabs["Home"].Groups["Favorites"];
                 Console.WriteLine("> compare: " + Feature(models[0]) + "; Home favourites: " + string.Join(",", favourites.Tools.Cast<ToolBase>().Select(tool => tool.Key)));
-                ((IFormatDocument)models[0]).ActiveFeature.GetType().GetMethod("Compare").Invoke(((IFormatDocument)models[0]).ActiveFeature, null);
+            });
+            steps.Enqueue(() =>
+            {
+                // Once the document has laid itself out, the compare shows all its controls in its right pane.
+                Control compare = (Control)((IFormatDocument)models[0]).ActiveFeature;
+                Rectangle pane = compare.Parent.RectangleToScreen(compare.Parent.ClientRectangle);
+                Console.WriteLine("> in the pane: " + string.Join(",", compare.Controls.Cast<Control>().Where(control => pane.Contains(control.RectangleToScreen(control.ClientRectangle))).Select(control => control.Text)));
+                compare.Controls.OfType<Button>().Single().PerformClick();
                 // Behind the licence check that Compare's CreateDocument makes.
                 RunningProgram.Create(DOCUMENTTYPE.MODELCOMPARE, new object[] { models[0], models[1], 0, 0 });
                 Console.WriteLine("> compared: " + RunningProgram.Documents());

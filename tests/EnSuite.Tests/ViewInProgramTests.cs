@@ -55,19 +55,25 @@ namespace EnSuite.Tests
             return null;
         }
 
-        // Clicks a camera toolbar tool, in its drop-down when one is named.
-        static void Click(IDocument document, string tool, string dropDown = null)
+        // The camera toolbar's item of the text.
+        static ToolStripItem Tool(IDocument document, string text)
         {
             ToolStrip bar = null;
             var controls = new Stack<Control>(new[] { (Control)View(document) });
             while (bar == null && controls.Count > 0)
             {
                 Control control = controls.Pop();
-                bar = control is ToolStrip strip && Item(strip.Items, dropDown ?? tool) != null ? strip : null;
+                bar = control is ToolStrip strip && Item(strip.Items, text) != null ? strip : null;
                 foreach (Control child in control.Controls)
                     controls.Push(child);
             }
-            ToolStripItem item = Item(bar.Items, dropDown ?? tool);
+            return Item(bar.Items, text);
+        }
+
+        // Clicks a camera toolbar tool, in its drop-down when one is named.
+        static void Click(IDocument document, string tool, string dropDown = null)
+        {
+            ToolStripItem item = Tool(document, dropDown ?? tool);
             if (dropDown != null)
             {
                 ((ToolStripDropDownItem)item).ShowDropDown();
@@ -95,6 +101,12 @@ namespace EnSuite.Tests
                         if (view.GetPixel(x, y).R > 150 && view.GetPixel(x, y).G < 100)
                             red.Add(new Point(x, y));
             return new Point((red.Min(p => p.X) + red.Max(p => p.X)) / 2, (red.Min(p => p.Y) + red.Max(p => p.Y)) / 2);
+        }
+
+        static string Camera(IDocument document)
+        {
+            View(document).GetCurrentViewDetails(out double[] matrix, out double[] center, out double scale, out double radius);
+            return string.Join(",", matrix.Concat(center).Select(value => value.ToString("0.###")));
         }
 
         static string Cube(string name, int at)
@@ -143,6 +155,29 @@ namespace EnSuite.Tests
                 Click(quick, "Copy to Clipboard");
                 Console.WriteLine("> clipboard image: " + Clipboard.ContainsImage());
             });
+            steps.Enqueue(() => Click(quick, "Save Current View", "&Views"));
+            steps.Enqueue(() =>
+            {
+                var name = Application.OpenForms.OfType<DRARINIXSaveCustomViewUI>().Single();
+                name.CurrentViewTextBox.Text = "first";
+                name.OkButton.PerformClick();
+                string saved = Camera(quick);
+                Click(quick, "&Top", "&Views");
+                string top = Camera(quick);
+                // Views > Saved Views drops down the list of views; a click on a name shows that view again.
+                var views = (ToolStripDropDownItem)Tool(quick, "&Views");
+                views.ShowDropDown();
+                var list = (ToolStripDropDownItem)Item(views.DropDownItems, "Saved Views");
+                list.ShowDropDown();
+                var grid = Field<DataGridView>(View(quick), "CurrentViewsGrid");
+                Rectangle cell = grid.GetCellDisplayRectangle(0, 0, false);
+                Mouse(grid, "OnMouseDown", new Point(cell.X + 5, cell.Y + 5));
+                Mouse(grid, "OnMouseUp", new Point(cell.X + 5, cell.Y + 5));
+                Console.WriteLine("> saved views: " + string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value)) + " shown " + (grid.Visible && list.DropDown.Visible) +
+                    ", top differs " + (top != saved) + ", restored " + (Camera(quick) == saved));
+                list.HideDropDown();
+                views.HideDropDown();
+            });
             steps.Enqueue(() =>
             {
                 string saved = Path.Combine(Folder, "two.es3d");
@@ -153,7 +188,9 @@ namespace EnSuite.Tests
             steps.Enqueue(() => RunningProgram.Open(Path.Combine(Folder, "bad.stl"), true));
             steps.Enqueue(() =>
             {
-                Console.WriteLine("> documents: " + RunningProgram.Documents());
+                // The saved views' list shows only in its drop-down, not over a model.
+                Console.WriteLine("> documents: " + RunningProgram.Documents() + ", views lists shown: " +
+                    RunningProgram.Window.MdiChildren.OfType<CADDocumentBase>().Count(document => Field<DataGridView>(document.DisplayControl, "CurrentViewsGrid").Visible));
                 foreach (Form document in RunningProgram.Window.MdiChildren)
                     if (document is CADDocumentBase)
                         document.Close();
@@ -179,10 +216,11 @@ namespace EnSuite.Tests
                 "click on b selects: b",
                 "dialog DRARINIXNotificationMsgWindow: Copy to Clipboard",
                 "clipboard image: True",
+                "saved views: first shown True, top differs True, restored True",
                 "3D document: grey True, black False, red False, blue False",
                 "point cloud: grey False, black False, red False, blue True",
                 "dialog DRARINIXNotificationMsgWindow: EnSuite",
-                "documents: 1 Start Page, 4 two.stl, 2 two.es3d, 6 cloud.xyz",
+                "documents: 1 Start Page, 4 two.stl, 2 two.es3d, 6 cloud.xyz, views lists shown: 0",
                 "closed: 1 Start Page",
                 "exited",
             }, lines);

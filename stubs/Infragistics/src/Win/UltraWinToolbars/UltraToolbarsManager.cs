@@ -450,6 +450,13 @@ namespace Infragistics.Win.UltraWinToolbars
             bindings.Clear();
             hostedItems.Clear();
             toolbarStrips.Clear();
+            // A control that a popup container tool drops down shows only in its drop-down, not on the form.
+            foreach (ToolBase tool in Tools)
+            {
+                Control popupControl = tool is PopupControlContainerTool ? ((PopupControlContainerTool)tool).Control : null;
+                if (popupControl != null && !(popupControl.Parent is ToolStripDropDown))
+                    popupControl.Visible = false;
+            }
             if (!visible)
                 return;
 
