@@ -620,9 +620,9 @@ namespace DRARINIX.CADDocuments
         /// <param name="rowColor">color</param>
         private void AddColorToGrid(UltraDataRow DR, Color rowColor)
         {
-            // The grid row is found by the data row's index, so the grid must stay bound to
-            // ultraDataSource1 with its rows in the same order.
-            ultraGrid1.Rows[DR.Index].Appearance.BackColor = rowColor;
+            // The grid row is found by the data row's list index, so the grid must stay bound to
+            // ultraDataSource1.
+            ultraGrid1.Rows.GetRowWithListIndex(DR.Index).Appearance.BackColor = rowColor;
         }
 
         /// <summary>
@@ -664,10 +664,8 @@ namespace DRARINIX.CADDocuments
             }
             catch (Exception exception)
             {
-                // The type is matched by its exact name, so only an IOException shows a message
-                // box. Any other exception ends the save without a message.
-                if (exception.GetType().Name == "IOException")
-                    MessageBox.Show(exception.Message, "File Save");
+                // Any exception ends the save and shows its message in a message box.
+                MessageBox.Show(exception.Message, "File Save");
             }
         }
 

@@ -16,6 +16,9 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridRow this[int index] { get { return RowOf(index); } }
 
+        /// <summary>The row of the bound list's item at the given index.</summary>
+        public UltraGridRow GetRowWithListIndex(int listIndex) { return RowOf(listIndex); }
+
         /// <summary>The number of rows that are not hidden.</summary>
         public int VisibleRowCount
         {
