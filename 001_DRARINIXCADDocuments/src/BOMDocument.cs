@@ -979,9 +979,9 @@ namespace DRARINIX.CADDocuments
             }
             catch (Exception ex)
             {
-                // Only an IOException reaches the user. Any other exception ends the save without
+                // File and access errors reach the user. Any other exception ends the save without
                 // a message.
-                if (ex.GetType().Name == "IOException")
+                if (ex is IOException || ex is UnauthorizedAccessException)
                 {
                     System.Windows.Forms.MessageBox.Show(ex.Message, "File Save");
                 }
@@ -1078,9 +1078,9 @@ namespace DRARINIX.CADDocuments
             strHTML += "</tr>";
 
             var rowCount = bomGrid.Rows.Count;
-            // The loop is bounded by the list count, and grid rows are read by the same index. The
-            // grid and the list must therefore have the same order and length.
-            for (int rowIndx = 0; rowIndx < BOMList.Count; rowIndx++)
+            // The loop follows the grid's row order, and each row finds its list item through its
+            // ListIndex, so a sorted grid still pairs names with the right cells.
+            for (int rowIndx = 0; rowIndx < rowCount; rowIndx++)
             {
                 UltraGridRow bomRow = bomGrid.Rows[rowIndx];
                 if (bomRow == null || bomRow.Hidden)
@@ -1095,7 +1095,7 @@ namespace DRARINIX.CADDocuments
                 }
 
                 strHTML += "<tr>";
-                BOMStruct strm = BOMList[rowIndx];
+                BOMStruct strm = BOMList[bomRow.ListIndex];
                 FileItemNode fiNode = strm.nodes[0];
                 // The name is taken from the list, not the grid, and the Component column is
                 // skipped below so the name is not written twice.
@@ -1806,9 +1806,9 @@ namespace DRARINIX.CADDocuments
                     }
                     else
                     {
-                        // m_iLocationIndex 7 assumes the location column comes right after the
-                        // fixed columns 0 to 6, with Image at 6.
-                        string filePath = activeDataTable.Rows[rowIndx].ItemArray[m_iLocationIndex].ToString();
+                        // The location column is read by name, because its position depends on
+                        // whether the Image column exists.
+                        string filePath = activeDataTable.Rows[rowIndx][m_esLocation].ToString();
                         ArrayList fileTypes = new ArrayList();
                         base.MainApplication.ViewFile(new string[] { filePath }, false, fileTypes);
                     }
@@ -1837,7 +1837,7 @@ namespace DRARINIX.CADDocuments
                 {
                     // Once the parent is gone, rows without a stored location cannot be opened, so
                     // their Open buttons are disabled.
-                    if (string.IsNullOrEmpty(activeDataTable.Rows[i].ItemArray[m_iLocationIndex].ToString()) && GetActiveGrid().Rows != null && GetActiveGrid().Rows[i].Cells != null)
+                    if (string.IsNullOrEmpty(activeDataTable.Rows[i][m_esLocation].ToString()) && GetActiveGrid().Rows != null && GetActiveGrid().Rows[i].Cells != null)
                     {
                         GetActiveGrid().Rows[i].Cells[0].Activation = Activation.Disabled;
                         GetActiveGrid().Rows[i].Cells[0].ButtonAppearance.ImageBackground = Properties.Resources.File_Open_Small_Gray;
