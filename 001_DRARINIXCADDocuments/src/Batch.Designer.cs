@@ -362,8 +362,11 @@ namespace DRARINIX.CADDocuments
                     MakeWaitInfoLblVisible("Drop " + iputFileType + " here...");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
+                MakefoldersTreeViewVisible();
+                LorlaLio.GeneralUI.ActivateErrorMsgWnd(MdiParent, MainApplication.GetApplicationName(), "Unable to add dropped item(s)", ex.Message);
             }
         }
 
