@@ -344,8 +344,7 @@ namespace DRARINIX.CADDocuments
             else
             {
                 // The selected node has no cumulative transform, so identity is used.
-                // invParentTransCum then stays null, and a datum composed afterwards reaches the
-                // product with a null inverse.
+                // invParentTransCum is then identity as well.
                 parentTransCum = new double[4, 4];
                 for (int i = 0; i < 4; i++)
                     for (int j = 0; j < 4; j++)
@@ -355,6 +354,7 @@ namespace DRARINIX.CADDocuments
                         else
                             parentTransCum[i, j] = 0;
                     }
+                invParentTransCum = (double[,])parentTransCum.Clone();
             }
 
             if (datumNode != null)
