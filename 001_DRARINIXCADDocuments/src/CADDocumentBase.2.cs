@@ -253,9 +253,10 @@ namespace DRARINIX.CADDocuments
         {
             featureBaseHeader.Visible = true;
             featureBaseTitle.Text = FeatureName;
-            // The feature icon is always rescaled to 24x24 pixels for the header, whatever size
+            // The feature icon, when found, is rescaled to 24x24 pixels for the header, whatever size
             // the source image has.
-            FeatureImgPicBox.Image = new Bitmap(GetImageForFeature(FeatureName), 24, 24);
+            Image featureImage = GetImageForFeature(FeatureName);
+            FeatureImgPicBox.Image = featureImage != null ? new Bitmap(featureImage, 24, 24) : null;
         }
 
 
