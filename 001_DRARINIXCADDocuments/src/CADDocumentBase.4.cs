@@ -260,9 +260,9 @@ namespace DRARINIX.CADDocuments
                         foreach (KeyValuePair<DRARINIXTreeNode, UnifiedInterop.NODETYPE> kvPair in foundPMINodes)
                         {
                             // The "as" cast gives null for object nodes that are not
-                            // PMIGenericNonSemanticEntity, and the next call then throws.
+                            // PMIGenericNonSemanticEntity, and those nodes are skipped.
                             PMIGenericNonSemanticEntity nonsemanticPMIObj = kvPair.Key as PMIGenericNonSemanticEntity;
-                            if (nonsemanticPMIObj.GetPMIType() == UnifiedInterop.PMITYPE.DATUM_TARGET)
+                            if (nonsemanticPMIObj != null && nonsemanticPMIObj.GetPMIType() == UnifiedInterop.PMITYPE.DATUM_TARGET)
                             {
                                 bWriteRepresentationsData = true;
                                 break;
