@@ -246,8 +246,7 @@ namespace DRARINIX.CADDocuments
                     item.Appearance.Image = l_CRootNode.LeftImages[0];
                 }
                 // The item key is the collection count before any Add. It matches the collection
-                // index only when the switch below adds this node; unmatched types reuse the same
-                // key for the next hit.
+                // index because the switch below adds this node for every type.
                 item.Key = m_dSearchEntityCollection.Count.ToString();
                 item.Value = l_CRootNode.Text;
                 drarinixEntityListView.Items.Add(item);
@@ -275,6 +274,7 @@ namespace DRARINIX.CADDocuments
                             break;
                         }
                     default:
+                        m_dSearchEntityCollection.Add(l_CRootNode.Key);
                         break;
 
                 }
@@ -368,6 +368,7 @@ namespace DRARINIX.CADDocuments
                                     break;
                                 }
                             default:
+                                m_dSearchEntityCollection.Add(l_CRootNode.Nodes[iAssyIndex].Key);
                                 break;
                         }
 
