@@ -86,6 +86,7 @@ namespace DRARINIX.CADDocuments
             Bitmap img = this.ImagerPreviewPictureBox.Image as Bitmap;
             if(img != null)
             {
+                this.ImagerPreviewPictureBox.Image = null;
                 img.Dispose();
             }
 
