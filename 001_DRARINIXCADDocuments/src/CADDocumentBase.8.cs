@@ -401,9 +401,9 @@ namespace DRARINIX.CADDocuments
                     if (!(node as FileItemNode).ExcludedState)
                         state = true;
                 }
-                else if (node.Parent != null)
+                else if (node.Parent is FileItemNode)
                 {
-                    // This assumes the parent of a non-file node is a FileItemNode. Properties are
+                    // For a non-file node whose parent is a FileItemNode, properties are
                     // offered only when that owning file is not excluded.
                     if (!(node.Parent as FileItemNode).ExcludedState)
                         state = true;
