@@ -170,28 +170,28 @@ namespace DRARINIX.CADDocuments {
 			valueListItem15.DataValue = 0;
 			valueListItem15.DisplayText = "0";
 			Infragistics.Win.ValueListItem valueListItem16 = new Infragistics.Win.ValueListItem();
-			valueListItem16.DataValue = 0;
+			valueListItem16.DataValue = 1;
 			valueListItem16.DisplayText = "1";
 			Infragistics.Win.ValueListItem valueListItem17 = new Infragistics.Win.ValueListItem();
-			valueListItem17.DataValue = 0;
+			valueListItem17.DataValue = 2;
 			valueListItem17.DisplayText = "2";
 			Infragistics.Win.ValueListItem valueListItem18 = new Infragistics.Win.ValueListItem();
-			valueListItem18.DataValue = 0;
+			valueListItem18.DataValue = 3;
 			valueListItem18.DisplayText = "3";
 			Infragistics.Win.ValueListItem valueListItem19 = new Infragistics.Win.ValueListItem();
-			valueListItem19.DataValue = 0;
+			valueListItem19.DataValue = 4;
 			valueListItem19.DisplayText = "4";
 			Infragistics.Win.ValueListItem valueListItem20 = new Infragistics.Win.ValueListItem();
-			valueListItem20.DataValue = 0;
+			valueListItem20.DataValue = 5;
 			valueListItem20.DisplayText = "5";
 			Infragistics.Win.ValueListItem valueListItem21 = new Infragistics.Win.ValueListItem();
-			valueListItem21.DataValue = 0;
+			valueListItem21.DataValue = 6;
 			valueListItem21.DisplayText = "6";
 			Infragistics.Win.ValueListItem valueListItem22 = new Infragistics.Win.ValueListItem();
-			valueListItem22.DataValue = 0;
+			valueListItem22.DataValue = 7;
 			valueListItem22.DisplayText = "7";
 			Infragistics.Win.ValueListItem valueListItem23 = new Infragistics.Win.ValueListItem();
-			valueListItem23.DataValue = 0;
+			valueListItem23.DataValue = 8;
 			valueListItem23.DisplayText = "8";
 			this.drarinixDecimalPlacesComboBox.Items.AddRange(new Infragistics.Win.ValueListItem[] {
             valueListItem15,
