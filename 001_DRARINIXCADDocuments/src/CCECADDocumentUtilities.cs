@@ -311,10 +311,12 @@ namespace DRARINIX.CADDocuments
                         currentNodeName += " " + variantName;
 
                     variantName = string.Empty;
-                    GetVariantName(ref variantName, currentNode.Parent as FileItemNode);
-                    // When variants are considered, the parent's variant is appended without the
+                    if (currentNode.Parent is FileItemNode)
+                        GetVariantName(ref variantName, currentNode.Parent as FileItemNode);
+                    // When variants are considered, the parent's variant is appended with the
                     // separating space used for row names.
-                    parentName += variantName;
+                    if (!string.IsNullOrEmpty(variantName))
+                        parentName += " " + variantName;
                 }
 
                 // Searches backwards for the nearest assembly row named after the parent, so the
