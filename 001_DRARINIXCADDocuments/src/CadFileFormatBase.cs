@@ -309,7 +309,8 @@ namespace DRARINIX.CADDocuments
 
             // After deleting the partition, the kernel session is stopped across the open
             // documents.
-            CCECADDocumentUtilities.StopDocPSSesion((Application.GetDocumentsList()),null);
+            if (Application != null)
+                CCECADDocumentUtilities.StopDocPSSesion((Application.GetDocumentsList()),null);
         }
 
         /// <summary>
