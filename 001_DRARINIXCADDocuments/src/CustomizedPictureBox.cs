@@ -343,6 +343,8 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private void computeDisplayImageBoundaries(Metafile imageMetafile)
         {
+            if (imageMetafile == null)
+                return;
             double gsWidth = imageMetafile.Width;
             double gsHeight = imageMetafile.Height;
             // aspectRatio is width/height: a 400x200 metafile gives 2.0. A zero height makes it
