@@ -184,7 +184,7 @@ namespace DRARINIX.CADDocuments
                 if (!String.IsNullOrEmpty(materialType))
                 {
                     // Add extra space in "Material" to show before "Part Number"
-                    retval.Add("Material   ", materialType);
+                    retval["Material   "] = materialType;
                 }
             }
 
