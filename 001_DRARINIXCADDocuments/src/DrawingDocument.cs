@@ -124,6 +124,7 @@ namespace DRARINIX.CADDocuments
 				}	
 	
 				tab.Text = strColumnHeading;
+				tab.Tag = inodeIndex;
 				this.drarinixTabControl2.Tabs.Add(tab);
 
 				// Add the sheet to the parent
@@ -141,7 +142,31 @@ namespace DRARINIX.CADDocuments
 			// Selecting the tab raises SelectedTabChanged, which restores the view or loads the
 			// metafile for that sheet.
 			if(this.drarinixTabControl2.Tabs.Count > 0)
-				this.drarinixTabControl2.Tabs[rootNode.GetCurrentSheetIndex()].Selected = true;
+				GetSheetTab(rootNode.GetCurrentSheetIndex()).Selected = true;
+		}
+
+		private UltraTab GetSheetTab(int nSheetIndex)
+		{
+			foreach(UltraTab sheetTab in this.drarinixTabControl2.Tabs)
+			{
+				if(sheetTab.Tag is int && (int)sheetTab.Tag == nSheetIndex)
+					return sheetTab;
+			}
+			return this.drarinixTabControl2.Tabs[0];
+		}
+
+		private static System.Drawing.Imaging.ImageFormat GetImageFormat(string strFileName)
+		{
+			switch(Path.GetExtension(strFileName).ToLowerInvariant())
+			{
+				case ".bmp": return System.Drawing.Imaging.ImageFormat.Bmp;
+				case ".jpg":
+				case ".jpeg": return System.Drawing.Imaging.ImageFormat.Jpeg;
+				case ".gif": return System.Drawing.Imaging.ImageFormat.Gif;
+				case ".tif":
+				case ".tiff": return System.Drawing.Imaging.ImageFormat.Tiff;
+				default: return System.Drawing.Imaging.ImageFormat.Png;
+			}
 		}
 
 		private void DrawingDocument_FormClosing(object sender, FormClosingEventArgs e)
@@ -430,7 +455,7 @@ namespace DRARINIX.CADDocuments
 				}
 
 				// Switches the current sheet only after the outgoing view has been stored.
-				drawingNode.SetCurrentSheetIndex(e.Tab.Index);
+				drawingNode.SetCurrentSheetIndex((int)e.Tab.Tag);
 				DrawingSheetNode drawingSheetNode = (DrawingSheetNode)rootNode.GetChild(drawingNode.GetCurrentSheetIndex());
 
 				// A sheet seen before gets back its saved camera. A new one is fitted.
@@ -471,9 +496,12 @@ namespace DRARINIX.CADDocuments
 				// The previous metafile is disposed before the next sheet's image is loaded. When
 				// the image file does not exist, no new metafile is created.
 				if(m_ImgMetaFile != null)
+				{
 					m_ImgMetaFile.Dispose();
+					m_ImgMetaFile = null;
+				}
 				string strFileName = string.Empty;
-				drawingNode.SetCurrentSheetIndex(e.Tab.Index);
+				drawingNode.SetCurrentSheetIndex((int)e.Tab.Tag);
 
 				strFileName = ((DrawingSheetNode)rootNode.GetChild(drawingNode.GetCurrentSheetIndex())).GetImage();
 
@@ -525,7 +553,7 @@ namespace DRARINIX.CADDocuments
 
 			if(bitmap != null)
 			{
-				bitmap.Save(SaveAsFileName);
+				bitmap.Save(SaveAsFileName, GetImageFormat(SaveAsFileName));
 			}			
 		}
 
