@@ -106,6 +106,7 @@ namespace DRARINIX.CADDocuments
         DRARINIXDimensionArrow ThreaddepthArrow = null;
 
         List<DRARINIXDimensionArrow> AdvHoleDimArrowDic;
+        bool bArrowsCleared = false;
         Dictionary<string, Dictionary<string, string>> AdvholeElementsdic;
         #endregion
         #region String variables
@@ -179,6 +180,12 @@ namespace DRARINIX.CADDocuments
       /// </summary>
         public void Draw()
         {
+            // Arrows released by ClearDimensionArrowsGlList are built again before they are replayed.
+            if (bArrowsCleared)
+            {
+                ComputeHoleFeatureParams();
+                bArrowsCleared = false;
+            }
             // A list that already exists under this ID is deleted first, so that a redraw replaces
             // the old geometry and does not pile up on top of it.
             if (GlUtility.IsGLList(m_NodeID))
@@ -1969,7 +1976,7 @@ namespace DRARINIX.CADDocuments
                     if (PropertiesList.Contains(elementStr + ", Thread Diameter"))
                     {
                         double AdvHoleTapDiam = Convert.ToDouble(PropertiesList[elementStr + ", Thread Diameter"]) / this.convfactor;
-                        elementPropsdic.Add("Thread Diameter", AdvHoleTapDiam.ToString());
+                        elementPropsdic.Add("Taper Major Diameter", AdvHoleTapDiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Thread Depth"))
                     {
@@ -1979,7 +1986,7 @@ namespace DRARINIX.CADDocuments
                     if (PropertiesList.Contains(elementStr + ", Hole Diameter"))
                     {
                         double tmpAdvHoleTaperdiam = Convert.ToDouble(PropertiesList[elementStr + ", Hole Diameter"]) / this.convfactor;
-                        elementPropsdic.Add("Taper Major Diameter", tmpAdvHoleTaperdiam.ToString());
+                        elementPropsdic.Add("Taper Minor Diameter", tmpAdvHoleTaperdiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Element Orientation Type"))
                         elementPropsdic.Add("Element Orientation Type", PropertiesList[elementStr + ", Element Orientation Type"].ToString());
@@ -2202,8 +2209,8 @@ namespace DRARINIX.CADDocuments
 
         }
         /// <summary>
-        /// Reads the stored strings back as numbers for one element. Non-taper types index keys
-        /// directly, so an element with a missing Diameter or Depth throws KeyNotFoundException.
+        /// Reads the stored strings back as numbers for one element. Counterbore, countersunk and
+        /// counterdrill types index keys directly, so a missing key there throws KeyNotFoundException.
         /// </summary>
         private void GetAdvHoleDiamAndDepthValues(Dictionary<string, string> PropertiesDict,
                                                     ref double advHolediam, ref double advHoledepth, ref double advHoleCSangle, ref double advHoleCDangle, ref double advHoleTapMinordiameter,
@@ -2254,8 +2261,10 @@ namespace DRARINIX.CADDocuments
                 case "simple":
                 case "straight":
                 default:
-                    advHolediam = Convert.ToDouble(PropertiesDict["Diameter"]);
-                    advHoledepth = Convert.ToDouble(PropertiesDict["Depth"]);
+                    if (PropertiesDict.ContainsKey("Diameter"))
+                        advHolediam = Convert.ToDouble(PropertiesDict["Diameter"]);
+                    if (PropertiesDict.ContainsKey("Depth"))
+                        advHoledepth = Convert.ToDouble(PropertiesDict["Depth"]);
                     break;
             }
             if (PropertiesDict.ContainsKey("Bottom Type"))
@@ -2580,7 +2589,7 @@ namespace DRARINIX.CADDocuments
         /// <summary>
         /// Frees every arrow's GL list and resources, and the node's own list. The fields still
         /// point at the released arrows, because ClearDimensionArrow nulls only its own copy of the
-        /// reference.
+        /// reference, so the next Draw builds them again.
         /// </summary>
         public void ClearDimensionArrowsGlList()
         {
@@ -2607,6 +2616,7 @@ namespace DRARINIX.CADDocuments
             {
                 GlUtility.DeleteGLList(m_NodeID);
             }
+            bArrowsCleared = true;
 
         }
         private void ClearDimensionArrow(DRARINIXDimensionArrow dimArrow)
