@@ -179,6 +179,10 @@ namespace DRARINIX.CADDocuments
             int cardsCount = GraphicsUtility.m_getGraphicsCardsDetails.graphicsCardInfo.Count;
             var vendorVersion = GraphicsUtility.GLVersion;
             graphicsCardsListView.Items.Clear();
+            if (cardsCount == 0)
+            {
+                return;
+            }
             // With one card, the tooltip shows the version string from the live context rather
             // than the card's own version entry.
             if (cardsCount <= 1)
