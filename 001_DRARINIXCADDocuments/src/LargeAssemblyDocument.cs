@@ -488,10 +488,16 @@ namespace DRARINIX.CADDocuments
                     ProcessTreeContextMenuItems(e.Tool);
                     break;
             }
-            // Selection is cleared after every tool click, including the default branch. This line
-            // requires ActiveNode to be non-null.
-            GetTree().SelectedNodes.Clear();
-            GetTree().ActiveNode.Selected = false;
+            // Selection is cleared after every tool click, including the default branch, except
+            // View Component, which sets its own selection.
+            if (strKeyID != "View Component")
+            {
+                GetTree().SelectedNodes.Clear();
+                if (GetTree().ActiveNode != null)
+                {
+                    GetTree().ActiveNode.Selected = false;
+                }
+            }
 
             ClearSelectedEntities();
         }
@@ -560,7 +566,7 @@ namespace DRARINIX.CADDocuments
         }
         private void OpenHierarchyDocument(FileItemNode selNode)
         {
-            if (!selNode.IsAssembly)
+            if (selNode == null || !selNode.IsAssembly)
             {
                 return;
             }
@@ -1244,7 +1250,7 @@ namespace DRARINIX.CADDocuments
                 // FileItemNode.
                 if (string.IsNullOrEmpty(parentStr))
                 {
-                    if (node.Parent != null)
+                    if (node.Parent is FileItemNode)
                     {
                         this.parentName = (node.Parent as FileItemNode).GetName();
                     }
