@@ -65,6 +65,7 @@ namespace DRARINIX.CADDocuments
                 vType = VALUE_TYPE.VARIANT;
                 leafFileNode.OriginalDataObject.GetPropertyData((UnifiedInterop.PROPERTY)(UnifiedInterop.PROPERTY.MATERIALTYPE), ref materialUsageStrCol, ref vType);
                 string narad = leafFileNode.OriginalDataObject.NODENAME;
+                arrayManObjs[threadPos].Set();
             }
 
             while (i < this.totalLeafNodes)
@@ -82,6 +83,7 @@ namespace DRARINIX.CADDocuments
                 vType = VALUE_TYPE.VARIANT;
                 leafFileNode.OriginalDataObject.GetPropertyData((UnifiedInterop.PROPERTY)(UnifiedInterop.PROPERTY.MATERIALTYPE), ref materialUsageStrCol, ref vType);
                 string narad = leafFileNode.OriginalDataObject.NODENAME;
+                this.arrayManObjs[slotPos].Set();
 
             }
 
