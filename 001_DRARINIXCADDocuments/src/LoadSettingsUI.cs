@@ -514,10 +514,10 @@ namespace DRARINIX.CADDocuments
 			{
 				UltraListViewItem clickedItem = ProcessOptionsListView.ItemFromPoint(e.Location);
 
-				// Clicks at X ≤ 14 fall on the check box itself, which already toggles the item.
-				// Toggling here as well would undo that click, so only clicks to the right of the
-				// box toggle.
-				if (clickedItem != null && clickedItem.Enabled && e.X > 14)
+				// Clicks within the first 14 pixels of a list column fall on the check box itself,
+				// which already toggles the item. Toggling here as well would undo that click, so
+				// only clicks to the right of the box toggle.
+				if (clickedItem != null && clickedItem.Enabled && e.X % ProcessOptionsListView.ViewSettingsList.ColumnWidth > 14)
 				{
 					if (clickedItem.CheckState == CheckState.Checked)
 					{
