@@ -142,7 +142,7 @@ namespace DRARINIX.CADDocuments
                     DisplayControl = new CompareDisplayControlGL4();
                     DisplayControl.CreateContext();
                     // If no rendering context came back, the half-built control is disposed and
-                    // replaced with a fresh GL4 control.
+                    // replaced with the older control.
                     if (DisplayControl.CurrentRenderingContext == null)
                     {
                         if (DisplayControl != null)
@@ -150,7 +150,8 @@ namespace DRARINIX.CADDocuments
                             DisplayControl.Dispose();
                             DisplayControl = null;
                         }
-                        DisplayControl = new CompareDisplayControlGL4();
+                        m_bIsCoreProfile = false;
+                        DisplayControl = new CompareDisplayControl();
                     }
                 }
                 catch (Exception)
@@ -160,10 +161,10 @@ namespace DRARINIX.CADDocuments
                     {
                         DisplayControl.Dispose();
                         DisplayControl = null;
-                        // The flag is cleared so that later queries report the older pipeline that
-                        // this branch falls back to.
-                        m_bIsCoreProfile = false;
                     }
+                    // The flag is cleared so that later queries report the older pipeline that
+                    // this branch falls back to.
+                    m_bIsCoreProfile = false;
                     DisplayControl = new CompareDisplayControl();
                 }
             }
