@@ -29,6 +29,12 @@ namespace DRARINIX.CADDocuments
         public Form m_Form;
 
         private int m_iNoOfThreads;
+        /// <summary>
+        /// Guards m_iNoOfThreads. A ++ or -- through ActiveThreadCount is a separate get and set, so
+        /// it must hold this lock to be atomic.
+        /// </summary>
+        internal readonly object m_ThreadCountLock = new object();
+        private bool bIsAborted = false;
         private int m_iNextIndex;
         private int m_iMaxThreads;
         public string m_strEsOutputFileFormat;
@@ -64,14 +70,14 @@ namespace DRARINIX.CADDocuments
         {
             get
             {
-                lock ((object)m_iNoOfThreads)
+                lock (m_ThreadCountLock)
                 {
                     return m_iNoOfThreads;
                 }
             }
             set
             {
-                lock ((object)m_iNoOfThreads)
+                lock (m_ThreadCountLock)
                 {
                     m_iNoOfThreads = value;
                 }
@@ -107,6 +113,7 @@ namespace DRARINIX.CADDocuments
             // assemblies together.
             int totalFiles = m_PartCADFileProcessList.Count + m_AssemblyCADFileProcessList.Count;
             int val;
+            bIsAborted = false;
             NextProcessIndex = 0;
             ActiveThreadCount = 0;
             while (true)
@@ -115,17 +122,17 @@ namespace DRARINIX.CADDocuments
                 {
                     // With an empty part list nothing starts, and the break below fires at once
                     // because 0 >= 0.
-                    if (((m_PartCADFileProcessList.Count > 0) && (bIsPaused == false)))
+                    if (((m_PartCADFileProcessList.Count > 0) && (bIsPaused == false) && (bIsAborted == false)))
                     {
                         AddActiveProcess(m_PartCADFileProcessList[NextProcessIndex]);
                         m_PartCADFileProcessList[NextProcessIndex++].ProcessCADFile();
-                        ActiveThreadCount++;
+                        lock (m_ThreadCountLock) { m_iNoOfThreads++; }
                         // Started minus still-running counts as finished. With 5 parts started and
                         // 2 running, the bar shows 3 of totalFiles.
                         val = NextProcessIndex - ActiveThreadCount;
                         TaskbarProgress.SetValue(m_Form.MdiParent.Handle, val, totalFiles);
                     }
-                    if ((NextProcessIndex >= m_PartCADFileProcessList.Count))
+                    if ((NextProcessIndex >= m_PartCADFileProcessList.Count) || bIsAborted)
                     {
                         break;
                     }
@@ -147,18 +154,18 @@ namespace DRARINIX.CADDocuments
             {
                 if ((ActiveThreadCount < MaximumThreadsAllowed))
                 {
-                    if (((m_AssemblyCADFileProcessList.Count > 0) && (bIsPaused == false)))
+                    if (((m_AssemblyCADFileProcessList.Count > 0) && (bIsPaused == false) && (bIsAborted == false)))
                     {
                         AddActiveProcess(m_AssemblyCADFileProcessList[NextProcessIndex]);
                         m_AssemblyCADFileProcessList[NextProcessIndex++].ProcessCADFile();
-                        ActiveThreadCount++;
+                        lock (m_ThreadCountLock) { m_iNoOfThreads++; }
                         // Part files are all done by now, so their count is added as the finished
                         // base. With 10 parts, 2 assemblies started and 1 running, the bar shows
                         // 11.
                         val = m_PartCADFileProcessList.Count + NextProcessIndex - ActiveThreadCount;
                         TaskbarProgress.SetValue(m_Form.MdiParent.Handle, val, totalFiles);
                     }
-                    if ((NextProcessIndex >= m_AssemblyCADFileProcessList.Count))
+                    if ((NextProcessIndex >= m_AssemblyCADFileProcessList.Count) || bIsAborted)
                     {
                         break;
                     }
@@ -240,6 +247,7 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         public void AbortAllProcess()
         {
+            bIsAborted = true;
             lock (m_ActiveProcesses)
             {
                 foreach (CADFileProcess item in this.m_ActiveProcesses)
@@ -248,14 +256,14 @@ namespace DRARINIX.CADDocuments
                 }
                 this.m_ActiveProcesses.Clear();
             }
-            for (int index = 0; index < this.m_RemainingProcess.Count; index++)
-            {
-                ListViewItem Item = this.m_RemainingProcess[index].m_ListItem;
-                Item.SubItems[3].ForeColor =System.Drawing.Color.Tomato;
-                Item.SubItems[3].Text = "Terminated";
-            }
             lock (m_RemainingProcess)
             {
+                for (int index = 0; index < this.m_RemainingProcess.Count; index++)
+                {
+                    ListViewItem Item = this.m_RemainingProcess[index].m_ListItem;
+                    Item.SubItems[3].ForeColor =System.Drawing.Color.Tomato;
+                    Item.SubItems[3].Text = "Terminated";
+                }
                 m_RemainingProcess.Clear();  // All unprocessed files would be marked terminated
             }
         }
