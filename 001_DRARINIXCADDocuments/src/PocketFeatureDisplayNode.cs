@@ -97,6 +97,10 @@ namespace DRARINIX.CADDocuments
 
         public void Draw()
         {
+            if ((pocketDiameter > 0 || pocketLength > 0) && pocketdiamArrow == null && pocketlengthArrow == null)
+            {
+                ComputePocketFeatureDisplayParams();
+            }
             if (GlUtility.IsGLList(m_NodeID) == true)
             {
                 GlUtility.DeleteGLList(m_NodeID);
@@ -676,6 +680,12 @@ namespace DRARINIX.CADDocuments
             ClearDimensionArrow(pocketwidthArrow);
             ClearDimensionArrow(cornerradiusArrow);
             ClearDimensionArrow(floorradiusArrow);
+            pocketdiamArrow = null;
+            pocketdepthArrow = null;
+            pocketlengthArrow = null;
+            pocketwidthArrow = null;
+            cornerradiusArrow = null;
+            floorradiusArrow = null;
             // The arrows are released first, then this node's own list. Draw rebuilds both before
             // the next ReDraw.
             if (GlUtility.IsGLList(m_NodeID))
