@@ -285,13 +285,16 @@ namespace DRARINIX.CADDocuments
             slotDepthOppDirection[1] = -slotDepthDirection[1];
             slotDepthOppDirection[2] = -slotDepthDirection[2];
 
-            // In an assembly only the depth direction is rotated by the parent's cumulative
-            // transform; the length direction is left as read.
+            // In an assembly only the depth direction and its opposite are rotated by the parent's
+            // cumulative transform; the length direction is left as read.
             if (m_cadDoc.IsAssembly())
             {
                 FileItemNode parentDoc = (FileItemNode)(m_FeatNode.OriginalParent as EntityItemNode).Parent;
                 EsTransfMatrix parentDocCumTransMatrix = new EsTransfMatrix(parentDoc.GetTransformation_Cum());
                 slotDepthDirection = parentDocCumTransMatrix.TransformVector(slotDepthDirection);
+                slotDepthOppDirection[0] = -slotDepthDirection[0];
+                slotDepthOppDirection[1] = -slotDepthDirection[1];
+                slotDepthOppDirection[2] = -slotDepthDirection[2];
             }
         }
 
