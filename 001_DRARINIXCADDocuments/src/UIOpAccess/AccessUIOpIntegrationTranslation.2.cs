@@ -525,14 +525,14 @@ namespace UIOpAccess
                 if (e.Data.Contains("Reading Processing Body"))
                 {
                     AccessUIOpIntegrationTranslation.GetProgressStatusInfo(e.Data, ref curBdyIndex_PartFile, ref totalBdyCnt_PartFile);
-                    if (curBdyIndex_PartFile != -1 && totalBdyCnt_PartFile != -1)
+                    if (curBdyIndex_PartFile != -1 && totalBdyCnt_PartFile != -1 && m_Progress != null)
                         ((DRARINIXProgressDialog)m_Progress).CustomizeStatusMsgForPartFiles("Loading " + Path.GetFileName(m_strCADFilePath) + "...", curBdyIndex_PartFile, totalBdyCnt_PartFile, iCurrentEntity, iTotalEntity);
 
                 }
                 else if (e.Data.Contains("Reading Processing Face"))
                 {
                     AccessUIOpIntegrationTranslation.GetProgressStatusInfo(e.Data, ref iCurrentEntity, ref iTotalEntity);
-                    if (iCurrentEntity != -1 && iTotalEntity != -1)
+                    if (iCurrentEntity != -1 && iTotalEntity != -1 && m_Progress != null)
                         ((DRARINIXProgressDialog)m_Progress).CustomizeStatusMsgForPartFiles("Loading " + Path.GetFileName(m_strCADFilePath) + "...", curBdyIndex_PartFile, totalBdyCnt_PartFile, iCurrentEntity, iTotalEntity);
                 }
 
