@@ -168,7 +168,7 @@ namespace DRARINIX.CADDocuments
                 UnifiedInterop.VALUE_TYPE type = UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING;
                 node.Variant.GetVariantProperty(UnifiedInterop.PROPERTY.MATERIALTYPE, out materialType, out units, out type);
                 if (!string.IsNullOrEmpty(materialType))
-                    list.Add("Material   ", materialType);
+                    list["Material   "] = materialType;
             }
 
             // The location from the format branch is added only when no "Location" property
