@@ -125,12 +125,14 @@ namespace DRARINIX.LorlaLio
         private void LoadCommonSettings()
         {
 
-            // The index mapping here must mirror SaveCommonSettings: 0 is AutoUpdate, 1 is
-            // NotifyAndUpdate, and 2 is NotifyNoUpdate. Any state not listed falls to index 1.
+            // The index mapping here must mirror SaveCommonSettings: 0 is AutoUpdate and 1 is
+            // NotifyAndUpdate. The option set has only two items, so NotifyNoUpdate leaves no item
+            // checked (-1), which SaveCommonSettings saves back as NotifyNoUpdate. Any state not
+            // listed falls to index 1.
             if (GeneralSettings.CommonSettings.updateState == GeneralSettings.UpdateState.AutoUpdate)
                 this.drarinixUpdateRadioButton.CheckedIndex = 0;
             else if (GeneralSettings.CommonSettings.updateState == GeneralSettings.UpdateState.NotifyNoUpdate)
-                this.drarinixUpdateRadioButton.CheckedIndex = 2;
+                this.drarinixUpdateRadioButton.CheckedIndex = -1;
             else
                 this.drarinixUpdateRadioButton.CheckedIndex = 1;
             
@@ -388,7 +390,8 @@ namespace DRARINIX.LorlaLio
                 this.btnCheckConnection1.Text = "View Log File";
                 // Closing the writer releases the file so it can be opened for viewing. Setting it
                 // to null makes the next check create a new file.
-                SW_Log.Close();
+                if (SW_Log != null)
+                    SW_Log.Close();
                 SW_Log = null;
             }
             catch (Exception exp)
@@ -418,7 +421,8 @@ namespace DRARINIX.LorlaLio
                 btnCheckConnection1.Text = "View Log File";
                 // The failure path closes and clears the writer as well, so the log is complete
                 // and not locked when the user chooses to view it.
-                SW_Log.Close();
+                if (SW_Log != null)
+                    SW_Log.Close();
                 SW_Log = null;
                 return false;
             }
@@ -526,7 +530,16 @@ namespace DRARINIX.LorlaLio
             // existing file, so each check starts a fresh log. Callers must close the writer and
             // set it to null at the end of a check so the next check reopens the file.
             if (SW_Log == null)
-                SW_Log = new System.IO.StreamWriter(ErrorLogFileName);
+            {
+                try
+                {
+                    SW_Log = new System.IO.StreamWriter(ErrorLogFileName);
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+            }
             SW_Log.WriteLine(ErrDesc);
         }
 
