@@ -40,6 +40,9 @@ namespace DRARINIX.LorlaLio
                                       uint cbSizeFileInfo,
                                       uint uFlags);
 
+		[DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 		private const uint SHGFI_ICON = 0x000000100;     // get icon
 		private const uint SHGFI_SMALLICON = 0x000000001; // get small icon
 		private Bitmap folderBmp = null;
@@ -191,10 +194,18 @@ namespace DRARINIX.LorlaLio
 				{
 					System.IO.DirectoryInfo dir = dirs[i];
 					// Both listings are made only to decide whether the folder gets an expansion
-					// indicator. A folder that cannot be listed throws here and ends the whole
-					// load.
-					string[] subDirs = Directory.GetDirectories(dir.FullName);
-					string[] files = Directory.GetFiles(dir.FullName);
+					// indicator. A folder that cannot be listed is shown without an expansion
+					// indicator.
+					string[] subDirs = new string[0];
+					string[] files = new string[0];
+					try
+					{
+						subDirs = Directory.GetDirectories(dir.FullName);
+						files = Directory.GetFiles(dir.FullName);
+					}
+					catch (UnauthorizedAccessException)
+					{
+					}
 					if(parentNode.Nodes.Exists(dir.FullName))
 					{
 						// The child is addressed by position i, so this relies on the node order
@@ -416,8 +427,8 @@ namespace DRARINIX.LorlaLio
         /// <summary>
         /// Builds the archive's child nodes from a throwaway extraction in the temp folder. Each
         /// node keeps only a key string, so the folder can be deleted once the nodes exist. The
-        /// temp folder name comes from the archive name without its extension, so two archives with
-        /// the same name share one folder.
+        /// temp folder name comes from the archive name without its extension, with a unique
+        /// suffix added when a folder of that name already exists.
         /// </summary>
         private bool LoadZipNodes(UltraTreeNode parentNode, bool loadFiles)
         {
@@ -427,6 +438,8 @@ namespace DRARINIX.LorlaLio
             currentTempExtractedFolder = "";
 
             currentZipFileName = Path.GetFileNameWithoutExtension(parentNode.Key);
+            if (Directory.Exists(Microsoft.VisualBasic.FileIO.SpecialDirectories.Temp + "\\" + currentZipFileName))
+                currentZipFileName += "_" + Guid.NewGuid().ToString("N");
             currentZipFilePath = parentNode.Key;
             string tempExtractedFolder = Microsoft.VisualBasic.FileIO.SpecialDirectories.Temp;
             tempExtractedFolder = tempExtractedFolder + "\\" + currentZipFileName + "\\";
@@ -881,7 +894,7 @@ namespace DRARINIX.LorlaLio
                 if (!tnode.Expanded)
                 {
                     this.LoadTreeNodes(tnode, true, true);
-                    tnode.ExpandAll();
+                    tnode.Expanded = true;
                     tnode.BringIntoView();
                 }
 
@@ -895,7 +908,7 @@ namespace DRARINIX.LorlaLio
                         if (!tnode.Expanded)
                         {
                             this.LoadTreeNodes(tnode, true, true);
-                            tnode.ExpandAll();
+                            tnode.Expanded = true;
                             tnode.BringIntoView();
                             tnode.Selected = true;
                             tnode.Visible = true;
@@ -1141,7 +1154,15 @@ namespace DRARINIX.LorlaLio
 				// SHFILEINFO layout, with fixed 260- and 80-character strings.
 				SHGetFileInfo(fileExtension, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), SHGFI_ICON | SHGFI_SMALLICON);
 
-				return System.Drawing.Icon.FromHandle(shinfo.hIcon).ToBitmap();
+				try
+				{
+					return System.Drawing.Icon.FromHandle(shinfo.hIcon).ToBitmap();
+				}
+				finally
+				{
+					if (shinfo.hIcon != IntPtr.Zero)
+						DestroyIcon(shinfo.hIcon);
+				}
 			}
 			catch
 			{
