@@ -169,7 +169,7 @@ namespace DRARINIX.LorlaLio
 
         private void DRARINIXFileOrganizer_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
         {
-            e.Data.SetData(DataFormats.FileDrop, foldername);
+            foldername = (string[])e.Data.GetData(DataFormats.FileDrop);
             // Every drag is accepted here, and filtering happens in DragDrop.
             e.Effect = DragDropEffects.All;
         }
