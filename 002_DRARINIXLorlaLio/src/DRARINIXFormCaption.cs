@@ -96,6 +96,12 @@ namespace DRARINIX.LorlaLio
                     }
 
                     parentForm = value;
+
+                    if (parentForm != null)
+                    {
+                        parentForm.Activated += new System.EventHandler(this.parentForm_Activated);
+                        parentForm.Deactivate += new EventHandler(parentForm_Deactivate);
+                    }
                 }
             }
         }
