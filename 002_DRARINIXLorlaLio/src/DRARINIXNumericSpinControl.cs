@@ -346,7 +346,7 @@ namespace DRARINIX.LorlaLio
 			// keeps its physical meaning.
 			this.ultraNumericEditor1.MinValue=DRARINIX.EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MinValue),unitconverter1,unitconverter2);
 			this.ultraNumericEditor1.MaxValue=DRARINIX.EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MaxValue),unitconverter1,unitconverter2);
-			this.ultraNumericEditor1.Value=DRARINIX.EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(this.ultraNumericEditor1.Value),unitconverter1,unitconverter2);
+			this.ultraNumericEditor1.Value=DRARINIX.EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue(val,unitconverter1,unitconverter2);
 
 			this.m_previousLinearUnit=this.drarinixUnitLabel1.LinearUnits;
 			// Each unit change overwrites any Increment set earlier; a unit not listed here keeps
@@ -382,7 +382,7 @@ namespace DRARINIX.LorlaLio
 			CCEANGULARUNITS unitconverter2 = this.AngUnitToCCEUNITS(this.drarinixUnitLabel1.AngularUnits);
 			this.ultraNumericEditor1.MinValue=DRARINIX.EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MinValue),unitconverter1,unitconverter2);
 			this.ultraNumericEditor1.MaxValue=DRARINIX.EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MaxValue),unitconverter1,unitconverter2);
-			this.ultraNumericEditor1.Value=DRARINIX.EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(this.ultraNumericEditor1.Value),unitconverter1,unitconverter2);
+			this.ultraNumericEditor1.Value=DRARINIX.EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue(val,unitconverter1,unitconverter2);
 			m_previousAngularUnit= this.drarinixUnitLabel1.AngularUnits;
 			switch (this.m_previousAngularUnit)
 			{
