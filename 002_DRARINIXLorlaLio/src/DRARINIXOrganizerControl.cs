@@ -448,20 +448,6 @@ namespace DRARINIX.LorlaLio
                                 //check the updates for the same later
                                 string NewPath = this.path;//Initiallizing the path with the main path
 
-                                //Replacing the current folder with the new one
-                                for ( int index = 0; index < DRARINIXFileOrganizer.ArrFolderlist.Count; index++ )
-                                {
-                                    // NewPath still holds the current location, so this moves it
-                                    // from the list and appends the chosen folder at the end. The
-                                    // outer loop can only replace it once, because after the first
-                                    // pass the old path is no longer contained.
-                                    if ( DRARINIXFileOrganizer.ArrFolderlist.Contains(NewPath) )
-                                    {
-                                        DRARINIXFileOrganizer.ArrFolderlist.Remove(NewPath);
-                                        DRARINIXFileOrganizer.ArrFolderlist.Add(folderPath);
-                                    }
-                                }
-                                this.ultraToolbarsManager1.Tools["File Organizer"].SharedProps.Caption = folderPath;
                                 if (!File.Exists(DRARINIXSettings.GetUICFGpath()))
                                 {
                                     return;
@@ -495,6 +481,20 @@ namespace DRARINIX.LorlaLio
                                         childNodeToChange.InnerText = folderPath;
                                     }
                                 }
+                                //Replacing the current folder with the new one
+                                for ( int index = 0; index < DRARINIXFileOrganizer.ArrFolderlist.Count; index++ )
+                                {
+                                    // NewPath still holds the current location, so this moves it
+                                    // from the list and appends the chosen folder at the end. The
+                                    // outer loop can only replace it once, because after the first
+                                    // pass the old path is no longer contained.
+                                    if ( DRARINIXFileOrganizer.ArrFolderlist.Contains(NewPath) )
+                                    {
+                                        DRARINIXFileOrganizer.ArrFolderlist.Remove(NewPath);
+                                        DRARINIXFileOrganizer.ArrFolderlist.Add(folderPath);
+                                    }
+                                }
+                                this.ultraToolbarsManager1.Tools["File Organizer"].SharedProps.Caption = folderPath;
                                 docToModify.Save(DRARINIXSettings.GetUICFGpath());
                                 this.m_fileOrganizerTree.Nodes.Clear();
                                 // A non-null second argument keeps InitializeTree from appending
@@ -598,6 +598,10 @@ namespace DRARINIX.LorlaLio
             if (e.Tool.Tag == treeText.Tag)
             {
                 this.ultraToolbarsManager1.Tools["File Organizer"].SharedProps.Caption = treeText.Text;
+                if (!File.Exists(DRARINIXSettings.GetUICFGpath()))
+                {
+                    return;
+                }
                 XmlDocument docToModify = new XmlDocument();
                 docToModify.Load(DRARINIXSettings.GetUICFGpath());
 
