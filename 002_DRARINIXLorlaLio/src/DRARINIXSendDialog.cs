@@ -869,8 +869,8 @@ namespace DRARINIX.LorlaLio
             if (itemIndx == -1)
                 return;
 
-            // The first and last items scroll to the list ends. A middle item activates the item
-            // after it and pages down so the match stays visible.
+            // The first and last items scroll to the list ends. A middle item pages down from the
+            // item after it, then the match itself is activated and selected.
             if (itemIndx == 0)
             {
                 this.drarinixSelectedFileListView.Items[itemIndx].Activate();
@@ -887,6 +887,10 @@ namespace DRARINIX.LorlaLio
                 itemIndx++;
                 this.drarinixSelectedFileListView.Items[itemIndx].Activate();
                 this.drarinixSelectedFileListView.Items[itemIndx].Control.PerformAction(UltraListViewAction.NextPage, false, false);
+                itemIndx--;
+                this.drarinixSelectedFileListView.Items[itemIndx].Activate();
+                this.drarinixSelectedFileListView.SelectedItems.Clear();
+                this.drarinixSelectedFileListView.SelectedItems.Add(this.drarinixSelectedFileListView.Items[itemIndx]);
             }
 
             this.drarinixZipFileName.Enabled = false;
