@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
@@ -97,7 +98,10 @@ namespace DRARINIX.LorlaLio
                             break;
 
                         case TRACKSTYLE.Ruler:
+                            using (Matrix swap = new Matrix(0, 1, 1, 0, 0, 0))
+                                g.Transform = swap;
                             DrawRuler(g, pos);
+                            g.ResetTransform();
                             break;
                     }
                 }
@@ -113,7 +117,7 @@ namespace DRARINIX.LorlaLio
         }
 
         /// <summary>
-        /// Ticks run from x = 8 to Width - 8, one per 2 units of range. For example, Width 120 and
+        /// Ticks run from 8 to the track length - 8, one per 2 units of range. For example, Width 120 and
         /// range 100 give 104 / 50 = 2.08 px between ticks. When Minimum equals Maximum the step is
         /// not finite, so only the first tick is drawn.
         /// </summary>
@@ -122,7 +126,8 @@ namespace DRARINIX.LorlaLio
             float ticks = 10;
             int skip = -1;
             double rangeInterval = Math.Abs(Maximum - Minimum);
-            float interval = (float)((this.Width - 16) / (rangeInterval / 2));
+            int length = (Orientation() == Horz) ? this.Width : this.Height;
+            float interval = (float)((length - 16) / (rangeInterval / 2));
 
             Pen pen = new Pen(Color.Gray);
             // Starting at ticks - 1 makes the very first position a long tick. After that, every
@@ -130,7 +135,7 @@ namespace DRARINIX.LorlaLio
             int count = (int)(ticks - 1);
             float pos = 0;
             float height;
-            for (height = 8; height <= this.Width - 8; height += interval)
+            for (height = 8; height <= length - 8; height += interval)
             {
                 count++;
                 if (count == ticks)
