@@ -129,7 +129,7 @@ namespace DRARINIX.LorlaLio
         #region Wizard methods
         public int GetTotalTabIndex()
         {
-            return drarinixTabControl1.TabIndex;
+            return drarinixTabControl1.Tabs.Count;
         }
         public int GetCurrentTabIndex()
         {
