@@ -49,10 +49,10 @@ namespace DRARINIX.MelveTor
                 tempVertexData.EntityId = UID;
                 i++;
 
-                // Keys run 0, 1, 2 in insertion order, and the count passed on the next line is
-                // therefore the key plus one.
+                // Keys run 0, 1, 2 in insertion order, and the index passed on the next line is
+                // the key just added.
                 m_SortedVertices.Add(m_SortedVertices.Count, tempVertexData);
-                AddToIndexList(bufferType, m_SortedVertices.Count);
+                AddToIndexList(bufferType, m_SortedVertices.Count - 1);
 
                 GetIndicesCount(BufferDataType.Point_Cloud);
 
