@@ -319,7 +319,7 @@ namespace DRARINIX.MelveTor
                 if (i != 0)
                 {
                     if (m_IsViewNormal)
-                        DrawDirection = CurrentViewDir;
+                        DrawDirection = HorizontalDirection;
                     else
                         DrawDirection = HorizontalDirection;
                     Vector.FindEndPoint(TextLocation, GlUtility.GL3DSpacing,
@@ -354,7 +354,7 @@ namespace DRARINIX.MelveTor
                             PlaneDetails, HorizontalDirection);
                     }
                     if (m_IsViewNormal)
-                        DrawDirection = CurrentViewDir;
+                        DrawDirection = HorizontalDirection;
                     else
                         DrawDirection = HorizontalDirection;
                     Vector.FindEndPoint(TextLocation, CharHDisp, DrawDirection, TextLocation);
