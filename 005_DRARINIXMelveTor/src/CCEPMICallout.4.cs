@@ -175,7 +175,7 @@ namespace DRARINIX.MelveTor
       FeatureLocation = ComputeCircularNewLocation(Location, NewTransformation);
       // Centre is moved down by H/2 from the usual circle centre, which places it at the baseline
       // height of Location.
-      DisplayUtility.GlUtility.TransFormPointThroPlane(FeatureLocation, glTransformation, 0, (-1 * DisplayUtility.GlUtility.GL3DSymbolHeight / 2), 0, ref FeatureLocation);
+      DisplayUtility.GlUtility.TransFormPointThroPlane(FeatureLocation, NewTransformation, 0, (-1 * DisplayUtility.GlUtility.GL3DSymbolHeight / 2), 0, ref FeatureLocation);
       // Radius comes from the text height, not the symbol height.
       ComputCircularPointList(FeatureLocation, DisplayUtility.GlUtility.GL3DTextHeight / 2, glTransformation, Angle, ref PointList);
       ArrayList PointList1 = new ArrayList();
@@ -467,11 +467,10 @@ namespace DRARINIX.MelveTor
     // compared against the plane normal.
     TempNormalVector = DRARINIX.MathUtil.Vector.Cross(HorDirection, HorizontalDirection);
     DRARINIX.MathUtil.Vector.Normalize(ref TempNormalVector);
-    // Only an exact dot product of -1, meaning the two normals point exactly opposite, triggers
-    // the check below. Floating-point results just off -1 keep the unsigned angle.
-    if (DRARINIX.MathUtil.Vector.Dot(new DRARINIX.MathUtil.Vector(NormalVector), new DRARINIX.MathUtil.Vector(TempNormalVector)) == -1)
+    // A negative dot product, meaning the two normals point opposite, triggers the check below.
+    if (DRARINIX.MathUtil.Vector.Dot(new DRARINIX.MathUtil.Vector(NormalVector), new DRARINIX.MathUtil.Vector(TempNormalVector)) < 0)
     {
-     if (DRARINIX.MathUtil.Vector.FindAngleBtwn2Vect(NormalVector, TempNormalVector) >= Math.PI)
+     if (DRARINIX.MathUtil.Vector.FindAngleBtwn2Vect(NormalVector, TempNormalVector) > Math.PI / 2)
      {
       // Angle becomes 2π - Angle, so a clockwise turn is expressed as a positive angle. For
       // example, 0.5 becomes about 5.78.
