@@ -184,8 +184,8 @@ namespace DRARINIX.MelveTor
             if (1 == IsInverted)
             {
                 // For the inverted form, the point is stepped half the chord length from
-                // LineStartPoint, against UnitVect.
-                Vector.FindEndPoint(LineStartPoint, dTopLineLength / 2.0, invertUnitVect, SymMidPoint);
+                // LineStartPoint, along UnitVect.
+                Vector.FindEndPoint(LineStartPoint, dTopLineLength / 2.0, UnitVect, SymMidPoint);
             }
             else
             {
