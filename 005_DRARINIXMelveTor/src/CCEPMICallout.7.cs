@@ -78,6 +78,11 @@ namespace DRARINIX.MelveTor
                                 CopyPoint((double[])cmDualText[3], ref RightTop);
                                 MathUtil.Vector.FindEndPoint(RightTop, dDualTextHeight + GlUtility.GL3DTextHeight, VerticalOppositeDir, RightTop);
                             }
+                            else
+                            {
+                                dDualTextHeight = MathUtil.Vector.Distance(LeftTop, LeftBottom);
+                                dDualTextHeight1 = MathUtil.Vector.Distance((double[])cmDualText[0], (double[])cmDualText[1]);
+                            }
                             MathUtil.Vector.FindEndPoint(LeftTop, GlUtility.GL3DSpacing, VerticalOppositeDir, LeftTop);
                             MathUtil.Vector.FindEndPoint(RightTop, GlUtility.GL3DSpacing, VerticalOppositeDir, RightTop);
 
@@ -108,7 +113,7 @@ namespace DRARINIX.MelveTor
                             MathUtil.Vector.FindEndPoint(LeftBottom, GlUtility.GL3DSpacing, HorizontalOppositeDir, LeftBottom);
 
                             MathUtil.Vector.FindEndPoint(LeftTop, dDualTextHeight + dDualTextHeight1 + GlUtility.GL3DSpacing * 2, HorizontalDirection, RightTop);
-                            MathUtil.Vector.FindEndPoint(RightBottom, dDualTextHeight + dDualTextHeight1 + GlUtility.GL3DSpacing * 2, HorizontalDirection, RightBottom);
+                            MathUtil.Vector.FindEndPoint(LeftBottom, dDualTextHeight + dDualTextHeight1 + GlUtility.GL3DSpacing * 2, HorizontalDirection, RightBottom);
 
 
                             break;
@@ -631,12 +636,12 @@ namespace DRARINIX.MelveTor
                             TextControl += "1";
                             for (int iprecision = 0; iprecision < LengthPrecision; iprecision++)
                             {
-                                // Here the symbol test and the character taken both use the index
-                                // into the fractional digits, but the character is read from the
-                                // whole-number part.
+                                // Here the symbol test and the character taken both use the same
+                                // index, and the character is read from the original string,
+                                // where symbol positions are counted.
                                 if (symbolCollec.ContainsKey(iprecision))
                                 {
-                                    TextString += Textdetail[0][iprecision].ToString();
+                                    TextString += OriginalString[iprecision].ToString();
                                     TextControl += "0";
                                 }
                                 else if (iprecision < Textdetail[1].Length)
