@@ -534,7 +534,7 @@ namespace DRARINIX.MelveTor
 							// For secondary text, the start point is moved according to the dual
 							// text position before measuring.
 							GetDimensionTextStartPosition(LeftBottom, DualTextPos,
-								  IsMainText, DimStringColl[iStringInLine], ref LeftBottom);
+								  IsMainText, DimStringColl[iLineIndex], ref LeftBottom);
 						}
 						ArrayList strText = new ArrayList();
 						strText.Add((ESUSERSTRING)DimStringColl[iLineIndex][iStringInLine]);
