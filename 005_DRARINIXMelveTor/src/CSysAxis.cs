@@ -331,6 +331,8 @@ namespace DRARINIX.MelveTor
             positionData.Clear();
             normalData.Clear();          
             colorData.Clear();
+            indicesSphereTriFanVboData.Clear();
+            indicesSphereTriStripVboData.Clear();
         }
 
         public void Dispose()
