@@ -492,7 +492,7 @@ namespace DRARINIX.MelveTor
             GetFaceMesh(rightPositions, new Vector3(1, 0, 0), RightFaceTexCoords, DiceEntity.RIGHT);
             FaceAxisDetails RightAxis = new FaceAxisDetails();
             RightAxis.NormalDir = new Vector3(1, 0, 0);
-            RightAxis.VerticalDir = new Vector3(0, 0, 1);
+            RightAxis.VerticalDir = new Vector3(0, 1, 0);
             // VerticalDir is the screen-up direction used when the view turns to look along this
             // normal.
             mWorldAxesNormalDetails.Add(DiceEntity.RIGHT, RightAxis);
