@@ -2,6 +2,7 @@ using System.Xml;
 using System.Text;
 using DRARINIX.EnSuiteUIUtility;
 using System;
+using System.Globalization;
 namespace DRARINIX.MelveTor
 {
     /// <summary>
@@ -140,14 +141,14 @@ namespace DRARINIX.MelveTor
                   if (string.IsNullOrEmpty(strBBox) == false)
                   {
                       // Expects six values in the order xmin xmax ymin ymax zmin zmax, parsed with
-                      // the current culture, which matches how SetLocalBoundingBox writes them.
+                      // the invariant culture, falling back to the current culture for older files.
                       string[] strCoords = strBBox.Split(new char[]{' '});
-                      bbox.xmin = Convert.ToDouble(strCoords[0]);
-                      bbox.xmax = Convert.ToDouble(strCoords[1]);
-                      bbox.ymin = Convert.ToDouble(strCoords[2]);
-                      bbox.ymax = Convert.ToDouble(strCoords[3]);
-                      bbox.zmin = Convert.ToDouble(strCoords[4]);
-                      bbox.zmax = Convert.ToDouble(strCoords[5]);
+                      bbox.xmin = ParseCoordinate(strCoords[0]);
+                      bbox.xmax = ParseCoordinate(strCoords[1]);
+                      bbox.ymin = ParseCoordinate(strCoords[2]);
+                      bbox.ymax = ParseCoordinate(strCoords[3]);
+                      bbox.zmin = ParseCoordinate(strCoords[4]);
+                      bbox.zmax = ParseCoordinate(strCoords[5]);
                   }            
               }
               else
@@ -168,19 +169,19 @@ namespace DRARINIX.MelveTor
             }
 
             StringBuilder s = new StringBuilder();
-            // Doubles are appended using the current culture, so a comma-decimal culture writes
-            // "1,5". Reading the file under a different culture can then misparse it.
-            s.Append(bbox.xmin);
+            // Doubles are appended using the invariant culture, so the text reads the same
+            // under any culture.
+            s.Append(bbox.xmin.ToString(CultureInfo.InvariantCulture));
             s.Append(' ');
-            s.Append(bbox.xmax);
+            s.Append(bbox.xmax.ToString(CultureInfo.InvariantCulture));
             s.Append(' ');
-            s.Append(bbox.ymin);
+            s.Append(bbox.ymin.ToString(CultureInfo.InvariantCulture));
             s.Append(' ');
-            s.Append(bbox.ymax);
+            s.Append(bbox.ymax.ToString(CultureInfo.InvariantCulture));
             s.Append(' ');
-            s.Append(bbox.zmin);
+            s.Append(bbox.zmin.ToString(CultureInfo.InvariantCulture));
             s.Append(' ');
-            s.Append(bbox.zmax);
+            s.Append(bbox.zmax.ToString(CultureInfo.InvariantCulture));
 
             esbbnode.InnerText = s.ToString();
         }
@@ -192,6 +193,16 @@ namespace DRARINIX.MelveTor
             XmlNode esbb = m_esDataNode.OwnerDocument.CreateNode(XmlNodeType.Element, "esLocalBoundingBox", "");
             m_esDataNode.AppendChild(esbb);
             return esbb;
+        }
+
+        private static double ParseCoordinate(string text)
+        {
+            double value;
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+            {
+                return value;
+            }
+            return Convert.ToDouble(text);
         }
         #endregion//Public methods
         #region Members
