@@ -23,7 +23,7 @@ namespace DRARINIX.MelveTor
         private float[] m_fDisplayColor;
         private int m_3DTextListBase;
         private int m_iCurrentDC = -1;
-        private static GLYPHMETRICSFLOAT[] m_glypFloat = null;
+        private GLYPHMETRICSFLOAT[] m_glypFloat = null;
         private double ScalingFactor = 2;
         private double m_dConvertFact;
 
@@ -412,8 +412,8 @@ namespace DRARINIX.MelveTor
             m_InputTxtDispLstCollectn.Add(charUnicodeVal, lDRARINIXGlyph);
         }
         /// <summary>
-        /// Builds outlines for codes 0..255 into the reserved range. m_glypFloat is static, so the
-        /// most recent call replaces the metrics for every instance.
+        /// Builds outlines for codes 0..255 into the reserved range. m_glypFloat belongs to this
+        /// instance, and the most recent call replaces its metrics.
         /// </summary>
         bool Create3DFontListBase()
         {
@@ -443,9 +443,13 @@ namespace DRARINIX.MelveTor
             }
 
             m_glypFloat = new GLYPHMETRICSFLOAT[256];
-            SelectObject(m_iCurrentDC, hFont.ToHfont());
+            IntPtr hfont = hFont.ToHfont();
+            SelectObject(m_iCurrentDC, hfont);
 
-            return wgl.UseFontOutlines((IntPtr)m_iCurrentDC, 0, 255, m_3DTextListBase, 0, 0, 1, m_glypFloat);
+            bool bResult = wgl.UseFontOutlines((IntPtr)m_iCurrentDC, 0, 255, m_3DTextListBase, 0, 0, 1, m_glypFloat);
+            DeleteObject(hfont);
+            hFont.Dispose();
+            return bResult;
         }
 
         /// <summary>
