@@ -375,11 +375,14 @@ namespace DRARINIX.MelveTor
             if (isExternal == true)
             {
                 XmlNode esExternalNode = m_esMetadataNode.SelectSingleNode("esExternalMetaNode");
+                if (esExternalNode == null)
+                {
+                    esExternalNode = m_esMetadataNode.AppendChild(doc.CreateElement("esExternalMetaNode"));
+                }
                 GetExternalPropertyNode(propertyName, ref existingProperty);
                 if (existingProperty == null)
                 {
-                   // esExternalNode is null if the metadata lacks an external child, and this call
-                   // would then throw.
+                   // The external child is created above when the metadata lacks one.
                    esExternalNode.AppendChild(propertynode);
                 }
                 else
@@ -453,7 +456,7 @@ namespace DRARINIX.MelveTor
         {
             XmlNodeList nodes = null;
             GetExternalPropertyNodes( ref nodes);
-            propertynode = GetPropertyNodeFromPropertyList(propertyName, nodes);
+            propertynode = (nodes == null) ? null : GetPropertyNodeFromPropertyList(propertyName, nodes);
         }
 
         private XmlNode GetPropertyNodeFromPropertyList(string propertyName, XmlNodeList propNodes)
