@@ -121,11 +121,13 @@ namespace DRARINIX.MelveTor
             this.zCheckStatus = null;
             this.FrameValidity = 0;
             this.FrameSize = null;
-            this.NoTextData = 0;
             for (int intLoop = 0; intLoop < NoTextData; intLoop++)
             {
                 this.Prime2dText[intLoop].Release();
             }
+            Marshal.FreeHGlobal((IntPtr)this.Prime2dText);
+            this.Prime2dText = null;
+            this.NoTextData = 0;
             this.PolylineData.Release();
         }
 
