@@ -307,7 +307,8 @@ namespace DRARINIX.MelveTor
                 double* transMatrix=null;
                 int matrixSize = 0;
                 GetTransformationMatrixSizeAt(i, &matrixSize);
-                transMatrix = (double*)Marshal.AllocHGlobal(sizeof(double) * matrixSize);
+                IntPtr allocMatrix = Marshal.AllocHGlobal(sizeof(double) * matrixSize);
+                transMatrix = (double*)allocMatrix;
                 GetTransformedEntitiesAtInternal(i, ref pTreeNode, ref transMatrix);
                 // Entries with no tree node, or of any other type, leave the stored boxes
                 // untouched.
@@ -331,6 +332,7 @@ namespace DRARINIX.MelveTor
                         (((pTreeNode as TesselationItemNode).OriginalDataObject) as TesselationItemObject).SetBoundingBox(bbox, false);
                     }
                 }
+                Marshal.FreeHGlobal(allocMatrix);
             }
         }
 
@@ -484,7 +486,8 @@ namespace DRARINIX.MelveTor
                         double* transVec2 = null;
                         int         matrixSize = 0;
                         GetTransformationMatrixSizeAt(i, &matrixSize);
-                        transVec2 = (double*)Marshal.AllocHGlobal(sizeof(double) * matrixSize);
+                        IntPtr allocVec = Marshal.AllocHGlobal(sizeof(double) * matrixSize);
+                        transVec2 = (double*)allocVec;
                         GetTransformedEntitiesAtInternal(i, ref pTreeNode, ref transVec2);
 
                         if (pTreeNode != null)
@@ -500,13 +503,16 @@ namespace DRARINIX.MelveTor
                                     bRenderedSubEntity = true;
                                         // A failed transformed render leaves bRetVal unchanged for
                                         // this child.
-                                        if (RenderTransformedEntity(nEntityType, InstanceColor, bPushNodeID, pTreeNode, transVec2) == false)
+                                        bool bRendered = RenderTransformedEntity(nEntityType, InstanceColor, bPushNodeID, pTreeNode, transVec2);
+                                        Marshal.FreeHGlobal(allocVec);
+                                        if (bRendered == false)
                                             break;
                                         bRetVal = true;
                                     break;
                                 }
                             }
                         }
+                        Marshal.FreeHGlobal(allocVec);
                     }
                     // Children with no matching transformation are rendered directly, and the node
                     // ID is always pushed for them whatever bPushNodeID says.
@@ -537,9 +543,11 @@ namespace DRARINIX.MelveTor
                 double* transVec2 = null;
                 int     matrixSize = 0;
                 GetTransformationMatrixSizeAt(i, &matrixSize);
-                transVec2 = (double*)Marshal.AllocHGlobal(sizeof(double) * matrixSize);
+                IntPtr allocVec = Marshal.AllocHGlobal(sizeof(double) * matrixSize);
+                transVec2 = (double*)allocVec;
                 GetTransformedEntitiesAtInternal(i, ref pTreeNode, ref transVec2);
-                bRetVal = RenderTransformedEntity(nEntityType, InstanceColor, bPushNodeID, pTreeNode, transVec2);
+                bRetVal = pTreeNode != null && RenderTransformedEntity(nEntityType, InstanceColor, bPushNodeID, pTreeNode, transVec2);
+                Marshal.FreeHGlobal(allocVec);
             }
             return bRetVal;
         }
