@@ -433,7 +433,6 @@ namespace DRARINIX.MelveTor
             gl.LineWidth((float)GlobalVar.CONSTANT1);
             Draw_TextData();
             GlUtility.GlPopName();
-            GlUtility.GlPopName();
             gl.LineWidth(lineWidth[(int)GlobalVar.CONSTANT0]);
             GlUtility.EndList();
             GlUtility.GLSettingsOFF();
@@ -461,6 +460,7 @@ namespace DRARINIX.MelveTor
                     // The native buffer is sized from the count reported for this entry, and the
                     // entry fills it with a row-major matrix of at least 16 doubles.
                     matrix = (double*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(double) * matrixSize).ToPointer();
+                    IntPtr matrixBuffer = new IntPtr(matrix);
                     sheetNode.GetTransformedEntitiesAtInternal(entCount, ref trEntity, ref matrix);
                     if (trEntity != null)
                     {
@@ -491,10 +491,12 @@ namespace DRARINIX.MelveTor
                                 baseMatrix[(int)GlobalVar.CONSTANT3, (int)GlobalVar.CONSTANT1] = matrix[(int)GlobalVar.CONSTANT13];
                                 baseMatrix[(int)GlobalVar.CONSTANT3, (int)GlobalVar.CONSTANT2] = matrix[(int)GlobalVar.CONSTANT14];
                                 baseMatrix[(int)GlobalVar.CONSTANT3, (int)GlobalVar.CONSTANT3] = matrix[(int)GlobalVar.CONSTANT15];
+                                System.Runtime.InteropServices.Marshal.FreeHGlobal(matrixBuffer);
                                 break;
                             }
                         }
                     }
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(matrixBuffer);
                 }
             }
             return baseMatrix;
@@ -639,20 +641,16 @@ namespace DRARINIX.MelveTor
             string retString = string.Empty, sym, restStr;
             char symbol;
             int symStart, symEnd;
-            // Only the first "<" and the first ">" are examined, and the text after the first ">"
-            // is converted recursively, so every code in a string gets replaced. If a ">" comes
-            // before the first "<", symEnd - symStart + 1 is zero or negative, and Substring
-            // throws for negative lengths.
-            if (Text.Contains("<") && Text.Contains(">"))
+            // Only the first "<" and the first ">" after it are examined, and the text after that
+            // ">" is converted recursively, so every code in a string gets replaced.
+            if (Text.Contains("<") && Text.LastIndexOf(">") > Text.IndexOf("<"))
             {
                 symStart = Text.IndexOf("<");
-                symEnd = Text.IndexOf(">");
+                symEnd = Text.IndexOf(">", symStart);
                 if (symStart > (int)GlobalVar.CONSTANT0)
                 {
                     retString += Text.Substring((int)GlobalVar.CONSTANT0, symStart);
                 }
-                // A ">" at index 0 skips the replacement. The text before the "<" has already been
-                // appended and the rest is dropped, so the result holds only that prefix.
                 if (symEnd > (int)GlobalVar.CONSTANT0)
                 {
                     sym = Text.Substring(symStart, symEnd - symStart + (int)GlobalVar.CONSTANT1);
