@@ -566,6 +566,7 @@ namespace DRARINIX.MelveTor
 					{
 						this.IndividualPolyLinedata[i].Release();
 					}
+					Marshal.FreeHGlobal((IntPtr)this.IndividualPolyLinedata);
 				}
 				this.IndividualPolyLinedata = null;
 				this.NoofPolylines = 0;
@@ -587,10 +588,10 @@ namespace DRARINIX.MelveTor
 					transformedStruct.PolyLinePoints = (double*)Marshal.AllocHGlobal(8 * (this.NoOfPolyLinePoints * this.PolyDimension)).ToPointer();
 					for (i = 0; i < this.NoOfPolyLinePoints; i++)
 					{
-						Double[] pointInput = new double[this.PolyDimension];
+						Double[] pointInput = new double[3];
 						Double[] transformedPoint = new double[this.PolyDimension];
 						for (int j = 0; j < this.PolyDimension; j++)
-							pointInput[j] = this.PolyLinePoints[i * 3 + j] / UnitConversion;
+							pointInput[j] = this.PolyLinePoints[i * this.PolyDimension + j] / UnitConversion;
 
 						transformedPoint = DRARINIX.MathUtil.Matrix4X4.TransformPoint(MatrixValue, pointInput);
 						// When TransformPoint returns null the point is kept scaled but not moved,
@@ -598,12 +599,12 @@ namespace DRARINIX.MelveTor
 						if (transformedPoint == null)
 						{
 							for (int k = 0; k < this.PolyDimension; k++)
-								transformedStruct.PolyLinePoints[i * 3 + k] = pointInput[k];
+								transformedStruct.PolyLinePoints[i * this.PolyDimension + k] = pointInput[k];
 						}
 						else
 						{
 							for (int k = 0; k < this.PolyDimension; k++)
-								transformedStruct.PolyLinePoints[i * 3 + k] = transformedPoint[k];
+								transformedStruct.PolyLinePoints[i * this.PolyDimension + k] = transformedPoint[k];
 						}
 						pointInput = null;
 						transformedPoint = null;
@@ -729,12 +730,12 @@ namespace DRARINIX.MelveTor
 			}
 			public unsafe void Release()
 			{
-				this.PolylinePointsCount = 0;
 				if (this.PolylinePointsCount > 0 && (IntPtr)this.PolyLinePointIndices != IntPtr.Zero)
 				{
 					Marshal.FreeHGlobal((IntPtr)this.PolyLinePointIndices);
 					this.PolyLinePointIndices = null;
 				}
+				this.PolylinePointsCount = 0;
 			}
 			/// <summary>
 			/// Indices do not depend on units or placement, so the transform only copies them into
