@@ -700,7 +700,7 @@ namespace DRARINIX.MelveTor
             DimLineSufFixSideArrow = new ESCCEArrowDetails(suffixArrow.ArrowType, suffixArrow.DirectionFlag, suffixArrow.location, suffixArrow.Angle, suffixArrow.IncludedAngle, suffixArrow.Height, suffixArrow.Width);
         }
         /// <summary>
-        /// Each end point releases its own data before the array pointer is cleared. This loop
+        /// Each end point releases its own data before the array is freed and cleared. This loop
         /// expects DimEndPoints to be non-null whenever NoDimensionPoint is positive.
         /// </summary>
         internal unsafe void Release()
@@ -710,7 +710,10 @@ namespace DRARINIX.MelveTor
             {
                 DimEndPoints[i].Release();
             }
+            if (DimEndPoints != null)
+                Marshal.FreeHGlobal((IntPtr)(DimEndPoints));
             DimEndPoints = null;
+            NoDimensionPoint = 0;
             DimCenterPoint.Release();
             DimSectorType = 0;
             DimLineRepresentation.Release();
