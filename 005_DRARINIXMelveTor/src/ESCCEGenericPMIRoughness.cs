@@ -282,16 +282,24 @@ namespace DRARINIX.MelveTor
             CCEPMI_LeaderPosition = DRARINIX_LEADERTAIL_POSIOTION.CCELEADERTAIL_NONE;
             // Each element is released while CCEPMI_Leader and CCEPMI_NoLeader are still set.
             // Clearing either one first would skip every element.
-            for (i = 0; i < CCEPMI_NoLeader; i++)
-                CCEPMI_Leader[i].Release();
+            if (CCEPMI_Leader != null)
+            {
+                for (i = 0; i < CCEPMI_NoLeader; i++)
+                    CCEPMI_Leader[i].Release();
+                Marshal.FreeHGlobal((IntPtr)CCEPMI_Leader);
+            }
 
             CCEPMI_Leader = null;
             CCEPMI_NoLeader = 0;
 
             // The same order applies to tails: release the elements first, then clear the pointer
             // and the count.
-            for (i = 0; i < CCEPMI_NoTail; i++)
-                CCEPMI_Tail[i].Release();
+            if (CCEPMI_Tail != null)
+            {
+                for (i = 0; i < CCEPMI_NoTail; i++)
+                    CCEPMI_Tail[i].Release();
+                Marshal.FreeHGlobal((IntPtr)CCEPMI_Tail);
+            }
 
             CCEPMI_Tail = null;
             CCEPMI_NoTail = 0;
