@@ -486,25 +486,25 @@ namespace DRARINIX.MelveTor
                 // z are not filled in the result.
                 for (; n < ((this.PrimeIndices[this.PrimIndexLength - 1]) * this.PolyDimension); n += this.PolyDimension)
                 {
-                    double[] aaa = new double[this.PolyDimension];
+                    double[] aaa = new double[3];
                     double[] bbb = new double[this.PolyDimension];
                     // Coordinates are divided by UnitConversion before the matrix is applied, so
                     // the matrix works in the converted units. For example, 254.0 with a factor of
                     // 25.4 becomes 10.0.
                     aaa[0] = PolyLines[n + 0] / UnitConversion;
                     aaa[1] = PolyLines[n + 1] / UnitConversion;
-                    aaa[2] = PolyLines[n + 2] / UnitConversion;
+                    aaa[2] = (this.PolyDimension > 2) ? PolyLines[n + 2] / UnitConversion : 0;
                     bbb = MathUtil.Matrix4X4.TransformPoint(MatrixValue, aaa);
                     // When TransformPoint returns null, the point is kept in converted units but
                     // is not transformed.
                     if (bbb == null) {
                         temp.PolyLines[n + 0] = aaa[0];
                         temp.PolyLines[n + 1] = aaa[1];
-                        temp.PolyLines[n + 2] = aaa[2];
+                        if (this.PolyDimension > 2) temp.PolyLines[n + 2] = aaa[2];
                     } else {
                         temp.PolyLines[n + 0] = bbb[0] ;
                         temp.PolyLines[n + 1] = bbb[1] ;
-                        temp.PolyLines[n + 2] = bbb[2] ;
+                        if (this.PolyDimension > 2) temp.PolyLines[n + 2] = bbb[2] ;
                     }
                     aaa = null;
                     bbb = null;
