@@ -363,7 +363,7 @@ namespace DRARINIX.MelveTor
             vRadialMinMax[0] = Double.MaxValue;
             vRadialMinMax[1] = Double.MinValue;
             vCount = m_VtxIndices.Count;
-            for (int i = 1; i < vCount; i++)
+            for (int i = 0; i < vCount; i++)
             {
                 double[] nextVertex = m_ParentObj.GetTessVertexAtIndex(m_VtxIndices[i]);
                 nextVertex = VectorMath.VectorSubtract(nextVertex, vIntersect);
@@ -699,6 +699,7 @@ namespace DRARINIX.MelveTor
                         {
                             vVertex = m_ParentObj.GetTessVertexAtIndex(m_VtxIndices[i]);
                             vVertexNormal = m_ParentObj.GetTessNormalAtIndex(m_NrmlIndices[i]);
+                            vVertexNormal = VectorMath.VectorNormalise(vVertexNormal);
 
                             double[] newPt = VectorMath.VectorAdd(vVertex, VectorMath.VectorMultiply(vVertexNormal, (-LineParmOut1)));
 
