@@ -1770,7 +1770,7 @@ namespace DRARINIX.MelveTor
         private void SetRelativeComponentPath(string LastReferencedPath_in)
         {
             XmlNode pathNode = m_ComponentNode.OwnerDocument.CreateNode(XmlNodeType.Element, "esRelativeCompPath", null);
-            pathNode.InnerXml = LastReferencedPath_in;
+            pathNode.InnerText = LastReferencedPath_in;
             m_ComponentNode.AppendChild(pathNode);
         }
         public unsafe void SetRelativeComponentPath(sbyte* LastReferencedPath_in)
@@ -1785,7 +1785,7 @@ namespace DRARINIX.MelveTor
             XmlNode pathNode = m_ComponentNode.SelectSingleNode("esRelativeCompPath");
             if (pathNode == null)
                 return "";
-            return pathNode.InnerXml;
+            return pathNode.InnerText;
         }
         public IFeature CreateFeature(FEATURE_TYPE type_in)
         {
@@ -2718,12 +2718,16 @@ namespace DRARINIX.MelveTor
                                     IsEdgeTessReqd_in = true;
                                 }
 
+                                if (pTempPdbNode == null)
+                                    break;
+
                                 // The node must be added before its parent's data object is read
                                 // below.
                                 TessTreeNode.Nodes.Add(pTempPdbNode);
                                 pTempPdbNode.SetNodeBoundingBox(currBBox);
 
-                                EsDataObject pEsDataObj = (pTempPdbNode.Parent as FileItemNode).GetEsDataObject();
+                                FileItemNode pOwnerFileNode = GetOwnerFileItemNode(pTempPdbNode);
+                                EsDataObject pEsDataObj = (pOwnerFileNode != null) ? pOwnerFileNode.GetEsDataObject() : null;
                                 if (pEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pEsDataObj.GetDetailInfoXMLDocument().ImportNode(esData, true);
@@ -2745,7 +2749,7 @@ namespace DRARINIX.MelveTor
                                 TesselationItemNode tessNode = ExchangeObj.CreateNewNode(NODETYPE.TESSELATION_FACESET, "Body",
                                     ref bIsTessNodeCreated) as TesselationItemNode;
                                 TessTreeNode.Nodes.Add(tessNode);
-                                EsDataObject tessEsDataObj = (tessNode.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject tessEsDataObj = GetOwnerFileItemNode(tessNode).GetEsDataObject();
                                 if (tessEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = tessEsDataObj.GetDetailInfoXMLDocument().ImportNode(tessData, true);
@@ -2788,7 +2792,7 @@ namespace DRARINIX.MelveTor
                                     NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY, "PMIGenericNonSemanticEntity",
                                     ref bIsGenericNodeCreated) as PMIGenericNonSemanticEntity;
                                 TessTreeNode.Nodes.Add(pmiGenericNode);
-                                EsDataObject pmiGenericEsDataObj = (pmiGenericNode.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject pmiGenericEsDataObj = GetOwnerFileItemNode(pmiGenericNode).GetEsDataObject();
                                 if (pmiGenericEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiGenericEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiData, true);
@@ -2810,7 +2814,7 @@ namespace DRARINIX.MelveTor
                                 pmiNoteGeneric = ExchangeObj.CreateNewNode(NODETYPE.PMI_NOTE, "PMINote", 
                                     ref bIsPMINoteCreated) as PMINote;
                                 TessTreeNode.Nodes.Add(pmiNoteGeneric);
-                                EsDataObject pmiEsDataObj = (pmiNoteGeneric.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject pmiEsDataObj = GetOwnerFileItemNode(pmiNoteGeneric).GetEsDataObject();
                                 if (pmiEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDataNote, true);
@@ -2831,7 +2835,7 @@ namespace DRARINIX.MelveTor
                                 pmiRoughnessNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_ROUGHNESS_SYMBOL, "PMIRoughnessSymbol", 
                                     ref bIsPMIRoughNodeCreated) as PMIRoughnessSymbol;
                                 TessTreeNode.Nodes.Add(pmiRoughnessNode);
-                                EsDataObject pmiRoughEsDataObj = (pmiRoughnessNode.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject pmiRoughEsDataObj = GetOwnerFileItemNode(pmiRoughnessNode).GetEsDataObject();
                                 if (pmiRoughEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiRoughEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDatarough, true);
@@ -2852,7 +2856,7 @@ namespace DRARINIX.MelveTor
                                 pmiDatumFeatureNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_DATUM_FEATURE, 
                                     "PMIDatumFeature", ref bIsDatumNodeCreated) as PMIDatumFeature;
                                 TessTreeNode.Nodes.Add(pmiDatumFeatureNode);
-                                EsDataObject pmiDatumFeatureEsDataObj = (pmiDatumFeatureNode.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject pmiDatumFeatureEsDataObj = GetOwnerFileItemNode(pmiDatumFeatureNode).GetEsDataObject();
                                 if (pmiDatumFeatureEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiDatumFeatureEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDataDatum, true);
@@ -2873,7 +2877,7 @@ namespace DRARINIX.MelveTor
                                 pmiDatumNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_DATUM_TARGET, "PMIDatumTarget", 
                                     ref bIsDatumTargetNodeCreated) as PMIDatumTarget;
                                 TessTreeNode.Nodes.Add(pmiDatumNode);
-                                EsDataObject pmiDatumTargetEsDataObj = (pmiDatumNode.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject pmiDatumTargetEsDataObj = GetOwnerFileItemNode(pmiDatumNode).GetEsDataObject();
                                 if (pmiDatumTargetEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiDatumTargetEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDataDatumTarget, true);
@@ -2893,7 +2897,7 @@ namespace DRARINIX.MelveTor
                                 PMIItemNode pmi = null;
                                 pmi = ExchangeObj.CreateNewNode(NODETYPE.PMI, "PMI", ref bIsPMINodeCreated) as PMIItemNode;
                                 TessTreeNode.Nodes.Add(pmi);
-                                EsDataObject pmiItemEsDataObj = (pmi.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject pmiItemEsDataObj = GetOwnerFileItemNode(pmi).GetEsDataObject();
                                 if (pmiItemEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiItemEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDataa, true);
@@ -2914,7 +2918,7 @@ namespace DRARINIX.MelveTor
                                 refPlaneNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_PLANE, "Plane", 
                                     ref bIsRefPlaneCreated) as RefPlaneNode;
                                 TessTreeNode.Nodes.Add(refPlaneNode);
-                                EsDataObject refPlaneEsDataObj = (refPlaneNode.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject refPlaneEsDataObj = GetOwnerFileItemNode(refPlaneNode).GetEsDataObject();
                                 if (refPlaneEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = refPlaneEsDataObj.GetDetailInfoXMLDocument().ImportNode(RefPlaneData, true);
@@ -2937,7 +2941,7 @@ namespace DRARINIX.MelveTor
                                 refAxisNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_AXIS, "Axis", 
                                     ref bIsRefAxisNodeCreated) as RefAxisNode;
                                 TessTreeNode.Nodes.Add(refAxisNode);
-                                EsDataObject refAxisEsDataObj = (refAxisNode.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject refAxisEsDataObj = GetOwnerFileItemNode(refAxisNode).GetEsDataObject();
                                 if (refAxisEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = refAxisEsDataObj.GetDetailInfoXMLDocument().ImportNode(RefAxisData, true);
@@ -2959,7 +2963,7 @@ namespace DRARINIX.MelveTor
                                 refCoordSysNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_COORDSYS, "CSys", 
                                     ref bIsRefCSysCreated) as RefCoordSysNode;
                                 TessTreeNode.Nodes.Add(refCoordSysNode);
-                                EsDataObject refCoordSysEsDataObj = (refCoordSysNode.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject refCoordSysEsDataObj = GetOwnerFileItemNode(refCoordSysNode).GetEsDataObject();
                                 if (refCoordSysEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = refCoordSysEsDataObj.GetDetailInfoXMLDocument().ImportNode(RefCSysData, true);
@@ -2982,7 +2986,7 @@ namespace DRARINIX.MelveTor
                                 refPointNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_POINT, "Point", 
                                     ref bIsRefPointCreated) as ReferencePointNode;
                                 TessTreeNode.Nodes.Add(refPointNode);
-                                EsDataObject pEsDataObj2 = (refPointNode.Parent as FileItemNode).GetEsDataObject();
+                                EsDataObject pEsDataObj2 = GetOwnerFileItemNode(refPointNode).GetEsDataObject();
                                 if (pEsDataObj2 != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pEsDataObj2.GetDetailInfoXMLDocument().ImportNode(RefPointData, true);
@@ -3427,6 +3431,13 @@ namespace DRARINIX.MelveTor
             GlUtility.ConvertTwoDimToOneDim(localTransformationmatrix, ref OriginalTransMatPSTag);
             TessTreeFileItemNode.SetTransformationMatrix(OriginalTransMatPSTag);
             localTransformationmatrix = null;
+        }
+        private static FileItemNode GetOwnerFileItemNode(DRARINIXTreeNode node)
+        {
+            UltraTreeNode current = node.Parent;
+            while ((current != null) && !(current is FileItemNode))
+                current = current.Parent;
+            return current as FileItemNode;
         }
         public void GetMfgInfo(out string MfgInfoPath_out)
         {
