@@ -128,6 +128,8 @@ namespace DRARINIX.MelveTor
 			m_esMetadataNode = esObject.SelectSingleNode("esMetaData");
 			m_esObjectBoundsNode = esObject.SelectSingleNode("esObjectBoundsnode");
 			m_esVariantListNode = esObject.SelectSingleNode("esVariantList");
+			m_DocTypenode = (m_esObjectDataNode != null) ? m_esObjectDataNode.SelectSingleNode("esDocType") : null;
+			m_Locationnode = (m_esObjectDataNode != null) ? m_esObjectDataNode.SelectSingleNode("esLocation") : null;
 		}
 
 		public void GetMaterialAttributeName(ref string value)
@@ -172,7 +174,7 @@ namespace DRARINIX.MelveTor
 
 		public FileItemObject Clone()
 		{
-            FileItemObject pObjClone = new FileItemObject(NODENAME, GetObjectNumber(), null);
+            FileItemObject pObjClone = new FileItemObject(NODENAME, (m_ObjectPath != null) ? GetObjectNumber() : 0, null);
 
 			CopyMetaDataPropertiesTo(pObjClone);
 
@@ -868,7 +870,7 @@ namespace DRARINIX.MelveTor
                 dvObj = new DesignVariant(esVariantNode);
                 if (variantFolder != string.Empty)
                 {
-                    m_DesignVariants.Add(variantFolder, dvObj);
+                    m_DesignVariants[variantFolder] = dvObj;
                 }
             }
             return dvObj;
@@ -902,7 +904,7 @@ namespace DRARINIX.MelveTor
             DesignVariant dvObj = null;
             if (!string.IsNullOrEmpty(variantFolderName))
             {
-                dvObj = m_DesignVariants[variantFolderName];
+                m_DesignVariants.TryGetValue(variantFolderName, out dvObj);
             }
             return dvObj;
         }
