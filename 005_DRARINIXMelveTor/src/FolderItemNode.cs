@@ -333,9 +333,9 @@ namespace DRARINIX.MelveTor
 
             if(Parent != null)
             {
-                // Assumes the parent is a file item node; any other non-null parent fails on the
-                // cast.
-                if((Parent as FileItemNode).ExcludedState == true)
+                // Only a file item parent can exclude this folder; any other parent is passed
+                // over.
+                if(Parent is FileItemNode && (Parent as FileItemNode).ExcludedState == true)
                 {
                     return true;
                 }
@@ -453,7 +453,7 @@ namespace DRARINIX.MelveTor
             // An excluded parent file item leaves the passed box as it was.
             if (Parent != null)
             {
-                if ((Parent as FileItemNode).ExcludedState == true)
+                if (Parent is FileItemNode && (Parent as FileItemNode).ExcludedState == true)
                 {
                     return;
                 }
@@ -562,7 +562,7 @@ namespace DRARINIX.MelveTor
 
             if (Parent != null)
             {
-                if ((Parent as FileItemNode).ExcludedState == true)
+                if (Parent is FileItemNode && (Parent as FileItemNode).ExcludedState == true)
                 {
                     return true;
                 }
@@ -615,10 +615,10 @@ namespace DRARINIX.MelveTor
                 bool bVaoAdded = false;
                 DRARINIXTreeNode currNode = Nodes[i] as DRARINIXTreeNode;
 
-                // The first child with no data object ends the loop, so no later sibling is
+                // A child with no data object is skipped, and later siblings are still
                 // processed.
                 if (currNode.OriginalDataObject == null)
-                    break;
+                    continue;
 
                 bVaoAdded = (currNode as ITreeNodeInterface).AddVaosToRenderer(progress, ref glDataTable);
                 if (!bAllVaoAdded)
@@ -629,7 +629,7 @@ namespace DRARINIX.MelveTor
 
             if (progress != null)
             {
-                // Sets the progress to complete even when the loop stopped early.
+                // Sets the progress to complete once the loop ends.
                 progress.CustomizeStatusMessage("Preparing for display", Nodes.Count, Nodes.Count);
             }
 
@@ -645,7 +645,7 @@ namespace DRARINIX.MelveTor
             // which the render passes skip.
             if (Parent != null)
             {
-                if ((Parent as FileItemNode).ExcludedState == true)
+                if (Parent is FileItemNode && (Parent as FileItemNode).ExcludedState == true)
                 {
                     return true;
                 }
@@ -694,7 +694,7 @@ namespace DRARINIX.MelveTor
         {
             if (Parent != null)
             {
-                if ((Parent as FileItemNode).ExcludedState == true)
+                if (Parent is FileItemNode && (Parent as FileItemNode).ExcludedState == true)
                 {
                     return true;
                 }
@@ -743,7 +743,7 @@ namespace DRARINIX.MelveTor
             }
             if(Parent!=null)
             {
-                if ((Parent as FileItemNode).ExcludedState==true)
+                if (Parent is FileItemNode && (Parent as FileItemNode).ExcludedState==true)
                 {
                     return true;
                 }
