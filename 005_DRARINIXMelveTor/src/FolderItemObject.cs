@@ -76,6 +76,13 @@ namespace DRARINIX.MelveTor
             // CreateFolderDataNode was given a null parent, so ParentFolderID starts empty; it is
             // overwritten here so the clone keeps this folder's parent ID.
             folderItemObj.m_FolderDataNode.Attributes["ParentFolderID"].Value = GetParentFolderID();
+            // The Type attribute, when this folder has one, is copied as is to the clone.
+            if (m_FolderDataNode != null && m_FolderDataNode.Attributes["Type"] != null)
+            {
+                XmlAttribute typeAttribute = detailInfoXMLDoc.CreateAttribute("Type");
+                typeAttribute.Value = m_FolderDataNode.Attributes["Type"].Value;
+                folderItemObj.m_FolderDataNode.Attributes.Append(typeAttribute);
+            }
 
             // The esMetaData node has to exist before the metadata properties are copied, which is
             // why the data node is created first.
