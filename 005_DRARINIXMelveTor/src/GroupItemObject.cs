@@ -146,6 +146,7 @@ namespace DRARINIX.MelveTor
             int id = Convert.ToInt32(GetEsId());
             XmlNode DataNode = NewgroupDataObj.CreateESDataNode(pXmlDoc, id);
             parEsDataObject.AddesData(DataNode);
+            NewgroupDataObj.SetEsDataSubtype(m_ESDataSubType);
             NewgroupDataObj.ISMODIFIED = this.ISMODIFIED;
             CopyMetaDataPropertiesTo(NewgroupDataObj);
 
