@@ -56,6 +56,8 @@ namespace DRARINIX.MelveTor
 
                 // The count is reset together with the pointer, so a second Release runs the loop
                 // zero times.
+                if (CCEPMIText_StringCollection != null)
+                    Marshal.FreeHGlobal((IntPtr)CCEPMIText_StringCollection);
                 CCEPMIText_StringCollection = null;
                 CCEPMIText_NoString = 0;
             }
@@ -221,6 +223,8 @@ namespace DRARINIX.MelveTor
             {
                 this.CCEPMIText_DataInLineCollection[i].Release();
             }
+            if (this.CCEPMIText_DataInLineCollection != null)
+                Marshal.FreeHGlobal((IntPtr)this.CCEPMIText_DataInLineCollection);
             this.CCEPMIText_DataInLineCollection = null;
             this.CCEPMIText_NoLInes = 0;
             // Location and direction are freed separately and nulled, so calling Release twice
@@ -704,6 +708,8 @@ namespace DRARINIX.MelveTor
                     DRARINIXLeader_PointCollection[i].Release();
                 }
 			}               
+            if (DRARINIXLeader_PointCollection != null)
+                Marshal.FreeHGlobal((IntPtr)DRARINIXLeader_PointCollection);
             DRARINIXLeader_PointCollection = null;
             DRARINIXLeader_NoPoints = 0;
             // The arrow type is reset to enum value 0.
