@@ -1606,6 +1606,8 @@ namespace DRARINIX.MelveTor
 							//Here recursively identify the parent and assign to them.
 							//assign currNode to newly created DrawingSheetNode,
 							//hence the hierachy is taken care within DRARINIX
+							if (sheetCollectionTable == null)
+								sheetCollectionTable = new Dictionary<string, DrawingSheetNode>();
 							if (!sheetCollectionTable.ContainsKey(strTempRawData))
 							{
 								bool isProcessed = false;
