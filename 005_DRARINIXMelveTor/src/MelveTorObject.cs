@@ -4,6 +4,7 @@ using System.Linq;
 using Infragistics.Win.UltraWinTree;
 using System.Collections;
 using System.Xml;
+using System.Globalization;
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 
@@ -302,7 +303,7 @@ namespace DRARINIX.MelveTor
             SortedList propertiesList = GetPropertiesAsList();
             if (propertiesList.Contains("Hole Diameter"))
             {
-                dia = Convert.ToDouble((String)propertiesList["Hole Diameter"]);
+                dia = Convert.ToDouble((String)propertiesList["Hole Diameter"], CultureInfo.InvariantCulture);
             }
             return dia;
         }
@@ -313,7 +314,7 @@ namespace DRARINIX.MelveTor
             SortedList propertiesList = GetPropertiesAsList();
             if (propertiesList.Contains("Hole Depth"))
             {
-                depth = Convert.ToDouble((String)propertiesList["Hole Depth"]);
+                depth = Convert.ToDouble((String)propertiesList["Hole Depth"], CultureInfo.InvariantCulture);
             }
             return depth;
         }
@@ -330,7 +331,7 @@ namespace DRARINIX.MelveTor
                     string[] tokens = position.Split(' ');
                     for (int i = 0; i < tokens.Length; i++)
                     {
-                        center[i] = Convert.ToDouble(tokens[i]);
+                        center[i] = Convert.ToDouble(tokens[i], CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -353,7 +354,7 @@ namespace DRARINIX.MelveTor
                     string[] tokens = direction.Split(' ');
                     for (int i = 0; i < tokens.Length; i++)
                     {
-                        dir[i] = Convert.ToDouble(tokens[i]);
+                        dir[i] = Convert.ToDouble(tokens[i], CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -376,7 +377,7 @@ namespace DRARINIX.MelveTor
                     string[] tokens = position.Split(' ');
                     for (int i = 0; i < tokens.Length; i++)
                     {
-                        origin[i] = Convert.ToDouble(tokens[i]);
+                        origin[i] = Convert.ToDouble(tokens[i], CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -400,7 +401,7 @@ namespace DRARINIX.MelveTor
                     string[] tokens = direction.Split(' ');
                     for (int i = 0; i < tokens.Length; i++)
                     {
-                        xaxis[i] = Convert.ToDouble(tokens[i]);
+                        xaxis[i] = Convert.ToDouble(tokens[i], CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -419,7 +420,7 @@ namespace DRARINIX.MelveTor
                     string[] tokens = direction.Split(' ');
                     for (int i = 0; i < tokens.Length; i++)
                     {
-                        yaxis[i] = Convert.ToDouble(tokens[i]);
+                        yaxis[i] = Convert.ToDouble(tokens[i], CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -534,11 +535,11 @@ namespace DRARINIX.MelveTor
             if (propertyTable.Contains("Hole Diameter"))
             {
                 // The table value is converted directly, so it must be a numeric string.
-                holeObj.Diameter = Convert.ToDouble(propertyTable["Hole Diameter"]);
+                holeObj.Diameter = Convert.ToDouble(propertyTable["Hole Diameter"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("Hole Depth"))
             {
-                holeObj.Depth = Convert.ToDouble(propertyTable["Hole Depth"]);
+                holeObj.Depth = Convert.ToDouble(propertyTable["Hole Depth"], CultureInfo.InvariantCulture);
             }
 
             if (propertyTable.Contains("Hole Direction"))
@@ -547,7 +548,7 @@ namespace DRARINIX.MelveTor
                 String[] holeDir = propertyTable["Hole Direction"].ToString().Split(' ');
                 for (int i = 0; i < holeDir.Length; ++i)
                 {
-                    holeObj.Direction[i] = Convert.ToDouble(holeDir[i]);
+                    holeObj.Direction[i] = Convert.ToDouble(holeDir[i], CultureInfo.InvariantCulture);
                 }
             }
 
@@ -557,7 +558,7 @@ namespace DRARINIX.MelveTor
                 String[] holecenter = propertyTable["Hole Position"].ToString().Split(' ');
                 for (int i = 0; i < holecenter.Length; ++i)
                 {
-                    holeObj.Center[i] = Convert.ToDouble(holecenter[i]);
+                    holeObj.Center[i] = Convert.ToDouble(holecenter[i], CultureInfo.InvariantCulture);
                 }
             }
 
@@ -567,7 +568,7 @@ namespace DRARINIX.MelveTor
                 String[] skPlaneOrigin = propertyTable["Sketch Plane Origin"].ToString().Split(' ');
                 for (int i = 0; i < skPlaneOrigin.Length; ++i)
                 {
-                    holeObj.SkPlane_Origin[i] = Convert.ToDouble(skPlaneOrigin[i]);
+                    holeObj.SkPlane_Origin[i] = Convert.ToDouble(skPlaneOrigin[i], CultureInfo.InvariantCulture);
                 }
             }
 
@@ -577,7 +578,7 @@ namespace DRARINIX.MelveTor
                 String[] skPlaneXAxis = propertyTable["Sketch Plane X-Axis"].ToString().Split(' ');
                 for (int i = 0; i < skPlaneXAxis.Length; ++i)
                 {
-                    holeObj.SkPlane_XAxis[i] = Convert.ToDouble(skPlaneXAxis[i]);
+                    holeObj.SkPlane_XAxis[i] = Convert.ToDouble(skPlaneXAxis[i], CultureInfo.InvariantCulture);
                 }
             }
             if (propertyTable.Contains("Sketch Plane Y-Axis"))
@@ -586,7 +587,7 @@ namespace DRARINIX.MelveTor
                 String[] skPlaneYAxis = propertyTable["Sketch Plane Y-Axis"].ToString().Split(' ');
                 for (int i = 0; i < skPlaneYAxis.Length; ++i)
                 {
-                    holeObj.SkPlane_YAxis[i] = Convert.ToDouble(skPlaneYAxis[i]);
+                    holeObj.SkPlane_YAxis[i] = Convert.ToDouble(skPlaneYAxis[i], CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -604,11 +605,11 @@ namespace DRARINIX.MelveTor
 
             if (propertyTable.Contains("Counterbore Diameter"))
             {
-                holeObj.CBore_Diameter = Convert.ToDouble(propertyTable["Counterbore Diameter"]);
+                holeObj.CBore_Diameter = Convert.ToDouble(propertyTable["Counterbore Diameter"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("Counterbore Depth"))
             {
-                holeObj.CBore_Depth = Convert.ToDouble(propertyTable["Counterbore Depth"]);
+                holeObj.CBore_Depth = Convert.ToDouble(propertyTable["Counterbore Depth"], CultureInfo.InvariantCulture);
             }
             return holeObj;
         }
@@ -627,15 +628,15 @@ namespace DRARINIX.MelveTor
 
             if (propertyTable.Contains("Countersunk Depth"))
             {
-                holeObj.CSunk_Depth = Convert.ToDouble(propertyTable["Countersunk Depth"]);
+                holeObj.CSunk_Depth = Convert.ToDouble(propertyTable["Countersunk Depth"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("Countersunk Angle"))
             {
-                holeObj.CSunk_Angle = Convert.ToDouble(propertyTable["Countersunk Angle"]);
+                holeObj.CSunk_Angle = Convert.ToDouble(propertyTable["Countersunk Angle"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("Countersunk Diameter"))
             {
-                holeObj.CSunk_Diamter = Convert.ToDouble(propertyTable["Countersunk Diameter"]);
+                holeObj.CSunk_Diamter = Convert.ToDouble(propertyTable["Countersunk Diameter"], CultureInfo.InvariantCulture);
             }
             return holeObj;
         }
@@ -657,7 +658,7 @@ namespace DRARINIX.MelveTor
             }
             if (propertyTable.Contains("Taper Angle"))
             {
-                holeObj.Taper_Angle = Convert.ToDouble(propertyTable["Taper Angle"]);
+                holeObj.Taper_Angle = Convert.ToDouble(propertyTable["Taper Angle"], CultureInfo.InvariantCulture);
             }
             return holeObj;
         }
@@ -676,15 +677,15 @@ namespace DRARINIX.MelveTor
 
             if (propertyTable.Contains("Counterdrill Depth"))
             {
-                holeObj.CDrill_Depth = Convert.ToDouble(propertyTable["Counterdrill Depth"]);
+                holeObj.CDrill_Depth = Convert.ToDouble(propertyTable["Counterdrill Depth"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("Counterdrill Diameter"))
             {
-                holeObj.CDrill_Diameter = Convert.ToDouble(propertyTable["Counterdrill Diameter"]);
+                holeObj.CDrill_Diameter = Convert.ToDouble(propertyTable["Counterdrill Diameter"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("Counterdrill Angle"))
             {
-                holeObj.CDrill_Angle = Convert.ToDouble(propertyTable["Counterdrill Angle"]);
+                holeObj.CDrill_Angle = Convert.ToDouble(propertyTable["Counterdrill Angle"], CultureInfo.InvariantCulture);
             }
             return holeObj;
         }
@@ -716,28 +717,28 @@ namespace DRARINIX.MelveTor
         {
             if (propertyTable.Contains("Slot Length"))
             {
-                slotObj.Length = Convert.ToDouble(propertyTable["Slot Length"]);
+                slotObj.Length = Convert.ToDouble(propertyTable["Slot Length"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("Slot Depth"))
             {
-                slotObj.Depth = Convert.ToDouble(propertyTable["Slot Depth"]);
+                slotObj.Depth = Convert.ToDouble(propertyTable["Slot Depth"], CultureInfo.InvariantCulture);
             }
             // A round slot that has no "Slot Width" takes its width from its diameter, and the
             // diameter is still stored separately below as slotDiameter.
             if (propertyTable.Contains("Slot Width"))
             {
-                slotObj.Width = Convert.ToDouble(propertyTable["Slot Width"]);
+                slotObj.Width = Convert.ToDouble(propertyTable["Slot Width"], CultureInfo.InvariantCulture);
             }
             else if (propertyTable.Contains("Slot Diameter"))
             {
-                slotObj.Width = Convert.ToDouble(propertyTable["Slot Diameter"]);
+                slotObj.Width = Convert.ToDouble(propertyTable["Slot Diameter"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("Slot Position"))
             {
                 String[] sltPos = propertyTable["Slot Position"].ToString().Split(' ');
                 for (int i = 0; i < sltPos.Length; ++i)
                 {
-                    slotObj.Center[i] = Convert.ToDouble(sltPos[i]);
+                    slotObj.Center[i] = Convert.ToDouble(sltPos[i], CultureInfo.InvariantCulture);
                 }
             }
 
@@ -746,7 +747,7 @@ namespace DRARINIX.MelveTor
                 String[] horDirn = propertyTable["Horizontal Reference Direction"].ToString().Split(' ');
                 for (int i = 0; i < horDirn.Length; ++i)
                 {
-                    slotObj.HorizontalRefDirection[i] = Convert.ToDouble(horDirn[i]);
+                    slotObj.HorizontalRefDirection[i] = Convert.ToDouble(horDirn[i], CultureInfo.InvariantCulture);
                 }
             }
 
@@ -757,16 +758,16 @@ namespace DRARINIX.MelveTor
                 String[] vertDirn = propertyTable["Depth Direction"].ToString().Split(' ');
                 for (int i = 0; i < vertDirn.Length; ++i)
                 {
-                    slotObj.VerticalRefDirection[i] = Convert.ToDouble(vertDirn[i]);
+                    slotObj.VerticalRefDirection[i] = Convert.ToDouble(vertDirn[i], CultureInfo.InvariantCulture);
                 }
             }
             if (propertyTable.Contains("Slot Dovetail Angle"))
             {
-                slotObj.slotAngle = Convert.ToDouble(propertyTable["Slot Dovetail Angle"]);
+                slotObj.slotAngle = Convert.ToDouble(propertyTable["Slot Dovetail Angle"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("Slot Diameter"))
             {
-                slotObj.slotDiameter = Convert.ToDouble(propertyTable["Slot Diameter"]);
+                slotObj.slotDiameter = Convert.ToDouble(propertyTable["Slot Diameter"], CultureInfo.InvariantCulture);
             }
         }
     }
@@ -785,20 +786,20 @@ namespace DRARINIX.MelveTor
 
             if (propertyTable.Contains("TSlot Top Width"))
             {
-                holeObj.tSlotTopWidth = Convert.ToDouble(propertyTable["TSlot Top Width"]);
+                holeObj.tSlotTopWidth = Convert.ToDouble(propertyTable["TSlot Top Width"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("TSlot Bottom Width"))
             {
-                holeObj.tSlotBottomWidth = Convert.ToDouble(propertyTable["TSlot Bottom Width"]);
+                holeObj.tSlotBottomWidth = Convert.ToDouble(propertyTable["TSlot Bottom Width"], CultureInfo.InvariantCulture);
             }
             if (propertyTable.Contains("TSlot Top Depth"))
             {
-                holeObj.tSlotTopDepth = Convert.ToDouble(propertyTable["TSlot Top Depth"]);
+                holeObj.tSlotTopDepth = Convert.ToDouble(propertyTable["TSlot Top Depth"], CultureInfo.InvariantCulture);
             }
 
             if (propertyTable.Contains("TSlot Bottom Depth"))
             {
-                holeObj.tSlotBottomDepth = Convert.ToDouble(propertyTable["TSlot Bottom Depth"]);
+                holeObj.tSlotBottomDepth = Convert.ToDouble(propertyTable["TSlot Bottom Depth"], CultureInfo.InvariantCulture);
             }
             return holeObj;
         }
