@@ -35,7 +35,7 @@ namespace DRARINIX.MelveTor
                 int iBuf = Marshal.SizeOf(*PointCollection);
 
                 // The buffer comes from the unmanaged heap, so the garbage collector never frees
-                // it. Release clears the pointer without calling FreeHGlobal on it.
+                // it. Release frees it with FreeHGlobal before clearing the pointer.
                 DRARINIXTail_PointCollection = (ESCCE_Point*)Marshal.AllocHGlobal(iBuf * this.DRARINIXTail_NoPoints).ToPointer();
 
                 for (int i = 0; i < this.DRARINIXTail_NoPoints; i++)
@@ -62,6 +62,7 @@ namespace DRARINIX.MelveTor
             {
                 this.DRARINIXTail_PointCollection[iCount].Release();
             }
+            Marshal.FreeHGlobal(new System.IntPtr(this.DRARINIXTail_PointCollection));
             this.DRARINIXTail_PointCollection = null;
             this.DRARINIXTail_NoPoints = 0;
         }
@@ -295,8 +296,8 @@ namespace DRARINIX.MelveTor
             }
         }
         /// <summary>
-        /// Only the text lines are released here. The leader and tail arrays and their counts are
-        /// left as they are.
+        /// The text lines, leaders and tails are released here, and the text, leader and tail
+        /// arrays are freed and their counts cleared.
         /// </summary>
         internal unsafe void Release()
         {
@@ -308,8 +309,31 @@ namespace DRARINIX.MelveTor
             {
                 CCEPMI_TextLineCollection[iCount].Release();
             }
+            Marshal.FreeHGlobal(new System.IntPtr(CCEPMI_TextLineCollection));
             CCEPMI_TextLineCollection = null;
             CCEPMI_NoTextLineCollection = 0;
+
+            if (CCEPMI_NoLeader > 0 && (int)CCEPMI_Leader != 0)
+            {
+                for (int iCount = 0; iCount < CCEPMI_NoLeader; iCount++)
+                {
+                    CCEPMI_Leader[iCount].Release();
+                }
+            }
+            Marshal.FreeHGlobal(new System.IntPtr(CCEPMI_Leader));
+            CCEPMI_Leader = null;
+            CCEPMI_NoLeader = 0;
+
+            if (CCEPMI_NoTail > 0 && (int)CCEPMI_Tail != 0)
+            {
+                for (int iCount = 0; iCount < CCEPMI_NoTail; iCount++)
+                {
+                    CCEPMI_Tail[iCount].Release();
+                }
+            }
+            Marshal.FreeHGlobal(new System.IntPtr(CCEPMI_Tail));
+            CCEPMI_Tail = null;
+            CCEPMI_NoTail = 0;
 
             CCEPMI_ViewPlane = null;
             CCEPMI_IsViewNormal = 0;
@@ -689,6 +713,7 @@ namespace DRARINIX.MelveTor
                     ExtLinePoints[i].Release();
                 }
             }
+            Marshal.FreeHGlobal(new System.IntPtr(ExtLinePoints));
             ExtLinePoints = null;
             NoExtLinePoint = 0;
             AssocEntityType = 0;
