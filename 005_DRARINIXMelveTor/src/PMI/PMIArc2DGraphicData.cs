@@ -131,7 +131,12 @@ namespace DRARINIX.MelveTor.PMI
 
             if (RadiusNode != null)
             {
-                RadiusNode.InnerText = Radii_in[0].ToString() + " " + Radii_in[1].ToString();
+                string radiiText = string.Empty;
+                for (int i = 0; i < n && i < 2; i++)
+                {
+                    radiiText += (i > 0 ? " " : "") + Radii_in[i].ToString();
+                }
+                RadiusNode.InnerText = radiiText;
             }
         }
 
