@@ -46,7 +46,7 @@ namespace DRARINIX.MelveTor.PMI
                 UnifiedInterop.PMIPOINTTYPE ptType = EndPoint_in.PointType;
                 if(EndPointNode.Attributes["esDataPointType"] != null)
                 {
-                    EndPointNode.Attributes["esDataPointType"].Value = ptType.ToString();                    
+                    EndPointNode.Attributes["esDataPointType"].Value = GetPMIPointTypeString(ptType);                    
                 }
                 double[] ptValues = EndPoint_in.Coordinates;
                 for(int i= 0; i< ptValues.Length; i++)
@@ -72,7 +72,7 @@ namespace DRARINIX.MelveTor.PMI
                 UnifiedInterop.PMIPOINTTYPE ptType = StartPoint_in.PointType;
                 if (StartPointNode.Attributes["esDataPointType"] != null)
                 {
-                    StartPointNode.Attributes["esDataPointType"].Value = ptType.ToString();
+                    StartPointNode.Attributes["esDataPointType"].Value = GetPMIPointTypeString(ptType);
                 }
                 double[] ptValues = StartPoint_in.Coordinates;
                 for (int i = 0; i < ptValues.Length; i++)
@@ -115,6 +115,25 @@ namespace DRARINIX.MelveTor.PMI
                     break;
             }                       
            return ptType;
+        }
+
+        private string GetPMIPointTypeString(UnifiedInterop.PMIPOINTTYPE ptType)
+        {
+            switch (ptType)
+            {
+                case UnifiedInterop.PMIPOINTTYPE.CURVE_PARAM_SPACE_1D:
+                    return "Curve_Param_Space_1d";
+                case UnifiedInterop.PMIPOINTTYPE.MODEL_SPACE_3D:
+                    return "Model_Space_3d";
+                case UnifiedInterop.PMIPOINTTYPE.SCREEN_2D:
+                    return "Screen_2d";
+                case UnifiedInterop.PMIPOINTTYPE.SURF_PARAM_SPACE_2D:
+                    return "Surf_Param_Space_2d";
+                case UnifiedInterop.PMIPOINTTYPE.VIEW_PLANE_2D:
+                    return "View_Plane_2d";
+                default:
+                    return ptType.ToString();
+            }
         }
 
         public double[] GetPMIPointCoordinates(System.Xml.XmlNode PointNode)
