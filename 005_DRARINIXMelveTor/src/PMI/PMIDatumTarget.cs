@@ -2145,11 +2145,11 @@ namespace DRARINIX.MelveTor.PMI
             double[] TargetCenterPoint = ReferenceTextCentre;
             double[] MinusXPoint = PMIUtilities.GetPointOnArc(ReferenceTextCentre, 0, dTargetDiameter * 0.5, xAxisOfDisplayPlane, yAxisOfDisplayPlane);
 
+            FrameAnchorPointsList.Clear();
             FrameAnchorPointsList.Add(PlusXPoint);
             FrameAnchorPointsList.Add(TargetCenterPoint);
-            // FrameAnchorPointsList is never cleared here, so each redraw appends three more
-            // points; indices 0, 1 and 2 therefore always refer to the first three points computed
-            // for this node.
+            // FrameAnchorPointsList is cleared before each redraw appends its three points, so
+            // indices 0, 1 and 2 always refer to the points computed for the current draw.
             FrameAnchorPointsList.Add(MinusXPoint);
         }
         public void DrawCoreProfile(DRAWCATEGORY drawType)
