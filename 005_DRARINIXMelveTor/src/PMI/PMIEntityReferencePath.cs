@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Runtime.InteropServices;
 using UnifiedInterop;
 using DRARINIX.MelveTor;
 
@@ -70,6 +71,7 @@ namespace DRARINIX.MelveTor.PMI
 			if (instancePathIdsAttribute != null)
 			{
 				string[] instancePath = instancePathIdsAttribute.Value.Split(new char[] { '.' });
+				PathIds_out = (uint*)Marshal.AllocHGlobal(instancePath.Length * sizeof(uint));
 				for (int i = 0; i < instancePath.Length; i++)
 				{
 					PathIds_out[i] = System.Convert.ToUInt32(instancePath[i]);
