@@ -1711,7 +1711,7 @@ namespace DRARINIX.MelveTor.PMI
             if (Arc2DGraphicObj.GetArcType() == PMIPOLYLINEARC2DTYPE.CIRCULAR)
             {
                 double useAngle = StartAngleData;
-                while (useAngle <= EndAngleData)
+                while (dAngle > 0 && useAngle <= EndAngleData)
                 {
                     double[] pt = GetPointOnArc(TransformedCentrePoint, useAngle, *Radius);
                     TransformedPointList.Add(pt);
@@ -1721,7 +1721,7 @@ namespace DRARINIX.MelveTor.PMI
             else
             {
                 double useAngle = StartAngleData;
-                while (useAngle <= EndAngleData)
+                while (dAngle > 0 && useAngle <= EndAngleData)
                 {
                     // Elliptic arcs use the first radius along the plane x axis and the second
                     // along the plane y axis.
