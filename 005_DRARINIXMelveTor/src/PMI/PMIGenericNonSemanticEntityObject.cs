@@ -224,6 +224,13 @@ namespace DRARINIX.MelveTor.PMI
             XmlNode NonTextDataCollectionNodeClone = PMINonSemanticNodeClone.SelectSingleNode("PMINonTextDataCollection");
             CloneNonTextData(NonTextDataCollectionNode, NonTextDataCollectionNodeClone, detailInfo);
 
+            //Clone FlatToScreen
+            XmlNode CurFlatToScreenNode = pmiGenericNonSemanticNode.SelectSingleNode("FlatToScreen");
+            if (CurFlatToScreenNode != null)
+            {
+                PMINonSemanticNodeClone.AppendChild(detailInfo.ImportNode(CurFlatToScreenNode, true));
+            }
+
             //Clone PMIPlane
             XmlNode CurPMIPlaneNode = pmiGenericNonSemanticNode.SelectSingleNode("PMIPlane");
             // With no source plane, the clone keeps the empty plane elements built in
@@ -682,7 +689,7 @@ namespace DRARINIX.MelveTor.PMI
         {
             XmlNode PMIPlaneNode = pmiGenericNonSemanticNode.SelectSingleNode("PMIPlane");
             UnifiedInterop.PMIPlane Plane = new UnifiedInterop.PMIPlane();
-            if (PMIPlaneNode != null)
+            if (PMIPlaneNode != null && PMIPlaneNode.InnerText.Length > 0)
             {
                 char[] splitCharacters = new char[] { ' ' };
                 // Each plane field must hold at least three values separated by single spaces.
@@ -691,8 +698,8 @@ namespace DRARINIX.MelveTor.PMI
                 string[] xAxis = PMIPlaneNode.SelectSingleNode("xAxis").InnerText.Split(splitCharacters);
                 string[] yAxis = PMIPlaneNode.SelectSingleNode("yAxis").InnerText.Split(splitCharacters);
 
-                // When there is no PMIPlane child, the returned plane is a fresh instance whose
-                // location and axis arrays are never assigned.
+                // When there is no PMIPlane child, or its elements are empty, the returned plane is
+                // a fresh instance whose location and axis arrays are never assigned.
                 Plane.location = new double[] { 0,0,0 };
                 // Each value is parsed as a float in the current culture and then widened to
                 // double, so it keeps float precision.
@@ -1335,6 +1342,10 @@ namespace DRARINIX.MelveTor.PMI
         private void MovePMIPlaneData(double[,] TransformationMatrix, XmlDocument detailinfodoc)
         {
             UnifiedInterop.PMIPlane curPMIPlane = this.GetPMIPlane();
+            if (curPMIPlane.location == null)
+            {
+                return;
+            }
             XmlNode PMIPlaneNode = pmiGenericNonSemanticNode.SelectSingleNode("PMIPlane");
             double[] location = curPMIPlane.location;
             double[] xAxis = curPMIPlane.xAxis;
