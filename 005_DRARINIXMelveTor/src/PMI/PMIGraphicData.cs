@@ -746,7 +746,7 @@ namespace DRARINIX.MelveTor.PMI
             if (gapPointsNodeList != null)
             {
                 XmlNode GapPoint = gapPointsNodeList[index];
-                gappnt.PointType = this.GetPMIPointType(GapPoint.Attributes["PointType"].Value);
+                gappnt.PointType = this.GetPMIPointType(GapPoint.Attributes["esDataPointType"].Value);
                 gappnt.Coordinates = this.GetPMIPointCoordinates(GapPoint); 
             }
             type_in = gappnt;
