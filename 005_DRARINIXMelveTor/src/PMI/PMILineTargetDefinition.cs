@@ -73,7 +73,7 @@ namespace DRARINIX.MelveTor.PMI
                 // attribute is not created.
                 if (EndPointNode.Attributes["esDataPointType"] != null)
                 {
-                    EndPointNode.Attributes["esDataPointType"].Value = tmpPMIDatum2dPointType.ToString();
+                    EndPointNode.Attributes["esDataPointType"].Value = GetPMIPointTypeString(tmpPMIDatum2dPointType);
                 }
                 double[] tmpData = EndPoint_in.Coordinates;
                 // An empty coordinate array skips the loop and leaves the old text unchanged; only
@@ -110,7 +110,7 @@ namespace DRARINIX.MelveTor.PMI
                 PMIPOINTTYPE tmpPMIDatum2dPointType = StartPoint_in.PointType;
                 if (StartPointNode.Attributes["esDataPointType"] != null)
                 {
-                    StartPointNode.Attributes["esDataPointType"].Value = tmpPMIDatum2dPointType.ToString();
+                    StartPointNode.Attributes["esDataPointType"].Value = GetPMIPointTypeString(tmpPMIDatum2dPointType);
                 }
                 double[] tmpData = StartPoint_in.Coordinates;
                 for (int i = 0; i < tmpData.Length; i++)
@@ -163,6 +163,25 @@ namespace DRARINIX.MelveTor.PMI
             }
 
             return retType;
+        }
+
+        private string GetPMIPointTypeString(PMIPOINTTYPE PointType)
+        {
+            switch (PointType)
+            {
+                case PMIPOINTTYPE.CURVE_PARAM_SPACE_1D:
+                    return "Curve_Param_Space_1d";
+                case PMIPOINTTYPE.MODEL_SPACE_3D:
+                    return "Model_Space_3d";
+                case PMIPOINTTYPE.SCREEN_2D:
+                    return "Screen_2d";
+                case PMIPOINTTYPE.SURF_PARAM_SPACE_2D:
+                    return "Surf_Param_Space_2d";
+                case PMIPOINTTYPE.VIEW_PLANE_2D:
+                    return "View_Plane_2d";
+                default:
+                    return PointType.ToString();
+            }
         }
 
         /// <summary>
