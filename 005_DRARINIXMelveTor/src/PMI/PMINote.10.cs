@@ -445,7 +445,7 @@ namespace DRARINIX.MelveTor.PMI
                 dBoardHeight = (numberofTexts * textsize) + ((numberofTexts - 1) * dLineSpacing) + dMiddleTextGap * 2.0;
                 dBoardWidth = dBoardWidth > dBoardHeight ? dBoardWidth : dBoardHeight;
             }
-            double dVertTextfactGap = (dBoardWidth - (numberofTexts * textsize) + ((numberofTexts - 1) * dLineSpacing));
+            double dVertTextfactGap = (dBoardWidth - ((numberofTexts * textsize) + ((numberofTexts - 1) * dLineSpacing))) * 0.5;
             double TextAngle = this.GetOrientationAngle();
             if (TextAngle != 0)
             {
@@ -499,6 +499,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(dCenterRight, -(dBoardWidth), bRightVec, dFlagPoint);
                     Vector.FindEndPoint(dCenterRight, (dBoardWidth * 0.5), bUpVec, dUpperRight);
                     Vector.FindEndPoint(dCenterRight, -(dBoardWidth * 0.5), bUpVec, dLowerRight);
+                    Vector.FindEndPoint(dLowerRight, -dBoardWidth, bRightVec, dLowerLeft);
                     break;
                 case UnifiedInterop.PMIANCHORTYPE.BOTTOM_RIGHT:
                     dLowerRight = dBaseLocation;
@@ -517,6 +518,7 @@ namespace DRARINIX.MelveTor.PMI
                     Vector.FindEndPoint(dBaseLocation, (dBoardWidth * 0.5), bRightVec, dCenterRight);
                     Vector.FindEndPoint(dCenterRight, -(dBoardWidth * 0.5), bUpVec, dLowerRight);
                     Vector.FindEndPoint(dCenterRight, (dBoardWidth * 0.5), bUpVec, dUpperRight);
+                    Vector.FindEndPoint(dLowerRight, -dBoardWidth, bRightVec, dLowerLeft);
                     break;
                 case UnifiedInterop.PMIANCHORTYPE.BOTTOM_CENTER:
                     Vector.FindEndPoint(dBaseLocation, -(dBoardWidth * 0.5), bRightVec, dLowerLeft);
