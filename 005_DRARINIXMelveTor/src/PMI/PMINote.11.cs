@@ -76,9 +76,9 @@ namespace DRARINIX.MelveTor.PMI
             }
 
             // This is the vertical offset used to place the text inside the frame. Example:
-            // heightFrame 0.02, numberofTexts 2, textsize 0.005 and spacing 0.001 give 0.02 - 0.01
-            // + 0.001 = 0.011.
-            double sum_of_TEXT_LINE_SPACING_LENS = (double)(heightFrame - (numberofTexts * textsize) + (numberofTexts - 1) * TEXT_LINE_SPACING_LEN);
+            // heightFrame 0.02, numberofTexts 2, textsize 0.005 and spacing 0.001 give (0.02 - 0.01
+            // - 0.001) / 2 = 0.0045.
+            double sum_of_TEXT_LINE_SPACING_LENS = (double)(heightFrame - (numberofTexts * textsize) - (numberofTexts - 1) * TEXT_LINE_SPACING_LEN) / 2;
 
 
             double AngleOrientation = GetOrientationAngle();
