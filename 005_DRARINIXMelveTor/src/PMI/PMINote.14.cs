@@ -80,13 +80,13 @@ namespace DRARINIX.MelveTor.PMI
                 if (ltempStringlength > Frmaelength)
                 {
                     // Example: ltemp = 0.03 - 0.01 = 0.02; a POINT anchor is shifted by -(0.01 -
-                    // 0.003) = -0.007 along the horizontal, and the margin becomes 0.005.
+                    // 0.003) = -0.007 along the horizontal, and the margin becomes 0.0025.
                     double ltemp = ltempStringlength - MaximumStringlength;
                     if (enumAnchorElem == PMIANCHORELEMENT.TEXT)
                     {
                         Vector.FindEndPoint(Location, -(ltemp * 0.5 - TextMarginTop * 3), HorizantalDirection, Location);
                     }
-                    TextMarginTop = ltemp * 0.25;
+                    TextMarginTop = ltemp * 0.125;
                 }
             }
             else
