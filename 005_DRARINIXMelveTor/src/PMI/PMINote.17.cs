@@ -47,9 +47,8 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE variableFrameSizeType = FrameStyle.IsVariableFrameSize();
             if (variableFrameSizeType == PMIBOOLTYPE.PMITRUE || variableFrameSizeType == PMIBOOLTYPE.YES)
             {
-                // A variable-size frame starts from a fixed diameter of 0.02. It only grows to fit
-                // the text when the text's larger side exceeds 0.02, because distance is not
-                // raised in that case.
+                // A variable-size frame starts from a fixed diameter of 0.02. It grows to fit
+                // the text when the text's larger side exceeds 0.02.
                 distance = 0.02;
                 double dv = Width > Height ? Width : Height;
                 // When the fixed diameter is wider than the text box, the spare width is split
@@ -65,6 +64,10 @@ namespace DRARINIX.MelveTor.PMI
                         Vector.FindEndPoint(Location, -(dh * 0.5 - hTextGap), xAxis, Location);
                     }
                     hTextGap = dh * 0.5;
+                }
+                else
+                {
+                    distance = dv;
                 }
             }
             else
