@@ -46,10 +46,10 @@ namespace DRARINIX.MelveTor.PMI
                     TextGapsValues[0] = (*TextGagesRef) > 0.000001 ? *TextGagesRef : 0.001;
                     TextGapsValues[1] = (TextGagesRef[1]) > 0.000001 ? TextGagesRef[1] : 0.001;
                     // TextGagesRef may have been replaced through the ref argument, so the block
-                    // freed is the one the pointer holds now.
-                    if (TextGagesRef != null)
+                    // freed is the one allocated above, not the one the pointer holds now.
+                    if (TextGapsPtr != IntPtr.Zero)
                     {
-                        Marshal.FreeHGlobal((IntPtr)TextGagesRef);
+                        Marshal.FreeHGlobal(TextGapsPtr);
                         TextGagesRef = null;
                     }
 
