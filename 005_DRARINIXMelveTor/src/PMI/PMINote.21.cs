@@ -77,9 +77,9 @@ namespace DRARINIX.MelveTor.PMI
 				{
 					double [] EndPoint, StartPoint;
                     double StartAngle=0, EndAngle=0;
-					// Any positive component selects the -π/2..π/2 side. Only a vector with no
-					// positive component, such as (-1, 0, 0), takes the π/2..3π/2 side.
-					if ((LeadingVector[0]>0) || (LeadingVector[1]>0) || (LeadingVector[2]>0))
+					// A leading vector pointing along the plane's +x axis selects the -π/2..π/2
+					// side. Otherwise the half circle takes the π/2..3π/2 side.
+					if ((LeadingVector[0]*PlaneXaxis[0] + LeadingVector[1]*PlaneXaxis[1] + LeadingVector[2]*PlaneXaxis[2]) > 0)
 					{
 						StartAngle	= -System.Math.PI/2.0;
 						EndAngle	= System.Math.PI/2.0;
@@ -193,9 +193,9 @@ namespace DRARINIX.MelveTor.PMI
 							gl.Vertex3dv(StartPoint1);
 							gl.Vertex3dv(StartPoint2);
 							// The start bracket draws a half-height box on the side given by the
-							// leading vector, using the same positive-component test as the semi
+							// leading vector, using the same plane +x axis test as the half circle
 							// case.
-							if ((LeadingVector[0]>0) || (LeadingVector[1]> 0) || (LeadingVector[2]>0))
+							if ((LeadingVector[0]*PlaneXaxis[0] + LeadingVector[1]*PlaneXaxis[1] + LeadingVector[2]*PlaneXaxis[2]) > 0)
 							{
 							gl.Vertex3dv(EndPoint3);
 							gl.Vertex3dv(EndPoint1);
@@ -212,7 +212,7 @@ namespace DRARINIX.MelveTor.PMI
 						gl.Begin(gl.LINE_LOOP);
 							gl.Vertex3dv(TipPoint2);
 							gl.Vertex3dv(TipPoint1);
-						if ((LeadingVector[0]>0) || (LeadingVector[1] > 0) || (LeadingVector[2]>0))
+						if ((LeadingVector[0]*PlaneXaxis[0] + LeadingVector[1]*PlaneXaxis[1] + LeadingVector[2]*PlaneXaxis[2]) > 0)
 						{
 							gl.Vertex3dv(EndPoint4);
 							gl.Vertex3dv(EndPoint3);
