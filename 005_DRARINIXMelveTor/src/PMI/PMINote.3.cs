@@ -47,6 +47,7 @@ namespace DRARINIX.MelveTor.PMI
                 // never touches its text. For example 0 becomes 0.001 and 0.5 stays 0.5.
                 frameGaps[0] = textGaps[0] > 1e-06 ? textGaps[0] : 0.001;
                 frameGaps[1] = textGaps[1] > 1e-06 ? textGaps[1] : 0.001;
+                Marshal.FreeHGlobal(intptr);
 
                 var tStyle = GetTextStyle();
                 var font = tStyle.GetFont();
