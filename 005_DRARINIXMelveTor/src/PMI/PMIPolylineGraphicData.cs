@@ -146,7 +146,12 @@ namespace DRARINIX.MelveTor.PMI
 
         public unsafe void GetPrimitiveTypes(ref int* PrimitiveTypes_out)
         {
-            string[] array = this.polylineNode.SelectSingleNode("PrimitiveTypes").InnerText.Split(new char[]
+            XmlNode xmlNode = this.polylineNode.SelectSingleNode("PrimitiveTypes");
+            if (xmlNode == null)
+            {
+                return;
+            }
+            string[] array = xmlNode.InnerText.Split(new char[]
             {
                 ' '
             });
@@ -158,7 +163,12 @@ namespace DRARINIX.MelveTor.PMI
 
         public int GetPrimitiveTypesCount()
         {
-            string[] array = this.polylineNode.SelectSingleNode("PrimitiveTypes").InnerText.Split(new char[]
+            XmlNode xmlNode = this.polylineNode.SelectSingleNode("PrimitiveTypes");
+            if (xmlNode == null)
+            {
+                return 0;
+            }
+            string[] array = xmlNode.InnerText.Split(new char[]
             {
                 ' '
             });
