@@ -144,7 +144,7 @@ namespace DRARINIX.MelveTor.PMI
         public unsafe void GetSymbolPosition(ref System.Single* Position_out)
         {
             float[] retPoints = this.GetSymbolPosition();
-            for (int i = 0; i < retPoints.Length && i < 2; i++)
+            for (int i = 0; retPoints != null && i < retPoints.Length && i < 2; i++)
             {
                 Position_out[i] = retPoints[i];
             }
@@ -161,7 +161,7 @@ namespace DRARINIX.MelveTor.PMI
                 points = new float[len];
                 for (int i = 0; i < len; i++)
                 {
-                    points[i] = System.Convert.ToSingle(strPosVals[i]);
+                    points[i] = System.Convert.ToSingle(strPosVals[i], System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             return points;
@@ -172,7 +172,7 @@ namespace DRARINIX.MelveTor.PMI
             float size = 0.0f;
             if (attrib != null)
             {
-                size = (float)System.Convert.ToDouble(attrib.Value);
+                size = (float)System.Convert.ToDouble(attrib.Value, System.Globalization.CultureInfo.InvariantCulture);
             }
             return size;
         }
@@ -181,7 +181,7 @@ namespace DRARINIX.MelveTor.PMI
             float semiIncludedAngle = 0.0f;
             if (Symbol2DGraphicDataNode.Attributes["SemiIncludedAngle"] != null)
             {
-                semiIncludedAngle = System.Convert.ToSingle(Symbol2DGraphicDataNode.Attributes["SemiIncludedAngle"].Value);
+                semiIncludedAngle = System.Convert.ToSingle(Symbol2DGraphicDataNode.Attributes["SemiIncludedAngle"].Value, System.Globalization.CultureInfo.InvariantCulture);
             }
             return semiIncludedAngle;
         }
@@ -208,7 +208,7 @@ namespace DRARINIX.MelveTor.PMI
                 direction = new float[length];
                 for (int i = 0; i < length; i++)
                 {
-                    direction[i] = System.Convert.ToSingle(strPoints[i]);
+                    direction[i] = System.Convert.ToSingle(strPoints[i], System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
             return direction;
@@ -219,7 +219,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute attrib = Symbol2DGraphicDataNode.Attributes["Size"];
             if (attrib != null)
             {
-                attrib.Value = Size_in.ToString();
+                attrib.Value = Size_in.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -228,7 +228,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlNode positionNode = Symbol2DGraphicDataNode.SelectSingleNode("Position");
             if (positionNode != null)
             {
-                positionNode.InnerText = Position_in[0] + " " + Position_in[1];
+                positionNode.InnerText = Position_in[0].ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + Position_in[1].ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -372,7 +372,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute attrib = Symbol2DGraphicDataNode.Attributes["SemiIncludedAngle"];
             if (attrib != null)
             {
-                attrib.Value = Angle_in.ToString();
+                attrib.Value = Angle_in.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -381,7 +381,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlNode directionNode = Symbol2DGraphicDataNode.SelectSingleNode("Direction");
             if (directionNode != null)
             {
-                directionNode.InnerText = Direction_in[0] + " " + Direction_in[1];
+                directionNode.InnerText = Direction_in[0].ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + Direction_in[1].ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
     }
