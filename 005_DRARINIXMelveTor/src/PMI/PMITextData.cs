@@ -34,7 +34,7 @@ namespace DRARINIX.MelveTor.PMI
         public unsafe void Get2DTextBoxPoints(ref System.Double* TextBoxPoints_out)
         {
             double[] points = Get2DTextBoxPoints();
-            for (int i = 0; i < points.Length; i++)
+            for (int i = 0; points != null && i < points.Length; i++)
             {
                 TextBoxPoints_out[i] = points[i];
             }
@@ -147,6 +147,10 @@ namespace DRARINIX.MelveTor.PMI
             else
             {
                 double[] points = Get2DTextBoxPoints();
+                if (points == null)
+                {
+                    return height;
+                }
                 double[] pt1 = new double[3] { points[0], points[1], 0 };
                 double[] pt2 = new double[3];
                 pt2[0] = points[4];
