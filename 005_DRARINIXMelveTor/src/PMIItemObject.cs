@@ -380,7 +380,10 @@ namespace DRARINIX.MelveTor
                 case ESDATASUBTYPE.DimensionPolyline:
                     {
                         XmlNode polyLineDataNode = m_esDataNode.SelectSingleNode("PMISemanticEntity");
-                        m_drarinixPMIPolyLineData = GetPMIESPolyLineData(polyLineDataNode);
+                        if (polyLineDataNode == null)
+                            polyLineDataNode = m_esDataNode.SelectSingleNode("Polyline");
+                        if (polyLineDataNode != null)
+                            m_drarinixPMIPolyLineData = GetPMIESPolyLineData(polyLineDataNode);
                         break;
                     }
             }
@@ -978,7 +981,7 @@ namespace DRARINIX.MelveTor
 
         public void SetColor(DRARINIXColor color)
         {
-            string str = "RGB(" + color.Red + "," + color.Green + "," + color.Blue + ")";
+            string str = "RGB(" + color.Red.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + color.Green.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + color.Blue.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
 
             AddProperty(false, "Color", str, VALUE_TYPE.VALUE_TYPE_STRING);
         }
@@ -1606,7 +1609,7 @@ namespace DRARINIX.MelveTor
             AssociationNode.Attributes.Append(asstype);
 
             XmlAttribute EntityID = detailinfoDoc.CreateAttribute("EntityID");
-            asstype.Value = drarinixPMIRoughness.CCEPMI_Associated_EntityID.ToString();
+            EntityID.Value = drarinixPMIRoughness.CCEPMI_Associated_EntityID.ToString();
             AssociationNode.Attributes.Append(EntityID);
 
             GenericRoughnessNode.AppendChild(AssociationNode);
@@ -1735,7 +1738,7 @@ namespace DRARINIX.MelveTor
             AssociationNode.Attributes.Append(asstype);
 
             XmlAttribute EntityID = detailinfoDoc.CreateAttribute("EntityID");
-            asstype.Value = GenericPMIAnno.CCEPMI_Associated_EntityID.ToString();
+            EntityID.Value = GenericPMIAnno.CCEPMI_Associated_EntityID.ToString();
             AssociationNode.Attributes.Append(EntityID);
 
             GenericPMINode.AppendChild(AssociationNode);
@@ -2111,9 +2114,9 @@ namespace DRARINIX.MelveTor
                         }
                     }
 
-                    if (ccepmiTextLine.DRARINIX_PMIText_IsUnderlined == 0)
+                    if (ccepmiTextLine.DRARINIX_PMIText_IsUnderlined == 1)
                     {
-                        fontStyle = FontStyle.Strikeout;
+                        fontStyle |= FontStyle.Underline;
                     }
                 }
 
@@ -4041,7 +4044,7 @@ namespace DRARINIX.MelveTor
                             drarinixAttribNote.TextBox = Convert.ToInt32(xmlnode.Value);
                             break;
                         case "Url":
-                            drarinixAttribNote.TextBox = Convert.ToInt32(xmlnode.Value);
+                            drarinixAttribNote.Url = Convert.ToInt32(xmlnode.Value);
                             break;
                         case "Balloon":
                             drarinixAttribNote.Balloon = Convert.ToInt32(xmlnode.Value);
