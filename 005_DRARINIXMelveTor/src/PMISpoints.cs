@@ -52,6 +52,7 @@ namespace DRARINIX.MelveTor
             else
             {
                 CCEPMI_TextLineCollection_Lower = null;
+                this.CCEPMI_NoTextLineCollection_Lower = 0;
             }
             // The leader count comes from the copied generic annotation, not from a separate
             // parameter. The leader array must therefore hold at least CCEPMI_NoLeader entries.
@@ -76,7 +77,7 @@ namespace DRARINIX.MelveTor
 
         /// <summary>
         /// Releases each lower text line and then forgets the pointers. The two AllocHGlobal blocks
-        /// themselves are not passed to FreeHGlobal here. The leader count lives in DatumGeneric
+        /// themselves are passed to FreeHGlobal here. The leader count lives in DatumGeneric
         /// and is handled by its own Release.
         /// </summary>
         internal unsafe void Release()
@@ -88,8 +89,10 @@ namespace DRARINIX.MelveTor
             {
                 CCEPMI_TextLineCollection_Lower[i].Release();
             }
+            Marshal.FreeHGlobal(new System.IntPtr(CCEPMI_TextLineCollection_Lower));
             (CCEPMI_TextLineCollection_Lower) = null;
             this.CCEPMI_NoTextLineCollection_Lower = 0;
+            Marshal.FreeHGlobal(new System.IntPtr(this.DRARINIX_LeaderPosition));
             this.DRARINIX_LeaderPosition = null;
 
         }
