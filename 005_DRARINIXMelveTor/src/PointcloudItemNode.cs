@@ -401,9 +401,11 @@ namespace DRARINIX.MelveTor
         }
         public bool CreateGLData(DRARINIXProgress progress, Dictionary<ShaderProgramCategory, ICCEShader> shaderList, ICCEShader activeShader, ref CCEGLRenderData glDataTable, float[] InstanceColor)
         {
-            // The result of the buffer step is ignored. The instance data is still added
-            // afterwards.
-            CreateDataBuffers(progress);
+            // The instance data is added only when the buffer step succeeds.
+            if (!CreateDataBuffers(progress))
+            {
+                return false;
+            }
 
             //Assigns the Vao to renderer
             AddVaosToRenderer(progress, ref glDataTable);
