@@ -89,7 +89,7 @@ namespace DRARINIX.MelveTor
 
         /// <summary>
         /// Clones into a new detail-XML node under the parent file. The points are copied as a new
-        /// list of value entries, but the clone's PointIDs stays empty.
+        /// list of value entries, and each copied point gets a new id in the clone's PointIDs.
         /// </summary>
         public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
         {
@@ -105,6 +105,10 @@ namespace DRARINIX.MelveTor
 
 
             DRARINIXPointCloudObject.m_PointList.AddRange(this.GetPointCloudData());
+            for (int iLoop = 0; iLoop < DRARINIXPointCloudObject.m_PointList.Count; iLoop++)
+            {
+                DRARINIXPointCloudObject.PointIDs.Add(UniqueIDGenerator.GetUniqueTag());
+            }
 
             this.CopyMetaDataPropertiesTo((DRARINIXPointCloudObject as DRARINIXDataObjects));
 
