@@ -95,11 +95,13 @@ namespace DRARINIX.MelveTor
         public unsafe void GetLocation(ref double* Location_out)
         {
             double[] location = GetLocation();
+            CCEUNITS unit = ((TreeNodes[0] as RefAxisNode).Parent as FileItemNode).GetFileUnit();
+            double conversion = UnitConvert.GetUnitConversionFactor(unit);
             // Copies as many values as the stored text holds, so the output buffer must be sized
             // for that count; a missing Location node makes the array null and this loop throws.
             for (int i = 0; i < location.Length; i++)
             {
-                Location_out[i] = location[i];
+                Location_out[i] = location[i] * conversion;
             }
         }
 
