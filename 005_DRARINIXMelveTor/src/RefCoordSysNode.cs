@@ -30,6 +30,11 @@ namespace DRARINIX.MelveTor
         /// </summary>
 		RefCoordSysObject m_OrginalCSysItemObject = null;
 
+        /// <summary>
+        /// Transformation used in place of the parent transformation while a legacy preview is drawn
+        /// </summary>
+        double[,] m_previewTransformation = null;
+
         #endregion
         #region Explicit Instance Variables for CoreProfile
 
@@ -525,12 +530,14 @@ namespace DRARINIX.MelveTor
 
         private void InitializeValues()
         {
-             // The shader input gets a freshly built matrix and a fixed 1417 by 693 viewport
-             // rather than the live one. The screen axes, however, are read from the current GL
-             // transformation, so the initial arrow sizes depend on the view at that moment.
+             // The shader input gets a freshly built matrix and the current GL viewport. The
+             // screen axes are read from the current GL transformation as well, so the initial
+             // arrow sizes depend on the view at that moment.
              var controlValue = new CoreProfileUtility.ShaderMatrix(false);
              m_shaderinput.mvpMat = controlValue.mMatrix;
-             m_shaderinput.viewport = new OpenTK.Vector4 (0, 0, 1417, 693);
+             int[] currentViewport = new int[4];
+             OpenTK.Graphics.OpenGL.GL.GetInteger(OpenTK.Graphics.OpenGL.GetPName.Viewport, currentViewport);
+             m_shaderinput.viewport = new OpenTK.Vector4 (currentViewport[0], currentViewport[1], currentViewport[2], currentViewport[3]);
              double[] X = new double[3];
              double[] Y = new double[3];
              double[] Z = new double[3];
@@ -871,7 +878,15 @@ namespace DRARINIX.MelveTor
             // not record a display list.
             DRARINIX.OpenGL.gl.GetFloatv(DRARINIX.OpenGL.gl._GL_LINE_WIDTH, lineWidth);
 
-            DrawCoOrdinateSystem(0.5f);
+            m_previewTransformation = cumulativeMatrix.MATRIX;
+            try
+            {
+                DrawCoOrdinateSystem(0.5f);
+            }
+            finally
+            {
+                m_previewTransformation = null;
+            }
 
             DRARINIX.OpenGL.gl.LineWidth(lineWidth[0]);
         }
@@ -927,7 +942,7 @@ namespace DRARINIX.MelveTor
 
             if (Parent != null)
             {
-                parentTransformation = (Parent as FileItemNode).GetTransformation_Cum();
+                parentTransformation = m_previewTransformation ?? (Parent as FileItemNode).GetTransformation_Cum();
                 if (parentTransformation != null)
                 {
                     transformedLocation = MathUtil.Matrix4X4.TransformPoint(parentTransformation, move);
@@ -1008,7 +1023,7 @@ namespace DRARINIX.MelveTor
             RefCoordSysNode node = this;
             // The colour is stored as a text property of the form "RGB(255,0,0)". It is not
             // written to the data object, so GetColor does not return it.
-            string colorValue = string.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(), drarinixColor.Green.ToString(), drarinixColor.Blue.ToString());
+            string colorValue = string.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(System.Globalization.CultureInfo.InvariantCulture), drarinixColor.Green.ToString(System.Globalization.CultureInfo.InvariantCulture), drarinixColor.Blue.ToString(System.Globalization.CultureInfo.InvariantCulture));
             node.AddInternalProperty(PROPERTY.COLOR, colorValue, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
         }
         #endregion
