@@ -50,7 +50,7 @@ namespace DRARINIX.MelveTor
         /// <summary>
         /// Pointer input is divided by the file unit factor before storing, so the XML holds values
         /// in the file's own unit. For example, with a factor of 10 an input of 25 is stored as
-        /// 2.5. Reading back through GetLocation does not multiply again.
+        /// 2.5. Reading back through the pointer GetLocation multiplies by the factor again.
         /// </summary>
         public unsafe void SetLocation(double* Location_in)
         {
@@ -87,9 +87,10 @@ namespace DRARINIX.MelveTor
         public unsafe void GetLocation(ref double* Location_out)
         {
             double[] Loc = GetLocation();
+            double unitfactor =  UnitConvert.GetUnitConversionFactor(((TreeNodes[0] as RefCoordSysNode).Parent as FileItemNode).GetFileUnit());
             for (int i = 0; i < Loc.Length; i++)
             {
-                Location_out[i] = Loc[i];
+                Location_out[i] = Loc[i] * unitfactor;
             }
         }
 
