@@ -25,6 +25,10 @@ namespace DRARINIX.MelveTor {
         /// </summary>
         private RefPlaneObject m_OrginalPlaneItemObject;
         private List<Vector3> m_vertexList = new List<Vector3>();
+        /// <summary>
+        /// Transformation used in place of the parent transformation while a legacy preview is drawn
+        /// </summary>
+        private double[,] m_previewTransformation = null;
         #endregion
 
         #region Public Members
@@ -303,8 +307,7 @@ namespace DRARINIX.MelveTor {
         ///<param name="cumulativeMatrix">The transformed matrix.</param>
         private void DrawNodePreview(EsTransfMatrix cumulativeMatrix) {
             // The preview draws at alpha 0.5 so that it reads as a ghost of the moved plane. The
-            // cumulativeMatrix argument is not applied on this legacy path; the parent's own
-            // transform is used inside DrawRefPlane.
+            // cumulativeMatrix argument replaces the parent's own transform inside DrawRefPlane.
             if (0 == ISVISIBILE) {
                 return;
             }
@@ -316,7 +319,13 @@ namespace DRARINIX.MelveTor {
             OpenGL.gl.GetFloatv(gl._GL_LINE_WIDTH, lineWidth);
 
             float fLinewidth = 1.5f;
-            this.DrawRefPlane(0.5f, fLinewidth);
+            m_previewTransformation = cumulativeMatrix.MATRIX;
+            try {
+                this.DrawRefPlane(0.5f, fLinewidth);
+            }
+            finally {
+                m_previewTransformation = null;
+            }
 
             //Restore to original LineWidth
             OpenGL.gl.LineWidth(lineWidth[0]);
@@ -343,7 +352,7 @@ namespace DRARINIX.MelveTor {
             double[,] parentTransformation = null;
             double[] tLocation = new double[3];
             if (Parent != null) {
-                parentTransformation = ((FileItemNode)Parent).GetTransformation_Cum();
+                parentTransformation = m_previewTransformation ?? ((FileItemNode)Parent).GetTransformation_Cum();
                 if (parentTransformation != null) {
                     tLocation = Matrix4X4.TransformPoint(parentTransformation, location);
                     if (tLocation != null) {
@@ -468,7 +477,7 @@ namespace DRARINIX.MelveTor {
         ///</summary>
         ///<param name="drarinixColor"></param>
         public void SetColor(DRARINIXColor drarinixColor) {
-            string strColorProp = String.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(), drarinixColor.Green.ToString(), drarinixColor.Blue.ToString());
+            string strColorProp = String.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(System.Globalization.CultureInfo.InvariantCulture), drarinixColor.Green.ToString(System.Globalization.CultureInfo.InvariantCulture), drarinixColor.Blue.ToString(System.Globalization.CultureInfo.InvariantCulture));
             AddInternalProperty(PROPERTY.COLOR, strColorProp, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
 
         }
@@ -845,7 +854,9 @@ namespace DRARINIX.MelveTor {
         private void InitializeValues() {
             CoreProfileUtility.ShaderMatrix matrix = new CoreProfileUtility.ShaderMatrix(false);
             m_shaderinput.mvpMat = matrix.mMatrix;
-            m_shaderinput.viewport = new OpenTK.Vector4(0, 0, 1417f, 693f);
+            int[] currentViewport = new int[4];
+            OpenTK.Graphics.OpenGL.GL.GetInteger(OpenTK.Graphics.OpenGL.GetPName.Viewport, currentViewport);
+            m_shaderinput.viewport = new OpenTK.Vector4(currentViewport[0], currentViewport[1], currentViewport[2], currentViewport[3]);
 
             double[] tempscreenX = new double[3];
             double[] tempscreenY = new double[3];
