@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.Web.UI;
 using Infragistics.Win.UltraWinTree;
 using OpenTK;
@@ -29,6 +30,10 @@ namespace DRARINIX.MelveTor
         public VaoDetails m_VaoObject;
         public List<VboDetails> m_VboCollection;
         List<Vector3> m_vertexList = new List<Vector3>();
+        /// <summary>
+        /// Transformation used in place of the parent transformation while a legacy preview is drawn
+        /// </summary>
+        double[,] m_previewTransformation = null;
         List<VertexData> m_vertexDataList = new List<VertexData>();
         #endregion
 
@@ -237,7 +242,15 @@ namespace DRARINIX.MelveTor
             float[] OldLWith = new float[1];
 
             gl.GetFloatv(gl._GL_LINE_WIDTH, OldLWith);
-            DrawRefPoint(0.5f);
+            m_previewTransformation = cumulativeMatrix.MATRIX;
+            try
+            {
+                DrawRefPoint(0.5f);
+            }
+            finally
+            {
+                m_previewTransformation = null;
+            }
             gl.LineWidth(OldLWith[0]);
         }
 
@@ -340,7 +353,7 @@ namespace DRARINIX.MelveTor
             double[] TranCoord = new double[3];
             if (this.Parent != null)
             {
-                TranMatrix = ((FileItemNode)this.Parent).GetTransformation_Cum();
+                TranMatrix = m_previewTransformation ?? ((FileItemNode)this.Parent).GetTransformation_Cum();
                 if (TranMatrix != null)
                 {
                     TranCoord = Matrix4X4.TransformPoint(TranMatrix, Coord);
@@ -402,8 +415,8 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public void SetColor(DRARINIXColor drarinixColor)
         {
-            string newColor = string.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(), drarinixColor.Green.ToString(),
-                                      drarinixColor.Blue.ToString());
+            string newColor = string.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(CultureInfo.InvariantCulture), drarinixColor.Green.ToString(CultureInfo.InvariantCulture),
+                                      drarinixColor.Blue.ToString(CultureInfo.InvariantCulture));
         
             AddInternalProperty(PROPERTY.COLOR, newColor, UNITS.N_A_UNITS, VALUE_TYPE.VALUE_TYPE_STRING);
         }
