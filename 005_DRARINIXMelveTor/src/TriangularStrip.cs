@@ -149,6 +149,8 @@ namespace DRARINIX.MelveTor
                     double[] vertex2 = { vertexList_in[triptr + 3], vertexList_in[triptr + 4], vertexList_in[triptr + 5] };
                     double[] vertex3 = { vertexList_in[triptr + 6], vertexList_in[triptr + 7], vertexList_in[triptr + 8] };
                     double volumeOfTetrahedron = MathUtility.VolumeOfTetrahedronWithSign(vertex1, vertex2, vertex3);
+                    if (tri % 2 == 1)
+                        volumeOfTetrahedron = -volumeOfTetrahedron;
                     volumeSubtended += volumeOfTetrahedron;
                 }
             }
@@ -180,6 +182,8 @@ namespace DRARINIX.MelveTor
                 double[] vertex2 = { vertexList_in[triptr + 3], vertexList_in[triptr + 4], vertexList_in[triptr + 5] };
                 double[] vertex3 = { vertexList_in[triptr + 6], vertexList_in[triptr + 7], vertexList_in[triptr + 8] };
                 double volumeOfTetrahedron = MathUtility.VolumeOfTetrahedronWithSign(vertex1, vertex2, vertex3);
+                if (tri % 2 == 1)
+                    volumeOfTetrahedron = -volumeOfTetrahedron;
                 // A tetrahedron's centroid is the mean of its four corners; the fourth corner is
                 // the origin, so three coordinates are summed and divided by 4. For corners
                 // (4,0,0), (0,4,0), (0,0,4) the centroid is (1,1,1).
