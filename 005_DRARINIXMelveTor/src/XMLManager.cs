@@ -245,8 +245,8 @@ namespace DRARINIX.MelveTor
             return m_schemaxmldocument;
         }
         /// <summary>
-        /// Looks the startup object up first by folder name as stored; the indexer throws if the
-        /// key is absent. Without a StartupVariant node the variant becomes the object's component
+        /// Looks the startup object up first by folder name as stored, then by full objects-folder
+        /// path. Without a StartupVariant node the variant becomes the object's component
         /// part name, so an object must have been found.
         /// </summary>
         public void GetStartUpObject(ref EsDataObject esobject, ref string StartupVar)
@@ -254,11 +254,11 @@ namespace DRARINIX.MelveTor
             XmlNode StartObjectNode = m_startupxmldocument.SelectSingleNode("Startup/StartupObject");
             if (!string.IsNullOrEmpty(StartObjectNode.InnerText))
             {
-                esobject = m_esObjects[StartObjectNode.InnerText];
+                m_esObjects.TryGetValue(StartObjectNode.InnerText, out esobject);
                 if (esobject == null)
                 {
                     string objectFolderPath = m_DocumentFolder + "\\Objects\\" + StartObjectNode.InnerText;
-                    esobject = m_esObjects[objectFolderPath];
+                    m_esObjects.TryGetValue(objectFolderPath, out esobject);
                 }
             }
             XmlNode StartUpVarNode = m_startupxmldocument.SelectSingleNode("Startup/StartupVariant");
