@@ -19,7 +19,7 @@ namespace DRARINIX.MelveTor
 		/// <summary>
 		/// Splits str at each seperator and converts every piece by typecode. Only Int32 and Double
 		/// are added, so any other type code gives an empty list. An empty string also gives an
-		/// empty list.
+		/// empty list, and empty pieces between consecutive separators are skipped.
 		/// </summary>
 		public static ArrayList ParseStringToValues(String str, char seperator, System.TypeCode typecode)
 		{
@@ -42,6 +42,7 @@ namespace DRARINIX.MelveTor
 					value = remainingString.Substring(0, nextSeperator);
 				}
 
+				if (value.Length > 0)
 				switch (typecode)
 				{
 					case (System.TypeCode.Int32):
@@ -105,7 +106,7 @@ namespace DRARINIX.MelveTor
 				return new double[3];
 			}
 
-			String[] values = str.Split(delimiterChar);
+			String[] values = str.Split(new char[] { delimiterChar }, StringSplitOptions.RemoveEmptyEntries);
 
 			int lenValues = values.GetLength(0);
 			double[] result = new double[lenValues];
