@@ -186,10 +186,10 @@ namespace WelvoZo
         /// </summary>
         public bool InstallProduct()
         {
-            m_progressBar.Show();
+            m_progressBar.Invoke(new MethodInvoker(m_progressBar.Show));
             // Starts the bar at this package's slice. Example: package 1 of 4 gives ceiling(100 *
             // 1 / 4) = 25.
-            m_progressBar.Value = ((int)Math.Ceiling((double)(100 * m_uiCurrentFile) / m_uiTotalFiles));
+            m_progressBar.Invoke(new MethodInvoker(() => m_progressBar.Value = ((int)Math.Ceiling((double)(100 * m_uiCurrentFile) / m_uiTotalFiles))));
 
             m_ErrorLogWriter.Write("\n\r\n\r---------------------------------------------------------------------------\n\r\n\r");
             m_ErrorLogWriter.Write("\n\rStart installation of "+ Path.GetFileName(m_InstallDetails.m_InstallationFilePath) + "\n\r\n\r");
@@ -350,6 +350,10 @@ namespace WelvoZo
             }
 
             // Reached for .zip and for any unknown extension.
+            if (null != m_ErrorLogWriter)
+            {
+                m_ErrorLogWriter.Close();
+            }
             return false;
         }
         #endregion
@@ -392,14 +396,14 @@ namespace WelvoZo
                     // FILESINUSE and RESOLVESOURCE mark failure without hiding it.
                     case INSTALLMESSAGE.ERROR:
                         {
-                            m_progressBar.Hide();
+                            m_progressBar.Invoke(new MethodInvoker(m_progressBar.Hide));
                             WriteErrorMessage(((INSTALLMESSAGE)iMessageType).ToString(), message);
                             m_bIsErrorOccured = true;
                             break;
                         }
                     case INSTALLMESSAGE.FATALEXIT:
                         {
-                            m_progressBar.Hide();
+                            m_progressBar.Invoke(new MethodInvoker(m_progressBar.Hide));
                             WriteErrorMessage(((INSTALLMESSAGE)iMessageType).ToString(), message);
                             m_bIsErrorOccured = true;
                             break;
@@ -417,7 +421,7 @@ namespace WelvoZo
                         }
                     case INSTALLMESSAGE.OUTOFDISKSPACE:
                         {
-                            m_progressBar.Hide();
+                            m_progressBar.Invoke(new MethodInvoker(m_progressBar.Hide));
                             WriteErrorMessage(((INSTALLMESSAGE)iMessageType).ToString(), message);
                             m_bIsErrorOccured = true;
                             break;
@@ -430,7 +434,7 @@ namespace WelvoZo
                         }
                     case INSTALLMESSAGE.TERMINATE:
                         {
-                            m_progressBar.Hide();
+                            m_progressBar.Invoke(new MethodInvoker(m_progressBar.Hide));
                             break;
                         }
                     // USER and WARNING are logged but do not count as failure.
@@ -516,7 +520,7 @@ namespace WelvoZo
                                     int nn = ((int)Math.Floor((double)(100 * (m_uiCurrentFile + (m_iProgress / m_iProgressTotal))) / m_uiTotalFiles));
                                     // Values of 100 or more are never written from here.
                                     if (nn < 100)
-                                        m_progressBar.Value = nn;
+                                        m_progressBar.Invoke(new MethodInvoker(() => m_progressBar.Value = nn));
                                 }
                             }
                             break;
