@@ -237,7 +237,10 @@ namespace WelvoZo
                                 }
                                 catch
                                 {
-
+                                    // A failure partway through writing an entry fails the whole
+                                    // extraction through the outer catch, and the incomplete copy is not swapped into place.
+                                    bDllInUsed = false;
+                                    throw;
                                 }
                                 finally
                                 {
