@@ -229,9 +229,9 @@ namespace WelvoZo
 					{
 						do
 						{
-							if(MessageBox.Show(this,m_appName +" application is still running! To continue with installation, please exit "+m_appName+" application and click \'OK\'. \n\r\n\rTo terminate the installation process click \'Cancel\'",m_appName,MessageBoxButtons.OKCancel,MessageBoxIcon.Hand)==DialogResult.Cancel)
+							if((DialogResult)Invoke(new Func<DialogResult>(() => MessageBox.Show(this,m_appName +" application is still running! To continue with installation, please exit "+m_appName+" application and click \'OK\'. \n\r\n\rTo terminate the installation process click \'Cancel\'",m_appName,MessageBoxButtons.OKCancel,MessageBoxIcon.Hand)))==DialogResult.Cancel)
 							{
-								Close();
+								Invoke(new MethodInvoker(Close));
 								return false;
 							}
 							pArray = null;
@@ -281,11 +281,13 @@ namespace WelvoZo
 					if(nCount>0)
 						System.Threading.Thread.Sleep(1000);
 
-					ProcessInstallProdcut(oFilesArrayList[nCount],nCount,nTotalInstallationFiles);
+					if(ProcessInstallProdcut(oFilesArrayList[nCount],nCount,nTotalInstallationFiles) == 2)
+						return 2;
 
 					if(nCount==oFilesArrayList.Count - 1 && ((SInstallDetails)oFilesArrayList[oFilesArrayList.Count - 1]).m_FixComponent && !IsMsiMovedToDRARINIXPath)
 					{
-						MoveLatestMsiToDRARINIXPathToInstall(oFilesArrayList);
+						if(MoveLatestMsiToDRARINIXPathToInstall(oFilesArrayList) == 2)
+							return 2;
 					}
 
 					if(((SInstallDetails)oFilesArrayList[nCount]).m_RestartRequired == 1 && nCount!=oFilesArrayList.Count - 1)
@@ -307,7 +309,7 @@ namespace WelvoZo
 						return 1;
 					}
 				}//for
-				drarinixProgressBar.Value = drarinixProgressBar.Maximum;
+				Invoke(new MethodInvoker(() => drarinixProgressBar.Value = drarinixProgressBar.Maximum));
 			}
 			if(m_bInstallCase)
 				System.Diagnostics.Process.Start(m_ExePath);
@@ -315,14 +317,14 @@ namespace WelvoZo
 			{			
 				if(System.IO.File.Exists(m_strInstallerFilePath))
 					System.IO.File.Delete(m_strInstallerFilePath);
-				Close();
+				Invoke(new MethodInvoker(Close));
 			}
 			return 0;
 		}
 
 		private void ShowWarningMesssage()
 		{
-			MessageBox.Show(this,m_appName +" will exit now due to fatal error in Update. To continue working with the product, restart "+m_appName+".\n\r\n\rIf the problem persists, please contact technical support.\n\r",m_appName);
+			Invoke(new MethodInvoker(() => MessageBox.Show(this,m_appName +" will exit now due to fatal error in Update. To continue working with the product, restart "+m_appName+".\n\r\n\rIf the problem persists, please contact technical support.\n\r",m_appName)));
 		}
 
 		private void mi_Transfer_m_setInstallationDetails(string strXMLFilePath,bool bInstallCase,string strAppName,string ExePath)
@@ -359,7 +361,7 @@ namespace WelvoZo
 					System.Diagnostics.Process p = System.Diagnostics.Process.Start(p1);
 					p.WaitForExit();
 					//Modify progress status
-					drarinixProgressBar.Value = (100*(CurrentFile+1))/nTotalInstallationFiles;
+					Invoke(new MethodInvoker(() => drarinixProgressBar.Value = (100*(CurrentFile+1))/nTotalInstallationFiles));
 					//Modify xml status on success
 					ModifyInstallationStatusOfProdut(fileDetails.m_InstallationFilePath);
 				}
@@ -374,7 +376,7 @@ namespace WelvoZo
 						sWriter.Close();
 					}
 					ShowWarningMesssage();
-					Close();
+					Invoke(new MethodInvoker(Close));
                     return 2;
 				}
 				if(System.IO.File.Exists(fileDetails.m_InstallationFilePath))
@@ -408,9 +410,10 @@ namespace WelvoZo
                         else
                             ret = objUnZip.UnZipFolder_New(fileDetails.m_InstallationFilePath, new int[] { 1 });
                         //Modify progress status
-                        drarinixProgressBar.Value = (100 * (CurrentFile + 1)) / nTotalInstallationFiles;
+                        Invoke(new MethodInvoker(() => drarinixProgressBar.Value = (100 * (CurrentFile + 1)) / nTotalInstallationFiles));
                         //Modify xml status on success
-                        ModifyInstallationStatusOfProdut(fileDetails.m_InstallationFilePath);
+                        if (ret)
+                            ModifyInstallationStatusOfProdut(fileDetails.m_InstallationFilePath);
                         if (ret)
                             logFileWriter.Write("\n\rInstallation Status  : Success\n\r\n\r");
                         else
@@ -428,10 +431,10 @@ namespace WelvoZo
                             logFileWriter.Write("\n\r\n\r---------------------------------------------------------------------------\n\r\n\r");
                             logFileWriter.Close();
                         }
-                        Close();
+                        Invoke(new MethodInvoker(Close));
                         return 2;
                     }
-                    if (File.Exists(fileDetails.m_InstallationFilePath))
+                    if (ret && File.Exists(fileDetails.m_InstallationFilePath))
                         File.Delete(fileDetails.m_InstallationFilePath);
                     return 0;
                 }
@@ -448,7 +451,7 @@ namespace WelvoZo
 					else
 					{
 						ShowWarningMesssage();
-						Close();				
+						Invoke(new MethodInvoker(Close));				
                         return 2;
 					}
 				}
@@ -463,14 +466,14 @@ namespace WelvoZo
 						sWriter.Close();
 					}
 					ShowWarningMesssage();
-					Close();					
+					Invoke(new MethodInvoker(Close));					
                     return 2;
 				}
 			}
             return 0;
 		}
 
-		private void MoveLatestMsiToDRARINIXPathToInstall(ArrayList MsiFilepathArrayList)
+		private int MoveLatestMsiToDRARINIXPathToInstall(ArrayList MsiFilepathArrayList)
 		{
 			ArrayList MsiArray = new ArrayList();
 			for(int i=0;i<MsiFilepathArrayList.Count;i++)
@@ -499,8 +502,10 @@ namespace WelvoZo
 				if(nCount>0)
 					System.Threading.Thread.Sleep(1000);
 
-				ProcessInstallProdcut(MsiArray[nCount],nCount,nTotalInstallationFiles);				
+				if(ProcessInstallProdcut(MsiArray[nCount],nCount,nTotalInstallationFiles) == 2)
+					return 2;
 			}
+			return 0;
 		}
 
 		private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -515,7 +520,7 @@ namespace WelvoZo
 
 		private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
 		{			
-			if((int)e.Result == 1)
+			if(e.Error == null && (int)e.Result == 1)
 			{
 				Application.Restart();
 			}
