@@ -232,13 +232,13 @@ namespace DRARINIX.CybeLor
                     int nodeListKey = tessellationList[stripIndex];
 
                     List<int> iNodesList = TessNodesMap[nodeListKey];
-                    List<int> iNormalsList = TessNormalsMap[nodeListKey];
+                    TessNormalsMap.TryGetValue(nodeListKey, out List<int> iNormalsList);
                     List<int> iElementsList = new List<int>(iNodesList.Count);
 
                     for (int nodeIndex = 0; nodeIndex < iNodesList.Count; nodeIndex++)
                     {
                         int nodeIndx = iNodesList[nodeIndex];
-                        int normalIndx = iNormalsList[nodeIndex];
+                        int normalIndx = (iNormalsList != null && iNormalsList.Count > 0) ? iNormalsList[nodeIndex] : 0;
 
                         CoreProfileUtility.VertexData vertexData = new CoreProfileUtility.VertexData();
 
@@ -249,7 +249,7 @@ namespace DRARINIX.CybeLor
                         fsVertex[nodeIndx * 3 + 2]);
                         
                         // If no normal indices are given, a zero normal is used. Note that
-                        // normalIndx is already read above, before this check.
+                        // normalIndx is read above only when normal indices are present.
                         if (iNormalsList != null && iNormalsList.Count > 0)
                         {
                             vertexData.Normal = new Vector3(fsVNormal[normalIndx * 3],
