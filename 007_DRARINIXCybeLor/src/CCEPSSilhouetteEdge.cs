@@ -52,9 +52,8 @@ namespace DRARINIX.CybeLor
 
             if (tranformationCum == null)
             {
-                // With no cumulative transformation, a 4x4 identity is built. It is used only for
-                // a fallback here, since the pair below reads the transformation from the node
-                // again.
+                // With no cumulative transformation, a 4x4 identity is built. The pair below uses
+                // it in place of the missing transformation.
                 tranformationCum = new double[4, 4];
 
                 for (int i = 0; i < 4; i++)
@@ -97,7 +96,7 @@ namespace DRARINIX.CybeLor
                 }
 
                 List<Pair> obodyList = new List<Pair>(1);
-                Pair tempPair = new Pair(NodeId, entityNode.GetTransformation_Cum());
+                Pair tempPair = new Pair(NodeId, tranformationCum);
                 obodyList.Add(tempPair);
 
                 List<VboDetails> bodyVboDetails = new List<VboDetails>();
