@@ -937,6 +937,7 @@ namespace DRARINIX.CybeLor
             double dDensity = 0.0;
             bool bTransparency = oEntityObject.GetFaceAlpha(FaceID, ref dDensity);
             bool resolvedTrans = HasOverriddenTransparency();
+            int sceneDepthFunc = gl.GetIntegerv(gl._GL_DEPTH_FUNC);
             // Enable depth test for transparent faces
             if ((bTransparency && dDensity > 0) || resolvedTrans)
             {
@@ -951,6 +952,10 @@ namespace DRARINIX.CybeLor
 
             // Call the list to draw the Face.
             gl.CallList(GLFaceID);
+
+            // Restore the scene depth function
+            if ((bTransparency && dDensity > 0) || resolvedTrans)
+                gl.DepthFunc(sceneDepthFunc);
 
             // Reset transformation matrix
             GlUtility.SetGLCurrentMatrix();
