@@ -132,6 +132,10 @@ namespace DRARINIX.CybeLor
         {
             if (m_FaceAlpha == null)
             {
+                CollectTransparentFaces();
+            }
+            if (m_FaceAlpha == null)
+            {
                 m_FaceAlpha = new SortedDictionary<int, double>();
             }
             if (m_FaceAlpha.ContainsKey(l_iPsId))
@@ -330,8 +334,8 @@ namespace DRARINIX.CybeLor
             }
             set
             {
-                // The value is written only when the attribute already exists; the enum name has
-                // no prefix, for example "SD_Solids".
+                // The value is written only when the attribute already exists; the enum name is
+                // written as it is, for example "Solids".
                 if (m_esDataNode != null && m_esDataNode.Attributes["esDataSubType"] != null)
                 {
                     m_esDataNode.Attributes["esDataSubType"].Value = value.ToString();
