@@ -119,6 +119,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     #region Private members
 
     int m_bIsImmediateModelSetUp = -1;
+    private List<VboDetails> m_ClipPlaneVboCollection;
     private Dictionary<int, List<int>> m_IsolateNodes = new Dictionary<int, List<int>>();
 
     #region GLControl methods
@@ -213,6 +214,8 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
         //draw Edge
         CoreProfileUtility.DrawElements(vaoCollection);
+        CoreProfileUtility.DeleteBuffer(vboCollection);
+        CoreProfileUtility.DeleteVertexArray(new List<VaoDetails> { vaoCollection });
 
         //disable blending 
         CoreProfileUtility.BlendSettingsOff();
@@ -369,6 +372,8 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
      
         GL.LineWidth(1);
         LineshaderSettingsOff();
+        CoreProfileUtility.DeleteBuffer(vboCollection);
+        CoreProfileUtility.DeleteVertexArray(new List<VaoDetails> { vaoCollection });
        
     }
     #endregion
@@ -440,6 +445,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         VaoCollection = new List<VaoDetails>();
         CoreProfileUtility.CreateVAOs(vboCollection, ref VaoCollection);
 
+        m_ClipPlaneVboCollection = vboCollection;
         return VaoCollection;
     }
 
@@ -635,6 +641,8 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         m_FaceShader.UpdateMatrixBuffer(currentModelViewTranslation * ModelViewMatrix * ProjectionMatrix);
         
         CoreProfileUtility.DrawElements(VaoCollection[0]);
+        CoreProfileUtility.DeleteBuffer(vboCollection);
+        CoreProfileUtility.DeleteVertexArray(VaoCollection);
     }
 
     /// <summary>
@@ -743,6 +751,8 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         // The plane fill is drawn first, then arrows, border and the two midlines, so the lines
         // blend over the fill.
         DrawClipPlaneVao(VaoCollection);
+        CoreProfileUtility.DeleteBuffer(m_ClipPlaneVboCollection);
+        CoreProfileUtility.DeleteVertexArray(VaoCollection);
         DrawClipPlaneArrowsImmediateMode();
 
         ClipPlane lastAppliedClip = (ClipPlane)m_ClipInfoFromTool[0];
@@ -1019,7 +1029,8 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
     /// </summary>
     public void SwapBuffers()
     {
-        ValidateState();
+        if (!ValidateState())
+            return;
         Context.SwapBuffers();
     }
 
@@ -2727,8 +2738,8 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
             // Hits on the orientation cube get no surface position, so their intersection point
             // stays at the mouse position with z 0.
-            if (mGlobalCSysCube != null
-                && pickEntityData.ParentID != (long)(mGlobalCSysCube.m_NodeID))
+            if (mGlobalCSysCube == null
+                || pickEntityData.ParentID != (long)(mGlobalCSysCube.m_NodeID))
                 PickPositionOnEntity(currentPickRay, pickEntityData.DataTagID, targetPickNode, (float)(pickEntityData.EntityDepth), ref projectedPoint);
 
             EsPoint esPnt = new EsPoint(projectedPoint);
@@ -4027,6 +4038,8 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
                 return;
 
             case NODETYPE.SINGLEVERT:
+                if (l_iDataID == -1)
+                    break;
                 CoreProfileUtility.ApplyVertexBeginProperty();
 
                 DRARINIX_CLDPointData pointData = ((iTreeNodeObj.OriginalDataObject as INodeDataObject).GetEntityData(l_iDataID)) as DRARINIX_CLDPointData;
