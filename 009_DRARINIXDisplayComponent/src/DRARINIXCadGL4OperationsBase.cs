@@ -353,7 +353,7 @@ namespace DRARINIX.DisplayComponent
 
                     break;
                 case ShadeMode.ShadedWithEdges: //shaded with wireframe
-                    if (DisplayControl.TRANSPERENCY == 1.0f)
+                    if (DisplayControl.TRANSPERENCY != 1.0f)
                     {
                         //edges need to be rendered first, because with transparency
                         // when edges are drawn last, some fragments are not properly discarded
@@ -589,9 +589,9 @@ namespace DRARINIX.DisplayComponent
             if (!bContainsEdges)
                 GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Line);
 
-            // Only fragments farther than the stored face depth pass. With the faces already in
-            // the depth buffer, this draws only the geometry hidden behind them. The caller may
-            // set the depth function back afterwards.
+            // Depth is cleared to 0 and a larger depth means nearer, so Greater passes only fragments
+            // nearer than the stored face depth. With the faces already in the depth buffer, this
+            // draws only the geometry not hidden behind them. Greater is the control's usual test.
             GL.DepthFunc(DepthFunction.Greater);
             GL.LineWidth(1.4f);
 
