@@ -617,7 +617,7 @@ namespace DRARINIX.DisplayComponent
             }
 
             Type thsiType = this.GetType();
-            if (OpenGlList.Count > 0)
+            if (OpenGlList != null && OpenGlList.Count > 0)
             {
                 // Which cleanup runs depends on the runtime type's direct base class name. A
                 // subclass of SharedDisplayControl only empties the list and deletes no GL lists.
@@ -651,8 +651,11 @@ namespace DRARINIX.DisplayComponent
             }
 
             this.Resize -= new System.EventHandler(this.OpenGlDisplayControl_Resize);
-            m_DisplayNodes.Clear();
-            m_DisplayNodes = null;
+            if (m_DisplayNodes != null)
+            {
+                m_DisplayNodes.Clear();
+                m_DisplayNodes = null;
+            }
             // Stop the timer and unhook Tick so rotateTimer_Tick cannot run against a disposed
             // control.
             if (rotateTimer != null)
