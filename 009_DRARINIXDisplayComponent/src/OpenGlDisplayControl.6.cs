@@ -566,7 +566,7 @@ namespace DRARINIX.DisplayComponent
                 tessNode.GetTesselatedVertices(ref vertices);
 
                 //*******Added for transforming the body ******** 
-                double[,] matCumTransform = new double[4, 4];
+                double[,] matCumTransform = null;
 
                 // Points are moved by the parent file node's cumulative transform so the bounds
                 // follow where each body is placed. A null transform keeps the raw vertices.
