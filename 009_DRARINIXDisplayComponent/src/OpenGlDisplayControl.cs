@@ -1044,11 +1044,11 @@ namespace DRARINIX.DisplayComponent
         /// </summary>
         public void SetupLightPositionsForDrawing()
         {
-            // Positions are re-sent as new, unfilled four-value arrays, so they take the
-            // model-view matrix current when this is called.
-            float[] light0_position = new float[4];
-            float[] light1_position = new float[4];
-            float[] light2_position = new float[4];
+            // Positions are re-sent with the same directions as SetUpMultipleLights, so they take
+            // the model-view matrix current when this is called.
+            float[] light0_position = new float[] { 0.0126663f, 0.9248656f, 0.3800831f, 0.0f };
+            float[] light1_position = new float[] { -0.851658f, 0.4830265f, 0.2033816f, 0.0f };
+            float[] light2_position = new float[] { 0.4822505f, 0.6853103f, -0.545696f, 0.0f };
             gl.Lightfv(gl.LIGHT0, gl.POSITION, light0_position);
             gl.Lightfv(gl.LIGHT1, gl.POSITION, light1_position);
             gl.Lightfv(gl.LIGHT2, gl.POSITION, light2_position);
