@@ -612,17 +612,20 @@ namespace DRARINIX.DisplayComponent
                 }
                 if (eventpicked != null)
                 {
-                    // The lookup uses the pair after validation; if a validator replaces the pair
-                    // with one not stored from the hover pass, the lookup returns null and the
-                    // next line fails.
-                    EsPoint pntOnEntity = (EsPoint)m_PickdIdInterSectSelOther[selectedIDPairs[0]];
-                    var modelPnt = new EsPoint(pntOnEntity.coord);
-                    Pair pntPair = (Pair)selectedIDPairs[0];
-                    var mdlID = (int)pntPair.First;
-                    var item = pntPair.Second as IEntityItem;
-                    if (item != null)
+                    // The lookup uses the pair after validation; if a validator removes the pair,
+                    // or replaces it with one not stored from the hover pass, the point is left at
+                    // its default.
+                    EsPoint pntOnEntity = selectedIDPairs.Count > 0 ? (EsPoint)m_PickdIdInterSectSelOther[selectedIDPairs[0]] : null;
+                    var modelPnt = pntOnEntity != null ? new EsPoint(pntOnEntity.coord) : new EsPoint();
+                    if (pntOnEntity != null)
                     {
-                        bool okay = item.PickPositionOnEntity(pntOnEntity, mdlID, ref modelPnt);
+                        Pair pntPair = (Pair)selectedIDPairs[0];
+                        var mdlID = (int)pntPair.First;
+                        var item = pntPair.Second as IEntityItem;
+                        if (item != null)
+                        {
+                            bool okay = item.PickPositionOnEntity(pntOnEntity, mdlID, ref modelPnt);
+                        }
                     }
                     var point = new Point(e.X, e.Y);
                     var point2D = GetMousePicked2DPoint(point);
