@@ -2093,10 +2093,11 @@ namespace DRARINIX.DisplayUtility
         {
             // Each character code is used as an offset from m_2DListBase, so the text must be
             // single-byte and the 2D lists must exist.
+            gl.PushAttrib(gl._GL_LIST_BIT);
             gl.ListBase(m_2DListBase);
             gl.RasterPos3d(StringLoc[0], StringLoc[1], StringLoc[2]);
-            gl.PushAttrib(gl._GL_LIST_BIT);
             gl.CallLists(Text.Length, gl._GL_UNSIGNED_BYTE, Text);
+            gl.PopAttrib();
         }
 
         /// <summary>
@@ -2999,7 +3000,7 @@ namespace DRARINIX.DisplayUtility
                 float TextSX = (float)(GL3DTextHeight * 2), TextSY = (float)(GL3DTextHeight * 2), TextSZ = (float)(GL3DTextHeight * 2);
                 SetTextScale(TextSX, TextSY, TextSZ);
                 stringLength = Display3DString(Location, Text);
-                SetTextScale((float)GL3DTextHeight * 2000, (float)GL3DTextHeight * 2000, (float)GL3DTextHeight * 2000);
+                SetTextScale(1.0f / TextSX, 1.0f / TextSY, 1.0f / TextSZ);
 
                 if (bSetTransMatrx && TextDirection != null)
                     SetGLCurrentMatrix();
