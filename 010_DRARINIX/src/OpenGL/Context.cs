@@ -97,7 +97,10 @@ namespace DRARINIX.OpenGL
       // runs pass a null writer and nothing is logged.
       if (!File.Exists(filnaam))
       {
-         stwr = new StreamWriter(filnaam);
+        try { stwr = new StreamWriter(filnaam); } catch (UnauthorizedAccessException) { }
+      }
+      if (stwr != null)
+      {
         stwr.WriteLine($@"  ");
         stwr.WriteLine($@"+------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+--------+");
         stwr.WriteLine($@"|  GL  |  Color | GenSo  | GenAc  | Depth  | drwWind| dblBuff| Stenc  | Alpha  | RedBts | RedShft|  GnBts | GnShft |BlueBts |BlueShft| AlpShft| AcmBts |AcmRBts |AcmGBts | AcmBBts|AcmABts |AuxBuff | Layer  | Resrvd |dwLyMsk |dwVisMsk|dwDmgMsk|");
