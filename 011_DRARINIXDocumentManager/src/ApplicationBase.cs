@@ -288,7 +288,7 @@ namespace DRARINIX.DocumentManager {
 						{
 							string strFFileFolderpath = "";
 							strFFileFolderpath = System.IO.Path.Combine(strDocFilePath, strFTemp[i]);
-							if (strFFileFolderpath.Length >= 0)
+							if (strFTemp[i].Trim().Length > 0)
 							{
 								aFileDirectory.Add(strFFileFolderpath);
 							}
@@ -2051,6 +2051,8 @@ namespace DRARINIX.DocumentManager {
 			DRARINIX.EnSuiteUIUtility.FILEINFO pFileInfo = new DRARINIX.EnSuiteUIUtility.FILEINFO();
 			DRARINIX.EnSuiteUIUtility.FileDialogs.GetDoctypeFiletypeAndExtensions(fileName, pFileInfo);
 			bool bRetStatus = GetFormatProcessor(pFileInfo.fType,true,ref sassemblyName, ref fName);
+			if (!bRetStatus)
+				return null;
 
             System.Reflection.Assembly assem = System.Reflection.Assembly.LoadFrom(fName);
             string typeString = sassemblyName;
