@@ -24,10 +24,10 @@ namespace DRARINIX.DocumentManager
 				}
 
 				int nProxyPort = 80;
-				// Port defaults to 80 when the setting is empty. Convert.ToInt16 throws on a
-				// non-numeric value or one above 32767.
+				// Port defaults to 80 when the setting is empty. Convert.ToInt32 throws on a
+				// non-numeric value.
 				if (EnSuiteUIUtility.DRARINIXSettings.ProxySettings.Proxyport.Length > 0)
-					nProxyPort = Convert.ToInt16(EnSuiteUIUtility.DRARINIXSettings.ProxySettings.Proxyport);
+					nProxyPort = Convert.ToInt32(EnSuiteUIUtility.DRARINIXSettings.ProxySettings.Proxyport);
 
 				WebProxy proxy = new WebProxy(EnSuiteUIUtility.DRARINIXSettings.ProxySettings.ProxyAddress, nProxyPort);
 				// With Windows authentication on, the logged-on user's credentials go to the
