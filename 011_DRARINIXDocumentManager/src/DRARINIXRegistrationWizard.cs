@@ -145,7 +145,8 @@ namespace DRARINIX.DocumentManager
                     }
                     // The internet and proxy settings are saved whether or not the connection test
                     // passed.
-                    m_CommonPref.SaveInternetSettings();
+                    if (m_CommonPref != null)
+                        m_CommonPref.SaveInternetSettings();
                     
                     DRARINIXSettings.ProxySettings.SaveSettings();
                     break;
@@ -166,7 +167,7 @@ namespace DRARINIX.DocumentManager
                         }
                         else
                         {
-                            string generalPattern = @"^.+@.+\..{2,3}$";
+                            string generalPattern = @"^.+@.+\..{2,}$";
                             s = drarinixEMailEditBox.Text.Trim();
                             if (!System.Text.RegularExpressions.Regex.Match(s, generalPattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase).Success)
                             {
