@@ -1772,8 +1772,12 @@ namespace DRARINIX.DocumentManager
             DeleteFile(sMasterDownloadPath);
 
             //Download the master.xml
-            DownloaderHTTP UpdateDownloadObj = new DownloaderHTTP(sMasterDownloadPath, m_strMasterURLPath);
-            UpdateDownloadObj.StartDownload();
+            DownloaderHTTP UpdateDownloadObj = new DownloaderHTTP(sMasterDownloadPath, m_pMainApp.GetApplicationMasterXmlUrlPath());
+            UPDATE_MESSAGE_NEW iDownloadRetVal = UpdateDownloadObj.StartDownload();
+            if (iDownloadRetVal != UPDATE_MESSAGE_NEW.UPDATE_DOWNLOAD_OVER)
+            {
+                return;
+            }
 
             XmlDocument LatestMasterDoc = new XmlDocument();
             LatestMasterDoc.Load(sMasterDownloadPath);
