@@ -78,8 +78,12 @@ namespace DRARINIX.DocumentManager
                 // Only a WelvoZo process whose executable sits in this application's
                 // startup folder counts. Installer processes belonging to other installations are
                 // ignored.
-                if (System.IO.Path.GetDirectoryName(p.MainModule.FileName) == System.Windows.Forms.Application.StartupPath)
-                    bCheckProcessInCadCam = true;
+                try
+                {
+                    if (System.IO.Path.GetDirectoryName(p.MainModule.FileName) == System.Windows.Forms.Application.StartupPath)
+                        bCheckProcessInCadCam = true;
+                }
+                catch (System.Exception) { }
             }
             if (oProcess.Length == 0 && Directory.Exists("/proc"))
                 bCheckProcessInCadCam = IsInstallerRunningUnderMono(Path.Combine(System.Windows.Forms.Application.StartupPath, "WelvoZo.exe"));
@@ -886,10 +890,11 @@ namespace DRARINIX.DocumentManager
                 m_pMainApp.CreateApplicationLocalXml();
 
                 DRARINIXUpdateWizard updateForm = null;
+                bool bInstallerCompatible = CheckWindowsInstallerVersionCompatible();
 
                 // An incompatible Windows Installer version sends every update message type to the
                 // prerequisite tab.
-                if (!CheckWindowsInstallerVersionCompatible())
+                if (!bInstallerCompatible)
                 {
                     updateForm = new DRARINIXUpdateWizard(m_pMainApp, UPDATE_TABINDEX.UPDATE_PREREQUISITE, UPDATE_TYPE.AUTO_UPDATE, (int)CCELAUNCH.DOCUMENTMANAGER, strInstallerXML, strUninstallerXML);
                 }
@@ -924,7 +929,7 @@ namespace DRARINIX.DocumentManager
                     }
                 }
 
-                if (umsg != UPDATE_MESSAGE.UPDATE_AVAILABLE_NEW)
+                if (umsg != UPDATE_MESSAGE.UPDATE_AVAILABLE_NEW || !bInstallerCompatible)
                      updateForm.ShowDialog(this);
             }
             // The worker unhooks both handlers and disposes itself, so each startup check runs
