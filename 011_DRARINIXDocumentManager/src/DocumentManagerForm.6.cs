@@ -118,8 +118,10 @@ namespace DRARINIX.DocumentManager
 				return m_toolbarsManager.Tools[actionItem];
 
 			// CreateTool gives null for a button type other than NORMAL or STATE; in that case
-			// null is passed to Add.
+			// null is returned and nothing is added.
 			ToolBase tool = CreateTool(toolBar,featID);
+			if( tool == null )
+				return null;
 
 			m_toolbarsManager.Tools.Add(tool);
 			return tool;
@@ -399,9 +401,12 @@ namespace DRARINIX.DocumentManager
 				// Get the tools for the group
 				foreach (string toolID in appToolList)
 				{
-					// Assumes every listed id has a feature name; a null tool from
-					// GetToolFromToolCollection throws here.
-					string appToolName = GetToolFromToolCollection(strAppGroupName, Convert.ToInt32(toolID)).Key.ToString();
+					// An id that gives no tool (no feature name, or a button type other than
+					// NORMAL or STATE) is skipped.
+					ToolBase appTool = GetToolFromToolCollection(strAppGroupName, Convert.ToInt32(toolID));
+					if( appTool == null )
+						continue;
+					string appToolName = appTool.Key.ToString();
 					ToolbarUtility.SetToolVisibleState(m_toolbarsManager, appToolName, true);
 					ToolbarUtility.SetToolCheckState(m_toolbarsManager, appToolName, false);
 					ToolbarUtility.SetToolEnableState(m_toolbarsManager, appToolName, true);
