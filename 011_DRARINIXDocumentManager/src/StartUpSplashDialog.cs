@@ -227,9 +227,14 @@ namespace DRARINIX.DocumentManager
                 }
             }
 
-            if (waited)
+            if (m_thread != null)
             {
-                m_thread.Abort(StartUpSplashDialog.m_splashDlg);
+                // Waits until ShowDialog has created the window handle, so the close below is
+                // marshalled onto the splash thread.
+                while (!StartUpSplashDialog.m_splashDlg.IsHandleCreated)
+                {
+                    Thread.Sleep(10);
+                }
             }
             
             try
