@@ -585,7 +585,7 @@ namespace DRARINIX.DocumentManager
             
                 int proxyport = 80;
                 if (DRARINIXSettings.ProxySettings.Proxyport.Length > 0)
-                    proxyport = Convert.ToInt16(DRARINIXSettings.ProxySettings.Proxyport);
+                    proxyport = Convert.ToInt32(DRARINIXSettings.ProxySettings.Proxyport);
 
                 WebProxy objWebProxy = new WebProxy(DRARINIXSettings.ProxySettings.ProxyAddress, proxyport);
                 if (DRARINIXSettings.ProxySettings.UseWindowsAuth)
@@ -781,12 +781,16 @@ namespace DRARINIX.DocumentManager
                         }
                     }
 
-                    if (nonMasterComp != "")
+                }
+
+                if (nonMasterComp != "")
+                {
+                    if (ServerConnectionEventUpdateManager != null)
                     {
                         ServerConnectionEventUpdateManager(nonMasterComp + " is/are not available for download in server. Please contact technical support at " + this.m_SupportMailID + " for any clarifications.");
-                        componentArray.Clear();
-                        m_ComplCustCompInfoList.Clear();
                     }
+                    componentArray.Clear();
+                    m_ComplCustCompInfoList.Clear();
                 }
             }
         }
@@ -1201,7 +1205,7 @@ namespace DRARINIX.DocumentManager
                 {
                     XmlNode child = MajorComponentNodeList[j].SelectSingleNode("MGR_MajorUpdateNotifyUrl");
                     if (child == null)
-                        return false;
+                        continue;
                     if (!String.IsNullOrEmpty(child.InnerText))
                     {
                         return true;
