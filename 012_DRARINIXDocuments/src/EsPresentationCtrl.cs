@@ -397,8 +397,8 @@ namespace DRARINIX.Documents
             DrawingGroup dGrp = new DrawingGroup();
             ImageDrawing imageDrawing = new ImageDrawing();
             imageDrawing.Rect = new System.Windows.Rect((double)x, (double)y, (double)width, (double)height);
-            if (File.Exists(tempImagePath))
-                imageDrawing.ImageSource = (ImageSource)new BitmapImage(new Uri(tempImagePath, UriKind.Relative));
+            if (pictureBox.Image != null && File.Exists(tempImagePath))
+                imageDrawing.ImageSource = (ImageSource)new BitmapImage(new Uri(tempImagePath, UriKind.Absolute));
             dGrp.Children.Add(imageDrawing);
             System.Windows.Media.DrawingImage drawingImage = new System.Windows.Media.DrawingImage((System.Windows.Media.Drawing)dGrp);
             // Freezing makes the DrawingImage unmodifiable, so the saved FixedPage holds a fixed
@@ -894,6 +894,8 @@ namespace DRARINIX.Documents
             // The counter is incremented before naming. With template 1, the first box is
             // "t1TextBox1".
             string controlName = GetControlName(UTILTIY.TEXTBOX, ++udTBCount);
+            while (((Control.ControlCollection)tabPageCtrl.Controls).ContainsKey(controlName))
+                controlName = GetControlName(UTILTIY.TEXTBOX, ++udTBCount);
             DRARINIXRichTextBox textBoxCtrl = GetTextBoxCtrl(controlName);
             ((Control)textBoxCtrl).Location = new System.Drawing.Point(dwi.TopLeft.X + 4, dwi.TopLeft.Y + 4);
             ((Control)textBoxCtrl).Size = new Size(dwi.WindowSize.Width - 8, dwi.WindowSize.Height - 8);
@@ -918,6 +920,8 @@ namespace DRARINIX.Documents
           string imagePath)
         {
             string controlName = GetControlName(UTILTIY.PICTUREBOX, ++udPBCount);
+            while (((Control.ControlCollection)tabPageCtrl.Controls).ContainsKey(controlName))
+                controlName = GetControlName(UTILTIY.PICTUREBOX, ++udPBCount);
             EsPictureBox pictureBoxCtrl = GetPictureBoxCtrl(controlName);
             ((Control)pictureBoxCtrl).Location = new System.Drawing.Point(dwi.TopLeft.X + 4, dwi.TopLeft.Y + 4);
             ((Control)pictureBoxCtrl).Size = new Size(dwi.WindowSize.Width - 8, dwi.WindowSize.Height - 8);
@@ -936,14 +940,14 @@ namespace DRARINIX.Documents
         {
             if (focusedRTBox != null)
             {
-                clipboardCtrl = focusedRTBox;
+                clipboardCtrl = CopyDesignerCtrl(focusedRTBox);
                 DeleteDesignerCtrl(focusedRTBox);
             }
             else
             {
                 if (focusedPictureBox == null)
                     return;
-                clipboardCtrl = focusedPictureBox;
+                clipboardCtrl = CopyDesignerCtrl(focusedPictureBox);
                 DeleteDesignerCtrl(focusedPictureBox);
             }
         }
@@ -952,24 +956,50 @@ namespace DRARINIX.Documents
         {
             if (focusedRTBox != null)
             {
-                clipboardCtrl = focusedRTBox;
+                clipboardCtrl = CopyDesignerCtrl(focusedRTBox);
             }
             else
             {
                 if (focusedPictureBox == null)
                     return;
-                clipboardCtrl = focusedPictureBox;
+                clipboardCtrl = CopyDesignerCtrl(focusedPictureBox);
             }
+        }
+
+        private Control CopyDesignerCtrl(Control source)
+        {
+            if (source is DRARINIXRichTextBox sourceTextBox)
+            {
+                DRARINIXRichTextBox textBoxCopy = GetTextBoxCtrl(source.Name);
+                ((Control)textBoxCopy).Size = source.Size;
+                ((Control)textBoxCopy).Font = source.Font;
+                ((Control)textBoxCopy).ForeColor = source.ForeColor;
+                ((Control)textBoxCopy).Text = source.Text;
+                textBoxCopy.SelectionAlignment = sourceTextBox.SelectionAlignment;
+                textBoxCopy.NullText = sourceTextBox.NullText;
+                textBoxCopy.ShowNullText = sourceTextBox.ShowNullText;
+                ((RichTextBox)textBoxCopy).ZoomFactor = ((RichTextBox)sourceTextBox).ZoomFactor;
+                ((Control)textBoxCopy).SizeChanged += new EventHandler(control_SizeChanged);
+                ((Control)textBoxCopy).TextChanged += new EventHandler(textBox_TextChanged);
+                ((Control)textBoxCopy).LocationChanged += new EventHandler(control_LocationChanged);
+                return textBoxCopy;
+            }
+            EsPictureBox sourcePictureBox = (EsPictureBox)source;
+            EsPictureBox pictureBoxCopy = GetPictureBoxCtrl(source.Name);
+            ((Control)pictureBoxCopy).Size = source.Size;
+            ((PictureBox)pictureBoxCopy).SizeMode = sourcePictureBox.SizeMode;
+            if (sourcePictureBox.Image != null)
+                pictureBoxCopy.Image = (System.Drawing.Image)sourcePictureBox.Image.Clone();
+            ((Control)pictureBoxCopy).SizeChanged += new EventHandler(control_SizeChanged);
+            ((Control)pictureBoxCopy).LocationChanged += new EventHandler(control_LocationChanged);
+            return pictureBoxCopy;
         }
 
         private void PasteClick(UltraTabPageControl tabPageCtrl)
         {
             if (clipboardCtrl == null)
                 return;
-            Control control1 = (Control)((ArrayList)new ArrayList()
-            {
-              (object) clipboardCtrl
-            }.Clone())[0];
+            Control control1 = CopyDesignerCtrl(clipboardCtrl);
             // The pasted control is placed 3 px right of and below the mouse position on the page.
             System.Drawing.Point point = ((Control)tabPageCtrl).PointToClient(new System.Drawing.Point(System.Windows.Forms.Control.MousePosition.X, System.Windows.Forms.Control.MousePosition.Y));
             DragWindowInfo dragWindowSize = DocumentUtilities.GetDragWindowSize(new System.Drawing.Point(point.X, point.Y), point);
@@ -977,7 +1007,9 @@ namespace DRARINIX.Documents
             // Each paste appends "1" to the name, e.g. "t1TextBox2" becomes "t1TextBox21". The
             // name still has no "_", as saving needs.
             control1.Name = control1.Name + "1";
+            clipboardCtrl.Name = control1.Name;
             ((Control.ControlCollection)tabPageCtrl.Controls).Add(control1);
+            new EsResizeCtrl(control1, true, true);
             control1.BringToFront();
             control1.Focus();
             ((Control)this).Refresh();
@@ -1532,11 +1564,11 @@ namespace DRARINIX.Documents
 
         private Font GetFontfromTrueTypeFont(TextBlock textBlock)
         {
-            string name = this.Font.FontFamily.Name;
+            string name = textBlock.FontFamily.Source;
             string source = textBlock.FontFamily.Source;
             float fontSize = (float)textBlock.FontSize;
-            // The family Source is tried as a font file path. If it cannot be loaded, the family
-            // of this control's own Font is used instead, and the exception is swallowed.
+            // The family Source is tried as a font file path. If it cannot be loaded, the Source
+            // is used as the family name instead, and the exception is swallowed.
             System.Drawing.Text.PrivateFontCollection fontCollection = new System.Drawing.Text.PrivateFontCollection();
             try
             {
