@@ -1530,7 +1530,7 @@ namespace DRARINIX.Documents
 
 								System.Drawing.Image.FromFile(imagePath).Save(destImagePath, System.Drawing.Imaging.ImageFormat.Png);
 								string fileName = Path.GetFileName(destImagePath);
-								ImageMap.Add(imagePath, fileName);
+								ImageMap[imagePath] = fileName;
 
 								imageCount = imageCount + 1;
 							}
@@ -1552,7 +1552,7 @@ namespace DRARINIX.Documents
 
 				foreach (var path in imageFontList)
 				{
-					ss = ReplaceAttribute(ss, path.Key, path.Value);
+					ss = ReplaceAttribute(ss, "\"" + path.Key + "\"", "\"" + path.Value + "\"");
 				}
 
 				foreach (var path in imageMapList)
