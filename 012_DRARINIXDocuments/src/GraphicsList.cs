@@ -163,7 +163,6 @@ namespace DRARINIX.Documents
                 {
                     graphicsList.RemoveAt(i);
                     objDeleted = true;
-                    break;
                 }
             }
 
