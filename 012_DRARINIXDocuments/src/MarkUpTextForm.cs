@@ -859,8 +859,8 @@ namespace DRARINIX.Documents
         }
 
         /// <summary>
-        /// Changing the font name keeps the whole style only while Italic is checked. Otherwise the
-        /// style is reset to Regular, or to Italic for Monotype Corsiva. Any exception is
+        /// Changing the font name keeps the whole style while Italic is checked. Otherwise the
+        /// italic flag is cleared, or set for Monotype Corsiva, and the other flags stay. Any exception is
         /// swallowed, and the preview is repainted either way.
         /// </summary>
         private void FontToolbarsManager_ToolValueChanged(object sender, Infragistics.Win.UltraWinToolbars.ToolEventArgs e)
@@ -879,10 +879,10 @@ namespace DRARINIX.Documents
                             }
                             else
                             {
-                                FontStyle fontStyle = FontStyle.Regular;
+                                FontStyle fontStyle = TextEditor.Font.Style & ~FontStyle.Italic;
                                 if (fLT.Text.ToLower().Equals("monotype corsiva"))
                                 {
-                                    fontStyle = FontStyle.Italic;
+                                    fontStyle |= FontStyle.Italic;
                                 }
                                 TextEditor.Font = new Font(fLT.Text, TextEditor.Font.Size, fontStyle);
                             }
@@ -963,8 +963,8 @@ namespace DRARINIX.Documents
         /// <summary>
         /// Editing an existing markup: a non-empty Text means the toolbar must be restored from the
         /// markup's values. Both toolbar handlers are detached while the tools are set, so those
-        /// assignments do not feed back into the markup. Otherwise a font-name change would reset
-        /// the style to Regular.
+        /// assignments do not feed back into the markup. Otherwise a font-name change would clear
+        /// the italic flag.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
