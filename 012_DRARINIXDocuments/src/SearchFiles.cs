@@ -660,6 +660,7 @@ namespace DRARINIX.Documents
                     // The thumbnail is requested at 200 by 200 pixels, and the abort callback
                     // always returns false.
                     System.Drawing.Image myThumbnail = image.GetThumbnailImage(200, 200, myCallback, IntPtr.Zero);
+                    image.Dispose();
                     Size newSize = new Size(myThumbnail.Width, myThumbnail.Height);
                     txtItem.Appearance.Image = myThumbnail;
                 }
@@ -1586,7 +1587,7 @@ namespace DRARINIX.Documents
                     if (!m_lstExtension.Items.Exists(this.m_partfileName.Text))
                     {
                         m_lstExtension.Items.Add(this.m_partfileName.Text, this.m_partfileName.Text);
-                        m_lstExtension.SelectedItems.Add(m_lstExtension.Items[totalFileCount]);
+                        m_lstExtension.SelectedItems.Add(m_lstExtension.Items[index]);
                     }
                 }
             }
