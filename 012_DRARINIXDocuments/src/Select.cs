@@ -335,6 +335,10 @@ namespace DRARINIX.Documents
                 {
                     // The tool edits a clone rather than the list item; when several markups
                     // overlap, the last match in list order is kept.
+                    if (IsMarkUpSelected)
+                    {
+                        graphicsList[selectedIndex].IsSelected = false;
+                    }
                     selectedMarkUp = _markUp.Clone() as MarkUpBase;
                     // The list item is also marked selected so that it draws its handles and
                     // HighlightMarkUp treats it as selected.
