@@ -18,6 +18,7 @@ namespace DRARINIX.Documents
 	public class WebFormattedDocument : FormatDocumentBase, IDocument, IFormatDocument, IPrintableDocument
 	{
 		private string m_tempfilename;
+		private bool m_copyFailed;
 		/// <summary>
 		/// Asks COM to unload libraries no longer in use. Dispose calls it after the browser is
 		/// blanked, before the control is disposed.
@@ -418,17 +419,22 @@ namespace DRARINIX.Documents
 		#region Logic For File Menu
 
 		/// <summary>
-		/// Copies to the chosen file but leaves SourceFileName unchanged, unlike SaveLogic. It
-		/// returns true even if the copy failed, because CopyFile catches every exception.
+		/// Copies to the chosen file. SourceFileName changes only when the source was moved, that
+		/// is when the document was not yet SAVED. It returns false if the copy failed.
 		/// </summary>
 		public bool SaveAs(ref string SelectedFile, string SelVersion, string SelectedFileterText)
 		{
 			if (SelectedFile == null)
 				return false;
 			CopyFile(SelectedFile);
+			if (m_copyFailed)
+				return false;
 
 			if (DocumentState != DOCUMENTSTATE.SAVED)
+			{
+				SourceFileName = SelectedFile;
 				DocumentState = DOCUMENTSTATE.SAVED;
+			}
 
 			return true;
 		}
@@ -439,6 +445,8 @@ namespace DRARINIX.Documents
 			if (saveFileName == null)
 				return false;
 			CopyFile(saveFileName);
+			if (m_copyFailed)
+				return false;
 			// After this point the document refers to the new file, so later saves copy from it.
 			SourceFileName = saveFileName;
 
@@ -449,11 +457,12 @@ namespace DRARINIX.Documents
 		}
 
 		/// <summary>
-		/// Copy errors are swallowed. When the document is not yet SAVED, the source is deleted
-		/// after the copy, so the file is moved.
+		/// Copy errors are caught and recorded in m_copyFailed. When the document is not yet SAVED,
+		/// the source is deleted after the copy, so the file is moved.
 		/// </summary>
 		private void CopyFile(string saveFileName)
 		{
+			m_copyFailed = false;
 			try
 			{
 				// Compares case-insensitively, so a path that differs only in letter case is
@@ -466,7 +475,9 @@ namespace DRARINIX.Documents
 				}
 			}
 			catch
-			{ }
+			{
+				m_copyFailed = true;
+			}
 		}
 
 		#endregion
