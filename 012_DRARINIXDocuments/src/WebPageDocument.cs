@@ -166,6 +166,8 @@ namespace DRARINIX.Documents
         {
             if (disposing)
             {
+                if (MainApplication != null && MainApplication.ApplicationMenu != null)
+                    MainApplication.ApplicationMenu.ToolClick -= new ToolClickEventHandler(this.ultraToolbarsManager1_ToolClick);
                 if (components != null)
                 {
                     components.Dispose();
@@ -315,6 +317,7 @@ namespace DRARINIX.Documents
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(492, 466);
             this.Controls.Add(this.m_WebViewPanel);
+            this.Controls.Add(this.m_StatusBar);
             this.Name = "WebPageDocument";
             this.Load += new System.EventHandler(this.WebPageDocument_Load);
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
@@ -475,6 +478,10 @@ namespace DRARINIX.Documents
                 {
                     m_webBrowser.Source = new Uri(url);
                 }
+                catch (UriFormatException ex)
+                {
+                    m_StatusBar.Panels[0].Text = ex.Message;
+                }
                 finally
                 {
                     // IndexOf is used to avoid adding the same address to the list twice.
@@ -527,6 +534,8 @@ namespace DRARINIX.Documents
         private void ultraToolbarsManager1_ToolClick(object sender, ToolClickEventArgs e)
         {
             string sToolKey = e.Tool.Key;
+            if (MdiParent != null && !IsActiveTab && sToolKey != "Browser Toolbar")
+                return;
 
             switch (sToolKey)
             {
