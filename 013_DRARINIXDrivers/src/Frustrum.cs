@@ -201,7 +201,7 @@ namespace DRARINIX.Drivers
                 // UTF-16 code unit is then copied into one UCHAR_t.
                 String filename = GeneralUtility.GetStringFromUTF8EncodedBytes((sbyte*)name);
                 Int32 namelen = filename.Length;
-                UCHAR_t[] unicode = new UCHAR_t[namelen];
+                UCHAR_t[] unicode = new UCHAR_t[namelen + 1];
 
                 // Convert string to UCHAR_t string
                 int cnt;
@@ -272,7 +272,10 @@ namespace DRARINIX.Drivers
                 if (!HasExtension(filename, guise, format))
                 {
                     // No extension -> add an extension based on the file type
+                    String shortname = filename + ConstructExtension(guise, format, false);
                     filename += ConstructExtension(guise, format, true);
+                    // Files saved with the short extension are found as well.
+                    if (!System.IO.File.Exists(filename) && System.IO.File.Exists(shortname)) filename = shortname;
                 }
 
                 // Check if the file exists
@@ -327,11 +330,12 @@ namespace DRARINIX.Drivers
                         while (skipbf.Trim() == "")
                         {
                             skipbf = "";
-                            while ((ch = (char)fileStream.ReadByte()) != '\n')
+                            while ((ch = (char)fileStream.ReadByte()) != '\n' && ch != '\uffff')
                             {
                                 skipbf += ch.ToString();
                             }
                             skipbf = skipbf.Replace("\r", "");
+                            if (ch == '\uffff') break;
                         }
 
                         // When the first non-blank line is the banner line that CreateXTHeader
@@ -344,11 +348,12 @@ namespace DRARINIX.Drivers
                             while (skipbf.IndexOf(footer1, 0) == -1)
                             {
                                 skipbf = "";
-                                while ((ch = (char)fileStream.ReadByte()) != '\n')
+                                while ((ch = (char)fileStream.ReadByte()) != '\n' && ch != '\uffff')
                                 {
                                     skipbf += ch.ToString();
                                 }
                                 skipbf = skipbf.Replace("\r", "");
+                                if (ch == '\uffff') break;
                             }
                         }
                         else
@@ -407,7 +412,7 @@ namespace DRARINIX.Drivers
             try
             {
                 String filename = DRARINIX.EnSuiteUIUtility.GeneralUtility.GetStringFromUTF8EncodedBytes((sbyte*)name);
-                UCHAR_t[] unicode = new UCHAR_t[filename.Length];
+                UCHAR_t[] unicode = new UCHAR_t[filename.Length + 1];
 
                 // Convert string to UCHAR_t string
                 for (int cnt = 0; cnt < filename.Length; cnt++)
