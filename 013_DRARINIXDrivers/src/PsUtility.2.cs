@@ -75,9 +75,9 @@ namespace DRARINIX.Drivers
                 HoleDetails.origin = (*results.detail_defs->detail.hole).origin;
                 HoleDetails.n_components = (*results.detail_defs->detail.hole).n_components;
 
-                // The component array is allocated on the stack, and its pointer is stored in
+                // The component array is allocated on the unmanaged heap, and its pointer is stored in
                 // HoleDetails.components.
-                PK.hole_component_t* hole_comp = stackalloc PK.hole_component_t[HoleDetails.n_components];
+                PK.hole_component_t* hole_comp = (PK.hole_component_t*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(PK.hole_component_t) * HoleDetails.n_components);
                 HoleDetails.components = hole_comp;
                 string strComp = "";
                 // Each component's type, depth, data value and entity are copied in kernel order,
