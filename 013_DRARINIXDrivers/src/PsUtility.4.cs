@@ -613,7 +613,7 @@ namespace DRARINIX.Drivers
 			try
 			{
 				// An empty wallThicknesses list makes CollectRecurringData throw on wallThick[0].
-				// The fallback mean then divides 0 by 0 and returns NaN rather than -1.
+				// The fallback then returns -1, since there is no mean to take.
 				return CollectRecurringData(wallThicknesses, testLimit);
 			}
 			catch
@@ -623,7 +623,10 @@ namespace DRARINIX.Drivers
 				{
 					sum += wallThicknesses[l];
 				}
-				result = sum / (double)wallThicknesses.Count;
+				if (wallThicknesses.Count > 0)
+				{
+					result = sum / (double)wallThicknesses.Count;
+				}
 				return result;
 			}
 			finally
