@@ -21,6 +21,15 @@ namespace Infragistics.Documents.Reports.Graphics
 
         public readonly System.Drawing.Font Font;
 
+        private System.IntPtr _fontData;
+
+        [SecuritySafeCritical]
+        ~GdiNativeFont()
+        {
+            if (_fontData != System.IntPtr.Zero)
+                Utils.MarshalProxy.FreeHGlobal(_fontData);
+        }
+
         public GdiNativeFont(System.Drawing.Font font, PrivateFontCollection pfc = null)
         {
             this.Font = font;
@@ -84,16 +93,16 @@ namespace Infragistics.Documents.Reports.Graphics
             var size = publicFont.Size;
             var data = publicFont.Data;
             PrivateFontCollection pfc = null;
+            System.IntPtr dataPtr = System.IntPtr.Zero;
             if (data != null)
             {
                 var dataLength = data.Length;
                 // The font bytes are copied to unmanaged memory for AddMemoryFont, and the block
-                // is freed straight after.
-                var dataPtr = Utils.MarshalProxy.AllocHGlobal(Marshal.SizeOf(typeof(byte)) * dataLength);
+                // is freed when the native font is finalized.
+                dataPtr = Utils.MarshalProxy.AllocHGlobal(Marshal.SizeOf(typeof(byte)) * dataLength);
                 Marshal.Copy(data, 0, dataPtr, dataLength);
                 pfc = new PrivateFontCollection();
                 pfc.AddMemoryFont(dataPtr, dataLength);
-                Utils.MarshalProxy.FreeHGlobal(dataPtr);
 
                 // The first family of the private collection is used, so Data must hold at least
                 // one font.
@@ -104,7 +113,9 @@ namespace Infragistics.Documents.Reports.Graphics
 
             // The collection is kept with the native font so that it stays referenced as long as
             // the font does.
-            return new GdiNativeFont(font, pfc);
+            var nativeFont = new GdiNativeFont(font, pfc);
+            nativeFont._fontData = dataPtr;
+            return nativeFont;
         }
     }
 
