@@ -811,7 +811,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
     /// <summary>
     /// Links a named block in one program to the binding index of a storage buffer through the
-    /// uniform-block calls, and registers with that buffer.
+    /// shader-storage-block calls, and registers with that buffer.
     /// </summary>
     public class CCESSBOHandle<T> : ICCEBufferHandle<T> where T : struct
     {
@@ -835,8 +835,8 @@ namespace DRARINIX.CoreProfileDisplayUtility
             string sUBOBlockName = sBufferTag;
             Int32 iPipelineProgramHandle = pipelineProgHandle;
             Int32 udColorBlockIndex = bufferObj.BufferIndex;
-            m_UniformBlockIndex = GL.GetUniformBlockIndex(iPipelineProgramHandle, sUBOBlockName);
-            GL.UniformBlockBinding(iPipelineProgramHandle, m_UniformBlockIndex, udColorBlockIndex);
+            m_UniformBlockIndex = (int)GL.GetProgramResourceIndex(iPipelineProgramHandle, ProgramInterface.ShaderStorageBlock, sUBOBlockName);
+            GL.ShaderStorageBlockBinding(iPipelineProgramHandle, m_UniformBlockIndex, udColorBlockIndex);
 
             mSSBORef = bufferObj;
             mSSBORef.UpdateHandle(this);
