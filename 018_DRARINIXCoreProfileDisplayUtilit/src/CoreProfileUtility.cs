@@ -558,13 +558,12 @@ namespace DRARINIX.CoreProfileDisplayUtility
                 ///Create buffer only if there is vertex data
                 if (vertices.Count> 0)
                 {
-                    // Every type pass writes into vboCollection[0], so with more than one
-                    // primitive type the later pass overwrites the earlier. vboCollection must not
-                    // be empty.
-                    var vboDetail = vboCollection[0];
+                    // Each type pass writes into the VBO created for the same primitive type.
+                    var vboDetail = vboCollection.Find(v => v.bufferElementType == primType);
                     // BufferSubData cannot grow a buffer: the new data must be no larger than the
                     // size given when the buffer was created.
-                    UpdateBuffer(vertices, normals, color, indicesData, primType, ref vboDetail);
+                    if (vboDetail != null)
+                        UpdateBuffer(vertices, normals, color, indicesData, primType, ref vboDetail);
                 }
 
             }
@@ -1456,8 +1455,8 @@ namespace DRARINIX.CoreProfileDisplayUtility
             if (bufferIDs == null || bufferIDs.Count < 1) return;
             foreach (var buff in bufferIDs)
             {
-                // Only position, normal, colour and index buffers are freed. Texture, entity id
-                // and pick buffers from these VBOs are left allocated.
+                // Position, normal, colour, texture and index buffers are freed. Entity id and
+                // pick buffers from these VBOs are left allocated.
                 DeleteBuffer(buff);
             }
         }
@@ -1474,6 +1473,10 @@ namespace DRARINIX.CoreProfileDisplayUtility
             if (buff.m_iColorBufferID > 0)
                 if (GL.IsBuffer(buff.m_iColorBufferID))
                     GL.DeleteBuffer(buff.m_iColorBufferID);
+
+            if (buff.m_iTextureBufferID > 0)
+                if (GL.IsBuffer(buff.m_iTextureBufferID))
+                    GL.DeleteBuffer(buff.m_iTextureBufferID);
 
             if (buff.m_iIndexHandle > 0)
                 if (GL.IsBuffer(buff.m_iIndexHandle))
@@ -2089,8 +2092,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
             //Delete Buffers
             DeleteVertexArray(vaoObj);
-            // The colour and normal buffers are freed here; the texture buffer made by CreateVBOs
-            // stays allocated.
+            // The buffers made by CreateVBOs, including the texture buffer, are freed here.
             DeleteBuffer(vboHanlde);
             return true;
         }
@@ -3786,15 +3788,15 @@ namespace DRARINIX.CoreProfileDisplayUtility
         {
             if (FanIndices.Count <= 0)
                 return;
-            int first = 0;
+            int first = -1;
             int Index = 0;
             // The output always opens with a restart, so an empty strip before it is harmless.
             TristripindicesVboData.Add(mPrimitiveRestartIndex);
             while (Index < FanIndices.Count)
             {
-                // A first index of 0 cannot be told apart from the "no fan start yet" state, so a
-                // fan whose centre is vertex 0 loses its centre.
-                if (first == 0)
+                // A first index of -1 marks the "no fan start yet" state, so a fan whose centre
+                // is vertex 0 keeps its centre.
+                if (first == -1)
                 {
                     first = FanIndices[Index];
                     Index++;
@@ -3804,7 +3806,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
                 {
                     if (FanIndices[Index] == mPrimitiveRestartIndex)
                     {
-                        first = 0;
+                        first = -1;
                         TristripindicesVboData.Add(mPrimitiveRestartIndex);
                         Index++;
                         continue;
@@ -4022,7 +4024,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
             // first tristrip
             indexofpos++;
-            for (j = 0; j < (stacks - 2); j++)
+            for (j = 0; j < ((int)stacks - 2); j++)
             {
                 var currentOffset = indexofpos;
 
