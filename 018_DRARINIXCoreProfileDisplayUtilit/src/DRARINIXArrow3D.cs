@@ -236,9 +236,8 @@ namespace DRARINIX.CoreProfileDisplayUtility
 					positionVboData.Add(new Vector3((float)(r2 * cosCache.ElementAt(k)), (float)(r2 * sinCache.ElementAt(k)), (float)positionAlongZ));
 					positionVboData.Add(new Vector3((float)(r1 * cosCache.ElementAt(k)), (float)(r1 * sinCache.ElementAt(k)), (float)positionAlongZ));
 				}
-				// Writes 2 * slices + 1 normals for 2 * (slices + 1) positions, which is one fewer
-				// than the vertex count.
-				for (int k = 0; k <= (int)(slices * 2); k++)
+				// Writes one normal for each of the 2 * (slices + 1) positions.
+				for (int k = 0; k <= (int)(slices * 2 + 1); k++)
 				{
 
 					arrowNormal.Add(new Vector3((float)(0), (float)(0), (float)(-1.0)));
@@ -425,6 +424,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
 
 			positionVboData.Add(new Vector3((float)conePosition.X, (float)conePosition.Y, (float)conePosition.Z));
+			arrowNormal.Add(new Vector3(0.0f, 0.0f, 1.0f));
 
 			List<Vector3> position = new List<Vector3>();
 			for (j = 0; j < slices; j++)
