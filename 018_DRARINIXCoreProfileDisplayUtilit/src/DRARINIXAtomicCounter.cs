@@ -70,6 +70,8 @@ namespace DRARINIX.CoreProfileDisplayUtility
         {
             if (GL.IsBuffer(UniformBufferHandle))
                 GL.DeleteBuffer(UniformBufferHandle);
+            if (handle.IsAllocated)
+                handle.Free();
             base.Dispose();
         }
     }
