@@ -106,6 +106,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         {
             set
             {
+                this.m_ShaderAttrib.ConsiderLights = GetUniformLocHandle("in_ConsiderLights");
                 if (value > 0)
                     GL.Uniform1(this.m_ShaderAttrib.ConsiderLights, 1.0f);
                 else
@@ -128,6 +129,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         private void AddShaderUniforms()
         {
             this.AddShaderUniforms("in_ConsiderIsolate");
+            this.AddShaderUniforms("in_ConsiderLights");
 
         }
         private void AddShaderAttributes()
