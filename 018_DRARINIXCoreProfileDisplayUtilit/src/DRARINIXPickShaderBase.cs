@@ -97,10 +97,10 @@ namespace DRARINIX.CoreProfileDisplayUtility
                     if (PickVertexEdge(pickFilter, xPos, yPos, pickId, pickSquare, pickPixelUsed, PickInstanceUniqueIdDetail, ref pickedEntityInfo, iPickAperture))
                         return true;
                 }
-                else
+                else if (PickInstanceUniqueIdDetail.ContainsKey(pickId))
                 {
-                    // The indexer throws KeyNotFoundException if the center id has no entry in the
-                    // dictionary. The fallback loops below check keys with ContainsKey instead.
+                    // The center id is used only when it has an entry in the dictionary.
+                    // The fallback loops below check keys with ContainsKey as well.
                     PickEntityDetail entity = PickInstanceUniqueIdDetail[pickId];
                     entity.PickedUniqueId = pickId;
                     ReadDepth(xPos, yPos, pickSquare, pickPixelUsed, entity, ref pickedEntityInfo, iPickAperture);
