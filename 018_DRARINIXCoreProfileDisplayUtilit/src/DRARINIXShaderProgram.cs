@@ -252,9 +252,8 @@ namespace DRARINIX.CoreProfileDisplayUtility
         {
             ActivateProgram();
             int iMatrParamLocHandle = this.GetUniformLocHandle(sParamName);
-            // The test rejects location 0 as well as -1, so a uniform the linker places at
-            // location 0 is never set by these setters.
-            if (iMatrParamLocHandle < 1)
+            // The test rejects only -1, so a uniform the linker places at location 0 is still set.
+            if (iMatrParamLocHandle < 0)
                 return false;
             GL.UniformMatrix4(iMatrParamLocHandle, false, ref matrix);
             return true;
@@ -267,7 +266,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         public bool SetShaderUniform(string sParamName, Vector3 dataColl)
         {
             int iDataParamLocHandle = this.GetUniformLocHandle(sParamName);
-            if (iDataParamLocHandle < 1)
+            if (iDataParamLocHandle < 0)
                 return false;
 
             GL.Uniform3(iDataParamLocHandle, dataColl.X, dataColl.Y, dataColl.Z);
@@ -277,7 +276,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         public bool SetShaderUniform(string sParamName, float dataColl)
         {
             int iDataParamLocHandle = this.GetUniformLocHandle(sParamName);
-            if (iDataParamLocHandle < 1)
+            if (iDataParamLocHandle < 0)
                 return false;
 
             GL.Uniform1(iDataParamLocHandle, dataColl);
@@ -287,7 +286,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         public bool SetShaderUniform(string sParamName, Vector4 dataColl)
         {
             int iDataParamLocHandle = this.GetUniformLocHandle(sParamName);
-            if (iDataParamLocHandle < 1)
+            if (iDataParamLocHandle < 0)
                 return false;
             GL.Uniform4(iDataParamLocHandle, dataColl.X, dataColl.Y, dataColl.Z, dataColl.W);
             return true;
@@ -307,7 +306,6 @@ namespace DRARINIX.CoreProfileDisplayUtility
                 GL.DeleteShader(kv.Value);   
             }
             this.m_UniformLocationList.Clear();
-            this.m_UniformLocColl.Clear();
             this.m_ShadersList.Clear();
             this.m_AttributeList.Clear();
 
