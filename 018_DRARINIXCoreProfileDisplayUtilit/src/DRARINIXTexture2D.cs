@@ -68,9 +68,9 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
         public void BindSampler(int samplerUniformHandle)
         {
-            /* We are binding to the texture unit 0 => 
+            /* We are binding to this texture's unit => 
                 because its a 2D texture we need to bind to the proper unit */
-            GL.Uniform1(samplerUniformHandle, 0);
+            GL.Uniform1(samplerUniformHandle, (int)(m_TextureUnit - TextureUnit.Texture0));
         }
 
         private void LoadTexture(TextureUnit textureUnit)
