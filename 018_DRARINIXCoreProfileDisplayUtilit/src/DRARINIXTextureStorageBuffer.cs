@@ -55,6 +55,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         {
             T[] data = this.m_TStorageData.ToArray();
             int width = data.Length;
+            GL.BindBuffer(BufferTarget.ArrayBuffer, UniformBufferHandle);
             // An empty list skips the upload, leaving the buffer name with no data store.
             if (width < 1)
                 return;
@@ -76,10 +77,9 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
             this.m_TStorageData[offset] = newSubData;
             GL.BindBuffer(BufferTarget.ArrayBuffer, UniformBufferHandle);
-            // The offset argument is passed directly as a byte offset, while the same value
-            // indexes the list by element. For offset 2 and a 16-byte T, the list slot 2 changes
-            // but the GPU write lands at byte 2.
-            GL.BufferSubData<T>(BufferTarget.ArrayBuffer, (System.IntPtr)(offset), (System.IntPtr)len, ref newSubData);
+            // The offset argument indexes the list by element and is scaled by the element size
+            // for the GPU write. For offset 2 and a 16-byte T, the write lands at byte 32.
+            GL.BufferSubData<T>(BufferTarget.ArrayBuffer, (System.IntPtr)(offset * len), (System.IntPtr)len, ref newSubData);
         }
 
         private T[,] ConvertTo2DArray(List<List<T>> dataList)
@@ -133,7 +133,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
         public void BindBuffer()
         {
-            GL.BindTexture(TextureTarget.Texture2D, this.UniformBufferHandle);
+            GL.BindBuffer(BufferTarget.ArrayBuffer, this.UniformBufferHandle);
         }
 
         public override void Dispose()
