@@ -257,7 +257,8 @@ namespace DRARINIX.EnSuite
         /// Entry point for command lines, both at startup and when forwarded from a second launch.
         /// bShowAppUI is cleared for the print, image and translation requests, which run without
         /// showing the main window. Any exception clears the busy flag and the pending translation
-        /// target, so later requests are not blocked.
+        /// target, so later requests are not blocked, and ends the application once bShowAppUI is
+        /// cleared.
         /// </summary>
         public void ProcessCommandLineArgs(string strCmdLine, bool bAppisRunning, ref bool bShowAppUI)
         {
@@ -334,9 +335,12 @@ namespace DRARINIX.EnSuite
                     case CommandLineOption.UserDefinedFeature:
                         if (bAppisRunning)
                             return;
-                        // bfileIsProcessing stays set after a feature request, so later command
-                        // lines are queued.
+                        // bfileIsProcessing is cleared once the feature request has been handled.
                         ProcesscmdLineFeature(strArrCmdLineArgs, bAppisRunning);
+                        bfileIsProcessing = false;
+                        break;
+                    case CommandLineOption.UnDefined:
+                        bfileIsProcessing = false;
                         break;
                 }
 
@@ -414,6 +418,8 @@ namespace DRARINIX.EnSuite
             {
                 bfileIsProcessing = false;
                 GeneralUtility.cmdLnTransOpFileName = string.Empty;
+                if (!bShowAppUI)
+                    (GetApplicationObject() as EnSuiteClass).ExitApplication();
             }
         }
         /// <summary>
