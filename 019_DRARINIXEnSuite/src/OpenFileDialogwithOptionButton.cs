@@ -51,7 +51,7 @@ namespace DRARINIX.EnSuite
                 }
                 else
                 {
-                    // Choosing Yes clears the quick view flag, so callers reading IsQuickView open
+                    // Either answer clears the quick view flag, so callers reading IsQuickView open
                     // the file normally; No returns false and the dialog stays open.
                     if (MessageBox.Show("Quick View option is not supported for the selected file type." +
                         "Do you want to open the file in normal mode?", "Open", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -61,6 +61,7 @@ namespace DRARINIX.EnSuite
                     }
                     else
                     {
+                        m_IsQuickView = false;
                         return false;
                     }
                 }
