@@ -222,6 +222,7 @@ namespace DRARINIX.EnSuite
                         else
                         {
                             recentFileContainer.pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
+                            recentFileContainer.pictureBox.Image = null;
                             // Check whether an icon name exists for the recent file 
                             string filepathiconName = GeneralSettings.RecentFileList_new.GetRecentFileIcon(filePath);
                             if (!String.IsNullOrEmpty(filepathiconName))
