@@ -144,7 +144,7 @@ namespace DRARINIX.EnSuite
                 }
 
                 // The app name plus " WPF" is passed as the tool's command-line argument.
-                System.Diagnostics.Process.Start(filePath , m_AppName + " WPF");
+                System.Diagnostics.Process.Start(filePath , "\"" + m_AppName + "\" WPF");
             }
             catch (Exception error)
             {
