@@ -931,10 +931,8 @@ namespace DRARINIX.CADDocuments
             }
             catch (System.Exception exc)
             {
-                // Only IOException is shown to the user. Other exceptions are caught without any
-                // message.
-                if (exc.GetType().Name == "IOException")
-                    System.Windows.Forms.MessageBox.Show(exc.Message, "File Save");
+                // Any exception ends the save and shows its message in a message box.
+                System.Windows.Forms.MessageBox.Show(exc.Message, "File Save");
             }
         }
 
