@@ -280,7 +280,7 @@ namespace DRARINIX.CADDocuments
                     m_ProcessManager.UpdateRemainingfilesList(this);
 
                     // Decrease the Thread Count
-                    m_ProcessManager.ActiveThreadCount--;
+                    lock (m_ProcessManager.m_ThreadCountLock) { m_ProcessManager.ActiveThreadCount--; }
                 }
 
                 // Clean
