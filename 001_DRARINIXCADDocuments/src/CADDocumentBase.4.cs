@@ -448,7 +448,7 @@ namespace DRARINIX.CADDocuments
             Bitmap bitmapToSave = (displayControl as DisplayComponent.OpenGlDisplayControl).GetDocumentBitMap();
             if (!bSaveAsImage)
             {
-                bitmapToSave.Save(SaveAsFileName);
+                bitmapToSave.Save(SaveAsFileName, GetImageFormat(SaveAsFileName));
                 return;
             }
             // First save the file to a temporary BMP file.
@@ -465,6 +465,20 @@ namespace DRARINIX.CADDocuments
             //Finally delete the BMP file.
             File.Delete(strTempFile2);
             File.Delete(strTempFile);
+        }
+
+        protected static System.Drawing.Imaging.ImageFormat GetImageFormat(string strFileName)
+        {
+            switch (Path.GetExtension(strFileName).ToLowerInvariant())
+            {
+                case ".bmp": return System.Drawing.Imaging.ImageFormat.Bmp;
+                case ".jpg":
+                case ".jpeg": return System.Drawing.Imaging.ImageFormat.Jpeg;
+                case ".gif": return System.Drawing.Imaging.ImageFormat.Gif;
+                case ".tif":
+                case ".tiff": return System.Drawing.Imaging.ImageFormat.Tiff;
+                default: return System.Drawing.Imaging.ImageFormat.Png;
+            }
         }
 
         /// <summary>

@@ -155,20 +155,6 @@ namespace DRARINIX.CADDocuments
 			return this.drarinixTabControl2.Tabs[0];
 		}
 
-		private static System.Drawing.Imaging.ImageFormat GetImageFormat(string strFileName)
-		{
-			switch(Path.GetExtension(strFileName).ToLowerInvariant())
-			{
-				case ".bmp": return System.Drawing.Imaging.ImageFormat.Bmp;
-				case ".jpg":
-				case ".jpeg": return System.Drawing.Imaging.ImageFormat.Jpeg;
-				case ".gif": return System.Drawing.Imaging.ImageFormat.Gif;
-				case ".tif":
-				case ".tiff": return System.Drawing.Imaging.ImageFormat.Tiff;
-				default: return System.Drawing.Imaging.ImageFormat.Png;
-			}
-		}
-
 		private void DrawingDocument_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// The metafile is replaced on every tab change, so only the last one loaded is still
