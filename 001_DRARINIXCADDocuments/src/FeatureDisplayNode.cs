@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using DRARINIX.MelveTor;
 using DRARINIX.MelveTor.PMI;
@@ -1614,7 +1615,7 @@ namespace DRARINIX.CADDocuments
                 SlotDirection = new double[3];
                 for (int i = 0; i < strslotDir.Length; i++)
                 {
-                    SlotDirection[i] = Convert.ToDouble(strslotDir[i]);
+                    SlotDirection[i] = Convert.ToDouble(strslotDir[i], CultureInfo.InvariantCulture);
                 }
                 if (this.XDirection == null)
                     this.XDirection = new double[3];
@@ -1630,7 +1631,7 @@ namespace DRARINIX.CADDocuments
 
             if (m_FeatNode.GetPropertiesAsList().Contains("Slot Length"))
             {
-                slotLength = Convert.ToDouble(m_FeatNode.GetPropertiesAsList()["Slot Length"]) / this.convfactor;
+                slotLength = Convert.ToDouble(m_FeatNode.GetPropertiesAsList()["Slot Length"], CultureInfo.InvariantCulture) / this.convfactor;
                 // The original centre is kept in SlotHoleCenterPnt. HoleCenterPnt moves to one
                 // slot end, and slotCenterPnt2 is set to the other end a full slot length back.
                 SlotHoleCenterPnt = HoleCenterPnt.Clone() as double[];
@@ -1727,13 +1728,13 @@ namespace DRARINIX.CADDocuments
             // For a tapered tap, the thread diameter is the main diameter and "Hole Diameter" is
             // the minor one. Taper Angle is given in degrees and is turned into radians.
             if (holeProps.Contains("Thread Diameter"))
-                this.diameter = Convert.ToDouble(holeProps["Thread Diameter"]) / this.convfactor;
+                this.diameter = Convert.ToDouble(holeProps["Thread Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
             if (holeProps.Contains("Thread Depth"))
-                this.ThreadDepth = Convert.ToDouble(holeProps["Thread Depth"]) / this.convfactor;
+                this.ThreadDepth = Convert.ToDouble(holeProps["Thread Depth"], CultureInfo.InvariantCulture) / this.convfactor;
             if (holeProps.Contains("Taper Angle"))
-                this.Taperangle = Convert.ToDouble(holeProps["Taper Angle"]) * System.Math.PI / 180.0;
+                this.Taperangle = Convert.ToDouble(holeProps["Taper Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
             if (holeProps.Contains("Hole Diameter"))
-                this.TaperMinordiameter = Convert.ToDouble(holeProps["Hole Diameter"]) / this.convfactor;
+                this.TaperMinordiameter = Convert.ToDouble(holeProps["Hole Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
             if (this.TaperMinordiameter > 0)
             {
                 double[] TaperMinorDiamCenterPnt = new double[3];
@@ -1757,9 +1758,9 @@ namespace DRARINIX.CADDocuments
             System.Collections.SortedList holeProps = m_FeatNode.GetPropertiesAsList();
             
             if (holeProps.Contains("Spotface Diameter"))
-                SPFdiameter = Convert.ToDouble(holeProps["Spotface Diameter"])/ this.convfactor;
+                SPFdiameter = Convert.ToDouble(holeProps["Spotface Diameter"], CultureInfo.InvariantCulture)/ this.convfactor;
             if (holeProps.Contains("Spotface Depth"))
-                SPFdepth = Convert.ToDouble(holeProps["Spotface Depth"])/ this.convfactor;
+                SPFdepth = Convert.ToDouble(holeProps["Spotface Depth"], CultureInfo.InvariantCulture)/ this.convfactor;
             this.SPFDiamStartPnt = new double[3];
             this.SPFDiamEndPnt = new double[3];
             this.SPFdepthStPnt = new double[3];
@@ -1775,35 +1776,35 @@ namespace DRARINIX.CADDocuments
             // Legacy and custom holes may combine any outer features. Each point set is computed
             // only when its diameter has been read.
             if (holeProps.Contains("Counterbore Diameter"))
-                CBdiameter = Convert.ToDouble(holeProps["Counterbore Diameter"])/ this.convfactor;
+                CBdiameter = Convert.ToDouble(holeProps["Counterbore Diameter"], CultureInfo.InvariantCulture)/ this.convfactor;
             if (holeProps.Contains("Counterbore Depth"))
-                CBdepth = Convert.ToDouble(holeProps["Counterbore Depth"])/ this.convfactor;
+                CBdepth = Convert.ToDouble(holeProps["Counterbore Depth"], CultureInfo.InvariantCulture)/ this.convfactor;
             if (CBdiameter > 0)
                 ComputeCounterBoreHoleParameters();
             if (holeProps.Contains("Countersunk Diameter"))
-                CSdiameter = Convert.ToDouble(holeProps["Countersunk Diameter"])/ this.convfactor;
+                CSdiameter = Convert.ToDouble(holeProps["Countersunk Diameter"], CultureInfo.InvariantCulture)/ this.convfactor;
             if (holeProps.Contains("Countersunk Depth"))
-                CSdepth = Convert.ToDouble(holeProps["Countersunk Depth"])/ this.convfactor;
+                CSdepth = Convert.ToDouble(holeProps["Countersunk Depth"], CultureInfo.InvariantCulture)/ this.convfactor;
             if (holeProps.Contains("Countersunk Angle"))
-                CSangle = Convert.ToDouble(holeProps["Countersunk Angle"]) * System.Math.PI / 180.0;
+                CSangle = Convert.ToDouble(holeProps["Countersunk Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
             if (CSdiameter > 0)
                 ComputeCounterSunkHoleParameters();
             if (holeProps.Contains("Counterdrill Diameter"))
-                CDdiameter = Convert.ToDouble(holeProps["Counterdrill Diameter"])/ this.convfactor;
+                CDdiameter = Convert.ToDouble(holeProps["Counterdrill Diameter"], CultureInfo.InvariantCulture)/ this.convfactor;
             if (holeProps.Contains("Counterdrill Depth"))
-                CDdepth = Convert.ToDouble(holeProps["Counterdrill Depth"])/ this.convfactor;
+                CDdepth = Convert.ToDouble(holeProps["Counterdrill Depth"], CultureInfo.InvariantCulture)/ this.convfactor;
             if (holeProps.Contains("Counterdrill Angle"))
-                CDangle = Convert.ToDouble(holeProps["Counterdrill Angle"]) * System.Math.PI / 180.0;
+                CDangle = Convert.ToDouble(holeProps["Counterdrill Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
             if (CDdiameter > 0)
                 ComputeCounterDrillHoleParameters();
             if (holeProps.Contains("Taper Major Diameter"))
-                this.diameter = Convert.ToDouble(holeProps["Taper Major Diameter"])/ this.convfactor;
+                this.diameter = Convert.ToDouble(holeProps["Taper Major Diameter"], CultureInfo.InvariantCulture)/ this.convfactor;
             if (holeProps.Contains("Taper Minor Diameter"))
-                this.TaperMinordiameter = Convert.ToDouble(holeProps["Taper Minor Diameter"])/ this.convfactor;
+                this.TaperMinordiameter = Convert.ToDouble(holeProps["Taper Minor Diameter"], CultureInfo.InvariantCulture)/ this.convfactor;
             if (holeProps.Contains("Anchor Type"))
                 this.AnchorType = holeProps["Anchor Type"].ToString();
             if (holeProps.Contains("Taper Angle"))
-                this.Taperangle = Convert.ToDouble(holeProps["Taper Angle"]) * System.Math.PI / 180.0;
+                this.Taperangle = Convert.ToDouble(holeProps["Taper Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
             // The taper is recomputed only when a major diameter is known, because
             // ComputeTaperHoleParameters may derive the minor diameter from it.
             if (this.TaperMinordiameter > 0 || this.Taperangle > 0)
@@ -1858,24 +1859,24 @@ namespace DRARINIX.CADDocuments
                 case "simple":
                     if (PropertiesList.Contains(elementStr + ", Diameter"))
                     {
-                        double AdvHoleDiam = Convert.ToDouble(PropertiesList[elementStr + ", Diameter"]) / this.convfactor;
+                        double AdvHoleDiam = Convert.ToDouble(PropertiesList[elementStr + ", Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Diameter", AdvHoleDiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Depth"))
                     {
-                        double AdvHoleDepth = Convert.ToDouble(PropertiesList[elementStr + ", Depth"]) / this.convfactor;
+                        double AdvHoleDepth = Convert.ToDouble(PropertiesList[elementStr + ", Depth"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Depth", AdvHoleDepth.ToString());
                     }
                     break;
                 case "counterbore":
                     if (PropertiesList.Contains(elementStr + ", Counterbore Diameter"))
                     {
-                        double AdvHoleCBDiam = Convert.ToDouble(PropertiesList[elementStr + ", Counterbore Diameter"]) / this.convfactor;
+                        double AdvHoleCBDiam = Convert.ToDouble(PropertiesList[elementStr + ", Counterbore Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Counterbore Diameter", AdvHoleCBDiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Counterbore Depth"))
                     {
-                        double AdvHoledepth = Convert.ToDouble(PropertiesList[elementStr + ", Counterbore Depth"]) / this.convfactor;
+                        double AdvHoledepth = Convert.ToDouble(PropertiesList[elementStr + ", Counterbore Depth"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Counterbore Depth", AdvHoledepth.ToString());
                     }
                     break;
@@ -1883,41 +1884,41 @@ namespace DRARINIX.CADDocuments
                     if (PropertiesList.Contains(elementStr + ", Countersunk Diameter"))
                     {
 
-                        double AdvHoleCSDiam = Convert.ToDouble(PropertiesList[elementStr + ", Countersunk Diameter"]) / this.convfactor;
+                        double AdvHoleCSDiam = Convert.ToDouble(PropertiesList[elementStr + ", Countersunk Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("CounterSunk Diameter", AdvHoleCSDiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Countersunk Depth"))
                     {
-                        double AdvHoleCSdepth = Convert.ToDouble(PropertiesList[elementStr + ", Countersunk Depth"]) / this.convfactor;
+                        double AdvHoleCSdepth = Convert.ToDouble(PropertiesList[elementStr + ", Countersunk Depth"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("CounterSunk Depth", AdvHoleCSdepth.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Countersunk Angle"))
                     {
-                        double AdvHoleCSAngle = Convert.ToDouble(PropertiesList[elementStr + ", Countersunk Angle"]) * System.Math.PI / 180.0;
+                        double AdvHoleCSAngle = Convert.ToDouble(PropertiesList[elementStr + ", Countersunk Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
                         elementPropsdic.Add("CounterSunk Angle", AdvHoleCSAngle.ToString());
                     }
                     break;
                 case "counterdrill":
                     if (PropertiesList.Contains(elementStr + ", Counterdrill Diameter"))
                     {
-                        double AdvHoleCDDiam = Convert.ToDouble(PropertiesList[elementStr + ", Counterdrill Diameter"]) / this.convfactor;
+                        double AdvHoleCDDiam = Convert.ToDouble(PropertiesList[elementStr + ", Counterdrill Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("CounterDrill Diameter", AdvHoleCDDiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Counterdrill Depth"))
                     {
-                        double AdvHoleCDdepth = Convert.ToDouble(PropertiesList[elementStr + ", Counterdrill Depth"]) / this.convfactor;
+                        double AdvHoleCDdepth = Convert.ToDouble(PropertiesList[elementStr + ", Counterdrill Depth"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("CounterDrill Depth", AdvHoleCDdepth.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Counterdrill Angle"))
                     {
-                        double AdvHoleCDAngle = Convert.ToDouble(PropertiesList[elementStr + ", Counterdrill Angle"]) * System.Math.PI / 180.0;
+                        double AdvHoleCDAngle = Convert.ToDouble(PropertiesList[elementStr + ", Counterdrill Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
                         elementPropsdic.Add("CounterDrill Angle", AdvHoleCDAngle.ToString());
                     }
                     break;
                 case "taper":
                     if (PropertiesList.Contains(elementStr + ", Taper Angle"))
                     {
-                        double AdvHoleTapAngle = Convert.ToDouble(PropertiesList[elementStr + ", Taper Angle"]) * System.Math.PI / 180.0;
+                        double AdvHoleTapAngle = Convert.ToDouble(PropertiesList[elementStr + ", Taper Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
                         elementPropsdic.Add("Taper Angle", AdvHoleTapAngle.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Anchor Type"))
@@ -1926,17 +1927,17 @@ namespace DRARINIX.CADDocuments
                     }
                     if (PropertiesList.Contains(elementStr + ", Diameter"))
                     {
-                        double AdvHolediam = Convert.ToDouble(PropertiesList[elementStr + ", Diameter"]) / this.convfactor;
+                        double AdvHolediam = Convert.ToDouble(PropertiesList[elementStr + ", Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Taper Major Diameter", AdvHolediam.ToString());
                     }
                     else if (PropertiesList.Contains(elementStr + ", Hole Diameter"))
                     {
-                        double AdvHolediam = Convert.ToDouble(PropertiesList[elementStr + ", Hole Diameter"]) / this.convfactor;
+                        double AdvHolediam = Convert.ToDouble(PropertiesList[elementStr + ", Hole Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Taper Major Diameter", AdvHolediam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Depth"))
                     {
-                        double AdvHoledepth = Convert.ToDouble(PropertiesList[elementStr + ", Depth"]) / this.convfactor;
+                        double AdvHoledepth = Convert.ToDouble(PropertiesList[elementStr + ", Depth"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Taper Hole Depth", AdvHoledepth.ToString());
                     }
 
@@ -1944,7 +1945,7 @@ namespace DRARINIX.CADDocuments
                     // the same hole-level minor diameter.
                     if (PropertiesList.Contains("Taper Minor Diameter"))
                     {
-                        double AdvHoleTapMinorDiam = Convert.ToDouble(PropertiesList["Taper Minor Diameter"]) / this.convfactor;
+                        double AdvHoleTapMinorDiam = Convert.ToDouble(PropertiesList["Taper Minor Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Taper Minor Diameter", AdvHoleTapMinorDiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Element Orientation Type"))
@@ -1954,19 +1955,19 @@ namespace DRARINIX.CADDocuments
                 case "straight":
                     if (PropertiesList.Contains(elementStr + ", Hole Diameter"))
                     {
-                        double AdvHoleTapDiam = Convert.ToDouble(PropertiesList[elementStr + ", Hole Diameter"]) / this.convfactor;
+                        double AdvHoleTapDiam = Convert.ToDouble(PropertiesList[elementStr + ", Hole Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Diameter", AdvHoleTapDiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Hole Depth"))
                     {
-                        double AdvHoleTapDepth = Convert.ToDouble(PropertiesList[elementStr + ", Hole Depth"]) / this.convfactor;
+                        double AdvHoleTapDepth = Convert.ToDouble(PropertiesList[elementStr + ", Hole Depth"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Depth", AdvHoleTapDepth.ToString());
                     }
                     break;
                 case "taper tap":
                     if (PropertiesList.Contains(elementStr + ", Taper Angle"))
                     {
-                        double AdvHoleTapAngle = Convert.ToDouble(PropertiesList[elementStr + ", Taper Angle"]) * System.Math.PI / 180.0;
+                        double AdvHoleTapAngle = Convert.ToDouble(PropertiesList[elementStr + ", Taper Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
                         elementPropsdic.Add("Taper Angle", AdvHoleTapAngle.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Anchor Type"))
@@ -1975,17 +1976,17 @@ namespace DRARINIX.CADDocuments
                     }
                     if (PropertiesList.Contains(elementStr + ", Thread Diameter"))
                     {
-                        double AdvHoleTapDiam = Convert.ToDouble(PropertiesList[elementStr + ", Thread Diameter"]) / this.convfactor;
+                        double AdvHoleTapDiam = Convert.ToDouble(PropertiesList[elementStr + ", Thread Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Taper Major Diameter", AdvHoleTapDiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Thread Depth"))
                     {
-                        double AdvHoleTapdepth = Convert.ToDouble(PropertiesList[elementStr + ", Thread Depth"]) / this.convfactor;
+                        double AdvHoleTapdepth = Convert.ToDouble(PropertiesList[elementStr + ", Thread Depth"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Taper Hole Depth", AdvHoleTapdepth.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Hole Diameter"))
                     {
-                        double tmpAdvHoleTaperdiam = Convert.ToDouble(PropertiesList[elementStr + ", Hole Diameter"]) / this.convfactor;
+                        double tmpAdvHoleTaperdiam = Convert.ToDouble(PropertiesList[elementStr + ", Hole Diameter"], CultureInfo.InvariantCulture) / this.convfactor;
                         elementPropsdic.Add("Taper Minor Diameter", tmpAdvHoleTaperdiam.ToString());
                     }
                     if (PropertiesList.Contains(elementStr + ", Element Orientation Type"))
@@ -2000,7 +2001,7 @@ namespace DRARINIX.CADDocuments
             if (PropertiesList.Contains(elementStr + ", Bottom Angle"))
             {
 
-                double AdvHoleBottomAngle = Convert.ToDouble(PropertiesList[elementStr + ", Bottom Angle"]) * System.Math.PI / 180.0;
+                double AdvHoleBottomAngle = Convert.ToDouble(PropertiesList[elementStr + ", Bottom Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
                 elementPropsdic.Add("Bottom Angle", AdvHoleBottomAngle.ToString());
             }
             return elementPropsdic;
@@ -2583,7 +2584,7 @@ namespace DRARINIX.CADDocuments
             if (propertiesList.Contains("Bottom Type"))
                 this.BottomType = propertiesList["Bottom Type"].ToString();
             if (propertiesList.Contains("Bottom Angle"))
-                this.BottomAngle = Convert.ToDouble(propertiesList["Bottom Angle"]) * System.Math.PI / 180.0;
+                this.BottomAngle = Convert.ToDouble(propertiesList["Bottom Angle"], CultureInfo.InvariantCulture) * System.Math.PI / 180.0;
 
         }
         /// <summary>
