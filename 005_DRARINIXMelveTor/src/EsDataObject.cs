@@ -6,6 +6,7 @@ using System.Xml;
 using System.IO;
 using DRARINIX.EnSuiteUIUtility;
 using System.Text;
+using System.Globalization;
 using DRARINIX.MathUtil;
 
 namespace DRARINIX.MelveTor
@@ -1216,12 +1217,12 @@ namespace DRARINIX.MelveTor
                     // zmin zmax, written by SetLocalBoundingBox. Fewer values throw.
                     string[] coords = str.Split(' ');
 
-                    sbbox.xmin = Convert.ToDouble(coords[0]);
-                    sbbox.xmax = Convert.ToDouble(coords[1]);
-                    sbbox.ymin = Convert.ToDouble(coords[2]);
-                    sbbox.ymax = Convert.ToDouble(coords[3]);
-                    sbbox.zmin = Convert.ToDouble(coords[4]);
-                    sbbox.zmax = Convert.ToDouble(coords[5]);
+                    sbbox.xmin = ParseCoordinate(coords[0]);
+                    sbbox.xmax = ParseCoordinate(coords[1]);
+                    sbbox.ymin = ParseCoordinate(coords[2]);
+                    sbbox.ymax = ParseCoordinate(coords[3]);
+                    sbbox.zmin = ParseCoordinate(coords[4]);
+                    sbbox.zmax = ParseCoordinate(coords[5]);
 
                     return sbbox;
                 }
@@ -1238,18 +1239,28 @@ namespace DRARINIX.MelveTor
                 CreateLocalBoundingBoxNode();
 
             StringBuilder strbuilder = new StringBuilder();
-            strbuilder.Append(bbox.xmin);
+            strbuilder.Append(bbox.xmin.ToString(CultureInfo.InvariantCulture));
             strbuilder.Append(' ');
-            strbuilder.Append(bbox.xmax);
+            strbuilder.Append(bbox.xmax.ToString(CultureInfo.InvariantCulture));
             strbuilder.Append(' ');
-            strbuilder.Append(bbox.ymin);
+            strbuilder.Append(bbox.ymin.ToString(CultureInfo.InvariantCulture));
             strbuilder.Append(' ');
-            strbuilder.Append(bbox.ymax);
+            strbuilder.Append(bbox.ymax.ToString(CultureInfo.InvariantCulture));
             strbuilder.Append(' ');
-            strbuilder.Append(bbox.zmin);
+            strbuilder.Append(bbox.zmin.ToString(CultureInfo.InvariantCulture));
             strbuilder.Append(' ');
-            strbuilder.Append(bbox.zmax);
+            strbuilder.Append(bbox.zmax.ToString(CultureInfo.InvariantCulture));
             m_LocalBoundingBoxNode.InnerText = strbuilder.ToString();
+        }
+
+        private static double ParseCoordinate(string text)
+        {
+            double value;
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+            {
+                return value;
+            }
+            return Convert.ToDouble(text);
         }
 
         /// <summary>
