@@ -1263,10 +1263,10 @@ namespace DRARINIX.MelveTor
             {
                 bool bIsSuccessfull = false;
                 DRARINIXTreeNode childNode = this.Nodes[i] as DRARINIXTreeNode;
-                // A child whose data object is gone ends the loop, so later children are skipped
-                // as well.
+                // A child whose data object is gone is skipped, and later children are still
+                // drawn.
                 if (childNode.OriginalDataObject == null)
-                    break;
+                    continue;
                 if (childNode.GetNodeType() == NODETYPE.FILENODE)
                 {
                     if (InstanceColor == null)
@@ -1314,7 +1314,7 @@ namespace DRARINIX.MelveTor
                 bool bCurrentChildSuccess = false;
                 DRARINIXTreeNode childNode = this.Nodes[i] as DRARINIXTreeNode;
                 if (childNode.OriginalDataObject == null)
-                    break;
+                    continue;
                 bCurrentChildSuccess = (childNode as ITreeNodeInterface).AddVaosToRenderer(progress, ref glDataTable);
                 if (!bIsAllChildGlDataCreated)
                     bIsAllChildGlDataCreated = bCurrentChildSuccess;
@@ -1335,7 +1335,7 @@ namespace DRARINIX.MelveTor
                 bool bCurrentChildSuccess = false;
                 DRARINIXTreeNode childNode = this.Nodes[i] as DRARINIXTreeNode;
                 if (childNode.OriginalDataObject == null)
-                    break;
+                    continue;
                 bCurrentChildSuccess = (childNode as ITreeNodeInterface).CreateDataBuffers(progress);
                 if (!bIsAllChildGlDataCreated)
                     bIsAllChildGlDataCreated = bCurrentChildSuccess;
@@ -1359,7 +1359,7 @@ namespace DRARINIX.MelveTor
                 bool bCurrentChildSuccess = false;
                 DRARINIXTreeNode childNode = this.Nodes[i] as DRARINIXTreeNode;
                 if (childNode.OriginalDataObject == null)
-                    break;
+                    continue;
                 // When the tree holds no file nodes at all, progress falls back to this level's
                 // child index against its child count.
                 if (iFileNodesCount == 0 && progress != null)
@@ -1438,7 +1438,7 @@ namespace DRARINIX.MelveTor
                 bool bIsSuccessfull = false;
                 DRARINIXTreeNode childNode = this.Nodes[i] as DRARINIXTreeNode;
                 if (childNode.OriginalDataObject == null)
-                    break;
+                    continue;
                 if (childNode.GetNodeType() == NODETYPE.FILENODE)
                 {
                     string pOverridenValue = string.Empty;
