@@ -633,10 +633,10 @@ namespace DRARINIX.MelveTor
                 bool tempRetVal = false;
 
                 DRARINIXTreeNode treeNode = Nodes[i] as DRARINIXTreeNode;
-                // Stops at the first child without a data object, so children after it are not
-                // prepared either. The final progress message is still sent.
+                // A child without a data object is skipped, and children after it are still
+                // prepared. The final progress message is still sent.
                 if (treeNode.OriginalDataObject == null)
-                    break;
+                    continue;
 
                 tempRetVal = (treeNode as ITreeNodeInterface).AddVaosToRenderer(progress,ref glDataTable);
                 if (bRetVal == false)
