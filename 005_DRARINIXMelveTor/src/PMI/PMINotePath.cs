@@ -605,6 +605,7 @@ namespace DRARINIX.MelveTor.PMI
                 {
                     uint* InstancePathIds;
                     TerminatorEntity.GetInstancePath(out InstancePathIds);
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)InstancePathIds);
                 }
             }
 
