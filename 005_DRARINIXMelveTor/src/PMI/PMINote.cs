@@ -649,6 +649,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 uint* Piece;
                 EntityReference.GetInstancePath(out Piece);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)Piece);
             }
         }
 
