@@ -2857,6 +2857,7 @@ namespace DRARINIX.MelveTor.PMI
                 int pathIDsCount = terminatorEntity.GetInstancePathIdsCount();
                 uint* pathId;
                 terminatorEntity.GetInstancePath(out pathId);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)pathId);
             }
         }
 
