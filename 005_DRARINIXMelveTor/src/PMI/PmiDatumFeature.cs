@@ -714,12 +714,14 @@ namespace DRARINIX.MelveTor.PMI
                 double* texgapdisps;
                 // 16 bytes hold the two doubles GetTextGaps fills: horizontal gap first, then
                 // vertical.
-                texgapdisps = (double*)System.Runtime.InteropServices.Marshal.AllocHGlobal(16).ToPointer();
+                IntPtr texgapsPtr = Marshal.AllocHGlobal(16);
+                texgapdisps = (double*)texgapsPtr.ToPointer();
                 FrameStyle.GetTextGaps(ref texgapdisps);
                 // Gaps of 1e-6 or less, including zero and negative values, become 0.001 so the
                 // frame keeps a margin.
                 TextGaps[0] = texgapdisps[0] > 1e-6 ? texgapdisps[0] : 0.001;
                 TextGaps[1] = texgapdisps[1] > 1e-6 ? texgapdisps[1] : 0.001;
+                Marshal.FreeHGlobal(texgapsPtr);
 
                 IPMITextStyle TextStyle = GetTextStyle();
                 double textsize = GetTextSize();
@@ -1821,10 +1823,12 @@ namespace DRARINIX.MelveTor.PMI
             UnifiedInterop.PMIFRAME_DISPLAYTYPE enumLinetype = FrameStyle.GetDisplayType();
             
             double* texgapdisps;
-            texgapdisps = (double*)System.Runtime.InteropServices.Marshal.AllocHGlobal(16).ToPointer();
+            IntPtr texgapsPtr = Marshal.AllocHGlobal(16);
+            texgapdisps = (double*)texgapsPtr.ToPointer();
             FrameStyle.GetTextGaps(ref texgapdisps);
             TextGaps[0] = texgapdisps[0] > 1e-6 ? texgapdisps[0] : 0.001;
             TextGaps[1] = texgapdisps[1] > 1e-6 ? texgapdisps[1] : 0.001;
+            Marshal.FreeHGlobal(texgapsPtr);
 
             switch (m_FrameType)
             {
