@@ -106,9 +106,10 @@ namespace DRARINIX.MelveTor
         public unsafe void GetLocation(ref double* Location_out)
         {
             double[] Location = this.GetLocation();
+            double unitconv = UnitConvert.GetUnitConversionFactor(((this.TreeNodes[0] as RefPlaneNode).Parent as FileItemNode).GetFileUnit());
             for (int i=0; i< Location.Length; i++)
             {
-                Location_out[i] = Location[i];
+                Location_out[i] = Location[i] * unitconv;
             }
         }
 
