@@ -84,11 +84,13 @@ namespace DRARINIX.MelveTor
 		public unsafe void GetLocation(ref double* Location_out)
 		{
 			double[] location = GetLocation();
+			double factor = UnitConvert.GetUnitConversionFactor(((TreeNodes[0] as ReferencePointNode)
+				.Parent as FileItemNode).GetFileUnit());
 			// Writes as many values as were parsed, normally three, so the caller's buffer must
 			// hold at least that many.
 			for (int i = 0; i < location.Length; i++)
 			{
-				*(Location_out + i) = location[i];
+				*(Location_out + i) = location[i] * factor;
 			}
 		}
 
