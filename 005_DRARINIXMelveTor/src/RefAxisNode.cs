@@ -26,6 +26,10 @@ namespace DRARINIX.MelveTor
         private CoreProfileUtility.VaoDetails m_VaoObject;
         private List<CoreProfileUtility.VboDetails> m_VboCollection;
         private List<Vector3> m_vertexList = new List<Vector3>();
+        /// <summary>
+        /// Transformation used in place of the parent transformation while a legacy preview is drawn
+        /// </summary>
+        private double[,] m_previewTransformation = null;
 
         private List<CoreProfileUtility.VertexData> m_vertexDataList = new List<CoreProfileUtility.VertexData>();
         private CCEUBO<CoreProfileUtility.LineProperties> linepropUBO;
@@ -306,7 +310,15 @@ namespace DRARINIX.MelveTor
         // leak into later rendering.
         float[] vGLSize = new float[1];
         gl.GetFloatv((int)GetPName.LineWidth, vGLSize);
-        DrawRefAxis(0.5f);
+        m_previewTransformation = cumulativeMatrix.MATRIX;
+        try
+        {
+            DrawRefAxis(0.5f);
+        }
+        finally
+        {
+            m_previewTransformation = null;
+        }
         gl.LineWidth(vGLSize[0]);
     }
 
@@ -360,7 +372,7 @@ namespace DRARINIX.MelveTor
 
         if (Parent != null)
         {
-            TransformMat = ((FileItemNode)Parent).GetTransformation_Cum();
+            TransformMat = m_previewTransformation ?? ((FileItemNode)Parent).GetTransformation_Cum();
         if (TransformMat != null)
         {
             XYZ_Transformed = Matrix4X4.TransformPoint(TransformMat, SPOT);
@@ -460,9 +472,9 @@ namespace DRARINIX.MelveTor
     {
         // The colour is stored as an "RGB(r,g,b)" string property, and the axis object's colour is
         // left unchanged here.
-        string color = String.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(),
-                       drarinixColor.Green.ToString(),
-                       drarinixColor.Blue.ToString());
+        string color = String.Format("RGB({0},{1},{2})", drarinixColor.Red.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                       drarinixColor.Green.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                       drarinixColor.Blue.ToString(System.Globalization.CultureInfo.InvariantCulture));
         this.AddInternalProperty(PROPERTY.COLOR, color,
                         UNITS.N_A_UNITS,
                         VALUE_TYPE.VALUE_TYPE_STRING);
@@ -795,9 +807,11 @@ namespace DRARINIX.MelveTor
         {
             CoreProfileUtility.ShaderMatrix viewMatrix = new CoreProfileUtility.ShaderMatrix(false);
             m_shaderinput.mvpMat = viewMatrix.mMatrix;
-            // The viewport is set to a fixed 1417 by 693 size rather than read from the current GL
-            // state, and this feeds the screen-space line length computed in ProcessDataBuffer.
-            m_shaderinput.viewport = new Vector4(0.0f, 0.0f, 1417, 693);
+            // The viewport is read from the current GL state, and this feeds the screen-space line
+            // length computed in ProcessDataBuffer.
+            int[] currentViewport = new int[4];
+            OpenTK.Graphics.OpenGL.GL.GetInteger(OpenTK.Graphics.OpenGL.GetPName.Viewport, currentViewport);
+            m_shaderinput.viewport = new Vector4(currentViewport[0], currentViewport[1], currentViewport[2], currentViewport[3]);
 
             double[] ScreenX = new double[3]; // Coordinates of screenX, screenY and screenZ in Model coordinate
             double[] ScreenY = new double[3];
