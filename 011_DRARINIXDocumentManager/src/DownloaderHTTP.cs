@@ -60,7 +60,7 @@ namespace DRARINIX.DocumentManager
                     int iPort = 80;
                     if (DRARINIXSettings.ProxySettings.Proxyport.Length > 0)
                     {
-                        iPort = Convert.ToInt16(DRARINIXSettings.ProxySettings.Proxyport);
+                        iPort = Convert.ToInt32(DRARINIXSettings.ProxySettings.Proxyport);
                     }
 
 
