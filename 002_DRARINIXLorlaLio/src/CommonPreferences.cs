@@ -498,10 +498,10 @@ namespace DRARINIX.LorlaLio
                 {
                     try
                     {
-                        // Convert.ToInt16 accepts values up to 32767. For example, "8080" gives
-                        // 8080, while "abc" or "70000" throws and the port falls back to 80. An
-                        // empty box also leaves the port at 80.
-                        ProxyPort = Convert.ToInt16(this.drarinixProxyPortEditBox.Text.Trim());
+                        // For example, "8080" gives 8080 and "40000" gives 40000, while "abc"
+                        // throws and the port falls back to 80. An empty box also leaves the
+                        // port at 80.
+                        ProxyPort = Convert.ToInt32(this.drarinixProxyPortEditBox.Text.Trim());
                     }
                     catch
                     {
