@@ -70,7 +70,8 @@ namespace EnSuite.Tests
                 stages.Enqueue(() => wizard.Visible && Click(wizard, "drarinixButtonNext"));
                 stages.Enqueue(() => Page(wizard) == 9 && Print("components: " + Items(wizard, add)) && Click(wizard, "drarinixButtonNext"));
                 stages.Enqueue(() => (document = Document("Proceed")) != null && Print("document: " + Field<Control>(document, "drarinixUpdateProgressRichEditBox").Text.Replace("\n", " | ")) && Click(document, "drarinixButtonPause"));
-                stages.Enqueue(() => Document(null) == null && Print("converter " + (Directory.Exists(Path.Combine(Application.StartupPath, "NXConverter")) ? "installed" : "absent")));
+                stages.Enqueue(() => Document(null) == null && Print("converter " + (Directory.Exists(Path.Combine(Application.StartupPath, "NXConverter")) ? "installed" : "absent")
+                    + (File.Exists(Application.ExecutablePath) ? "" : ", program folder deleted")));
             }
             var steps = new Queue<Action>();
             Action stage = () =>
@@ -145,13 +146,14 @@ namespace EnSuite.Tests
                     + server + "NXConverter.zip</MGR_DownloadURL>" + details + "</DRARINIX_MGR></DRARINIX_List>"),
                 ["stateinfo.xml"] = System.Text.Encoding.UTF8.GetBytes("<MGR_StateInfo><MGR_CompList State=\"1\" /></MGR_StateInfo>"),
             };
-            // The component pack: its files and its record installertemp/<name>, which lists what removing it deletes.
+            // The component pack: its files and its record installertemp/<name>, which lists what removing it deletes
+            // (its folder list ends in a comma, whose empty entry must not name the program's own folder).
             using (var pack = new MemoryStream())
             {
                 using (var archive = new ZipArchive(pack, ZipArchiveMode.Create))
                 {
                     using (var w = new StreamWriter(archive.CreateEntry("installertemp/NXConverter").Open()))
-                        w.Write("<DRARINIX_List><State>1</State><FileType>3</FileType><FolderList>NXConverter</FolderList><FileList>installertemp/NXConverter</FileList></DRARINIX_List>");
+                        w.Write("<DRARINIX_List><State>1</State><FileType>3</FileType><FolderList>NXConverter,</FolderList><FileList>installertemp/NXConverter</FileList></DRARINIX_List>");
                     using (var w = new StreamWriter(archive.CreateEntry("NXConverter/converter.txt").Open()))
                         w.Write("converter");
                 }
