@@ -52,6 +52,11 @@ namespace EnSuite.Tests
                 double area = 0;
                 Assert.True(PsUtility.FaceGetArea(faces[0], ref area));
                 Assert.Equal(1.0, area, 9);
+
+                // A name without an extension is saved with the kernel's extension and read back by the same name.
+                string plain = Path.Combine(Path.GetTempPath(), "DriversTests-cube");
+                Assert.True(PsUtility.SavePSFile(new ArrayList { body }, plain));
+                Assert.Equal(new object[] { 7 }, new ArrayList(PsUtility.ReadParasolidFile(plain).Keys).ToArray());
             }
             finally
             {
