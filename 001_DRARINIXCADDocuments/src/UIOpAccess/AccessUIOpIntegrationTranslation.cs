@@ -13,7 +13,7 @@ namespace UIOpAccess
   /// Builds the converter command line for one input/output pair from the driver's stored settings,
   /// and locates the converter executable.
   /// </summary>
-  public class AccessUIOpIntegrationTranslation
+  public partial class AccessUIOpIntegrationTranslation
   {
     private string m_CmdLineArgs;
 

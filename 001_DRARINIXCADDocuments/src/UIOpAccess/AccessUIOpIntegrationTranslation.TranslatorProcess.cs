@@ -19,7 +19,7 @@ namespace UIOpAccess
     /// <summary>
     /// UIOpIntegrationTranslation has methods to process CAD data using Unified Interoperability Platform.
     /// </summary>
-    public class AccessUIOpIntegrationTranslation
+    public partial class AccessUIOpIntegrationTranslation
     {
         String m_strCADFilePath;            //Input file path
         String m_strOutputPath;             //OutputFile path
