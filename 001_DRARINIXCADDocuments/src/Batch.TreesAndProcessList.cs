@@ -237,7 +237,6 @@ namespace DRARINIX.CADDocuments
 
                     for (int j = 0; j < outputList.Count; j++)
                     {
-                        // TFS 103725 remove the cadwrite etc from output types and remove the * from .xyz
                         string temp = outputList[j].ToString();
                         // These two entries are never offered as output types.
                         if (!string.Equals(temp, "EnSuite CAD Files (*.ES3D)") && !string.Equals(temp, "Point Cloud Files (*.xyz)"))

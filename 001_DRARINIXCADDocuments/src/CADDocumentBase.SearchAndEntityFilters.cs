@@ -221,7 +221,7 @@ namespace DRARINIX.CADDocuments
 
         private void SearchEntity(string l_sEntityToSearch, DRARINIXTreeNode l_CRootNode)
         {
-            //15883: In PluginSearchEntities, should not search\include inside EXCLUDED_ITEM 
+            // Search Entities does not search or list anything inside an excluded item.
             if (l_CRootNode.ISVISIBILE == 0 || !l_CRootNode.Visible)
             {
                 return;
@@ -235,7 +235,7 @@ namespace DRARINIX.CADDocuments
             if (RootNodeText.Contains(l_sEntityToSearch))
             {
                 UltraListViewItem item = new UltraListViewItem();
-                //15867: In "Search Entities" plugin, all items symbols with #.
+                // Search Entities shows every item with its own symbol.
                 //the difference from the regular, is that you dont want the image to greytone, or change according to its level of ancestors.
                 if (Roottype == UnifiedInterop.NODETYPE.FOLDERNODE)
                 {
@@ -297,7 +297,6 @@ namespace DRARINIX.CADDocuments
                 // ASS node.
                 if ((l_CRootNode as FileItemNode).IsAssembly == true)
                 {
-                    // 15883: In PluginSearchEntities, should not search\include inside EXCLUDED_ITEM 
                     for (int iAssyIndex = 0; iAssyIndex < l_CRootNode.Nodes.Count; iAssyIndex++)
                     {
                         SearchEntity(l_sEntityToSearch, l_CRootNode.Nodes[iAssyIndex] as DRARINIXTreeNode);
@@ -306,7 +305,7 @@ namespace DRARINIX.CADDocuments
                 }
                 for (int iAssyIndex = 0; iAssyIndex < l_CRootNode.Nodes.Count; iAssyIndex++)
                 {
-                    //15883: In PluginSearchEntities, should not search\include inside EXCLUDED_ITEM 
+                    // Excluded children are skipped, as above.
                     if ((l_CRootNode.Nodes[iAssyIndex] as DRARINIXTreeNode).ISVISIBILE == 0 || !(l_CRootNode.Nodes[iAssyIndex] as DRARINIXTreeNode).Visible)
                     {
                         continue;
@@ -359,7 +358,6 @@ namespace DRARINIX.CADDocuments
                                     // A matching folder child is recorded, then its children are
                                     // searched recursively.
                                     m_dSearchEntityCollection.Add(l_CRootNode.Nodes[iAssyIndex].Key);
-                                    //15883: In PluginSearchEntities, should not search\include inside EXCLUDED_ITEM 
                                     FolderItemNode pCFolderItemNode = l_CRootNode.Nodes[iAssyIndex] as FolderItemNode;
                                     for (int m = 0; m < pCFolderItemNode.Nodes.Count; m++)
                                     {
@@ -381,7 +379,6 @@ namespace DRARINIX.CADDocuments
                         if ((UnifiedInterop.NODETYPE)(l_CRootNode.Nodes[iAssyIndex] as DRARINIXTreeNode).GetNodeType() == UnifiedInterop.NODETYPE.FOLDERNODE)
                         {
                             FolderItemNode pCFolderItemNode = l_CRootNode.Nodes[iAssyIndex] as FolderItemNode;
-                            //15883: In PluginSearchEntities, should not search\include inside EXCLUDED_ITEM 
                             for (int iResults = 0; iResults < pCFolderItemNode.Nodes.Count; iResults++)
                             {
                                 SearchEntity(l_sEntityToSearch, pCFolderItemNode.Nodes[iResults] as DRARINIXTreeNode);

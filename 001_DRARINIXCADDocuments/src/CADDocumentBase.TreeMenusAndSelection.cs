@@ -707,7 +707,7 @@ namespace DRARINIX.CADDocuments
             types.Clear();
 
 
-            // Fix for ESUIQ-23: Exit Applicaaion throwing InvalidOperationException 
+            // This keeps exiting the application from throwing InvalidOperationException.
             Dictionary<DRARINIXTreeNode, NODETYPE>.Enumerator nodelistenum = ChildNodes.GetEnumerator();
             while (nodelistenum.MoveNext())
             {

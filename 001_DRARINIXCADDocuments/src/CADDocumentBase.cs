@@ -92,7 +92,6 @@ namespace DRARINIX.CADDocuments
             get { return base.DocumentState; }
             set
             {
-                //#165927  
                 if (base.DocumentState == DOCUMENTSTATE.SAVED && value == DOCUMENTSTATE.MODIFIED)
                     return;
 
@@ -180,7 +179,6 @@ namespace DRARINIX.CADDocuments
             set
             {
                 bIsQuickView = value;
-                //CR 418530		                
                 if (bIsQuickView)
                     CADDOCUMENTSUBTYPE = CADDOCSUBTYPE.TESSELATION;
             }
@@ -805,7 +803,7 @@ namespace DRARINIX.CADDocuments
                 if (this.ActiveFeature is Control)
                     (this.ActiveFeature as Control).Visible = false;
             }
-            //v8.2 CR NO #410462 [INTEGRATION] IMPPER 3D Preview screen is appearing as blank.
+            // Without this the 3D preview screen of the integration stays blank.
             int height = this.ActiveFeature.GetFeatureUIHeight();
             if (height > 0)
                 ShowFeatureOutsideTree(height);

@@ -26,7 +26,7 @@ namespace DRARINIX.CADDocuments
 {
     public class HierarchyDocument : DRARINIX.EnSuiteUIUtility.FormatDocumentBase, DRARINIX.EnSuiteUIUtility.IDocument, DRARINIX.EnSuiteUIUtility.IFormatDocument
     {
-        private global::Infragistics.Win.IGControls.IGContextMenu contextmenu = null; // #163 : Crash during hierarchy file load.
+        private global::Infragistics.Win.IGControls.IGContextMenu contextmenu = null;
 
         protected DRARINIX.EnSuiteUIUtility.IFileFormatProcessor formatProcessor;
         private DRARINIX.EnSuiteUIUtility.DOCUMENTSTATE docState = DRARINIX.EnSuiteUIUtility.DOCUMENTSTATE.NEW;
@@ -103,8 +103,8 @@ namespace DRARINIX.CADDocuments
             if (this.MainApplication != null)
                 CCECADDocumentUtilities.ClearGLListBase(this.MainApplication.GetDocumentsList(), this);
             #endregion
-            // #163 : Crash during hierarchy file load.
-            contextmenu.Dispose(); // #163 : Crash during hierarchy file load.
+            // Disposing the menu here avoids a crash during hierarchy file load.
+            contextmenu.Dispose();
             contextmenu = null; 
 
         }
