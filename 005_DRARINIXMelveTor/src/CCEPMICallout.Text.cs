@@ -327,7 +327,7 @@ namespace DRARINIX.MelveTor
                 }
                 ESUSERSTRING TextString = (ESUSERSTRING)arrayList[i];
                 int symbolCount = TextString.GetSymbolCount();
-                //ATTACHMENT046088 - This function is modified for dimension text value start occuring with symbol
+                // Also handles dimension text whose value starts with a symbol.
                 if (symbolCount == 0)
                 {
                     string Notes = TextString.ToString() + " ";
@@ -499,7 +499,7 @@ namespace DRARINIX.MelveTor
             {
                 double currentTextWidth = 0; 
                 double tempSingleTextHeight = 0;
-                //KCDM022877 - to spread few digit text and text with all digits as given
+                // Spreads text of few digits, and text of all digits, as given.
                 if (m_esDispFont != null)
                 {
                     // When a display font is set, width is the sum of each note's string length
@@ -519,7 +519,6 @@ namespace DRARINIX.MelveTor
                     {
                         ESUSERSTRING TextString = (ESUSERSTRING)arrayList[i];
                         int symbolCount = TextString.GetSymbolCount();
-                        //ATTACHMENT046088
                         if (symbolCount == 0)
                         {
                             string Notes = TextString.ToString();

@@ -27,14 +27,12 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // below shares that array with the caller.
             double[] Location = Location_in;
 
-         //00613891.0    Begin Added
             PMIAnchorPosition AnchorPosition = GetAnchorPosition();
             PMIANCHORELEMENT AnchorElement = AnchorPosition.enumAnchorElement;
             // FRAME_ANY_ANCHOR stands for "not given", so the stored anchor type is used instead.
             // If that is also FRAME_ANY_ANCHOR, the switch below treats it as top-left.
             if (AnchorType == PMIANCHORTYPE.UNKNOWN)
                 AnchorType = AnchorPosition.enumAnchorType;
-            //00613891.0    End Added
 
             PMIPlane PMIPlane = GetPMIPlane();
             // The frame is laid out along the PMI plane axes. They are normalised so that the
@@ -58,7 +56,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // FlagTipPoint is the point of the flag, topgap past the right edge of the rectangle.
             double[] FlagTipPoint = new double[3];
 
-            // 00669148 Begin Added to handle Line Spacing 
+            // Line spacing and text gaps for the frame size.
             IPMITextStyle style = GetTextStyle();
             double linespacing = style.GetLineSpacing();
             // Zero and double.MinValue both mean "no spacing set". They become a small non-zero
@@ -67,13 +65,11 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                 linespacing = 0.001;
             double topgap = TextGaps[0];
             double bottomgap = TextGaps[1];
-            // 00669148  End Added to handle Line Spacing
 
             double PMIHEIGHT;
             double PMIWIDTH;
 
             PMIFRAME_DISPLAYTYPE layout = FrameStyle.GetDisplayType();
-            // 00526242 -Begin Added
             PMIBOOLTYPE getsizestatus = FrameStyle.IsVariableFrameSize();
 
             // A variable-size frame ignores the text and uses a fixed 0.02 by 0.01 frame.
@@ -84,7 +80,6 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             }
             else
             {
-                // 00526242 -End Added
                 PMIWIDTH = MaximumStringlength + topgap;
                 // Example: 3 lines, textsize 2, linespacing 0.5 and bottomgap 1 give 3*2 + 2*0.5 +
                 // 1*2 = 9. The width is the longest line plus topgap, so 40 + 4 = 44.
@@ -98,25 +93,21 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                 //get the horizontal and the vertical direction of the orientation string
                 double[] stringVertDir = new double[3];
                 double[] stringHorzDir = new double[3];
-                ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, PMIWIDTH, Angle, ref stringHorzDir, ref stringVertDir); //00613891.0
+                ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, PMIWIDTH, Angle, ref stringHorzDir, ref stringVertDir);
 
                 HorizontalDirection = stringHorzDir;
                 VerticalDirection = stringVertDir;
             }
-            // 60053789    (TR60035951) Begin Added
             if (IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE)
             {
                 // This runs after the rotation, so a screen-parallel note takes its axes from the
                 // view and any orientation angle is overridden.
                 PMIUtilities.GetParallelToScreenDirections(Location, ref HorizontalDirection, ref VerticalDirection);
             }
-            // 60053789    (TR60035951) End Added
-            //915691: IRAD: PMI leader connection issue: Start
             this.HorizontalDir = HorizontalDirection;
             // The frame axes are stored before the text axes can change below, so leaders connect
             // to the frame and not to the lettering direction.
             this.VerticalDir = VerticalDirection;
-            //915691: IRAD: PMI leader connection issue: End
 
             switch (AnchorType)
             {
@@ -236,8 +227,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // the right edge.
             DRARINIX.MathUtil.Vector.FindEndPoint(RightFrameEdge, topgap, HorizontalDirection, FlagTipPoint);
 
-            // 00669148 Begin Added for variable stubline length
-
+            // Handles a variable stub line length.
             PMIBOOLTYPE StandardStatus = LeaderPlacement.StandardBehaviourStatus;
 
             // FRAME_ANCHORPOINT_END means the leader start is chosen by number. Numbering: 1
@@ -464,7 +454,6 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         }
                 }
             }
-            //00669148 End Added for variable stubline length
 
             if (AnchorElement != PMIANCHORELEMENT.TEXT)
             {
@@ -483,7 +472,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         //get the horizontal and the vertical direction of the orientation string
                         double[] stringVertDir = new double[3];
                         double[] stringHorzDir = new double[3];
-                        ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, MaximumStringlength, LetteringAngle, ref stringHorzDir, ref stringVertDir); //00613891.0
+                        ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, MaximumStringlength, LetteringAngle, ref stringHorzDir, ref stringVertDir);
 
                         HorizontalDirection = stringHorzDir;
                         VerticalDirection = stringVertDir;
@@ -495,10 +484,9 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                     // line height plus bottomgap to reach the first baseline.
                     DRARINIX.MathUtil.Vector.FindEndPoint(pt2, topgap * 0.5, HorizontalDirection, textPoint);
                     DRARINIX.MathUtil.Vector.FindEndPoint(textPoint, -(textsize + bottomgap), VerticalDirection, textPoint);
-                    //00669148 Begin  for maxsize extent consider
+                    // The text start counts towards the note's extent.
                     UpdatePMIBoundingBox(textPoint[0], textPoint[1], textPoint[2]);
                     DrawText(textPoint, HorizontalDirection, VerticalDirection);
-                    //00669148 End
                 }
             }
             // The flag tip is included so the bounding box covers the point beyond the rectangle.
@@ -540,14 +528,12 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // below shares that array with the caller.
             double[] Location = Location_in;
 
-            //00613891.0    Begin Added
             PMIAnchorPosition AnchorPosition = GetAnchorPosition();
             PMIANCHORELEMENT AnchorElement = AnchorPosition.enumAnchorElement;
             // FRAME_ANY_ANCHOR stands for "not given", so the stored anchor type is used instead.
             // If that is also FRAME_ANY_ANCHOR, the switch below treats it as top-left.
             if (AnchorType == PMIANCHORTYPE.UNKNOWN)
                 AnchorType = AnchorPosition.enumAnchorType;
-            //00613891.0    End Added
 
             PMIPlane PMIPlane = GetPMIPlane();
             double[] HorizontalDirection = PMIPlane.xAxis;
@@ -568,7 +554,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // the right edge.
             double[] RightArcEdge = new double[3];
 
-            // 00669148 Begin Added to handle Line Spacing 
+            // Line spacing and text gaps for the frame size.
             IPMITextStyle style = GetTextStyle();
             double linespacing = style.GetLineSpacing();
             // Zero and double.MinValue both mean "no spacing set". They become a small non-zero
@@ -578,14 +564,12 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
 
             double topgap = TextGaps[0];
             double bottomgap = TextGaps[1];
-            // 00669148  End Added to handle Line Spacing
 
             double PMIHEIGHT;
             double PMIWIDTH;
 
             PMIFRAME_DISPLAYTYPE layout = FrameStyle.GetDisplayType();
 
-            // 00526242 -Begin Added
             PMIBOOLTYPE getsizestatus = FrameStyle.IsVariableFrameSize();
 
             // A variable-size frame ignores the text and uses a fixed 0.02 by 0.01 frame.
@@ -596,7 +580,6 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             }
             else
             {
-                // 00526242 -End Added
                     PMIHEIGHT = ((double)numberofTexts * textsize) + ((numberofTexts - 1) * linespacing) + bottomgap * 2;
                 // Example: 2 lines, textsize 3, linespacing 1 and bottomgap 0.5 give a height of 6
                 // + 1 + 1 = 8. The arc radius is then 4.
@@ -610,25 +593,21 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                 double[] stringHorzDir = new double[3];
                 // Rotation is applied before the corners are placed, so the frame turns about the
                 // anchor.
-                ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, PMIWIDTH, Angle, ref stringHorzDir, ref stringVertDir); //00613891.0
+                ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, PMIWIDTH, Angle, ref stringHorzDir, ref stringVertDir);
 
                 HorizontalDirection = stringHorzDir;
                 VerticalDirection = stringVertDir;
             }
-            // 60053789    (TR60035951) Begin Added
             if (IsFlatToScreen() == PMIBOOLTYPE.YES || IsFlatToScreen() == PMIBOOLTYPE.PMITRUE)
             {
                 // This runs after the rotation, so screen-parallel axes override any orientation
                 // angle.
                 PMIUtilities.GetParallelToScreenDirections(Location, ref HorizontalDirection, ref VerticalDirection);
             }
-            // 60053789    (TR60035951) End Added
-            //915691: IRAD: PMI leader connection issue: Start
             this.HorizontalDir = HorizontalDirection;
             // The frame axes are stored before the text axes can change below, so leaders connect
             // to the frame.
             this.VerticalDir = VerticalDirection;
-            //915691: IRAD: PMI leader connection issue: End
 
             switch (AnchorType)
             {
@@ -746,8 +725,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
             // radius further along the horizontal.
             DRARINIX.MathUtil.Vector.FindEndPoint(RightFrameEdge, PMIHEIGHT * 0.5, HorizontalDirection, RightArcEdge);
 
-            // 00669148 Begin Added for variable stubline length
-
+            // Handles a variable stub line length.
             PMIBOOLTYPE StandardStatus = LeaderPlacement.StandardBehaviourStatus;
             if (LeaderPlacement.enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
@@ -967,8 +945,6 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         }
                 }
             }
-            // 00669148 End Added
-
 
             if (AnchorElement != PMIANCHORELEMENT.TEXT)
             {
@@ -985,7 +961,7 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                         //get the horizontal and the vertical direction of the orientation string
                         double[] stringVertDir = new double[3];
                         double[] stringHorzDir = new double[3];
-                        ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, MaximumStringlength, LetteringAngle, ref stringHorzDir, ref stringVertDir); //00613891.0
+                        ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, MaximumStringlength, LetteringAngle, ref stringHorzDir, ref stringVertDir);
 
                         HorizontalDirection = stringHorzDir;
                         VerticalDirection = stringVertDir;
@@ -996,10 +972,9 @@ public partial class PMINote  : PMIEntityItemNode, IPMINote, ITreeNodeInterface,
                     // down.
                     DRARINIX.MathUtil.Vector.FindEndPoint(pt2, topgap * 0.5, HorizontalDirection, textPoint);
                     DRARINIX.MathUtil.Vector.FindEndPoint(textPoint, -(textsize + bottomgap), VerticalDirection, textPoint);
-                    //00669148 Begin  for maxsize extent consider
+                    // The text start counts towards the note's extent.
                     UpdatePMIBoundingBox(textPoint[0], textPoint[1], textPoint[2]);
                     DrawText(textPoint, HorizontalDirection, VerticalDirection);
-                    //00669148 End
                 }
             }
             UpdatePMIBoundingBox(pt1[0], pt1[1], pt1[2]);
