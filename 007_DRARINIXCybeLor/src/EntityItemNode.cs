@@ -74,7 +74,7 @@ namespace DRARINIX.CybeLor
             // After this call the node has no data object. Most members dereference it without a
             // check and would throw.
             this.m_OrginalEntityItemObject = null;
-            this.ClearIdLists();//PR 8456979
+            this.ClearIdLists();
         }
 
         public override void DeleteGLData()
@@ -224,7 +224,7 @@ namespace DRARINIX.CybeLor
                         {
                             bool bIsEntityColorSet = true;
 
-                            //PR 9457174 Do not change the color attribute 
+                            // Do not change the color attribute.
                             string FileColor = string.Empty;
 
                             // The assembly colour override is looked up once per call, not once
@@ -495,7 +495,7 @@ namespace DRARINIX.CybeLor
 
         public void RenderTransparentFaces(float[] InstanceColor)
         {
-            //PR 8429816 this node can have its own overridden transparency or another override transparency from its parent nodes
+            // This node can have its own overridden transparency or another override transparency from its parent nodes
             //Hence, loop throu all nodes and if there is an overridden transparency, dont look for transparent faces
             string strLocalOrParentOverriddenTransparency = string.Empty;
             bool IsLocalTransOverriden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY, ref strLocalOrParentOverriddenTransparency);
@@ -561,7 +561,7 @@ namespace DRARINIX.CybeLor
         {
             get
             {
-                // PR 8429816 these checks are needed to find out if we can draw the transparent faces
+                // These checks are needed to find out if we can draw the transparent faces
                 bool IsTransparencyOverriden = false;
                 string OverridenTransparency = string.Empty;
                 if (RootNode != null && RootNode is FileItemNode)
@@ -660,7 +660,7 @@ namespace DRARINIX.CybeLor
             if (!bIsInstanceColorSet && !bColorChanged && !isFileItemColorOverridden)
             {
                 bool bIsEntityColorSet = true;
-                //PR 9457174 Do not change the color attribute 
+                // Do not change the color attribute.
                 string FileColor = string.Empty;
                 if (RootNode is FileItemNode && (RootNode as FileItemNode).IsAssembly)
                     isFileItemColorOverridden = GetOverridenPropertyValue(UnifiedInterop.OVERRIDE_PROPERTY.COLOR, ref FileColor);
@@ -1363,7 +1363,7 @@ namespace DRARINIX.CybeLor
 
         public void GetNodeBoundingBoxWithoutWire(ref Box3D BBoxWithoutWire)
         {
-            // PR# 7697376 - Visren == 4 when picking in display navigator, 
+            // Visren == 4 when picking in display navigator, 
             // we should not consider the bbox of the wire body alone.
             // Otherwise the bbox center is calculated to the wrong position!
             if (this.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids ||
@@ -1398,7 +1398,7 @@ namespace DRARINIX.CybeLor
                 inverse = null;
             }
             bool success = PsUtility.PickPositionOnEntity(tempPoint.coord, tempentity, ref pPoint);
-            if (matrix != null)//PR-8683121 (w.r.t 13 MP) This condition was missing, hence pick point for both 2d and matrix based 3d treenodes was beyond box
+            if (matrix != null) // Without this check the pick point for both 2d and matrix based 3d tree nodes lies beyond the box
             {
                 pPoint = VectorMath.Point3DTran(matrix, pPoint); //14.0 minor drawing related changes
 
