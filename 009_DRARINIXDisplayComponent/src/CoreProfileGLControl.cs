@@ -61,7 +61,6 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
 
     #region CurrentPlane
 
-    // Fix for CCEE bug  CCEEMW 2765
     DRARINIX.EnSuiteUIUtility.ClipPlane.PlaneType currentPlane= EnSuiteUIUtility.ClipPlane.PlaneType.None;
 
     #endregion
@@ -1245,7 +1244,7 @@ public class CoreProfileGLControl : OpenGlDisplayControl, IDisplayControlBase, I
         // Example: clipX 13.33 and clipY 10 give min 2.5, so the offset is (10.83, 7.5).
         double min = Math.Min(CurrentViewPortData.clipX, CurrentViewPortData.clipY) / 4.0;
         Matrix4 CSysTranslation;
-        #region Display CSys based on style initially fix for bug CCEEMW2227
+        #region Display CSys based on style initially
         if (CameratoolbarDockStyle == TOOLBAR_DOCK_STYLE.LEFT)
         {
              // With the camera toolbar docked left, the cube moves to the opposite corner so the

@@ -43,7 +43,7 @@ namespace DRARINIX.DisplayComponent
             // Asks the picker for only the first hit, so a single entity decides the spin point.
             this.m_dispCtrl.PICK_TYPE = DisplayUtility.GlUtility.PICK_POSITION.APPROX;
 
-            // DE6172 (upgrade). Get the operaion list from display control instead of operaion Manager
+            // Get the operaion list from display control instead of operaion Manager
             Picking pickObj = this.m_dispCtrl.m_OperationObjList[DRARINIXOperations.SELECT] as Picking;
             if (pickObj != null)
             {
@@ -73,7 +73,7 @@ namespace DRARINIX.DisplayComponent
                 // detached.
                 this.m_dispCtrl.PICK_TYPE = DisplayUtility.GlUtility.PICK_POSITION.NONE;
 
-                // DE6172 (upgrade). Get the operaion list from display control instead of operaion Manager
+                // Get the operaion list from display control instead of operaion Manager
                 Picking pickObj = this.m_dispCtrl.m_OperationObjList[DRARINIXOperations.SELECT] as Picking;
 
                 this.m_dispCtrl.EnableSelectTool();
