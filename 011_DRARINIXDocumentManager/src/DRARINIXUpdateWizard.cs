@@ -206,7 +206,7 @@ namespace DRARINIX.DocumentManager
         /// <param name="e">EventArgs</param>
         private void UpdateCheckWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            //Issue 579 For Spanish based installations, UI not localized correctly
+            // The invariant culture keeps the UI from being localized wrongly on Spanish installations.
             Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("", false);
 
             BackgroundWorker worker = sender as BackgroundWorker;

@@ -511,7 +511,6 @@ namespace DRARINIX.DocumentManager
         {
             //Here ,If application had only Templates files ( Template files: sending Save to EnSuite command) then 
             //update MenuItemstools for Template Files.
-            //Bug#3541
             if (m_aDocumentList.Count == 0)
             {
                 // Menu items are refreshed only when no documents are listed, which covers windows

@@ -164,11 +164,9 @@ namespace DRARINIX.DocumentManager
 				
 				switch ( m_enumUpdateType )
 				{
-                    //BugID-5508 Start
 					case UPDATE_TYPE.AUTO_UPDATE:
 						Text = "Auto Update";
 						break;
-                    //BugID-5508 End
 					case UPDATE_TYPE.FIRST_TIME_INSTALL_UPDATE:
 						Text = "Component Installation";
 						break;
