@@ -100,7 +100,7 @@ namespace DRARINIX.EnSuite
             ApplicationMenu.Ribbon.ApplicationMenu.ToolAreaLeft.MaxWidth = 175;
             ApplicationMenu.Ribbon.ApplicationMenu.ToolAreaRight.MaxWidth = 225;
 
-            // 20170728 - Rationalization - application menu    
+            // Tools copied from the application to the application menu,
             //   all: open, free*, save, save as, export, send, search
             String[] strToolsCopiedFromAppToAppMenu = { "Open", "FreeOpen", "Save", "Save As", "Export", "Send", "Search","Print Document" };
             // The insert position advances only for tools that exist. The tools that are found
@@ -111,7 +111,7 @@ namespace DRARINIX.EnSuite
             {
                 if (ApplicationMenu.Tools.Exists(strToolName))
                 {
-                    // 20130422: Restricting document centric application menu items to left panel for now.
+                    // Restricting document centric application menu items to left panel for now.
                     ApplicationMenu.Ribbon.ApplicationMenu.ToolAreaLeft.Tools.InsertTool(iInsertLocation, strToolName);
                     iInsertLocation += 1;
                 }
@@ -213,7 +213,7 @@ namespace DRARINIX.EnSuite
             // Clamp the loop bound to the real list length so indexing never runs past the end.
             // With 5 recent files only 5 items are inserted, while MaxItemsToDisplay stays 12.
             if (count < iMaxForAppMenu)
-                iMaxForAppMenu = count; //20151020: Needed to remove last entry in ApplicationMenu in certain case.
+                iMaxForAppMenu = count; // Needed to remove last entry in ApplicationMenu in certain case.
 
             for (int iRecentLoop = 0; iRecentLoop < iMaxForAppMenu; iRecentLoop++)
             {
