@@ -3,7 +3,7 @@ using System.Reflection;
 
 internal class AssemblyRef
 {
-	internal const string AssemblyPrefix = "Fensarix";
+	internal const string AssemblyPrefix = "Infragistics4";
 
 	/// <summary>
 	/// Resource lookups use this name as written; it does not follow AssemblyPrefix.
@@ -12,7 +12,7 @@ internal class AssemblyRef
 
 
 	/// <summary>
-	/// The result is "Fensarix.Documents.Core.v12.2". Its "v12.2" suffix is typed separately, so it
+	/// The result is "Infragistics4.Documents.Core.v12.2". Its "v12.2" suffix is typed separately, so it
 	/// must match AssemblyVersion.MajorMinor by hand.
 	/// </summary>
 	internal const string  AssemblyName = AssemblyRef.AssemblyPrefix + ".Documents.Core.v12.2";
