@@ -37,29 +37,29 @@ namespace DRARINIX.MelveTor.PMI
             Vector.Normalize(ref direction);
             var direction2 = pMIPlane.yAxis;
             Vector.Normalize(ref direction2);
-            var array = new double[3];
-            var array2 = new double[3];
-            var array3 = new double[3];
-            var array4 = new double[3];
-            var array5 = new double[3];
-            var array6 = new double[3];
-            var array7 = new double[3];
-            var array8 = new double[3];
-            var array9 = new double[3];
-            var array10 = new double[3];
+            var startBottom = new double[3];
+            var startTop = new double[3];
+            var endBottom = new double[3];
+            var topMiddle = new double[3];
+            var startMiddle = new double[3];
+            var endMiddle = new double[3];
+            var endTop = new double[3];
+            var bottomMiddle = new double[3];
+            var endTip = new double[3];
+            var startTip = new double[3];
             var textStyle = GetTextStyle();
-            var num = textStyle.GetLineSpacing();
+            var lineSpacing = textStyle.GetLineSpacing();
             // A zero or double.MinValue line spacing is replaced by 1E-3 so the height formula
             // below still separates stacked lines.
-            if (num == 0.0 || num == double.MinValue)
+            if (lineSpacing == 0.0 || lineSpacing == double.MinValue)
             {
-                num = 1E-3;
+                lineSpacing = 1E-3;
             }
 
-            var num2 = TextGaps[0];
-            var num3 = TextGaps[1];
-            var num4 = 0.0;
-            var num5 = 0.0;
+            var horizontalGap = TextGaps[0];
+            var verticalGap = TextGaps[1];
+            var frameHeight = 0.0;
+            var frameWidth = 0.0;
             var pMIFRAME_DISPLAYTYPE = FrameStyle.GetDisplayType();
             var pMIBOOLTYPE = FrameStyle.IsVariableFrameSize();
             // Variable-size frames use a fixed 0.02 by 0.01 box instead of one sized from the
@@ -67,16 +67,16 @@ namespace DRARINIX.MelveTor.PMI
             if (pMIBOOLTYPE == PMIBOOLTYPE.YES ||
                 pMIBOOLTYPE == PMIBOOLTYPE.PMITRUE)
             {
-                num5 = 0.02;
-                num4 = 0.01;
+                frameWidth = 0.02;
+                frameHeight = 0.01;
             }
             else
             {
                 // Height is the text lines plus the gaps between them plus the vertical gap above
                 // and below, e.g. 2 lines of size 5 with spacing 1 and gap 0.5 give 2*5 + 1*1 +
                 // 0.5*2 = 12.
-                num4 = numberofTexts * textsize + (numberofTexts - 1) * num + num3 * 2.0;
-                num5 = MaximumStringlength;
+                frameHeight = numberofTexts * textsize + (numberofTexts - 1) * lineSpacing + verticalGap * 2.0;
+                frameWidth = MaximumStringlength;
             }
 
             var orientationAngle = GetOrientationAngle();
@@ -86,7 +86,7 @@ namespace DRARINIX.MelveTor.PMI
             {
                 var vertical = new double[3];
                 var horizontal = new double[3];
-                ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, num5, orientationAngle, ref horizontal,
+                ComputeTextHorizantalAndVerticalDirection(AnchorType, Location, frameWidth, orientationAngle, ref horizontal,
                     ref vertical);
                 direction = horizontal;
                 direction2 = vertical;
@@ -103,85 +103,84 @@ namespace DRARINIX.MelveTor.PMI
             // the lettering angle applied to the text further down.
             HorizontalDir = direction;
             VerticalDir = direction2;
-            // array, array3, array7 and array2 end up as the four corners: start bottom, end
-            // bottom, end top and start top. array5, array6, array8 and array4 are the start, end,
-            // bottom and top midpoints. Each case fixes the corner at its anchor and builds the
-            // rest from it.
+            // startBottom, endBottom, endTop and startTop end up as the four corners, and
+            // startMiddle, endMiddle, bottomMiddle and topMiddle as the start, end, bottom and top
+            // midpoints. Each case fixes the point at its anchor and builds the rest from it.
             switch (AnchorType)
             {
                 case PMIANCHORTYPE.BOTTOM_LEFT:
-                    array = Location;
+                    startBottom = Location;
                     // Left anchors move the frame along the horizontal direction by the horizontal
                     // gap, so the frame clears the anchor point.
-                    Vector.FindEndPoint(array, num2, direction, array);
-                    Vector.FindEndPoint(array, num4, direction2, array2);
-                    Vector.FindEndPoint(array, num5, direction, array3);
-                    Vector.FindEndPoint(array2, num5, direction, array7);
+                    Vector.FindEndPoint(startBottom, horizontalGap, direction, startBottom);
+                    Vector.FindEndPoint(startBottom, frameHeight, direction2, startTop);
+                    Vector.FindEndPoint(startBottom, frameWidth, direction, endBottom);
+                    Vector.FindEndPoint(startTop, frameWidth, direction, endTop);
                     break;
                 case PMIANCHORTYPE.MIDDLE_LEFT:
-                    array5 = Location;
-                    Vector.FindEndPoint(array5, num2, direction, array5);
-                    Vector.FindEndPoint(array5, (0.0 - num4) * 0.5, direction2, array);
-                    Vector.FindEndPoint(array, num4, direction2, array2);
-                    Vector.FindEndPoint(array, num5, direction, array3);
-                    Vector.FindEndPoint(array2, num5, direction, array7);
+                    startMiddle = Location;
+                    Vector.FindEndPoint(startMiddle, horizontalGap, direction, startMiddle);
+                    Vector.FindEndPoint(startMiddle, (0.0 - frameHeight) * 0.5, direction2, startBottom);
+                    Vector.FindEndPoint(startBottom, frameHeight, direction2, startTop);
+                    Vector.FindEndPoint(startBottom, frameWidth, direction, endBottom);
+                    Vector.FindEndPoint(startTop, frameWidth, direction, endTop);
                     break;
                 // UNUSED is handled as LEFTTOP, which only happens when the note's own anchor type
                 // is also UNUSED.
                 case PMIANCHORTYPE.UNKNOWN:
                 case PMIANCHORTYPE.TOP_LEFT:
-                    array2 = Location;
-                    Vector.FindEndPoint(array2, num2, direction, array2);
-                    Vector.FindEndPoint(array2, 0.0 - num4, direction2, array);
-                    Vector.FindEndPoint(array, num5, direction, array3);
-                    Vector.FindEndPoint(array2, num5, direction, array7);
+                    startTop = Location;
+                    Vector.FindEndPoint(startTop, horizontalGap, direction, startTop);
+                    Vector.FindEndPoint(startTop, 0.0 - frameHeight, direction2, startBottom);
+                    Vector.FindEndPoint(startBottom, frameWidth, direction, endBottom);
+                    Vector.FindEndPoint(startTop, frameWidth, direction, endTop);
                     break;
                 case PMIANCHORTYPE.TOP_RIGHT:
-                    array7 = Location;
+                    endTop = Location;
                     // Right anchors move back against the horizontal direction so the frame ends
                     // the gap before the anchor.
-                    Vector.FindEndPoint(array7, 0.0 - num2, direction, array7);
-                    Vector.FindEndPoint(array7, 0.0 - num4, direction2, array3);
-                    Vector.FindEndPoint(array7, 0.0 - num5, direction, array2);
-                    Vector.FindEndPoint(array3, 0.0 - num5, direction, array);
+                    Vector.FindEndPoint(endTop, 0.0 - horizontalGap, direction, endTop);
+                    Vector.FindEndPoint(endTop, 0.0 - frameHeight, direction2, endBottom);
+                    Vector.FindEndPoint(endTop, 0.0 - frameWidth, direction, startTop);
+                    Vector.FindEndPoint(endBottom, 0.0 - frameWidth, direction, startBottom);
                     break;
                 case PMIANCHORTYPE.MIDDLE_RIGHT:
-                    array6 = Location;
-                    Vector.FindEndPoint(array6, 0.0 - num2, direction, array6);
-                    Vector.FindEndPoint(array6, (0.0 - num4) * 0.5, direction2, array3);
-                    Vector.FindEndPoint(array6, num4 * 0.5, direction2, array7);
-                    Vector.FindEndPoint(array7, 0.0 - num5, direction, array2);
-                    Vector.FindEndPoint(array3, 0.0 - num5, direction, array);
+                    endMiddle = Location;
+                    Vector.FindEndPoint(endMiddle, 0.0 - horizontalGap, direction, endMiddle);
+                    Vector.FindEndPoint(endMiddle, (0.0 - frameHeight) * 0.5, direction2, endBottom);
+                    Vector.FindEndPoint(endMiddle, frameHeight * 0.5, direction2, endTop);
+                    Vector.FindEndPoint(endTop, 0.0 - frameWidth, direction, startTop);
+                    Vector.FindEndPoint(endBottom, 0.0 - frameWidth, direction, startBottom);
                     break;
                 case PMIANCHORTYPE.BOTTOM_RIGHT:
-                    array3 = Location;
-                    Vector.FindEndPoint(array3, 0.0 - num2, direction, array3);
-                    Vector.FindEndPoint(array3, 0.0 - num5, direction, array);
-                    Vector.FindEndPoint(array3, num4, direction2, array7);
-                    Vector.FindEndPoint(array, num4, direction2, array2);
+                    endBottom = Location;
+                    Vector.FindEndPoint(endBottom, 0.0 - horizontalGap, direction, endBottom);
+                    Vector.FindEndPoint(endBottom, 0.0 - frameWidth, direction, startBottom);
+                    Vector.FindEndPoint(endBottom, frameHeight, direction2, endTop);
+                    Vector.FindEndPoint(startBottom, frameHeight, direction2, startTop);
                     break;
                 case PMIANCHORTYPE.TOP_CENTER:
-                    array4 = Location;
-                    Vector.FindEndPoint(array4, (0.0 - num5) * 0.5, direction, array2);
-                    Vector.FindEndPoint(array4, num5 * 0.5, direction, array7);
-                    Vector.FindEndPoint(array2, 0.0 - num4, direction2, array);
-                    Vector.FindEndPoint(array, num5, direction, array3);
+                    topMiddle = Location;
+                    Vector.FindEndPoint(topMiddle, (0.0 - frameWidth) * 0.5, direction, startTop);
+                    Vector.FindEndPoint(topMiddle, frameWidth * 0.5, direction, endTop);
+                    Vector.FindEndPoint(startTop, 0.0 - frameHeight, direction2, startBottom);
+                    Vector.FindEndPoint(startBottom, frameWidth, direction, endBottom);
                     break;
                 case PMIANCHORTYPE.MIDDLE_CENTER:
-                    // array11 aliases Location, so this shift also moves the caller's point.
-                    var array11 = Location;
-                    Vector.FindEndPoint(array11, (0.0 - num4) * 0.5, direction2, array11);
-                    Vector.FindEndPoint(array11, (0.0 - num5) * 0.5, direction, array);
-                    Vector.FindEndPoint(array, num4, direction2, array2);
-                    Vector.FindEndPoint(array, num5, direction, array3);
-                    Vector.FindEndPoint(array2, num5, direction, array7);
+                    // center aliases Location, so this shift also moves the caller's point.
+                    var center = Location;
+                    Vector.FindEndPoint(center, (0.0 - frameHeight) * 0.5, direction2, center);
+                    Vector.FindEndPoint(center, (0.0 - frameWidth) * 0.5, direction, startBottom);
+                    Vector.FindEndPoint(startBottom, frameHeight, direction2, startTop);
+                    Vector.FindEndPoint(startBottom, frameWidth, direction, endBottom);
+                    Vector.FindEndPoint(startTop, frameWidth, direction, endTop);
                     break;
                 case PMIANCHORTYPE.BOTTOM_CENTER:
-                    array8 = Location;
-                    Vector.FindEndPoint(array8, (0.0 - num5) * 0.5, direction, array);
-                    Vector.FindEndPoint(array, num4, direction2, array2);
-                    Vector.FindEndPoint(array, num5, direction, array3);
-                    Vector.FindEndPoint(array2, num5, direction, array7);
+                    bottomMiddle = Location;
+                    Vector.FindEndPoint(bottomMiddle, (0.0 - frameWidth) * 0.5, direction, startBottom);
+                    Vector.FindEndPoint(startBottom, frameHeight, direction2, startTop);
+                    Vector.FindEndPoint(startBottom, frameWidth, direction, endBottom);
+                    Vector.FindEndPoint(startTop, frameWidth, direction, endTop);
                     break;
             }
 
@@ -189,28 +188,28 @@ namespace DRARINIX.MelveTor.PMI
             // anchor point stays exactly where the case placed it.
             if (AnchorType != PMIANCHORTYPE.MIDDLE_LEFT)
             {
-                Vector.FindEndPoint(array, num4 * 0.5, direction2, array5);
+                Vector.FindEndPoint(startBottom, frameHeight * 0.5, direction2, startMiddle);
             }
 
             if (AnchorType != PMIANCHORTYPE.BOTTOM_CENTER)
             {
-                Vector.FindEndPoint(array, num5 * 0.5, direction, array8);
+                Vector.FindEndPoint(startBottom, frameWidth * 0.5, direction, bottomMiddle);
             }
 
             if (AnchorType != PMIANCHORTYPE.MIDDLE_RIGHT)
             {
-                Vector.FindEndPoint(array5, num5, direction, array6);
+                Vector.FindEndPoint(startMiddle, frameWidth, direction, endMiddle);
             }
 
             if (AnchorType != PMIANCHORTYPE.TOP_CENTER)
             {
-                Vector.FindEndPoint(array2, num5 * 0.5, direction, array4);
+                Vector.FindEndPoint(startTop, frameWidth * 0.5, direction, topMiddle);
             }
 
             // The side points sit one horizontal gap beyond the end and start midpoints; they are
             // the tips of the two flags.
-            Vector.FindEndPoint(array6, num2, direction, array9);
-            Vector.FindEndPoint(array5, 0.0 - num2, direction, array10);
+            Vector.FindEndPoint(endMiddle, horizontalGap, direction, endTip);
+            Vector.FindEndPoint(startMiddle, 0.0 - horizontalGap, direction, startTip);
             var pMIBOOLTYPE3 = LeaderPlacement.StandardBehaviourStatus;
             // When the leader attaches to the frame, the stored point number 1 to 8 picks the stub
             // start. For 0 every allowed candidate is added instead, and any other number falls
@@ -225,11 +224,11 @@ namespace DRARINIX.MelveTor.PMI
                         if (pMIBOOLTYPE3 == PMIBOOLTYPE.YES ||
                             pMIBOOLTYPE3 == PMIBOOLTYPE.PMITRUE)
                         {
-                            m_bStublineStartPnt = array10;
+                            m_bStublineStartPnt = startTip;
                         }
                         else
                         {
-                            m_bStublineStartPnt = array2;
+                            m_bStublineStartPnt = startTop;
                         }
 
                         break;
@@ -237,31 +236,31 @@ namespace DRARINIX.MelveTor.PMI
                         if (pMIBOOLTYPE3 == PMIBOOLTYPE.YES ||
                             pMIBOOLTYPE3 == PMIBOOLTYPE.PMITRUE)
                         {
-                            m_bStublineStartPnt = array9;
+                            m_bStublineStartPnt = endTip;
                         }
                         else
                         {
-                            m_bStublineStartPnt = array4;
+                            m_bStublineStartPnt = topMiddle;
                         }
 
                         break;
                     case 3:
-                        m_bStublineStartPnt = array7;
+                        m_bStublineStartPnt = endTop;
                         break;
                     case 4:
-                        m_bStublineStartPnt = array10;
+                        m_bStublineStartPnt = startTip;
                         break;
                     case 5:
-                        m_bStublineStartPnt = array9;
+                        m_bStublineStartPnt = endTip;
                         break;
                     case 6:
-                        m_bStublineStartPnt = array;
+                        m_bStublineStartPnt = startBottom;
                         break;
                     case 7:
-                        m_bStublineStartPnt = array8;
+                        m_bStublineStartPnt = bottomMiddle;
                         break;
                     case 8:
-                        m_bStublineStartPnt = array3;
+                        m_bStublineStartPnt = endBottom;
                         break;
                     // With aligned text only the two flag tips are candidates; otherwise all eight
                     // points go in, in the same order as numbers 1 to 8.
@@ -269,24 +268,24 @@ namespace DRARINIX.MelveTor.PMI
                         if (pMIBOOLTYPE3 == PMIBOOLTYPE.YES ||
                             pMIBOOLTYPE3 == PMIBOOLTYPE.PMITRUE)
                         {
-                            FrameAnchorPointsList.Add(array10);
-                            FrameAnchorPointsList.Add(array9);
+                            FrameAnchorPointsList.Add(startTip);
+                            FrameAnchorPointsList.Add(endTip);
                         }
                         else
                         {
-                            FrameAnchorPointsList.Add(array2);
-                            FrameAnchorPointsList.Add(array4);
-                            FrameAnchorPointsList.Add(array7);
-                            FrameAnchorPointsList.Add(array10);
-                            FrameAnchorPointsList.Add(array9);
-                            FrameAnchorPointsList.Add(array);
-                            FrameAnchorPointsList.Add(array8);
-                            FrameAnchorPointsList.Add(array3);
+                            FrameAnchorPointsList.Add(startTop);
+                            FrameAnchorPointsList.Add(topMiddle);
+                            FrameAnchorPointsList.Add(endTop);
+                            FrameAnchorPointsList.Add(startTip);
+                            FrameAnchorPointsList.Add(endTip);
+                            FrameAnchorPointsList.Add(startBottom);
+                            FrameAnchorPointsList.Add(bottomMiddle);
+                            FrameAnchorPointsList.Add(endBottom);
                         }
 
                         break;
                     default:
-                        m_bStublineStartPnt = array;
+                        m_bStublineStartPnt = startBottom;
                         break;
                 }
             }
@@ -297,77 +296,77 @@ namespace DRARINIX.MelveTor.PMI
                 switch (LeaderPlacement.enumAttachPosition)
                 {
                     case PMILEADER_ATTACHPOSITION.TOP_LEFT:
-                        m_bStublineStartPnt = array2;
+                        m_bStublineStartPnt = startTop;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
                     case PMILEADER_ATTACHPOSITION.TOP_CENTER:
-                        m_bStublineStartPnt = array4;
+                        m_bStublineStartPnt = topMiddle;
                         LeaderPlacement.FrameAnchorPointNumber = 2;
                         break;
                     case PMILEADER_ATTACHPOSITION.TOP_RIGHT:
-                        m_bStublineStartPnt = array7;
+                        m_bStublineStartPnt = endTop;
                         LeaderPlacement.FrameAnchorPointNumber = 3;
                         break;
                     case PMILEADER_ATTACHPOSITION.MIDDLE_LEFT:
-                        m_bStublineStartPnt = array10;
+                        m_bStublineStartPnt = startTip;
                         LeaderPlacement.FrameAnchorPointNumber = 4;
                         break;
                     case PMILEADER_ATTACHPOSITION.MIDDLE_RIGHT:
-                        m_bStublineStartPnt = array9;
+                        m_bStublineStartPnt = endTip;
                         LeaderPlacement.FrameAnchorPointNumber = 5;
                         break;
                     case PMILEADER_ATTACHPOSITION.BOTTOM_LEFT:
-                        m_bStublineStartPnt = array;
+                        m_bStublineStartPnt = startBottom;
                         LeaderPlacement.FrameAnchorPointNumber = 6;
                         break;
                     case PMILEADER_ATTACHPOSITION.BOTTOM_CENTER:
-                        m_bStublineStartPnt = array8;
+                        m_bStublineStartPnt = bottomMiddle;
                         LeaderPlacement.FrameAnchorPointNumber = 7;
                         break;
                     case PMILEADER_ATTACHPOSITION.BOTTOM_RIGHT:
-                        m_bStublineStartPnt = array3;
+                        m_bStublineStartPnt = endBottom;
                         LeaderPlacement.FrameAnchorPointNumber = 8;
                         break;
                     // These multi-choice positions add candidates to FrameAnchorPointsList and
                     // leave m_bStublineStartPnt unchanged.
                     case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
                     case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
-                        FrameAnchorPointsList.Add(array);
-                        FrameAnchorPointsList.Add(array8);
-                        FrameAnchorPointsList.Add(array3);
+                        FrameAnchorPointsList.Add(startBottom);
+                        FrameAnchorPointsList.Add(bottomMiddle);
+                        FrameAnchorPointsList.Add(endBottom);
                         break;
                     case PMILEADER_ATTACHPOSITION.TOP_CLOSEST_SIDE:
-                        FrameAnchorPointsList.Add(array2);
-                        FrameAnchorPointsList.Add(array4);
-                        FrameAnchorPointsList.Add(array7);
+                        FrameAnchorPointsList.Add(startTop);
+                        FrameAnchorPointsList.Add(topMiddle);
+                        FrameAnchorPointsList.Add(endTop);
                         break;
                     case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
-                        FrameAnchorPointsList.Add(array10);
-                        FrameAnchorPointsList.Add(array9);
+                        FrameAnchorPointsList.Add(startTip);
+                        FrameAnchorPointsList.Add(endTip);
                         break;
                     case PMILEADER_ATTACHPOSITION.CLOSEST:
                         if (pMIBOOLTYPE3 == PMIBOOLTYPE.YES ||
                             pMIBOOLTYPE3 == PMIBOOLTYPE.PMITRUE)
                         {
-                            FrameAnchorPointsList.Add(array10);
-                            FrameAnchorPointsList.Add(array9);
+                            FrameAnchorPointsList.Add(startTip);
+                            FrameAnchorPointsList.Add(endTip);
                         }
                         else
                         {
-                            FrameAnchorPointsList.Add(array2);
-                            FrameAnchorPointsList.Add(array4);
-                            FrameAnchorPointsList.Add(array7);
-                            FrameAnchorPointsList.Add(array10);
-                            FrameAnchorPointsList.Add(array9);
-                            FrameAnchorPointsList.Add(array);
-                            FrameAnchorPointsList.Add(array8);
-                            FrameAnchorPointsList.Add(array3);
+                            FrameAnchorPointsList.Add(startTop);
+                            FrameAnchorPointsList.Add(topMiddle);
+                            FrameAnchorPointsList.Add(endTop);
+                            FrameAnchorPointsList.Add(startTip);
+                            FrameAnchorPointsList.Add(endTip);
+                            FrameAnchorPointsList.Add(startBottom);
+                            FrameAnchorPointsList.Add(bottomMiddle);
+                            FrameAnchorPointsList.Add(endBottom);
                         }
 
                         break;
                     // Unknown attach positions act like LEFT and store point number 1.
                     default:
-                        m_bStublineStartPnt = array2;
+                        m_bStublineStartPnt = startTop;
                         LeaderPlacement.FrameAnchorPointNumber = 1;
                         break;
                 }
@@ -393,25 +392,25 @@ namespace DRARINIX.MelveTor.PMI
                         direction2 = vertical2;
                     }
 
-                    var array12 = new double[3];
-                    // A zero distance only copies the start top corner into array12, so the top
+                    var textLocation = new double[3];
+                    // A zero distance only copies the start top corner into textLocation, so the top
                     // corner itself is left as it is.
-                    Vector.FindEndPoint(array2, 0.0, direction, array12);
+                    Vector.FindEndPoint(startTop, 0.0, direction, textLocation);
                     // The baseline is one text height plus the vertical gap below the top edge.
-                    Vector.FindEndPoint(array12, 0.0 - (textsize + num3), direction2, array12);
-                    UpdatePMIBoundingBox(array12[0], array12[1], array12[2]);
-                    DrawText(array12, direction, direction2);
+                    Vector.FindEndPoint(textLocation, 0.0 - (textsize + verticalGap), direction2, textLocation);
+                    UpdatePMIBoundingBox(textLocation[0], textLocation[1], textLocation[2]);
+                    DrawText(textLocation, direction, direction2);
                 }
             }
 
             // Both flag tips are added to the box as well as the four corners because they stick
             // out past the frame sides.
-            UpdatePMIBoundingBox(array[0], array[1], array[2]);
-            UpdatePMIBoundingBox(array3[0], array3[1], array3[2]);
-            UpdatePMIBoundingBox(array7[0], array7[1], array7[2]);
-            UpdatePMIBoundingBox(array2[0], array2[1], array2[2]);
-            UpdatePMIBoundingBox(array10[0], array10[1], array10[2]);
-            UpdatePMIBoundingBox(array9[0], array9[1], array9[2]);
+            UpdatePMIBoundingBox(startBottom[0], startBottom[1], startBottom[2]);
+            UpdatePMIBoundingBox(endBottom[0], endBottom[1], endBottom[2]);
+            UpdatePMIBoundingBox(endTop[0], endTop[1], endTop[2]);
+            UpdatePMIBoundingBox(startTop[0], startTop[1], startTop[2]);
+            UpdatePMIBoundingBox(startTip[0], startTip[1], startTip[2]);
+            UpdatePMIBoundingBox(endTip[0], endTip[1], endTip[2]);
             // Only box-style frames draw the outline; line frames draw text only.
             if (pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.FRAME_AND_CONTENT ||
                 pMIFRAME_DISPLAYTYPE == PMIFRAME_DISPLAYTYPE.FRAME_ONLY)
@@ -420,12 +419,12 @@ namespace DRARINIX.MelveTor.PMI
                 // tip; mode 2 closes it back to the start so the start tip joins the first corner.
                 gl.Begin(2);
                 gl.Color4f(ColorData[0], ColorData[1], ColorData[2], ColorData[3]);
-                gl.Vertex3dv(array);
-                gl.Vertex3dv(array3);
-                gl.Vertex3dv(array9);
-                gl.Vertex3dv(array7);
-                gl.Vertex3dv(array2);
-                gl.Vertex3dv(array10);
+                gl.Vertex3dv(startBottom);
+                gl.Vertex3dv(endBottom);
+                gl.Vertex3dv(endTip);
+                gl.Vertex3dv(endTop);
+                gl.Vertex3dv(startTop);
+                gl.Vertex3dv(startTip);
                 gl.End();
             }
         }
