@@ -79,15 +79,15 @@ namespace DRARINIX.MelveTor
 				// Expects three comma-separated numbers between '(' and the last ')'. For example,
 				// "Color(0.5, 0.5, 0.5)" gives {0.5, 0.5, 0.5}.
 				int index = colorstr.IndexOf('(');
-				int num1 = colorstr.IndexOf(',');
-				int num2 = 0;
-				double num = Convert.ToDouble(colorstr.Substring(index + 1, num1 - index - 1));
-				num2 = colorstr.IndexOf(',', num1 + 1);
-				double num3 = Convert.ToDouble(colorstr.Substring(num1 + 1, num2 - num1 - 1));
-				num1 = num2;
+				int commaIndex = colorstr.IndexOf(',');
+				int nextCommaIndex = 0;
+				double red = Convert.ToDouble(colorstr.Substring(index + 1, commaIndex - index - 1));
+				nextCommaIndex = colorstr.IndexOf(',', commaIndex + 1);
+				double green = Convert.ToDouble(colorstr.Substring(commaIndex + 1, nextCommaIndex - commaIndex - 1));
+				commaIndex = nextCommaIndex;
 				index = colorstr.LastIndexOf(')');
-				double num4 = Convert.ToDouble(colorstr.Substring(num1 + 1, index - num1 - 1));
-				return new double[] { num, num3, num4 };
+				double blue = Convert.ToDouble(colorstr.Substring(commaIndex + 1, index - commaIndex - 1));
+				return new double[] { red, green, blue };
 			}
 			// A null string gives {1, 0, 0}.
 			return new double[] { 1, 0, 0 };
