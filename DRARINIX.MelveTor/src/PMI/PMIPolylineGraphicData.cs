@@ -29,21 +29,21 @@ namespace DRARINIX.MelveTor.PMI
         {
             XmlNodeList xmlNodeList = this.polylineNode.SelectNodes("Points/Point");
             UnifiedInterop.PMIPOINTDIMENSION dimension = this.GetDimension();
-            int num = (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
-            int num2 = 0;
+            int valuesPerPoint = (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
+            int pointIndex = 0;
             foreach (XmlNode xmlNode in xmlNodeList)
             {
                 XmlAttributeCollection attributes = xmlNode.Attributes;
-                float num3 = System.Convert.ToSingle(attributes["X"].Value);
-                float num4 = System.Convert.ToSingle(attributes["Y"].Value);
-                Points_out[num2 * num] = num3;
-                Points_out[num2 * num + 1] = num4;
+                float x = System.Convert.ToSingle(attributes["X"].Value);
+                float y = System.Convert.ToSingle(attributes["Y"].Value);
+                Points_out[pointIndex * valuesPerPoint] = x;
+                Points_out[pointIndex * valuesPerPoint + 1] = y;
                 if (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE)
                 {
-                    float num5 = System.Convert.ToSingle(attributes["Z"].Value);
-                    Points_out[num2 * num + 2] = num5;
+                    float z = System.Convert.ToSingle(attributes["Z"].Value);
+                    Points_out[pointIndex * valuesPerPoint + 2] = z;
                 }
-                num2++;
+                pointIndex++;
             }
         }
 
@@ -61,17 +61,17 @@ namespace DRARINIX.MelveTor.PMI
             int pointsCount = this.GetPointsCount();
             XmlNodeList xmlNodeList = this.polylineNode.SelectNodes("Points/Point");
             UnifiedInterop.PMIPOINTDIMENSION dimension = this.GetDimension();
-            int num = (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
-            double[] array = new double[pointsCount * num];
+            int valuesPerPoint = (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
+            double[] array = new double[pointsCount * valuesPerPoint];
             int i = 0;
             while (i < pointsCount)
             {
                 XmlAttributeCollection attributes = xmlNodeList[i].Attributes;
-                array[i * num] = System.Convert.ToSingle(attributes["X"].Value);
-                array[i * num + 1] = System.Convert.ToSingle(attributes["Y"].Value);
+                array[i * valuesPerPoint] = System.Convert.ToSingle(attributes["X"].Value);
+                array[i * valuesPerPoint + 1] = System.Convert.ToSingle(attributes["Y"].Value);
                 if (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE)
                 {
-                    array[i * num + 2] = System.Convert.ToSingle(attributes["Z"].Value);
+                    array[i * valuesPerPoint + 2] = System.Convert.ToSingle(attributes["Z"].Value);
                 }
                 i++;
             }
@@ -210,16 +210,16 @@ namespace DRARINIX.MelveTor.PMI
             XmlNode xmlNode = this.polylineNode.SelectSingleNode("Points");
             if (xmlNode != null)
             {
-                int num = (this.GetDimension() == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
+                int valuesPerPoint = (this.GetDimension() == UnifiedInterop.PMIPOINTDIMENSION.THREE) ? 3 : 2;
                 xmlNode.InnerXml = string.Empty;
                 for (int i = 0; i < NoPoints_in; i++)
                 {
                     XmlElement point = xmlNode.OwnerDocument.CreateElement("Point");
-                    point.SetAttribute("X", Points_in[i * num].ToString());
-                    point.SetAttribute("Y", Points_in[i * num + 1].ToString());
-                    if (num == 3)
+                    point.SetAttribute("X", Points_in[i * valuesPerPoint].ToString());
+                    point.SetAttribute("Y", Points_in[i * valuesPerPoint + 1].ToString());
+                    if (valuesPerPoint == 3)
                     {
-                        point.SetAttribute("Z", Points_in[i * num + 2].ToString());
+                        point.SetAttribute("Z", Points_in[i * valuesPerPoint + 2].ToString());
                     }
                     xmlNode.AppendChild(point);
                 }
