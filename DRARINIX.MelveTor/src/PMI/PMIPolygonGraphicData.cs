@@ -58,14 +58,14 @@ namespace DRARINIX.MelveTor.PMI
                 XmlNode xmlNode = this.polygonGraphicDataNode.SelectSingleNode("TesselationShapeCollection").ChildNodes[ShapeAtIndex_in];
                 int verticessCount = System.Convert.ToInt32(xmlNode.Attributes["VertexIndicesCount"].Value);
                 int normalsCount = System.Convert.ToInt32(xmlNode.Attributes["NormalIndicesCount"].Value);
-                List<int> list = new List<int>(verticessCount);
-                List<int> list2 = new List<int>(normalsCount);
+                List<int> vertexIndices = new List<int>(verticessCount);
+                List<int> normalIndices = new List<int>(normalsCount);
                 if (verticessCount > 0)
                 {
                     double[] doublesFromString = XMLUtil.GetDoublesFromString(xmlNode.SelectSingleNode("VertexIndices").InnerText);
                     for (int i = 0; i < verticessCount; i++)
                     {
-                        list.Add((int)doublesFromString[i]);
+                        vertexIndices.Add((int)doublesFromString[i]);
                     }
                 }
                 if (normalsCount > 0)
@@ -73,7 +73,7 @@ namespace DRARINIX.MelveTor.PMI
                     double[] doublesFromString2 = XMLUtil.GetDoublesFromString(xmlNode.SelectSingleNode("NormalIndices").InnerText);
                     for (int j = 0; j < normalsCount; j++)
                     {
-                        list2.Add((int)doublesFromString2[j]);
+                        normalIndices.Add((int)doublesFromString2[j]);
                     }
                 }
                 switch (this.GetStripType(xmlNode.Name))
@@ -91,7 +91,7 @@ namespace DRARINIX.MelveTor.PMI
                         result = new TriangularStrip();
                         break;
                 }
-                (result as TesselationStrip).SetStripIndices(list, list2);
+                (result as TesselationStrip).SetStripIndices(vertexIndices, normalIndices);
             }
             return result;
         }
