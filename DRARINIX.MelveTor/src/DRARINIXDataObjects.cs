@@ -143,12 +143,12 @@ namespace DRARINIX.MelveTor
                       // Expects six values in the order xmin xmax ymin ymax zmin zmax, parsed with
                       // the invariant culture, falling back to the current culture for older files.
                       string[] strCoords = strBBox.Split(new char[]{' '});
-                      bbox.xmin = ParseCoordinate(strCoords[0]);
-                      bbox.xmax = ParseCoordinate(strCoords[1]);
-                      bbox.ymin = ParseCoordinate(strCoords[2]);
-                      bbox.ymax = ParseCoordinate(strCoords[3]);
-                      bbox.zmin = ParseCoordinate(strCoords[4]);
-                      bbox.zmax = ParseCoordinate(strCoords[5]);
+                      bbox.xmin = XMLUtil.ParseCoordinate(strCoords[0]);
+                      bbox.xmax = XMLUtil.ParseCoordinate(strCoords[1]);
+                      bbox.ymin = XMLUtil.ParseCoordinate(strCoords[2]);
+                      bbox.ymax = XMLUtil.ParseCoordinate(strCoords[3]);
+                      bbox.zmin = XMLUtil.ParseCoordinate(strCoords[4]);
+                      bbox.zmax = XMLUtil.ParseCoordinate(strCoords[5]);
                   }            
               }
               else
@@ -195,15 +195,6 @@ namespace DRARINIX.MelveTor
             return esbb;
         }
 
-        private static double ParseCoordinate(string text)
-        {
-            double value;
-            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
-            {
-                return value;
-            }
-            return Convert.ToDouble(text);
-        }
         #endregion//Public methods
         #region Members
         /// <summary>

@@ -1217,12 +1217,12 @@ namespace DRARINIX.MelveTor
                     // zmin zmax, written by SetLocalBoundingBox. Fewer values throw.
                     string[] coords = str.Split(' ');
 
-                    sbbox.xmin = ParseCoordinate(coords[0]);
-                    sbbox.xmax = ParseCoordinate(coords[1]);
-                    sbbox.ymin = ParseCoordinate(coords[2]);
-                    sbbox.ymax = ParseCoordinate(coords[3]);
-                    sbbox.zmin = ParseCoordinate(coords[4]);
-                    sbbox.zmax = ParseCoordinate(coords[5]);
+                    sbbox.xmin = XMLUtil.ParseCoordinate(coords[0]);
+                    sbbox.xmax = XMLUtil.ParseCoordinate(coords[1]);
+                    sbbox.ymin = XMLUtil.ParseCoordinate(coords[2]);
+                    sbbox.ymax = XMLUtil.ParseCoordinate(coords[3]);
+                    sbbox.zmin = XMLUtil.ParseCoordinate(coords[4]);
+                    sbbox.zmax = XMLUtil.ParseCoordinate(coords[5]);
 
                     return sbbox;
                 }
@@ -1251,16 +1251,6 @@ namespace DRARINIX.MelveTor
             strbuilder.Append(' ');
             strbuilder.Append(bbox.zmax.ToString(CultureInfo.InvariantCulture));
             m_LocalBoundingBoxNode.InnerText = strbuilder.ToString();
-        }
-
-        private static double ParseCoordinate(string text)
-        {
-            double value;
-            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
-            {
-                return value;
-            }
-            return Convert.ToDouble(text);
         }
 
         /// <summary>

@@ -93,6 +93,20 @@ namespace DRARINIX.MelveTor
 			return new double[] { 1, 0, 0 };
 		}
 
+		/// <summary>
+		/// Reads a number written in the invariant culture, or else in the current one, as older
+		/// files hold it.
+		/// </summary>
+		public static double ParseCoordinate(String str)
+		{
+			double value;
+			if (double.TryParse(str, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+			{
+				return value;
+			}
+			return Convert.ToDouble(str);
+		}
+
 		public static double[] GetDoublesFromString(String str)
 		{
 			return GetDoublesFromString(str, ' ');
