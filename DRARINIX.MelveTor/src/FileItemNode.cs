@@ -2726,8 +2726,7 @@ namespace DRARINIX.MelveTor
                                 TessTreeNode.Nodes.Add(pTempPdbNode);
                                 pTempPdbNode.SetNodeBoundingBox(currBBox);
 
-                                FileItemNode pOwnerFileNode = GetOwnerFileItemNode(pTempPdbNode);
-                                EsDataObject pEsDataObj = (pOwnerFileNode != null) ? pOwnerFileNode.GetEsDataObject() : null;
+                                EsDataObject pEsDataObj = (pTempPdbNode.Parent as FileItemNode).GetEsDataObject();
                                 if (pEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pEsDataObj.GetDetailInfoXMLDocument().ImportNode(esData, true);
@@ -2749,7 +2748,7 @@ namespace DRARINIX.MelveTor
                                 TesselationItemNode tessNode = ExchangeObj.CreateNewNode(NODETYPE.TESSELATION_FACESET, "Body",
                                     ref bIsTessNodeCreated) as TesselationItemNode;
                                 TessTreeNode.Nodes.Add(tessNode);
-                                EsDataObject tessEsDataObj = GetOwnerFileItemNode(tessNode).GetEsDataObject();
+                                EsDataObject tessEsDataObj = (tessNode.Parent as FileItemNode).GetEsDataObject();
                                 if (tessEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = tessEsDataObj.GetDetailInfoXMLDocument().ImportNode(tessData, true);
@@ -2792,7 +2791,7 @@ namespace DRARINIX.MelveTor
                                     NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY, "PMIGenericNonSemanticEntity",
                                     ref bIsGenericNodeCreated) as PMIGenericNonSemanticEntity;
                                 TessTreeNode.Nodes.Add(pmiGenericNode);
-                                EsDataObject pmiGenericEsDataObj = GetOwnerFileItemNode(pmiGenericNode).GetEsDataObject();
+                                EsDataObject pmiGenericEsDataObj = (pmiGenericNode.Parent as FileItemNode).GetEsDataObject();
                                 if (pmiGenericEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiGenericEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiData, true);
@@ -2814,7 +2813,7 @@ namespace DRARINIX.MelveTor
                                 pmiNoteGeneric = ExchangeObj.CreateNewNode(NODETYPE.PMI_NOTE, "PMINote", 
                                     ref bIsPMINoteCreated) as PMINote;
                                 TessTreeNode.Nodes.Add(pmiNoteGeneric);
-                                EsDataObject pmiEsDataObj = GetOwnerFileItemNode(pmiNoteGeneric).GetEsDataObject();
+                                EsDataObject pmiEsDataObj = (pmiNoteGeneric.Parent as FileItemNode).GetEsDataObject();
                                 if (pmiEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDataNote, true);
@@ -2835,7 +2834,7 @@ namespace DRARINIX.MelveTor
                                 pmiRoughnessNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_ROUGHNESS_SYMBOL, "PMIRoughnessSymbol", 
                                     ref bIsPMIRoughNodeCreated) as PMIRoughnessSymbol;
                                 TessTreeNode.Nodes.Add(pmiRoughnessNode);
-                                EsDataObject pmiRoughEsDataObj = GetOwnerFileItemNode(pmiRoughnessNode).GetEsDataObject();
+                                EsDataObject pmiRoughEsDataObj = (pmiRoughnessNode.Parent as FileItemNode).GetEsDataObject();
                                 if (pmiRoughEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiRoughEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDatarough, true);
@@ -2856,7 +2855,7 @@ namespace DRARINIX.MelveTor
                                 pmiDatumFeatureNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_DATUM_FEATURE, 
                                     "PMIDatumFeature", ref bIsDatumNodeCreated) as PMIDatumFeature;
                                 TessTreeNode.Nodes.Add(pmiDatumFeatureNode);
-                                EsDataObject pmiDatumFeatureEsDataObj = GetOwnerFileItemNode(pmiDatumFeatureNode).GetEsDataObject();
+                                EsDataObject pmiDatumFeatureEsDataObj = (pmiDatumFeatureNode.Parent as FileItemNode).GetEsDataObject();
                                 if (pmiDatumFeatureEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiDatumFeatureEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDataDatum, true);
@@ -2877,7 +2876,7 @@ namespace DRARINIX.MelveTor
                                 pmiDatumNode = ExchangeObj.CreateNewNode(NODETYPE.PMI_DATUM_TARGET, "PMIDatumTarget", 
                                     ref bIsDatumTargetNodeCreated) as PMIDatumTarget;
                                 TessTreeNode.Nodes.Add(pmiDatumNode);
-                                EsDataObject pmiDatumTargetEsDataObj = GetOwnerFileItemNode(pmiDatumNode).GetEsDataObject();
+                                EsDataObject pmiDatumTargetEsDataObj = (pmiDatumNode.Parent as FileItemNode).GetEsDataObject();
                                 if (pmiDatumTargetEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiDatumTargetEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDataDatumTarget, true);
@@ -2897,7 +2896,7 @@ namespace DRARINIX.MelveTor
                                 PMIItemNode pmi = null;
                                 pmi = ExchangeObj.CreateNewNode(NODETYPE.PMI, "PMI", ref bIsPMINodeCreated) as PMIItemNode;
                                 TessTreeNode.Nodes.Add(pmi);
-                                EsDataObject pmiItemEsDataObj = GetOwnerFileItemNode(pmi).GetEsDataObject();
+                                EsDataObject pmiItemEsDataObj = (pmi.Parent as FileItemNode).GetEsDataObject();
                                 if (pmiItemEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pmiItemEsDataObj.GetDetailInfoXMLDocument().ImportNode(pmiDataa, true);
@@ -2918,7 +2917,7 @@ namespace DRARINIX.MelveTor
                                 refPlaneNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_PLANE, "Plane", 
                                     ref bIsRefPlaneCreated) as RefPlaneNode;
                                 TessTreeNode.Nodes.Add(refPlaneNode);
-                                EsDataObject refPlaneEsDataObj = GetOwnerFileItemNode(refPlaneNode).GetEsDataObject();
+                                EsDataObject refPlaneEsDataObj = (refPlaneNode.Parent as FileItemNode).GetEsDataObject();
                                 if (refPlaneEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = refPlaneEsDataObj.GetDetailInfoXMLDocument().ImportNode(RefPlaneData, true);
@@ -2941,7 +2940,7 @@ namespace DRARINIX.MelveTor
                                 refAxisNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_AXIS, "Axis", 
                                     ref bIsRefAxisNodeCreated) as RefAxisNode;
                                 TessTreeNode.Nodes.Add(refAxisNode);
-                                EsDataObject refAxisEsDataObj = GetOwnerFileItemNode(refAxisNode).GetEsDataObject();
+                                EsDataObject refAxisEsDataObj = (refAxisNode.Parent as FileItemNode).GetEsDataObject();
                                 if (refAxisEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = refAxisEsDataObj.GetDetailInfoXMLDocument().ImportNode(RefAxisData, true);
@@ -2963,7 +2962,7 @@ namespace DRARINIX.MelveTor
                                 refCoordSysNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_COORDSYS, "CSys", 
                                     ref bIsRefCSysCreated) as RefCoordSysNode;
                                 TessTreeNode.Nodes.Add(refCoordSysNode);
-                                EsDataObject refCoordSysEsDataObj = GetOwnerFileItemNode(refCoordSysNode).GetEsDataObject();
+                                EsDataObject refCoordSysEsDataObj = (refCoordSysNode.Parent as FileItemNode).GetEsDataObject();
                                 if (refCoordSysEsDataObj != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = refCoordSysEsDataObj.GetDetailInfoXMLDocument().ImportNode(RefCSysData, true);
@@ -2986,7 +2985,7 @@ namespace DRARINIX.MelveTor
                                 refPointNode = ExchangeObj.CreateNewNode(NODETYPE.REFERENCEENTITY_POINT, "Point", 
                                     ref bIsRefPointCreated) as ReferencePointNode;
                                 TessTreeNode.Nodes.Add(refPointNode);
-                                EsDataObject pEsDataObj2 = GetOwnerFileItemNode(refPointNode).GetEsDataObject();
+                                EsDataObject pEsDataObj2 = (refPointNode.Parent as FileItemNode).GetEsDataObject();
                                 if (pEsDataObj2 != null)
                                 {
                                     XmlNode clonedEsDataXmlNode = pEsDataObj2.GetDetailInfoXMLDocument().ImportNode(RefPointData, true);
@@ -3431,13 +3430,6 @@ namespace DRARINIX.MelveTor
             GlUtility.ConvertTwoDimToOneDim(localTransformationmatrix, ref OriginalTransMatPSTag);
             TessTreeFileItemNode.SetTransformationMatrix(OriginalTransMatPSTag);
             localTransformationmatrix = null;
-        }
-        private static FileItemNode GetOwnerFileItemNode(DRARINIXTreeNode node)
-        {
-            UltraTreeNode current = node.Parent;
-            while ((current != null) && !(current is FileItemNode))
-                current = current.Parent;
-            return current as FileItemNode;
         }
         public void GetMfgInfo(out string MfgInfoPath_out)
         {
