@@ -2101,6 +2101,7 @@ namespace DRARINIX.DisplayComponent
             {
                 gl.Enable(gl.GL_CULL_FACE);
             }
+            gl.MatrixMode(gl.PROJECTION);
             gl.PopMatrix();
             gl.PolygonMode(gl._GL_FRONT_AND_BACK, gl._GL_FILL);
             gl.DepthRange(0, 1);

@@ -157,6 +157,23 @@ namespace EnSuite.Tests
             }
         }
 
+        // A pick in the immediate-mode view leaves the projection stack as deep as it found it.
+        [Fact]
+        public void APickLeavesTheProjectionStackAsItFoundIt()
+        {
+            using (ModelDocument document = new ModelDocument())
+            {
+                ImmediateModeGLControl view = new ImmediateModeGLControl();
+                document.Controls.Add(view);
+                document.Show();
+                Application.DoEvents();
+                view.MakeRenderingContextCurrent();
+                int depth = DRARINIX.OpenGL.gl.GetIntegerv(0x0BA4);   // GL_PROJECTION_STACK_DEPTH
+                view.GetPickedIDs(new Point(10, 10), 0, false);
+                Assert.Equal(depth, DRARINIX.OpenGL.gl.GetIntegerv(0x0BA4));
+            }
+        }
+
         // The view's picture as Copy to Clipboard takes it, as RGB bytes.
         private static byte[] Shot(OpenGlDisplayControl view)
         {
