@@ -285,11 +285,9 @@ namespace DRARINIX.MelveTor
 									preArrow = (int)prefixArrow;
 
 								int sufArrow = 0;
-								// i steps by two here, so this check compares a point index with a
-								// pair count. It matches the last pair only when that pair's first
-								// index equals Count/2 - 1, as with exactly one pair, where i 0
-								// equals 2/2 - 1.
-								if(i == (PointsInDimensionLine.Count / 2)-1)
+								// i steps by two here, so the last pair starts at point index
+								// (Count/2 - 1) * 2.
+								if(i == ((PointsInDimensionLine.Count / 2)-1) * 2)
 									sufArrow  = (int)sufixArrow;
 								DRARINIX.DisplayUtility.GlUtility.DrawDimensionArc(centerPoint, firstPoint, 
 									preArrow, secondPoint, sufArrow, arrayList, 
