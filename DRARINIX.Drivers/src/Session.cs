@@ -18,11 +18,15 @@ namespace DRARINIX.Drivers
 		/// </summary>
 		private PARTITION_t m_pInitPartition;
 		/// <summary>
-		/// The callback objects live in fields so the delegates handed to the kernel stay reachable
-		/// for as long as this instance exists.
+		/// The callback objects and the frustrums holding the delegates handed to the kernel live in
+		/// fields so the delegates stay reachable for as long as this instance exists.
 		/// </summary>
 		private Frustrum frust = new Frustrum();
 		private DeltaFrustrum deltaFrust = new DeltaFrustrum();
+		private SESSION.frustrum_t frustrum;
+		private DELTA.frustrum_t deltaFrustrum;
+		private ERROR.frustrum_t errFrustrum;
+		private MEMORY.frustrum_t memoryFrustrum;
 		#endregion
 	
 		#region Initialization
@@ -43,7 +47,7 @@ namespace DRARINIX.Drivers
 			bool bStart = true;
 			
 			//create a frustrum of memory functions
-			SESSION.frustrum_t frustrum = new SESSION.frustrum_t();
+			frustrum = new SESSION.frustrum_t();
 			frustrum.fstart = new FSTART.f_t(frust.StartFrustrum);		
 			frustrum.fstop = new FSTOP.f_t(frust.StopFrustrum);			
 			frustrum.fabort = new FABORT.f_t(frust.AbortFrustrum);		
@@ -69,7 +73,7 @@ namespace DRARINIX.Drivers
 			//register delta file handling
 			if(bStart) 
 			{
-				DELTA.frustrum_t deltaFrustrum = new DELTA.frustrum_t();
+				deltaFrustrum = new DELTA.frustrum_t();
 				deltaFrustrum.open_for_read_fn = new DELTA.open_for_read_f_t(deltaFrust.OpenDeltaForRead);
 				deltaFrustrum.open_for_write_fn = new DELTA.open_for_write_f_t(deltaFrust.OpenDeltaForWrite);
 				deltaFrustrum.read_fn = new DELTA.read_f_t(deltaFrust.ReadDelta);
@@ -83,7 +87,7 @@ namespace DRARINIX.Drivers
 			//register error callback
 			if(bStart)
 			{
-				ERROR.frustrum_t errFrustrum = new ERROR.frustrum_t();
+				errFrustrum = new ERROR.frustrum_t();
 				errFrustrum.handler_fn = new ERROR.handler_f_t(this.PKErrorHandler);
 				err = ERROR.register_callbacks(errFrustrum);
 			}
@@ -92,7 +96,7 @@ namespace DRARINIX.Drivers
 			//register memory functions
 			if(bStart)
 			{
-				MEMORY.frustrum_t memoryFrustrum = new MEMORY.frustrum_t();
+				memoryFrustrum = new MEMORY.frustrum_t();
 				memoryFrustrum.alloc_fn = new MEMORY.alloc_f_t(frust.GetPKInterfaceMemory);
 				memoryFrustrum.free_fn = new MEMORY.free_f_t(frust.ReturnPKInterfaceMemory);
 				err = MEMORY.register_callbacks(memoryFrustrum);
