@@ -84,16 +84,16 @@ namespace DRARINIX.DisplayComponent
             gl.MatrixMode(GlModelView);
             gl.GetDoublev(GlModelViewMatrix, m);
 
-            // Calls Fit when the parent's matrix holds any translation.
-            if (IsTranslationEmbedded(m))
-                Fit();
-
             // load and paste the view matrix
             this.MakeRenderingContextCurrent();
             // The parent's model-view matrix is copied into this context so both views start from
             // the same orientation.
             gl.LoadIdentity();
             gl.MultMatrixd(m);
+
+            // Calls Fit when the parent's matrix holds any translation.
+            if (IsTranslationEmbedded(m))
+                Fit();
         }
 
         /// <summary>
