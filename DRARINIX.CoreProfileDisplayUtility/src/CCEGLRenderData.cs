@@ -549,7 +549,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
       ICCEShader activeShader,
       DRAWCATEGORY entityDrawCategory = 0)
     {
-      if (activeShader as ICCEGeometryShader != null && entType != ENTITYTYPE.ENT_WIRE_EDGE)
+      if (activeShader as ICCEGeometryShader == null || entType != ENTITYTYPE.ENT_WIRE_EDGE)
         return false;
       if (entityDrawCategory == DRAWCATEGORY.eSMMDRAWCAT_SECTIONCAP)
         return false;
