@@ -1200,12 +1200,26 @@ namespace DRARINIX.Documents
 		{
 		}
 
-		//Load xaml and copy it to fixed document
+		//Load xaml and copy it to fixed document; any other type in the file stops the load before an object is made
 		private void OpenXaml(string sourceXamlFile)
 		{
+			//The only element types CreateStorageXamlFile writes (with x:Null, which the writer puts in for null values)
+			Type[] publicationXamlTypes = { typeof(FixedDocument), typeof(PageContent), typeof(FixedPage),
+				typeof(TextBlock), typeof(Run), typeof(Border), typeof(System.Windows.Controls.Image), typeof(DrawingImage), typeof(DrawingGroup),
+				typeof(DrawingCollection), typeof(ImageDrawing), typeof(System.Windows.Media.Imaging.BitmapImage), typeof(SolidColorBrush),
+				typeof(System.Windows.Media.FontFamily), typeof(NullExtension) };
 			using(FileStream fileStream = File.OpenRead(sourceXamlFile))
 			{
-				object fileContents = XamlReader.Load(fileStream);
+				System.Xaml.XamlXmlReader xamlXmlReader = new System.Xaml.XamlXmlReader(fileStream, XamlReader.GetWpfSchemaContext());
+				System.Xaml.XamlNodeList xamlNodeList = new System.Xaml.XamlNodeList(xamlXmlReader.SchemaContext);
+				while (xamlXmlReader.Read())
+				{
+					if (xamlXmlReader.NodeType == System.Xaml.XamlNodeType.StartObject && Array.IndexOf(publicationXamlTypes, xamlXmlReader.Type.UnderlyingType) < 0)
+						throw new XamlParseException("Type not allowed in a publication: " + xamlXmlReader.Type.Name);
+					xamlNodeList.Writer.WriteNode(xamlXmlReader);
+				}
+				xamlNodeList.Writer.Close();
+				object fileContents = XamlReader.Load(xamlNodeList.GetReader());
 
 				if (fileContents is FixedDocument)
 				{
