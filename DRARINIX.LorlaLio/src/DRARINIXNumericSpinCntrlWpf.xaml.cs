@@ -360,9 +360,9 @@ namespace DRARINIX.LorlaLio
             {
                 try
                 {
-                    // double.Parse uses the current culture, so the decimal separator follows the
-                    // user's settings.
-                    outputValue = double.Parse(inputValue);
+                    // Parsed with the invariant culture, so '.' (the only separator the input
+                    // filter lets through) is the decimal separator whatever the user's settings.
+                    outputValue = double.Parse(inputValue, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch
                 {
