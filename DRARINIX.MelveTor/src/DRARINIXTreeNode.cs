@@ -347,9 +347,8 @@ namespace DRARINIX.MelveTor {
 			double diff5 = Math.Abs(smallBox.ymax - largeBox.ymax);
 			double diff6 = Math.Abs(smallBox.zmax - largeBox.zmax);
 
-			// Every call pops a modal dialog listing the six face gaps before any comparison runs,
-			// so this check blocks the UI thread each time the parent box is tested.
-			System.Windows.Forms.MessageBox.Show(diff1.ToString() + " " + diff2.ToString() + " " + diff3.ToString() + " " + diff4.ToString() + " " + diff5.ToString() + " " + diff6.ToString());
+			// The six face gaps go to the debug output before the comparison runs.
+			System.Diagnostics.Debug.WriteLine(diff1.ToString() + " " + diff2.ToString() + " " + diff3.ToString() + " " + diff4.ToString() + " " + diff5.ToString() + " " + diff6.ToString());
 
 			// The test is inverted from its name: it returns false as soon as any single face of
 			// the two boxes coincides within 1e-8, and true only when all six faces differ. A

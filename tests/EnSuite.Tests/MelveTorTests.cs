@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using System.Xml;
 using DraveTia;
+using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using UnifiedInterop;
 using Xunit;
@@ -66,6 +68,18 @@ namespace EnSuite.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void ShrinkingAChildRebuildsTheBoxOfItsFileWithoutStopping()
+        {
+            FileItemNode file = new FileItemNode((string)null);
+            DRARINIXTreeNode child = new DRARINIXTreeNode();
+            file.Nodes.Add(child);
+            file.SetNodeBoundingBox(new Box3D { xmin = 0, ymin = 0, zmin = 0, xmax = 10, ymax = 10, zmax = 10 });
+            child.SetNodeBoundingBox(new Box3D { xmin = 0, ymin = 0, zmin = 0, xmax = 5, ymax = 5, zmax = 5 });
+            Assert.True(Task.Run(() => child.UpdateTreeBoundingBox()).Wait(10000));
+            Assert.Equal(5, file.GetNodeBoundingBox().xmax);
         }
 
         private static unsafe void AssertTetrahedron(FileItemNode file, TesselationFaceSetNode faceSet)
