@@ -99,15 +99,17 @@ namespace DRARINIX.MelveTor
                 }
                 DRARINIXFontHandler fontHandle = null;
                 bool bIsDisplay = true;
+                FontStyle fontStyle = (bBold ? FontStyle.Bold : FontStyle.Regular) | (bItalic ? FontStyle.Italic : FontStyle.Regular) |
+                    (bStikeThrough ? FontStyle.Strikeout : FontStyle.Regular) | (bUnderLine ? FontStyle.Underline : FontStyle.Regular);
                 // Point sizes are scaled by 900, any other unit by 0.3528 times 0.7; for a size of
                 // 10 that gives 9000 for points and about 2.47 otherwise.
                 if (textSize.enumTextUnit == PMITEXTSIZE_UNIT.POINT)
                 {
-                    fontHandle = new DRARINIXFontHandler(font, fontSize * 900, FontStyle.Strikeout, false, bIsDisplay);
+                    fontHandle = new DRARINIXFontHandler(font, fontSize * 900, fontStyle, false, bIsDisplay);
                 }
                 else
                 {
-                    fontHandle = new DRARINIXFontHandler(font, fontSize * 0.3528 * 0.7, FontStyle.Strikeout, false, bIsDisplay);
+                    fontHandle = new DRARINIXFontHandler(font, fontSize * 0.3528 * 0.7, fontStyle, false, bIsDisplay);
                 }
 
                 // The alpha channel is fixed at 1.0, so the style color always displays fully

@@ -1,10 +1,13 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml;
 using DraveTia;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
+using DRARINIX.MelveTor.PMI;
 using UnifiedInterop;
 using Xunit;
 
@@ -80,6 +83,20 @@ namespace EnSuite.Tests
             child.SetNodeBoundingBox(new Box3D { xmin = 0, ymin = 0, zmin = 0, xmax = 5, ymax = 5, zmax = 5 });
             Assert.True(Task.Run(() => child.UpdateTreeBoundingBox()).Wait(10000));
             Assert.Equal(5, file.GetNodeBoundingBox().xmax);
+        }
+
+        [Fact]
+        public void DrawingTextFontTakesTheFlagsOfItsTextStyle()
+        {
+            XmlDocument document = new XmlDocument();
+            DrawingTextDataObject text = new DrawingTextDataObject();
+            text.CreateESDataNode(document, 1);
+            PMITextStyle style = (PMITextStyle)text.CreateTextStyle(document);
+            style.SetColor(new DRARINIXColor());
+            style.SetTextSize(new PMITextSize { TextSize = 10, enumTextUnit = PMITEXTSIZE_UNIT.POINT });
+            style.SetBold(PMIBOOLTYPE.PMITRUE);
+            object font = text.GetDisplayFontHandle();
+            Assert.Equal(FontStyle.Bold, typeof(DRARINIXFontHandler).GetField("m_eFontStyle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(font));
         }
 
         private static unsafe void AssertTetrahedron(FileItemNode file, TesselationFaceSetNode faceSet)
