@@ -19,10 +19,10 @@ namespace DRARINIX.MelveTor
             m_DrawingViewXMLNode.Attributes.Append(attrib);
 
             XmlAttribute parentAttrib = ParentDetailinfoXMLDoc.CreateAttribute("ParentSheetID");
-            DrawingViewNode parentNode = ParentNode as DrawingViewNode;
+            DrawingSheetNode parentNode = ParentNode as DrawingSheetNode;
             if( parentNode != null)
             {
-               string id = parentNode.GetDrawingViewNodeID();
+               string id = parentNode.GetSheetID();
                parentAttrib.Value = id;
             }
             

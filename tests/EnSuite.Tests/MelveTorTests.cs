@@ -99,6 +99,19 @@ namespace EnSuite.Tests
             Assert.Equal(FontStyle.Bold, typeof(DRARINIXFontHandler).GetField("m_eFontStyle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(font));
         }
 
+        [Fact]
+        public void ADrawingViewRecordsTheIdOfItsParentSheet()
+        {
+            XmlDocument document = new XmlDocument();
+            document.LoadXml("<esDataList><SheetCollection/><ViewCollection/></esDataList>");
+            DrawingSheetNodeObject sheetObject = new DrawingSheetNodeObject();
+            sheetObject.CreateSheetDataNode(document, "sheet1", null);
+            DrawingSheetNode sheet = new DrawingSheetNode();
+            sheet.OriginalDataObject = sheetObject;
+            XmlNode view = new DrawingViewNodeObject().CreateDrawingViewNode(document, "view1", sheet);
+            Assert.Equal("sheet1", view.Attributes["ParentSheetID"].Value);
+        }
+
         private static unsafe void AssertTetrahedron(FileItemNode file, TesselationFaceSetNode faceSet)
         {
             Assert.Equal("tetra.stl", file.GetValue(PROPERTY.NAME));
