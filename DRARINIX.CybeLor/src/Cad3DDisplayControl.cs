@@ -289,8 +289,8 @@ namespace DRARINIX.CybeLor
             int maxTypeId = GetOriginalPickedId(MaxDepthObject, ref maxDepthNode);
             ENTITYTYPE minType = PsUtility.GetTopolType(minTypeId);
             ENTITYTYPE maxType = PsUtility.GetTopolType(maxTypeId);
-            // The result of this vertex check is always overwritten by the edge check below, so
-            // only the edge rule and the nearest-hit fallback decide the returned tag.
+            // A vertex hit wins first; otherwise the edge rule and then the nearest hit decide the
+            // returned tag.
             if(minType == ENTITYTYPE.VERTEX)
             {
                 finalID = MinDepthObject.DataTagID;
@@ -302,7 +302,7 @@ namespace DRARINIX.CybeLor
 			
             // An edge wins over the face behind or in front of it only while surfaces are not
             // being picked; with surface picking on, the nearest hit is returned.
-            if (minType == ENTITYTYPE.EDGE && ((pickFilter & ((int)PICKFILTER.PICK_FACE)) != ((int)PICKFILTER.PICK_FACE)))
+            else if (minType == ENTITYTYPE.EDGE && ((pickFilter & ((int)PICKFILTER.PICK_FACE)) != ((int)PICKFILTER.PICK_FACE)))
             {
                 finalID = MinDepthObject.DataTagID;
             }

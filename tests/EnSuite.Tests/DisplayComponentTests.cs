@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using DraveTia;
 using DRARINIX.CybeLor;
 using DRARINIX.DisplayComponent;
+using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
@@ -171,6 +173,35 @@ namespace EnSuite.Tests
                 int depth = DRARINIX.OpenGL.gl.GetIntegerv(0x0BA4);   // GL_PROJECTION_STACK_DEPTH
                 view.GetPickedIDs(new Point(10, 10), 0, false);
                 Assert.Equal(depth, DRARINIX.OpenGL.gl.GetIntegerv(0x0BA4));
+            }
+        }
+
+        // Of a face and a vertex behind it along the pick ray, the 3D view picks the vertex.
+        [Fact]
+        public unsafe void APickAlongTheRayTakesTheVertexBehindAFace()
+        {
+            ParasolidKernel.CreateKernelObject();
+            try
+            {
+                double[] triangle = { 0, 0, 0, 1, 0, 0, 0, 1, 0 };
+                PLMComponents.Parasolid.PK_.Unsafe.BODY_t body;
+                fixed (double* corners = triangle)
+                    PLMComponents.Parasolid.PK_.Unsafe.BODY.create_from_facets(1, corners, &body);
+                List<int> faces = new List<int>(), vertices = new List<int>();
+                int count = 0;
+                PsUtility.GetFaceList(body.Value, ref faces);
+                PsUtility.BodyGetVertices(body.Value, ref count, ref vertices);
+                using (ModelDocument document = new ModelDocument())
+                {
+                    Cad3DDisplayControl view = new Cad3DDisplayControl();
+                    document.Controls.Add(view);
+                    PickEntInfo face = new PickEntInfo { DataTagID = faces[0] }, vertex = new PickEntInfo { DataTagID = vertices[0] };
+                    Assert.Equal(vertices[0], view.SelectEntityAlongRay(face, vertex, (int)PICKFILTER.PICK_VERTEX));
+                }
+            }
+            finally
+            {
+                ParasolidKernel.StopSession();
             }
         }
 
