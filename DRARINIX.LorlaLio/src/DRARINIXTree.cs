@@ -23,8 +23,8 @@ namespace DRARINIX.LorlaLio
             this.Location = new System.Drawing.Point(0, 0);
             this.Name = "ultraTree1";
             this.NodeConnectorColor = SystemColors.ControlDark;
-            this.Override.SelectionType = SelectType.Single;
             InitializeComponent();
+            this.Override.SelectionType = SelectType.Single;
         }
 
         protected override void Dispose(bool disposing)

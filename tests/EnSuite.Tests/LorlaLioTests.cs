@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinTree;
 using Xunit;
 
 namespace EnSuite.Tests
@@ -89,6 +90,22 @@ namespace EnSuite.Tests
                 Assert.Equal(1, wizard.GetCurrentTabIndex());
                 Assert.True(wizard.Next.Visible);
                 Assert.Equal("Close", wizard.FinishText);
+            }
+        }
+
+        // The generic tree keeps one node selected at a time: selecting a second node drops the first.
+        [Fact]
+        public void TheTreeSelectsOneNodeAtATime()
+        {
+            using (DRARINIXTree tree = new DRARINIXTree())
+            {
+                UltraTreeNode first = tree.Nodes.Add("first", "First");
+                UltraTreeNode second = tree.Nodes.Add("second", "Second");
+                first.Selected = true;
+                second.Selected = true;
+
+                Assert.Equal(1, tree.SelectedNodes.Count);
+                Assert.False(first.Selected);
             }
         }
 
