@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml;
 using DraveTia;
 using DRARINIX.MelveTor;
 using DRARINIX.MelveTor.PMI;
@@ -9,7 +10,8 @@ using Xunit;
 namespace EnSuite.Tests
 {
     // PMI in MelveTor's tree: an entity the translator adds under a file node is kept in the saved
-    // document and built again from it as a node of its own kind.
+    // document and built again from it as a node of its own kind; its frame styles and notes draw from
+    // their data.
     public class MelveTorPMITests
     {
         [Fact]
@@ -40,6 +42,20 @@ namespace EnSuite.Tests
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        // A frame style keeps the line type it is given, as the product writes it.
+        [Fact]
+        public void FrameStyleLineTypeReadsBackAsWritten()
+        {
+            XmlDocument data = new XmlDocument();
+            data.LoadXml("<PMIFrameStyle LineType=\"Line_Solid\"/>");
+            PMIFrameStyle style = new PMIFrameStyle(data.DocumentElement);
+            foreach (PMILINETYPE type in new[] { PMILINETYPE.LINE_STITCH, PMILINETYPE.LINE_CENTERLINE })
+            {
+                style.SetLineType(type);
+                Assert.Equal(type, style.GetLineType());
             }
         }
     }

@@ -625,6 +625,7 @@ namespace DRARINIX.MelveTor.PMI
                         Type=PMILINETYPE.LINE_PHANTOM;
                         break;
                     case "Line_Centreline":
+                    case "Line_Centerline":
                         Type=PMILINETYPE.LINE_CENTERLINE;
                         break;
                     case "Line_Chain":
@@ -634,6 +635,7 @@ namespace DRARINIX.MelveTor.PMI
                         Type=PMILINETYPE.LINE_DOT;
                         break;
                     case "Line_Stitch":
+                    case "Line_stitch":
                         Type=PMILINETYPE.LINE_STITCH;
                         break;
                     case "Line_Dash_Dot":
