@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using DraveTia;
 using DRARINIX.MelveTor;
@@ -12,8 +13,16 @@ namespace EnSuite.Tests
     // PMI in MelveTor's tree: an entity the translator adds under a file node is kept in the saved
     // document and built again from it as a node of its own kind; its frame styles and notes draw from
     // their data.
-    public class MelveTorPMITests
+    public class MelveTorPMITests : IDisposable
     {
+        readonly string documents = Path.Combine(Path.GetTempPath(), "MelveTorPMITests" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(documents))
+                Directory.Delete(documents, true);
+        }
+
         [Fact]
         public void GenericPmiAddedByTheTranslatorReadsBackFromTheSavedDocument()
         {
@@ -57,6 +66,35 @@ namespace EnSuite.Tests
                 style.SetLineType(type);
                 Assert.Equal(type, style.GetLineType());
             }
+        }
+
+        // A note with no anchor stored is drawn as a top-left one, its text turned the same way.
+        [Fact]
+        public void TurnedNoteWithNoAnchorTurnsItsTextAsATopLeftOne()
+        {
+            PMINote note = NoteUnderAFile("");
+            MethodInfo directions = typeof(PMINote).GetMethod("ComputeTextHorizantalAndVerticalDirection", BindingFlags.NonPublic | BindingFlags.Instance);
+            object[] none = { PMIANCHORTYPE.UNKNOWN, new double[3], 0.01, 0.5, new double[3], new double[3] };
+            object[] topLeft = { PMIANCHORTYPE.TOP_LEFT, new double[3], 0.01, 0.5, new double[3], new double[3] };
+            directions.Invoke(note, none);
+            directions.Invoke(note, topLeft);
+            Assert.Equal((double[])topLeft[4], (double[])none[4]);
+            Assert.Equal((double[])topLeft[5], (double[])none[5]);
+        }
+
+        // A note under a file node of a new document, lying in the xy plane, with the given further PMINote children.
+        PMINote NoteUnderAFile(string noteXml)
+        {
+            MelveTor opened = new MelveTor(Path.Combine(documents, "part.es3d"));
+            opened.xmlmanager.LoadBasicXmls();
+            bool processed = false, documentProcessed = false;
+            FileItemNode file = (FileItemNode)opened.CreateNewFileNode(null, "part.stl", "", ref processed, ref documentProcessed);
+            file.AddInternalProperty(PROPERTY.PLATFORM, "JT", default(UNITS), VALUE_TYPE.VALUE_TYPE_STRING);
+            PMINote note = (PMINote)opened.CreateNewNode(file, NODETYPE.PMI_NOTE, "note", ref processed);
+            XmlDocument data = new XmlDocument();
+            data.LoadXml("<esData><PMINote><PMIPlane zShift=\"0\"><Location>0 0 0</Location><xAxis>1 0 0</xAxis><yAxis>0 1 0</yAxis></PMIPlane>" + noteXml + "</PMINote></esData>");
+            ((PMINoteObject)note.OriginalDataObject).SetEsDataXMLNode(data.DocumentElement);
+            return note;
         }
     }
 }

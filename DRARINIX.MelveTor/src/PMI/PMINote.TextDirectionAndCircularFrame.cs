@@ -63,6 +63,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     }
 
+                case PMIANCHORTYPE.UNKNOWN:
                 case PMIANCHORTYPE.TOP_LEFT:
                     {
                         leftPnt = Location_in;
