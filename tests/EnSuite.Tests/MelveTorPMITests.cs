@@ -82,6 +82,19 @@ namespace EnSuite.Tests
             Assert.Equal((double[])topLeft[5], (double[])none[5]);
         }
 
+        // Drawing a centre-anchored diamond frame leaves the location it is given where it was.
+        [Fact]
+        public void DiamondFrameLeavesItsCentreLocationInPlace()
+        {
+            PMINote note = NoteUnderAFile("<PMITextStyle/>");
+            XmlDocument style = new XmlDocument();
+            style.LoadXml("<PMIFrameStyle DisplayType=\"None\"/>");
+            double[] location = { 1, 2, 3 };
+            typeof(PMINote).GetMethod("DrawDiamondFrame", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(note,
+                new object[] { location, 0.01, 0.005, new[] { 0.001, 0.001 }, new float[4], new PMIFrameStyle(style.DocumentElement), PMIANCHORTYPE.MIDDLE_CENTER });
+            Assert.Equal(new double[] { 1, 2, 3 }, location);
+        }
+
         // A note under a file node of a new document, lying in the xy plane, with the given further PMINote children.
         PMINote NoteUnderAFile(string noteXml)
         {

@@ -190,10 +190,10 @@ namespace DRARINIX.MelveTor.PMI
 
                 case UnifiedInterop.PMIANCHORTYPE.MIDDLE_CENTER:
                     {
-                        // Here loc is the centre of the square. It is moved down half a side, then
-                        // left half a side, to reach the bottom-left corner.
-                        var tempbase = loc;
-                        Vector.FindEndPoint(tempbase, -(FrameHeight * 0.5), Unityaxis, tempbase);
+                        // Here loc is the centre of the square. A point half a side below it is
+                        // moved left half a side to reach the bottom-left corner.
+                        var tempbase = new double[3];
+                        Vector.FindEndPoint(loc, -(FrameHeight * 0.5), Unityaxis, tempbase);
                         Vector.FindEndPoint(tempbase, -(FrameHeight * 0.5), Unitxaxis, TempFramePnt7);
                         Vector.FindEndPoint(TempFramePnt7, FrameHeight, Unityaxis, TempFramePnt4);
                         Vector.FindEndPoint(TempFramePnt7, FrameHeight, Unitxaxis, TempFramePnt8);
