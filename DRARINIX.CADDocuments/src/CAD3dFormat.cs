@@ -463,9 +463,9 @@ namespace DRARINIX.CADDocuments
                     storedUnit = CCEUNITS.ES_FILE_UNIT_CENTIMETER;
                     break;
                 case (int)DefaultUnit.INCH:
-                    // 39.370078740157481 is 1 / 0.0254, the number of inches in a metre. The
-                    // factor is passed to ReadPointCloudFile as it is.
-                    cloudUnitConversion = 39.370078740157481;
+                    // 25.4 is the number of millimetres in an inch. The factor is passed to
+                    // ReadPointCloudFile as it is.
+                    cloudUnitConversion = 25.4;
                     storedUnit = CCEUNITS.INCHES;
                     break;
                 case (int)DefaultUnit.MILLIMETER:

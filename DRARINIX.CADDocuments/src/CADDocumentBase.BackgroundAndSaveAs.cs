@@ -546,13 +546,13 @@ namespace DRARINIX.CADDocuments
             DRARINIXCloudPntDensity mCloudDensity = DRARINIXCloudPntDensity.CLOUD_STANDARD;
 
             CCEUNITS docUnit = rootnode.GetFileUnit();
-            // Points are scaled to millimetres; for example 0.5 inch becomes 0.5 / 0.0254 =
-            // 19.685. Other units are written unscaled.
+            // Points are scaled to millimetres; for example 0.5 inch becomes 0.5 * 25.4 =
+            // 12.7. Other units are written unscaled.
             switch (docUnit)
             {
                 case CCEUNITS.Meters: scaleFactor = 1000.0; break;
                 case CCEUNITS.DECIMETER: scaleFactor = 100.0; break;
-                case CCEUNITS.INCHES: scaleFactor = 1 / 0.0254; break;
+                case CCEUNITS.INCHES: scaleFactor = 25.4; break;
                 case CCEUNITS.ES_FILE_UNIT_MILLIMETER: scaleFactor = 1.0; break;
                 default: scaleFactor = 1.0; break;
             }

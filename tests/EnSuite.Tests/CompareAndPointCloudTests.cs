@@ -130,5 +130,35 @@ namespace EnSuite.Tests
                 Assert.Equal(new[] { "0 0 0", "1000 0 0", "0 1000 0", "0 0 1000" }, cloud.GetPointCloudData().Select(point => point.x + " " + point.y + " " + point.z));
             }
         }
+
+        // Save As a point cloud writes millimetres: a point of a document in inches is scaled by 25.4, and the file
+        // opened with inch as the default unit has the point again.
+        [Fact]
+        public void APointCloudSavedFromAnInchDocumentIsInMillimetres()
+        {
+            string file = Path.Combine(folder, "scan.xyz");
+            File.WriteAllText(file, "1 2 0\n");
+            string saved = Path.Combine(folder, "saved.xyz");
+            using (Form host = new Form { IsMdiContainer = true })
+            {
+                host.Show();
+                Document document = Open<Document>(file, host);
+                ((FileItemNode)document.GetTree().Nodes[0]).SetUnit(CCEUNITS.INCHES);
+                Assert.True(document.SaveAs(ref saved, "", "CLOUD"));
+                Assert.Equal(new[] { "25.4,50.8,0" }, File.ReadAllLines(saved));
+
+                int unit = CADSettings.m_CADSettings.units.defaultUnitIdx;
+                CADSettings.m_CADSettings.units.defaultUnitIdx = (int)DefaultUnit.INCH;
+                try
+                {
+                    PointcloudItemNode cloud = (PointcloudItemNode)Open<PtCloudDocument>(saved, host).GetTree().Nodes[0].Nodes[0];
+                    Assert.Equal(new[] { "1 2 0" }, cloud.GetPointCloudData().Select(point => point.x + " " + point.y + " " + point.z));
+                }
+                finally
+                {
+                    CADSettings.m_CADSettings.units.defaultUnitIdx = unit;
+                }
+            }
+        }
     }
 }
