@@ -459,7 +459,7 @@ namespace DRARINIX.CADDocuments
                     storedUnit = CCEUNITS.Meters;
                     break;
                 case (int)DefaultUnit.CENTIMETER:
-                    cloudUnitConversion = 100.0;
+                    cloudUnitConversion = 10.0;
                     storedUnit = CCEUNITS.ES_FILE_UNIT_CENTIMETER;
                     break;
                 case (int)DefaultUnit.INCH:

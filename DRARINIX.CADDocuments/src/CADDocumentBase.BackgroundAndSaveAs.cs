@@ -547,12 +547,14 @@ namespace DRARINIX.CADDocuments
 
             CCEUNITS docUnit = rootnode.GetFileUnit();
             // Points are scaled to millimetres; for example 0.5 inch becomes 0.5 * 25.4 =
-            // 12.7. Other units are written unscaled.
+            // 12.7.
             switch (docUnit)
             {
                 case CCEUNITS.Meters: scaleFactor = 1000.0; break;
                 case CCEUNITS.DECIMETER: scaleFactor = 100.0; break;
+                case CCEUNITS.ES_FILE_UNIT_CENTIMETER: scaleFactor = 10.0; break;
                 case CCEUNITS.INCHES: scaleFactor = 25.4; break;
+                case CCEUNITS.FEET: scaleFactor = 304.8; break;
                 case CCEUNITS.ES_FILE_UNIT_MILLIMETER: scaleFactor = 1.0; break;
                 default: scaleFactor = 1.0; break;
             }
