@@ -265,9 +265,9 @@ namespace DRARINIX.CADDocuments
             for (int i = 0; i < m_pTree.SelectedNodes.Count; i++)
             {
                 DRARINIXTreeNode treeNode = m_pTree.SelectedNodes[i] as DRARINIXTreeNode;
-                // Vector groups and already excluded file nodes are skipped, matching the filter
-                // used for the confirmation list.
-                if (treeNode != null && treeNode.GetNodeType() != NODETYPE.NT_VECTOR_GROUP)
+                // The root, vector groups, blanked nodes and already excluded file nodes are
+                // skipped, matching the filter used for the confirmation list.
+                if (treeNode != null && treeNode != m_pTree.Nodes[0] && treeNode.GetNodeType() != NODETYPE.NT_VECTOR_GROUP && treeNode.ISBLANK == 0)
                 {
                     if (treeNode is FileItemNode)
                     {
