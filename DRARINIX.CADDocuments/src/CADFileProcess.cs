@@ -625,7 +625,7 @@ namespace DRARINIX.CADDocuments
 
                 sAvailableCount = sOutputList[3];
 
-                if (sOutputList.Length > 7)
+                if (sOutputList.Length > 6)
                     sSuccessCount = sOutputList[6];
 
                 xmlPath = @"EntityTable/BREP/Solid";

@@ -86,6 +86,19 @@ namespace EnSuite.Tests
             Assert.Contains(Path.Combine(output, "b.stl"), summary);
         }
 
+        // The converter's summary line for BREP solids gives the available and the successful count to the log.
+        [Fact]
+        public void TheLogTakesTheSuccessfulSolidsOfTheConvertersSummary()
+        {
+            Type process = typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.CADFileProcess");
+            object manager = Activator.CreateInstance(typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.ParallelProcessingManager"), true);
+            object file = Activator.CreateInstance(process, Stl("a.stl"), Path.Combine(folder, "a.stp"), null, manager, "", "");
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            XmlNode component = (XmlNode)process.GetMethod("GetComponentInfoXmlNode", flags).Invoke(file, null);
+            process.GetMethod("FillTranslationLogXML", flags).Invoke(file, new object[] { "Output BREP Solids: 3 Successfully translated: 2", component });
+            Assert.Equal("3 2", component.SelectSingleNode("EntityTable/BREP/Solid/Available").InnerText + " " + component.SelectSingleNode("EntityTable/BREP/Solid/Successful").InnerText);
+        }
+
         // An assembly of two parts, one of them used twice, built through the model tree's data exchange as a
         // translator builds it, saved and opened from its document folder: the BOM lists each part once with its
         // quantity, and "Save as Excel" (the Save As dialog answered) writes those rows.
