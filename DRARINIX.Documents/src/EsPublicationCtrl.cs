@@ -1200,7 +1200,7 @@ namespace DRARINIX.Documents
 		{
 		}
 
-		//Load xaml and copy it to fixed document; any other type in the file stops the load before an object is made
+		//Load xaml and copy it to fixed document; a type in the file that is not in the list below stops the load before an object is made
 		private void OpenXaml(string sourceXamlFile)
 		{
 			//The only element types CreateStorageXamlFile writes (with x:Null, which the writer puts in for null values)
