@@ -6,8 +6,8 @@ namespace DRARINIX.CoreProfileDisplayUtility
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// GPU-writable array of T used for picking results. It holds dataDimension elements of T,
-    /// while the pinned float array holds PICK_LIMIT entries.
+    /// GPU-writable array of T used for picking results. It holds PICK_LIMIT entries of
+    /// dataDimension elements of T, while the pinned float array holds PICK_LIMIT floats.
     /// </summary>
     public class CCESSBOArray<T> : DRARINIXBufferObjectBase<T>,ICCEBufferObject<T> where T: struct
     {
@@ -54,8 +54,8 @@ namespace DRARINIX.CoreProfileDisplayUtility
         unsafe private void CreateGLSSBOBuffer()
         {
             m_TSSBOData = new T[1];
-            // Example: with a 4-byte T and dataDimension 1000, the store is 4000 bytes.
-            System.IntPtr lDataLength = (System.IntPtr)(Marshal.SizeOf(m_TSSBOData[0]) * this.m_DataDimension);
+            // Example: with a 4-byte T, maxCount 1000 and dataDimension 1, the store is 4000 bytes.
+            System.IntPtr lDataLength = (System.IntPtr)(Marshal.SizeOf(m_TSSBOData[0]) * this.PICK_LIMIT * this.m_DataDimension);
 
             pickInfo = new float[this.PICK_LIMIT];
             handle = System.Runtime.InteropServices.GCHandle.Alloc(pickInfo, System.Runtime.InteropServices.GCHandleType.Pinned);
@@ -90,7 +90,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
         public T[] RetrieveData(uint counter)
         {
             // Reads counter*dataDimension elements from offset 0. The count must stay within the
-            // dataDimension allocated at creation.
+            // maxCount allocated at creation.
             m_TSSBOData = new T[counter * this.m_DataDimension];
             System.IntPtr lDataLength = (System.IntPtr)(Marshal.SizeOf(typeof(T)) * m_TSSBOData.Length);
             // Frees the previous pin before pinning the new array, so only one handle is held at a

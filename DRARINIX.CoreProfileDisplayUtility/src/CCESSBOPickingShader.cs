@@ -150,8 +150,9 @@ namespace DRARINIX.CoreProfileDisplayUtility
                 return false;
             }
 
-            // Only the first count entries are read back.
-            m_EntityPropSSBO.RetrieveData(count);
+            // Only the first count entries are read back, and no more than the buffer holds, as
+            // the counter also counts the entries past PICK_LIMIT that were not written.
+            m_EntityPropSSBO.RetrieveData(Math.Min(count, (uint)PICK_LIMIT));
             return true;
         }
         

@@ -85,5 +85,32 @@ namespace EnSuite.Tests
                 table.DrawElements(ENTITYTYPE.FACE, pick);
             }
         }
+
+        // The storage-buffer picking program reads back as many entries as its atomic counter reports (set here as a
+        // pass of two, then of more fragments than the buffer holds, sets it), and GL takes the read-back.
+        [Fact]
+        public void StoragePickingReadsBackTheCountedEntries()
+        {
+            using (Form form = new Form())
+            using (GLControl control = new GLControl(GraphicsMode.Default, 3, 3, GraphicsContextFlags.ForwardCompatible))
+            {
+                form.Controls.Add(control);
+                form.Show();
+                control.MakeCurrent();
+                ICCEUniformIndex index = new DRARINIXUniformIndex();
+                CCEUBOCollection ubos = new CCEUBOCollection(ref index);
+                CCESSBOPickingShader pick = new CCESSBOPickingShader(0, Matrix4.Identity);
+                Assert.True(pick.CreateShaderProgram(ref index, ref ubos));
+                pick.BindUniformBuffers();
+                List<PickEntityDetail> picked = new List<PickEntityDetail>();
+                foreach (uint count in new uint[] { 2, LoadSettings.PickableEntitiesCount + 1 })
+                {
+                    GL.BufferSubData(BufferTarget.AtomicCounterBuffer, System.IntPtr.Zero, (System.IntPtr)sizeof(uint), new[] { count });
+                    while (GL.GetError() != ErrorCode.NoError) { }
+                    Assert.True(pick.GetPickedEntities(0, 0, 0, new Dictionary<uint, PickEntityDetail>(), ref picked));
+                    Assert.Equal(ErrorCode.NoError, GL.GetError());
+                }
+            }
+        }
     }
 }
