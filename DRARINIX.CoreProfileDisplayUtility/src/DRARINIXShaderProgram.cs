@@ -154,8 +154,8 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
         #region Link & Attach Shader programs and resources
         /// <summary>
-        /// The compile result is ignored, so the method returns true even after compile or link
-        /// errors. Only exceptions thrown along the way make it return false.
+        /// Returns false when the program fails to link, which a stage that failed to compile also
+        /// causes, or when an exception is thrown along the way.
         /// </summary>
         public bool CreateAndLinkProgram()
         {
@@ -180,6 +180,9 @@ namespace DRARINIX.CoreProfileDisplayUtility
                 {
                 }
                 string programInfoLog = GL.GetProgramInfoLog(m_iShaderProgramHandle);
+                GL.GetProgram(m_iShaderProgramHandle, GetProgramParameterName.LinkStatus, out int iLinkStatus);
+                if (iLinkStatus == 0)
+                    return false;
                 foreach (string sKey in m_UniformLocColl)
                 {
                     // Locations already cached are not queried again, so a relink of a reused
