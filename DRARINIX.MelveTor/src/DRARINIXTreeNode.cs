@@ -1388,7 +1388,8 @@ namespace DRARINIX.MelveTor {
 			if(fileNode == null && Parent.Parent == null) {
 				isRootFileNode = true;
 			}
-			if(writeOverridesToXML && !isRootFileNode) {
+			// The top file node has no instance and no parent to hold an override of its own.
+			if(writeOverridesToXML && !isRootFileNode && OriginalParent != null) {
 				// A file directly under the root stores visibility as its own instance property
 				// rather than as an override.
 				if(fileNode != null && Parent == RootNode) {
@@ -1433,7 +1434,7 @@ namespace DRARINIX.MelveTor {
 					SetParentNodeVisibleState(this);
 				}
 			} else if(isVisible && (!isAssembly || isRootFileNode)) {
-				if((OriginalParent as DRARINIXTreeNode).GetNodeType() == NODETYPE.FOLDERNODE) {
+				if(OriginalParent != null && (OriginalParent as DRARINIXTreeNode).GetNodeType() == NODETYPE.FOLDERNODE) {
 					SetParentFolderNodeVisibleState(this);
 				}
 				if(GetNodeType() == NODETYPE.FOLDERNODE) {

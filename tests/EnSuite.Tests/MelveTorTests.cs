@@ -74,6 +74,31 @@ namespace EnSuite.Tests
         }
 
         [Fact]
+        public void TheTopFileNodeOfAPartHidesAndShowsAgain()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "MelveTorTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string stl = Path.Combine(folder, "tetra.stl");
+                File.WriteAllText(stl, Tetrahedron);
+                MelveTor opened = new MelveTor(Path.Combine(folder, "tetra.es3d"));
+                opened.xmlmanager.LoadBasicXmls();
+                IFileItemNode root = null;
+                Assert.Equal(0, new CInteropMgr(new[] { "EnSuite", "1", "" }).Open(stl, 0, "STLReader.dll", null, opened, ref root));
+                FileItemNode file = (FileItemNode)root;
+                file.OnInvokeShowOrHideMenuItem(false, true);
+                Assert.Equal(0, file.ISVISIBILE);
+                file.OnInvokeShowOrHideMenuItem(true, true);
+                Assert.Equal(-1, file.ISVISIBILE);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void ShrinkingAChildRebuildsTheBoxOfItsFileWithoutStopping()
         {
             FileItemNode file = new FileItemNode((string)null);
