@@ -14,7 +14,7 @@ namespace DRARINIX.MelveTor
     /// <summary>
     /// Holds three XML documents for one object folder. ProductInfo can be shared by several
     /// variants, while DetailInfo and ComponentInfo belong to this folder. Cached node fields point
-    /// into those documents, so replacing a document leaves the fields pointing at the old one.
+    /// into those documents, and are taken again when a document is replaced.
     /// </summary>
     public class EsDataObject
     {
@@ -277,8 +277,7 @@ namespace DRARINIX.MelveTor
         }
 
         /// <summary>
-        /// Only the document is swapped. The cached nodes such as NextId and NamedViews still point
-        /// into the previous document.
+        /// The cached nodes such as NextId and NamedViews are taken again from the new document.
         /// </summary>
         internal void ReplaceDetailInfoXMLDocument(XmlDocument xmlDocument)
         {
@@ -287,6 +286,7 @@ namespace DRARINIX.MelveTor
             else
             {
                 m_DetailInfoXmlDocument = xmlDocument;
+                InitDetailInfoXMLMembers();
             }
         }
 
@@ -409,6 +409,7 @@ namespace DRARINIX.MelveTor
         internal void SetComponentInfoXMLDocument(XmlDocument compInfoDoc)
         {
             m_ComponentInfoXmlDocument = compInfoDoc;
+            InitComponentInfoXMLMembers();
         }
 
         /// <summary>

@@ -99,6 +99,17 @@ namespace EnSuite.Tests
         }
 
         [Fact]
+        public void AReplacedDetailDocumentKeepsTheIdsGivenAfterIt()
+        {
+            EsDataObject esData = new EsDataObject(null, "object", Path.GetTempPath(), false);
+            XmlDocument detail = (XmlDocument)esData.GetDetailInfoXMLDocument().Clone();
+            typeof(EsDataObject).GetMethod("ReplaceDetailInfoXMLDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(esData, new object[] { detail });
+            esData.SetNextID(7);
+            esData.AddesData(detail.CreateElement("esData"));
+            Assert.Equal("8", detail.SelectSingleNode("esDataList/NextId").InnerText);
+        }
+
+        [Fact]
         public void ShrinkingAChildRebuildsTheBoxOfItsFileWithoutStopping()
         {
             FileItemNode file = new FileItemNode((string)null);
