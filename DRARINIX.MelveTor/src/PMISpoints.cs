@@ -98,9 +98,8 @@ namespace DRARINIX.MelveTor
         }
 
         /// <summary>
-        /// Only the generic part gets the caller's matrix. The lower text lines are transformed
-        /// with an identity matrix, so they only see UnitConversion. The leader positions are
-        /// copied as they are.
+        /// The generic part and the lower text lines get the caller's matrix and UnitConversion.
+        /// The leader positions are copied as they are.
         /// </summary>
         public unsafe ESCCEGenericPMIDatum GetTransformed(double[,] MatrixValue, double UnitConversion)
         {
@@ -108,20 +107,6 @@ namespace DRARINIX.MelveTor
 
             csc = new ESCCEGenericPMIDatum();
             csc.DatumGeneric = DatumGeneric.GetTransformed(MatrixValue, UnitConversion);
-            // Builds a 4x4 identity matrix, with 1 on the diagonal and 0 everywhere else.
-            double[,] TMatrix = new double[4, 4];
-            for (int m = 0; m < 4; m++)
-                for (int n = 0; n < 4; n++)
-                {
-                    if (m == n)
-                    {
-                        TMatrix[m, n] = 1;
-                    }
-                    else
-                    {
-                        TMatrix[m, n] = 0;
-                    }
-                }
             csc.CCEPMI_NoTextLineCollection_Lower = CCEPMI_NoTextLineCollection_Lower;
 
             if (csc.CCEPMI_NoTextLineCollection_Lower > 0 && CCEPMI_TextLineCollection_Lower != null)
@@ -131,7 +116,7 @@ namespace DRARINIX.MelveTor
                 csc.CCEPMI_TextLineCollection_Lower = (ESCCEPMITextData*)Marshal.AllocHGlobal(s).ToPointer();
                 for (int i = 0; i < CCEPMI_NoTextLineCollection_Lower; i++)
                 {
-                    csc.CCEPMI_TextLineCollection_Lower[i] = CCEPMI_TextLineCollection_Lower[i].GetTransformed(TMatrix, UnitConversion);
+                    csc.CCEPMI_TextLineCollection_Lower[i] = CCEPMI_TextLineCollection_Lower[i].GetTransformed(MatrixValue, UnitConversion);
                 }
             }
             else

@@ -110,6 +110,20 @@ namespace EnSuite.Tests
         }
 
         [Fact]
+        public unsafe void ADatumMovesItsLowerToleranceTextWithTheMatrixGiven()
+        {
+            double* location = stackalloc double[] { 1, 0, 0 };
+            double* direction = stackalloc double[] { 1, 0, 0 };
+            CCEPMITextData lower = new CCEPMITextData { DRARINIX_PMIText_Location = location, DRARINIX_PMIText_Direction = direction };
+            ESCCEGenericPMIDatum datum = new ESCCEGenericPMIDatum(new DRARINIXGenericPMIAnnotation(), 1, &lower, null);
+            // A quarter turn about z, then 10 along x.
+            double[,] matrix = { { 0, -1, 0, 10 }, { 1, 0, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } };
+            ESCCEPMITextData moved = datum.GetTransformed(matrix, 1.0).CCEPMI_TextLineCollection_Lower[0];
+            Assert.Equal(new[] { 10.0, 1.0, 0.0 }, new[] { moved.DRARINIX_PMIText_Location[0], moved.DRARINIX_PMIText_Location[1], moved.DRARINIX_PMIText_Location[2] });
+            Assert.Equal(new[] { 0.0, 1.0, 0.0 }, new[] { moved.DRARINIX_PMIText_Direction[0], moved.DRARINIX_PMIText_Direction[1], moved.DRARINIX_PMIText_Direction[2] });
+        }
+
+        [Fact]
         public void ShrinkingAChildRebuildsTheBoxOfItsFileWithoutStopping()
         {
             FileItemNode file = new FileItemNode((string)null);
