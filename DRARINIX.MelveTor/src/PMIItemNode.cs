@@ -309,9 +309,11 @@ namespace DRARINIX.MelveTor
                             transdata[3, 1] = transMatrixCum[13];
                             transdata[3, 2] = transMatrixCum[14];
                             transdata[3, 3] = transMatrixCum[15];
+                            System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr(transMatrixCum));
                             break;
                         }
                     }
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr(transMatrixCum));
 
                 }
 

@@ -1175,7 +1175,8 @@ namespace DRARINIX.MelveTor
           string meshIndexStr = (this.OriginalDataObject as TesselationItemObject).GetEsId();
 
           // The unmanaged buffer from AllocHGlobal is sized from the matrix size reported for this
-          // entry. The copy below reads 16 doubles from it, one row of four at a time.
+          // entry. The copy below reads 16 doubles from it, one row of four at a time, and the
+          // buffer is freed before the next pass or the break.
           transfMaxtrix = (double*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(double) * matSize).ToPointer();
           origParent.GetTransformedEntitiesAtInternal(transfIndex, ref transfEnt, ref transfMaxtrix);
           if (transfEnt != null)
@@ -1213,10 +1214,12 @@ namespace DRARINIX.MelveTor
                 originalTransform[3, 1] = *(transfMaxtrix + 13);
                 originalTransform[3, 2] = *(transfMaxtrix + 14);
                 originalTransform[3, 3] = *(transfMaxtrix + 15);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr(transfMaxtrix));
                 break;
               }
             }
           }
+          System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr(transfMaxtrix));
         }
       }
 
