@@ -763,7 +763,7 @@ namespace DRARINIX.CADDocuments
             }
             catch (Exception ex)
             {
-
+                GeneralUI.ActivateErrorMsgWnd(null, "Batch Translation", "Unable to start batch translation", ex.Message);
             }
         }
 
