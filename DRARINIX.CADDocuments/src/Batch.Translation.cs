@@ -195,8 +195,16 @@ namespace DRARINIX.CADDocuments
                                 }
                                 else
                                 {
-                                    ((UltraTreeNode)node).Cells[selectedOutputMode].Appearance.ForeColor = FolderExistColor;
-                                    numberOfExistingFolders++;
+                                    var checkValue = ((UltraTreeNode)node).GetCellValue(_colName);
+                                    if (checkValue.ToString() == "Checked" || checkValue.ToString().ToLower() == "true" || checkValue.ToString() == "1")
+                                    {
+                                        ((UltraTreeNode)node).Cells[selectedOutputMode].Appearance.ForeColor = FolderExistColor;
+                                        numberOfExistingFolders++;
+                                    }
+                                    else
+                                    {
+                                        ((UltraTreeNode)node).Cells[selectedOutputMode].Appearance.ForeColor = defaultColor;
+                                    }
                                 }
 
                                 // The multilingual check runs even after a folder, permission or
@@ -274,8 +282,16 @@ namespace DRARINIX.CADDocuments
                             }
                             else
                             {
-                                ((UltraTreeNode)node1).Cells[selectedOutputMode].Appearance.ForeColor = FolderExistColor;
-                                numberOfExistingFolders++;
+                                var checkValue = ((UltraTreeNode)node1).GetCellValue(_colName);
+                                if (checkValue.ToString() == "Checked" || checkValue.ToString().ToLower() == "true" || checkValue.ToString() == "1")
+                                {
+                                    ((UltraTreeNode)node1).Cells[selectedOutputMode].Appearance.ForeColor = FolderExistColor;
+                                    numberOfExistingFolders++;
+                                }
+                                else
+                                {
+                                    ((UltraTreeNode)node1).Cells[selectedOutputMode].Appearance.ForeColor = defaultColor;
+                                }
                             }
                             CheckForMultiLingualFiles(outputPath, node1, ref multiLingualConflictCount, selectedOutputMode);
 

@@ -42,26 +42,33 @@ namespace EnSuite.Tests
             return path;
         }
 
+        // The batch wizard on two STL files a.stl and b.stl, to STL in the folder "out", shown in host.
+        private Batch ShowBatch(TestApplication app, Form host)
+        {
+            string[] files = { Stl("a.stl"), Stl("b.stl") };
+            FileDialogs.ExtXmlDocument = new XmlDocument();
+            FileDialogs.ExtXmlDocument.LoadXml("<ExtentionFilters><Filter><Name>STL Files (*.stl)</Name><DOCTYPE>4</DOCTYPE><DOCSUBTYPE>3</DOCSUBTYPE>" +
+                "<MODE>READWRITE</MODE><FILETYPE>STLT</FILETYPE><FORMATTYPE>CAD3D</FORMATTYPE><Extension>stl</Extension><SaveFrom>2,4</SaveFrom></Filter></ExtentionFilters>");
+            BatchSettings.m_BatchSettings.outputFolderOptions.FolderPath = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
+            BatchSettings.m_BatchSettings.outputFolderOptions.bSameAsInputFolderPath = false;
+            Batch batch = new Batch(files, "STL Files (*.stl)") { MainApplication = app.Interface, MdiParent = host };
+            host.Show();
+            batch.Show();
+            Application.DoEvents();
+            Field<UltraTree>(batch, "outputFileTypeTree").Nodes["STL Files (*.stl)"].CheckedState = CheckState.Checked;
+            return batch;
+        }
+
         // Two STL files through the wizard to STL in another folder: the translator program writes each, and the
         // summary the batch opens lists both as translated.
         [Fact]
         public void ABatchTranslatesTwoFilesAndSummarizesThem()
         {
-            string[] files = { Stl("a.stl"), Stl("b.stl") };
-            string output = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
-            FileDialogs.ExtXmlDocument = new XmlDocument();
-            FileDialogs.ExtXmlDocument.LoadXml("<ExtentionFilters><Filter><Name>STL Files (*.stl)</Name><DOCTYPE>4</DOCTYPE><DOCSUBTYPE>3</DOCSUBTYPE>" +
-                "<MODE>READWRITE</MODE><FILETYPE>STLT</FILETYPE><FORMATTYPE>CAD3D</FORMATTYPE><Extension>stl</Extension><SaveFrom>2,4</SaveFrom></Filter></ExtentionFilters>");
-            BatchSettings.m_BatchSettings.outputFolderOptions.FolderPath = output;
-            BatchSettings.m_BatchSettings.outputFolderOptions.bSameAsInputFolderPath = false;
+            string output = Path.Combine(folder, "out");
             TestApplication app = new TestApplication();
             using (Form host = new Form { IsMdiContainer = true })
             {
-                Batch batch = new Batch(files, "STL Files (*.stl)") { MainApplication = app.Interface, MdiParent = host };
-                host.Show();
-                batch.Show();
-                Application.DoEvents();
-                Field<UltraTree>(batch, "outputFileTypeTree").Nodes["STL Files (*.stl)"].CheckedState = CheckState.Checked;
+                Batch batch = ShowBatch(app, host);
                 Button next = Field<Button>(batch, "nextBtn");
                 while (next.Text != "Terminate")
                 {
@@ -84,6 +91,24 @@ namespace EnSuite.Tests
             Assert.Equal(DOCUMENTSTATE.FORMAT_SUMMARYREPORT, app.Created[1]);
             Assert.Contains("2 file(s) of 2 file(s) successfully translated.", summary);
             Assert.Contains(Path.Combine(output, "b.stl"), summary);
+        }
+
+        // A file the user unchecks is left out of the batch: its output path in a folder that does not exist is no
+        // conflict, and Next stays enabled for the other file.
+        [Fact]
+        public void AnUncheckedFileWithAMissingOutputFolderIsNoConflict()
+        {
+            using (Form host = new Form { IsMdiContainer = true })
+            {
+                Batch batch = ShowBatch(new TestApplication(), host);
+                Button next = Field<Button>(batch, "nextBtn");
+                next.PerformClick();
+                UltraTreeNode b = Field<UltraTree>(batch, "foldersTreeView").Nodes.Cast<UltraTreeNode>().Single(node => node.Key.EndsWith("b.stl"));
+                b.SetCellValue(Field<UltraTreeNodeColumn>(batch, "_colOutput"), Path.Combine(folder, "gone", "b.stl"));
+                ((Infragistics.Win.CheckEditor)b.Cells[Field<UltraTreeNodeColumn>(batch, "_colName")].Editor).CheckState = CheckState.Unchecked;
+                Assert.True(next.Enabled);
+                Assert.False(Field<Control>(batch, "warningLabel").Visible);
+            }
         }
 
         // The converter's summary line for BREP solids gives the available and the successful count to the log.
