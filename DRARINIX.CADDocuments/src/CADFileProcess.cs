@@ -782,7 +782,7 @@ namespace DRARINIX.CADDocuments
             if (modifiedStr.Contains("CATIA Model:"))
             {
                 int iStartTextIndex = modifiedStr.IndexOf("CATIA Model:");
-                modifiedStr = modifiedStr.Substring(iStartTextIndex + ("Component Name : ").Length);
+                modifiedStr = modifiedStr.Substring(iStartTextIndex + ("CATIA Model:").Length);
                 modifiedStr = modifiedStr.Trim();
             }
 

@@ -124,6 +124,19 @@ namespace EnSuite.Tests
             Assert.Equal("3 2", component.SelectSingleNode("EntityTable/BREP/Solid/Available").InnerText + " " + component.SelectSingleNode("EntityTable/BREP/Solid/Successful").InnerText);
         }
 
+        // The converter's model name line of a CATIA V4 file gives the whole model name to the log.
+        [Fact]
+        public void TheLogTakesTheWholeNameOfAV4Model()
+        {
+            Type process = typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.CADFileProcess");
+            object manager = Activator.CreateInstance(typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.ParallelProcessingManager"), true);
+            object file = Activator.CreateInstance(process, Stl("a.stl"), Path.Combine(folder, "a.stp"), null, manager, "", "");
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            XmlNode component = (XmlNode)process.GetMethod("GetComponentInfoXmlNode", flags).Invoke(file, null);
+            process.GetMethod("FillV4ComponentNameToLogXML", flags).Invoke(file, new object[] { "MessageLog [ ID: 0 ]: CATIA Model: WHEEL ASSEMBLY V4", component });
+            Assert.Equal("WHEEL ASSEMBLY V4", component.SelectSingleNode("ComponentName").InnerText);
+        }
+
         // An assembly of two parts, one of them used twice, built through the model tree's data exchange as a
         // translator builds it, saved and opened from its document folder: the BOM lists each part once with its
         // quantity, and "Save as Excel" (the Save As dialog answered) writes those rows.
