@@ -634,20 +634,18 @@ namespace DRARINIX.CADDocuments
             for (int i = 0; i < selFolderNode.Nodes.Count; i++)
             {
                 DRARINIXTreeNode pnode = selFolderNode.Nodes[i] as DRARINIXTreeNode;
-                // Only the first child is examined. If it is not a folder, the folder counts as
-                // having data. If it is a folder, the result depends only on that subfolder.
+                // A child that is not a folder, or a subfolder that has data, gives the folder
+                // data. Empty subfolders are passed over, and the next child is examined.
                 if (pnode.GetNodeType() != NODETYPE.FOLDERNODE)
-                    break;
+                    return true;
                 else
                 {
-                    if (pnode.Nodes.Count < 1)
-                        return false;
-                    else
-                        return HasDataNodes(pnode as FolderItemNode);
+                    if (HasDataNodes(pnode as FolderItemNode))
+                        return true;
                 }
             }
 
-            return true;
+            return false;
         }
 
         private void DefaultTreeSettings()

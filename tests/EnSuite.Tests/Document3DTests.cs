@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DRARINIX.CADDocuments;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
+using Infragistics.Win.UltraWinListView;
 using Xunit;
 
 namespace EnSuite.Tests
@@ -73,6 +74,34 @@ namespace EnSuite.Tests
                 Assert.True(document.SaveAs(ref es3d, "", "ES3D"));
                 Document reopened = Open(es3d, host);
                 Assert.Equal(new[] { "bracket.stl", "base", "web" }, Tree(reopened));
+            }
+        }
+
+        // A group whose first member is an empty group and whose next one is a body: with "Empty groups" checked and
+        // unchecked again in the references list, the empty group is hidden and the group that holds the body stays.
+        [Fact]
+        public void HidingEmptyGroupsKeepsAGroupWhoseFirstMemberIsAnEmptyGroup()
+        {
+            FileDialogs.ExtXmlDocument = GeneralUtility.GetXMLDocument(typeof(DRARINIX.EnSuite.EnSuiteClass).Assembly, "SupportedExtensions.xml");
+            string stl = Path.Combine(folder, "bracket.stl");
+            File.WriteAllText(stl, "solid base\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex 10 0 0\nvertex 0 10 0\nendloop\nendfacet\nendsolid base\n");
+            using (Form host = new Form { IsMdiContainer = true, ClientSize = new Size(640, 480) })
+            {
+                host.Show();
+                Document document = Open(stl, host);
+                FileItemNode root = (FileItemNode)document.GetTree().Nodes[0];
+                DRARINIXTreeNode body = (DRARINIXTreeNode)root.Nodes[0];
+                FolderItemNode group = new FolderItemNode { Text = "group" }, empty = new FolderItemNode { Text = "empty" };
+                root.Nodes.Remove(body);
+                root.Nodes.Add(group);
+                group.Nodes.Add(empty);
+                group.Nodes.Add(body);
+                ListView references = TestForms.Field<UltraListView>(document, "ReferencesListView");
+                ListViewItem emptyGroups = references.Items.Cast<ListViewItem>().Single(item => ((UltraListViewItem)item.Tag).Key == "Empty groups");
+                emptyGroups.Checked = true;
+                emptyGroups.Checked = false;
+                Assert.False(empty.Visible);
+                Assert.True(group.Visible);
             }
         }
     }
