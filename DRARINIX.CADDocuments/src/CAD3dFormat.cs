@@ -658,7 +658,9 @@ namespace DRARINIX.CADDocuments
             }
             catch (Exception e)
             {
+				progress.ProcessCompleted();
 				MessageBox.Show(e.Message);
+				return false;
 			}
             finally
             {
