@@ -677,9 +677,7 @@ namespace DRARINIX.CADDocuments
             // document folder.
             m_DataExchange.xmlmanager.LoadBasicXmls();
 
-            ProcessFileFromExtractedFolders();
-
-            return true;
+            return ProcessFileFromExtractedFolders();
         }
 
         /// <summary>

@@ -79,7 +79,8 @@ namespace DRARINIX.CADDocuments
 
             // Processing runs on the extracted folders written just above, so it must follow
             // CreateNewDocumentContents.
-            l_pFormat.ProcessFileFromExtractedFolders();
+            if (!l_pFormat.ProcessFileFromExtractedFolders())
+                return null;
 
             IDocument l_pDoc = MainApplication.CreateDocument(l_pFormat);
             string selectedConfig = rootfilenode.Variant.GetVariantName();
