@@ -399,12 +399,12 @@ namespace DRARINIX.CADDocuments
             if (!string.IsNullOrEmpty(image))
             {
                 Bitmap b = null;
-                // The clone is taken inside the using block, while the stream is still open, and
-                // the clone is what gets added to the node.
+                // A full copy is taken inside the using block, while the stream is still open, and
+                // the copy, which no longer needs the stream, is what gets added to the node.
                 using (FileStream stream = new FileStream(image, FileMode.Open))
                 {
                     Bitmap temp = new Bitmap(stream);
-                    b = (Bitmap)temp.Clone();
+                    b = new Bitmap(temp);
                 }
                 if (b != null)
                     node.RightImages.Add(b);
