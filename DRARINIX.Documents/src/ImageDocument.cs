@@ -82,8 +82,7 @@ namespace DRARINIX.Documents
             if (SelectedFile == null)
                 return false;
 
-            CopyFile(SelectedFile);
-            return true;
+            return CopyFile(SelectedFile);
         }
 
         private bool SaveLogic(string mode)
@@ -92,7 +91,8 @@ namespace DRARINIX.Documents
             if (SelFileName == null)
                 return false;
 
-            CopyFile(SelFileName);
+            if (!CopyFile(SelFileName))
+                return false;
             SourceFileName = SelFileName;
             // Moving the state to SAVED is expected to update the recent-files entry itself.
             // The explicit update is only needed when the state is already SAVED and so will
@@ -192,11 +192,11 @@ namespace DRARINIX.Documents
         }
         
         /// <summary>
-        /// Writes the image to saveFileName in the format chosen by its extension. Any exception is
-        /// swallowed, so callers cannot tell a failed save from a good one, and SaveAs and
-        /// SaveLogic still return true.
+        /// Writes the image to saveFileName in the format chosen by its extension. False when the
+        /// write fails (for example a read-only folder or a full disk), so SaveAs and SaveLogic
+        /// report it and the document keeps its state.
         /// </summary>
-        private void CopyFile(String saveFileName)
+        private bool CopyFile(String saveFileName)
         {
             try
             {
@@ -241,7 +241,11 @@ namespace DRARINIX.Documents
                 if (DocumentState == DOCUMENTSTATE.NEW)
                     System.IO.File.Delete(this.SourceFileName);
             }
-            catch { }
+            catch
+            {
+                return false;
+            }
+            return true;
         }
 
         private void SaveImageFile(string saveFileName, ImageFormat format)

@@ -63,7 +63,7 @@ namespace EnSuite.Tests
 
         // Each markup kind is drawn with the mouse on an opened image (the tool taken by the document's tool handler);
         // one is undone; the image is saved as .esimg (markups kept) and as .png (markups drawn in), and both files are
-        // read back.
+        // read back. A save into a folder that cannot be written fails.
         [Fact]
         public void ImageDocumentDrawsMarkupsUndoesAndSavesThem()
         {
@@ -116,6 +116,10 @@ namespace EnSuite.Tests
                     Assert.Equal(new[] { "CLOUD", "ELLIPSE", "ROUNDED_RECTANGLE", "RECTANGLE", "LINE" }, Names(reopened.m_ImageControl));
                     Assert.Equal(new Point(21, 11), reopened.m_ImageControl.IMarkUpList[4].StartPoint);
                 }
+
+                // A folder that cannot be written (here one that is not there) takes no file, and the save says so.
+                string lost = Path.Combine(folder, "gone", "marked.png");
+                Assert.False(((IFormatDocument)document).SaveAs(ref lost, null, null));
 
                 string png = Path.Combine(folder, "marked.png");
                 Assert.True(((IFormatDocument)document).SaveAs(ref png, null, null));
