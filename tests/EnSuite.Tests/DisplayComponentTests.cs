@@ -8,9 +8,11 @@ using System.Windows.Forms;
 using DraveTia;
 using DRARINIX.CybeLor;
 using DRARINIX.DisplayComponent;
+using DRARINIX.DisplayUtility;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
+using DRARINIX.MathUtil;
 using DRARINIX.MelveTor;
 using Infragistics.Win.UltraWinToolbars;
 using UnifiedInterop;
@@ -174,6 +176,27 @@ namespace EnSuite.Tests
                 view.GetPickedIDs(new Point(10, 10), 0, false);
                 Assert.Equal(depth, DRARINIX.OpenGL.gl.GetIntegerv(0x0BA4));
             }
+        }
+
+        // A bounding box drawn with its length labels in the view leaves the text size as it found it.
+        [Fact]
+        public void ABoundingBoxLeavesTheTextSizeAsItFoundIt()
+        {
+            double width = GlUtility.GL3DTextWidth, height = GlUtility.GL3DTextHeight;
+            using (ModelDocument document = new ModelDocument())
+            {
+                ImmediateModeGLControl view = new ImmediateModeGLControl();
+                document.Controls.Add(view);
+                document.Show();
+                Application.DoEvents();
+                view.MakeRenderingContextCurrent();
+                GlUtility.SetGlTextSize(5);
+                Box3D box = new Box3D { xmin = 0, ymin = 0, zmin = 0, xmax = 300, ymax = 200, zmax = 100 };
+                new BoundingBoxDisplay(box, new EsTransfMatrix(), document, 700).BoxReDraw();
+                Assert.Equal(5.0, GlUtility.GL3DTextWidth);
+            }
+            GlUtility.SetGlTextSize(width);
+            GlUtility.GL3DTextHeight = height;
         }
 
         // Of a face and a vertex behind it along the pick ray, the 3D view picks the vertex.

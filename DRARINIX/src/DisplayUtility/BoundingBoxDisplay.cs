@@ -394,6 +394,7 @@ namespace DRARINIX.DisplayUtility
                 return;
 
             GlUtility.GlSettingsON();
+            m_dOriginalTextWidth = GlUtility.GL3DTextWidth;
             // Scales text with the box: a diagonal of 700 gives a text size of 10. When the
             // diagonal is not positive, the current size is kept.
             if (BOXDIAGONAL > 0)
