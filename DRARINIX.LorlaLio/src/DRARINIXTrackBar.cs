@@ -53,7 +53,11 @@ namespace DRARINIX.LorlaLio
 		protected override void OnPaint(PaintEventArgs e)
 		{
             // base.OnPaint is not called. Switching UserPaint off around Refresh lets the native
-            // track bar draw itself, and then the style is restored.
+            // track bar draw itself, and then the style is restored. Mono's track bar has drawn
+            // itself before OnPaint and paints through OnPaint whatever the style, so there the
+            // Refresh would call OnPaint again without end.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return;
             SetStyle(ControlStyles.UserPaint, false);
             this.Refresh();
             SetStyle(ControlStyles.UserPaint, true);
@@ -68,6 +72,7 @@ namespace DRARINIX.LorlaLio
 		protected override void OnScroll(EventArgs e)
 		{
 			DrawLabel();
+			// A scroll by keyboard or wheel hides the label; during a drag DrawLabel keeps it shown.
 			mCurLabel.Visible = false;
 			base.OnScroll(e);
 		}
