@@ -73,7 +73,8 @@ namespace DRARINIX.LorlaLio
 		{
 			DrawLabel();
 			// A scroll by keyboard or wheel hides the label; during a drag DrawLabel keeps it shown.
-			mCurLabel.Visible = false;
+			if (!mouseDown)
+				mCurLabel.Visible = false;
 			base.OnScroll(e);
 		}
 

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinTabControl;
@@ -106,6 +107,28 @@ namespace EnSuite.Tests
 
                 Assert.Equal(1, tree.SelectedNodes.Count);
                 Assert.False(first.Selected);
+            }
+        }
+
+        // While the thumb is dragged, the track bar shows its value in a label beside the thumb.
+        [Fact]
+        public void TheTrackBarShowsItsValueWhileTheThumbIsDragged()
+        {
+            using (Form form = new Form())
+            {
+                DRARINIXTrackBar bar = new DRARINIXTrackBar { Width = 200, Maximum = 10 };
+                form.Controls.Add(bar);
+                form.Show();
+                Application.DoEvents();
+                Label label = (Label)bar.Controls[0];
+                // The thumb sits at the left end; it is dragged to the right.
+                TestForms.Mouse(bar, "OnMouseDown", new Point(8, 12));
+                TestForms.Mouse(bar, "OnMouseMove", new Point(68, 12));
+                Assert.Equal(3, bar.Value);
+                Assert.True(label.Visible);
+                Assert.Equal("3", label.Text);
+                TestForms.Mouse(bar, "OnMouseUp", new Point(68, 12));
+                Assert.False(label.Visible);
             }
         }
 
