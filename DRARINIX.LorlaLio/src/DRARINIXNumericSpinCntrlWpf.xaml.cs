@@ -354,8 +354,9 @@ namespace DRARINIX.LorlaLio
             string inputValue = (sender as TextBox).Text;
             double outputValue = 0.0;
 
-            // Empty text and the exact text "0.0" leave Value unchanged. Any other text that fails
-            // to parse sets Value to 0.
+            // Empty text and the exact text "0.0" leave Value unchanged. Text that fails to parse
+            // keeps the current Value, so a lone "-" or "." at the start of a number is not
+            // rewritten to 0 through the binding.
             if (!string.IsNullOrEmpty(inputValue) && inputValue != "0.0")
             {
                 try
@@ -366,7 +367,7 @@ namespace DRARINIX.LorlaLio
                 }
                 catch
                 {
-                    outputValue = 0.0;
+                    outputValue = this.Value;
                 }
                 this.Value = outputValue;
             }
