@@ -220,8 +220,8 @@ namespace DRARINIX.CybeLor
 
         }
         /// <summary>
-        /// Each node gets its DataRef from a counter shared by all instances, so ids are unique per
-        /// process and never reused, and they are independent of nextvalue.
+        /// The node's DataRef is its esId (nextvalue), which its file's detail info hands out once,
+        /// so a body added to a document read from disk does not take the DataRef of one it holds.
         /// </summary>
         public override System.Xml.XmlNode CreateESDataNode(System.Xml.XmlDocument detailinfoDoc, int nextvalue)
         {
@@ -230,7 +230,7 @@ namespace DRARINIX.CybeLor
             m_esDataNode.Attributes["esDataType"].Value = (GetEsDataType()).ToString();
 
             XmlNode dataRefNode = detailinfoDoc.CreateNode(System.Xml.XmlNodeType.Element, "DataRef", null);
-            int myDataRefId = m_EsIDIndex++;
+            int myDataRefId = nextvalue;
             dataRefNode.InnerText = myDataRefId.ToString();
 
             m_esDataNode.AppendChild(dataRefNode);
@@ -377,7 +377,6 @@ namespace DRARINIX.CybeLor
             AddProperty(false, "Color", strValue, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
         }
         
-        static int m_EsIDIndex = 1;
         /// <summary>
         /// Returns 0 when there is no detail node; this 0 tells AttachESIDAttribute not to
         /// overwrite an existing id.
