@@ -598,8 +598,8 @@ namespace DRARINIX.MelveTor
                 UpdateAxisVBO(axisAlpha);
             }
 
-            // The VAO is bound here only. The preview path draws with whatever VAO is currently
-            // bound.
+            // The VAO is bound here; CoreProfileUtility.DrawElements binds it again before each
+            // draw, which the preview path, binding none, relies on.
             GL.BindVertexArray(m_VaoObject.vaoHandle);
             DrawReferenceAxisGL4(drawType, 1f);
 

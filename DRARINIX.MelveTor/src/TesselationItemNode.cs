@@ -193,8 +193,8 @@ namespace DRARINIX.MelveTor
         if (m_OrginalTesselationObj.IsEdgeDataAvailable)
         {
           // Each edge id taken from the source object is replaced in place by a fresh unique tag,
-          // so after this loop the list holds display ids, not source edge ids. The list is the
-          // same instance as NODE_EDGELIST, so the source object's list is overwritten too.
+          // so after this loop the list holds display ids, not source edge ids. NODE_EDGELIST
+          // gives each node a new list, so the source object's ids are left as they are.
           for (int i = 0; i < m_TesselationedgegList.Count; i++)
           {
             uint id = (uint)(UniqueIDGenerator.GetUniqueTag());
