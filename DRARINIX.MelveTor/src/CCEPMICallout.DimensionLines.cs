@@ -225,10 +225,11 @@ namespace DRARINIX.MelveTor
 					{
 						// The else branch is also taken when IsPrefixSufixKnown is 1 but fewer
 						// than two points exist; then only the segments are drawn and no arrows.
+						// As above, an odd last point has no pair and is dropped.
 						if(PointsInDimensionLine != null)
 						{
 							//Draw the dimension line segments only
-							for (i = 0; i < PointsInDimensionLine.Count; i += 2)
+							for (i = 0; i + 1 < PointsInDimensionLine.Count; i += 2)
 							{
 								double[] firstPoint = new double[3];
 								double[] secondPoint = new double[3];
@@ -264,7 +265,7 @@ namespace DRARINIX.MelveTor
 				{
 					if(PointsInDimensionLine != null)
 					{
-						for (i = 0; i < PointsInDimensionLine.Count; i += 2)
+						for (i = 0; i + 1 < PointsInDimensionLine.Count; i += 2)
 						{
 							double[] firstPoint = new double[3];
 							double[] secondPoint = new double[3];

@@ -95,6 +95,25 @@ namespace EnSuite.Tests
             Assert.Equal(new double[] { 1, 2, 3 }, location);
         }
 
+        // A straight or arc dimension line with a single end point (arrows known) draws nothing
+        // for the unpaired point.
+        [Fact]
+        public unsafe void DimensionLineWithOneEndPointDraws()
+        {
+            double* coordinates = stackalloc double[] { 1, 2, 3 };
+            ESCCE_Point end = new ESCCE_Point { DRARINIXNoPoints = 3, DRARINIXPointData = coordinates };
+            ESCCEDimensionLineInfo line = new ESCCEDimensionLineInfo { NoDimensionPoint = 1, DimEndPoints = &end, IsPrefixSufixKnown = 1 };
+            foreach (DRARINIX_DIMENSION_TYPE type in new[] { DRARINIX_DIMENSION_TYPE.DRARINIX_DIMENSION_LINEAR, DRARINIX_DIMENSION_TYPE.DRARINIX_DIMENSION_DRAW_ANGLE_ARC })
+            {
+                CCEPMICallout callout = new CCEPMICallout();
+                callout.SetPlaneDetails(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
+                object boxed = callout;
+                typeof(CCEPMICallout).GetMethod("SetDimensionType", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(boxed, new object[] { type });
+                typeof(CCEPMICallout).GetMethod("DrawDimensionLine", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(boxed,
+                    new object[] { line, 0, 0.0, 0.0, 0, DRARINIX_DIMENSION_FUNNEL_SIDE.DRARINIX_DIMENSION_FUNNEL_BOTHSIDE });
+            }
+        }
+
         // A note under a file node of a new document, lying in the xy plane, with the given further PMINote children.
         PMINote NoteUnderAFile(string noteXml)
         {
