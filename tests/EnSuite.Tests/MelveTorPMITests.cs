@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Xml;
 using DraveTia;
+using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using DRARINIX.MelveTor.PMI;
 using UnifiedInterop;
@@ -93,6 +95,24 @@ namespace EnSuite.Tests
             typeof(PMINote).GetMethod("DrawDiamondFrame", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(note,
                 new object[] { location, 0.01, 0.005, new[] { 0.001, 0.001 }, new float[4], new PMIFrameStyle(style.DocumentElement), PMIANCHORTYPE.MIDDLE_CENTER });
             Assert.Equal(new double[] { 1, 2, 3 }, location);
+        }
+
+        // A leader placed below the bottom line starts its stub from the closest of the frame's
+        // bottom anchors: from the last one it runs on outward along x.
+        [Fact]
+        public void LeaderStubFromTheLastBottomAnchorRunsOutward()
+        {
+            PMINote note = NoteUnderAFile("<PMITextStyle/>");
+            note.SetNodeBoundingBox(new Box3D());
+            List<double[]> anchors = (List<double[]>)typeof(PMINote).GetField("FrameAnchorPointsList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(note);
+            anchors.AddRange(new[] { new double[] { 1, 1, 1 }, new double[] { 2, 1, 1 }, new double[] { 3, 1, 1 } });
+            XmlDocument leader = new XmlDocument();
+            leader.LoadXml("<PMILeader><PMILeaderPlacement AttachPosition=\"Below_Bottom_Line_Closest_Side\" LeaderUnderline=\"No\" FrameAnchorPointNumber=\"0\"/>" +
+                "<PMILeaderLineSegments StubLineLength=\"1\"><StartPoint esDataPointType=\"Model_Space_3d\">3 0.5 1</StartPoint>" +
+                "<TerminatorPoint esDataPointType=\"Model_Space_3d\">3 0.5 1</TerminatorPoint></PMILeaderLineSegments></PMILeader>");
+            typeof(PMINote).GetMethod("DrawLeaderLineSegments", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(note,
+                new object[] { new PMILeader(leader.DocumentElement), 1.0, new float[4], false, 0 });
+            Assert.Equal(4, note.GetNodeBoundingBox().xmax, 9);
         }
 
         // A straight or arc dimension line with a single end point (arrows known) draws nothing

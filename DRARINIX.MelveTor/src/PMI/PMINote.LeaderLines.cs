@@ -239,13 +239,14 @@ namespace DRARINIX.MelveTor.PMI
                                 else
                                 {
                                     // MiddleLeft flips the stub length before it is used along the
-                                    // y axis.
+                                    // y axis; the flip is for this anchor only.
+                                    double yStubLength = LeaderStublineLength;
                                     if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE)
                                     {
-                                        LeaderStublineLength = -LeaderStublineLength;
+                                        yStubLength = -LeaderStublineLength;
                                     }
 
-                                    Vector.FindEndPoint(tapos, LeaderStublineLength, yAxis, bLeaderStartPnt);
+                                    Vector.FindEndPoint(tapos, yStubLength, yAxis, bLeaderStartPnt);
                                 }
                             }
                         }
