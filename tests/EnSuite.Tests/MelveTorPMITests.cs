@@ -97,6 +97,20 @@ namespace EnSuite.Tests
             Assert.Equal(new double[] { 1, 2, 3 }, location);
         }
 
+        // A circular frame's box covers the whole circle, the far half from its anchor too.
+        [Fact]
+        public void CircularFrameBoxCoversTheWholeCircle()
+        {
+            PMINote note = NoteUnderAFile("<PMITextStyle/>");
+            note.SetNodeBoundingBox(new Box3D());
+            XmlDocument style = new XmlDocument();
+            style.LoadXml("<PMIFrameStyle DisplayType=\"None\"/>");
+            typeof(PMINote).GetMethod("DrawCircularFrame", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(note,
+                new object[] { new double[] { 1, 2, 3 }, 0.01, 0.005, new[] { 0.001, 0.001 }, new float[4], new PMIFrameStyle(style.DocumentElement), PMIANCHORTYPE.TOP_LEFT });
+            Box3D box = note.GetNodeBoundingBox();
+            Assert.Equal(box.ymax - box.ymin, box.xmax - box.xmin, 9);
+        }
+
         // A leader placed below the bottom line starts its stub from the closest of the frame's
         // bottom anchors: from the last one it runs on outward along x.
         [Fact]

@@ -365,11 +365,15 @@ namespace DRARINIX.MelveTor.PMI
                 }
             }
 
-            // These points bound the layout square, not every point on the circle.
+            // These points bound the layout square, not every point on the circle. TopLeftPoint
+            // and TopRightPoint are its two corners beside BottomRightPoint; their mirrors through
+            // the center are the two corners across the circle.
             UpdatePMIBoundingBox(radiusPoint[0], radiusPoint[1], radiusPoint[2]);
             UpdatePMIBoundingBox(TopRightPoint[0], TopRightPoint[1], TopRightPoint[2]);
             UpdatePMIBoundingBox(BottomRightPoint[0], BottomRightPoint[1], BottomRightPoint[2]);
             UpdatePMIBoundingBox(TopLeftPoint[0], TopLeftPoint[1], TopLeftPoint[2]);
+            UpdatePMIBoundingBox(2 * radiusPoint[0] - TopRightPoint[0], 2 * radiusPoint[1] - TopRightPoint[1], 2 * radiusPoint[2] - TopRightPoint[2]);
+            UpdatePMIBoundingBox(2 * radiusPoint[0] - TopLeftPoint[0], 2 * radiusPoint[1] - TopLeftPoint[1], 2 * radiusPoint[2] - TopLeftPoint[2]);
 
             // The eight attachment candidates are at 45° steps around the circle's center, with
             // angles measured in the frame plane and not in the rotated text directions.
