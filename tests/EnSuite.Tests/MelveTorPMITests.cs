@@ -129,6 +129,21 @@ namespace EnSuite.Tests
             Assert.Equal(4, note.GetNodeBoundingBox().xmax, 9);
         }
 
+        // The ValueType overloads hand the gap and jog points they read back to the caller.
+        [Fact]
+        public void LeaderSegmentsGiveBackTheirGapAndJogPoints()
+        {
+            XmlDocument data = new XmlDocument();
+            data.LoadXml("<PMILeaderLineSegments><GapPoints><GapPoint esDataPointType=\"Model_Space_3d\">1 2 3</GapPoint></GapPoints>" +
+                "<JogPoints><JogPoint esDataPointType=\"Model_Space_3d\">4 5 6</JogPoint></JogPoints></PMILeaderLineSegments>");
+            PMILeaderLineSegments segments = new PMILeaderLineSegments(data.DocumentElement);
+            ValueType gap = null, jog = null;
+            segments.GetGapPointsAt(0, ref gap);
+            segments.GetJogPointsAt(0, ref jog);
+            Assert.Equal(new double[] { 1, 2, 3 }, ((PMIPoint)gap).Coordinates);
+            Assert.Equal(new double[] { 4, 5, 6 }, ((PMIPoint)jog).Coordinates);
+        }
+
         // A straight or arc dimension line with a single end point (arrows known) draws nothing
         // for the unpaired point.
         [Fact]

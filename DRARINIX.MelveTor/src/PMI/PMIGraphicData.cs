@@ -739,7 +739,7 @@ namespace DRARINIX.MelveTor.PMI
             *JogPntsCnt = count;
         }
         
-        public void GetGapPointsAt(int index, ValueType type_in)
+        public void GetGapPointsAt(int index, ref ValueType type_in)
         {
             PMIPoint gappnt = new PMIPoint();
             XmlNodeList gapPointsNodeList = LeaderLineSegmentsNode.SelectNodes("GapPoints/GapPoint");
@@ -816,7 +816,7 @@ namespace DRARINIX.MelveTor.PMI
             return XMLUtil.GetDoublesFromString(PointNode.InnerText);
         }
 
-        public void GetJogPointsAt(int index, ValueType type_in)
+        public void GetJogPointsAt(int index, ref ValueType type_in)
         {
             PMIPoint jogpnt = new PMIPoint();
             XmlNodeList JogPointsNodeList = LeaderLineSegmentsNode.SelectNodes("JogPoints/JogPoint");
