@@ -109,6 +109,19 @@ namespace EnSuite.Tests
                 new object[] { new double[] { 1, 2, 3 }, 0.01, 0.005, new[] { 0.001, 0.001 }, new float[4], new PMIFrameStyle(style.DocumentElement), PMIANCHORTYPE.TOP_LEFT });
             Box3D box = note.GetNodeBoundingBox();
             Assert.Equal(box.ymax - box.ymin, box.xmax - box.xmin, 9);
+
+            // A datum feature's circular frame likewise.
+            bool processed = false;
+            PMIDatumFeature datum = (PMIDatumFeature)opened.CreateNewNode((ITreeNode)note.Parent, NODETYPE.PMI_DATUM_FEATURE, "datum", ref processed);
+            XmlDocument data = new XmlDocument();
+            data.LoadXml("<esData><PMIDatumFeature><PMIPlane zShift=\"0\"><Location>0 0 0</Location><xAxis>1 0 0</xAxis><yAxis>0 1 0</yAxis></PMIPlane>" +
+                "<PMITextStyle/><PMIAnchorPosition AnchorLine=\"Top\" AnchorElement=\"Frame\" AnchorType=\"Top_Left\"/></PMIDatumFeature></esData>");
+            ((PMIDatumFeatureObject)datum.OriginalDataObject).SetEsDataXMLNode(data.DocumentElement);
+            datum.SetNodeBoundingBox(new Box3D());
+            typeof(PMIDatumFeature).GetMethod("DrawCircularFrame", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(datum,
+                new object[] { new double[] { 1, 2, 3 }, 0.01, 0.005, new[] { 0.001, 0.001 }, new float[4], PMIANCHORTYPE.TOP_LEFT });
+            box = datum.GetNodeBoundingBox();
+            Assert.Equal(box.ymax - box.ymin, box.xmax - box.xmin, 9);
         }
 
         // A leader placed below the bottom line starts its stub from the closest of the frame's
@@ -164,9 +177,10 @@ namespace EnSuite.Tests
         }
 
         // A note under a file node of a new document, lying in the xy plane, with the given further PMINote children.
+        MelveTor opened;
         PMINote NoteUnderAFile(string noteXml)
         {
-            MelveTor opened = new MelveTor(Path.Combine(documents, "part.es3d"));
+            opened = new MelveTor(Path.Combine(documents, "part.es3d"));
             opened.xmlmanager.LoadBasicXmls();
             bool processed = false, documentProcessed = false;
             FileItemNode file = (FileItemNode)opened.CreateNewFileNode(null, "part.stl", "", ref processed, ref documentProcessed);

@@ -1135,6 +1135,10 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(TopPoint[0], TopPoint[1], TopPoint[2]);
             UpdatePMIBoundingBox(MidLeftPoint[0], MidLeftPoint[1], MidLeftPoint[2]);
             UpdatePMIBoundingBox(BottomPoint[0], BottomPoint[1], BottomPoint[2]);
+            // TopPoint and BottomPoint are the left corners of the circle's square; their mirrors
+            // through MidPoint are the right ones.
+            UpdatePMIBoundingBox(2 * MidPoint[0] - TopPoint[0], 2 * MidPoint[1] - TopPoint[1], 2 * MidPoint[2] - TopPoint[2]);
+            UpdatePMIBoundingBox(2 * MidPoint[0] - BottomPoint[0], 2 * MidPoint[1] - BottomPoint[1], 2 * MidPoint[2] - BottomPoint[2]);
 
             // Rim anchors lie at half a side from MidPoint, measured along Horizdir and Vertdir.
             double[] EastDegreePoint = PMIUtilities.GetPointOnArc(MidPoint,(3.1415926535897931),SquareGridLength*0.5,Horizdir,Vertdir);
