@@ -111,9 +111,10 @@ namespace EnSuite.Tests
             }
         }
 
-        // The converter's summary line for BREP solids gives the available and the successful count to the log.
+        // The converter's lines reach the log whole: the BREP solids summary gives the available and the successful
+        // count, and a CATIA V4 model line the whole model name.
         [Fact]
-        public void TheLogTakesTheSuccessfulSolidsOfTheConvertersSummary()
+        public void TheLogTakesTheConvertersSummaryAndModelNameLines()
         {
             Type process = typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.CADFileProcess");
             object manager = Activator.CreateInstance(typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.ParallelProcessingManager"), true);
@@ -122,17 +123,6 @@ namespace EnSuite.Tests
             XmlNode component = (XmlNode)process.GetMethod("GetComponentInfoXmlNode", flags).Invoke(file, null);
             process.GetMethod("FillTranslationLogXML", flags).Invoke(file, new object[] { "Output BREP Solids: 3 Successfully translated: 2", component });
             Assert.Equal("3 2", component.SelectSingleNode("EntityTable/BREP/Solid/Available").InnerText + " " + component.SelectSingleNode("EntityTable/BREP/Solid/Successful").InnerText);
-        }
-
-        // The converter's model name line of a CATIA V4 file gives the whole model name to the log.
-        [Fact]
-        public void TheLogTakesTheWholeNameOfAV4Model()
-        {
-            Type process = typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.CADFileProcess");
-            object manager = Activator.CreateInstance(typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.ParallelProcessingManager"), true);
-            object file = Activator.CreateInstance(process, Stl("a.stl"), Path.Combine(folder, "a.stp"), null, manager, "", "");
-            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            XmlNode component = (XmlNode)process.GetMethod("GetComponentInfoXmlNode", flags).Invoke(file, null);
             process.GetMethod("FillV4ComponentNameToLogXML", flags).Invoke(file, new object[] { "MessageLog [ ID: 0 ]: CATIA Model: WHEEL ASSEMBLY V4", component });
             Assert.Equal("WHEEL ASSEMBLY V4", component.SelectSingleNode("ComponentName").InnerText);
         }
