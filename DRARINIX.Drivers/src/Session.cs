@@ -30,10 +30,11 @@ namespace DRARINIX.Drivers
 		#endregion
 	
 		#region Initialization
-		public Session() {}
+		public Session() { GC.SuppressFinalize(this); }
 		/// <summary>
 		/// The finalizer stops the kernel session when this object is collected while its session
-		/// runs; once Stop has been called it no longer runs, so it cannot stop a later session.
+		/// runs: it runs only once this object's Start has succeeded and until Stop is called, so an
+		/// object that never started a session, or was refused one, stops no other object's session.
 		/// </summary>
 		~Session()
 		{

@@ -73,6 +73,8 @@ namespace EnSuite.Tests
             ParasolidKernel.CreateKernelObject();
             try
             {
+                // A session refused because the kernel already runs is collected too.
+                new System.Action(() => Assert.False(new Session().Start()))();
                 System.GC.Collect();
                 System.GC.WaitForPendingFinalizers();
                 Assert.True(PsUtility.IsParasolidSessionValid());
