@@ -53,7 +53,7 @@ namespace DRARINIX.LorlaLio
             get { return (double)GetValue(ValueProperty); }
             // Rounds to the shared precision before storing, e.g. 1.23456 with precision 3 is
             // stored as 1.235. Math.Round here rounds half to even. Writes that call SetValue
-            // directly skip this rounding.
+            // directly skip this rounding, as a unit change does: 0.3 mm stays 0.0003 m.
             set { SetValue(ValueProperty, Math.Round(value, m_precessionValue)); }
         }
 
@@ -256,7 +256,7 @@ namespace DRARINIX.LorlaLio
             // All three are converted, so the limits and the value end up in the same unit.
             MinValue = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(MinValue), sourceLinearUnit, destLinearUnit);
             MaxValue = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(MaxValue), sourceLinearUnit, destLinearUnit);
-            Value = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(Value), sourceLinearUnit, destLinearUnit);
+            SetValue(ValueProperty, UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(Value), sourceLinearUnit, destLinearUnit));
 
             // Recorded after converting, because the next change converts from this unit.
             m_previousLinearUnit = LinearUnits;
@@ -292,7 +292,7 @@ namespace DRARINIX.LorlaLio
 
             MinValue = UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(MinValue),sourceAngularUnit, destAngularUnit);
             MaxValue = UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(MaxValue), sourceAngularUnit, destAngularUnit);
-            Value = UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(Value), sourceAngularUnit, destAngularUnit);
+            SetValue(ValueProperty, UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(Value), sourceAngularUnit, destAngularUnit));
 
             m_previousAngularUnit = AngularUnits;
             switch (m_previousAngularUnit)
