@@ -155,12 +155,14 @@ namespace DRARINIX.CoreProfileDisplayUtility
                     }
                 }
             }
-            // If no entity of a preferred type is found, the first collected entity wins, even in
-            // strict mode.
+            // If no entity of a preferred type is found, the first collected entity wins; in strict
+            // mode only a vertex can still win here.
             en = pickDetails.GetEnumerator();
-            if (en.MoveNext())// otherwise return nearest Entity present in snap shot.
+            while (en.MoveNext())// otherwise return nearest Entity present in snap shot.
             {
                 PickEntityDetail p = en.Current.Value;
+                if (StrictVertexEdge && p.EntityType != ENTITYTYPE.VERTEX)
+                    continue;
                 pickId = p.PickedUniqueId;
                 ReadDepth(xPos, yPos, pickSquare, pickPixelUsed, p, ref pickedEntityInfo, iPickAperture);
                 return true;

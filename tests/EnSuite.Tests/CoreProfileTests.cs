@@ -79,6 +79,8 @@ namespace EnSuite.Tests
                 Assert.True(pick.GetPickedEntities(32, 32, 0, entities, ref picked));
                 Assert.Equal(5, picked[0].EntityId);
                 Assert.False(pick.GetPickedEntities(2, 60, 0, entities, ref picked));
+                // A window of faces alone holds nothing for the vertex/edge-only filter.
+                Assert.False(pick.GetPickedEntities(32, 32, (int)DRARINIX.EnSuiteUIUtility.Picking.PickAcceptFilter.PickVertexEdgeOnly, entities, ref picked));
 
                 // A program that takes no single colour (the pick program here) draws a body of its own colour.
                 mesh.objColorOverrides.mBodyColor = new Vector4(0, 1, 0, 1);
