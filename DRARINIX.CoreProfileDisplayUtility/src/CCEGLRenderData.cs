@@ -752,6 +752,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
       {
         if (glData.InstanceDetails.ContainsKey((uint)nodeId))
         {
+          componentCumTransfMatrix.UniformData = glData.InstanceDetails[(uint)nodeId].mTransformationMatrix;
           DrawVaoElements(entType, vaoHandle);
 
         }

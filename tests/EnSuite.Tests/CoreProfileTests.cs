@@ -85,6 +85,15 @@ namespace EnSuite.Tests
                 // A program that takes no single colour (the pick program here) draws a body of its own colour.
                 mesh.objColorOverrides.mBodyColor = new Vector4(0, 1, 0, 1);
                 table.DrawElements(ENTITYTYPE.FACE, pick);
+
+                // The selection program draws a single node at the node's own transform, not at the one its buffer last held.
+                DRARINIXModelSelectionShader selection = new DRARINIXModelSelectionShader(0);
+                Assert.True(selection.CreateShaderProgram(ref index, ref ubos));
+                selection.SetCumulativeMatrix(Matrix4.CreateTranslation(4, 0, 0));
+                GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
+                table.DrawNode(ENTITYTYPE.FACE, 1, 1, selection.CumulativeModelTransfBuff);
+                GL.ReadPixels(32, 32, 1, 1, PixelFormat.Rgba, PixelType.UnsignedByte, pixel);
+                Assert.NotEqual(new byte[] { 255, 255, 255, 255 }, pixel);
             }
         }
 
