@@ -653,8 +653,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
     }
     
     /// <summary>
-    /// Array version of the self-linking struct buffer with no constructor that sets m_BufferIndex,
-    /// so it stays 0 and the buffer is bound to binding point 0.
+    /// Array version of the self-linking struct buffer, bound to the binding index it is given.
     /// </summary>
     public class DRARINIXUniformStructBufferArray<T> where T : struct
     {
@@ -693,8 +692,9 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
         #region Constructor
 
-        public DRARINIXUniformStructBufferArray(Int32 shaderProgHandle, string sBufferTag, T[] uniformData)
+        public DRARINIXUniformStructBufferArray(Int32 shaderProgHandle, string sBufferTag, T[] uniformData, Int32 bufferIndex)
         {
+            m_BufferIndex = bufferIndex;
             m_sBufferString = sBufferTag;
             m_iShaderHandle = (UInt32)shaderProgHandle;
 

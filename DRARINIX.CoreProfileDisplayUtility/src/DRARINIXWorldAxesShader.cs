@@ -39,6 +39,10 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
         // Instance UBO property
         DRARINIXUniformStructBufferArray<ArrowProperties> m_ArrowPropArrBuff;
+        /// <summary>
+        /// Binding index taken once for the arrow buffer and kept by each recreated buffer.
+        /// </summary>
+        Int32 m_iArrowPropBufferIndex;
 
         // OpticalProperties UBO Array
         CCEUBOArrayHandle<OpticalProperties> m_OpticalPropArrBuff;
@@ -120,7 +124,8 @@ namespace DRARINIX.CoreProfileDisplayUtility
                 // Three entries, one per axis arrow. The array length must match the Arrowuniform
                 // array declared in the shader.
                 ArrowProperties[] arrowArray = new ArrowProperties[3];
-                m_ArrowPropArrBuff = new DRARINIXUniformStructBufferArray<ArrowProperties>(m_iShaderProgramHandle, "Arrowuniform", arrowArray);
+                m_iArrowPropBufferIndex = currIndex.GetNewIndex();
+                m_ArrowPropArrBuff = new DRARINIXUniformStructBufferArray<ArrowProperties>(m_iShaderProgramHandle, "Arrowuniform", arrowArray, m_iArrowPropBufferIndex);
 
                 // Sampler(2d handle) uniform handling
                 samplerUniformHandle = GL.GetUniformLocation(m_iShaderProgramHandle, m_sTextureSampler);
@@ -181,7 +186,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
                 newpropdata[i].color = colorList[i];
             }
 
-            m_ArrowPropArrBuff = new DRARINIXUniformStructBufferArray<ArrowProperties>(m_iShaderProgramHandle, "Arrowuniform", newpropdata);
+            m_ArrowPropArrBuff = new DRARINIXUniformStructBufferArray<ArrowProperties>(m_iShaderProgramHandle, "Arrowuniform", newpropdata, m_iArrowPropBufferIndex);
         }
 
         /// <summary>
@@ -206,7 +211,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
                 newpropdata[i].color = new Vector4(-1, -1, -1, 1);
             }
 
-            m_ArrowPropArrBuff = new DRARINIXUniformStructBufferArray<ArrowProperties>(m_iShaderProgramHandle, "Arrowuniform", newpropdata);
+            m_ArrowPropArrBuff = new DRARINIXUniformStructBufferArray<ArrowProperties>(m_iShaderProgramHandle, "Arrowuniform", newpropdata, m_iArrowPropBufferIndex);
         }
 
         /// <summary>

@@ -45,7 +45,8 @@ namespace EnSuite.Tests
                     new List<Vector3> { Vector3.UnitZ, Vector3.UnitZ, Vector3.UnitZ }, new List<Vector4> { red, red, red },
                     new List<int> { 0, 1, 2 }, BufferDataType.Triangles, out VboDetails vbo);
                 ItemObjectGLDataInfo mesh = new ItemObjectGLDataInfo { iItemObjectGLId = 1 };
-                mesh.AddVaoDetails(ENTITYTYPE.FACE, CreateVAO(vbo));
+                VaoDetails vao = CreateVAO(vbo);
+                mesh.AddVaoDetails(ENTITYTYPE.FACE, vao);
                 mesh.AddItemObjectInstanceData(new ItemObjectInstanceData { iNodeId = 1, mTransformationMatrix = new ShaderMatrix(true) });
                 CCEGLRenderData table = new CCEGLRenderData { ObjectColorPropUBO = ubos.m_ObjectColorPropUBO };
                 table.AddItemObjectGLData(mesh);
@@ -92,6 +93,18 @@ namespace EnSuite.Tests
                 selection.SetCumulativeMatrix(Matrix4.CreateTranslation(4, 0, 0));
                 GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
                 table.DrawNode(ENTITYTYPE.FACE, 1, 1, selection.CumulativeModelTransfBuff);
+                GL.ReadPixels(32, 32, 1, 1, PixelFormat.Rgba, PixelType.UnsignedByte, pixel);
+                Assert.NotEqual(new byte[] { 255, 255, 255, 255 }, pixel);
+
+                // Two world axes programs each draw their arrows where their own matrices put them.
+                DRARINIXWorldAxesShader axes = new DRARINIXWorldAxesShader(0), other = new DRARINIXWorldAxesShader(0);
+                Assert.True(axes.CreateShaderProgram(ref index, ref ubos) && other.CreateShaderProgram(ref index, ref ubos));
+                axes.ReCreateInstancePropertiesBuffer(new List<Matrix4> { Matrix4.Identity });
+                other.ReCreateInstancePropertiesBuffer(new List<Matrix4> { Matrix4.CreateTranslation(4, 0, 0) });
+                axes.ActivateProgram();
+                axes.SetDrawMode(DiceDrawMode.DrawAxes);
+                GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
+                DrawElementsInstanced(vao, 1);
                 GL.ReadPixels(32, 32, 1, 1, PixelFormat.Rgba, PixelType.UnsignedByte, pixel);
                 Assert.NotEqual(new byte[] { 255, 255, 255, 255 }, pixel);
             }
