@@ -24,10 +24,6 @@ namespace DRARINIX.CoreProfileDisplayUtility
         /// Normal matrix for lighting, taken from the shared m_NormalTransMatUBO.
         /// </summary>
         protected CCEUBOHandle<ShaderMatrix> m_NormMatBufferHandle;
-        /// <summary>
-        /// Never created in this class. SetColor throws until it is assigned, and the null checks
-        /// skip it otherwise.
-        /// </summary>
         DRARINIXUniformStructBuffer<GLVector4> m_PmiColor;
         DRARINIXUniformStructBuffer<Int32> m_DrawMode;
         DRARINIXUniformStructBuffer<Int32> m_TextureSampler;
@@ -119,6 +115,7 @@ namespace DRARINIX.CoreProfileDisplayUtility
 
                 // Structure buffer inputs
                 GLVector4 defColor = new GLVector4(true);
+                m_PmiColor = new DRARINIXUniformStructBuffer<GLVector4>(m_iShaderProgramHandle, "in_pmiColor", defColor, ref currIndex);
                 // The draw mode defaults to 1 and is changed through SetDrawMode.
                 m_DrawMode = new DRARINIXUniformStructBuffer<Int32>(m_iShaderProgramHandle, m_sDrawMode, 1, ref currIndex);
                 // Three entries, one per axis arrow. The array length must match the Arrowuniform

@@ -96,13 +96,14 @@ namespace EnSuite.Tests
                 GL.ReadPixels(32, 32, 1, 1, PixelFormat.Rgba, PixelType.UnsignedByte, pixel);
                 Assert.NotEqual(new byte[] { 255, 255, 255, 255 }, pixel);
 
-                // Two world axes programs each draw their arrows where their own matrices put them.
+                // Two world axes programs each draw their arrows where their own matrices put them, and take a colour.
                 DRARINIXWorldAxesShader axes = new DRARINIXWorldAxesShader(0), other = new DRARINIXWorldAxesShader(0);
                 Assert.True(axes.CreateShaderProgram(ref index, ref ubos) && other.CreateShaderProgram(ref index, ref ubos));
                 axes.ReCreateInstancePropertiesBuffer(new List<Matrix4> { Matrix4.Identity });
                 other.ReCreateInstancePropertiesBuffer(new List<Matrix4> { Matrix4.CreateTranslation(4, 0, 0) });
                 axes.ActivateProgram();
                 axes.SetDrawMode(DiceDrawMode.DrawAxes);
+                axes.SetColor(new Vector4(0, 0, 1, 1));
                 GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
                 DrawElementsInstanced(vao, 1);
                 GL.ReadPixels(32, 32, 1, 1, PixelFormat.Rgba, PixelType.UnsignedByte, pixel);

@@ -6,6 +6,8 @@ in vec2 v_TexCoord;
 
 struct OpticalProperties { vec4 LightAmbient; vec4 LightDiffuse; vec4 LightSpecular; vec4 LightPositionShininess; };
 layout(std140) uniform DrawMode { int Mode; };
+// The colour set through DRARINIXWorldAxesShader.SetColor (held for the program; no draw mode reads it).
+layout(std140) uniform in_pmiColor { vec4 PmiColor; };
 layout(std140) uniform Light { OpticalProperties Lights[6]; };
 layout(std140) uniform GlobalAmbientLight { vec4 GlobalAmbient; };
 layout(std140) uniform LightIntensity { vec4 Intensity; };
