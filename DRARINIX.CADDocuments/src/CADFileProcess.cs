@@ -218,7 +218,7 @@ namespace DRARINIX.CADDocuments
         }
 
         /// <summary>
-        /// Blocks until the converter exits. It returns -1 when there is no wrapper object, 0 when
+        /// Blocks until the converter exits. It returns -1 when there is no wrapper object or when
         /// starting or waiting throws, -1234 after Abort, and otherwise the process exit code.
         /// </summary>
         private int RunTranslationProcess()
@@ -288,7 +288,14 @@ namespace DRARINIX.CADDocuments
                 si = null;
             }
             catch (Exception)
-            { }
+            {
+                // The converter did not start or could not be waited for: the file fails, and the
+                // manager still hears that it ended.
+                iExitCode = -1;
+                m_ProcessManager.RemoveActiveProcess(this);
+                m_ProcessManager.UpdateRemainingfilesList(this);
+                lock (m_ProcessManager.m_ThreadCountLock) { m_ProcessManager.ActiveThreadCount--; }
+            }
             // Reached after exceptions too, so the next run counts components from 0.
             iCurrProgressIndex = 0;
 

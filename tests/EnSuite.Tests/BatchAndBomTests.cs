@@ -112,9 +112,10 @@ namespace EnSuite.Tests
         }
 
         // The converter's lines reach the log whole: the BREP solids summary gives the available and the successful
-        // count, and a CATIA V4 model line the whole model name.
+        // count, and a CATIA V4 model line the whole model name. A converter program that is not there fails the file,
+        // and the manager still counts it as ended.
         [Fact]
-        public void TheLogTakesTheConvertersSummaryAndModelNameLines()
+        public void TheLogTakesTheConvertersLinesAndAMissingConverterFailsTheFile()
         {
             Type process = typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.CADFileProcess");
             object manager = Activator.CreateInstance(typeof(Batch).Assembly.GetType("DRARINIX.CADDocuments.ParallelProcessingManager"), true);
@@ -125,6 +126,13 @@ namespace EnSuite.Tests
             Assert.Equal("3 2", component.SelectSingleNode("EntityTable/BREP/Solid/Available").InnerText + " " + component.SelectSingleNode("EntityTable/BREP/Solid/Successful").InnerText);
             process.GetMethod("FillV4ComponentNameToLogXML", flags).Invoke(file, new object[] { "MessageLog [ ID: 0 ]: CATIA Model: WHEEL ASSEMBLY V4", component });
             Assert.Equal("WHEEL ASSEMBLY V4", component.SelectSingleNode("ComponentName").InnerText);
+
+            object translation = process.GetField("m_ObjAcc", flags).GetValue(file);
+            translation.GetType().GetField("m_strTranslationExePath", flags).SetValue(translation, Path.Combine(folder, "missing.exe"));
+            PropertyInfo threads = manager.GetType().GetProperty("ActiveThreadCount");
+            threads.SetValue(manager, 1);
+            Assert.True((int)process.GetMethod("RunTranslationProcess", flags).Invoke(file, null) < 0);
+            Assert.Equal(0, threads.GetValue(manager));
         }
 
         // An assembly of two parts, one of them used twice, built through the model tree's data exchange as a
