@@ -635,9 +635,9 @@ namespace DRARINIX.CADDocuments
             for (int indx = 0; indx < rootfilenode.Nodes.Count; indx++)
             {
                 DRARINIXTreeNode node = rootfilenode.Nodes[indx] as DRARINIXTreeNode;
-                // Nested root nodes are searched recursively. Every other child is hidden,
-                // including file nodes at this level.
-                if (node.GetNodeType() == UnifiedInterop.NODETYPE.FOLDERNODE)
+                // File nodes stay shown, and they and folders are searched recursively. Every
+                // other child is hidden.
+                if (node.GetNodeType() == UnifiedInterop.NODETYPE.FOLDERNODE || node.GetNodeType() == UnifiedInterop.NODETYPE.FILENODE)
                 {
                     ShowOnlyFileItemsInModelTree(node);
                 }

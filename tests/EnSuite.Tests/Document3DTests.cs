@@ -104,5 +104,26 @@ namespace EnSuite.Tests
                 Assert.True(group.Visible);
             }
         }
+
+        // Showing only the file items of the model tree keeps a component's file node and hides the bodies.
+        [Fact]
+        public void ShowingOnlyFileItemsKeepsTheComponentsAndHidesTheBodies()
+        {
+            FileDialogs.ExtXmlDocument = GeneralUtility.GetXMLDocument(typeof(DRARINIX.EnSuite.EnSuiteClass).Assembly, "SupportedExtensions.xml");
+            string stl = Path.Combine(folder, "bracket.stl");
+            File.WriteAllText(stl, "solid base\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex 10 0 0\nvertex 0 10 0\nendloop\nendfacet\nendsolid base\n");
+            using (Form host = new Form { IsMdiContainer = true, ClientSize = new Size(640, 480) })
+            {
+                host.Show();
+                Document document = Open(stl, host);
+                FileItemNode root = (FileItemNode)document.GetTree().Nodes[0];
+                DRARINIXTreeNode body = (DRARINIXTreeNode)root.Nodes[0];
+                bool instance = false, known = false;
+                FileItemNode component = (FileItemNode)document.GetMelveTorObject().CreateNewFileNode(root, "bolt.stl", "", ref instance, ref known);
+                typeof(CADDocumentBase).GetMethod("ShowOnlyFileItemsInModelTree", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(document, new object[] { root });
+                Assert.False(body.Visible);
+                Assert.True(component.Visible);
+            }
+        }
     }
 }
