@@ -1297,13 +1297,18 @@ namespace DRARINIX.MelveTor {
 			}
 		}
 		/// <summary>
-		/// Forces this node visible and then records that state. The top-level file gets an
-		/// instance property. Otherwise a matching override is removed when the instance property
-		/// already says visible, and a "true" override is set when it does not.
+		/// Forces this node visible and then records that state, which the top file node has no
+		/// place for. A file directly under it gets an instance property. Otherwise a matching
+		/// override is removed when the instance property already says visible, and a "true"
+		/// override is set when it does not.
 		/// </summary>
 		public void SetInstanceOrOverrideVisibility() {
 			FileItemNode rootFileNode = RootNode as FileItemNode;
 			ISVISIBILE = -1;
+			// The top file node has no instance and no parent to hold an override of its own.
+			if(Parent == null) {
+				return;
+			}
 			bool isRootFileNode = false;
 			if(Parent.Parent == null) {
 				isRootFileNode = true;

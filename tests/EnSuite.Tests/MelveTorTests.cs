@@ -99,6 +99,34 @@ namespace EnSuite.Tests
         }
 
         [Fact]
+        public void ShowingABodyOfAHiddenAssemblyShowsThePartAndTheAssemblyAboveIt()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "MelveTorTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string stl = Path.Combine(folder, "tetra.stl");
+                File.WriteAllText(stl, Tetrahedron);
+                MelveTor opened = new MelveTor(Path.Combine(folder, "asm.es3d"));
+                opened.xmlmanager.LoadBasicXmls();
+                bool processed = false, documentProcessed = false;
+                FileItemNode assembly = (FileItemNode)opened.CreateNewFileNode(null, "asm", "", ref processed, ref documentProcessed);
+                assembly.SetIsAssembly(-1);
+                IFileItemNode part = (IFileItemNode)opened.CreateNewFileNode(assembly, "tetra.stl", "", ref processed, ref documentProcessed);
+                Assert.Equal(0, new CInteropMgr(new[] { "EnSuite", "1", "" }).Open(stl, 0, "STLReader.dll", null, opened, ref part));
+                DRARINIXTreeNode body = (DRARINIXTreeNode)((FileItemNode)part).Nodes[0];
+                assembly.OnInvokeShowOrHideMenuItem(false, true);
+                Assert.Equal(0, ((FileItemNode)part).ISVISIBILE);
+                body.OnInvokeShowOrHideMenuItem(true, true);
+                Assert.Equal(new short[] { -1, -1, -1 }, new[] { body.ISVISIBILE, ((FileItemNode)part).ISVISIBILE, assembly.ISVISIBILE });
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void AReplacedDetailDocumentKeepsTheIdsGivenAfterIt()
         {
             EsDataObject esData = new EsDataObject(null, "object", Path.GetTempPath(), false);
