@@ -1325,7 +1325,9 @@ namespace DRARINIX.MelveTor {
 				visibilityProperty = "true";
 			}
 			if(isRootFileNode) {
-				(this as FileItemNode).AddInstanceProperty(PROPERTY.VISIBILITY, "true", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
+				// Any other item directly under the top file, a folder say, keeps the state that
+				// ISVISIBILE has written to its own data object.
+				(this as FileItemNode)?.AddInstanceProperty(PROPERTY.VISIBILITY, "true", UNITS.N_A_UNITS, UnifiedInterop.VALUE_TYPE.VALUE_TYPE_STRING);
 			} else if(String.Compare(visibilityProperty, "true", true) == 0) {
 				rootFileNode.RemoveOverrides(this as UnifiedInterop.ITreeNode, OVERRIDE_PROPERTY.VISIBILITY);
 			} else {

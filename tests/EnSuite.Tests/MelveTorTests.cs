@@ -99,7 +99,7 @@ namespace EnSuite.Tests
         }
 
         [Fact]
-        public void ShowingABodyOfAHiddenAssemblyShowsThePartAndTheAssemblyAboveIt()
+        public void ShowingABodyOfAHiddenAssemblyShowsThePartsFoldersAndAssemblyAboveIt()
         {
             string folder = Path.Combine(Path.GetTempPath(), "MelveTorTests" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -115,10 +115,22 @@ namespace EnSuite.Tests
                 IFileItemNode part = (IFileItemNode)opened.CreateNewFileNode(assembly, "tetra.stl", "", ref processed, ref documentProcessed);
                 Assert.Equal(0, new CInteropMgr(new[] { "EnSuite", "1", "" }).Open(stl, 0, "STLReader.dll", null, opened, ref part));
                 DRARINIXTreeNode body = (DRARINIXTreeNode)((FileItemNode)part).Nodes[0];
+                // A second part in a folder directly under the assembly (the detail document made here lacks the folder
+                // list that a stored document holds).
+                File.Copy(stl, Path.Combine(folder, "tetra2.stl"));
+                XmlDocument detail = assembly.GetEsDataObject().GetDetailInfoXMLDocument();
+                detail.DocumentElement.AppendChild(detail.CreateElement("FoldersCollection"));
+                DRARINIXTreeNode parts = (DRARINIXTreeNode)opened.CreateNewNode(assembly, NODETYPE.FOLDERNODE, "parts", ref processed);
+                IFileItemNode part2 = (IFileItemNode)opened.CreateNewFileNode((ITreeNode)parts, "tetra2.stl", "", ref processed, ref documentProcessed);
+                Assert.Equal(0, new CInteropMgr(new[] { "EnSuite", "1", "" }).Open(Path.Combine(folder, "tetra2.stl"), 0, "STLReader.dll", null, opened, ref part2));
+                DRARINIXTreeNode body2 = (DRARINIXTreeNode)((FileItemNode)part2).Nodes[0];
                 assembly.OnInvokeShowOrHideMenuItem(false, true);
-                Assert.Equal(0, ((FileItemNode)part).ISVISIBILE);
+                Assert.Equal(new short[] { 0, 0 }, new[] { ((FileItemNode)part).ISVISIBILE, parts.ISVISIBILE });
                 body.OnInvokeShowOrHideMenuItem(true, true);
                 Assert.Equal(new short[] { -1, -1, -1 }, new[] { body.ISVISIBILE, ((FileItemNode)part).ISVISIBILE, assembly.ISVISIBILE });
+                assembly.OnInvokeShowOrHideMenuItem(false, true);
+                body2.OnInvokeShowOrHideMenuItem(true, true);
+                Assert.Equal(new short[] { -1, -1, -1, -1 }, new[] { body2.ISVISIBILE, ((FileItemNode)part2).ISVISIBILE, parts.ISVISIBILE, assembly.ISVISIBILE });
             }
             finally
             {
