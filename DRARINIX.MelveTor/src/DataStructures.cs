@@ -386,6 +386,7 @@ namespace DRARINIX.MelveTor
         {
             ESCCEAttribNote structAttribNote = new ESCCEAttribNote();
             structAttribNote.BasicAttrib = this.BasicAttrib.GetTransformed(MatrixValue, UnitConversion);
+            structAttribNote.DisplayAttrib = this.DisplayAttrib.GetTransformed(MatrixValue, UnitConversion);
             structAttribNote.Standard = this.Standard;
             structAttribNote.TextBox = this.TextBox;
             structAttribNote.Url = this.Url;
@@ -403,6 +404,7 @@ namespace DRARINIX.MelveTor
         {
             ESCCEAttribNote structAttribNote = new ESCCEAttribNote();
             structAttribNote.BasicAttrib = this.BasicAttrib.Clone();
+            structAttribNote.DisplayAttrib = this.DisplayAttrib.Clone();
             structAttribNote.Standard = this.Standard;
             structAttribNote.TextBox = this.TextBox;
             structAttribNote.Url = this.Url;
@@ -420,8 +422,9 @@ namespace DRARINIX.MelveTor
         {
             UnifiedInterop.DRARINIXAttribNote structAttribNote = new UnifiedInterop.DRARINIXAttribNote();
             structAttribNote.BasicAttrib = this.BasicAttrib.Clone2();
+            structAttribNote.DisplayAttrib = this.DisplayAttrib.Clone2();
             structAttribNote.Standard = this.Standard;
-            structAttribNote.TextAngle = this.TextAngle;
+            structAttribNote.TextBox = this.TextBox;
             structAttribNote.Url = this.Url;
             structAttribNote.Balloon = this.Balloon;
             structAttribNote.BalloonRadius = this.BalloonRadius;

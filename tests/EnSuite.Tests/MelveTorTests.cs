@@ -164,6 +164,17 @@ namespace EnSuite.Tests
         }
 
         [Fact]
+        public void ANoteKeepsItsDisplaySettingsAndTextBoxWhenMovedAndCopied()
+        {
+            DRARINIXDisplayAttrib display = new DRARINIXDisplayAttrib { DisplayColor = 3, ArrowHeadType = 2, TextHeight = 5 };
+            ESCCEAttribNote note = new ESCCEAttribNote(new DRARINIXBasicAttrib { FrameSize = new double[9] }, display, 0, 1, 0, 0, 0, 0, 0, new USERSTRING());
+            double[,] matrix = { { 0, -1, 0, 10 }, { 1, 0, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } };
+            // As the clone of a PMI item object copies it: Clone, GetTransformed into the new file, then Clone2.
+            DRARINIXAttribNote copied = note.Clone().GetTransformed(matrix, 1.0).Clone2();
+            Assert.Equal(new[] { 3.0, 2.0, 5.0, 1.0 }, new[] { copied.DisplayAttrib.DisplayColor, copied.DisplayAttrib.ArrowHeadType, copied.DisplayAttrib.TextHeight, copied.TextBox });
+        }
+
+        [Fact]
         public void ShrinkingAChildRebuildsTheBoxOfItsFileWithoutStopping()
         {
             FileItemNode file = new FileItemNode((string)null);
