@@ -836,10 +836,8 @@ namespace DRARINIX.MelveTor
             CCEUNITS fileUnit = CCEUNITS.INCHES;
             GetSourceFileUnit(ref fileUnit);
             string fileUnitString=GeneralUtility.ConvertDRARINIXUnitToString(fileUnit);
-            // The native result code is discarded, so true is returned whatever the native save
-            // did.
-            SaveTesselationNodeAsJTFile(this.TreeNodes[0] as ITesselationItemNode, fileUnitString, sJTFilePath);
-            return true;
+            // The native save reports success with 0, as the other UIPManager calls do.
+            return SaveTesselationNodeAsJTFile(this.TreeNodes[0] as ITesselationItemNode, fileUnitString, sJTFilePath) == 0;
         }
         #endregion Save
 

@@ -48,8 +48,11 @@ namespace EnSuite.Tests
                 opened.xmlmanager.SaveProject();
                 // The engine keeps the facets of a face set in the object folder under the name the
                 // detail document gives (its JT writer walks the tree natively, which the stand-in
-                // cannot do under Mono); it reads the facets back through Open, as STL here.
+                // cannot do under Mono, so the face set's own save fails); it reads the facets back
+                // through Open, as STL here.
                 TesselationItemObject faceSetObject = (TesselationItemObject)faceSet.OriginalDataObject;
+                int psId = -1;
+                Assert.False(faceSetObject.Save(folder, ref psId));
                 XmlNode esData = null;
                 faceSetObject.GetEsDataXMLNode(ref esData);
                 EsDataObject variant = file.GetEsDataObject();
