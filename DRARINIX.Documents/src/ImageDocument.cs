@@ -193,8 +193,8 @@ namespace DRARINIX.Documents
         
         /// <summary>
         /// Writes the image to saveFileName in the format chosen by its extension. False when the
-        /// write fails (for example a read-only folder or a full disk), so SaveAs and SaveLogic
-        /// report it and the document keeps its state.
+        /// extension names no format below or the write fails (for example a read-only folder or a
+        /// full disk), so SaveAs and SaveLogic report it and the document keeps its state.
         /// </summary>
         private bool CopyFile(String saveFileName)
         {
@@ -202,8 +202,8 @@ namespace DRARINIX.Documents
             {
                 //Save the image into given file and with given format
                 string ext = System.IO.Path.GetExtension(saveFileName).ToLower();
-                // An extension that is not listed writes nothing, but the history is still cleared
-                // and ImageFileName is still pointed at saveFileName.
+                // An extension that is not listed writes nothing and fails the save, so the history,
+                // ImageFileName and a NEW document's source file are kept.
                 switch (ext)
                 {
                     case ".jpg":
@@ -233,6 +233,8 @@ namespace DRARINIX.Documents
                     case ".esimg":
                         SaveEsImageFile(saveFileName);
                         break;
+                    default:
+                        return false;
                 }
                 m_ImageControl.ClearHistory();
                 m_ImageControl.ImageFileName = saveFileName;

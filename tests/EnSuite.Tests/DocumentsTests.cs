@@ -120,6 +120,15 @@ namespace EnSuite.Tests
                 // A folder that cannot be written (here one that is not there) takes no file, and the save says so.
                 string lost = Path.Combine(folder, "gone", "marked.png");
                 Assert.False(((IFormatDocument)document).SaveAs(ref lost, null, null));
+                // Nor does a type that no image format is listed for; a new document keeps its only file.
+                string copy = Path.Combine(folder, "new.png");
+                File.Copy(imageFile, copy);
+                using (ImageDocument created = new ImageDocument(copy, DOCUMENTSTATE.NEW))
+                {
+                    string unlisted = Path.Combine(folder, "new.webp");
+                    Assert.False(((IFormatDocument)created).SaveAs(ref unlisted, null, null));
+                    Assert.True(File.Exists(copy));
+                }
 
                 string png = Path.Combine(folder, "marked.png");
                 Assert.True(((IFormatDocument)document).SaveAs(ref png, null, null));
