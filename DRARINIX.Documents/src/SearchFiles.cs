@@ -1014,19 +1014,29 @@ namespace DRARINIX.Documents
             }
 
             // The file is read line by line as text, including binary files. It stops at the first
-            // line that contains the word.
-            using (StreamReader sw = System.IO.File.OpenText(FileName))
+            // line that contains the word. A file that cannot be read (no access, held by another
+            // program) does not match, and the scan goes on with the next file.
+            try
             {
-                String readString;
-                while ((readString = sw.ReadLine()) != null)
+                using (StreamReader sw = System.IO.File.OpenText(FileName))
                 {
-                    if (readString.ToLower().Contains(searchWord))
+                    String readString;
+                    while ((readString = sw.ReadLine()) != null)
                     {
-                        sw.Close();
-                        return true;
+                        if (readString.ToLower().Contains(searchWord))
+                        {
+                            sw.Close();
+                            return true;
+                        }
                     }
+                    sw.Close();
                 }
-                sw.Close();
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
             }
             return false;
         }

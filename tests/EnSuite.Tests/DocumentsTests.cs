@@ -172,7 +172,8 @@ namespace EnSuite.Tests
             }
         }
 
-        // A folder is searched (sub folders too) for files by name and by a phrase in them.
+        // A folder is searched (sub folders too) for files by name and by a phrase in them. A file that cannot be
+        // opened (another program holds it) does not match, and the search goes on.
         [Fact]
         public void SearchFindsFilesByNameAndPhrase()
         {
@@ -181,6 +182,8 @@ namespace EnSuite.Tests
             File.WriteAllText(Path.Combine(folder, "gear2.txt"), "speed 3000");
             File.WriteAllText(Path.Combine(folder, "sub", "gear3.txt"), "Torque 12");
             File.WriteAllText(Path.Combine(folder, "shaft.txt"), "torque 5");
+            File.WriteAllText(Path.Combine(folder, "gear0.txt"), "torque 1");
+            using (new FileStream(Path.Combine(folder, "gear0.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             using (Search search = new Search())
             {
                 search.MainApplication = (IAppInterface)new App().GetTransparentProxy();
