@@ -164,11 +164,13 @@ namespace DRARINIX.DocumentManager
         /// <summary>
         /// Constructor for MSIClassUpDateManager to be used during Uninstall operation
         /// </summary>
-        public MSIClassUpDateManager(SInstallDetails InstallDetails)
+        /// <param name="MainApp">The application, which removes a zip package's files</param>
+        public MSIClassUpDateManager(SInstallDetails InstallDetails, IAppInterface MainApp)
         {
             // To assume an error is not occured by default
             m_bIsErrorOccured = false;
             m_InstallDetails = InstallDetails;
+            m_pMainApp = MainApp;
             // To write error while installing MSI
             m_ErrorLogFS = new FileStream(Path.Combine(Application.StartupPath, "InstallError.log"), FileMode.Append, FileAccess.Write);
             m_ErrorLogWriter = new StreamWriter(m_ErrorLogFS);
@@ -369,10 +371,8 @@ namespace DRARINIX.DocumentManager
                             m_ErrorLogWriter.Write("\n\rStart uninstallation of " + Path.GetFileName(m_InstallDetails.m_InstallationFilePath) + "\n\r\n\r");
                         }
                         string strComponentName = m_InstallDetails.ComponentName;
-                        // Zip removal is delegated to the main application, so this path requires
-                        // a non-null m_pMainApp that is an ApplicationBase. The uninstall
-                        // constructor leaves it null, which would end in the catch block and
-                        // return false.
+                        // Zip removal is delegated to the main application, which both
+                        // constructors take.
                         bResult = ((ApplicationBase)m_pMainApp).UnInstallingZipComponentsDepenedentList(strComponentName, Path.GetFileName(m_InstallDetails.m_InstallationFilePath), false);
                         if (bResult == true)
                         {
