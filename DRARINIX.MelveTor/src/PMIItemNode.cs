@@ -984,6 +984,7 @@ namespace DRARINIX.MelveTor
                 UnifiedInterop.DRARINIX_CALLOUT_POSITION* CalloutPos = null;
                 GetLeaderTailCalloutPosition(drarinixGenericPMIRoughness.CCEPMI_LeaderPosition, drarinixGenericPMIRoughness.CCEPMI_NoLeader, ref CalloutPos);
                 DrawPolyLineLeader(drarinixGenericPMIRoughness.CCEPMI_NoLeader, drarinixGenericPMIRoughness.CCEPMI_Leader, drarinixGenericPMIRoughness.CCEPMI_ViewPlane, ColorData, calloutBoxSize, CalloutPos, tailPresent);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr(CalloutPos));
             }
 
             for (int i = 0; i < drarinixGenericPMIRoughness.CCEPMI_NoTail; i++)
@@ -1815,6 +1816,7 @@ namespace DRARINIX.MelveTor
             DRARINIX_CALLOUT_POSITION* calloutPosData = null;
             GetLeaderTailCalloutPosition(PMIAnnotation.CCEPMI_LeaderPosition, PMIAnnotation.CCEPMI_NoLeader, ref calloutPosData);
             DrawPolyLineData(PMIAnnotation, glTransformation, ColorData, callOutPoints[0], calloutPosData);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr(calloutPosData));
         }
 
         private unsafe void DrawPolyLineData(DRARINIXPolylineData drariNixPolylineData, float[] ColorData)
