@@ -1038,7 +1038,8 @@ namespace DRARINIX.MelveTor
             }
 
 
-            DrawPolyLineData(m_drarinixGenericPMIDatum.DatumGeneric, m_drarinixGenericPMIDatum.DatumGeneric.CCEPMI_ViewPlane, ColorData, CalloutPoint[0], m_drarinixGenericPMIDatum.DRARINIX_LeaderPosition);
+            if (CalloutPoint != null)
+                DrawPolyLineData(m_drarinixGenericPMIDatum.DatumGeneric, m_drarinixGenericPMIDatum.DatumGeneric.CCEPMI_ViewPlane, ColorData, CalloutPoint[0], m_drarinixGenericPMIDatum.DRARINIX_LeaderPosition);
         }
 
         private unsafe void Draw_CCEPMIDatumTextData(bool IsUpperText, int NoTextCollection, ESCCEPMITextData* TextCollection, double[] glTransformation, ref CCEPMICallout[] CalloutPoint)

@@ -176,6 +176,16 @@ namespace EnSuite.Tests
             }
         }
 
+        // A datum PMI with neither upper nor lower text draws without failing.
+        [Fact]
+        public void DatumPmiWithNoTextDraws()
+        {
+            ITreeNode file = (ITreeNode)NoteUnderAFile("").Parent;
+            bool processed = false;
+            PMIItemNode datum = Assert.IsType<PMIItemNode>(opened.CreateNewNode(file, NODETYPE.PMI, "datum", ref processed));
+            typeof(PMIItemNode).GetMethod("Draw_DRARINIXGenericDatumData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(datum, new object[] { new ESCCEGenericPMIDatum() });
+        }
+
         // A note under a file node of a new document, lying in the xy plane, with the given further PMINote children.
         MelveTor opened;
         PMINote NoteUnderAFile(string noteXml)
