@@ -110,6 +110,12 @@ namespace EnSuite.Tests
             Box3D box = note.GetNodeBoundingBox();
             Assert.Equal(box.ymax - box.ymin, box.xmax - box.xmin, 9);
 
+            // Anchored at the middle of its first line on the left, the circle is laid out as a middle-left one.
+            note.SetNodeBoundingBox(new Box3D());
+            typeof(PMINote).GetMethod("DrawCircularFrame", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(note,
+                new object[] { new double[] { 1, 2, 3 }, 0.01, 0.005, new[] { 0.001, 0.001 }, new float[4], new PMIFrameStyle(style.DocumentElement), PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT });
+            Assert.Equal(1, note.GetNodeBoundingBox().xmin, 9);
+
             // A datum feature's circular frame likewise.
             bool processed = false;
             PMIDatumFeature datum = (PMIDatumFeature)opened.CreateNewNode((ITreeNode)note.Parent, NODETYPE.PMI_DATUM_FEATURE, "datum", ref processed);

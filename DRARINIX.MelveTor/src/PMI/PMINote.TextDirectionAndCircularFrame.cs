@@ -256,6 +256,8 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     }
                 case PMIANCHORTYPE.MIDDLE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_OF_FIRST_LINE_LEFT:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_LEFT:
                     {
                         BottomRightPoint = center;
                         Vector.FindEndPoint(BottomRightPoint, -(framelength * 0.5), verticalVector, TopRightPoint);
@@ -285,6 +287,7 @@ namespace DRARINIX.MelveTor.PMI
                 // For LINE the anchor is the circle center itself, and the other points are laid
                 // out from it.
                 case PMIANCHORTYPE.MIDDLE_RIGHT:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_RIGHT:
                     {
                         radiusPoint = center;
                         Vector.FindEndPoint(radiusPoint, -(framelength * 0.5), horizontalVector, BottomRightPoint);
@@ -311,6 +314,7 @@ namespace DRARINIX.MelveTor.PMI
                 // BottomLeftPoint is set only here, and it is the anchor. The crossbar code below
                 // relies on that.
                 case PMIANCHORTYPE.MIDDLE_CENTER:
+                case PMIANCHORTYPE.MIDDLE_OF_SPECIFIED_LINE_CENTER:
                     {
                         BottomLeftPoint = center;
                         Vector.FindEndPoint(BottomLeftPoint, -(framelength * 0.5), horizontalVector, radiusPoint);
