@@ -182,6 +182,33 @@ namespace EnSuite.Tests
             }
         }
 
+        // Drawn again, a note's or a datum feature's frame holds the anchor points of that draw alone.
+        [Fact]
+        public void PmiDrawnAgainKeepsOneDrawOfFrameAnchors()
+        {
+            PMINote note = NoteUnderAFile("<PMITextStyle/><PMIAnchorPosition AnchorLine=\"Top\" AnchorElement=\"Frame\" AnchorType=\"Top_Left\"/>" +
+                "<PMIFrameStyle FrameType=\"Circle\" DisplayType=\"None\"/><PMILeaders><PMILeader><PMILeaderPlacement AttachPosition=\"Below_Bottom_Line_Closest_Side\" LeaderUnderline=\"No\" FrameAnchorPointNumber=\"0\"/>" +
+                "<PMILeaderLineSegments StubLineLength=\"1\"><StartPoint esDataPointType=\"Model_Space_3d\">3 0.5 1</StartPoint>" +
+                "<TerminatorPoint esDataPointType=\"Model_Space_3d\">3 0.5 1</TerminatorPoint></PMILeaderLineSegments></PMILeader></PMILeaders>");
+            note.SetNodeBoundingBox(new Box3D());
+            MethodInfo display = typeof(PMINote).GetMethod("DisplayPMINote", BindingFlags.NonPublic | BindingFlags.Instance);
+            display.Invoke(note, new object[] { new double[] { 1, 2, 3 } });
+            display.Invoke(note, new object[] { new double[] { 1, 2, 3 } });
+            Assert.Equal(3, ((List<double[]>)typeof(PMINote).GetField("FrameAnchorPointsList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(note)).Count);
+
+            ITreeNode file = (ITreeNode)note.Parent;
+            bool processed = false;
+            PMIDatumFeature datum = (PMIDatumFeature)opened.CreateNewNode(file, NODETYPE.PMI_DATUM_FEATURE, "datum", ref processed);
+            XmlDocument data = new XmlDocument();
+            data.LoadXml("<esData><PMIDatumFeature><PMIPlane zShift=\"0\"><Location>0 0 0</Location><xAxis>1 0 0</xAxis><yAxis>0 1 0</yAxis></PMIPlane>" +
+                "<PMIBasePoint esDataPointType=\"Model_Space_3d\">1 2 3</PMIBasePoint><PMITextStyle/><PMIAnchorPosition AnchorLine=\"Top\" AnchorElement=\"Frame\" AnchorType=\"Top_Left\"/></PMIDatumFeature></esData>");
+            ((PMIDatumFeatureObject)datum.OriginalDataObject).SetEsDataXMLNode(data.DocumentElement);
+            datum.SetNodeBoundingBox(new Box3D());
+            datum.DrawPMIDatumFeature();
+            datum.DrawPMIDatumFeature();
+            Assert.Equal(9, ((List<double[]>)typeof(PMIDatumFeature).GetField("FrameAnchorPointsList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(datum)).Count);
+        }
+
         // A datum PMI with neither upper nor lower text draws without failing.
         [Fact]
         public void DatumPmiWithNoTextDraws()

@@ -306,7 +306,7 @@ namespace DRARINIX.MelveTor.PMI
                 else if (LeaderPlacement.FrameAnchorPointNumber == 0)
                 {
                     // Number 0 sets no stub start. It only adds candidates to
-                    // FrameAnchorPointsList, which is appended to here and never cleared.
+                    // FrameAnchorPointsList, which is appended to here and emptied as each draw begins.
                     if (TempStatus == UnifiedInterop.PMIBOOLTYPE.YES || TempStatus == UnifiedInterop.PMIBOOLTYPE.PMITRUE)
                     {
                         FrameAnchorPointsList.Add(TempFramePnt1);

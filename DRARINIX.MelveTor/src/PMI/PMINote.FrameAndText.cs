@@ -366,8 +366,8 @@ namespace DRARINIX.MelveTor.PMI
                                 break;
                             }
                         // Multi-point positions add to FrameAnchorPointsList and leave the stub
-                        // start unchanged. The list is never cleared here, so repeated calls
-                        // append further points.
+                        // start unchanged. The list is never cleared here, so repeated calls in
+                        // one draw append further points.
                         case PMILEADER_ATTACHPOSITION.MIDDLE_CLOSEST_SIDE:
                             {
                                 FrameAnchorPointsList.Add(RightCenterPoint);

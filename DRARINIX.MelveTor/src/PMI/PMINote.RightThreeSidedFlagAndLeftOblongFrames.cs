@@ -239,7 +239,7 @@ namespace DRARINIX.MelveTor.PMI
                         break;
                     // Number 0 sets no start point. Instead it appends all six candidates in
                     // numbering order, so list index + 1 equals the point number. The list is only
-                    // appended to here, never cleared.
+                    // appended to here, and emptied as each draw begins.
                     case 0:
                         this.FrameAnchorPointsList.Add(A_Pnt);
                         this.FrameAnchorPointsList.Add(B_Pnt);

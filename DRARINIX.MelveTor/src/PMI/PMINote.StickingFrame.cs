@@ -411,7 +411,7 @@ namespace DRARINIX.MelveTor.PMI
                     LeaderPlacement.FrameAnchorPointNumber = 8;
                     break;
                 // Auto positions only append candidates and leave the stub start unchanged.
-                // Nothing here clears FrameAnchorPointsList, so repeated calls keep adding to it.
+                // Nothing here clears FrameAnchorPointsList, so repeated calls in one draw keep adding to it.
                 case PMILEADER_ATTACHPOSITION.BELOW_BOTTOM_LINE_CLOSEST_SIDE:
                 case PMILEADER_ATTACHPOSITION.BOTTOM_CLOSEST_SIDE:
                     FrameAnchorPointsList.Add(p3MidTopText);

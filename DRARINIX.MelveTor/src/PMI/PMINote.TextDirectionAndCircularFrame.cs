@@ -450,7 +450,7 @@ namespace DRARINIX.MelveTor.PMI
                     case 0:
                         {
                             // The points are appended, not replaced. The list is not cleared here,
-                            // so repeated calls add to what is already in it.
+                            // so repeated calls in one draw add to what is already in it.
                             if (StandardBehaviourStatus == PMIBOOLTYPE.YES || StandardBehaviourStatus == PMIBOOLTYPE.PMITRUE)
                             {
                                 FrameAnchorPointsList.Add(leftPnt);

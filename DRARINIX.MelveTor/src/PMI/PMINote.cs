@@ -725,6 +725,9 @@ namespace DRARINIX.MelveTor.PMI
 
             GetLeaderPlacementDetails();
 
+            // The frame drawn below fills FrameAnchorPointsList afresh for the leaders, so a redraw
+            // holds this draw's points alone.
+            FrameAnchorPointsList.Clear();
             // The anchor element selects text or frame drawing; leaders are drawn in every case.
             if (AnchorElement == PMIANCHORELEMENT.TEXT || AnchorElement == PMIANCHORELEMENT.TEXT_AND_FRAME)
             {

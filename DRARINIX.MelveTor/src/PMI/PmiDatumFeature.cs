@@ -676,8 +676,10 @@ namespace DRARINIX.MelveTor.PMI
             UpdatePMIBoundingBox(TransformedLocation[0], TransformedLocation[1], TransformedLocation[2]);
 
             // The frame must be drawn before DrawPMILeaders. Drawing it fills
-            // FrameAnchorPointsList, Horizdir, Vertdir, m_FrameType and m_FrameLength, which the
-            // leader layout reads.
+            // FrameAnchorPointsList (emptied here first, so a redraw holds this draw's points
+            // alone), Horizdir, Vertdir, m_FrameType and m_FrameLength, which the leader layout
+            // reads.
+            FrameAnchorPointsList.Clear();
             if (AnchorElement == PMIANCHORELEMENT.FRAME)
             {
                 // When anchored on the feature control frame, the label is placed first and a
