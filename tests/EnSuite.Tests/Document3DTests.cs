@@ -46,6 +46,16 @@ namespace EnSuite.Tests
             return document;
         }
 
+        // A bracket.stl of one body, "base", opened in the host shown.
+        private Document OpenBase(Form host)
+        {
+            FileDialogs.ExtXmlDocument = GeneralUtility.GetXMLDocument(typeof(DRARINIX.EnSuite.EnSuiteClass).Assembly, "SupportedExtensions.xml");
+            string stl = Path.Combine(folder, "bracket.stl");
+            File.WriteAllText(stl, "solid base\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex 10 0 0\nvertex 0 10 0\nendloop\nendfacet\nendsolid base\n");
+            host.Show();
+            return Open(stl, host);
+        }
+
         private static string[] Tree(Document document)
         {
             FileItemNode root = (FileItemNode)document.GetTree().Nodes.Cast<object>().Single();
@@ -82,13 +92,9 @@ namespace EnSuite.Tests
         [Fact]
         public void HidingEmptyGroupsKeepsAGroupWhoseFirstMemberIsAnEmptyGroup()
         {
-            FileDialogs.ExtXmlDocument = GeneralUtility.GetXMLDocument(typeof(DRARINIX.EnSuite.EnSuiteClass).Assembly, "SupportedExtensions.xml");
-            string stl = Path.Combine(folder, "bracket.stl");
-            File.WriteAllText(stl, "solid base\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex 10 0 0\nvertex 0 10 0\nendloop\nendfacet\nendsolid base\n");
             using (Form host = new Form { IsMdiContainer = true, ClientSize = new Size(640, 480) })
             {
-                host.Show();
-                Document document = Open(stl, host);
+                Document document = OpenBase(host);
                 FileItemNode root = (FileItemNode)document.GetTree().Nodes[0];
                 DRARINIXTreeNode body = (DRARINIXTreeNode)root.Nodes[0];
                 FolderItemNode group = new FolderItemNode { Text = "group" }, empty = new FolderItemNode { Text = "empty" };
@@ -109,13 +115,9 @@ namespace EnSuite.Tests
         [Fact]
         public void ShowingOnlyFileItemsKeepsTheComponentsAndHidesTheBodies()
         {
-            FileDialogs.ExtXmlDocument = GeneralUtility.GetXMLDocument(typeof(DRARINIX.EnSuite.EnSuiteClass).Assembly, "SupportedExtensions.xml");
-            string stl = Path.Combine(folder, "bracket.stl");
-            File.WriteAllText(stl, "solid base\nfacet normal 0 0 1\nouter loop\nvertex 0 0 0\nvertex 10 0 0\nvertex 0 10 0\nendloop\nendfacet\nendsolid base\n");
             using (Form host = new Form { IsMdiContainer = true, ClientSize = new Size(640, 480) })
             {
-                host.Show();
-                Document document = Open(stl, host);
+                Document document = OpenBase(host);
                 FileItemNode root = (FileItemNode)document.GetTree().Nodes[0];
                 DRARINIXTreeNode body = (DRARINIXTreeNode)root.Nodes[0];
                 bool instance = false, known = false;

@@ -77,7 +77,7 @@ namespace EnSuite.Tests
         }
 
         [Fact]
-        public void TheTopFileNodeOfAPartHidesAndShowsAgain()
+        public void TheTopFileNodeHidesAndShowsAgainAndShowingABodyShowsTheNodesAboveIt()
         {
             string folder = Path.Combine(Path.GetTempPath(), "MelveTorTests" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -94,38 +94,24 @@ namespace EnSuite.Tests
                 Assert.Equal(0, file.ISVISIBILE);
                 file.OnInvokeShowOrHideMenuItem(true, true);
                 Assert.Equal(-1, file.ISVISIBILE);
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
-        }
 
-        [Fact]
-        public void ShowingABodyOfAHiddenAssemblyShowsThePartsFoldersAndAssemblyAboveIt()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "MelveTorTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            try
-            {
-                string stl = Path.Combine(folder, "tetra.stl");
-                File.WriteAllText(stl, Tetrahedron);
-                MelveTor opened = new MelveTor(Path.Combine(folder, "asm.es3d"));
-                opened.xmlmanager.LoadBasicXmls();
+                // Showing a body of a hidden assembly shows the parts, folders and assembly above it.
+                MelveTor assemblyTree = new MelveTor(Path.Combine(folder, "asm.es3d"));
+                assemblyTree.xmlmanager.LoadBasicXmls();
                 bool processed = false, documentProcessed = false;
-                FileItemNode assembly = (FileItemNode)opened.CreateNewFileNode(null, "asm", "", ref processed, ref documentProcessed);
+                FileItemNode assembly = (FileItemNode)assemblyTree.CreateNewFileNode(null, "asm", "", ref processed, ref documentProcessed);
                 assembly.SetIsAssembly(-1);
-                IFileItemNode part = (IFileItemNode)opened.CreateNewFileNode(assembly, "tetra.stl", "", ref processed, ref documentProcessed);
-                Assert.Equal(0, new CInteropMgr(new[] { "EnSuite", "1", "" }).Open(stl, 0, "STLReader.dll", null, opened, ref part));
+                IFileItemNode part = (IFileItemNode)assemblyTree.CreateNewFileNode(assembly, "tetra.stl", "", ref processed, ref documentProcessed);
+                Assert.Equal(0, new CInteropMgr(new[] { "EnSuite", "1", "" }).Open(stl, 0, "STLReader.dll", null, assemblyTree, ref part));
                 DRARINIXTreeNode body = (DRARINIXTreeNode)((FileItemNode)part).Nodes[0];
                 // A second part in a folder directly under the assembly (the detail document made here lacks the folder
                 // list that a stored document holds).
                 File.Copy(stl, Path.Combine(folder, "tetra2.stl"));
                 XmlDocument detail = assembly.GetEsDataObject().GetDetailInfoXMLDocument();
                 detail.DocumentElement.AppendChild(detail.CreateElement("FoldersCollection"));
-                DRARINIXTreeNode parts = (DRARINIXTreeNode)opened.CreateNewNode(assembly, NODETYPE.FOLDERNODE, "parts", ref processed);
-                IFileItemNode part2 = (IFileItemNode)opened.CreateNewFileNode((ITreeNode)parts, "tetra2.stl", "", ref processed, ref documentProcessed);
-                Assert.Equal(0, new CInteropMgr(new[] { "EnSuite", "1", "" }).Open(Path.Combine(folder, "tetra2.stl"), 0, "STLReader.dll", null, opened, ref part2));
+                DRARINIXTreeNode parts = (DRARINIXTreeNode)assemblyTree.CreateNewNode(assembly, NODETYPE.FOLDERNODE, "parts", ref processed);
+                IFileItemNode part2 = (IFileItemNode)assemblyTree.CreateNewFileNode((ITreeNode)parts, "tetra2.stl", "", ref processed, ref documentProcessed);
+                Assert.Equal(0, new CInteropMgr(new[] { "EnSuite", "1", "" }).Open(Path.Combine(folder, "tetra2.stl"), 0, "STLReader.dll", null, assemblyTree, ref part2));
                 DRARINIXTreeNode body2 = (DRARINIXTreeNode)((FileItemNode)part2).Nodes[0];
                 assembly.OnInvokeShowOrHideMenuItem(false, true);
                 Assert.Equal(new short[] { 0, 0 }, new[] { ((FileItemNode)part).ISVISIBILE, parts.ISVISIBILE });
