@@ -413,9 +413,9 @@ namespace DRARINIX.MelveTor
         }
 
         /// <summary>
-        /// Moves ComponentNextID and esComponentList out of ProductInfo into the ComponentInfo
-        /// template. The shared ProductInfo document loses both nodes, so this path can run only
-        /// once for that document.
+        /// Copies ComponentNextID and esComponentList from ProductInfo into the ComponentInfo
+        /// template. The shared ProductInfo document keeps both nodes, so each variant that shares
+        /// it takes the same components.
         /// </summary>
         private void SplitProductInfoXml()
         {
@@ -439,9 +439,6 @@ namespace DRARINIX.MelveTor
             XmlNode ComponentsListNode = m_ComponentInfoXmlDocument.ImportNode(sourceComponentsListNode, true);
 
             componentInfoDocumentElement.ReplaceChild(ComponentsListNode, oldComponentsListNode);
-
-            docElement.RemoveChild(sourcecomponentInfoID);
-            docElement.RemoveChild(sourceComponentsListNode);
         }
 
         internal string[] GetPointInfoFile()

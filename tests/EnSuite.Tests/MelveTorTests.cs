@@ -139,6 +139,30 @@ namespace EnSuite.Tests
         }
 
         [Fact]
+        public void TwoVariantsOfAnOldProductDocumentBothReadItsComponents()
+        {
+            // The old format keeps the components in the shared ProductInfo; the variant folders have no ComponentInfo.xml.
+            XmlDocument product = new XmlDocument();
+            product.LoadXml("<esObject><ComponentNextID>2</ComponentNextID><esComponentList><esComponent/></esComponentList></esObject>");
+            string folder = Path.Combine(Path.GetTempPath(), "MelveTorTests" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                int[] counts = new int[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    string variant = Directory.CreateDirectory(Path.Combine(folder, "dv" + i)).FullName;
+                    File.WriteAllText(Path.Combine(variant, "DetailInfo.xml"), "<esDataList><NextId>1</NextId></esDataList>");
+                    counts[i] = new EsDataObject(product, "dv" + i, variant, true).GetComponentCount();
+                }
+                Assert.Equal(new[] { 1, 1 }, counts);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public unsafe void ADatumMovesItsLowerToleranceTextWithTheMatrixGiven()
         {
             double* location = stackalloc double[] { 1, 0, 0 };
