@@ -44,6 +44,7 @@ namespace DRARINIX.DisplayComponent
         private uint m_combinedPointBodyList;
         private uint m_CombineVertextList;
         private uint m_FacesForSecviewCap;
+        private uint m_SharedTransparentList;  // Transparent list last compiled for the shared controls
         private ClipPlane.PlaneType currentPlane = ClipPlane.PlaneType.None;
         #endregion
 
@@ -1541,22 +1542,25 @@ namespace DRARINIX.DisplayComponent
 
         /// <summary>
         /// The edge-only path adds the gray or hidden list before the edges, so the hidden geometry
-        /// is drawn first. A new transparent list id is allocated each time faces are shared.
+        /// is drawn first. A new transparent list id is allocated each time faces are shared, and the
+        /// one compiled for the last share is deleted.
         /// </summary>
         protected override void SetSharedWireFrameList(bool needFaceToShare, bool needEdgeToshare)
         {
             if (OpenGlList != null && SharedControls.Count > 0)
             {
                 OpenGlList.Clear();
+                GlUtility.DelGLListAndId(m_SharedTransparentList, 1);
+                m_SharedTransparentList = 0;
                 if (needFaceToShare)
                 {
                     OpenGlList.Add(COMBINED_FACELIST_Opaque);
                     //Combine the transparent gl list to the partId
-                    uint com_transparent = (uint)UniqueIDGenerator.GetUniqueTag();
-                    GlUtility.CreateNewList(com_transparent);
+                    m_SharedTransparentList = (uint)UniqueIDGenerator.GetUniqueTag();
+                    GlUtility.CreateNewList(m_SharedTransparentList);
                     DisplayTransparentFaces();
                     GlUtility.EndList();
-                    OpenGlList.Add(com_transparent);
+                    OpenGlList.Add(m_SharedTransparentList);
                 }
                 if (needFaceToShare & needEdgeToshare)
                 {

@@ -178,6 +178,29 @@ namespace EnSuite.Tests
             }
         }
 
+        // With the magnifier on, each redraw of the shaded immediate-mode view shares its faces anew and deletes the
+        // transparent list it compiled for the magnifier at the last one.
+        [Fact]
+        public void ARedrawWithTheMagnifierOnDeletesTheLastSharedTransparentList()
+        {
+            using (ModelDocument document = new ModelDocument())
+            {
+                ImmediateModeGLControl view = new ImmediateModeGLControl();
+                document.Controls.Add(view);
+                document.Show();
+                Application.DoEvents();
+                view.MakeRenderingContextCurrent();
+                view.COMBINED_FACELIST_Opaque = (uint)UniqueIDGenerator.GetUniqueTag();
+                Click(view, "Magnifier");
+                uint shared = (uint)view.OpenGlList[1];
+                Assert.True(DRARINIX.OpenGL.gl.IsList(shared));
+                view.Refresh();
+                view.MakeRenderingContextCurrent();
+                Assert.NotEqual(shared, (uint)view.OpenGlList[1]);
+                Assert.False(DRARINIX.OpenGL.gl.IsList(shared));
+            }
+        }
+
         // A bounding box drawn with its length labels in the view leaves the text size as it found it.
         [Fact]
         public void ABoundingBoxLeavesTheTextSizeAsItFoundIt()
