@@ -2630,6 +2630,11 @@ namespace DRARINIX.DisplayComponent
                     }
                     break;
                 case NODETYPE.SELECTABLE_DATA:
+                    // Point data needs a real index, so a whole-node request draws nothing.
+                    if (id == -1)
+                    {
+                        return;
+                    }
                     GlUtility.ApplyVertexBeginProperty();
                     GlUtility.ApplyVertexHighlightColor();
                     DRARINIX_CLDPointData _CLDPointData = ((INodeDataObject)tmpNode.OriginalDataObject).GetEntityData(id) as DRARINIX_CLDPointData;
