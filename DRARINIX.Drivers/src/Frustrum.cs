@@ -1098,6 +1098,7 @@ namespace DRARINIX.Drivers
 			int* ifail)
 		{
 			int segType = *segtyp;
+			*ifail = FR_no_errors;
 			switch (segType)
 			{
 				case ((int)Software._SG_combined_curve_c):
@@ -1164,7 +1165,6 @@ namespace DRARINIX.Drivers
 					break;
 
 			}
-			*ifail = FR_no_errors;
 			}
 
 		private unsafe void AddTriangleStrip(int count, double* positions, double* normals, int* tags)

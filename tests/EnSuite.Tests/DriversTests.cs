@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using DRARINIX.Drivers;
+using PLMComponents.Parasolid.PK_;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using Xunit;
 
@@ -83,6 +84,19 @@ namespace EnSuite.Tests
             {
                 ParasolidKernel.StopSession();
             }
+        }
+
+        // A facet segment that the graphical output does not draw (a polygon) is answered with a complaint, so the
+        // kernel does not take it as drawn.
+        [Fact]
+        public unsafe void APolygonFacetSegmentIsComplainedOf()
+        {
+            int segtyp = Software._SG_polyline_c, ntags = 1, tag = 0, ngeom = 0, nlntp = 4, ifail = 0;
+            int[] lntp = { 0, Software._PK_CURVE_subclass_polygon_c, (int)POLYLINE.type_t.general, (int)POLYLINE.topology_t.triangle_mesh };
+            double geom = 0;
+            fixed (int* l = lntp)
+                new Frustrum().GOSegment(&segtyp, &ntags, &tag, &ngeom, &geom, &nlntp, l, &ifail);
+            Assert.NotEqual(0, ifail);
         }
 
         [Fact]
