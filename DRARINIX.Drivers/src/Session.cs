@@ -173,9 +173,9 @@ namespace DRARINIX.Drivers
 		{
 			try {
 				Stop();
-				// The result of Start is ignored; only a thrown exception turns into the restart
-				// failure.
-				Start();
+				// A session that does not start is a failed restart, as a thrown exception is.
+				if (!Start())
+					throw new System.Exception("Could not restart Session");
 			}
 			catch {
 				// Any exception from Stop or Start is replaced here, so the original message is
