@@ -290,7 +290,8 @@ namespace DRARINIX.Drivers
 				else if (partClass == CLASS_t.assembly)
 				{
 					ASSEMBLY_t assembly = new ASSEMBLY_t();
-					// Assemblies are flattened to one level so their parts can be listed directly.
+					// Assemblies are flattened to one level so their parts can be listed directly; a
+					// levelled assembly made for this is deleted once listed.
 					ASSEMBLY.make_level_assembly(parts[idx], &assembly);
 					int nNumParts = 0;
 					PART_t *assemblyParts;
@@ -303,6 +304,9 @@ namespace DRARINIX.Drivers
 					}
 					if(nNumParts != 0)
 						MEMORY.free(assemblyParts);
+					ENTITY_t levelled = assembly;
+					if (levelled.Value != parts[idx].Value)
+						ENTITY.delete(1, &levelled);
 				}
 			}
 

@@ -99,6 +99,31 @@ namespace EnSuite.Tests
             Assert.NotEqual(0, ifail);
         }
 
+        // The body of an assembly of a subassembly is listed once on each call: the levelled assembly made to list it
+        // does not stay in the session as a part of its own.
+        [Fact]
+        public void TheBodyOfANestedAssemblyIsListedOnceOnEachCall()
+        {
+            ParasolidKernel.CreateKernelObject();
+            try
+            {
+                int body = Cube();
+                string file = Path.Combine(Path.GetTempPath(), "DriversTests-assembly.x_t");
+                Assert.True(PsUtility.SavePSFile(new ArrayList { body }, file));
+                File.WriteAllText(file, File.ReadAllText(file).Replace("\nP " + body + "\n",
+                    "\nE 901 assembly 0 0 0 " + body + " - '\nE 902 assembly 0 0 0 901 - '\nP 902\n"));
+                Assert.True(PsUtility.DeleteEntity(body));
+                Assert.NotNull(PsUtility.ReadParasolidFile(file));
+                Session session = new Session();
+                Assert.Single(session.GetBodies());
+                Assert.Single(session.GetBodies());
+            }
+            finally
+            {
+                ParasolidKernel.StopSession();
+            }
+        }
+
         [Fact]
         public void ReadingAFileThatIsNotAPartGivesNoBodies()
         {
