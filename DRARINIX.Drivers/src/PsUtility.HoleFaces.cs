@@ -760,9 +760,12 @@ namespace DRARINIX.Drivers
             {
                 int numFaceOfSurf = 0;
                 PK.FACE_t* sfaces = null;
-                // Shells and surfaces both take this path. Their child faces are appended to the
-                // existing list.
-                PK.SURF.ask_faces((PK.SURF_t)entity, &numFaceOfSurf, &sfaces);
+                // Shells and surfaces both take this path, each asked by its own face query. Their
+                // child faces are appended to the existing list.
+                if (entityclass == PK.CLASS_t.shell)
+                    PK.SHELL.ask_faces((PK.SHELL_t)entity, &numFaceOfSurf, &sfaces);
+                else
+                    PK.SURF.ask_faces((PK.SURF_t)entity, &numFaceOfSurf, &sfaces);
                 if (numFaceOfSurf > 0)
                 {
                     for (int index = 0; index < numFaceOfSurf; index++)

@@ -17,7 +17,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         /// <summary>Body type, loop type, face sense (1: the face normal runs along the surface normal), region
         /// solid flag, bulletin board status.</summary>
         public int Kind;
-        /// <summary>Loops of a face, edges of a loop, vertices of an edge, parts of an assembly.</summary>
+        /// <summary>Loops of a face, edges of a loop, vertices of an edge, parts of an assembly, faces of a shell.</summary>
         public List<int> Links = new List<int>();
         /// <summary>Geometry parameters, vertex position, face facets (per triangle three positions, then three
         /// normals), attribute values, transformation matrix.</summary>
