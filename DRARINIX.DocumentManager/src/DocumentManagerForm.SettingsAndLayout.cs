@@ -454,8 +454,8 @@ namespace DRARINIX.DocumentManager
         }
 
         /// <summary>
-        /// The command-line message carries the file path in LParam (a BSTR) and the quick-view flag in
-        /// WParam.
+        /// The command-line message (WM_COPYDATA) carries in LParam a COPYDATASTRUCT: the file path in its
+        /// data and the quick-view flag in dwData.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
@@ -470,7 +470,8 @@ namespace DRARINIX.DocumentManager
                 {
                     // Errors from opening a file sent by another instance are swallowed, so a bad
                     // path cannot crash the running window.
-                    ProcessCommandlineFiles(System.Runtime.InteropServices.Marshal.PtrToStringBSTR(m.LParam), (int)m.WParam);
+                    DRARINIX.EnSuiteUIUtility.GeneralUtility.COPYDATASTRUCT copyData = (DRARINIX.EnSuiteUIUtility.GeneralUtility.COPYDATASTRUCT)m.GetLParam(typeof(DRARINIX.EnSuiteUIUtility.GeneralUtility.COPYDATASTRUCT));
+                    ProcessCommandlineFiles(System.Runtime.InteropServices.Marshal.PtrToStringUni(copyData.lpData, copyData.cbData / 2), copyData.dwData.ToInt32());
                 }
                 catch { }
             }

@@ -223,10 +223,19 @@ namespace DRARINIX.EnSuite
                         string strTrimmedFileName = GetTrimmedFileName(strFormattedName);
                         if (strTrimmedFileName != null)
                         {
-                            // wParam carries the mode, 1 for quick view and 0 for normal. lParam
-                            // carries the unquoted file name as a BSTR pointer. The receiving
-                            // window relies on both.
-                            PostMessage(dwFindWnd.ToInt32(), Convert.ToInt32(GeneralUtility.WM_CMDLINE_FILE_NAME), new IntPtr(Convert.ToInt32(Convert.ToInt16(isQuickView))), Marshal.StringToBSTR(strTrimmedFileName));
+                            // lParam points at a COPYDATASTRUCT, which the system copies into the
+                            // receiving process: dwData carries the mode, 1 for quick view and 0 for
+                            // normal, and the data the unquoted file name. The receiving window relies
+                            // on both; it has read them when SendMessage returns, so they are freed.
+                            GeneralUtility.COPYDATASTRUCT copyData = new GeneralUtility.COPYDATASTRUCT();
+                            copyData.dwData = new IntPtr(Convert.ToInt32(Convert.ToInt16(isQuickView)));
+                            copyData.cbData = strTrimmedFileName.Length * 2;
+                            copyData.lpData = Marshal.StringToHGlobalUni(strTrimmedFileName);
+                            IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(copyData));
+                            Marshal.StructureToPtr(copyData, lParam, false);
+                            SendMessage(dwFindWnd.ToInt32(), GeneralUtility.WM_CMDLINE_FILE_NAME, IntPtr.Zero, lParam);
+                            Marshal.FreeHGlobal(lParam);
+                            Marshal.FreeHGlobal(copyData.lpData);
                         }
                     }
                 }
@@ -1153,11 +1162,11 @@ namespace DRARINIX.EnSuite
         }
 
         /// <summary>
-        /// Posts without waiting, so the sending instance does not block on the running one. Where
-        /// there is no user32 (Mono on X11), the message goes into the queue of the Windows Forms
+        /// Returns once the window has handled the message, so what lParam points at may be freed
+        /// then. Where there is no user32 (Mono on X11), the message goes to the Windows Forms
         /// driver, which serves the windows of this process.
         /// </summary>
-        public static int PostMessage(
+        public static int SendMessage(
             int hWnd,      // handle to destination window 
             int msg,       // message 
             IntPtr wParam,  // first message parameter 
@@ -1165,15 +1174,15 @@ namespace DRARINIX.EnSuite
             )
         {
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                return PostMessageWin32(hWnd, msg, wParam, lParam);
+                return SendMessageWin32(hWnd, msg, wParam, lParam);
             Assembly winForms = typeof(Form).Assembly;
             Type msgType = winForms.GetType("System.Windows.Forms.Msg");
-            MethodInfo postMessage = winForms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new Type[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
-            return (bool)postMessage.Invoke(null, new object[] { new IntPtr(hWnd), Enum.ToObject(msgType, msg), wParam, lParam }) ? 1 : 0;
+            MethodInfo sendMessage = winForms.GetType("System.Windows.Forms.XplatUI").GetMethod("SendMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new Type[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
+            return ((IntPtr)sendMessage.Invoke(null, new object[] { new IntPtr(hWnd), Enum.ToObject(msgType, msg), wParam, lParam })).ToInt32();
         }
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "PostMessage")]
-        private static extern int PostMessageWin32(int hWnd, int msg, IntPtr wParam, IntPtr lParam);
+        [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "SendMessage")]
+        private static extern int SendMessageWin32(int hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
     }
 }

@@ -20,8 +20,17 @@ namespace DRARINIX.EnSuiteUIUtility
     /// </summary>
     public static class GeneralUtility
     {
-        /// <summary>Window message a second instance posts with a file to open (wParam 1: quick view).</summary>
-        public const int WM_CMDLINE_FILE_NAME = 0x0400 + 0x64;
+        /// <summary>Window message a second instance sends with a file to open: WM_COPYDATA, whose COPYDATASTRUCT the
+        /// system copies into the receiving process (dwData 1: quick view; lpData the name in UTF-16, cbData bytes).</summary>
+        public const int WM_CMDLINE_FILE_NAME = 0x004A;
+
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
+        public struct COPYDATASTRUCT
+        {
+            public IntPtr dwData;
+            public int cbData;
+            public IntPtr lpData;
+        }
 
         public const int WM_QUERYENDSESSION = 0x0011;
 
