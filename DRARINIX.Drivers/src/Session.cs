@@ -305,8 +305,7 @@ namespace DRARINIX.Drivers
 					if(nNumParts != 0)
 						MEMORY.free(assemblyParts);
 					ENTITY_t levelled = assembly;
-					if (levelled.Value != parts[idx].Value)
-						ENTITY.delete(1, &levelled);
+					ENTITY.delete(1, &levelled);
 				}
 			}
 

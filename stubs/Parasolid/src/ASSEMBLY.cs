@@ -7,7 +7,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     public static unsafe class ASSEMBLY
     {
         /// <summary>An assembly of one level: the bodies under the part, however deep the assemblies hold them.
-        /// A body gives a new assembly holding it.</summary>
+        /// Each call makes a new assembly.</summary>
         public static ERROR.code_t make_level_assembly(PART_t part, ASSEMBLY_t* assembly)
         {
             *assembly = ASSEMBLY_t.@null;
@@ -16,11 +16,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 return Kernel.Fail(ERROR.code_t.bad_tag);
             List<int> bodies = new List<int>();
             Collect(p, bodies);
-            if (p.Class == CLASS_t.assembly && p.Links.All(l => bodies.Contains(l)))
-            {
-                *assembly = p.Tag;
-                return ERROR.code_t.no_errors;
-            }
             Record level = Kernel.Add(CLASS_t.assembly, 0);
             level.Links = bodies;
             *assembly = level.Tag;
