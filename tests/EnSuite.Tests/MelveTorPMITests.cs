@@ -219,6 +219,33 @@ namespace EnSuite.Tests
             typeof(PMIItemNode).GetMethod("Draw_DRARINIXGenericDatumData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(datum, new object[] { new ESCCEGenericPMIDatum() });
         }
 
+        // Under a culture whose decimal separator is a comma, a PMI entity's text data reads the numbers of its
+        // document as written, and writes them back in the same form.
+        [Fact]
+        public void PmiTextNumbersReadAndWriteAlikeUnderACommaCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                ITreeNode file = (ITreeNode)NoteUnderAFile("").Parent;
+                bool processed = false;
+                PMIGenericNonSemanticEntity pmi = (PMIGenericNonSemanticEntity)opened.CreateNewNode(file, NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY, "pmi", ref processed);
+                XmlDocument data = new XmlDocument();
+                data.LoadXml("<esData><PMIGenericNonSemanticEntity><PMITextDataCollection><PMITextData TextHeight=\"0.5\" Color=\"0.2 0.5 1\"/></PMITextDataCollection></PMIGenericNonSemanticEntity></esData>");
+                ((PMIGenericNonSemanticEntityObject)pmi.OriginalDataObject).SetEsDataXMLNode(data.DocumentElement);
+                IPMITextData text = pmi.GetTextDataAt(0);
+                Assert.Equal(0.5, text.GetTextHeight());
+                Assert.Equal(0.2, text.GetColor().Red);
+                text.SetTextHeight(0.25);
+                Assert.Equal("0.25", data.SelectSingleNode("//PMITextData/@TextHeight").Value);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         // A note under a file node of a new document, lying in the xy plane, with the given further PMINote children.
         MelveTor opened;
         PMINote NoteUnderAFile(string noteXml)

@@ -131,7 +131,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute attrib = textDataNode.Attributes["TextCompressionCoefficient"];
             if (attrib != null)
             {
-                coefficient = System.Convert.ToDouble(attrib.Value);
+                coefficient = XMLUtil.ParseCoordinate(attrib.Value);
             }
             return coefficient;
         }
@@ -142,7 +142,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute attrib = textDataNode.Attributes["TextHeight"];
             if (attrib != null)
             {
-                height = System.Convert.ToDouble(attrib.Value);
+                height = XMLUtil.ParseCoordinate(attrib.Value);
             }
             else
             {
@@ -167,7 +167,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute attrib = textDataNode.Attributes["TextSlantAngle"];
             if (attrib != null)
             {
-                angle = System.Convert.ToDouble(attrib.Value);
+                angle = XMLUtil.ParseCoordinate(attrib.Value);
             }
             return angle;
         }
@@ -178,7 +178,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute attrib = textDataNode.Attributes["TextSpacingFactor"];
             if (attrib != null)
             {
-                factor = System.Convert.ToDouble(attrib.Value);
+                factor = XMLUtil.ParseCoordinate(attrib.Value);
             }
             return factor;
         }
@@ -190,7 +190,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute attrib = textDataNode.Attributes["TextWidth"];
             if (attrib != null)
             {
-                width = System.Convert.ToDouble(attrib.Value);
+                width = XMLUtil.ParseCoordinate(attrib.Value);
             }
             return width;
         }
@@ -204,9 +204,9 @@ namespace DRARINIX.MelveTor.PMI
             if (attrib != null)
             {
                 string[] strRGB = attrib.Value.Split(' ');
-                color.Red = System.Convert.ToDouble(strRGB[0]);
-                color.Green = System.Convert.ToDouble(strRGB[1]);
-                color.Blue = System.Convert.ToDouble(strRGB[2]);
+                color.Red = XMLUtil.ParseCoordinate(strRGB[0]);
+                color.Green = XMLUtil.ParseCoordinate(strRGB[1]);
+                color.Blue = XMLUtil.ParseCoordinate(strRGB[2]);
             }
             return color;
         }
@@ -217,7 +217,7 @@ namespace DRARINIX.MelveTor.PMI
             if (attrib != null)
             {
                 string colorVal = string.Empty;
-                colorVal = Color_in.Red.ToString() + " " + Color_in.Green.ToString() + " " + Color_in.Blue.ToString();
+                colorVal = Color_in.Red.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + Color_in.Green.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + Color_in.Blue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 attrib.Value = colorVal;
             }
         }
@@ -298,27 +298,27 @@ namespace DRARINIX.MelveTor.PMI
 
         public void SetTextWidth(double Width_in)
         {
-            SetAttributeValue("TextWidth", Width_in.ToString());
+            SetAttributeValue("TextWidth", Width_in.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public void SetTextHeight(double Height_in)
         {
-            SetAttributeValue("TextHeight", Height_in.ToString());
+            SetAttributeValue("TextHeight", Height_in.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public void SetTextSpacingFactor(double SpacingFactor_in)
         {
-            SetAttributeValue("TextSpacingFactor", SpacingFactor_in.ToString());
+            SetAttributeValue("TextSpacingFactor", SpacingFactor_in.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public void SetTextSlantAngle(double SlantAngle_in)
         {
-            SetAttributeValue("TextSlantAngle", SlantAngle_in.ToString());
+            SetAttributeValue("TextSlantAngle", SlantAngle_in.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public void SetTextCompressionCoefficient(double CompressionCoefficient_in)
         {
-            SetAttributeValue("TextCompressionCoefficient", CompressionCoefficient_in.ToString());
+            SetAttributeValue("TextCompressionCoefficient", CompressionCoefficient_in.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public UnifiedInterop.IPMIGraphicData AddGraphicData(UnifiedInterop.PMIGRAPHICDATATYPE GraphicType_in)
