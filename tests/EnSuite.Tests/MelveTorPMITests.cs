@@ -219,8 +219,8 @@ namespace EnSuite.Tests
             typeof(PMIItemNode).GetMethod("Draw_DRARINIXGenericDatumData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(datum, new object[] { new ESCCEGenericPMIDatum() });
         }
 
-        // Under a culture whose decimal separator is a comma, a PMI entity's text data reads the numbers of its
-        // document as written, and writes them back in the same form.
+        // Under a culture whose decimal separator is a comma, a PMI entity's text data and a note's text style
+        // read the numbers of their document as written, and write them back in the same form.
         [Fact]
         public void PmiTextNumbersReadAndWriteAlikeUnderACommaCulture()
         {
@@ -228,7 +228,12 @@ namespace EnSuite.Tests
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             try
             {
-                ITreeNode file = (ITreeNode)NoteUnderAFile("").Parent;
+                PMINote note = NoteUnderAFile("<PMITextStyle LineSpacing=\"0.5\"/>");
+                Assert.Equal(0.5, note.GetTextStyle().GetLineSpacing());
+                note.GetTextStyle().SetLineSpacing(0.75);
+                Assert.Equal("0.75", ((PMITextStyle)note.GetTextStyle()).TextStyleNode.Attributes["LineSpacing"].Value);
+
+                ITreeNode file = (ITreeNode)note.Parent;
                 bool processed = false;
                 PMIGenericNonSemanticEntity pmi = (PMIGenericNonSemanticEntity)opened.CreateNewNode(file, NODETYPE.PMI_GENERIC_NONSEMANTIC_ENTITY, "pmi", ref processed);
                 XmlDocument data = new XmlDocument();

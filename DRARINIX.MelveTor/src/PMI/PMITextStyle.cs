@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnifiedInterop;
 using System.Xml;
 using DRARINIX;
@@ -37,7 +38,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                dRet = Convert.ToDouble(xa.Value);
+                dRet = XMLUtil.ParseCoordinate(xa.Value);
             }
             return dRet;
         }
@@ -49,7 +50,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                dRet = Convert.ToDouble(xa.Value);
+                dRet = XMLUtil.ParseCoordinate(xa.Value);
             }
             return dRet;
         }
@@ -67,9 +68,9 @@ namespace DRARINIX.MelveTor.PMI
             if (xa != null)
             {
                 string[] str_array = xa.Value.Split(' ');
-                color.Red = Convert.ToDouble(str_array[0]);
-                color.Green = Convert.ToDouble(str_array[1]);
-                color.Blue = Convert.ToDouble(str_array[2]);
+                color.Red = XMLUtil.ParseCoordinate(str_array[0]);
+                color.Green = XMLUtil.ParseCoordinate(str_array[1]);
+                color.Blue = XMLUtil.ParseCoordinate(str_array[2]);
             }
             return color;
         }
@@ -133,7 +134,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                dRet = Convert.ToDouble(xa.Value);
+                dRet = XMLUtil.ParseCoordinate(xa.Value);
             }
             return dRet;
         }
@@ -145,7 +146,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                dRet = Convert.ToDouble(xa.Value);
+                dRet = XMLUtil.ParseCoordinate(xa.Value);
             }
             return dRet;
         }
@@ -258,7 +259,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                dRet = Convert.ToDouble(xa.Value);
+                dRet = XMLUtil.ParseCoordinate(xa.Value);
             }
             return dRet;
         }
@@ -279,7 +280,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 if (xa != null)
                 {
-                    dRet = Convert.ToDouble(xa.Value);
+                    dRet = XMLUtil.ParseCoordinate(xa.Value);
                 }
             }
             return dRet;
@@ -296,7 +297,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 if (xa != null)
                 {
-                    dRet = Convert.ToDouble(xa.Value);
+                    dRet = XMLUtil.ParseCoordinate(xa.Value);
                 }
             }
             return dRet;
@@ -316,7 +317,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 if (xa != null)
                 {
-                    dRet = Convert.ToDouble(xa.Value);
+                    dRet = XMLUtil.ParseCoordinate(xa.Value);
                 }
             }
             return dRet;
@@ -333,7 +334,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 if (xa != null)
                 {
-                    dRet = Convert.ToDouble(xa.Value);
+                    dRet = XMLUtil.ParseCoordinate(xa.Value);
                 }
             }
             return dRet;
@@ -377,7 +378,7 @@ namespace DRARINIX.MelveTor.PMI
                 }
 
                 txt_sz.enumTextUnit = unit_type;
-                txt_sz.TextSize = Convert.ToDouble(tnode.Attributes["Size"].Value);
+                txt_sz.TextSize = XMLUtil.ParseCoordinate(tnode.Attributes["Size"].Value);
             }
             return txt_sz;
         }
@@ -422,7 +423,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                dRet = Convert.ToDouble(xa.Value);
+                dRet = XMLUtil.ParseCoordinate(xa.Value);
             }
             return dRet;
         }
@@ -671,7 +672,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                xa.Value = AspectRatio_in.ToString();
+                xa.Value = AspectRatio_in.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -723,7 +724,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                xa.Value = CharSpacing_in.ToString();
+                xa.Value = CharSpacing_in.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -737,9 +738,9 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                // Each component uses the current culture's ToString. GetColor parses with the
-                // current culture too, so the text reads back only under a matching culture.
-                string sVal = Color_in.Red.ToString() + " " + Color_in.Green.ToString() + " " + Color_in.Blue.ToString();
+                // Each component is written in the invariant culture, which GetColor reads first,
+                // so the text reads back under any culture.
+                string sVal = Color_in.Red.ToString(CultureInfo.InvariantCulture) + " " + Color_in.Green.ToString(CultureInfo.InvariantCulture) + " " + Color_in.Blue.ToString(CultureInfo.InvariantCulture);
                 xa.Value = sVal;
             }
         }
@@ -869,7 +870,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                xa.Value = LetteringAngle_in.ToString();
+                xa.Value = LetteringAngle_in.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -879,7 +880,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                xa.Value = LineSpacing_in.ToString();
+                xa.Value = LineSpacing_in.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -993,7 +994,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                xa.Value = Angle_in.ToString();
+                xa.Value = Angle_in.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -1078,7 +1079,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 if (xa != null)
                 {
-                    xa.Value = SubScriptOffset_in.ToString();
+                    xa.Value = SubScriptOffset_in.ToString(CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -1093,7 +1094,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 if (xa != null)
                 {
-                    xa.Value = SubScriptSize_in.ToString();
+                    xa.Value = SubScriptSize_in.ToString(CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -1141,7 +1142,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 if (xa != null)
                 {
-                    xa.Value = SuperScriptOffset_in.ToString();
+                    xa.Value = SuperScriptOffset_in.ToString(CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -1156,7 +1157,7 @@ namespace DRARINIX.MelveTor.PMI
 
                 if (xa != null)
                 {
-                    xa.Value = SuperScriptSize_in.ToString();
+                    xa.Value = SuperScriptSize_in.ToString(CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -1195,7 +1196,7 @@ namespace DRARINIX.MelveTor.PMI
                 }
 
                 xa = tnode.Attributes["Size"];
-                xa.Value = TextSize_in.TextSize.ToString();
+                xa.Value = TextSize_in.TextSize.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -1372,7 +1373,7 @@ namespace DRARINIX.MelveTor.PMI
 
             if (xa != null)
             {
-                xa.Value = WrappingWidth_in.ToString();
+                xa.Value = WrappingWidth_in.ToString(CultureInfo.InvariantCulture);
             }
         }
 
