@@ -1648,7 +1648,9 @@ namespace DRARINIX.MelveTor
             {
                 for (i = 0; i < PMIAnnotation.CCEPMI_NoTail; i++)
                 {
-                    if (PMIAnnotation.CCEPMI_Tail[i].DRARINIXTail_Type == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_UNTILTEXT)
+                    // A tail that runs until the text starts from the leader's last point; with no
+                    // leader it is drawn from its own points, as the other tails are.
+                    if (PMIAnnotation.CCEPMI_Tail[i].DRARINIXTail_Type == DRARINIX_TAIL_TYPE.DRARINIX_TAIL_UNTILTEXT && PMIAnnotation.CCEPMI_Leader != null)
                     {
                         double[] Endposition = new double[3];
                         DRARINIX_CALLOUT_POSITION calloutposition = 0;

@@ -209,14 +209,20 @@ namespace EnSuite.Tests
             Assert.Equal(9, ((List<double[]>)typeof(PMIDatumFeature).GetField("FrameAnchorPointsList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(datum)).Count);
         }
 
-        // A datum PMI with neither upper nor lower text draws without failing.
+        // A datum PMI with neither upper nor lower text, and an annotation whose tail runs until the text but
+        // which has no leader, draw without failing.
         [Fact]
-        public void DatumPmiWithNoTextDraws()
+        public unsafe void PmiWithNoTextOrNoLeaderDraws()
         {
             ITreeNode file = (ITreeNode)NoteUnderAFile("").Parent;
             bool processed = false;
             PMIItemNode datum = Assert.IsType<PMIItemNode>(opened.CreateNewNode(file, NODETYPE.PMI, "datum", ref processed));
             typeof(PMIItemNode).GetMethod("Draw_DRARINIXGenericDatumData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(datum, new object[] { new ESCCEGenericPMIDatum() });
+
+            ESCCETail tail = new ESCCETail { DRARINIXTail_Type = DRARINIX_TAIL_TYPE.DRARINIX_TAIL_UNTILTEXT };
+            ESCCEGenericPMIAnnotation annotation = new ESCCEGenericPMIAnnotation { CCEPMI_NoTail = 1, CCEPMI_Tail = &tail };
+            typeof(PMIItemNode).GetMethod("DrawPolyLineData", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(ESCCEGenericPMIAnnotation),
+                typeof(double[]), typeof(float[]), typeof(CCEPMICallout), typeof(DRARINIX_CALLOUT_POSITION*) }, null).Invoke(datum, new object[] { annotation, new double[16], new float[4], new CCEPMICallout(), null });
         }
 
         // Under a culture whose decimal separator is a comma, a PMI entity's text data and a note's text style
