@@ -209,6 +209,36 @@ namespace EnSuite.Tests
             Assert.Equal(9, ((List<double[]>)typeof(PMIDatumFeature).GetField("FrameAnchorPointsList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(datum)).Count);
         }
 
+        // A datum feature's or a datum target's leader placed at an undefined anchor, with no stub lines stored,
+        // starts beside its frame, not at the model's origin.
+        [Fact]
+        public void DatumLeadersStartBesideTheirFrame()
+        {
+            ITreeNode file = (ITreeNode)NoteUnderAFile("").Parent;
+            string leader = "<PMIBasePoint esDataPointType=\"Model_Space_3d\">1 2 3</PMIBasePoint><PMITextStyle><esTextSize Size=\"0.01\" Unit=\"Model\"/></PMITextStyle>" +
+                "<PMIAnchorPosition AnchorLine=\"Top\" AnchorElement=\"Frame\" AnchorType=\"Top_Left\"/><PMILeaders><PMILeader><PMILeaderPlacement AttachPosition=\"Specified_Anchor_Point\" " +
+                "LeaderUnderline=\"No\" FrameAnchorPointNumber=\"0\"/><PMILeaderLineSegments StubLineLength=\"0.01\"><StartPoint esDataPointType=\"Model_Space_3d\">1 1.9 3</StartPoint>" +
+                "<TerminatorPoint esDataPointType=\"Model_Space_3d\">1 1.5 3</TerminatorPoint></PMILeaderLineSegments></PMILeader></PMILeaders>";
+            foreach (NODETYPE type in new[] { NODETYPE.PMI_DATUM_FEATURE, NODETYPE.PMI_DATUM_TARGET })
+            {
+                bool processed = false;
+                PMIEntityItemNode datum = (PMIEntityItemNode)opened.CreateNewNode(file, type, "datum", ref processed);
+                string element = type == NODETYPE.PMI_DATUM_FEATURE ? "PMIDatumFeature" : "PMIDatumTarget";
+                XmlDocument data = new XmlDocument();
+                data.LoadXml("<esData><" + element + "><PMIPlane zShift=\"0\"><Location>0 0 0</Location><xAxis>1 0 0</xAxis><yAxis>0 1 0</yAxis></PMIPlane>" + leader + "</" + element + "></esData>");
+                datum.OriginalDataObject.GetType().GetMethod("SetEsDataXMLNode").Invoke(datum.OriginalDataObject, new object[] { data.DocumentElement });
+                datum.SetNodeBoundingBox(new Box3D());
+                if (datum is PMIDatumFeature)
+                    ((PMIDatumFeature)datum).DrawPMIDatumFeature();
+                else
+                    typeof(PMIDatumTarget).GetMethod("GetFrameAnchorPoints", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(datum, new object[] { new double[] { 1, 2, 3 }, PMIANCHORTYPE.TOP_LEFT });
+                IPMILeader placed = (IPMILeader)datum.GetType().GetMethod("GetLeaderAt").Invoke(datum, new object[] { 0 });
+                double[] start = (double[])datum.GetType().GetMethod("ComputeLeaderstartPoint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(datum,
+                    new object[] { placed.GetPlacement(), placed.GetLineSegments(), new double[3], new double[] { 1, 1.5, 3 } });
+                Assert.InRange(start[0], 0.5, 1.5);
+            }
+        }
+
         // A datum PMI with neither upper nor lower text, and an annotation whose tail runs until the text but
         // which has no leader, draw without failing.
         [Fact]

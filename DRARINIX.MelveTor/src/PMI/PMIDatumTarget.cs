@@ -1722,6 +1722,10 @@ namespace DRARINIX.MelveTor.PMI
             double StubLineLength = LeaderLineSegments.GetStubLine();
             int FrameAnchorPoinIndex = LeaderPlacement.FrameAnchorPointNumber;
             PMILEADER_ATTACHPOSITION LeaderAttachPosition = LeaderPlacement.enumAttachPosition;
+            // An undefined anchor with no stub lines stored to choose from is placed as CLOSEST is.
+            if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT && FrameAnchorPoinIndex == (int)PMIDATUM_TARGET_FRAME_ANCHORPOINT.PMIANCHOR_NOT_DEFINED
+                && (LeaderLineSegments as PMILeaderLineSegments).GetStubLinesCount() == 0)
+                LeaderAttachPosition = PMILEADER_ATTACHPOSITION.CLOSEST;
 
             if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
@@ -1741,8 +1745,7 @@ namespace DRARINIX.MelveTor.PMI
                     StartPoint = GetLeaderStartPoint(StubLineLength, LeaderEndPnt, LeaderPlacement);
                 }
 
-                // m_bStublineStartPnt is filled by GetLeaderStartPoint. When the stub-lines count
-                // is zero it keeps whatever was stored last, or the origin on first use.
+                // m_bStublineStartPnt is filled by GetLeaderStartPoint.
                 LeaderStubStartPnt = m_bStublineStartPnt;
 
                 UpdatePMIBoundingBox(LeaderStubStartPnt[0], LeaderStubStartPnt[1], LeaderStubStartPnt[2]);

@@ -112,6 +112,11 @@ namespace DRARINIX.MelveTor.PMI
             int LeaderAnchorPointNumber = LeaderPlacement.FrameAnchorPointNumber;
 
             PMILEADER_ATTACHPOSITION LeaderAttachPosition = LeaderPlacement.enumAttachPosition;
+            // Anchor number 0 with no stub lines stored to choose from takes the nearest anchor, as
+            // CLOSEST does.
+            if (LeaderAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT && LeaderAnchorPointNumber == 0
+                && ((PMILeaderLineSegments)LeaderLineSegments).GetStubLinesCount() == 0)
+                LeaderAttachPosition = PMILEADER_ATTACHPOSITION.CLOSEST;
 
             List<double[]> newpoints = new List<double[]>();
 

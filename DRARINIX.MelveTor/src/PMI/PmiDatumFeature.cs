@@ -2242,6 +2242,11 @@ namespace DRARINIX.MelveTor.PMI
             double StubLineLength = LeaderLineSegments.GetStubLine();
             int FrameAnchorpoint = LeaderPlacement.FrameAnchorPointNumber;
             PMILEADER_ATTACHPOSITION enumAttachPosition = LeaderPlacement.enumAttachPosition;
+            // Anchor number 0 with no stub lines stored to choose from takes the nearest anchor, as
+            // CLOSEST does.
+            if (enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT && FrameAnchorpoint == 0
+                && (LeaderLineSegments as PMILeaderLineSegments).GetStubLinesCount() == 0)
+                enumAttachPosition = PMILEADER_ATTACHPOSITION.CLOSEST;
            
             if (enumAttachPosition == PMILEADER_ATTACHPOSITION.SPECIFIED_ANCHOR_POINT)
             {
