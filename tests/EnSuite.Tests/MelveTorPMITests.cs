@@ -209,23 +209,26 @@ namespace EnSuite.Tests
             Assert.Equal(9, ((List<double[]>)typeof(PMIDatumFeature).GetField("FrameAnchorPointsList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(datum)).Count);
         }
 
-        // A datum feature's or a datum target's leader placed at an undefined anchor, with no stub lines stored,
-        // starts beside its frame, not at the model's origin.
+        // A datum feature's or a datum target's leader placed at an undefined anchor with no stub lines stored,
+        // or under standard behaviour at an anchor other than its two sides, starts beside its frame, not at the
+        // model's origin; a note's leader under standard behaviour likewise.
         [Fact]
-        public void DatumLeadersStartBesideTheirFrame()
+        public void PmiLeadersStartBesideTheirFrame()
         {
-            ITreeNode file = (ITreeNode)NoteUnderAFile("").Parent;
+            PMINote note = NoteUnderAFile("<PMITextStyle/>");
+            ITreeNode file = (ITreeNode)note.Parent;
             string leader = "<PMIBasePoint esDataPointType=\"Model_Space_3d\">1 2 3</PMIBasePoint><PMITextStyle><esTextSize Size=\"0.01\" Unit=\"Model\"/></PMITextStyle>" +
                 "<PMIAnchorPosition AnchorLine=\"Top\" AnchorElement=\"Frame\" AnchorType=\"Top_Left\"/><PMILeaders><PMILeader><PMILeaderPlacement AttachPosition=\"Specified_Anchor_Point\" " +
-                "LeaderUnderline=\"No\" FrameAnchorPointNumber=\"0\"/><PMILeaderLineSegments StubLineLength=\"0.01\"><StartPoint esDataPointType=\"Model_Space_3d\">1 1.9 3</StartPoint>" +
+                "LeaderUnderline=\"No\" {0}/><PMILeaderLineSegments StubLineLength=\"0.01\"><StartPoint esDataPointType=\"Model_Space_3d\">1 1.9 3</StartPoint>" +
                 "<TerminatorPoint esDataPointType=\"Model_Space_3d\">1 1.5 3</TerminatorPoint></PMILeaderLineSegments></PMILeader></PMILeaders>";
             foreach (NODETYPE type in new[] { NODETYPE.PMI_DATUM_FEATURE, NODETYPE.PMI_DATUM_TARGET })
+            foreach (string placement in new[] { "FrameAnchorPointNumber=\"0\"", "FrameAnchorPointNumber=\"3\" StandardBehavior=\"Yes\"" })
             {
                 bool processed = false;
                 PMIEntityItemNode datum = (PMIEntityItemNode)opened.CreateNewNode(file, type, "datum", ref processed);
                 string element = type == NODETYPE.PMI_DATUM_FEATURE ? "PMIDatumFeature" : "PMIDatumTarget";
                 XmlDocument data = new XmlDocument();
-                data.LoadXml("<esData><" + element + "><PMIPlane zShift=\"0\"><Location>0 0 0</Location><xAxis>1 0 0</xAxis><yAxis>0 1 0</yAxis></PMIPlane>" + leader + "</" + element + "></esData>");
+                data.LoadXml("<esData><" + element + "><PMIPlane zShift=\"0\"><Location>0 0 0</Location><xAxis>1 0 0</xAxis><yAxis>0 1 0</yAxis></PMIPlane>" + string.Format(leader, placement) + "</" + element + "></esData>");
                 datum.OriginalDataObject.GetType().GetMethod("SetEsDataXMLNode").Invoke(datum.OriginalDataObject, new object[] { data.DocumentElement });
                 datum.SetNodeBoundingBox(new Box3D());
                 if (datum is PMIDatumFeature)
@@ -237,6 +240,15 @@ namespace EnSuite.Tests
                     new object[] { placed.GetPlacement(), placed.GetLineSegments(), new double[3], new double[] { 1, 1.5, 3 } });
                 Assert.InRange(start[0], 0.5, 1.5);
             }
+
+            XmlDocument style = new XmlDocument();
+            style.LoadXml("<PMIFrameStyle DisplayType=\"None\"/>");
+            typeof(PMINote).GetMethod("DrawDiamondFrame", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(note,
+                new object[] { new double[] { 1, 2, 3 }, 0.01, 0.005, new[] { 0.001, 0.001 }, new float[4], new PMIFrameStyle(style.DocumentElement), PMIANCHORTYPE.TOP_LEFT });
+            double[] noteStart = (double[])typeof(PMINote).GetMethod("GetLeaderStartPoint", BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new[] { typeof(double[]), typeof(double), typeof(double[]), typeof(PMILeaderPlacement) }, null).Invoke(note,
+                new object[] { new double[] { 1, 2, 3 }, 0.01, new double[] { 1, 1.5, 3 }, new PMILeaderPlacement { FrameAnchorPointNumber = 3, StandardBehaviourStatus = PMIBOOLTYPE.YES } });
+            Assert.InRange(noteStart[0], 0.5, 1.5);
         }
 
         // A datum PMI with neither upper nor lower text, and an annotation whose tail runs until the text but

@@ -1843,11 +1843,11 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE bIsStandardBehavior = LeaderPlacement.StandardBehaviourStatus;
 
 
-            if (bIsStandardBehavior == PMIBOOLTYPE.YES || bIsStandardBehavior == PMIBOOLTYPE.PMITRUE)
+            if ((bIsStandardBehavior == PMIBOOLTYPE.YES || bIsStandardBehavior == PMIBOOLTYPE.PMITRUE)
+                && (FrameAnchorPoinIndex == (int)PMIDATUM_TARGET_FRAME_ANCHORPOINT.PMIANCHOR_ATCENTRE_CENTRE || FrameAnchorPoinIndex == (int)PMIDATUM_TARGET_FRAME_ANCHORPOINT.PMIANCHOR_ATEND_CENTER))
             {
                 // For standard behaviour only the centre-centre and end-center anchors are
-                // handled. With any other anchor, StartPoint stays at the origin and
-                // m_bStublineStartPnt keeps its previous value.
+                // handled here; any other anchor is placed as without standard behaviour.
                 if (FrameAnchorPoinIndex == (int)PMIDATUM_TARGET_FRAME_ANCHORPOINT.PMIANCHOR_ATCENTRE_CENTRE)
                 {
                     m_bStublineStartPnt = FrameAnchorPointsList[0];

@@ -556,13 +556,13 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE behaviourType = LeaderPlacement.StandardBehaviourStatus;
 
             //Applications following the standard behaviour
-            if ((behaviourType == PMIBOOLTYPE.PMITRUE) || (behaviourType == PMIBOOLTYPE.YES))
+            if (((behaviourType == PMIBOOLTYPE.PMITRUE) || (behaviourType == PMIBOOLTYPE.YES)) && (AnchorNuber == 1 || AnchorNuber == 2))
             {
                 //StubLine on left
                 if (AnchorNuber == 1)
                 {
                     // In standard behaviour, anchor 1 puts the stub to the left and anchor 2 to
-                    // the right. Any other anchor number leaves StartPnt at the origin.
+                    // the right. Any other anchor number is placed as without standard behaviour.
                     Vector.FindEndPoint(LeaderStubStartPnt, -StubLineLength, HorizontalAxis, StartPnt);
                 }
                 else if (AnchorNuber == 2)//StubLine on right

@@ -2480,8 +2480,8 @@ namespace DRARINIX.MelveTor.PMI
             PMIBOOLTYPE bStandardBehaviour = LeaderPlacement.StandardBehaviourStatus;
 
             // With standard behaviour, anchor 1 runs the stub along -Horizntal and anchor 2 along
-            // +Horizntal.
-            if (bStandardBehaviour == PMIBOOLTYPE.PMITRUE || bStandardBehaviour == PMIBOOLTYPE.YES)
+            // +Horizntal; any other anchor runs it as without standard behaviour.
+            if ((bStandardBehaviour == PMIBOOLTYPE.PMITRUE || bStandardBehaviour == PMIBOOLTYPE.YES) && (anchorpointno == 1 || anchorpointno == 2))
             {
                 if (anchorpointno == 1)
                 {
