@@ -400,11 +400,11 @@ namespace DRARINIX.MelveTor
                 switch (datumDetails)
                 {
                     case DatumParameter.Location:
-                        return new double[3] { Convert.ToDouble(xmlNodeOne.Value), Convert.ToDouble(xmlNodeTwo.Value), Convert.ToDouble(xmlNodeThree.Value) };
+                        return new double[3] { XMLUtil.ParseCoordinate(xmlNodeOne.Value), XMLUtil.ParseCoordinate(xmlNodeTwo.Value), XMLUtil.ParseCoordinate(xmlNodeThree.Value) };
                     case DatumParameter.Normal:
-                        return new double[3] { Convert.ToDouble(xmlNodeOne.Value), Convert.ToDouble(xmlNodeTwo.Value), Convert.ToDouble(xmlNodeThree.Value) };
+                        return new double[3] { XMLUtil.ParseCoordinate(xmlNodeOne.Value), XMLUtil.ParseCoordinate(xmlNodeTwo.Value), XMLUtil.ParseCoordinate(xmlNodeThree.Value) };
                     case DatumParameter.RefDirection:
-                        return new double[3] { Convert.ToDouble(xmlNodeOne.Value), Convert.ToDouble(xmlNodeTwo.Value), Convert.ToDouble(xmlNodeThree.Value) };
+                        return new double[3] { XMLUtil.ParseCoordinate(xmlNodeOne.Value), XMLUtil.ParseCoordinate(xmlNodeTwo.Value), XMLUtil.ParseCoordinate(xmlNodeThree.Value) };
                 }
             }
             return null;
@@ -2450,7 +2450,7 @@ namespace DRARINIX.MelveTor
                             eSCCEDimensionTextFormat.IsDecimal = Convert.ToInt32(attributeCollection[i].Value);
                             break;
                         case "PrecisionValue":
-                            eSCCEDimensionTextFormat.PrecisionValue = Convert.ToDouble(attributeCollection[i].Value);
+                            eSCCEDimensionTextFormat.PrecisionValue = XMLUtil.ParseCoordinate(attributeCollection[i].Value);
                             break;
                         case "AngleDisplayFactor":
                             eSCCEDimensionTextFormat.AngleDisplayFactor = Convert.ToInt32(attributeCollection[i].Value);
@@ -2472,10 +2472,10 @@ namespace DRARINIX.MelveTor
                     switch (xmlAttributeCollections[i].Name)
                     {
                         case "DimExtensionLineThickness":
-                            eSCCEDimensionExtensionLineInfo.drarinixDimExtLineThickness = Convert.ToDouble(xmlAttributeCollections[i].Value);
+                            eSCCEDimensionExtensionLineInfo.drarinixDimExtLineThickness = XMLUtil.ParseCoordinate(xmlAttributeCollections[i].Value);
                             break;
                         case "DimExtensionLineSlant":
-                            eSCCEDimensionExtensionLineInfo.drarinixDimExtLineSlant = Convert.ToDouble(xmlAttributeCollections[i].Value);
+                            eSCCEDimensionExtensionLineInfo.drarinixDimExtLineSlant = XMLUtil.ParseCoordinate(xmlAttributeCollections[i].Value);
                             break;
                     }
                 }
@@ -2514,13 +2514,13 @@ namespace DRARINIX.MelveTor
                             eSCCEExtensionFunnel.HasFunnel = Convert.ToInt32(xmlAttributeCollection[i].Value);
                             break;
                         case "ExtensionFunnelHeight":
-                            eSCCEExtensionFunnel.drarinixExtFunnelHeight = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                            eSCCEExtensionFunnel.drarinixExtFunnelHeight = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                             break;
                         case "ExtensionFunnelAngle":
-                            eSCCEExtensionFunnel.drarinixExtFunnelAngle = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                            eSCCEExtensionFunnel.drarinixExtFunnelAngle = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                             break;
                         case "ExtensionFunnelWidth":
-                            eSCCEExtensionFunnel.drarinixExtFunnelWidth = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                            eSCCEExtensionFunnel.drarinixExtFunnelWidth = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                             break;
                         case "ExtensionFunnelMode":
                             eSCCEExtensionFunnel.drarinixExtFunnelMode = Convert.ToInt32(xmlAttributeCollection[i].Value);
@@ -2638,7 +2638,7 @@ namespace DRARINIX.MelveTor
                             eSCCEDimensionLineRepresentation.HasDimensionLineRepresentation = Convert.ToInt32(xmlAttributeCollections[i].Value);
                             break;
                         case "DimensionLineRepLeaderAngle":
-                            eSCCEDimensionLineRepresentation.DimLineLeaderAngle = Convert.ToDouble(xmlAttributeCollections[i].Value);
+                            eSCCEDimensionLineRepresentation.DimLineLeaderAngle = XMLUtil.ParseCoordinate(xmlAttributeCollections[i].Value);
                             break;
                         case "DimensionLineStyle":
                             eSCCEDimensionLineRepresentation.DRARINIXDimLineStyle = (DRARINIX_DIMENSION_LINE_STYLE)Convert.ToInt32(xmlAttributeCollections[i].Value);
@@ -2690,7 +2690,7 @@ namespace DRARINIX.MelveTor
                         eSCCEDimensionTolerenceInfo.TolerenceValue[i] = 0.0;
                         if (String.Compare(tolValueNodes[i].Name, "DimensionTolerenceValue_" + i.ToString()) == 0)
                         {
-                            eSCCEDimensionTolerenceInfo.TolerenceValue[i] = Convert.ToDouble(tolValueNodes[i].Value);
+                            eSCCEDimensionTolerenceInfo.TolerenceValue[i] = XMLUtil.ParseCoordinate(tolValueNodes[i].Value);
                         }
                     }
                 }
@@ -2891,16 +2891,16 @@ namespace DRARINIX.MelveTor
                             eSCCEArrowDetails.ArrowType = (DRARINIX_ARROW_TYPE)Convert.ToInt32(xmlAttributeCollection[i].Value);
                             break;
                         case "ArrowAngle":
-                            eSCCEArrowDetails.Angle = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                            eSCCEArrowDetails.Angle = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                             break;
                         case "ArrowIncludedAngle":
-                            eSCCEArrowDetails.IncludedAngle = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                            eSCCEArrowDetails.IncludedAngle = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                             break;
                         case "ArrowHeight":
-                            eSCCEArrowDetails.Height = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                            eSCCEArrowDetails.Height = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                             break;
                         case "ArrowWidth":
-                            eSCCEArrowDetails.Width = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                            eSCCEArrowDetails.Width = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                             break;
                     }
                 }
@@ -3012,13 +3012,13 @@ namespace DRARINIX.MelveTor
                             switch (drarinixRoughnessLocationCollection[i].Name)
                             {
                                 case "X":
-                                    drarinixPMIRoughness.CCEPMI_Roughness_AnchorPoint[0] = Convert.ToDouble(drarinixRoughnessLocationCollection[i].Value);
+                                    drarinixPMIRoughness.CCEPMI_Roughness_AnchorPoint[0] = XMLUtil.ParseCoordinate(drarinixRoughnessLocationCollection[i].Value);
                                     break;
                                 case "Y":
-                                    drarinixPMIRoughness.CCEPMI_Roughness_AnchorPoint[1] = Convert.ToDouble(drarinixRoughnessLocationCollection[i].Value);
+                                    drarinixPMIRoughness.CCEPMI_Roughness_AnchorPoint[1] = XMLUtil.ParseCoordinate(drarinixRoughnessLocationCollection[i].Value);
                                     break;
                                 case "Z":
-                                    drarinixPMIRoughness.CCEPMI_Roughness_AnchorPoint[2] = Convert.ToDouble(drarinixRoughnessLocationCollection[i].Value);
+                                    drarinixPMIRoughness.CCEPMI_Roughness_AnchorPoint[2] = XMLUtil.ParseCoordinate(drarinixRoughnessLocationCollection[i].Value);
                                     break;
                             }
                         }
@@ -3039,13 +3039,13 @@ namespace DRARINIX.MelveTor
                             switch (drarinixRoughnessTextDirectionCollection[i].Name)
                             {
                                 case "X":
-                                    drarinixPMIRoughness.CCEPMI_Roughness_Direction[0] = Convert.ToDouble(drarinixRoughnessTextDirectionCollection[i].Value);
+                                    drarinixPMIRoughness.CCEPMI_Roughness_Direction[0] = XMLUtil.ParseCoordinate(drarinixRoughnessTextDirectionCollection[i].Value);
                                     break;
                                 case "Y":
-                                    drarinixPMIRoughness.CCEPMI_Roughness_Direction[1] = Convert.ToDouble(drarinixRoughnessTextDirectionCollection[i].Value);
+                                    drarinixPMIRoughness.CCEPMI_Roughness_Direction[1] = XMLUtil.ParseCoordinate(drarinixRoughnessTextDirectionCollection[i].Value);
                                     break;
                                 case "Z":
-                                    drarinixPMIRoughness.CCEPMI_Roughness_Direction[2] = Convert.ToDouble(drarinixRoughnessTextDirectionCollection[i].Value);
+                                    drarinixPMIRoughness.CCEPMI_Roughness_Direction[2] = XMLUtil.ParseCoordinate(drarinixRoughnessTextDirectionCollection[i].Value);
                                     break;
                             }
                         }
@@ -3419,7 +3419,7 @@ namespace DRARINIX.MelveTor
                     ViewPlane = new double[TextViewPlaneVector.Count];
                     for (i = 0; i < TextViewPlaneVector.Count; i++)
                     {
-                        ViewPlane[i] = Convert.ToDouble(TextViewPlaneVector[i].Value);
+                        ViewPlane[i] = XMLUtil.ParseCoordinate(TextViewPlaneVector[i].Value);
                     }
 
                 }
@@ -3575,13 +3575,13 @@ namespace DRARINIX.MelveTor
                         switch (xmlAttributeCollection[i].Name)
                         {
                             case "X":
-                                PointData[0] = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                                PointData[0] = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                                 break;
                             case "Y":
-                                PointData[1] = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                                PointData[1] = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                                 break;
                             case "Z":
-                                PointData[2] = Convert.ToDouble(xmlAttributeCollection[i].Value);
+                                PointData[2] = XMLUtil.ParseCoordinate(xmlAttributeCollection[i].Value);
                                 break;
                         }
                     }
@@ -3610,13 +3610,13 @@ namespace DRARINIX.MelveTor
                         switch (textDataCollection[i].Name)
                         {
                             case "PMITextCharSize":
-                                CCEPMIText.CCEPMIText_CharSize = Convert.ToDouble(textDataCollection[i].Value);
+                                CCEPMIText.CCEPMIText_CharSize = XMLUtil.ParseCoordinate(textDataCollection[i].Value);
                                 break;
                             case "PMITextCharHeight":
-                                CCEPMIText.CCEPMIText_CharHeight = Convert.ToDouble(textDataCollection[i].Value);
+                                CCEPMIText.CCEPMIText_CharHeight = XMLUtil.ParseCoordinate(textDataCollection[i].Value);
                                 break;
                             case "PMITextLineSpacing":
-                                CCEPMIText.CCEPMIText_LineSpacing = Convert.ToDouble(textDataCollection[i].Value);
+                                CCEPMIText.CCEPMIText_LineSpacing = XMLUtil.ParseCoordinate(textDataCollection[i].Value);
                                 break;
                         }
 
@@ -3702,13 +3702,13 @@ namespace DRARINIX.MelveTor
                                 switch (drarinixTextLocationCollection[i].Name)
                                 {
                                     case "X":
-                                        CCEPMIText.DRARINIX_PMIText_Location[0] = Convert.ToDouble(drarinixTextLocationCollection[i].Value);
+                                        CCEPMIText.DRARINIX_PMIText_Location[0] = XMLUtil.ParseCoordinate(drarinixTextLocationCollection[i].Value);
                                         break;
                                     case "Y":
-                                        CCEPMIText.DRARINIX_PMIText_Location[1] = Convert.ToDouble(drarinixTextLocationCollection[i].Value);
+                                        CCEPMIText.DRARINIX_PMIText_Location[1] = XMLUtil.ParseCoordinate(drarinixTextLocationCollection[i].Value);
                                         break;
                                     case "Z":
-                                        CCEPMIText.DRARINIX_PMIText_Location[2] = Convert.ToDouble(drarinixTextLocationCollection[i].Value);
+                                        CCEPMIText.DRARINIX_PMIText_Location[2] = XMLUtil.ParseCoordinate(drarinixTextLocationCollection[i].Value);
                                         break;
                                 }
                             }
@@ -3726,13 +3726,13 @@ namespace DRARINIX.MelveTor
                                 switch (textDirColl[i].Name)
                                 {
                                     case "X":
-                                        CCEPMIText.DRARINIX_PMIText_Direction[0] = Convert.ToDouble(textDirColl[i].Value);
+                                        CCEPMIText.DRARINIX_PMIText_Direction[0] = XMLUtil.ParseCoordinate(textDirColl[i].Value);
                                         break;
                                     case "Y":
-                                        CCEPMIText.DRARINIX_PMIText_Direction[1] = Convert.ToDouble(textDirColl[i].Value);
+                                        CCEPMIText.DRARINIX_PMIText_Direction[1] = XMLUtil.ParseCoordinate(textDirColl[i].Value);
                                         break;
                                     case "Z":
-                                        CCEPMIText.DRARINIX_PMIText_Direction[2] = Convert.ToDouble(textDirColl[i].Value);
+                                        CCEPMIText.DRARINIX_PMIText_Direction[2] = XMLUtil.ParseCoordinate(textDirColl[i].Value);
                                         break;
                                 }
                             }
@@ -3759,7 +3759,7 @@ namespace DRARINIX.MelveTor
                             CCEPMITextStringDetails.DRARINIX_PMIText_Font = Convert.ToInt32(attribCollection[i].Value);
                             break;
                         case "PMITextSize":
-                            CCEPMITextStringDetails.DRARINIX_PMIText_Size = Convert.ToDouble(attribCollection[i].Value);
+                            CCEPMITextStringDetails.DRARINIX_PMIText_Size = XMLUtil.ParseCoordinate(attribCollection[i].Value);
                             break;
                         case "PMITextIsUnderlined":
                             CCEPMITextStringDetails.DRARINIX_PMIText_IsUnderlined = Convert.ToInt32(attribCollection[i].Value);
@@ -3867,7 +3867,7 @@ namespace DRARINIX.MelveTor
                         for (int j = 0; j < polylinesCollection.Count; j++)
                         {
                             XmlAttribute xmlnode = polylinesCollection[j];
-                            drariNixPolyline.PolyLines[j] = (float)Convert.ToDouble(xmlnode.Value);
+                            drariNixPolyline.PolyLines[j] = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                         }
                     }
                 }
@@ -3908,31 +3908,31 @@ namespace DRARINIX.MelveTor
                             DisplayAttrib.ElbowPlacement = Convert.ToInt32(xmlnode.Value);
                             break;
                         case "ArrowOutsideLen":
-                            DisplayAttrib.ArrowOutsideLen = (float)Convert.ToDouble(xmlnode.Value);
+                            DisplayAttrib.ArrowOutsideLen = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "ArrowHeadLen":
-                            DisplayAttrib.ArrowHeadLen = (float)Convert.ToDouble(xmlnode.Value);
+                            DisplayAttrib.ArrowHeadLen = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "ArrowheadL2WRatio":
-                            DisplayAttrib.ArrowheadL2WRatio = (float)Convert.ToDouble(xmlnode.Value);
+                            DisplayAttrib.ArrowheadL2WRatio = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "TextHeight":
-                            DisplayAttrib.TextHeight = (float)Convert.ToDouble(xmlnode.Value);
+                            DisplayAttrib.TextHeight = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "TextH2WRatio":
-                            DisplayAttrib.TextH2WRatio = (float)Convert.ToDouble(xmlnode.Value);
+                            DisplayAttrib.TextH2WRatio = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "Line2TextGap":
-                            DisplayAttrib.Line2TextGap = (float)Convert.ToDouble(xmlnode.Value);
+                            DisplayAttrib.Line2TextGap = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "ExtensionLineGap":
-                            DisplayAttrib.ExtensionLineGap = (float)Convert.ToDouble(xmlnode.Value);
+                            DisplayAttrib.ExtensionLineGap = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "ExtensionLineLen":
-                            DisplayAttrib.ExtensionLineLen = (float)Convert.ToDouble(xmlnode.Value);
+                            DisplayAttrib.ExtensionLineLen = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "ElbowLength":
-                            DisplayAttrib.ElbowLength = (float)Convert.ToDouble(xmlnode.Value);
+                            DisplayAttrib.ElbowLength = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                     }
                 }
@@ -3997,7 +3997,7 @@ namespace DRARINIX.MelveTor
                     for (i = 0; i < frameSizeCollection.Count; i++)
                     {
                         XmlAttribute xmlnode = frameSizeCollection[i];
-                        BasicAttrib.FrameSize[i] = Convert.ToDouble(xmlnode.Value);
+                        BasicAttrib.FrameSize[i] = XMLUtil.ParseCoordinate(xmlnode.Value);
                     }
                 }
 
@@ -4050,13 +4050,13 @@ namespace DRARINIX.MelveTor
                             drarinixAttribNote.Balloon = Convert.ToInt32(xmlnode.Value);
                             break;
                         case "BalloonRadius":
-                            drarinixAttribNote.BalloonRadius = (float)Convert.ToDouble(xmlnode.Value);
+                            drarinixAttribNote.BalloonRadius = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "TextAngled":
                             drarinixAttribNote.TextAngled = Convert.ToInt32(xmlnode.Value);
                             break;
                         case "TextAngle":
-                            drarinixAttribNote.TextAngle = (float)Convert.ToDouble(xmlnode.Value);
+                            drarinixAttribNote.TextAngle = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "NoteText":
                             {
@@ -4114,7 +4114,7 @@ namespace DRARINIX.MelveTor
                             Prime2dText.Font = Convert.ToInt32(xmlnode.Value);
                             break;
                         case "Prime2dSlant":
-                            Prime2dText.Slant = (float)Convert.ToDouble(xmlnode.Value);
+                            Prime2dText.Slant = (float)XMLUtil.ParseCoordinate(xmlnode.Value);
                             break;
                         case "Prime2dOrient":
                             Prime2dText.Orient = Convert.ToInt32(xmlnode.Value);
@@ -4131,7 +4131,7 @@ namespace DRARINIX.MelveTor
                         for (int i = 0; i < textBoxCollection.Count; i++)
                         {
                             XmlAttribute xmlnode = textBoxCollection[i];
-                            Prime2dText.TextBox[i] = (double)Convert.ToDouble(xmlnode.Value);
+                            Prime2dText.TextBox[i] = (double)XMLUtil.ParseCoordinate(xmlnode.Value);
                         }
                     }
                 }
@@ -4174,7 +4174,7 @@ namespace DRARINIX.MelveTor
                     for (int i = 0; i < drarinixCoordinateSysCollection.Count; i++)
                     {
                         XmlAttribute xmlnode = drarinixCoordinateSysCollection[i];
-                        drarinixCoordSysData.CoordSys[i] = Convert.ToDouble(xmlnode.Value);
+                        drarinixCoordSysData.CoordSys[i] = XMLUtil.ParseCoordinate(xmlnode.Value);
                     }
                 }
             }
@@ -4249,7 +4249,7 @@ namespace DRARINIX.MelveTor
                         {
                             break;
                         }
-                        cces.PolyLinePoints[start++] = Convert.ToDouble(node.Value);
+                        cces.PolyLinePoints[start++] = XMLUtil.ParseCoordinate(node.Value);
                     }
                 }
             }

@@ -52,7 +52,7 @@ namespace DRARINIX.MelveTor
 					}
 					case (System.TypeCode.Double):
 					{
-						valueList.Add(System.Convert.ToDouble(value));
+						valueList.Add(ParseCoordinate(value));
 						break;
 					}
 				}
@@ -81,12 +81,12 @@ namespace DRARINIX.MelveTor
 				int index = colorstr.IndexOf('(');
 				int commaIndex = colorstr.IndexOf(',');
 				int nextCommaIndex = 0;
-				double red = Convert.ToDouble(colorstr.Substring(index + 1, commaIndex - index - 1));
+				double red = ParseCoordinate(colorstr.Substring(index + 1, commaIndex - index - 1));
 				nextCommaIndex = colorstr.IndexOf(',', commaIndex + 1);
-				double green = Convert.ToDouble(colorstr.Substring(commaIndex + 1, nextCommaIndex - commaIndex - 1));
+				double green = ParseCoordinate(colorstr.Substring(commaIndex + 1, nextCommaIndex - commaIndex - 1));
 				commaIndex = nextCommaIndex;
 				index = colorstr.LastIndexOf(')');
-				double blue = Convert.ToDouble(colorstr.Substring(commaIndex + 1, index - commaIndex - 1));
+				double blue = ParseCoordinate(colorstr.Substring(commaIndex + 1, index - commaIndex - 1));
 				return new double[] { red, green, blue };
 			}
 			// A null string gives {1, 0, 0}.
@@ -127,7 +127,7 @@ namespace DRARINIX.MelveTor
 
 			for(int i = 0; i < lenValues; i++)
 			{
-				result[i] = System.Convert.ToDouble(values[i]);
+				result[i] = ParseCoordinate(values[i]);
 			}
 			return result;
 		}

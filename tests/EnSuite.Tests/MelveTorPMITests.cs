@@ -268,7 +268,8 @@ namespace EnSuite.Tests
         }
 
         // Under a culture whose decimal separator is a comma, a PMI entity's text data and a note's text style
-        // read the numbers of their document as written, and write them back in the same form.
+        // read the numbers of their document as written, and write them back in the same form; the note's
+        // leader reads its stub length and points as written too.
         [Fact]
         public void PmiTextNumbersReadAndWriteAlikeUnderACommaCulture()
         {
@@ -276,7 +277,10 @@ namespace EnSuite.Tests
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             try
             {
-                PMINote note = NoteUnderAFile("<PMITextStyle LineSpacing=\"0.5\"/>");
+                PMINote note = NoteUnderAFile("<PMITextStyle LineSpacing=\"0.5\"/><PMILeaders><PMILeader><PMILeaderLineSegments StubLineLength=\"0.01\">" +
+                    "<StartPoint esDataPointType=\"Model_Space_3d\">1.5 0 0</StartPoint></PMILeaderLineSegments></PMILeader></PMILeaders>");
+                Assert.Equal(0.01, note.GetLeaderAt(0).GetLineSegments().GetStubLine());
+                Assert.Equal(1.5, note.GetLeaderAt(0).GetLineSegments().GetStartPoint().Coordinates[0]);
                 Assert.Equal(0.5, note.GetTextStyle().GetLineSpacing());
                 note.GetTextStyle().SetLineSpacing(0.75);
                 Assert.Equal("0.75", ((PMITextStyle)note.GetTextStyle()).TextStyleNode.Attributes["LineSpacing"].Value);

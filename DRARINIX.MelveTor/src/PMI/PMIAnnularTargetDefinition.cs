@@ -18,7 +18,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute InnerDiaAttribute = this.AnnualarTargetDefNode.Attributes["InnerDiameter"];
             if(InnerDiaAttribute != null)
             {
-                dia = Convert.ToDouble(InnerDiaAttribute.Value);
+                dia = XMLUtil.ParseCoordinate(InnerDiaAttribute.Value);
             }
             
             return dia;
@@ -30,7 +30,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute OuterDiaAttribute = this.AnnualarTargetDefNode.Attributes["OuterDiameter"];
             if (OuterDiaAttribute != null)
             {
-                dia = Convert.ToDouble(OuterDiaAttribute.Value);
+                dia = XMLUtil.ParseCoordinate(OuterDiaAttribute.Value);
             }
            
             return dia;

@@ -80,7 +80,7 @@ namespace DRARINIX.MelveTor.PMI
             double Angle = 0.0;
             if(StartAngleAttribute != null)
             {
-                Angle = Convert.ToDouble(this.Arc2DGraphicDataNode.Attributes["StartAngle"].Value);    
+                Angle = XMLUtil.ParseCoordinate(this.Arc2DGraphicDataNode.Attributes["StartAngle"].Value);    
             }
             
             return Angle;
@@ -92,7 +92,7 @@ namespace DRARINIX.MelveTor.PMI
             double Angle = 0.0;
             if(EndAngleAttribute != null)
             {
-                Angle = Convert.ToDouble(this.Arc2DGraphicDataNode.Attributes["EndAngle"].Value);    
+                Angle = XMLUtil.ParseCoordinate(this.Arc2DGraphicDataNode.Attributes["EndAngle"].Value);    
             }
             
             return Angle;

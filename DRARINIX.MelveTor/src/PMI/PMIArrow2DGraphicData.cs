@@ -52,7 +52,7 @@ namespace DRARINIX.MelveTor.PMI
             float size = 0;
             if(sizeAttri != null)
             {
-                size = Convert.ToSingle(this.Arrow2DGraphicDataNode.Attributes["Size"].Value);    
+                size = (float)XMLUtil.ParseCoordinate(this.Arrow2DGraphicDataNode.Attributes["Size"].Value);    
             }
             
             return size;
@@ -63,7 +63,7 @@ namespace DRARINIX.MelveTor.PMI
             float angle = 0;            
             if(this.Arrow2DGraphicDataNode.Attributes["SemiIncludedAngle"] != null)
             {
-                angle = Convert.ToSingle(this.Arrow2DGraphicDataNode.Attributes["SemiIncludedAngle"].Value);    
+                angle = (float)XMLUtil.ParseCoordinate(this.Arrow2DGraphicDataNode.Attributes["SemiIncludedAngle"].Value);    
             }
 
             
@@ -96,7 +96,7 @@ namespace DRARINIX.MelveTor.PMI
                 positions = new float[length];
                 for (int i = 0; i < length; i++)
                 {
-                    positions[i] = Convert.ToSingle(values[i]);
+                    positions[i] = (float)XMLUtil.ParseCoordinate(values[i]);
                 }
                 
             }
@@ -129,7 +129,7 @@ namespace DRARINIX.MelveTor.PMI
                 directions = new float[length];
                 for (int i = 0; i < length; i++)
                 {
-                    directions[i] = Convert.ToSingle(values[i]);
+                    directions[i] = (float)XMLUtil.ParseCoordinate(values[i]);
                 }
             }
 

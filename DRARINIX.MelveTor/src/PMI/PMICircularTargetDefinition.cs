@@ -17,7 +17,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute DiameterAttribute = this.CircularTargetDefNode.Attributes["Diameter"];
             if (DiameterAttribute != null)
             {
-                dia = Convert.ToDouble(DiameterAttribute.Value);
+                dia = XMLUtil.ParseCoordinate(DiameterAttribute.Value);
             }
 
             return dia;

@@ -97,24 +97,24 @@ namespace DRARINIX.MelveTor.PMI
                 string[] xAxisStr = PMIPlaneNode.SelectSingleNode("xAxis").InnerText.Split(separator);
                 string[] yAxisStr = PMIPlaneNode.SelectSingleNode("yAxis").InnerText.Split(separator);
 
-                retPlane.zShift = Convert.ToDouble(PMIPlaneNode.Attributes["zShift"].Value);
+                retPlane.zShift = XMLUtil.ParseCoordinate(PMIPlaneNode.Attributes["zShift"].Value);
 
                 retPlane.location = new double[3];
                 // Each part is parsed as a float and then widened to double, so precision is
                 // limited to that of a float.
-                retPlane.location[0] = Convert.ToSingle(LocationStr[0]);
-                retPlane.location[1] = Convert.ToSingle(LocationStr[1]);
-                retPlane.location[2] = Convert.ToSingle(LocationStr[2]);
+                retPlane.location[0] = (float)XMLUtil.ParseCoordinate(LocationStr[0]);
+                retPlane.location[1] = (float)XMLUtil.ParseCoordinate(LocationStr[1]);
+                retPlane.location[2] = (float)XMLUtil.ParseCoordinate(LocationStr[2]);
 
                 retPlane.xAxis = new double[3];
-                retPlane.xAxis[0] = Convert.ToSingle(xAxisStr[0]);
-                retPlane.xAxis[1] = Convert.ToSingle(xAxisStr[1]);
-                retPlane.xAxis[2] = Convert.ToSingle(xAxisStr[2]);
+                retPlane.xAxis[0] = (float)XMLUtil.ParseCoordinate(xAxisStr[0]);
+                retPlane.xAxis[1] = (float)XMLUtil.ParseCoordinate(xAxisStr[1]);
+                retPlane.xAxis[2] = (float)XMLUtil.ParseCoordinate(xAxisStr[2]);
 
                 retPlane.yAxis = new double[3];
-                retPlane.yAxis[0] = Convert.ToSingle(yAxisStr[0]);
-                retPlane.yAxis[1] = Convert.ToSingle(yAxisStr[1]);
-                retPlane.yAxis[2] = Convert.ToSingle(yAxisStr[2]);
+                retPlane.yAxis[0] = (float)XMLUtil.ParseCoordinate(yAxisStr[0]);
+                retPlane.yAxis[1] = (float)XMLUtil.ParseCoordinate(yAxisStr[1]);
+                retPlane.yAxis[2] = (float)XMLUtil.ParseCoordinate(yAxisStr[2]);
             }
 
             return retPlane;
@@ -639,7 +639,7 @@ namespace DRARINIX.MelveTor.PMI
 			XmlAttribute OrientAngleAttrib = DatumFeatureXMLNode.Attributes["OrientationAngle"];
 			if (OrientAngleAttrib != null)
 			{
-				OrientAngle = Convert.ToDouble(OrientAngleAttrib.Value);
+				OrientAngle = XMLUtil.ParseCoordinate(OrientAngleAttrib.Value);
 			}
 
 			return OrientAngle;

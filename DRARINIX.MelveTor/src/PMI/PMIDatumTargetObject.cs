@@ -59,22 +59,22 @@ namespace DRARINIX.MelveTor.PMI
 				string[] xAxisStr = pmiPlaneNode.SelectSingleNode("xAxis").InnerText.Split(seperator);
 				string[] yAxisStr = pmiPlaneNode.SelectSingleNode("yAxis").InnerText.Split(seperator);
 
-				pmiPlane.zShift = System.Convert.ToDouble(pmiPlaneNode.Attributes["zShift"].Value);
+				pmiPlane.zShift = XMLUtil.ParseCoordinate(pmiPlaneNode.Attributes["zShift"].Value);
 
 				pmiPlane.location = new double[3];
-				pmiPlane.location[0] = System.Convert.ToSingle(locationStr[0]);
-				pmiPlane.location[1] = System.Convert.ToSingle(locationStr[1]);
-				pmiPlane.location[2] = System.Convert.ToSingle(locationStr[2]);
+				pmiPlane.location[0] = (float)XMLUtil.ParseCoordinate(locationStr[0]);
+				pmiPlane.location[1] = (float)XMLUtil.ParseCoordinate(locationStr[1]);
+				pmiPlane.location[2] = (float)XMLUtil.ParseCoordinate(locationStr[2]);
 
 				pmiPlane.xAxis = new double[3];
-				pmiPlane.xAxis[0] = System.Convert.ToSingle(xAxisStr[0]);
-				pmiPlane.xAxis[1] = System.Convert.ToSingle(xAxisStr[1]);
-				pmiPlane.xAxis[2] = System.Convert.ToSingle(xAxisStr[2]);
+				pmiPlane.xAxis[0] = (float)XMLUtil.ParseCoordinate(xAxisStr[0]);
+				pmiPlane.xAxis[1] = (float)XMLUtil.ParseCoordinate(xAxisStr[1]);
+				pmiPlane.xAxis[2] = (float)XMLUtil.ParseCoordinate(xAxisStr[2]);
 
 				pmiPlane.yAxis = new double[3];
-				pmiPlane.yAxis[0] = System.Convert.ToSingle(yAxisStr[0]);
-				pmiPlane.yAxis[1] = System.Convert.ToSingle(yAxisStr[1]);
-				pmiPlane.yAxis[2] = System.Convert.ToSingle(yAxisStr[2]); 
+				pmiPlane.yAxis[0] = (float)XMLUtil.ParseCoordinate(yAxisStr[0]);
+				pmiPlane.yAxis[1] = (float)XMLUtil.ParseCoordinate(yAxisStr[1]);
+				pmiPlane.yAxis[2] = (float)XMLUtil.ParseCoordinate(yAxisStr[2]); 
 			}
 			return pmiPlane;
 		}
@@ -414,7 +414,7 @@ namespace DRARINIX.MelveTor.PMI
 			XmlAttribute angeleText = DatumTargetXMLNode.Attributes["OrientationAngle"];
 			if (angeleText != null)
 			{
-				orientationAngle = System.Convert.ToDouble(angeleText.Value);
+				orientationAngle = XMLUtil.ParseCoordinate(angeleText.Value);
 			}
 			return orientationAngle;
 		}

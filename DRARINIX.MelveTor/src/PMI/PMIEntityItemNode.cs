@@ -130,7 +130,7 @@ namespace DRARINIX.MelveTor.PMI
             double thickness = 0.0;
             if (ValType == UnifiedInterop.VALUE_TYPE.REAL)
             {
-                thickness = System.Convert.ToDouble(thicknessVal);
+                thickness = XMLUtil.ParseCoordinate(thicknessVal);
             }
             else if (ValType == UnifiedInterop.VALUE_TYPE.ENUMERATOR)
             {                

@@ -701,21 +701,21 @@ namespace DRARINIX.MelveTor.PMI
                 // When there is no PMIPlane child, or its elements are empty, the returned plane is
                 // a fresh instance whose location and axis arrays are never assigned.
                 Plane.location = new double[] { 0,0,0 };
-                // Each value is parsed as a float in the current culture and then widened to
-                // double, so it keeps float precision.
-                Plane.location[0] = Convert.ToSingle(Location[0]);
-                Plane.location[1] = Convert.ToSingle(Location[1]);
-                Plane.location[2] = Convert.ToSingle(Location[2]);
+                // Each value is parsed, narrowed to a float and then widened to double, so it
+                // keeps float precision.
+                Plane.location[0] = (float)XMLUtil.ParseCoordinate(Location[0]);
+                Plane.location[1] = (float)XMLUtil.ParseCoordinate(Location[1]);
+                Plane.location[2] = (float)XMLUtil.ParseCoordinate(Location[2]);
 
                 Plane.xAxis = new double[] { 0, 0, 0 };
-                Plane.xAxis[0] = Convert.ToSingle(xAxis[0]);
-                Plane.xAxis[1] = Convert.ToSingle(xAxis[1]);
-                Plane.xAxis[2] = Convert.ToSingle(xAxis[2]);
+                Plane.xAxis[0] = (float)XMLUtil.ParseCoordinate(xAxis[0]);
+                Plane.xAxis[1] = (float)XMLUtil.ParseCoordinate(xAxis[1]);
+                Plane.xAxis[2] = (float)XMLUtil.ParseCoordinate(xAxis[2]);
 
                 Plane.yAxis = new double[] { 0, 0, 0 };
-                Plane.yAxis[0] = Convert.ToSingle(yAxis[0]);
-                Plane.yAxis[1] = Convert.ToSingle(yAxis[1]);
-                Plane.yAxis[2] = Convert.ToSingle(yAxis[2]);
+                Plane.yAxis[0] = (float)XMLUtil.ParseCoordinate(yAxis[0]);
+                Plane.yAxis[1] = (float)XMLUtil.ParseCoordinate(yAxis[1]);
+                Plane.yAxis[2] = (float)XMLUtil.ParseCoordinate(yAxis[2]);
 
             }
             return Plane;

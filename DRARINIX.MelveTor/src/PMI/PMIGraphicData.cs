@@ -852,7 +852,7 @@ namespace DRARINIX.MelveTor.PMI
             XmlAttribute stublineAttrib = LeaderLineSegmentsNode.Attributes["StubLineLength"];
             if (stublineAttrib != null)
             {
-                stubLength = Convert.ToDouble(stublineAttrib.Value);
+                stubLength = XMLUtil.ParseCoordinate(stublineAttrib.Value);
             }
             return stubLength;
         }
@@ -900,9 +900,9 @@ namespace DRARINIX.MelveTor.PMI
                 // When an extension line node exists, both Overrun and Gap are required and must
                 // parse as numbers.
                 string strOverrun = LeaderExtensionNode.Attributes["Overrun"].Value;
-                LeaderExtensionLine.Overrun = Convert.ToDouble(strOverrun);
+                LeaderExtensionLine.Overrun = XMLUtil.ParseCoordinate(strOverrun);
                 string strGap = LeaderExtensionNode.Attributes["Gap"].Value;
-                LeaderExtensionLine.Gap = Convert.ToDouble(strGap);
+                LeaderExtensionLine.Gap = XMLUtil.ParseCoordinate(strGap);
                 LeaderExtensionLine.RefPoints = new PMIPoint[2];
                 PMIPoint RefPoint = this.GetTerminatorPoint();
                 // Both reference points are filled from the terminator point. If there is no
@@ -944,7 +944,7 @@ namespace DRARINIX.MelveTor.PMI
                     // otherwise reading Value throws.
                     string framepntStr = StubLineNode.Attributes["FrameAnchorPointNumber"].Value;
                     *FrameAnchorPointNo = Convert.ToInt32(framepntStr);
-                    stublinelength = Convert.ToDouble(StubLineNode.Attributes["Length"].Value);
+                    stublinelength = XMLUtil.ParseCoordinate(StubLineNode.Attributes["Length"].Value);
 
 
                 }

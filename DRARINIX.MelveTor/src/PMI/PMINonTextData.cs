@@ -118,12 +118,11 @@ namespace DRARINIX.MelveTor.PMI
 
             if (ColorAttribute != null)
             {
-                // Expects at least three space separated numbers; fewer parts throw, and parsing
-                // uses the current culture.
+                // Expects at least three space separated numbers; fewer parts throw.
                 string[] ColorStringArray = ColorAttribute.Value.Split(' ');
-                retColor.Red = Convert.ToDouble(ColorStringArray[0]);
-                retColor.Green = Convert.ToDouble(ColorStringArray[1]);
-                retColor.Blue = Convert.ToDouble(ColorStringArray[2]);
+                retColor.Red = XMLUtil.ParseCoordinate(ColorStringArray[0]);
+                retColor.Green = XMLUtil.ParseCoordinate(ColorStringArray[1]);
+                retColor.Blue = XMLUtil.ParseCoordinate(ColorStringArray[2]);
             }
 
             return retColor;

@@ -94,25 +94,24 @@ namespace DRARINIX.MelveTor.PMI
 				string[] planeXAxis	= PMIPlaneNode.SelectSingleNode ("xAxis").InnerText.Split(delim);
 				string[] planeYAxis	= PMIPlaneNode.SelectSingleNode ("yAxis").InnerText.Split(delim);
 				// A missing zShift attribute throws, even when all three vectors are present.
-				PlanePMIInfo.zShift			= Convert.ToDouble(PMIPlaneNode.Attributes["zShift"].Value);
+				PlanePMIInfo.zShift			= XMLUtil.ParseCoordinate(PMIPlaneNode.Attributes["zShift"].Value);
 
 				PlanePMIInfo.location		= new double[3];
-				// Convert.ToSingle narrows each parsed value to float precision before it is
-				// stored as a double. Convert also follows the current culture, so the decimal
-				// separator depends on the locale.
-				PlanePMIInfo.location[0]	= Convert.ToSingle(planeLoc[0]);
-				PlanePMIInfo.location[1]	= Convert.ToSingle(planeLoc[1]);
-				PlanePMIInfo.location[2]	= Convert.ToSingle(planeLoc[2]);
+				// Each parsed value is narrowed to float precision before it is stored as a
+				// double.
+				PlanePMIInfo.location[0]	= (float)XMLUtil.ParseCoordinate(planeLoc[0]);
+				PlanePMIInfo.location[1]	= (float)XMLUtil.ParseCoordinate(planeLoc[1]);
+				PlanePMIInfo.location[2]	= (float)XMLUtil.ParseCoordinate(planeLoc[2]);
 
 				PlanePMIInfo.xAxis			= new double[3];
-				PlanePMIInfo.xAxis[0]		= Convert.ToSingle(planeXAxis[0]);
-				PlanePMIInfo.xAxis[1]		= Convert.ToSingle(planeXAxis[1]);
-				PlanePMIInfo.xAxis[2]		= Convert.ToSingle(planeXAxis[2]);
+				PlanePMIInfo.xAxis[0]		= (float)XMLUtil.ParseCoordinate(planeXAxis[0]);
+				PlanePMIInfo.xAxis[1]		= (float)XMLUtil.ParseCoordinate(planeXAxis[1]);
+				PlanePMIInfo.xAxis[2]		= (float)XMLUtil.ParseCoordinate(planeXAxis[2]);
 
 				PlanePMIInfo.yAxis			= new double[3];
-				PlanePMIInfo.yAxis[0]		= Convert.ToSingle(planeYAxis[0]);
-				PlanePMIInfo.yAxis[1]		= Convert.ToSingle(planeYAxis[1]);
-				PlanePMIInfo.yAxis[2]		= Convert.ToSingle(planeYAxis[2]);
+				PlanePMIInfo.yAxis[0]		= (float)XMLUtil.ParseCoordinate(planeYAxis[0]);
+				PlanePMIInfo.yAxis[1]		= (float)XMLUtil.ParseCoordinate(planeYAxis[1]);
+				PlanePMIInfo.yAxis[2]		= (float)XMLUtil.ParseCoordinate(planeYAxis[2]);
 			}
 			return PlanePMIInfo;
 		}
@@ -786,9 +785,9 @@ namespace DRARINIX.MelveTor.PMI
 			XmlAttribute temp	= this.PMINoteXmlNode.Attributes ["OrientationAngle"];
 			if(temp!=null)
 			{
-				// The value is parsed with the current culture, and malformed text throws. A
-				// missing attribute yields 0, which means no rotation in GetBasePoint.
-				OrientationAngleValue	= Convert.ToDouble (temp.Value);
+				// Malformed text throws. A missing attribute yields 0, which means no rotation in
+				// GetBasePoint.
+				OrientationAngleValue	= XMLUtil.ParseCoordinate(temp.Value);
 			}
 			return OrientationAngleValue;
 		}

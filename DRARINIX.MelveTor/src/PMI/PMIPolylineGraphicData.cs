@@ -34,13 +34,13 @@ namespace DRARINIX.MelveTor.PMI
             foreach (XmlNode xmlNode in xmlNodeList)
             {
                 XmlAttributeCollection attributes = xmlNode.Attributes;
-                float x = System.Convert.ToSingle(attributes["X"].Value);
-                float y = System.Convert.ToSingle(attributes["Y"].Value);
+                float x = (float)XMLUtil.ParseCoordinate(attributes["X"].Value);
+                float y = (float)XMLUtil.ParseCoordinate(attributes["Y"].Value);
                 Points_out[pointIndex * valuesPerPoint] = x;
                 Points_out[pointIndex * valuesPerPoint + 1] = y;
                 if (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE)
                 {
-                    float z = System.Convert.ToSingle(attributes["Z"].Value);
+                    float z = (float)XMLUtil.ParseCoordinate(attributes["Z"].Value);
                     Points_out[pointIndex * valuesPerPoint + 2] = z;
                 }
                 pointIndex++;
@@ -67,11 +67,11 @@ namespace DRARINIX.MelveTor.PMI
             while (i < pointsCount)
             {
                 XmlAttributeCollection attributes = xmlNodeList[i].Attributes;
-                array[i * valuesPerPoint] = System.Convert.ToSingle(attributes["X"].Value);
-                array[i * valuesPerPoint + 1] = System.Convert.ToSingle(attributes["Y"].Value);
+                array[i * valuesPerPoint] = (float)XMLUtil.ParseCoordinate(attributes["X"].Value);
+                array[i * valuesPerPoint + 1] = (float)XMLUtil.ParseCoordinate(attributes["Y"].Value);
                 if (dimension == UnifiedInterop.PMIPOINTDIMENSION.THREE)
                 {
-                    array[i * valuesPerPoint + 2] = System.Convert.ToSingle(attributes["Z"].Value);
+                    array[i * valuesPerPoint + 2] = (float)XMLUtil.ParseCoordinate(attributes["Z"].Value);
                 }
                 i++;
             }

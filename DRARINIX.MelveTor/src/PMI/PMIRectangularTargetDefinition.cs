@@ -17,7 +17,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute attribute = this.RectangularTargetDefXMLNode.Attributes["Height"];
             if (attribute != null)
             {
-                result = Convert.ToDouble(attribute.Value);
+                result = XMLUtil.ParseCoordinate(attribute.Value);
             }
             return result;
         }
@@ -28,7 +28,7 @@ namespace DRARINIX.MelveTor.PMI
             System.Xml.XmlAttribute attribute = this.RectangularTargetDefXMLNode.Attributes["Width"];
             if (attribute != null)
             {
-                result = Convert.ToDouble(attribute.Value);
+                result = XMLUtil.ParseCoordinate(attribute.Value);
             }
             return result;
         }

@@ -76,24 +76,24 @@ namespace DRARINIX.MelveTor.PMI
 
                 // When PMIPlane is present, the zShift attribute is required. Unlike the vector
                 // components, it is read at full double precision.
-                plane.zShift = Convert.ToDouble(planeNode.Attributes["zShift"].Value);
+                plane.zShift = XMLUtil.ParseCoordinate(planeNode.Attributes["zShift"].Value);
 
                 plane.location = new double[3];
-                // Each component passes through Convert.ToSingle before it is stored as a double,
+                // Each component passes through a float before it is stored as a double,
                 // so it keeps only float precision. For example, "0.1" is stored as
                 // 0.100000001490116.
-                plane.location[0] = Convert.ToSingle(LocationValues[0]);
-                plane.location[1] = Convert.ToSingle(LocationValues[1]);
-                plane.location[2] = Convert.ToSingle(LocationValues[2]);
+                plane.location[0] = (float)XMLUtil.ParseCoordinate(LocationValues[0]);
+                plane.location[1] = (float)XMLUtil.ParseCoordinate(LocationValues[1]);
+                plane.location[2] = (float)XMLUtil.ParseCoordinate(LocationValues[2]);
 
                 plane.xAxis = new double[3];
-                plane.xAxis[0] = Convert.ToSingle(xAxisNodeValues[0]);
-                plane.xAxis[1] = Convert.ToSingle(xAxisNodeValues[1]);
-                plane.xAxis[2] = Convert.ToSingle(xAxisNodeValues[2]);
+                plane.xAxis[0] = (float)XMLUtil.ParseCoordinate(xAxisNodeValues[0]);
+                plane.xAxis[1] = (float)XMLUtil.ParseCoordinate(xAxisNodeValues[1]);
+                plane.xAxis[2] = (float)XMLUtil.ParseCoordinate(xAxisNodeValues[2]);
                 plane.yAxis = new double[3];
-                plane.yAxis[0] = Convert.ToSingle(yAxisNodeValues[0]);
-                plane.yAxis[1] = Convert.ToSingle(yAxisNodeValues[1]);
-                plane.yAxis[2] = Convert.ToSingle(yAxisNodeValues[2]);
+                plane.yAxis[0] = (float)XMLUtil.ParseCoordinate(yAxisNodeValues[0]);
+                plane.yAxis[1] = (float)XMLUtil.ParseCoordinate(yAxisNodeValues[1]);
+                plane.yAxis[2] = (float)XMLUtil.ParseCoordinate(yAxisNodeValues[2]);
             }
             return plane;
         }
@@ -299,7 +299,7 @@ namespace DRARINIX.MelveTor.PMI
             XmlNode orientationAngleNode = PMIRoughnessSymbolXmlNode.SelectSingleNode("OrientationAngle");
             if (orientationAngleNode != null)
             {
-                orientationAngle = Convert.ToDouble(orientationAngleNode.InnerText);
+                orientationAngle = XMLUtil.ParseCoordinate(orientationAngleNode.InnerText);
             }
             return orientationAngle;
         }
