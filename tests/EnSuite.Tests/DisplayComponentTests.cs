@@ -161,17 +161,24 @@ namespace EnSuite.Tests
             }
         }
 
+        // An immediate-mode view shown on the document, its context current.
+        private static ImmediateModeGLControl ShownView(ModelDocument document)
+        {
+            ImmediateModeGLControl view = new ImmediateModeGLControl();
+            document.Controls.Add(view);
+            document.Show();
+            Application.DoEvents();
+            view.MakeRenderingContextCurrent();
+            return view;
+        }
+
         // A pick in the immediate-mode view leaves the projection stack as deep as it found it.
         [Fact]
         public void APickLeavesTheProjectionStackAsItFoundIt()
         {
             using (ModelDocument document = new ModelDocument())
             {
-                ImmediateModeGLControl view = new ImmediateModeGLControl();
-                document.Controls.Add(view);
-                document.Show();
-                Application.DoEvents();
-                view.MakeRenderingContextCurrent();
+                ImmediateModeGLControl view = ShownView(document);
                 int depth = DRARINIX.OpenGL.gl.GetIntegerv(0x0BA4);   // GL_PROJECTION_STACK_DEPTH
                 view.GetPickedIDs(new Point(10, 10), 0, false);
                 Assert.Equal(depth, DRARINIX.OpenGL.gl.GetIntegerv(0x0BA4));
@@ -185,11 +192,7 @@ namespace EnSuite.Tests
         {
             using (ModelDocument document = new ModelDocument())
             {
-                ImmediateModeGLControl view = new ImmediateModeGLControl();
-                document.Controls.Add(view);
-                document.Show();
-                Application.DoEvents();
-                view.MakeRenderingContextCurrent();
+                ImmediateModeGLControl view = ShownView(document);
                 view.COMBINED_FACELIST_Opaque = (uint)UniqueIDGenerator.GetUniqueTag();
                 Click(view, "Magnifier");
                 uint shared = (uint)view.OpenGlList[1];
@@ -208,11 +211,7 @@ namespace EnSuite.Tests
             double width = GlUtility.GL3DTextWidth, height = GlUtility.GL3DTextHeight;
             using (ModelDocument document = new ModelDocument())
             {
-                ImmediateModeGLControl view = new ImmediateModeGLControl();
-                document.Controls.Add(view);
-                document.Show();
-                Application.DoEvents();
-                view.MakeRenderingContextCurrent();
+                ImmediateModeGLControl view = ShownView(document);
                 GlUtility.SetGlTextSize(5);
                 Box3D box = new Box3D { xmin = 0, ymin = 0, zmin = 0, xmax = 300, ymax = 200, zmax = 100 };
                 new BoundingBoxDisplay(box, new EsTransfMatrix(), document, 700).BoxReDraw();
