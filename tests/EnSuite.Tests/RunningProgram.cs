@@ -24,7 +24,14 @@ namespace EnSuite.Tests
         // Whether modal dialogs are closed as they show (a step sets it false to drive one itself).
         public static bool AutoClose = true;
 
+        // A driver that ends at once having printed nothing at all (seen once, on a CI machine's first start of the
+        // program, with nothing on its error output either) is started once more.
         public static string[] Run(MethodInfo driver, string args = "", int timeoutMs = 180000)
+        {
+            return Run(driver, args, timeoutMs, true);
+        }
+
+        static string[] Run(MethodInfo driver, string args, int timeoutMs, bool again)
         {
             string dir = Path.Combine(Path.GetTempPath(), "ensuite-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -66,8 +73,10 @@ namespace EnSuite.Tests
                         Assert.True(false, "the application did not end: " + string.Join("\n", lines));
                     }
                     process.WaitForExit();
+                    if (lines.Count == 0 && errors.Count == 0 && again)
+                        return Run(driver, args, timeoutMs, false);
+                    Assert.True(lines.Count > 0, "the driver printed nothing (exit code " + process.ExitCode + "): " + string.Join("\n", errors));
                 }
-                Assert.True(lines.Count > 0, "the driver printed nothing: " + string.Join("\n", errors));
                 return lines.ToArray();
             }
             finally
