@@ -26,12 +26,7 @@ namespace EnSuite.Tests
 
         // A driver that ends at once having printed nothing at all (seen once, on a CI machine's first start of the
         // program, with nothing on its error output either) is started once more.
-        public static string[] Run(MethodInfo driver, string args = "", int timeoutMs = 180000)
-        {
-            return Run(driver, args, timeoutMs, true);
-        }
-
-        static string[] Run(MethodInfo driver, string args, int timeoutMs, bool again)
+        public static string[] Run(MethodInfo driver, string args = "", int timeoutMs = 180000, bool again = true)
         {
             string dir = Path.Combine(Path.GetTempPath(), "ensuite-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
