@@ -93,7 +93,8 @@ namespace EnSuite.Tests
             {
                 UI = (EnSuiteForm)App.GetApplicationUI();
                 Window = Control.FromHandle(App.GetMainWindowHandle()) as Form;
-                if (Window == null || !Window.Visible)
+                // A dialog that is to be closed (the start's login first) is closed before a step runs.
+                if (Window == null || !Window.Visible || (AutoClose && Dialog() != null))
                     return;
                 if (steps.Count == 0)
                 {
@@ -110,22 +111,23 @@ namespace EnSuite.Tests
             Console.WriteLine("> exited");
         }
 
-        // Closes the first modal dialog that shows, printing it; true when one was closed.
-        public static bool CloseDialogs()
+        // The first modal dialog that shows, or null.
+        private static Form Dialog()
         {
-            var forms = new List<Form>();
             foreach (Form form in Application.OpenForms)
-                forms.Add(form);
-            foreach (Form form in forms)
-            {
                 if (form.Modal && form.Visible)
-                {
-                    Console.WriteLine("> dialog " + form.GetType().Name + ": " + form.Text);
-                    form.BeginInvoke((Action)form.Close);
-                    return true;
-                }
-            }
-            return false;
+                    return form;
+            return null;
+        }
+
+        // Closes the first modal dialog that shows, printing it.
+        public static void CloseDialogs()
+        {
+            Form form = Dialog();
+            if (form == null)
+                return;
+            Console.WriteLine("> dialog " + form.GetType().Name + ": " + form.Text);
+            form.BeginInvoke((Action)form.Close);
         }
 
         public static string Documents()
